@@ -1,0 +1,1385 @@
+using System;
+using System.IO;
+using System.Collections.Specialized;
+using System.Drawing;
+using System.Windows.Forms;
+
+
+using System.Resources;
+
+using ZenleRex.TaxEngine;
+
+
+namespace A
+{
+	public partial class GX : System.Windows.Forms.Form , IG, GG
+	{
+		public void WU() 	{
+			 RQ dialog = new RQ( this.LX );
+			if ( dialog.ShowDialog( this ) == System.Windows.Forms.DialogResult.OK )
+			{
+				 if ( !dialog.IZ.Equals( KE.K( 15602 ) ) )
+				{
+					// When BA matches, KU runs twice: first on the text with one part replaced,
+					// then on the text as returned.
+					if (  this.LX.BA.Equals( KE.K( 2520 ) ) )
+					{
+					    KU( dialog.IZ.Replace( KE.K( 192701 ), KE.K( 192714 ) ) );
+					}
+
+					KU( dialog.IZ );
+				}
+
+			}
+
+			dialog.Dispose();
+		}
+
+
+	public void DU() {
+			 MW dialog = new MW( this.LX );
+
+			if ( dialog.ShowDialog( this ) == System.Windows.Forms.DialogResult.OK )
+			{
+				 if ( dialog.NK.Equals( KE.K( 13984 ) ) )
+				{
+					this.AK.SelectedTab = XK;
+					RK.Checked = false;
+					this.IB( VA.Controls[QM],  null );
+				}
+				else  if ( !dialog.NK.Equals( KE.K( 15602 ) ) )
+				{
+					if (  this.LX.BA.Equals( KE.K( 2520 ) ) )
+					{
+						 String replaced = dialog.NK.Replace( KE.K( 192725 ), KE.K( 192736 ) );
+						 KU( replaced );
+					}
+
+					KU( dialog.NK );
+				}
+
+			}
+
+			dialog.Dispose();
+		}
+	public void TU() {
+			 TL dialog = new TL( this.LX );
+
+			if ( dialog.ShowDialog( this ) == System.Windows.Forms.DialogResult.OK )
+			{
+				 if ( dialog.QK.Equals( KE.K( 13984 ) ) )
+				{
+					this.AK.SelectedTab = XK;
+					RK.Checked = false;
+					this.IB( VA.Controls[QM],  null );
+				}
+				else  if ( !dialog.QK.Equals( KE.K( 15602 ) ) )
+				{
+					KU( dialog.QK );
+				}
+
+			}
+
+			dialog.Dispose();
+		}
+
+	public void IU() {
+			 CN dialog = new CN( this.LX );
+
+			if ( dialog.ShowDialog( this ) == System.Windows.Forms.DialogResult.OK )
+			{
+
+				 if ( dialog.PK.Equals( KE.K( 13984 ) ) )
+				{
+					this.AK.SelectedTab = XK;
+					RK.Checked = false;
+					this.IB( VA.Controls[QM],  null );
+				}
+
+				 // Not an else: a PK matching the first value still reaches KU unless it also
+				 // equals the second value.
+				 if ( !dialog.PK.Equals( KE.K( 15602 ) ) )
+				{
+					KU( dialog.PK );
+				}
+
+
+			}
+
+			dialog.Dispose();
+		}
+
+	public void YU( int V) {
+			 LU dialog = new LU( this.LX, V );
+
+			if ( dialog.ShowDialog( this ) == System.Windows.Forms.DialogResult.OK )
+			{
+				 if ( dialog.WK.Equals( KE.K( 13984 ) ) )
+				{
+					this.AK.SelectedTab = XK;
+					RK.Checked = false;
+					this.IB( VA.Controls[QM],  null );
+				}
+				else  if ( !dialog.WK.Equals( KE.K( 15602 ) ) )
+				{
+					// A V of 18 skips the replaced call, so KU runs only once.
+					if ( V != 18 )
+					{
+						 if (  this.LX.BA.Equals( KE.K( 2520 ) ) )
+						{
+							 String replaced = dialog.WK.Replace( KE.K( 15633 ), KE.K( 192747 ) );
+							 KU( replaced );
+						}
+
+					}
+
+					KU( dialog.WK );
+				}
+
+			}
+
+			dialog.Dispose();
+		}
+
+		/// <summary>
+		/// Returns -1 when the dialog is cancelled; N is read before Dispose.
+		/// </summary>
+		public int OU() 		{
+			 KQ dialog = new KQ( this.LX );
+
+			if ( dialog.ShowDialog( this ) != System.Windows.Forms.DialogResult.OK )
+			{
+					dialog.Dispose();
+				return  -1;
+			}
+
+			 int number = dialog.N;
+			dialog.Dispose();
+
+			return  number;
+		}
+
+		/// <summary>
+		/// Returns an empty string when the dialog is cancelled.
+		/// </summary>
+		public String PU() 		{
+			 KQ dialog = new KQ( this.LX );
+
+			if ( dialog.ShowDialog( this ) != System.Windows.Forms.DialogResult.OK )
+			{
+					dialog.Dispose();
+				return  "";
+			}
+
+			 String text = dialog.B;
+			dialog.Dispose();
+
+			return  text;
+		}
+
+		public void CU() 		{
+			 MN dialog = new MN();
+			dialog.ShowDialog( this );
+			dialog.Dispose();
+		}
+
+		public void  SU( XG V, String Z, String K, int A ) 		{
+
+			if ( V == XG.Z )
+			{
+				 UX messageDialog = new UX( Z, K, A );
+				 DialogResult messageResult = messageDialog.ShowDialog( this );
+				 
+				messageDialog.Dispose();
+
+				return;
+			}
+
+            VN noticeDialog = new VN(V, Z, K, A);
+            DialogResult noticeResult = noticeDialog.ShowDialog(this);
+			noticeDialog.Dispose();
+		}
+
+	public void HU() {
+			 IL dialog = new IL();
+
+			 String status =  (  this.LX.QF( KE.K( 72 ), KE.K( 89 ) ) ).ToString();
+			// Two status values give 'M', a third gives 'W', and any other gives 'S'.
+			if ( status.Equals( KE.K( 21370 ) ) | status.Equals( KE.K( 21373 ) ) ) 
+			{
+				dialog.KZ = 'M';
+			}
+			else  if ( status.Equals( KE.K( 21376 ) ) )
+			{
+				dialog.KZ = 'W';
+			}
+			else 
+			{
+				dialog.KZ = 'S';
+			}
+
+			 DialogResult result = dialog.ShowDialog( this );
+
+
+			// KZ is read after the dialog closes, so a change made in the dialog counts.
+			if ( dialog.KZ == 'S' )
+			{
+				if (  LX.KA( KE.K( 116 ), KE.K( 131 ) ) ) 
+				{
+					ZenleRex.T1AdditionalInputManager.Show_SpouceInc();
+
+					// The prompt repeats until the value is non-zero or the other field starts
+					// with the prefix; closing it with the value still zero reopens it.
+					while ( EL(  (  LX.AF( KE.K( 72 ), KE.K( 117185 ) ) ) ) &&  !((  LX.QF( KE.K( 72 ), KE.K( 117386 ) ) ).ToString()).StartsWith( KE.K( 19954 ) ) )
+					{
+						 EU( BZM.L( NZM.SpouseIncomeRequired ) );
+						ZenleRex.T1AdditionalInputManager.Show_SpouceInc();						
+					}
+					
+				} 					
+			}
+
+			dialog.Dispose();
+		}
+
+		public void EU( String V ) 		{
+			 MessageBox.Show( this, V, KE.K( 22493 ), MessageBoxButtons.OK, MessageBoxIcon.Hand );
+		}
+
+	public void RU() {
+			 PJ dialog = new PJ( this.LX );
+			dialog.ShowDialog( this );
+			dialog.Dispose();
+		}
+
+
+		public void EU(  String V,  String Z,  LZM K) 		{
+			 HF( this, V, Z, K );
+		}
+
+	public void VF() {
+            if (((ME)O).TVZ.Equals(KE.K(2485)) || ((ME)O).TVZ.Equals(KE.K(2520)))
+                ZenleRex.T1AdditionalInputManager.Show_LoggingInc();
+		}
+
+	public void ZF() {
+			 MJ dialog = new MJ( this.LX );
+			 DialogResult result = dialog.ShowDialog( this );
+			dialog.Dispose();
+		}
+	public void KF() {
+			 QW dialog = new QW( this.LX );
+			dialog.ShowDialog( this );
+			dialog.Dispose();
+		}
+	public void AF() {
+			this.OW( null, null );
+		}
+
+		public void MF() 		{
+			 SW( null, null );
+		}
+		public void UF( String V) {
+						Help.ShowHelp( this, V ); 
+		}
+		public void FF( bool V) {
+			 PF dialog = new PF( V );
+			 DialogResult result = dialog.ShowDialog( this );
+			dialog.Dispose();
+		}
+
+	public void XF() {
+			if ( PQM.WZ == 0 ) //English	
+			Help.ShowHelp( this, KE.K( 192756 ) ); 
+			else
+			Help.ShowHelp( this, KE.K( 192888 ) ); 
+		}
+
+		public void GF( String V, String Z) 		{
+			 YF dialog = new YF( V, Z, OZ );
+			 DialogResult result = dialog.ShowDialog( this );
+		}
+	public void QF() {
+			 String helpFile = ZenleRex.TaxEngine.ApplicationStorage.InstallDir;
+
+			 if ( PQM.WZ == 0 ) //English	
+				helpFile = helpFile + KE.K( 85003 );
+			  else 
+				helpFile = helpFile + KE.K( 85052 );
+		
+			 helpFile = helpFile.Replace( '\\', Path.DirectorySeparatorChar );
+			Help.ShowHelp( this, KE.K( 85101 ) + helpFile, HelpNavigator.TopicId, KE.K( 193020 ) );
+		}
+
+		public void JF() 		{
+			 HF dialog = new HF(); 
+			 DialogResult result = dialog.ShowDialog( this );
+			dialog.Dispose();
+		}
+
+	public void SL( Object V, String Z) {
+			QG.Q( this, V, Z );
+			Refresh();
+		}
+
+		/// <summary>
+		/// The limit is the first two characters of a fixed text, parsed as a number; a text
+		/// starting with "25" gives 25. A non-numeric start throws FormatException.
+		/// </summary>
+		private int HL() 		{
+			 System.String limitText;
+			int limit;
+			limitText = KE.K( 193029 );
+            limit = System.Int32.Parse(limitText.Substring(0,2));
+			return limit;
+		}
+
+		/// <summary>
+		/// Treats values strictly between -0.000001 and 0.000001 as zero: 0.0000005 counts,
+		/// 0.000001 does not.
+		/// </summary>
+		private bool EL( Double V) 		{
+			return (  (V > -.000001) & (V < .000001) ) ;
+		}
+
+		private void HF( Object V, String Z, String K, LZM A) 		{
+            System.Drawing.Icon icon;
+			icon = System.Drawing.SystemIcons.Error;
+             String title = KE.K( 193038 );
+             String altTitle = KE.K( 193051 );
+			if ( A == LZM.Z )
+			{
+				icon = System.Drawing.SystemIcons.Information;
+				title = KE.K( 193066 );
+				altTitle = KE.K( 193066 );
+			}
+			else  if ( A == LZM.K )
+			{
+				icon = System.Drawing.SystemIcons.Warning;
+				title = KE.K( 193091 );
+				altTitle = KE.K( 193108 );
+			}
+
+			 OG messageForm;
+
+			// English shows Z with the first title; any other language shows K with the alternate
+			// title.
+			if ( PQM.WZ == 0 ) //English	
+				messageForm = new OG( Z, KE.K( 22493 ) + title, icon );
+			else
+				messageForm = new OG( K, KE.K( 22493 ) + altTitle, icon );
+
+			DialogResult result = messageForm.ShowDialog( this );
+		}
+
+		private void HF( Object V, String Z, LZM K) 		{
+            System.Drawing.Icon icon;
+			icon = System.Drawing.SystemIcons.Error;
+			 String title = KE.K( 193038 );
+			if ( PQM.WZ == XQM.French )
+			{
+				title = KE.K( 193051 );
+			}
+			// Information and warning use one title regardless of language, replacing the French
+			// choice made above.
+			switch ( K )
+			{
+				case  LZM.Z:
+					icon = System.Drawing.SystemIcons.Information;
+					title = KE.K( 193066 );
+					break;
+				case  LZM.K:
+					icon = System.Drawing.SystemIcons.Warning;
+					title = KE.K( 193066 );
+					break;
+			}
+
+			 OG messageForm = new OG( Z, KE.K( 22493 ) + title, icon );
+
+			DialogResult result = messageForm.ShowDialog( this );
+		}
+
+		/// <summary>
+		/// Applies the ticks from the dialog to two lists. A ticked item not yet present is added,
+		/// a ticked present one is removed, and the tick is cleared. The lists are stored only when
+		/// something changed, and the last item added, from either list, is opened.
+		/// </summary>
+		protected void  RL( Object V,  EventArgs Z) 		{
+			 bool changed = false;
+			 String lastAdded = "";
+
+			 XW dialog = new XW( OZ, YZ );
+			if ( dialog.ShowDialog( this ) == System.Windows.Forms.DialogResult.OK )
+			{
+				 GZ[] items = OZ.FU;
+				int index = 0;
+				 while ( index < items.Length )
+				{
+					if ( items[index].C )
+					{
+						if (  !items[index].DZ )
+						{
+							OZ.CF( items[index].O );
+							lastAdded = items[index].O;
+						}
+						else 
+						{
+							OZ.SF( items[index].O );
+							// Removing this particular item also resets a value in LX.
+							if (  items[index].O.Equals( KE.K( 192701 ) ) )
+							{
+								LX.BU( KE.K( 117694 ), KE.K( 117705 ), KE.K( 130888 ) );
+							}
+
+						}
+
+						items[index].C = false;
+						changed = true;
+					}
+
+					index++;
+				}
+
+				items = ((TZ)YZ).FU;
+				index = 0;
+				while ( index < items.Length ) 
+				{
+					if ( items[index].C )
+					{
+						if (  !items[index].DZ )
+						{
+							((TZ)YZ).CF( items[index].O );
+							lastAdded = items[index].O;
+						}
+						else 
+						{
+							((TZ)YZ).SF( items[index].O );
+						}
+
+						items[index].C = false;
+						changed = true;
+					}
+
+					index++;
+					
+				}
+			}
+			dialog.Dispose();
+
+			if ( changed )
+					WZ.YZ(OZ, YZ);
+			
+			
+			if ( lastAdded.Length != 0 )
+			{
+				this.SL( this, lastAdded );
+			}
+		}
+
+		/// <summary>
+		/// Returns true, after logging an error with V, when V already appears among the entries of
+		/// KA. Returns false when KA is null or V is absent.
+		/// </summary>
+		private bool  VN( int V)
+		{
+
+			if ( global::A.ZW.KA == null )
+				return false;
+				
+		foreach( KQM entry in global::A.ZW.KA.R( null ))
+			{
+				if ( entry.N == V )
+				{
+					this.LX.JX(LZM.Error, NZM.B, Convert.ToString(V));
+					return true;
+				}
+			}
+			return false;
+		}
+
+		protected void  ZN( Object V,  EventArgs Z) 		{
+			KN( V, Z );
+		}
+
+		/// <summary>
+		/// Saves the current return. With XA set, the data goes through LX.AM or UM with keys from
+		/// ZW.KA. Otherwise it is a file save, and a return with no file name is sent to WN.
+		/// </summary>
+		protected bool  KN( Object V,  EventArgs Z) 		{
+			 bool counted = false;
+			 FE secondaryInfo = null;
+			try 
+			{
+				SF( true );
+
+
+				if ( global::A.ZW.XA )
+				{
+					 bool restoreKeys = false;
+					 bool secondaryKeyUsed = false;
+
+					// When LX has no VK, the shared KA is lent for this save, and restoreKeys
+					// makes ZW.AA() run at the end.
+					if ( LX.VK == null )
+					{
+						if ( global::A.ZW.KA == null )
+						{
+							HF( this, KE.K(193137), KE.K( 193283 ), LZM.Error );
+							return  false;
+
+						}
+
+						restoreKeys = true;
+						LX.VK = global::A.ZW.KA;
+					}
+
+					 
+					 if ( O.YWZ || O.PWZ)
+					 {						 
+						if ( LX.AA)
+							 secondaryInfo = WZ.WZ( LX.XA.EZ );
+
+						 // VN is checked on our EZ unless the spouse record is itself flagged; a
+						 // match stops the save with an error logged.
+						 if ( (secondaryInfo == null) || (secondaryInfo.YWZ != true ) )
+						 {
+							if ( VN(  LX.EZ ) ) return false ;
+						 }							 
+
+
+						 if ( O.YWZ )
+						 {
+							global::A.ZW.KA.JZ( O.OWZ );
+
+							// secondaryKeyUsed keeps the spouse key from being passed to JZ a
+							// second time further down.
+							if ( secondaryInfo != null)
+							{
+							  if ( secondaryInfo.YWZ )
+							  {
+								global::A.ZW.KA.JZ( secondaryInfo.OWZ );
+								secondaryKeyUsed = true;
+							  }
+							}
+						 }
+					 }
+
+					if ( (O.PWZ) || (O.YWZ) )
+					{
+						 int limit = HL();
+
+						 if (LZ)
+						 {
+							// Only the running count is checked here; the folder count applies to
+							// file saves alone.
+							if ( TZ >= limit) 
+							{
+								TZ = limit;
+								ZW();
+								 String message = BZM.N(NZM.F, Convert.ToString(limit));
+								 String altMessage = "";
+								if ( PQM.WZ == XQM.French )
+								{
+									altMessage = message;
+									message = ME.KF; 
+								}
+
+								HF( this, message, altMessage, LZM.Error );
+								return  false;
+							}
+						}
+					}
+					if ( O.YWZ )
+					{
+						LX.AM( global::A.ZW.KA );
+					}
+					else 
+					{
+						LX.UM();
+					}
+
+					if ( LX.AA)
+					{
+						 int secondaryId = LX.FA;
+
+						 if ( secondaryId != -1 )
+						 {
+							 GLM secondaryReturn = PQM.ZA( secondaryId );
+							 
+							if (secondaryReturn.VK == null)
+							    secondaryReturn.VK = global::A.ZW.KA;
+							    
+							 FE linkedInfo = WZ.WZ( secondaryReturn.EZ );
+
+							if ( linkedInfo != null)
+							{
+							  if ( linkedInfo.YWZ || linkedInfo.PWZ)
+							  {
+								if ( VN(  secondaryReturn.EZ ) ) return false ;
+							  }
+							}
+
+
+							 if ( (linkedInfo != null) && ( linkedInfo.YWZ) )
+							 {
+								if (  !secondaryKeyUsed )
+								{
+									global::A.ZW.KA.JZ( linkedInfo.OWZ );
+								}
+
+								secondaryReturn.AM( global::A.ZW.KA );
+							 }								 
+							 else 
+							 {
+								secondaryReturn.UM();
+							 }
+
+
+							 // The spouse return is counted separately, under the same FA/MZ()
+							 // condition as our own.
+							 if ( linkedInfo != null && ( ( linkedInfo.PWZ ) || ( linkedInfo.YWZ ) ) )
+							 {
+								 if ( ( !global::A.ZW.FA ) || ( ZenleRex.TaxEngine.ApplicationStorage.MZ() ))
+									 TZ++;
+
+							 }
+							// Clearing the flags keeps a later save of the same return from being
+							// counted again.
+							if ( linkedInfo != null)
+							{
+							 linkedInfo.PWZ = false;
+							 linkedInfo.YWZ = false;
+							 linkedInfo.OWZ = -1;
+							}
+						 }
+					}
+					if (O.YWZ || O.PWZ ) {
+						if ( ( !global::A.ZW.FA ) || ( ZenleRex.TaxEngine.ApplicationStorage.MZ() )) {
+							TZ++;
+							counted = true;
+						}
+					}
+
+					O.PWZ = false;
+					O.YWZ = false;
+					O.OWZ = -1;
+
+
+					 if ( restoreKeys )
+					{
+						global::A.ZW.AA();
+					}
+
+					if ( LZ & counted ) {
+						 int total = HL();
+						 int remaining = total - TZ;
+
+						 String summary = BZM.B(NZM.V, Convert.ToString(total), Convert.ToString(remaining));
+						 String altSummary = ""; 
+						if ( PQM.WZ == XQM.French )
+						{
+							altSummary = summary;
+							summary = ME.KF;
+						}
+
+						if ( LZ & remaining < total )
+						{
+							HF( this, summary, altSummary, LZM.Z );
+						}
+					}
+					ZW();
+
+					return  true;
+				}
+
+				LX.BU( KE.K( 116 ), KE.K( 193485 ), ME.MGZ );
+
+				// A return never saved to a file goes through Save As, which does its own limit
+				// check and counting.
+				if ( GZ == null || GZ.Length == 0 )
+				{
+					 if ( !WN( V, Z ) )
+					{
+						return  false;
+					}
+
+					ZW();
+					return  true;
+				}
+
+				counted = false;
+
+				if ( LX.AA)
+					secondaryInfo = WZ.WZ( LX.XA.EZ );
+
+
+				if ( O.YWZ )
+				{
+
+					 // The limit is checked only when the spouse is not flagged too; when both
+					 // are, the file already exists and MN rewrites it.
+					 if ( secondaryInfo == null || secondaryInfo.YWZ != true ) 
+					{
+						if ( LZ )
+						{
+						 int maxFiles = HL();
+						 int usedFiles = 0;
+
+							if ( GZ != null )
+							{
+								usedFiles = ZenleRex.TaxEngine.ApplicationStorage.KK( GZ.Substring( 0, GZ.LastIndexOf( KE.K( 193498 ) ) ));	
+							}
+
+							if (( usedFiles >= maxFiles) || ( TZ >= maxFiles))
+							{
+								 String limitMessage = BZM.N(NZM.E, Convert.ToString(maxFiles));
+								 String altLimitMessage = "";
+								if ( PQM.WZ == XQM.French )
+								{
+									altLimitMessage = limitMessage;
+									limitMessage = ME.KF;
+								}
+
+								HF( this, limitMessage, altLimitMessage, LZM.Error );
+
+								return  false;
+							}
+
+					    }
+
+					}
+				}
+
+				if ( O.YWZ && secondaryInfo != null && secondaryInfo.YWZ == true)
+				{
+                    if (!MN())
+                    {
+                        return false;
+                    }										
+
+					O.YWZ = false;
+					O.OWZ = -1;
+					secondaryInfo.YWZ = false;
+					secondaryInfo.OWZ = -1;
+
+
+				}
+				else
+				{
+					bool noSecondary = BM && string.IsNullOrEmpty( LX.XF( KE.K( 72 ), KE.K( 41886 ) ) ) && string.IsNullOrEmpty( LX.XF( KE.K( 41928 ), KE.K( 41886 ) ) );
+
+					if ( O.YWZ | noSecondary )
+					{
+						if ( !MN() ) {
+							return false;
+						}
+					}
+					else 
+					{
+						LX.UM();
+					}
+
+					 if ( O.YWZ)
+					{
+						if ( !global::A.ZW.FA || ( ZenleRex.TaxEngine.ApplicationStorage.MZ() ))
+						{
+							TZ++;
+							R = true;
+							counted = true;
+						}
+
+						O.YWZ = false;
+						O.OWZ = -1;
+					}
+
+					if ( LX.AA && !noSecondary ) //No Secondary Saving with No Query on AmbiguousResolution
+					{
+						 int secondaryId = LX.FA;
+
+
+						 if ( secondaryId != -1 )
+						{
+							PQM.ZA( secondaryId ).UM();
+						}
+
+					}
+
+					// In French the message moves to the alternate slot and the primary is left
+					// empty; HF shows the alternate text for that language.
+					if ( counted && LZ )
+					{
+						 int left = HL() - TZ;
+						 String leftMessage = BZM.N(NZM.T, Convert.ToString(left));
+						 String altLeftMessage = "";
+						if ( PQM.WZ == XQM.French )
+						{
+							altLeftMessage = leftMessage;
+							leftMessage = "";
+						}					 
+
+						HF( this, leftMessage, altLeftMessage, LZM.Z );
+
+						ZW();
+
+
+					}
+				}
+
+				ZW();
+				
+
+			}
+			catch ( System.ApplicationException ex ) 
+			{
+				this.AN(ex.Message);
+				return  false;
+			}	
+			catch ( System.Exception ex ) 
+			{
+				this.AN(ex.Message);				
+				return  false;
+			}
+
+			finally 
+			{
+				SF( false );
+			}
+
+			return  true;
+		}
+
+		private void  AN( String V) 
+		{
+			 String message = KE.K( 193501 ) + V + KE.K( 193695 );
+			if ( PQM.WZ == XQM.French )
+			{
+				message = KE.K( 194285 ) + V + KE.K( 194577 );
+			}
+			if ( MessageBox.Show( this, message, KE.K( 22493 ), MessageBoxButtons.YesNo, MessageBoxIcon.Hand ) == DialogResult.Yes )
+			{
+				Help.ShowHelp( this, PQM.WZ == XQM.French ? KE.K( 195349 ) : KE.K( 195159 ) ); 
+			}
+
+		}
+
+		/// <summary>
+		/// Rewrites the file at GZ: copy to a backup, delete, write anew, then share the storage
+		/// with the spouse return. Any failure shows an error and returns false.
+		/// </summary>
+		private bool  MN() 
+		{
+			 String backupPath = GZ + KE.K( 195539 );
+			try 
+			{
+				LX.RA();
+
+
+				// The backup has to exist before the delete, since the catch restores from it.
+				File.Copy( GZ, backupPath, true );
+				File.Delete( GZ );
+
+				VQM storage = new VQM( GZ, LX.IA );
+				storage.WZ();
+				LX.AM( storage );
+
+				if ( LX.AA)
+				{
+						 int secondaryId = LX.FA;
+
+						 if ( secondaryId != -1 )
+						 {
+						 GLM secondaryReturn = PQM.ZA( secondaryId );
+						 secondaryReturn.AM( storage );
+						 secondaryReturn.IA = LX.IA;
+							}					
+				}
+
+
+				return  true;
+			}
+			catch ( System.Exception ) 
+			{
+				// if for some reason the save fails, put back the original .tax file
+				if (!File.Exists(GZ))
+				{
+					if (File.Exists(backupPath))
+					{
+						File.Copy(backupPath, GZ, true);
+					}
+				} 
+				
+				this.HF( this, KE.K( 195548 ), KE.K( 195762 ), LZM.Error );
+
+				return  false;
+			}
+			finally 
+			{
+				// The backup is always removed, whether the save worked or not; a failure to
+				// delete it is ignored.
+				if ( backupPath != null && backupPath.Length != 0 )
+				{
+
+					try 
+					{
+						if ( File.Exists( backupPath ) )						   
+							File.Delete( backupPath );
+					}
+					catch ( System.Exception ) 
+					{
+					}
+
+				}
+
+			}
+
+			
+
+		}
+
+
+
+		protected void  UN( Object V,  EventArgs Z) 		{
+			WZ.DZ();
+			LX.QA();
+			LX.XU( KE.K( 14489 ) );
+			GZ = "";
+		}
+
+		/// <summary>
+		/// Links this return to the spouse return named in its field. Every check must pass: a
+		/// non-zero id, a loaded return whose RZ is not -1, the same BA, and a link back to our EZ.
+		/// </summary>
+		protected void  FN( Object V,  EventArgs Z) 		{
+
+			if (!LX.IK) 
+				return;
+
+
+			 int linkedId = System.Convert.ToInt32(  (  LX.QF( KE.K( 72 ), KE.K( 116764 ) ) ) );
+			if ( linkedId == 0 )
+			{
+				return;
+			}
+
+
+
+			 GLM linkedReturn = PQM.KA( linkedId );
+
+			if ( linkedReturn == null || linkedReturn.RZ == -1 )
+			{
+				HF( this, BZM.L( NZM.LinkedReturnNotFound ), LZM.Error );
+				return;
+			}
+
+
+			if ( !LX.BA.Equals( linkedReturn.BA ) )
+			{
+				HF( this, BZM.L( NZM.LinkedReturnLanguageMismatch ), LZM.Error );
+				return;
+			}
+
+
+
+			 int linkedBack = linkedReturn.GF( KE.K( 72 ), KE.K( 116764 ) );
+
+			if ( !linkedReturn.IK ||  linkedBack != LX.EZ )
+			{
+				HF( this, BZM.L( NZM.LinkedReturnNotMatching ), LZM.Error );
+				return;
+			}
+
+
+			// Both sides are linked before either is marked, so they always refer to each other.
+			LX.GA( linkedId );
+			linkedReturn.GA( LX.EZ );
+
+			WZ.VZ( linkedReturn.FK, linkedId );
+
+			linkedReturn.XU( KE.K( 14489 ) );
+			LX.XU( KE.K( 14489 ) );
+			// Clearing GZ makes the next save go through Save As, since KN sends an empty GZ to
+			// WN.
+			GZ = "";
+
+			 int linkedAmount = linkedReturn.DU( KE.K( 196094 ) );
+			 int ownAmount = LX.DU( KE.K( 196094 ) );
+			if ( linkedAmount != 0 || ownAmount != 0 )
+			{
+				DialogResult result = MessageBox.Show( BZM.L( NZM.EF ) );
+			}
+
+
+
+
+		}
+
+		/// <summary>
+		/// Factorial by recursion: XN(5) = 5*4*3*2*1 = 120. Only a V of 1 or more reaches the base
+		/// case.
+		/// </summary>
+		public static long XN(int V) 		{
+			return  (  V != 1 ) ? ( V * XN( V - 1 ) ) : V ;
+		}
+
+	 	private String  GN 
+	{
+		get {
+			 String firstPart = (  LX.QF( KE.K( 72 ), KE.K( 19700 ) ) ).ToString();
+			 String secondPart = (  LX.QF( KE.K( 72 ), KE.K( 19722 ) ) ).ToString();
+
+			if ( LX.AA )
+				secondPart = LX.XF( KE.K( 72 ), KE.K( 116783 ) );
+
+
+
+
+
+
+			 String extension =  global::A.ZW.FA ?  (KE.K( 28181 ) + (KE.K( 54608 )).Substring(2)) :  (KE.K( 28181 ) + (KE.K( 28183 )).Substring(2));
+
+
+			 String fileName = firstPart + secondPart + extension;
+
+			fileName = fileName.Replace( KE.K( 19719 ), KE.K( 146286 ) );
+			fileName = fileName.Replace( KE.K( 54698 ), KE.K( 146286 ) );
+
+
+
+			 String saveDir = ZenleRex.TaxEngine.ApplicationStorage.TaxFileSaveDir;
+
+			 String fullPath = fileName;
+			if ( saveDir != null )
+			{
+				if ( System.IO.Directory.Exists( saveDir ) )
+				{
+					// Joined as is, with no separator added. When the folder is missing, the bare
+					// file name is returned.
+					fullPath = saveDir + fileName;
+				}
+			}
+
+
+			return  fullPath;
+
+		}
+	}
+
+		/// <summary>
+		/// Paths with the fixed prefix count as network before any drive is examined. Otherwise the
+		/// first drive whose root starts the path, compared case-insensitively, decides, and a path
+		/// matching no drive gives Unknown.
+		/// </summary>
+		private static System.IO.DriveType QN(String V)
+		{
+			
+			System.IO.DriveInfo[] drives = System.IO.DriveInfo.GetDrives();
+
+			if(V.StartsWith(KE.K(196135)))
+				return DriveType.Network;
+			else
+			{
+				foreach(System.IO.DriveInfo drive in drives)
+				{
+					if(V.StartsWith(drive.Name,StringComparison.OrdinalIgnoreCase))				
+						return drive.DriveType;							
+				}								
+			}
+
+			return DriveType.Unknown;
+		}
+
+		protected void  JN( Object V,  EventArgs Z) 		{
+			WN( V, Z );
+		}
+		protected bool  WN( Object V,  EventArgs Z) 
+		{
+			SF( false );
+
+			 if ( global::A.ZW.XA )
+			{
+				DN();
+				return  true;
+			}
+
+			 String targetPath = KE.K( 196140 );
+			try 
+			{
+
+				
+
+				 // Built the same way as in GN. The appended extension and the file filter both
+				 // follow the same FA switch.
+				 String extension =  global::A.ZW.FA ?  (KE.K( 28181 ) + (KE.K( 54608 )).Substring(2)) :  (KE.K( 28181 ) + (KE.K( 28183 )).Substring(2));
+				WK.Filter = global::A.ZW.FA ?  (KE.K( 196155 ) + (KE.K( 54608 )).Substring(2)) :  (KE.K( 120838 ) + (KE.K( 28183 )).Substring(2));
+				 
+
+				WK.FileName = GN;
+
+				 DialogResult result; 
+				try 
+				{
+					 result = WK.ShowDialog( this );
+				}
+				catch ( System.Exception )
+				{
+					// With AutoUpgradeEnabled off, the dialog uses the older Windows style, for
+					// when the newer one throws.
+					WK.AutoUpgradeEnabled = false;
+					result = WK.ShowDialog( this );
+					return false;
+				}					
+
+				if ( result == System.Windows.Forms.DialogResult.OK )
+				{
+					 String path = WK.FileName;
+
+					if ( path != null )
+					{
+						if ( path.Length != 0 )
+						{
+							 String suffix = path.Substring( path.Length - 4 ).ToUpper();
+
+							// The last four characters, uppercased, are matched against two
+							// refused file types; such names are rejected with a message naming
+							// the expected extension.
+							if ( suffix.Equals( KE.K( 120869 ) ) || suffix.Equals( KE.K( 196186 ) ) )
+							{
+								HF( this,	KE.K( 196195 ) + extension+ KE.K( 196363 )   +  extension+ KE.K( 196432 )  +  extension + KE.K( 196511 ),
+										KE.K( 196871 ) + extension+ KE.K( 196942 )   +  extension + KE.K( 197011 )  +  extension + KE.K( 197253 ),
+										LZM.Error ); 
+								WK.Dispose();
+								return  false;
+							}
+
+							 System.IO.DriveType driveType = QN( path );
+
+							 String driveText = "";
+
+							 bool english = (PQM.WZ == 0);
+							 // Network and removable targets ask for confirmation, and No cancels
+							 // the save. Any other drive type saves without asking.
+							 if ( driveType == System.IO.DriveType.Network )
+							{
+								driveText =  english ? KE.K( 197480 ) : KE.K( 197447 );
+							}
+
+							else  if ( (driveType == System.IO.DriveType.Removable ) )
+							{
+								driveText = english ? KE.K( 197588 ) : KE.K( 197511 ); 
+								
+
+							}
+
+
+
+							 if ( driveText.Length > 0 )
+							{
+
+								 String question =  english ?  (KE.K( 198351 ) + driveText + KE.K( 198430 ) + KE.K( 198536 )) :  (KE.K( 197663 ) +  extension+ KE.K( 197740 ) + KE.K( 197826 )  +  extension + KE.K( 198254 ));
+
+
+								 DialogResult answer = MessageBox.Show( this, question, KE.K( 34970 ), MessageBoxButtons.YesNo, MessageBoxIcon.Question );
+								if ( answer == DialogResult.No )
+								{
+									WK.Dispose();
+									return  false;
+								}
+
+
+							}
+
+
+
+							// The extension is added only when the name holds no K(652) text and
+							// does not already end with it, so a typed name never gets it twice.
+							if ( path.IndexOf( KE.K( 652 )) == -1  )
+							{
+								if ( ! path.EndsWith( extension ) )
+								{
+									path += extension;
+								}
+
+							}
+
+							 bool counted = false;
+							if ( LZ )
+							{
+
+								if (  GZ == null || O.YWZ ) 
+								{
+								 int limit = HL();
+								 int used = 0;
+
+									if ( path != null)
+									{
+										used = ZenleRex.TaxEngine.ApplicationStorage.KK( path.Substring( 0, path.LastIndexOf( KE.K( 193498 ) ) ));	
+									}
+
+									// Blocks when either the files already in the target folder or
+									// the running count reach the limit. TZ is clamped to the
+									// limit and stored through ZW() before the message, so a count
+									// past the limit is never kept.
+									if ( used >= limit ||TZ >= limit ) 
+									{
+										TZ = limit;
+										ZW();
+										 String limitMessage = BZM.N(NZM.E, Convert.ToString(limit));
+										 String altLimitMessage = "";
+										if ( PQM.WZ == XQM.French )
+										{
+											altLimitMessage = limitMessage;
+											limitMessage = ME.KF;
+										}
+
+										HF( this, limitMessage, altLimitMessage, LZM.Error );
+
+										WK.Dispose();
+										return false;
+									}
+
+								}
+
+							}
+
+
+							targetPath = path;
+
+							 // The old file is removed first so VQM starts from nothing at this
+							 // path.
+							 if ( System.IO.File.Exists( path ) )
+							{
+								File.Delete( path );
+							}
+							// SF(true) marks the write in progress; the finally block clears it on
+							// every exit, failures included.
+							SF( true );
+							 VQM storage = new VQM( path, LX.IA );
+							storage.WZ();
+							LX.AM( storage );
+
+							// The counter moves only for a return never saved before or one
+							// flagged by O.YWZ, and only when FA is off or MZ() is true. A linked
+							// return adds a second count because the spouse return goes into the
+							// same file; with a limit of 20 and TZ at 16, saving a couple leaves
+							// 2.
+							if ( GZ == null || O.YWZ ) 
+							{
+								if ( !global::A.ZW.FA || ( ZenleRex.TaxEngine.ApplicationStorage.MZ() ))
+								{
+									TZ++;
+
+									if (LX.AA)
+										TZ++;
+
+									R = true;
+									counted = true;									
+								}
+
+
+
+								O.YWZ = false;
+								O.OWZ = -1;
+
+							}
+
+							// GZ takes the new path only after the write succeeded, so a failed
+							// Save As keeps the earlier file name.
+							GZ = path;
+
+                            if (LX.AA)
+                            {
+                                int secondaryId = LX.FA;
+
+                                if (secondaryId != -1)
+                                {
+                                   // The spouse return shares the same storage, so both are
+                                   // written to one file.
+                                   PQM.ZA(secondaryId).AM(storage);
+                                }
+
+                            }
+
+
+
+
+							if ( JM == null ) JM = new System.Collections.Specialized.StringCollection();
+
+
+							JM.Add( GZ );
+
+
+							// Later calls to GN start in this folder. The stored value is
+							// everything before the last separator, with no separator at its end.
+							ZenleRex.TaxEngine.ApplicationStorage.TaxFileSaveDir = GZ.Substring( 0, GZ.LastIndexOf( System.IO.Path.DirectorySeparatorChar ));
+
+							 String firstPart =  (  LX.QF( KE.K( 72 ), KE.K( 19700 ) ) ).ToString();
+							 String secondPart =  (  LX.QF( KE.K( 72 ), KE.K( 19722 ) ) ).ToString();
+
+
+
+							Text =  global::A.ZW.FA ? (KE.K( 116615 ) + KE.K( 198910 ) + firstPart + KE.K( 19719 ) + secondPart + KE.K( 198925 ) + GZ) :    (KE.K( 116594 ) + KE.K( 198910 ) + firstPart + KE.K( 19719 ) + secondPart + KE.K( 198925 ) + GZ);
+							LX.MK( GZ );
+
+							if ( counted )
+							{
+
+								 int remaining = HL() - TZ;
+
+								 String remainingMessage = BZM.N(NZM.T, Convert.ToString(remaining));
+								 String altRemainingMessage = ""; 
+								if ( PQM.WZ == XQM.French )
+								{
+									altRemainingMessage = remainingMessage;
+									remainingMessage = ME.KF;
+								}
+
+
+								if ( LZ )
+								{
+									HF( this, remainingMessage, altRemainingMessage, LZM.Z );
+									this.ZW();
+								}
+
+							}
+
+						}
+					}
+
+					WK.Dispose();
+				}
+
+			}
+			catch ( System.Exception ex) 
+			{
+
+				// The text is chosen by matching substrings of the exception message; only the
+				// last branch shows ex.Message itself.
+				if ( ex.Message.Contains( KE.K( 181075 ) ) )
+					HF( this, KE.K( 197716 ) + targetPath  +  KE.K( 197745 ) + KE.K( 197787 ) + ME.MGZ + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
+								 KE.K( 197949 ) + targetPath  +  KE.K( 198027 ) + KE.K( 198070 ) + ME.MGZ + KE.K( 197867 ) + ME.Q , 
+					LZM.Error );
+				else  if ( ex.Message.Contains( KE.K( 199244 ) ) )
+					HF( this, KE.K( 198715 ) + targetPath  +  KE.K( 198742 ) + KE.K( 198784 ) + ME.MGZ + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
+								 KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.MGZ + KE.K( 197867 ) + ME.Q , 
+					LZM.Error );
+				else  if ( ex.Message.Contains( KE.K( 199876 ) ) )
+					HF( this,  KE.K( 198715 ) + targetPath + KE.K( 198826 ) + KE.K( 199917 ) + ME.MGZ + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
+
+								KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.MGZ + KE.K( 197867 ) + ME.Q  , LZM.Error );
+				else 
+					HF( this, KE.K( 197716 ) + targetPath  + KE.K( 199960 ) + ex.Message +  KE.K( 198070 ) + ME.MGZ + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
+								KE.K( 197949 ) + targetPath + KE.K( 200005 ) + ex.Message + KE.K( 198070 ) + ME.MGZ + KE.K( 197867 ) + ME.Q, LZM.Error );
+
+				return  false;
+			}
+			finally 
+			{
+				SF( false );
+			}
+
+			return  true;
+		}
+
+	}
+
+}

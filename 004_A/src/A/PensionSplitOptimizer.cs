@@ -1,0 +1,536 @@
+using ZenleRex.TaxEngine.TaxDataRep;
+
+namespace A
+{
+    /// <summary>
+    /// Searches for the ratio of PrimarySplit.RK, between 0 and 0.5, that gives the largest
+    /// combined refund. Each pass narrows the step, and the search finishes with 0.1 and 0.01 steps
+    /// on the amount itself.
+    /// </summary>
+    internal class PensionSplitOptimizer
+    {
+        public enum OptimizationResult
+        {
+            SplitFound = 0,
+            NoSplit = 1
+        }
+
+        /// <summary>
+        /// Replaced by FE.XA, with the maximum by FE.QA, in Initialize when WA() of that return
+        /// reaches 75.
+        /// </summary>
+        private double transferorClawbackLimit = FE.FA;
+
+        private double transfereeClawbackLimit = FE.FA;
+
+        public double TransferorClawbackMaximum = FE.GA;
+
+        public double TransfereeClawbackMaximum = FE.GA;
+
+        public bool ClawbackApplies = true;
+
+        public int Steps = 50;
+
+        public BBA PrimarySplit;
+
+        public BBA SpouseSplit;
+
+        public KYA PrimaryResult;
+
+        public KYA SpouseResult;
+
+        public double PrimaryNetRefund;
+
+        public double SpouseNetRefund;
+
+        public string OriginalElection;
+
+        public double OriginalAmount;
+
+        public double OptimizedAmount;
+
+        private GLM primaryReturn;
+
+        private GLM spouseReturn;
+
+        private GLM transferorReturn;
+
+        private GLM transfereeReturn;
+
+        public VIA TransferorIncome;
+
+        public VIA TransfereeIncome;
+
+        public double TransfereeAdjustment;
+
+        private double transferorAdjustment;
+
+        public bool IncludeTransferorClawback;
+
+        public bool IncludeTransfereeClawback;
+
+        public string PrimaryName;
+
+        public string SpouseName;
+
+        public bool Elected;
+
+        public double OptimizedRatio;
+
+        private BG progress;
+
+        public PensionSplitOptimizer(BG progress)
+        {
+            this.progress = progress;
+        }
+
+        public void Initialize()
+        {
+            GLM primary = PQM.PK;
+            GLM spouse = PQM.ZA(primary.FA);
+            primaryReturn = primary;
+            spouseReturn = spouse;
+            PrimarySplit = primary.TM[KE.K(168794)].Rows[0] as BBA;
+            SpouseSplit = spouse.TM[KE.K(168794)].Rows[0] as BBA;
+            // Optimize lowers Steps to 10. Initialize must run again before each Optimize for the
+            // first pass to use 20 steps.
+            this.Steps = 20;
+            // When the primary return has this flag set, the spouse becomes the transferor.
+            // Otherwise the primary is the transferor.
+            if (primary.KA(KE.K(168794), KE.K(19693)))
+            {
+                transferorReturn = spouse;
+                transfereeReturn = primary;
+            }
+            else
+            {
+                transferorReturn = primary;
+                transfereeReturn = spouse;
+            }
+            TransferorIncome = transferorReturn.TM[KE.K(40846)].Rows[0] as VIA;
+            TransfereeIncome = transfereeReturn.TM[KE.K(40846)].Rows[0] as VIA;
+            transferorClawbackLimit = FE.FA;
+            if (transferorReturn.WA() >= 75)
+            {
+                transferorClawbackLimit = FE.XA;
+                TransferorClawbackMaximum = FE.QA;
+            }
+            if (transfereeReturn.WA() >= 75)
+            {
+                transfereeClawbackLimit = FE.XA;
+                TransfereeClawbackMaximum = FE.QA;
+            }
+            // True when either side has WA() of at least 65 and its GK plus PrimarySplit.IZ
+            // reaches FE.AA.
+            ClawbackApplies = (transfereeReturn.WA() >= 65 && TransfereeIncome.GK + PrimarySplit.IZ >= FE.AA)
+                || (transferorReturn.WA() >= 65 && TransferorIncome.GK + PrimarySplit.IZ >= FE.AA);
+            TransfereeAdjustment = TransfereeIncome.P + TransfereeIncome.EZ - transfereeReturn.AF(KE.K(14489), KE.K(304965)) - transfereeReturn.AF(KE.K(14489), KE.K(304980));
+            transferorAdjustment = TransferorIncome.P + TransferorIncome.EZ - transferorReturn.AF(KE.K(14489), KE.K(304965)) - transferorReturn.AF(KE.K(14489), KE.K(304980));
+            PrimaryResult = primaryReturn.TM[KE.K(40946)].Rows[0] as KYA;
+            SpouseResult = spouseReturn.TM[KE.K(40946)].Rows[0] as KYA;
+            PrimaryName = primaryReturn.XF(KE.K(72), KE.K(19700)) + KE.K(19719) + primaryReturn.XF(KE.K(72), KE.K(19722));
+            SpouseName = spouseReturn.XF(KE.K(72), KE.K(19700)) + KE.K(19719) + spouseReturn.XF(KE.K(72), KE.K(19722));
+            // Stays empty when PrimarySplit.WF() is true, and RestoreOriginal then writes that
+            // empty election back.
+            OriginalElection = "";
+            if (!PrimarySplit.WF())
+            {
+                OriginalElection = PrimarySplit.OZ;
+            }
+            OptimizedAmount = (OriginalAmount = PrimarySplit.YZ);
+            Elected = primaryReturn.KA(KE.K(168794), KE.K(272649));
+            PrimaryNetRefund = PrimaryResult.HZ;
+            PrimaryNetRefund -= PrimaryResult.SZ;
+            SpouseNetRefund = SpouseResult.HZ;
+            SpouseNetRefund -= SpouseResult.SZ;
+        }
+
+        public double PrimaryRefund
+        {
+            get
+            {
+                double refund = 0d;
+                if (PrimaryResult.HZ > PrimaryResult.SZ)
+                {
+                    refund += PrimaryResult.HZ;
+                }
+                else
+                {
+                    refund -= PrimaryResult.SZ;
+                }
+                return refund;
+            }
+        }
+
+        public double SpouseRefund
+        {
+            get
+            {
+                double refund = 0d;
+                if (SpouseResult.HZ > SpouseResult.SZ)
+                {
+                    refund += SpouseResult.HZ;
+                }
+                else
+                {
+                    refund -= SpouseResult.SZ;
+                }
+                return refund;
+            }
+        }
+
+        /// <summary>
+        /// Every read recalculates both returns before summing. The search loops read it once per
+        /// trial and then use CombinedRefund for the same figures.
+        /// </summary>
+        public double RecalculatedRefund
+        {
+            get
+            {
+                primaryReturn.XU(KE.K(168794));
+                spouseReturn.XU(KE.K(168794));
+                primaryReturn.XU(KE.K(14489));
+                spouseReturn.XU(KE.K(14489));
+                return CombinedRefund;
+            }
+        }
+
+        public double CurrentRefund
+        {
+            get
+            {
+                return RecalculatedRefund;
+            }
+        }
+
+        /// <summary>
+        /// Adds each return the way PrimaryRefund and SpouseRefund do. It then subtracts 15 percent
+        /// of income over FE.AA for each side whose clawback is included. The excess is capped at
+        /// that side's maximum, and is set to the maximum outright once income passes that side's
+        /// limit. Income 1000 over FE.AA costs 150.
+        /// </summary>
+        public double CombinedRefund
+        {
+            get
+            {
+                double refund = 0d;
+                if (PrimaryResult.HZ > PrimaryResult.SZ)
+                {
+                    refund += PrimaryResult.HZ;
+                }
+                else
+                {
+                    refund -= PrimaryResult.SZ;
+                }
+                if (SpouseResult.HZ > SpouseResult.SZ)
+                {
+                    refund += SpouseResult.HZ;
+                }
+                else
+                {
+                    refund -= SpouseResult.SZ;
+                }
+                double income = TransfereeIncome.FK + TransfereeAdjustment;
+                if (IncludeTransfereeClawback && income > FE.AA)
+                {
+                    double excess = income - FE.AA;
+                    if (income > transfereeClawbackLimit)
+                    {
+                        excess = TransfereeClawbackMaximum;
+                    }
+                    if (excess > TransfereeClawbackMaximum)
+                    {
+                        excess = TransfereeClawbackMaximum;
+                    }
+                    refund -= excess * 0.15;
+                }
+                income = TransferorIncome.FK - transferorAdjustment;
+                if (IncludeTransferorClawback && income > FE.AA)
+                {
+                    double excess = income - FE.AA;
+                    if (income > transferorClawbackLimit)
+                    {
+                        excess = TransferorClawbackMaximum;
+                    }
+                    if (excess > TransferorClawbackMaximum)
+                    {
+                        excess = TransferorClawbackMaximum;
+                    }
+                    refund -= excess * 0.15;
+                }
+                return refund;
+            }
+        }
+
+        /// <summary>
+        /// Both returns are changed and recalculated many times. The finally block calls AU on both
+        /// even when a trial throws.
+        /// </summary>
+        public OptimizationResult Optimize(bool ignoreClawback)
+        {
+            double ratio = 0.5;
+            OptimizationResult result;
+            try
+            {
+                // Clawback is counted only for a side whose WA() is at least 65, and never when
+                // ignoreClawback is set.
+                IncludeTransferorClawback = (transferorReturn.WA() >= 65 && !ignoreClawback);
+                bool includeTransfereeClawback;
+                if (transfereeReturn.WA() >= 65)
+                {
+                    includeTransfereeClawback = !ignoreClawback;
+                }
+                else
+                {
+                    includeTransfereeClawback = false;
+                }
+                IncludeTransfereeClawback = includeTransfereeClawback;
+                primaryReturn.KU();
+                spouseReturn.KU();
+                int progressStep = 0;
+                // Read before the election changes, so it is the refund of the split as it stood
+                // on entry.
+                double initialRefund = CurrentRefund;
+                double initialAmount = PrimarySplit.YZ;
+                string initialElection = (!PrimarySplit.WF()) ? PrimarySplit.OZ : "";
+                PrimarySplit.OZ = KE.K(19954);
+                PrimarySplit.YZ = PrimarySplit.RK * ratio;
+                double bestRefund = RecalculatedRefund;
+                OptimizedRatio = ratio;
+                progress.FA(progressStep++);
+                // First pass with Steps 20: 21 ratios from 0.5 down to 0 in steps of 0.025.
+                double increment = ratio / Steps;
+                for (int i = 0; i <= Steps; i++)
+                {
+                    double candidate = ratio - increment * i;
+                    PrimarySplit.YZ = PrimarySplit.RK * candidate;
+                    // Only a strictly higher refund wins, so among equal refunds the first one
+                    // tried, which is the larger ratio, is kept.
+                    if (bestRefund < RecalculatedRefund)
+                    {
+                        bestRefund = CombinedRefund;
+                        OptimizedRatio = candidate;
+                    }
+                    progress.FA(progressStep++);
+                }
+                // Each later pass covers a window ten times its step, starting half a window above
+                // the best ratio and capped at 0.5. For a best ratio of 0.2, the second pass tries
+                // 0.25 down to 0.15 in steps of 0.01.
+                Steps = 10;
+                ratio = OptimizedRatio + 0.05;
+                if (ratio > 0.5)
+                {
+                    ratio = 0.5;
+                }
+                increment = 0.1 / Steps;
+                for (int j = 0; j <= Steps; j++)
+                {
+                    double candidate = ratio - increment * j;
+                    // Stops once the window runs below zero, so ratios are never negative.
+                    if (candidate < 0d)
+                    {
+                        break;
+                    }
+                    PrimarySplit.YZ = PrimarySplit.RK * candidate;
+                    if (bestRefund < RecalculatedRefund)
+                    {
+                        bestRefund = CombinedRefund;
+                        OptimizedRatio = candidate;
+                    }
+                    progress.FA(progressStep++);
+                }
+                int steps = Steps;
+                ratio = OptimizedRatio + 0.005;
+                if (ratio > 0.5)
+                {
+                    ratio = 0.5;
+                }
+                increment = 0.01 / steps;
+                for (int k = 0; k <= steps; k++)
+                {
+                    double candidate = ratio - increment * k;
+                    if (candidate < 0d)
+                    {
+                        break;
+                    }
+                    PrimarySplit.YZ = PrimarySplit.RK * candidate;
+                    if (bestRefund < RecalculatedRefund)
+                    {
+                        bestRefund = CombinedRefund;
+                        OptimizedRatio = candidate;
+                    }
+                    progress.FA(progressStep++);
+                }
+                steps = Steps;
+                ratio = OptimizedRatio + 0.0005;
+                if (ratio > 0.5)
+                {
+                    ratio = 0.5;
+                }
+                increment = 0.001 / steps;
+                for (int l = 0; l <= steps; l++)
+                {
+                    double candidate = ratio - increment * l;
+                    if (candidate < 0d)
+                    {
+                        break;
+                    }
+                    PrimarySplit.YZ = PrimarySplit.RK * candidate;
+                    if (bestRefund < RecalculatedRefund)
+                    {
+                        bestRefund = CombinedRefund;
+                        OptimizedRatio = candidate;
+                    }
+                    progress.FA(progressStep++);
+                }
+                steps = Steps;
+                ratio = OptimizedRatio + 5E-05;
+                if (ratio > 0.5)
+                {
+                    ratio = 0.5;
+                }
+                increment = 0.0001 / steps;
+                for (int m = 0; m <= steps; m++)
+                {
+                    double candidate = ratio - increment * m;
+                    if (candidate < 0d)
+                    {
+                        break;
+                    }
+                    PrimarySplit.YZ = PrimarySplit.RK * candidate;
+                    if (bestRefund < RecalculatedRefund)
+                    {
+                        bestRefund = CombinedRefund;
+                        OptimizedRatio = candidate;
+                    }
+                    progress.FA(progressStep++);
+                }
+                steps = Steps;
+                ratio = OptimizedRatio + 5E-06;
+                if (ratio > 0.5)
+                {
+                    ratio = 0.5;
+                }
+                increment = 1E-05 / steps;
+                for (int n = 0; n <= steps; n++)
+                {
+                    double candidate = ratio - increment * n;
+                    if (candidate < 0d)
+                    {
+                        break;
+                    }
+                    PrimarySplit.YZ = PrimarySplit.RK * candidate;
+                    if (bestRefund < RecalculatedRefund)
+                    {
+                        bestRefund = CombinedRefund;
+                        OptimizedRatio = candidate;
+                    }
+                    progress.FA(progressStep++);
+                }
+                double bestAmount = PrimarySplit.YZ;
+                // Drops the fraction, then tries the whole amount plus 0.1 through plus 1.1. For
+                // 1234.56 the trials run from 1234.1 to 1235.1.
+                PrimarySplit.YZ = (int)PrimarySplit.YZ;
+                for (int i = 0; i <= steps; i++)
+                {
+                    PrimarySplit.YZ += 0.1;
+                    if (bestRefund < RecalculatedRefund)
+                    {
+                        bestRefund = CombinedRefund;
+                        bestAmount = PrimarySplit.YZ;
+                    }
+                    progress.FA(progressStep++);
+                }
+                PrimarySplit.YZ = bestAmount;
+                bestAmount = PrimarySplit.YZ;
+                // Steps back 0.1 and tries 21 steps of 0.01, from 0.09 below to 0.11 above the
+                // best amount.
+                PrimarySplit.YZ -= 0.1;
+                for (int i = 0; i <= steps * 2; i++)
+                {
+                    PrimarySplit.YZ += 0.01;
+                    if (bestRefund < RecalculatedRefund)
+                    {
+                        bestRefund = CombinedRefund;
+                        bestAmount = PrimarySplit.YZ;
+                    }
+                    progress.FA(progressStep++);
+                }
+                PrimarySplit.YZ = bestAmount;
+                // Recomputed from the amount so that the ratio matches the result of the 0.1 and
+                // 0.01 passes.
+                OptimizedRatio = bestAmount / PrimarySplit.RK;
+                bestRefund = CurrentRefund;
+                OptimizationResult outcome;
+                // An amount of 2 or less is reported as NoSplit.
+                if (bestAmount <= 2d)
+                {
+                    bestAmount = 0d;
+                    outcome = OptimizationResult.NoSplit;
+                }
+                else
+                {
+                    outcome = OptimizationResult.SplitFound;
+                }
+                // The starting split and election are kept unless the new refund is higher by at
+                // least 0.05.
+                if (initialRefund > bestRefund - 0.05)
+                {
+                    PrimarySplit.YZ = initialAmount;
+                    PrimarySplit.OZ = initialElection;
+                    OptimizedRatio = initialAmount / PrimarySplit.RK;
+                    bestAmount = initialAmount;
+                }
+                // A negative amount is clamped to zero on both splits.
+                if (PrimarySplit.YZ < 0d)
+                {
+                    PrimarySplit.YZ = 0d;
+                    SpouseSplit.YZ = 0d;
+                    bestAmount = 0d;
+                }
+                OptimizedAmount = bestAmount;
+                result = outcome;
+            }
+            finally
+            {
+                primaryReturn.AU();
+                spouseReturn.AU();
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Writes the same election and amount to both returns, in memory and through EM.
+        /// </summary>
+        public void ApplyOptimizedAmount()
+        {
+            PrimarySplit.OZ = KE.K(19954);
+            SpouseSplit.OZ = KE.K(19954);
+            PrimarySplit.YZ = OptimizedAmount;
+            SpouseSplit.YZ = OptimizedAmount;
+            primaryReturn.EM(KE.K(168794), KE.K(304995), -1, KE.K(19954));
+            spouseReturn.EM(KE.K(168794), KE.K(304995), -1, KE.K(19954));
+            primaryReturn.EM(KE.K(168794), KE.K(305006), -1, OptimizedAmount);
+            spouseReturn.EM(KE.K(168794), KE.K(305006), -1, OptimizedAmount);
+        }
+
+        public void RestoreOriginal()
+        {
+            PrimarySplit.OZ = OriginalElection;
+            PrimarySplit.YZ = OriginalAmount;
+            SpouseSplit.OZ = OriginalElection;
+            SpouseSplit.YZ = OriginalAmount;
+        }
+
+        /// <summary>
+        /// After committing, RestoreOriginal returns to the committed values instead of those
+        /// recorded by Initialize.
+        /// </summary>
+        public void CommitOptimizedAmount()
+        {
+            ApplyOptimizedAmount();
+            OriginalElection = KE.K(19954);
+            OriginalAmount = OptimizedAmount;
+        }
+    }
+}
