@@ -1,6 +1,5 @@
 using A;
 using ZenleRex.TaxEngine2021;
-using ZenleRex.TaxEngine2021.DB;
 using System;
 using System.Collections;
 using System.Collections.Specialized;

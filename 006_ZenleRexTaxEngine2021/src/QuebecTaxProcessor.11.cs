@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Foundation;
 using ZenleRex;
-using AppKit;
 
 using System.Linq;
 
-using NativeDatabase;
 
 namespace ZenleRex.TaxEngine2021
 {

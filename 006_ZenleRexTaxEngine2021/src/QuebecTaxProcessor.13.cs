@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using ZenleRex.TaxEngine16;
 
 namespace ZenleRex.TaxEngine2021
 {

@@ -1,4 +1,3 @@
-using NativeDatabase.Client;
 using System;
 using System.Data;
 using System.Linq;

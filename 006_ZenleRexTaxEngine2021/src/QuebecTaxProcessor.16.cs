@@ -186,23 +186,6 @@ namespace ZenleRex.TaxEngine2021
             return false;
         }
 
-        /// <summary>
-        /// Brings every slip-derived value up to date. It runs after loading and before income so
-        /// that both see current slip totals.
-        /// </summary>
-        private void RefreshSlipData()
-        {
-            HandleRL2Update();
-            HandleT4AChange();
-            HandleT4EChange();
-            HandleT4PSChange();
-            HandleT5Change();
-            HandleT3Change();
-            HandleT5007Change();
-            HandleT5008Change();
-            HandleT5013Change();
-        }
-
         protected override void OnEndLoading()
         {
             RefreshSlipData();

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Collections;
 using System.Collections.Specialized;
-using ZenleRex.Application.TaxSuite.Calc;
-using NativeDatabase;
 
 namespace ZenleRex.TaxEngine2021
 {

@@ -3,7 +3,6 @@ using System.Collections.Specialized;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Text.RegularExpressions;
-using NativeDatabase;
 
 
 using ZenleRex;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data;
-using ZenleRex.NativeDatabase;
 
 using System.Xml.Serialization;
 using System.Xml;

@@ -1,15 +1,9 @@
 using System;
-using AppKit;
-using Foundation;
-using CoreGraphics;
-using ObjCRuntime;
 
 using System.Collections.Specialized;
-using NativeDatabase;
 using System.Data;
 using System.Data.SqlTypes;
 using ZenleRex;
-using ZenleRex.Data;
 namespace ZenleRex.TaxEngine2021
 {
     public partial class QuebecTaxProcessor : ProvincialTaxProcessor
@@ -638,13 +632,6 @@ private static double consultH304_HDBed1 = 60135;
             TaxQCDataRep.TP1029_BFRow TP1029_BFRowNew = (TaxQCDataRep.TP1029_BFRow)this.m_oOldTaxQCDataRep.TP1029_BF.Rows[0];
             if (!TP1029_BFRowNew.IsLine23Null())
                 TP1029_BFRowOld.Line23 = TP1029_BFRowNew.Line23;
-        }
-        private void CalculateTP1029BF()
-        {
-            TaxQCDataRep.TP1029_BFRow TP1029_BFRow = (TaxQCDataRep.TP1029_BFRow)this.m_oTaxQCDataRep.TP1029_BF.Rows[0];
-            // Line98 is always zeroed here, so RequireTP1029_BF is false after this method runs,
-            // and Line460 on the return is zeroed with it.
-            this.m_poRow.Line460 = TP1029_BFRow.Line81 = TP1029_BFRow.Line84 = TP1029_BFRow.Line90 = TP1029_BFRow.Line96 = TP1029_BFRow.Line98 = 0;
         }
         private bool CppqppOweUser
         {

@@ -1,10 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using A;
-using ZenleRex.TaxDatabaseCore;
 using ZenleRex.TaxEngine2021.MRQXML;
-using NativeDatabase;
-using Bitmap = AppKit.NSImage;
 
 namespace ZenleRex.TaxEngine2021
 {

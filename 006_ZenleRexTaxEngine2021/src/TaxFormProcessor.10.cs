@@ -1,7 +1,6 @@
 using System.Xml;
 using System.Xml.Schema;
 using System.Reflection;
-using ComputationEngine;
 
 namespace ZenleRex.TaxEngine2021
 {

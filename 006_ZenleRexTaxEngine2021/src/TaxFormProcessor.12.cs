@@ -3,9 +3,7 @@ using System.Data;
 using System.Xml;
 using System.Text;
 
-using TaxDataRep;
 
-using ZenleRex.TaxFormIO;
 
 namespace ZenleRex.TaxEngine2021
 {

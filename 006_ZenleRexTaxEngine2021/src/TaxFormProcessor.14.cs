@@ -5,8 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Text.RegularExpressions;
 
-using CRA.ClientConfiguration.Localization;
-using CRA.SharedServices;
 using ZenleRex.TaxEngine2021.CRAXML;
 
 namespace ZenleRex.TaxEngine2021

@@ -4,7 +4,6 @@ using System.Data;
 using System.Xml.Schema;
 using ZenleRex.TaxEngine2021.CRAXML;
 using A;
-using static ZenleRex.TaxDataRep;
 
 namespace ZenleRex.TaxEngine2021
 {

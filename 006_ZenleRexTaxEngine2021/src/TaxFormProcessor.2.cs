@@ -4,7 +4,6 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Collections.Specialized;
 using System.Data;
-using ZenleRex.NativeDB;
 
 namespace ZenleRex.TaxEngine2021
 {

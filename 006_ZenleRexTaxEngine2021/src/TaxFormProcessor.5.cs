@@ -4,8 +4,6 @@ namespace ZenleRex.TaxEngine2021
 	using System.Data;
 	using System.Collections.Specialized; 
 	using ZenleRex;
-	using ZenleRex.TaxDataRep;
-	using ZenleRex.TaxDataAccess;
 
 	public abstract partial class TaxFormProcessor : NetfileEfileHandlerInterface
 	{

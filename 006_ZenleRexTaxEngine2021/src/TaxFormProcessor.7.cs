@@ -1,9 +1,6 @@
 using System;
 using System.Data;
 using System.Collections.Specialized;
-using TaxEngine2021;
-using TaxEngineData2021;
-using Flatwater.NativeDatabase;
 
 namespace ZenleRex.TaxEngine2021
 {

@@ -211,8 +211,6 @@ namespace ZenleRex.TaxEngine2021
         /// </summary>
         /// <returns>If an error occurs, an error message is returned.  If no error, a blank is returned.</returns>
 
-		public abstract String ProcessForm();
-
 		/// <summary>
 		/// Initializes the base tax form processor.
 		/// </summary>

@@ -1,9 +1,6 @@
-using ZenleRex.Abstract;
-using ZenleRex.TaxFormProcessors;
 using System;
 using System.Data;
 using System.Linq;
-using ZenleRex.TaxClasses;
 
 namespace ZenleRex.TaxEngine2021
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Xml.Serialization;
-using ZenleRex.NativeDatabase;
 
 namespace ZenleRex.TaxEngine2021
 {

@@ -5,11 +5,7 @@ using System.Collections.Specialized;
 using System.Collections.Generic;
 
 using ZenleRex;
-using ZenleRex.Securities;
-using ZenleRex.T1135;
-using ZenleRex.Efile;
 using ZenleRex.TaxEngine2021;
-using NativeDatabase;
 
 namespace ZenleRex.TaxEngine2021
 {

@@ -1,5 +1,4 @@
 using System;
-using ZenleRex.NativeDatabase;
 using ZenleRex;
 
 using ZenleRex.TaxEngine2021;

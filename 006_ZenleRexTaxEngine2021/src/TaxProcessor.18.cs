@@ -1,5 +1,4 @@
 using System;
-using NativeDatabase;
 
 namespace ZenleRex.TaxEngine2021
 {

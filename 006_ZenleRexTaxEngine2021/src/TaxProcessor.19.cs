@@ -2,16 +2,6 @@ namespace ZenleRex.TaxEngine2021
 {
     public abstract partial class TaxProcessor : T5013ProcessorBase
     {
-        protected virtual double T1206L428
-        {
-            set { }
-        }
-
-        protected virtual double T1206LineCol2
-        {
-            get;
-        }
-
         private void XSR(TaxDataRep.FS6Row form)
         {
             double supplement = SSR;

@@ -567,8 +567,6 @@ namespace ZenleRex.TaxEngine2021
             IS = false;
         }
 
-        public abstract bool HandleProvincialTax(string tableName);
-
 		/// <summary>
 		/// colName and row are ignored by default; overrides can use them.
 		/// </summary>

@@ -1,9 +1,5 @@
 using System;
-using ZenleRex.TaxData2021;
-using ZenleRex.TaxData2021.TaxDataRepTableAdapters;
 using System.Data;
-using ZenleRex.DataForms;
-using ZenleRex.OneGo;
 using System.Diagnostics;
 namespace ZenleRex.TaxEngine2021
 {

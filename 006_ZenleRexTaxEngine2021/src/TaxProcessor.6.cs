@@ -6,8 +6,6 @@ namespace ZenleRex.TaxEngine2021
 {
     public abstract partial class TaxProcessor : T5013ProcessorBase
     {
-        protected virtual double T1206LineCol2 { get; }
-
         /// <PURPOSE> 处理套用模块各个回合</PURPOSE>
         protected virtual void ProcessIncome(bool processAll)
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using ZenleRex.Dal;
 
 namespace ZenleRex.TaxEngine2021
 {

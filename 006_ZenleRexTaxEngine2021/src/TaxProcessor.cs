@@ -150,7 +150,7 @@ namespace ZenleRex.TaxEngine2021
         private bool _isBusy;
         private int _lastIndex;
         private bool _canRefresh;
-        protected TaxEngineManager spouseEngMgr;
+        private TaxEngineManager _spouseEngMgr;
         protected bool IsLinked;
         private TaxApplication.ProcessEndLoadingEventHandler _endLoadingHandler;
         private TaxEngineManager.ProcessColumnChangedEventHandler _columnChangedHandler;

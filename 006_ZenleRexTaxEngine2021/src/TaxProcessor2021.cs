@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using ZenleRex.Init;
 
 namespace ZenleRex.TaxEngine2021
 {

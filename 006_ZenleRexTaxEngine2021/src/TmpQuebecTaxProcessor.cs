@@ -1,4 +1,3 @@
-using ZenleRex.Sql;
 namespace ZenleRex.TaxEngine2021
 {
     public class TmpQuebecTaxProcessor : QuebecTaxProcessor

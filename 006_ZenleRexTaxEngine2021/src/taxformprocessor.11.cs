@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 using System.Xml;
 using System.Xml.Schema;
-using ZenleRexCommon.TaxDataSet;
 using System.Reflection;
 using System.Text;
 using ZenleRex.TaxEngine2021.CRAXML;
