@@ -4,6 +4,7 @@ using System.Data;
 using System.Xml.Schema;
 using ZenleRex.TaxEngine2021.CRAXML;
 using A;
+using static ZenleRex.TaxEngine2021.TaxDataRep;
 
 namespace ZenleRex.TaxEngine2021
 {

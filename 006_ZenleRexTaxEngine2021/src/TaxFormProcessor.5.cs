@@ -4,6 +4,7 @@ namespace ZenleRex.TaxEngine2021
 	using System.Data;
 	using System.Collections.Specialized; 
 	using ZenleRex;
+	using static ZenleRex.TaxEngine2021.TaxDataRep;
 
 	public abstract partial class TaxFormProcessor : NetfileEfileHandlerInterface
 	{

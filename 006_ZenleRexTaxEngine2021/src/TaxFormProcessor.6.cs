@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Collections.Specialized;
 
+using static ZenleRex.TaxEngine2021.TaxDataRep;
 
 namespace ZenleRex.TaxEngine2021
 {

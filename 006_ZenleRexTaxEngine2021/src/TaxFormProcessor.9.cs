@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.CodeDom.Compiler;
 using System.Data;
+using A;
 using System.Text;
 
 namespace ZenleRex.TaxEngine2021

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using System.Data;
+using A;
 
 namespace ZenleRex.TaxEngine2021
 {

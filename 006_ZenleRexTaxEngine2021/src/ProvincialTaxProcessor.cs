@@ -1,0 +1,171 @@
+using System;
+
+namespace ZenleRex.TaxEngine2021
+{
+    /// <summary>
+    /// Base of the provincial processors: runs the province's worksheet, Schedule 2, P428 and P479 in
+    /// order, and holds the amounts each province sets in its constructor.
+    /// </summary>
+    public abstract class ProvincialTaxProcessor : TaxProcessor
+    {
+        /// <summary>Political contribution credit: colN2 is a contribution step, colN4 its rate, colN6 the credit reached.</summary>
+        protected struct PoliticalContribValues
+        {
+            public double limitcontrib, limitclaim, col12, col14, col16, col22, col24, col26, col32, col34, col36;
+        }
+
+        protected struct S2Values
+        {
+            public double line1Limit, line2Limit;
+        }
+
+        protected struct S11Values
+        {
+            public double line3Base, line4Base, line17Max;
+        }
+
+        protected PoliticalContribValues politicalContib;
+        protected S2Values s2Value;
+        protected S11Values s11Value;
+        protected double line5840Limit;
+        protected double PWSLine5848_1, PWSLine5848_2, PWSLine5848_4, PWSLine5848_7;
+
+        public ProvincialTaxProcessor(TaxEngineManager currentEngineMgr, int rowNumber)
+            : base(currentEngineMgr, rowNumber)
+        {
+        }
+
+        public override void ProcessProvincialTax()
+        {
+            ProcessWorkSheet();
+            ProcessS2();
+            ProcessPoliticalContribution();
+            ProcessP428();
+            ProcessP479();
+        }
+
+        /// <summary>
+        /// The forms every province shares; a province handles its own tables first and passes the rest here.
+        /// </summary>
+        public override bool HandleProvincialTax(string tableName)
+        {
+            switch (tableName)
+            {
+                case "PWS":
+                case "PS2":
+                case "PS11":
+                case "P428":
+                    ProcessProvincialTax();
+                    return true;
+                case "P479":
+                    ProcessP479();
+                    return true;
+            }
+            return false;
+        }
+
+        protected abstract void ProcessP428();
+
+        protected abstract void ProcessP479();
+
+        /// <summary>The provincial worksheet takes the amounts the province sets.</summary>
+        protected virtual void ProcessWorkSheet()
+        {
+            PWS.Line5808_1 = PWSLine5808_1;
+            PWS.Line5808_3 = PWSLine5808_3;
+            PWS.Line5816_1 = PWSLine5816_1;
+            PWS.Line5820_1 = PWSLine5820_1;
+            PWS.Line5840_1 = PWSLine5840_1;
+        }
+
+        /// <summary>Schedule 2: the amounts the spouse does not need, read from the linked spouse return.</summary>
+        protected virtual void ProcessS2()
+        {
+            TaxDataRep.PS2Row row = engMgr.DataCache.PS2.Rows[rowId] as TaxDataRep.PS2Row;
+            if (row == null)
+            {
+                return;
+            }
+            InitSchedule2FromSp(row, engMgr.IsLinkedReturns);
+            row.Line9 = Math.Max(0d, Sub(row.Line1 + row.Line2 + row.Line3 + row.Line4 + row.Line5, row.Line6 + row.Line7 + row.Line8));
+        }
+
+        protected virtual void InitSchedule2FromSp(TaxDataRep.PS2Row row, bool setFromSp)
+        {
+            if (!setFromSp)
+            {
+                row.Line1 = row.Line2 = row.Line3 = row.Line4 = row.Line5 = row.Line6 = row.Line7 = row.Line8 = 0;
+                return;
+            }
+            row.Line1 = SpS2Line1();
+            row.Line3 = SpS2Line3();
+            row.Line6 = Math.Min(SpS2Line6(), SpS2Line6_1());
+            row.Line7 = SpS2Line7();
+            row.Line8 = SpS2Line8();
+            row.Line9 = SpS2Line9();
+        }
+
+        /// <summary>
+        /// The credit on P428.L5838 contributions: colN4 of each step above colN2 added to colN6, and never more
+        /// than limitclaim.
+        /// </summary>
+        protected virtual void ProcessPoliticalContribution()
+        {
+            double c = P428.L5838;
+            PoliticalContribValues p = politicalContib;
+            double credit = c >= p.limitcontrib ? p.limitclaim
+                : c > p.col32 ? p.col36 + DolMultiply(c - p.col32, p.col34)
+                : c > p.col22 ? p.col26 + DolMultiply(c - p.col22, p.col24)
+                : p.col16 + DolMultiply(Math.Max(0d, c - p.col12), p.col14);
+            P428.Polit = Math.Min(credit, p.limitclaim);
+        }
+
+        protected override void FixProvincialMed(int idx)
+        {
+        }
+
+        public override double Line5860Max
+        {
+            get { return Line5860; }
+        }
+
+        protected virtual double PWSLine5808_1 { get { return 0d; } }
+        protected virtual double PWSLine5808_3 { get { return 0d; } }
+        protected virtual double PWSLine5816_1 { get { return 0d; } }
+        protected virtual double PWSLine5820_1 { get { return 0d; } }
+        protected virtual double PWSLine5840_1 { get { return 0d; } }
+        protected virtual double Line5816 { get { return 0d; } }
+        protected virtual double L5848 { get { return 0d; } }
+        protected virtual double SPL5848 { get { return 0d; } }
+        protected virtual double S2L5904 { get; set; }
+        protected virtual double PoliticalContribution { get { return P428.Polit; } }
+        protected virtual double S11TaxOnTaxableIncome { get { return userTaxableIncome.Line260; } }
+        protected virtual double AdoptionExpenseMax { get { return TaxGlobalContants.AdoptionExpMax; } }
+        protected virtual double FitnessLimit { get { return 0d; } }
+        protected virtual bool HasInfirmCredit { get { return true; } }
+        protected virtual bool SP_Ret_Prorated { get { return true; } }
+        protected virtual double Line236TOSI { get { return userNetIncome.Line236TOSI; } }
+
+        protected virtual double GetProvAdoptionExpenses()
+        {
+            return 0d;
+        }
+
+        protected virtual double S11Line8() { return 0d; }
+        protected virtual double SpS2Line1() { return 0d; }
+        protected virtual double SpS2Line3() { return 0d; }
+        protected virtual double SpS2Line6() { return 0d; }
+        protected virtual double SpS2Line6_1() { return 0d; }
+        protected virtual double SpS2Line7() { return 0d; }
+        protected virtual double SpS2Line8() { return 0d; }
+        protected virtual double SpS2Line9() { return 0d; }
+
+        protected virtual void ComputeAvailableTuition(TaxDataRep.PS11Row row)
+        {
+        }
+
+        protected virtual void ComputeS11Education(TaxDataRep.PS11Row row)
+        {
+        }
+    }
+}
