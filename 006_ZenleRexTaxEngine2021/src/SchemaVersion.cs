@@ -1,5 +1,4 @@
 using System;
-using ZenleRex.Data;
 
 namespace ZenleRex.TaxEngine2021
 {

@@ -1,4 +1,3 @@
-using ZenleRex.Data;
 
 namespace ZenleRex.TaxEngine2021
 {

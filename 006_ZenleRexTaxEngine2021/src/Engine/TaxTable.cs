@@ -1,0 +1,94 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+
+namespace ZenleRex.TaxEngine2021
+{
+    /// <summary>
+    /// A typed table of the return's DataSets, built from "name:type" column specs (s string,
+    /// i int, b bool, else double). A first-row table holds one row from the start.
+    /// </summary>
+    public class TaxTable<TRow> : DataTable, IEnumerable<TRow> where TRow : DataRow
+    {
+        public readonly bool FirstRow;
+
+        public TaxTable(string name, string columns, bool firstRow) : base(name)
+        {
+            FirstRow = firstRow;
+            foreach (string c in columns.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int i = c.LastIndexOf(':');
+                char t = c[i + 1];
+                Columns.Add(c.Substring(0, i), t == 's' ? typeof(string) : t == 'i' ? typeof(int) : t == 'b' ? typeof(bool) : typeof(double));
+            }
+        }
+
+        public TRow this[int index]
+        {
+            get { return (TRow)Rows[index]; }
+        }
+
+        public int Count
+        {
+            get { return Rows.Count; }
+        }
+
+        protected override Type GetRowType()
+        {
+            return typeof(TRow);
+        }
+
+        protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+        {
+            return (DataRow)Activator.CreateInstance(typeof(TRow), builder);
+        }
+
+        protected override DataTable CreateInstance()
+        {
+            return (DataTable)Activator.CreateInstance(GetType());
+        }
+
+        public IEnumerator<TRow> GetEnumerator()
+        {
+            foreach (DataRow r in Rows)
+                yield return (TRow)r;
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+
+    /// <summary>A typed row: a null value reads as 0, "" or false.</summary>
+    public class TaxRow : DataRow
+    {
+        public TaxRow(DataRowBuilder builder) : base(builder) { }
+
+        protected double D(string c) { object v = this[c]; return v is DBNull ? 0d : (double)v; }
+        protected string S(string c) { object v = this[c]; return v is DBNull ? "" : (string)v; }
+        protected int I(string c) { object v = this[c]; return v is DBNull ? 0 : (int)v; }
+        protected bool B(string c) { object v = this[c]; return v is DBNull ? false : (bool)v; }
+    }
+
+    /// <summary>Base of the typed DataSets: builds every nested table type of the set's class.</summary>
+    public class TaxDataSet : DataSet
+    {
+        public TaxDataSet(Type set)
+        {
+            DataSetName = set.Name;
+            foreach (Type t in set.GetNestedTypes())
+                if (typeof(DataTable).IsAssignableFrom(t))
+                    Tables.Add((DataTable)Activator.CreateInstance(t));
+        }
+
+        /// <summary>Gives each first-row table its row, as a new return has.</summary>
+        public void AddFirstRows()
+        {
+            foreach (DataTable t in Tables)
+                if (t.Rows.Count == 0 && (bool)t.GetType().GetField("FirstRow").GetValue(t))
+                    t.Rows.Add(t.NewRow());
+        }
+    }
+}
