@@ -38,7 +38,7 @@ namespace A
 
         public override void OG(ZSX V)
         {
-            if (EB != XQM.S && EB != V.K)
+            if (EB != XQM.BothFormLanguages && EB != V.K)
                 return;
             // Base draws at T, so T is set to origin and the position is applied through the
             // transform instead. The rotation then turns the text about its own position, and T is
@@ -55,7 +55,7 @@ namespace A
 
         public override void RG(ZSX V, int Z, int K)
         {
-            if (EB != XQM.S && EB != V.K)
+            if (EB != XQM.BothFormLanguages && EB != V.K)
                 return;
             try
             {

@@ -35,7 +35,7 @@ namespace A
         /// </summary>
         public override void OG(ZSX V)
         {
-            if (EB != XQM.S && EB != V.K)
+            if (EB != XQM.BothFormLanguages && EB != V.K)
                 return;
             OG(V, 0, 0);
 
@@ -44,7 +44,7 @@ namespace A
         {
             // Draws only when EB is XQM.S or equals the target's K. Every draw entry point repeats
             // this check.
-            if (EB != XQM.S && EB != V.K)
+            if (EB != XQM.BothFormLanguages && EB != V.K)
                 return;
 
             OSX gs = (OSX)V;
@@ -118,7 +118,7 @@ namespace A
         /// </summary>
         public override void VQ(ZSX V, int Z, int K)
         {
-            if (EB != XQM.S && EB != V.K)
+            if (EB != XQM.BothFormLanguages && EB != V.K)
                 return;
             try
             {
@@ -137,7 +137,7 @@ namespace A
 
                     PdfSharp.Drawing.XColor oldColor = gs.O.Color;
                     // VZ takes a GDI colour, so the PDF pen colour is converted before the call.
-                    gs.O.Color = gs.VZ(gs.O.Color.ToGdiColor(), VW);
+                    gs.O.Color = PdfSharp.Drawing.XColor.FromArgb(gs.VZ(System.Drawing.Color.FromArgb((int)(gs.O.Color.A * 255), gs.O.Color.R, gs.O.Color.G, gs.O.Color.B), VW).ToArgb());
 
                     if (!BZ)
                     {

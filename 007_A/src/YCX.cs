@@ -28,11 +28,11 @@ namespace A {
     /// Reads the text box, not the calendar. After Clear, the calendar keeps its selection, so
     /// Selection still returns a date.
     /// </summary>
-    public bool NoDateSelected {
+    public bool N {
       get { return string.IsNullOrEmpty( dateList.Text ); }
     }     
 
-    public DateTime Selection {
+    public DateTime B {
       get { return calendar.SelectionStart; }
       set {
         // A date the calendar rejects, for example one outside its Min/Max range, throws and is
@@ -49,7 +49,7 @@ namespace A {
     /// <summary>
     /// Only stores the value; it is applied to the calendar when the Load event runs.
     /// </summary>
-    public DateTime MaxDate {
+    public DateTime W {
       set { setMax = value; }
     }
 
@@ -62,7 +62,7 @@ namespace A {
     private void YCX_Load( object sender, EventArgs e ) {			
 			calendar.MaxDate = setMax;
 			bool result = calendar.Focus();
-			if ( PQM.WZ == XQM.Alternate ) {
+			if ( PQM.taxFormLanguage == XQM.FRENCH ) {
  			  Label1.Text = MHX.K( 3227 );
         Clear.Text = MHX.K( 3262 );
        }

@@ -1,0 +1,108 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using A;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
+using Xunit;
+using ZenleRex.TaxEngine2021;
+
+namespace ZenleRex.Tests
+{
+    public class DrawingKernelTests
+    {
+        // A page that makes the kernel's own element types, as the program's page does.
+        class Page : ICX
+        {
+            protected override MCX MZ() { return new WSX(); }
+            protected override FCX UZ() { return new FCX(); }
+            protected override NCX FZ() { return new NCX(); }
+            protected override JCX XZ() { return new JCX(); }
+            protected override GCX GZ() { return new GCX(); }
+            protected override ACX QZ() { return new ACX(); }
+            protected override XCX LZ() { return new XCX(); }
+            protected override QCX JZ() { return new QCX(); }
+            protected override DCX BZ() { return new DCX(); }
+            protected override UCX WZ() { return new UCX(); }
+            protected override BCX DZ() { return new BCX(); }
+            protected override WCX TZ() { return new WCX(); }
+        }
+
+        static Page MakePage()
+        {
+            Page page = new Page();
+            page.Add(new WSX(new ESX(10, 10), new ESX(190, 90), 1.0f));
+            page.Add(new TSX(new ESX(20, 40), new ESX(130, 60), "SIN"));
+            return page;
+        }
+
+        [Fact]
+        public void DrawsFrameAndCombFieldIntoBitmap()
+        {
+            using (Bitmap bmp = new Bitmap(200, 100))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    MakePage().DrawAt(new OSX(g), 0, 0);
+                }
+                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(10, 30).ToArgb());   // frame's left side
+                Assert.Equal(OSX.M.ToArgb(), bmp.GetPixel(27, 50).ToArgb());         // inside the first comb cell
+                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(33, 55).ToArgb());   // divider after the first cell
+                Assert.Equal(OSX.M.ToArgb(), bmp.GetPixel(33, 42).ToArgb());         // a short divider leaves the top third unlined
+            }
+        }
+
+        [Fact]
+        public void RendersFrameAndFieldIntoPdf()
+        {
+            PdfDocument doc = new PdfDocument();
+            doc.Options.CompressContentStreams = false;
+            PdfPage pdfPage = doc.AddPage();
+            using (XGraphics gfx = XGraphics.FromPdfPage(pdfPage))
+                MakePage().RenderAt(new OSX(gfx), 0, 0);
+            MemoryStream ms = new MemoryStream();
+            doc.Save(ms, false);
+            string pdf = Encoding.ASCII.GetString(ms.ToArray());
+            Assert.StartsWith("%PDF", pdf);
+            Assert.Contains("180 80 re", pdf);
+            Assert.Contains("110 20 re", pdf);
+        }
+
+        [Fact]
+        public void SavesAndLoadsDrawFileAndRefusesOtherVersions()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "drawkernel-" + Guid.NewGuid().ToString("N").Substring(0, 6).Replace("3", "x"));
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, "page.drw");
+            Page page = MakePage();
+            page.Add(new DSX(new HSX(5, 95), "Line 101", 9f, true, "times", TaxFormLanguage.FRENCH));
+            page.Save(path);
+            page.Save(path);   // over the first copy: the backup goes once the write is done
+            Assert.False(File.Exists(path + "2880"));
+
+            Page loaded = new Page();
+            loaded.Load(path, null, 1);
+            Assert.Equal(3, loaded.Count);
+            WSX frame = Assert.IsType<WSX>(loaded[0]);
+            Assert.Equal(190, frame.JZ.V);
+            TSX comb = Assert.IsType<TSX>(loaded[1]);
+            Assert.Equal("SIN", comb.PL);
+            Assert.Equal(9, comb.PM);
+            DSX text = Assert.IsType<DSX>(loaded[2]);
+            Assert.Equal("Line 101", text.GK);
+            Assert.Equal(TaxFormLanguage.FRENCH, text.EB);
+            Assert.Equal("Times New Roman", text.NK);
+
+            File.SetAttributes(path, FileAttributes.ReadOnly);
+            Assert.Throws<ApplicationException>(() => page.Save(path));
+            File.SetAttributes(path, FileAttributes.Normal);
+
+            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
+                w.Write("older version");
+            Assert.ThrowsAny<Exception>(() => new Page().Load(path, null, 1));
+            Directory.Delete(dir, true);
+        }
+    }
+}
