@@ -104,5 +104,33 @@ namespace ZenleRex.Tests
             Assert.ThrowsAny<Exception>(() => new Page().Load(path, null, 1));
             Directory.Delete(dir, true);
         }
+
+        [Fact]
+        public void UpdatesFieldsFromTheReturnAndResetsThem()
+        {
+            TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
+            data.DataCache.Tables.Add("T1").Columns.Add("L150", typeof(double));
+            data.SetData("T1", "L150", 0, 1234.5);
+            Page page = MakePage();
+            TSX comb = (TSX)page[1];
+            comb.OL = "T1";
+            comb.PL = "L150";
+            page.UpdateFields(data);
+            Assert.Equal(1234.5, comb.ZK);
+            page.ResetFields();
+            Assert.Null(comb.ZK);
+        }
+
+        [Fact]
+        public void DatePickerKeepsAPickedDateAndIgnoresOneOutOfRange()
+        {
+            using (YCX picker = new YCX())
+            {
+                picker.B = new DateTime(2021, 4, 30);
+                Assert.False(picker.N);
+                picker.B = new DateTime(1800, 1, 1);   // before the calendar's first day
+                Assert.Equal(new DateTime(2021, 4, 30), picker.B);
+            }
+        }
     }
 }
