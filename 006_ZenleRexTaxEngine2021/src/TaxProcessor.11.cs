@@ -2,7 +2,6 @@ namespace ZenleRex.TaxEngine2021
 {
     using System;
     using System.Data;
-    using A;
 
     public abstract partial class TaxProcessor : T5013ProcessorBase
     {
@@ -664,7 +663,7 @@ namespace ZenleRex.TaxEngine2021
 
                     switch (jrt)
                     {
-                        case S.N2362: cnflag = cnflag | MU; break;
+                        case S.N2362: cnflag = cnflag | _mask1; break;
                         case S.N2363: cnflag = cnflag | RU; break;
                         case S.N2364: cnflag = cnflag | XU; break;
                     }
@@ -705,8 +704,8 @@ namespace ZenleRex.TaxEngine2021
                         dl_OwnershipPerc = 1;
 
                     // Rows with no jurisdiction code, or any code other than N2364 or N2363, are
-                    // allocated to the MU jurisdiction.
-                    uint T3indicator = MU;
+                    // allocated to the _mask1 jurisdiction.
+                    uint T3indicator = _mask1;
                     if (!rw.IsNull(S.R16737))
                     {
                         string T3_ct = (string)rw[S.R16737];
@@ -752,7 +751,7 @@ namespace ZenleRex.TaxEngine2021
                             }
 
                             //Allocate amounts to the target T2209 record
-                            if ((T3indicator & MU) != 0)
+                            if ((T3indicator & _mask1) != 0)
                             {
                                 t2209.ForIts1 += d_S6GrossAmount;
                                 t2209.ForTts1 += d_S6IncomeAmount;
@@ -817,7 +816,7 @@ namespace ZenleRex.TaxEngine2021
                     if (DblPercEqual(dl_ExpenseCRatio, 0) || dl_ExpenseCRatio < 0)
                         dl_ExpenseCRatio = 1;
 
-                    uint T3indicator = MU;
+                    uint T3indicator = _mask1;
                     if (!rw.IsNull(S.R16737))
                     {
                         string T3_ct = (string)rw[S.R16737];
@@ -857,7 +856,7 @@ namespace ZenleRex.TaxEngine2021
                             }
 
                             //Allocate amounts to the target T2209 record
-                            if ((T3indicator & MU) != 0)
+                            if ((T3indicator & _mask1) != 0)
                             {
                                 t2209.ForIts1 += d_S7GrossAmount;
                                 t2209.ForTts1 += d_S7IncomeAmount;
@@ -928,7 +927,7 @@ namespace ZenleRex.TaxEngine2021
                     uint T3indicator;
                     bool isNull;
 
-                    T3indicator = MU;
+                    T3indicator = _mask1;
                     if (!rw.IsNull(S.R16737))
                     {
                         string T3_ct = (string)rw[S.R16737];
@@ -969,7 +968,7 @@ namespace ZenleRex.TaxEngine2021
                             }
 
 		                    //Allocate amounts to the target T2209 record
-		                    if ((T3indicator & MU) != 0)
+		                    if ((T3indicator & _mask1) != 0)
                             {
                                 t2209.ForIts1 += t4psAmt;
                                 t2209.ForTts1 += t2209Amt;
@@ -1015,7 +1014,7 @@ namespace ZenleRex.TaxEngine2021
                     uint T3indicator;
                     bool isNull;
 
-                    T3indicator = MU;
+                    T3indicator = _mask1;
                     if (!rw.IsNull(S.R16737))
                     {
                         string T3_ct = (string)rw[S.R16737];
@@ -1073,7 +1072,7 @@ namespace ZenleRex.TaxEngine2021
                             }
 
                             //Allocate amounts to the target T2209 record
-                            if ((T3indicator & MU) != 0)
+                            if ((T3indicator & _mask1) != 0)
                             {
                                 t2209.ForIts1 += t5013Amt;
                                 t2209.ForTts1 += t2209Amt;

@@ -17,32 +17,32 @@ namespace ZenleRex.TaxEngine2021
 
         #region T3LineCols...
 
-        const double _t3Line24RefineIncCol3Amnt = 12421.0;
-        const double _t3Line33RefineIncCol4Amnt = _t3Line24RefineIncCol3Amnt;
+        const double ZR = 12421.0;
+        const double WR = ZR;
 
-        const double _t3Line24DepenNetIncCol5Amnt = 216511.0;
-        const double _t3Line33DepenNetIncCol5Amnt = 151978.0;
-        const double _t3Line24DepenNetIncCol6Amnt = 1387.0;
-        const double _t3Line33DepenNetIncCol6Amnt = _t3Line33DepenNetIncCol5Amnt;
+        const double KR = 216511.0;
+        const double DR = 151978.0;
+        const double VR = 1387.0;
+        const double JR = DR;
 
 
-        const double _t3Line24DisTransCol5Amnt = 64533.0;
-        const double _t3Line24DisTransCol6Amnt = 1387.0;
+        const double YR = 64533.0;
+        const double NR = 1387.0;
 
-        const double _t3Line24DepenDisabCol7Amnt = 2000.0;
-        const double _t3Line24DepenDisabCol8Amnt = 2421.0;
+        const double OR = 2000.0;
+        const double IR = 2421.0;
 
-        const double _t3Line24CppCol7Amnt = 2295.0;
-        const double _t3Line33CppCol7Amnt = 1257.0;
+        const double HR = 2295.0;
+        const double CR = 1257.0;
         const double _t3Line24CppCol8Amnt = 2295.0;
 
 
-        const double _t3Line24TutionCol9Amnt = 5000.0;
-        const double _t3Line24TutionCol10Amnt = 412.49;
+        const double SX = 5000.0;
+        const double RX = 412.49;
 
-        const double _t3Line24AgeOver65Col9Amnt = 70375.0;
+        const double XX = 70375.0;
 
-        const double _t3Line24PPIPCol10Amnt = 5000.0;
+        const double MX = 5000.0;
 
         #endregion
 
@@ -56,17 +56,17 @@ namespace ZenleRex.TaxEngine2021
 
 
         public static double QPPPensionableAmout = 58100;
-        const double CPP8_9Rate = 0.0495;
-        const double T28_Divider = 0.908257;
-        const double T2A_L5 = 2875.95;
-        const double Q9_M1_Rate = 0.005;
+        const double AX = 0.0495;
+        const double UX = 0.908257;
+        const double QX = 2875.95;
+        const double FX = 0.005;
         public static double CPPS8Line3_10Max = 290.5;
         public static double CPT20_line8 = 0.0545;
         public static double CPT20_line9 = 0.059;
 
 
-        const double T7_L15_Rate = 0.915254;
-        const double T7_L9_Rate = 0.054;
+        const double GX = 0.915254;
+        const double EX = 0.054;
         public static double QPPMaxContrib = 3137.4;
         /// <summary>
         /// Evaluated once, when the type is initialised, from the values the statics hold at that
@@ -74,29 +74,29 @@ namespace ZenleRex.TaxEngine2021
         /// CppPensionableInc or CPPS8Line3_10Max do not change it. It must stay below both of those
         /// fields, because static initialisers run in the order they appear in the file.
         /// </summary>
-        static double T7_L18_Divider = (CppPensionableInc - 3500) / (T2A_L5 + CPPS8Line3_10Max);
-        const double T7_L10_Divider = 16.94915;
+        static double WX = (CppPensionableInc - 3500) / (QX + CPPS8Line3_10Max);
+        const double TX = 16.94915;
 
-        const double CPP_7A_Rate = 0.109;
-        const double CPP_7A_Rate2 = 0.118;
+        const double ZX = 0.109;
+        const double KX = 0.118;
 
         public static double T2204MaxLine2 = 3500;
 
 
-        const double LowerLimit = 56300;
-        const double QPPTopAmount = 2000;
-        const double QPPAmount15_16Rate = 0.0158;
-        const double QPPAmount18Rate = 0.0118;
-        const double QPPAmount15_16i17j18k19m20 = 889.54;
-        const double QPPAmount18j19k20m21 = 664.34;
+        const double JX = 56300;
+        const double VX = 2000;
+        const double DX = 0.0158;
+        const double NX = 0.0118;
+        const double YX = 889.54;
+        const double PX = 664.34;
 
 
-        const double UpperLimit = 83500;
+        const double OX = 83500;
         const double TS_col11 = 0.43736;
         protected static double PPIPRatefEmply = 0.00494;
         static double EIRate_col3 = 0.00878;
 
-        const double EISTopAmount = 733.13;
+        const double CX = 733.13;
 
         const double _spouseLowAmnt = 79845.0;
         const double _userBaseValue = 79845;
@@ -110,7 +110,7 @@ namespace ZenleRex.TaxEngine2021
         static double T2204MaxLine4 = 24604;
 
 
-        const double s1Balance = 54146;
+        const double WS = 54146;
 
         protected static double FWSLine316_1 = 8662.0;
         protected static double FWSLine316_2 = 5053.0;
@@ -121,22 +121,22 @@ namespace ZenleRex.TaxEngine2021
         static double line322Col3Amnt2 = 2959.0;
         static double b1equalS1Val = 28446.0;
 
-        const double s89L6Amnt = 1285;
-        const double s89L7Amnt = 3751;
-        const double s89L8Amnt = 1.15;
-        const double s89L9Amnt = 1.38;
-        const double s89L16Col3Amnt = 0.090301;
-        const double s89L16Col4Amnt = 0.150198;
+        const double ZS = 1285;
+        const double KS = 3751;
+        const double JS = 1.15;
+        const double VS = 1.38;
+        const double PS = 0.090301;
+        const double YS = 0.150198;
 
 
-        static string[] b3CHeaders = {
+        static string[] SU = {
             "", "Amount", "S2 Claim", "S5 Claim",
             "S6/17 Claim", "Psp Claim", "S5 Transfer Out",
             "S5 Transfer In", "Psp Transfer Out", "Psp Transfer In",
             "Psp Transfer In 2"
         };
 
-        static StringCollection b3Codes = null;
+        static StringCollection AU = null;
 
 
         public static bool SkipWITBTest = false;
@@ -145,47 +145,47 @@ namespace ZenleRex.TaxEngine2021
         #region Members
         private int _returnId;
         private bool _isFirstPass;
-        private string _taxYearText;
-        private bool _isProvinceMatch;
-        private bool _isBusy;
-        private int _lastIndex;
-        private bool _canRefresh;
+        private string HS;
+        private bool CS;
+        private bool GU;
+        private int LS;
+        private bool IS;
         private TaxEngineManager _spouseEngMgr;
         protected bool IsLinked;
-        private TaxApplication.ProcessEndLoadingEventHandler _endLoadingHandler;
-        private TaxEngineManager.ProcessColumnChangedEventHandler _columnChangedHandler;
-        private TaxEngineManager.ProcessTableRefreshEventHandler _tableRefreshHandler;
+        private TaxApplication.ProcessEndLoadingEventHandler XA;
+        private TaxEngineManager.ProcessColumnChangedEventHandler AA;
+        private TaxEngineManager.ProcessTableRefreshEventHandler QA;
         private TaxEngineManager.StartRefreshReturnEventHandler _startRefreshHandler;
         private TaxEngineManager.EndRefreshReturnEventHandler _endRefreshHandler;
-        private TaxEngineManager.ProcessBeforeSaveHandler _beforeSaveHandler;
-        private bool _stateFlag1;
-        private bool _stateFlag2;
-        private double _amount1;
-        private double _amount2;
-        private double _amount3;
-        private bool _stateFlag3;
-        private double _amount4;
-        private double _amount5;
-        private bool _stateFlag4;
-        private bool _stateFlag5;
-        private bool _stateFlag6;
+        private TaxEngineManager.ProcessBeforeSaveHandler EA;
+        private bool UU;
+        private bool FU;
+        private double DA;
+        private double YA;
+        private double IA;
+        private bool WU;
+        private double NA;
+        private double OA;
+        private bool JA;
+        private bool VA;
+        private bool PA;
         protected bool ClaimingT778Credit;
-        private bool _stateFlag7;
-        private bool _stateFlag8;
-        private bool _stateFlag9;
-        private StringCollection _codes;
-        private bool _stateFlag10;
+        private bool BA;
+        private bool HA;
+        private bool BS;
+        private StringCollection EU;
+        private bool RA;
         private readonly double _fixedAmount;
 
         protected bool ClaimSpouseAmount = true;
-        private double _cachedAmount = -1d;
-        private string _text1 = "";
-        private string _text2 = "";
-        private string _text3 = "";
+        private double WA = -1d;
+        private string TA = "";
+        private string ZA = "";
+        private string KA = "";
         protected bool ClaimSpouseTransfer = true;
         private uint _mask1 = 1u;
-        private uint _mask2 = 2u;
-        private uint _mask4 = 4u;
+        private uint RU = 2u;
+        private uint XU = 4u;
         protected int CppMonths = 12;
         protected string ProcessingTableName = "";
         protected string ProcessingColName = "";
@@ -197,9 +197,9 @@ namespace ZenleRex.TaxEngine2021
             : base(currentEngineMgr)
         {
             _isFirstPass = true;
-            _isBusy = false;
-            _lastIndex = -1;
-            _canRefresh = true;
+            GU = false;
+            LS = -1;
+            IS = true;
 
             // Notification is suppressed while the processor wires itself up and seeds values. The
             // caller's setting is restored in finally, even if setup throws.
@@ -215,31 +215,31 @@ namespace ZenleRex.TaxEngine2021
 
                 // The delegate instances are kept in fields, because -= only detaches an event
                 // handler when given an equal delegate.
-                _columnChangedHandler = new TaxEngineManager.ProcessColumnChangedEventHandler(JXR);
-                _endLoadingHandler = new TaxApplication.ProcessEndLoadingEventHandler(EndLoadingCallBack);
-                _tableRefreshHandler = new TaxEngineManager.ProcessTableRefreshEventHandler(RSR);
+                AA = new TaxEngineManager.ProcessColumnChangedEventHandler(OnProcessColumnChanged);
+                XA = new TaxApplication.ProcessEndLoadingEventHandler(EndLoadingCallBack);
+                QA = new TaxEngineManager.ProcessTableRefreshEventHandler(TableChangedCallback);
                 _startRefreshHandler = new TaxEngineManager.StartRefreshReturnEventHandler(IXR);
                 _endRefreshHandler = new TaxEngineManager.EndRefreshReturnEventHandler(HXR);
-                _beforeSaveHandler = new TaxEngineManager.ProcessBeforeSaveHandler(USR);
+                EA = new TaxEngineManager.ProcessBeforeSaveHandler(USR);
 
                 engMgr.StartRefreshReturn += _startRefreshHandler;
                 engMgr.EndRefreshReturn += _endRefreshHandler;
-                engMgr.ProcessColumnChanged += _columnChangedHandler;
-                TaxApplication.ProcessEndLoading += _endLoadingHandler;
-                engMgr.ProcessTableRefresh += _tableRefreshHandler;
-                engMgr.ProcessBeforeSave += _beforeSaveHandler;
+                engMgr.ProcessColumnChanged += AA;
+                TaxApplication.ProcessEndLoading += XA;
+                engMgr.ProcessTableRefresh += QA;
+                engMgr.ProcessBeforeSave += EA;
 
                 _returnId = returnId;
 
-                // Line432 is zeroed only when a province symbol is set. _isProvinceMatch below is
+                // Line432 is zeroed only when a province symbol is set. CS below is
                 // true only when it isn't.
                 if (!ProvSymbol.Equals(""))
                 {
                     userTaxResult.Line432 = 0d;
                 }
 
-                _taxYearText = Convert.ToString(2021);
-                _isProvinceMatch = ProvSymbol.Equals("");
+                HS = Convert.ToString(2021);
+                CS = ProvSymbol.Equals("");
 
                 FWS.Line235_16 = _userBaseValue;
                 FWS.Line316_1 = FWSLine316_1;
