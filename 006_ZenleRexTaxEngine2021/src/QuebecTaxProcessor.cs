@@ -14,28 +14,23 @@ namespace ZenleRex.TaxEngine2021
         private bool m_ConsultUser = false;
         private bool m_isAddByMe;
 
-        private TaxQCDataRep m_oTaxQCDataRep;
         private TaxQCDataRep m_oOldTaxQCDataRep;
         private bool m_IsStateChanged;
 
-        private TaxQCDataRep.TP_DRow m_poRow;
-        private TaxQCDataRep.TP_DRow m_psRow;
-        private TaxQCDataRep.TP_GRRow m_poGRRow;
+        private TaxQCDataRep.TP_DRow YF;
         private TaxQCDataRep.TP_PRow m_poPRow;
         private TaxQCDataRep.TP_P1Row m_poP1Row;
-        private TaxQCDataRep.TP_TRow m_poTRow;
-        private TaxQCDataRep.TP_RRow m_poRRow;
-        private TaxQCDataRep.TP_BRow m_poBRow;
+        private TaxQCDataRep.TP_BRow BF;
         private TaxQCDataRep.TP_ERow m_poERow;
         private TaxQCDataRep.TP_KRow m_poKRow;
         private TaxQCDataRep.TP_HRow m_poHRow;
-        private TaxQCDataRep.TP776_42Row m_po776_42Row;
+        private TaxQCDataRep.TP776_42Row SG;
 
-        private DataTable m_T4Tb, m_T4ATb, m_T4APTb, m_T4RSPTb, m_T4RIFTb, m_RL1Tb, m_RL1Tb1, m_RL2Tb;
+        private DataTable m_T4Tb, QG, FG, GG, EG, m_RL1Tb, m_RL1Tb1, m_RL2Tb;
 
-        private bool m_StateFlag;
+        private bool VF;
         private int m_StateIndex;
-        private double m_StateAmount;
+        private double CW;
         private const double c_Threshold1 = 14230;
         private const double c_Threshold2 = 10400;
         private const double c_Threshold3 = 5235;
@@ -47,37 +42,37 @@ namespace ZenleRex.TaxEngine2021
         {
             // A null QCDataRep, or one that is not a TaxQCDataRep, makes the processor build its
             // own and load it for the current SIN.
-            this.m_oTaxQCDataRep = currentEngineMgr.QCDataRep as TaxQCDataRep;
-            if (this.m_oTaxQCDataRep == null)
+            this.KF = currentEngineMgr.QCDataRep as TaxQCDataRep;
+            if (this.KF == null)
             {
-                this.m_oTaxQCDataRep = new TaxQCDataRep();
-                currentEngineMgr.LoadQCDataRep(this.m_oTaxQCDataRep, currentEngineMgr.SIN, newDb);
+                this.KF = new TaxQCDataRep();
+                currentEngineMgr.LoadQCDataRep(this.KF, currentEngineMgr.SIN, newDb);
             }
 
             // Every one of these tables must already hold a row at rowId. The TP1029 and TP752
             // forms below use row 0 instead.
-            this.m_poRow = this.m_oTaxQCDataRep.TP_D.Rows[this.rowId] as TaxQCDataRep.TP_DRow;
-            this.m_poGRRow = this.m_oTaxQCDataRep.TP_GR.Rows[this.rowId] as TaxQCDataRep.TP_GRRow;
-            this.m_poPRow = this.m_oTaxQCDataRep.TP_P.Rows[this.rowId] as TaxQCDataRep.TP_PRow;
-            this.m_poP1Row = this.m_oTaxQCDataRep.TP_P1.Rows[this.rowId] as TaxQCDataRep.TP_P1Row;
-            this.m_poTRow = this.m_oTaxQCDataRep.TP_T.Rows[this.rowId] as TaxQCDataRep.TP_TRow;
-            this.m_poRRow = this.m_oTaxQCDataRep.TP_R.Rows[this.rowId] as TaxQCDataRep.TP_RRow;
-            this.m_poBRow = this.m_oTaxQCDataRep.TP_B.Rows[this.rowId] as TaxQCDataRep.TP_BRow;
-            this.m_poKRow = this.m_oTaxQCDataRep.TP_K.Rows[this.rowId] as TaxQCDataRep.TP_KRow;
-            this.m_poERow = this.m_oTaxQCDataRep.TP_E.Rows[this.rowId] as TaxQCDataRep.TP_ERow;
-            this.m_poHRow = this.m_oTaxQCDataRep.TP_H.Rows[this.rowId] as TaxQCDataRep.TP_HRow;
-            this.m_po776_42Row = this.m_oTaxQCDataRep.TP776_42.Rows[this.rowId] as TaxQCDataRep.TP776_42Row;
+            this.DF = this.KF.TP_D.Rows[this.rowId] as TaxQCDataRep.TP_DRow;
+            this.PF = this.KF.TP_GR.Rows[this.rowId] as TaxQCDataRep.TP_GRRow;
+            this.m_poPRow = this.KF.TP_P.Rows[this.rowId] as TaxQCDataRep.TP_PRow;
+            this.m_poP1Row = this.KF.TP_P1.Rows[this.rowId] as TaxQCDataRep.TP_P1Row;
+            this.HF = this.KF.TP_T.Rows[this.rowId] as TaxQCDataRep.TP_TRow;
+            this.CF = this.KF.TP_R.Rows[this.rowId] as TaxQCDataRep.TP_RRow;
+            this.BF = this.KF.TP_B.Rows[this.rowId] as TaxQCDataRep.TP_BRow;
+            this.m_poKRow = this.KF.TP_K.Rows[this.rowId] as TaxQCDataRep.TP_KRow;
+            this.m_poERow = this.KF.TP_E.Rows[this.rowId] as TaxQCDataRep.TP_ERow;
+            this.m_poHRow = this.KF.TP_H.Rows[this.rowId] as TaxQCDataRep.TP_HRow;
+            this.SG = this.KF.TP776_42.Rows[this.rowId] as TaxQCDataRep.TP776_42Row;
 
             this.m_T4Tb = this.engMgr.DataCache.T4;
-            this.m_T4ATb = this.engMgr.DataCache.UserT4A;
-            this.m_T4APTb = this.engMgr.DataCache.UserT4AP;
-            this.m_T4RSPTb = this.engMgr.DataCache.UserT4RSP;
-            this.m_T4RIFTb = this.engMgr.DataCache.UserT4RIF;
+            this.QG = this.engMgr.DataCache.UserT4A;
+            this.FG = this.engMgr.DataCache.UserT4AP;
+            this.GG = this.engMgr.DataCache.UserT4RSP;
+            this.EG = this.engMgr.DataCache.UserT4RIF;
             // Two RL1 sources are kept: one from the engine's data cache and one from the Quebec
             // data.
             this.m_RL1Tb = this.engMgr.DataCache.RL1;
-            this.m_RL1Tb1 = this.m_oTaxQCDataRep.RL1O;
-            this.m_RL2Tb = this.m_oTaxQCDataRep.RL2;
+            this.m_RL1Tb1 = this.KF.RL1O;
+            this.m_RL2Tb = this.KF.RL2;
 
             this.PWS.Line5872_3M = 100000000;
             // Any exception from the two initialization calls is discarded. The processor is still
@@ -271,7 +266,7 @@ private static double consultH304_HDBed1 = 60135;
         private static double maxSurvivingSpouseTerm = 1650;
         public bool RequireTP1029_SA
         {
-            get { return Nzero(this.m_poRow.Line463); }
+            get { return Nzero(this.DF.Line463); }
         }
         private void Process_Line463(TaxQCDataRep.TP1029_SARow poRow, int numSel)
         {
@@ -297,9 +292,9 @@ private static double consultH304_HDBed1 = 60135;
         }
         private void CalculateTP1029Line463()
         {
-            TaxQCDataRep.TP1029_SARow TP1029_SARow = (TaxQCDataRep.TP1029_SARow)this.m_oTaxQCDataRep.TP1029_SA.Rows[0];
+            TaxQCDataRep.TP1029_SARow TP1029_SARow = (TaxQCDataRep.TP1029_SARow)this.KF.TP1029_SA.Rows[0];
 
-            DataRow TP_RL1Row = (DataRow)this.m_oTaxQCDataRep.TP_D462.Rows[0];
+            DataRow TP_RL1Row = (DataRow)this.KF.TP_D462.Rows[0];
             bool married = this.IsQcMaried;
 
             int age = this.UserAge();
@@ -320,7 +315,7 @@ private static double consultH304_HDBed1 = 60135;
 
             // Reset before any age test, so the early return and the final else leave the credit
             // at zero rather than at the previous run's value.
-            this.m_poRow.Line463 = 0;
+            this.DF.Line463 = 0;
             // When not married, spouseAge is 0, so only the user's age decides here. Under 70 with
             // no qualifying spouse, every computed line of the form is cleared.
             if (age < 70 && spouseAge < 70)
@@ -337,8 +332,8 @@ private static double consultH304_HDBed1 = 60135;
 
             // Family income is the user's Line275 plus, only when married, the spouse amount from
             // Line51.
-            TP1029_SARow.Line10 = m_poRow.Line275;
-            TP1029_SARow.Line12 = married ? m_poRow.Line51 : 0;
+            TP1029_SARow.Line10 = DF.Line275;
+            TP1029_SARow.Line12 = married ? DF.Line51 : 0;
             TP1029_SARow.Line14 = TP1029_SARow.Line10 + TP1029_SARow.Line12;
             // Example for a couple who both qualify, with Line14 = 48340: Line24 = 48340 - 38340 =
             // 10000, Line26 = 5% of that = 500, Line28 = 800 - 500 = 300, and Line32 is that less
@@ -350,7 +345,7 @@ private static double consultH304_HDBed1 = 60135;
                 TP1029_SARow.Line26 = DolMultiplyQC(TP1029_SARow.Line24, 0.05);
                 TP1029_SARow.Line28 = Sub(TP1029_SARow.Line18, TP1029_SARow.Line26);
                 TP1029_SARow.Line32 = Sub(TP1029_SARow.Line28, TP1029_SARow.Line30);
-                this.m_poRow.Line463 = TP1029_SARow.Line32;
+                this.DF.Line463 = TP1029_SARow.Line32;
                 this.Process_Line463(TP1029_SARow, 1);
             }
             else if (userOver70 && (spouseAge > 0) || (spouseOver70 && !userOver70))
@@ -361,7 +356,7 @@ private static double consultH304_HDBed1 = 60135;
 
                 TP1029_SARow.Line44 = Sub(TP1029_SARow.Line34, TP1029_SARow.Line42);
                 TP1029_SARow.Line48 = Sub(TP1029_SARow.Line44, TP1029_SARow.Line46);
-                this.m_poRow.Line463 = TP1029_SARow.Line48;
+                this.DF.Line463 = TP1029_SARow.Line48;
 
                 this.Process_Line463(TP1029_SARow, 2);
             }
@@ -371,7 +366,7 @@ private static double consultH304_HDBed1 = 60135;
                 TP1029_SARow.Line56 = Sub(TP1029_SARow.Line52, TP1029_SARow.Line54);
                 TP1029_SARow.Line58 = DolMultiplyQC(TP1029_SARow.Line56, 0.05);
                 TP1029_SARow.Line60 = Sub(TP1029_SARow.Line50, TP1029_SARow.Line58);
-                this.m_poRow.Line463 = TP1029_SARow.Line60;
+                this.DF.Line463 = TP1029_SARow.Line60;
                 this.Process_Line463(TP1029_SARow, 3);
             }
             else
@@ -387,7 +382,7 @@ private static double consultH304_HDBed1 = 60135;
             // checked and Line38 is above zero.
             get
             {
-                TaxQCDataRep.TP752_HARow TP752_HARow = (TaxQCDataRep.TP752_HARow)this.m_oTaxQCDataRep.TP752_HA.Rows[0];
+                TaxQCDataRep.TP752_HARow TP752_HARow = (TaxQCDataRep.TP752_HARow)this.KF.TP752_HA.Rows[0];
                 TP752_HARow.L5A = A.MU.R(1163);
 
                 if (!TP752_HARow.IsClaimNull())
@@ -410,7 +405,7 @@ private static double consultH304_HDBed1 = 60135;
         }
         private void ErrorCheck_TP752_HA(StringCollection oList)
         {
-            TaxQCDataRep.TP752_HARow TP752_HARow = (TaxQCDataRep.TP752_HARow)this.m_oTaxQCDataRep.TP752_HA.Rows[0];
+            TaxQCDataRep.TP752_HARow TP752_HARow = (TaxQCDataRep.TP752_HARow)this.KF.TP752_HA.Rows[0];
             if (!RequireTP752_HA)
                 return;
 
@@ -422,7 +417,7 @@ private static double consultH304_HDBed1 = 60135;
         }
         private void CalculateTP752_HA()
         {
-            TaxQCDataRep.TP752_HARow TP752_HARow = (TaxQCDataRep.TP752_HARow)this.m_oTaxQCDataRep.TP752_HA.Rows[0];
+            TaxQCDataRep.TP752_HARow TP752_HARow = (TaxQCDataRep.TP752_HARow)this.KF.TP752_HA.Rows[0];
             TP752_HARow.Line35 = 750;
 
             // An unchecked or null Claim zeroes every computed line and the Line396 carried to the
@@ -430,15 +425,15 @@ private static double consultH304_HDBed1 = 60135;
             if (TP752_HARow.IsClaimNull() || !IsChecked(TP752_HARow.Claim))
             {
                 TP752_HARow.Line25 = TP752_HARow.Line26 = TP752_HARow.Line27 = TP752_HARow.Line28 = TP752_HARow.Line29 = TP752_HARow.Line30 = TP752_HARow.Line37 = TP752_HARow.Line38 = 0;
-                this.m_poRow.Line396 = 0;
+                this.DF.Line396 = 0;
                 return;
             }
 
-            TP752_HARow.Line25 = m_poRow.Line401;
-            TP752_HARow.Line26 = m_poRow.Line359 + m_poRow.Line361 + m_poRow.Line367;
+            TP752_HARow.Line25 = DF.Line401;
+            TP752_HARow.Line26 = DF.Line359 + DF.Line361 + DF.Line367;
             // Example: with Line26 = 10000, Line27 is 15% of it, which is 1500.
             TP752_HARow.Line27 = DolMultiply(TP752_HARow.Line26, 0.15);
-            TP752_HARow.Line28 = m_poRow.Line391 + m_poRow.Line397;
+            TP752_HARow.Line28 = DF.Line391 + DF.Line397;
             TP752_HARow.Line29 = TP752_HARow.Line27 + TP752_HARow.Line28;
             TP752_HARow.Line30 = Sub(TP752_HARow.Line25, TP752_HARow.Line29);
 
@@ -451,7 +446,7 @@ private static double consultH304_HDBed1 = 60135;
 
             // Line396 is set before the address block, so an exception while copying the address
             // leaves the credit amount in place.
-            this.m_poRow.Line396 = TP752_HARow.Line38;
+            this.DF.Line396 = TP752_HARow.Line38;
 
             try
             {
@@ -484,7 +479,7 @@ private static double consultH304_HDBed1 = 60135;
 
                         // This part of the address comes from the main return row, not from
                         // userInfo.
-                        TP752_HARow.L4_3 = (!m_poRow.IsStCpRRNull()) ? m_poRow.StCpRR : "";
+                        TP752_HARow.L4_3 = (!DF.IsStCpRRNull()) ? DF.StCpRR : "";
                         TP752_HARow.L5 = (!userInfo.IsCityNull()) ? userInfo.City : "";
                         TP752_HARow.L5A = A.MU.R(1163);
                         TP752_HARow.L6 = (!userInfo.IsPostalCodeNull()) ? userInfo.PostalCode : "";
@@ -500,7 +495,7 @@ private static double consultH304_HDBed1 = 60135;
             get
             {
                 TaxDataRep.T2091Row row2091 = (TaxDataRep.T2091Row)this.engMgr.DataCache.T2091.Rows[this.rowId];
-                TaxQCDataRep.TP_274Row TP_274Row = (TaxQCDataRep.TP_274Row)this.m_oTaxQCDataRep.TP_274.Rows[0];
+                TaxQCDataRep.TP_274Row TP_274Row = (TaxQCDataRep.TP_274Row)this.KF.TP_274.Rows[0];
 
                 // The form applies when L9954 is non-zero, L9956 is non-zero, or L9955 is exactly
                 // four characters long.
@@ -524,7 +519,7 @@ private static double consultH304_HDBed1 = 60135;
             if (!RequireTP274)
                 return;
 
-            TaxQCDataRep.TP_274Row TP_274Row = (TaxQCDataRep.TP_274Row)this.m_oTaxQCDataRep.TP_274.Rows[0];
+            TaxQCDataRep.TP_274Row TP_274Row = (TaxQCDataRep.TP_274Row)this.KF.TP_274.Rows[0];
 
             // IND1 gets its own message. IND2 to IND4 share one message, which is added once even
             // if several of them fail.
@@ -541,7 +536,7 @@ private static double consultH304_HDBed1 = 60135;
         {
             get
             {
-                TaxQCDataRep.TP1029_TMRow TP1029_TMRow = (TaxQCDataRep.TP1029_TMRow)this.m_oTaxQCDataRep.TP1029_TM.Rows[0];
+                TaxQCDataRep.TP1029_TMRow TP1029_TMRow = (TaxQCDataRep.TP1029_TMRow)this.KF.TP1029_TM.Rows[0];
 
                 // Reading this property copies the user's address into the form whenever Line46 is
                 // non-zero.
@@ -562,7 +557,7 @@ private static double consultH304_HDBed1 = 60135;
         /// </summary>
         private double CalculateTP1029Line46()
         {
-            TaxQCDataRep.TP1029_TMRow TP1029_TMRow = (TaxQCDataRep.TP1029_TMRow)this.m_oTaxQCDataRep.TP1029_TM.Rows[0];
+            TaxQCDataRep.TP1029_TMRow TP1029_TMRow = (TaxQCDataRep.TP1029_TMRow)this.KF.TP1029_TM.Rows[0];
             // Spouse fields are blanked when not married under the Quebec status, so they do not
             // appear on the form.
             if (!IsQcMaried)
@@ -593,7 +588,7 @@ private static double consultH304_HDBed1 = 60135;
         {
             if (Nzero(GetValue(A.MU.R(17621), A.MU.R(16579))))
             {
-                TaxQCDataRep.TP1029_TMRow TP1029_TMRow = (TaxQCDataRep.TP1029_TMRow)this.m_oTaxQCDataRep.TP1029_TM.Rows[0];
+                TaxQCDataRep.TP1029_TMRow TP1029_TMRow = (TaxQCDataRep.TP1029_TMRow)this.KF.TP1029_TM.Rows[0];
 
                 if (TP1029_TMRow.IsLine27Null() || (!TP1029_TMRow.Line27.StartsWith(A.MU.R(899)) && !TP1029_TMRow.Line27.StartsWith(A.MU.R(5242))))
                     oList.Add(TaxEngineNLS.ErrorMessage(MSGID.TP1029TML27));
@@ -618,14 +613,14 @@ private static double consultH304_HDBed1 = 60135;
         {
             get
             {
-                TaxQCDataRep.TP1029_BFRow TP1029_BFRow = (TaxQCDataRep.TP1029_BFRow)this.m_oTaxQCDataRep.TP1029_BF.Rows[0];
+                TaxQCDataRep.TP1029_BFRow TP1029_BFRow = (TaxQCDataRep.TP1029_BFRow)this.KF.TP1029_BF.Rows[0];
                 // Required only while Line98 is non-zero.
                 return Nzero(TP1029_BFRow.Line98);
             }
         }
         private void InitTP1029_BF()
         {
-            TaxQCDataRep.TP1029_BFRow TP1029_BFRowOld = (TaxQCDataRep.TP1029_BFRow)this.m_oTaxQCDataRep.TP1029_BF.Rows[0];
+            TaxQCDataRep.TP1029_BFRow TP1029_BFRowOld = (TaxQCDataRep.TP1029_BFRow)this.KF.TP1029_BF.Rows[0];
             // This reads m_oOldTaxQCDataRep, which the constructor leaves null, so it must be
             // assigned before this method is called. A null Line23 in that data leaves the current
             // Line23 unchanged.
@@ -637,15 +632,15 @@ private static double consultH304_HDBed1 = 60135;
         {
             get
             {
-                if (this.m_psRow == null)
+                if (this.YF == null)
                     return false;
 
                 // The higher Line299 wins. On a tie, the higher SIN wins, so when the two SINs
                 // differ, at most one of the two returns reports true. Without a spouse row the
                 // result is always false.
-                if (this.m_poRow.Line299 > this.m_psRow.Line299)
+                if (this.DF.Line299 > this.YF.Line299)
                     return true;
-                else if (DblEqual(this.m_poRow.Line299, this.m_psRow.Line299))
+                else if (DblEqual(this.DF.Line299, this.YF.Line299))
                 {
                     if (userInfo.SIN > userInfo.SpouseSIN)
                         return true;
