@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 
 namespace ZenleRex.TaxEngine2021
 {
@@ -28,7 +29,13 @@ namespace ZenleRex.TaxEngine2021
         protected S2Values s2Value;
         protected S11Values s11Value;
         protected double line5840Limit;
+        protected double line5820Limit;
         protected double PWSLine5848_1, PWSLine5848_2, PWSLine5848_4, PWSLine5848_7;
+        protected double FS14_L6010, FS14_L6011, FS14_L6012, FS14_L6013;
+        protected int FitnessAgeLimit = 16;
+        protected double Fitness500LimitAmount, Art500LimitAmount;
+        protected const double DOUBLE_ZERO = 0d, DOUBLE_ONE = 1d, DOUBLE_ONE_HUNDRED = 100d;
+        protected const bool DEFINE_TRUE = true;
 
         public ProvincialTaxProcessor(TaxEngineManager currentEngineMgr, int rowNumber)
             : base(currentEngineMgr, rowNumber)
@@ -120,6 +127,93 @@ namespace ZenleRex.TaxEngine2021
             P428.Polit = Math.Min(credit, p.limitclaim);
         }
 
+        protected TaxDataRep.PS14Row PS14
+        {
+            get { return engMgr.DataCache.PS14.Rows[rowId] as TaxDataRep.PS14Row; }
+        }
+
+        protected TaxDataRep.UserInfoDataTable UserInfo
+        {
+            get { return engMgr.DataCache.UserInfo; }
+        }
+
+        protected double PWSLine5848_12
+        {
+            get { return PWS.Line5848_12; }
+        }
+
+        /// <summary>Zeroes the bracket lines of P428 (Line n_2, _4, _6, _8); the province then fills the bracket holding Line1.</summary>
+        protected void ClearTaxCalLines()
+        {
+            for (int n = 2; n <= 8; n++)
+                foreach (string c in new string[] { "_2", "_4", "_6", "_8" })
+                    foreach (string l in new string[] { "Line" + n + c, "L" + n + c })
+                        if (P428.Table.Columns.Contains(l))
+                            P428[l] = 0d;
+        }
+
+        /// <summary>
+        /// Provincial dividend tax credit: the rates apply to the taxable amounts of eligible dividends
+        /// (Line180) and of the other dividends (Line120 less Line180).
+        /// </summary>
+        protected double DoDividentTaxCredit(double eligibleRate, double otherRate, bool ofTaxableAmount)
+        {
+            return DolMultiply(userIncome.Line180, eligibleRate) + DolMultiply(Sub(userIncome.Line120, userIncome.Line180), otherRate);
+        }
+
+        /// <summary>The family net income the provincial credits are based on.</summary>
+        protected double ProcessS12()
+        {
+            return userNetIncome.Line236 + (IsMaried ? SpouseNetIncome : 0d);
+        }
+
+        protected void ValidateProvAdoptionExpenses(StringCollection errors)
+        {
+            if (P428.L5833 > AdoptionExpenseMax)
+            {
+                errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.LINES_MISSMATCH, "5833"));
+            }
+        }
+
+        protected void SetL5833(TaxDataRep.P428Row row, double amount)
+        {
+            row.L5833 = Math.Min(amount, AdoptionExpenseMax);
+        }
+
+        /// <summary>The fitness limit: 500 for each dependant under FitnessAgeLimit.</summary>
+        protected void SetLine459()
+        {
+            Fitness500LimitAmount = 500d * ChildrenUnder(FitnessAgeLimit);
+        }
+
+        /// <summary>The arts limit: 500 for each dependant under FitnessAgeLimit.</summary>
+        protected void SetArtAmount()
+        {
+            Art500LimitAmount = 500d * ChildrenUnder(FitnessAgeLimit);
+        }
+
+        protected void SetL5841()
+        {
+            SetArtAmount();
+            if (P428.L5841 > Art500LimitAmount)
+            {
+                P428.L5841 = Art500LimitAmount;
+            }
+        }
+
+        private int ChildrenUnder(int age)
+        {
+            int n = 0;
+            foreach (TaxDataRep.DependantRow d in engMgr.DataCache.Dependant.Rows)
+            {
+                if (!d.IsdobNull() && d.dob.Length == 8 && 2021 - Convert.ToInt32(d.dob.Substring(0, 4)) < age)
+                {
+                    n++;
+                }
+            }
+            return n;
+        }
+
         protected override void FixProvincialMed(int idx)
         {
         }
@@ -140,7 +234,7 @@ namespace ZenleRex.TaxEngine2021
         protected virtual double S2L5904 { get; set; }
         protected virtual double PoliticalContribution { get { return P428.Polit; } }
         protected virtual double S11TaxOnTaxableIncome { get { return userTaxableIncome.Line260; } }
-        protected virtual double AdoptionExpenseMax { get { return TaxGlobalContants.AdoptionExpMax; } }
+        protected virtual double AdoptionExpenseMax { get { return TaxGlobalContants.AdoptionExpFedMax; } }
         protected virtual double FitnessLimit { get { return 0d; } }
         protected virtual bool HasInfirmCredit { get { return true; } }
         protected virtual bool SP_Ret_Prorated { get { return true; } }
