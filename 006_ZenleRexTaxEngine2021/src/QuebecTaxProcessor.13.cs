@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using A;
 
 namespace ZenleRex.TaxEngine2021
 {

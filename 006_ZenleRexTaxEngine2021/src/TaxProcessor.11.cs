@@ -2,6 +2,7 @@ namespace ZenleRex.TaxEngine2021
 {
     using System;
     using System.Data;
+    using A;
 
     public abstract partial class TaxProcessor : T5013ProcessorBase
     {

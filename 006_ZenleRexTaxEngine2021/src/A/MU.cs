@@ -1,4 +1,5 @@
-// The engine's hidden-string reader. Its string table is not in the first commit, so each id reads as its decimal text.
+// The engine's hidden-string readers. Their string tables are not in the first commit, so each id reads as its decimal text
+// (a name without a number reads as itself).
 namespace A
 {
     public static class MU
@@ -94,5 +95,106 @@ namespace A
         public static readonly string F94266 = R(94266);
         public static readonly string F94267 = R(94267);
         public static readonly string F103600 = R(103600);
+    }
+
+    public static class S
+    {
+        public const string FS13Claim = "FS13Claim";
+        public const string N2362 = "2362";
+        public const string N2363 = "2363";
+        public const string N2364 = "2364";
+        public const string QUE = "QUE";
+        public const string R1004 = "1004";
+        public const string R10436 = "10436";
+        public const string R10506 = "10506";
+        public const string R14573 = "14573";
+        public const string R14587 = "14587";
+        public const string R14703 = "14703";
+        public const string R14928 = "14928";
+        public const string R15097 = "15097";
+        public const string R16534 = "16534";
+        public const string R16542 = "16542";
+        public const string R16737 = "16737";
+        public const string R19179 = "19179";
+        public const string R21671 = "21671";
+        public const string R21719 = "21719";
+        public const string R22557 = "22557";
+        public const string R23797 = "23797";
+        public const string R23815 = "23815";
+        public const string R24005 = "24005";
+        public const string R24008 = "24008";
+        public const string R24264 = "24264";
+        public const string R24272 = "24272";
+        public const string R24273 = "24273";
+        public const string R24276 = "24276";
+        public const string R24279 = "24279";
+        public const string R24360 = "24360";
+        public const string R24544 = "24544";
+        public const string R2466 = "2466";
+        public const string R24754 = "24754";
+        public const string R24755 = "24755";
+        public const string R2918 = "2918";
+        public const string R7170 = "7170";
+        public const string R7190 = "7190";
+        public const string R7855 = "7855";
+        public const string R9788 = "9788";
+        public const string S2511 = "2511";
+        public const string _2191 = "2191";
+        public const string _7563 = "7563";
+        public const string _7633 = "7633";
+        public const string _7724 = "7724";
+        public const string _7844 = "7844";
+    }
+
+    public static class _1
+    {
+        public const string S4555 = "4555";
+    }
+
+    public static class MyR
+    {
+        public const string CREL1415fed = "CREL1415fed";
+        public const string F56 = "56";
+        public const string GSTCreditAmounts = "GSTCreditAmounts";
+        public const string L390_2 = "L390_2";
+        public const string L390_3 = "L390_3";
+        public const string Line140 = "Line140";
+        public const string Line150 = "Line150";
+        public const string Line75 = "Line75";
+        public const string NO = "NO";
+        public const string Q162 = "162";
+        public const string Q16501 = "16501";
+        public const string Q16512 = "16512";
+        public const string Q16523 = "16523";
+        public const string Q191 = "191";
+        public const string Q196 = "196";
+        public const string Q21181 = "21181";
+        public const string Q21980 = "21980";
+        public const string Q22933 = "22933";
+        public const string Q22961 = "22961";
+        public const string Q23014 = "23014";
+        public const string Q23664 = "23664";
+        public const string Q24419 = "24419";
+        public const string Q24432 = "24432";
+        public const string Q29 = "29";
+        public const string Q3823 = "3823";
+        public const string Q3930 = "3930";
+        public const string Q4842 = "4842";
+        public const string QPSupGItem = "QPSupGItem";
+        public const string RC381 = "RC381";
+        public const string SpoU = "SpoU";
+    }
+
+    /// <summary>The hash the compiled string switches run on: FNV-1a over the characters.</summary>
+    public static class CA
+    {
+        public static uint V(string s)
+        {
+            uint h = 2166136261;
+            if (s != null)
+                foreach (char c in s)
+                    h = (c ^ h) * 16777619;
+            return h;
+        }
     }
 }
