@@ -50,7 +50,6 @@ namespace ZenleRex.TaxEngine2021
         public UserId User;
         public string Password = "";
         public string ProductType = "";
-        public string ProvSymbol = "";
         public string EntryTableName = "";
         public string EntryColumnName = "";
         public int EntryColIndex = -1;
@@ -210,16 +209,6 @@ namespace ZenleRex.TaxEngine2021
             return GetValue(tableName, columnName, 0);
         }
 
-        public double GetValue(DataTable table, string columnName)
-        {
-            return GetValue(table.TableName, columnName, 0);
-        }
-
-        public double GetValue(DataTable table, string columnName, int row)
-        {
-            return GetValue(table.TableName, columnName, row);
-        }
-
         public int GetInt(string tableName, string columnName, int row)
         {
             return (int)GetValue(tableName, columnName, row);
@@ -237,11 +226,6 @@ namespace ZenleRex.TaxEngine2021
             for (int i = 0; i < RowCount(tableName); i++)
                 sum += GetValue(tableName, columnName, i);
             return sum;
-        }
-
-        public double GetMultiValue(DataTable table, string columnName)
-        {
-            return GetMultiValue(table.TableName, columnName);
         }
 
         /// <summary>Rows up to the given one are added when missing; processors hear of the change.</summary>
@@ -359,6 +343,11 @@ namespace ZenleRex.TaxEngine2021
         public void ReportError(TaxEngineSeverity sev, MSGID msgId)
         {
             TaxApplication.ReportError(sev, msgId);
+        }
+
+        public void ReportError1(TaxEngineSeverity sev, MSGID msgId, string arg)
+        {
+            TaxApplication.ReportError(TaxEngineNLS.ErrorMessage1(msgId, arg), sev);
         }
 
         public void ReportError2(TaxEngineSeverity sev, MSGID msgId, params string[] args)

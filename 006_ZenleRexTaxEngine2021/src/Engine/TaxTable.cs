@@ -2,26 +2,24 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace ZenleRex.TaxEngine2021
 {
     /// <summary>
-    /// A typed table of the return's DataSets, built from "name:type" column specs (s string,
-    /// i int, b bool, else double). A first-row table holds one row from the start.
+    /// A typed table of the return's DataSets: a column for each property of its row type. A
+    /// first-row table holds one row from the start.
     /// </summary>
     public class TaxTable<TRow> : DataTable, IEnumerable<TRow> where TRow : DataRow
     {
         public readonly bool FirstRow;
 
-        public TaxTable(string name, string columns, bool firstRow) : base(name)
+        public TaxTable(string name, bool firstRow) : base(name)
         {
             FirstRow = firstRow;
-            foreach (string c in columns.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                int i = c.LastIndexOf(':');
-                char t = c[i + 1];
-                Columns.Add(c.Substring(0, i), t == 's' ? typeof(string) : t == 'i' ? typeof(int) : t == 'b' ? typeof(bool) : typeof(double));
-            }
+            foreach (PropertyInfo p in typeof(TRow).GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                Columns.Add(p.Name, p.PropertyType);
         }
 
         public TRow this[int index]
@@ -66,10 +64,11 @@ namespace ZenleRex.TaxEngine2021
     {
         public TaxRow(DataRowBuilder builder) : base(builder) { }
 
-        protected double D(string c) { object v = this[c]; return v is DBNull ? 0d : (double)v; }
-        protected string S(string c) { object v = this[c]; return v is DBNull ? "" : (string)v; }
-        protected int I(string c) { object v = this[c]; return v is DBNull ? 0 : (int)v; }
-        protected bool B(string c) { object v = this[c]; return v is DBNull ? false : (bool)v; }
+        protected double D([CallerMemberName] string c = null) { object v = this[c]; return v is DBNull ? 0d : (double)v; }
+        protected string S([CallerMemberName] string c = null) { object v = this[c]; return v is DBNull ? "" : (string)v; }
+        protected int I([CallerMemberName] string c = null) { object v = this[c]; return v is DBNull ? 0 : (int)v; }
+        protected bool B([CallerMemberName] string c = null) { object v = this[c]; return v is DBNull ? false : (bool)v; }
+        protected void Set(object value, [CallerMemberName] string c = null) { this[c] = value; }
     }
 
     /// <summary>Base of the typed DataSets: builds every nested table type of the set's class.</summary>
