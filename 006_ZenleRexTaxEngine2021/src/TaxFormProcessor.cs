@@ -167,7 +167,7 @@ namespace ZenleRex.TaxEngine2021
         /// the array.  Otherwise, its value is an index into an ordinal position
         /// within a slip set of the uniquely indexed T5013 file.
         /// </summary>
-        private int[] t5013Indexes = null;
+        private int[] Z = null;
 
         /// <summary>
         /// An index array representing the status of T5008 files being displayed within
@@ -175,7 +175,7 @@ namespace ZenleRex.TaxEngine2021
         /// the array.  Otherwise, its value is an index into an ordinal position
         /// within a slip set of the uniquely indexed T5008 file.
         /// </summary>
-        private int[] t5008Indexes = null;
+        private int[] K = null;
 
         /// <summary>
         /// An index array representing the status of RC62 files being displayed within
@@ -183,28 +183,28 @@ namespace ZenleRex.TaxEngine2021
         /// the array.  Otherwise, its value is an index into an ordinal position
         /// within a slip set of the uniquely indexed RC62 file.
         /// </summary>
-        private int[] rc62Indexes = null;
+        private int[] V = null;
 
         /// <summary>
         /// An array of dirty flags that indicates whether data within a given T5013
         /// unique index has been dirtied.
         /// </summary>
-        private bool[] t5013DirtyFlags = null;
+        private bool[] D = null;
 
         /// <summary>
         /// Dirty flag used to indicate when a re-process is required for e-file status changes.
         /// </summary>
-        private bool efileReprocessRequired = false;
+        private bool O = false;
 
         /// <summary>
         /// Dirty flag used to indicate when the a form requires a refresh.
         /// </summary>
-        private bool refreshRequired = false;
+        private bool P = false;
 
         /// <summary>
         /// A reusable Data Set used within the barcode areas.
         /// </summary>
-        private static DataSet barcodeDataSet = null;
+        private static DataSet C = null;
         
         /// <summary>
         /// Processes the tax documents related to this form.
@@ -263,13 +263,13 @@ namespace ZenleRex.TaxEngine2021
         /// The fields from here on are static, so their values are shared by every TaxFormProcessor
         /// instance rather than kept per form.
         /// </summary>
-        private static int segmentCounter = 0;
+        private static int M = 0;
 
         public static string ENCODING = "";
 
-        private static string lastMessage = "";
+        private static string R = "";
 
-        private static bool initialized = false;
+        private static bool S = false;
 
         public static bool TESTMODE = false;
 
@@ -277,45 +277,45 @@ namespace ZenleRex.TaxEngine2021
 
         public static string BuildDate = "";
 
-        private static int programVersion = 17;
+        private static int U = 17;
 
-        private static int segTypeRC62 = 3;
+        private static int Q = 3;
 
-        private static int segTypeT2091 = 7;
+        private static int W = 7;
 
-        private static int segTypeTL2IP2 = 5;
+        private static int E = 5;
 
-        private static int segTypeTL2 = 6;
+        private static int T = 6;
 
-        private static int segTypeNone = 0;
+        private static int N = 0;
 
-        private static string[] shortCodeList = new string[]
+        private static string[] B = new string[]
         {
             "", "", "", "", "", "", "", "", "", "", ""
         };
 
-        private static string[] formCodeList = new string[]
+        private static string[] L = new string[]
         {
             "", "", "", "", "", "", "", "", "", "",
             "", "", "", "", "", "", "", "", "", "",
             "", "", "", "", "", "", "", "", ""
         };
 
-        private static TaxDataRep.FilingsTabDataTable filingsTab = null;
+        private static TaxDataRep.FilingsTabDataTable MR = null;
 
-        private static TaxDataRep.FilingsValuesDataTable filingsValues = null;
+        private static TaxDataRep.FilingsValuesDataTable XR = null;
 
-        private static TaxDataRep.SequenceNumbRow sequenceNumbRow = null;
+        private static TaxDataRep.SequenceNumbRow AR = null;
 
-        private static int filingCounter = 0;
+        private static int UR = 0;
 
-        private static int filingOffset = 0;
+        private static int QR = 0;
 
-        private static string filingKey = "";
+        private static string FR = "";
 
-        private static long lastSequenceNumber = -1L;
+        private static long GR = -1L;
 
-        private static int lastFilingIndex = -1;
+        private static int ER = -1;
 
         /// <summary>
         /// Determines whether a barcode can be generated for this return.
