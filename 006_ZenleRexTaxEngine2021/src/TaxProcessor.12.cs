@@ -117,11 +117,11 @@ namespace ZenleRex.TaxEngine2021
                      dr220.Sub11_1 = 0.0;
                 }
 
-                SRR((DataTable)engMgr.DataCache.UserT3, ref tmpFlags);  // flag checking is done inside, use result
-                SRR((DataTable)engMgr.DataCache.T5, ref tmpFlags);  // flag checking is done inside, use result
+                FormatTable((DataTable)engMgr.DataCache.UserT3, ref tmpFlags);  // flag checking is done inside, use result
+                FormatTable((DataTable)engMgr.DataCache.T5, ref tmpFlags);  // flag checking is done inside, use result
 
-                SRR((DataTable)engMgr.DataCache.UserT4PS, ref tmpFlags);  // flag checking is done inside, use result
-                SRR((DataTable)engMgr.DataCache.T5013, ref tmpFlags);  // flag checking is done inside, use result
+                FormatTable((DataTable)engMgr.DataCache.UserT4PS, ref tmpFlags);  // flag checking is done inside, use result
+                FormatTable((DataTable)engMgr.DataCache.T5013, ref tmpFlags);  // flag checking is done inside, use result
 
                 T2209_TslipInError = "";
                 CalcT2209T5Values(dr220, tmpFlags);

@@ -439,7 +439,7 @@ namespace ZenleRex.TaxEngine2021
                }
             case "t2209form":
                   {
-                  TXR();
+                  CalcForeignTaxCredit();
                   return;
                }
             case "rc511":

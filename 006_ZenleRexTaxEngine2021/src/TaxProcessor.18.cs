@@ -111,7 +111,7 @@ namespace ZenleRex.TaxEngine2021
 						XL(false);
 						break;
 					case "frmT626":
-						TXR();
+						CalcForeignTaxCredit();
 						break;
 					case "frmExpensesForTower":
 						ProcessMovingExpenses();

@@ -320,7 +320,7 @@ namespace ZenleRex.TaxEngine2021
 			try
 			{
                 OC();
-                TXR();
+                CalcForeignTaxCredit();
             }
 			catch(Exception )
 			{
