@@ -235,7 +235,7 @@ namespace ZenleRex.TaxEngine2021
                         {
                             TaxDataRep.T4Row r = engMgr.DataCache.T4.Rows[j] as TaxDataRep.T4Row;
                             if (r.Line81 > 0)
-                                totalPensionNumber += ReformatDollars(r.Line81);
+                                totalPensionNumber += ToDolCent(r.Line81);
                         }
                         catch (Exception ex)
                         {

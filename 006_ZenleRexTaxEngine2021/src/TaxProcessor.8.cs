@@ -230,7 +230,7 @@ namespace ZenleRex.TaxEngine2021
                                     // per run, which dependExists enforces.
                                     if (!E.IsCaregiverClmNull() && E.CaregiverClm.StartsWith(MU.R(899)))
                                     {
-                                        if (!IfFindIndex(dependExists, i))
+                                        if (!ContainsValue(dependExists, i))
                                         {
                                             dependExists[k++] = i;
                                             FillCaregiverRow(r, i);
@@ -306,7 +306,7 @@ namespace ZenleRex.TaxEngine2021
                                     // dependExists was filled by the loop above, so only
                                     // dependants already given a caregiver row can be claimed
                                     // here.
-                                    if (IfFindIndex(dependExists, i))
+                                    if (ContainsValue(dependExists, i))
                                     {
                                         // The same person cannot be claimed both as the eligible
                                         // dependant (sw) and as a caregiver.

@@ -167,7 +167,7 @@ namespace ZenleRex.TaxEngine2021
                                             {
                                                 if (depRow.infirm.Equals("2"))
                                                 {
-                                                    if (depRow.IsrelatNull() || ValidDependRelation(depRow.relat))
+                                                    if (depRow.IsrelatNull() || ValidChildF305(depRow.relat))
                                                     {
                                                         usert778.LineB2_2 += 1;
                                                         Netfile.L9972 += amt;
@@ -187,7 +187,7 @@ namespace ZenleRex.TaxEngine2021
                                         }
                                         else if((age > 6 && age <= 16) || (age <= 17 && !depRow.IsinfirmNull() && depRow.infirm.Equals("1")))
                                         {
-                                            if (depRow.IsrelatNull() || ValidDependRelation(depRow.relat))
+                                            if (depRow.IsrelatNull() || ValidChildF305(depRow.relat))
                                             {
                                                 usert778.LineB3_1 += 1;
                                                 Netfile.L9971 += amt;
