@@ -18,10 +18,10 @@ namespace ZenleRex.TaxEngine2021
         private bool m_IsStateChanged;
 
         private TaxQCDataRep.TP_DRow YF;
-        private TaxQCDataRep.TP_PRow m_poPRow;
+        private TaxQCDataRep.TP_PRow OF;
         private TaxQCDataRep.TP_P1Row m_poP1Row;
         private TaxQCDataRep.TP_BRow BF;
-        private TaxQCDataRep.TP_ERow m_poERow;
+        private TaxQCDataRep.TP_ERow MG;
         private TaxQCDataRep.TP_KRow m_poKRow;
         private TaxQCDataRep.TP_HRow m_poHRow;
         private TaxQCDataRep.TP776_42Row SG;
@@ -53,13 +53,13 @@ namespace ZenleRex.TaxEngine2021
             // forms below use row 0 instead.
             this.DF = this.KF.TP_D.Rows[this.rowId] as TaxQCDataRep.TP_DRow;
             this.PF = this.KF.TP_GR.Rows[this.rowId] as TaxQCDataRep.TP_GRRow;
-            this.m_poPRow = this.KF.TP_P.Rows[this.rowId] as TaxQCDataRep.TP_PRow;
+            this.OF = this.KF.TP_P.Rows[this.rowId] as TaxQCDataRep.TP_PRow;
             this.m_poP1Row = this.KF.TP_P1.Rows[this.rowId] as TaxQCDataRep.TP_P1Row;
             this.HF = this.KF.TP_T.Rows[this.rowId] as TaxQCDataRep.TP_TRow;
             this.CF = this.KF.TP_R.Rows[this.rowId] as TaxQCDataRep.TP_RRow;
             this.BF = this.KF.TP_B.Rows[this.rowId] as TaxQCDataRep.TP_BRow;
             this.m_poKRow = this.KF.TP_K.Rows[this.rowId] as TaxQCDataRep.TP_KRow;
-            this.m_poERow = this.KF.TP_E.Rows[this.rowId] as TaxQCDataRep.TP_ERow;
+            this.MG = this.KF.TP_E.Rows[this.rowId] as TaxQCDataRep.TP_ERow;
             this.m_poHRow = this.KF.TP_H.Rows[this.rowId] as TaxQCDataRep.TP_HRow;
             this.SG = this.KF.TP776_42.Rows[this.rowId] as TaxQCDataRep.TP776_42Row;
 
