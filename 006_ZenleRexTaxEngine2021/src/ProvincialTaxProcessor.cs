@@ -30,7 +30,7 @@ namespace ZenleRex.TaxEngine2021
         protected S11Values s11Value;
         protected double line5840Limit;
         protected double line5820Limit;
-        protected double PWSLine5848_1, PWSLine5848_2, PWSLine5848_4, PWSLine5848_7;
+        protected double PWSLine5848_1, PWSLine5848_2, PWSLine5848_4, PWSLine5848_7, PWSLine5848_12;
         protected double FS14_L6010, FS14_L6011, FS14_L6012, FS14_L6013;
         protected int FitnessAgeLimit = 16;
         protected double Fitness500LimitAmount, Art500LimitAmount;
@@ -75,14 +75,14 @@ namespace ZenleRex.TaxEngine2021
 
         protected abstract void ProcessP479();
 
-        /// <summary>The provincial worksheet takes the amounts the province sets.</summary>
+        /// <summary>
+        /// The provincial age amount: from 65, the province's amount less PWS.Line5808_5 of the net income
+        /// above its threshold.
+        /// </summary>
         protected virtual void ProcessWorkSheet()
         {
-            PWS.Line5808_1 = PWSLine5808_1;
-            PWS.Line5808_3 = PWSLine5808_3;
-            PWS.Line5816_1 = PWSLine5816_1;
-            PWS.Line5820_1 = PWSLine5820_1;
-            PWS.Line5840_1 = PWSLine5840_1;
+            PWS.Line5808_7 = UserAge() < 65 ? 0d
+                : Math.Max(0d, Sub(PWSLine5808_1, DolMultiply(Math.Max(0d, userNetIncome.Line236 - PWSLine5808_3), PWS.Line5808_5)));
         }
 
         /// <summary>Schedule 2: the amounts the spouse does not need, read from the linked spouse return.</summary>
@@ -94,7 +94,6 @@ namespace ZenleRex.TaxEngine2021
                 return;
             }
             InitSchedule2FromSp(row, engMgr.IsLinkedReturns);
-            row.Line9 = Math.Max(0d, Sub(row.Line1 + row.Line2 + row.Line3 + row.Line4 + row.Line5, row.Line6 + row.Line7 + row.Line8));
         }
 
         protected virtual void InitSchedule2FromSp(TaxDataRep.PS2Row row, bool setFromSp)
@@ -106,7 +105,7 @@ namespace ZenleRex.TaxEngine2021
             }
             row.Line1 = SpS2Line1();
             row.Line3 = SpS2Line3();
-            row.Line6 = Math.Min(SpS2Line6(), SpS2Line6_1());
+            row.Line6 = SpS2Line6();
             row.Line7 = SpS2Line7();
             row.Line8 = SpS2Line8();
             row.Line9 = SpS2Line9();
@@ -135,11 +134,6 @@ namespace ZenleRex.TaxEngine2021
         protected TaxDataRep.UserInfoDataTable UserInfo
         {
             get { return engMgr.DataCache.UserInfo; }
-        }
-
-        protected double PWSLine5848_12
-        {
-            get { return PWS.Line5848_12; }
         }
 
         /// <summary>Zeroes the bracket lines of P428 (Line n_2, _4, _6, _8); the province then fills the bracket holding Line1.</summary>
@@ -199,6 +193,32 @@ namespace ZenleRex.TaxEngine2021
             {
                 P428.L5841 = Art500LimitAmount;
             }
+        }
+
+        /// <summary>Set when the spouse was confined to a prison (NETFILE SpouceInPrison checked).</summary>
+        protected bool SpouceInPrison
+        {
+            get { return IsChecked(Netfile, "SpouceInPrison"); }
+        }
+
+        /// <summary>
+        /// The 2021 climate action incentive of the province: its amount for the filer, half of it for a spouse
+        /// (or, without one, for the first child) and a quarter for each other child under 19. Of linked spouses
+        /// only the one with the higher income claims it.
+        /// </summary>
+        protected double ClimateActionIncentive()
+        {
+            double b = ProvSymbol == "AB" ? 490d : ProvSymbol == "SK" ? 500d : ProvSymbol == "MB" ? 360d : ProvSymbol == "ON" ? 300d : 0d;
+            int kids = ChildrenUnder(19);
+            if (IsMaried && engMgr.IsLinkedReturns && !MyIncMoreSpInc)
+            {
+                return 0d;
+            }
+            if (IsMaried)
+            {
+                return b + b / 2 + kids * b / 4;
+            }
+            return b + (kids > 0 ? b / 2 + (kids - 1) * b / 4 : 0d);
         }
 
         private int ChildrenUnder(int age)
