@@ -81,8 +81,9 @@ namespace ZenleRex.TaxEngine2021
                 DataCache = new TaxDatabase();
                 Attach();
                 driver.Load(DataCache, user);
+                DataCache.AddFirstRows();
                 DataCache.AcceptChanges();
-                DataCache.IsLinkedReturn = DataCache.IsLinkedReturn;
+                DataCache.NeedsSave = false;
             }
             finally
             {
@@ -421,6 +422,8 @@ namespace ZenleRex.TaxEngine2021
             if (User == null)
                 User = new UserId(GetString("UserInfo", "FirstName"), GetString("UserInfo", "LastName"), SIN, ProvSymbol, DBDriver);
             DBDriver.Save(DataCache, User);
+            if (QCDataRep != null)
+                DBDriver.Save(QCDataRep, User);
             DataCache.AcceptChanges();
             DataCache.NeedsSave = false;
         }
