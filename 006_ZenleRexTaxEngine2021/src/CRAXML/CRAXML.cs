@@ -381,14 +381,14 @@ namespace ZenleRex.TaxEngine2021.CRAXML
     }
     public partial class SelectedFinancialDataType
     {
-        [XmlElement("AgriStabilityAgriInvestProgramFarmingData", typeof(AgriStabilityAgriInvestProgramFarmingDataType))][XmlElement("BusinessActivityData", typeof(BusinessActivityDataType))][XmlElement("EmploymentExpenseData", typeof(EmploymentExpenseDataType))][XmlElement("FarmingActivityData", typeof(FarmingActivityDataType))][XmlElement("FishingActivityData", typeof(FishingActivityDataType))][XmlElement("ProfessionalActivityData", typeof(ProfessionalActivityDataType))][XmlElement("RealEstateRentalData", typeof(RealEstateRentalDataType))][XmlChoiceIdentifier("ItemElementName")] public object Item { get; set; }
+        [XmlElement("AgriStabilityAgriInvestProgramFarmingData", typeof(AgriStabilityAgriInvestProgramFarmingDataType))][XmlElement("BusinessActivityData", typeof(BusinessActivityDataType))][XmlElement("DesignationPropertyPrincipalResidenceData", typeof(DesignationPropertyPrincipalResidenceDataType))][XmlElement("EmploymentExpenseData", typeof(EmploymentExpenseDataType))][XmlElement("FarmingActivityData", typeof(FarmingActivityDataType))][XmlElement("FishingActivityData", typeof(FishingActivityDataType))][XmlElement("MealLodgingExpenseData", typeof(MealLodgingExpenseDataType))][XmlElement("ProfessionalActivityData", typeof(ProfessionalActivityDataType))][XmlElement("RealEstateRentalData", typeof(RealEstateRentalDataType))][XmlChoiceIdentifier("ItemElementName")] public object Item { get; set; }
         [XmlIgnore] public ItemChoiceType ItemElementName { get; set; }
     }
     public partial class SpouseGivenName
     {
         [XmlText] public string Value { get; set; }
     }
-    [XmlRoot("T1Return")]
+    [XmlRoot("T1Return", Namespace = "http://www.cra-arc.gc.ca/xmlns/rrn-nri/2017-12-01")]
     public partial class T1ReturnType
     {
         public string AmendedTaxReturnIndicator { get; set; }

@@ -277,12 +277,14 @@ namespace ZenleRex.TaxEngine2021.MRQXML
     }
     public partial class TP1DDeclarationFormulaire_TP1DTP1D_Frais_scolarite_examen
     {
+        [XmlAnyElement] public System.Xml.XmlElement[] Any { get; set; } // lines TaxFormProcessor.AddNode puts in
         public string T681 { get; set; }
         public string T682 { get; set; }
         public string T684 { get; set; }
     }
     public partial class TP1DDeclarationFormulaire_TP1DTP1D_Frais_scolarite_transferes
     {
+        [XmlAnyElement] public System.Xml.XmlElement[] Any { get; set; } // lines TaxFormProcessor.AddNode puts in
         public string A60 { get; set; }
         public string A61 { get; set; }
         public string A62 { get; set; }
@@ -334,6 +336,7 @@ namespace ZenleRex.TaxEngine2021.MRQXML
     }
     public partial class TP1DDeclarationFormulaire_TP1DTP1D_Transfert_enfant_majeur_post
     {
+        [XmlAnyElement] public System.Xml.XmlElement[] Any { get; set; } // lines TaxFormProcessor.AddNode puts in
         public string S17 { get; set; }
         public string S18 { get; set; }
         public string S19 { get; set; }
