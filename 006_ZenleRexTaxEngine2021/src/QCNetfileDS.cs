@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 
 namespace ZenleRex.TaxEngine2021
@@ -21,7 +20,7 @@ namespace ZenleRex.TaxEngine2021
             foreach (string name in ("Imponet LM3M AnnexeA AnnexeB AnnexeC AnnexeD AnnexeG AnnexeH AnnexeJ AnnexeK AnnexeL AnnexeM AnnexeN AnnexeP AnnexeQ AnnexeS AnnexeV LM53 TPZ1029MD5 " +
                 "TP232_1 TP59 TP59_2 TP59S TP59S_1 TP64_3 TP64_3_2 TP75_2 TP752_HA TP752_PC TP776_1_ND TP776_42 TP78 TP78_4 TP274 TP1029_9 TP1029_8_66_2 TP1029_AN_A " +
                 "TP1029_AE TP1029_AE2 TP1029_TM TP1029_BF VD358 TP965_32 Spouse SpouseLnk").Split(' '))
-                Tables.Add(new MapTable<MapRow>(name));
+                Tables.Add(new MapDataTable(name));
         }
 
         public RelevesDataTable Releves { get { return (RelevesDataTable)Tables["Releves"]; } }
@@ -75,44 +74,30 @@ namespace ZenleRex.TaxEngine2021
         public DataTable Spouse { get { return Tables["Spouse"]; } }
         public DataTable SpouseLnk { get { return Tables["SpouseLnk"]; } }
 
-        /// <summary>A mapping table: ID, Table, Col, row and the extra columns of the form.</summary>
-        public class MapTable<TRow> : DataTable where TRow : MapRow
+        const string Cols = "ID:i Table:s Col:s row:i ";
+
+        public class MapDataTable : TaxTable<MapRow>
         {
-            public MapTable() { }
-
-            public MapTable(string name, params string[] extra) : base(name)
-            {
-                Columns.Add("ID", typeof(int));
-                Columns.Add("Table");
-                Columns.Add("Col");
-                Columns.Add("row", typeof(int));
-                foreach (string c in extra)
-                    Columns.Add(c);
-            }
-
-            protected override Type GetRowType() { return typeof(TRow); }
-
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return (DataRow)Activator.CreateInstance(typeof(TRow), builder); }
-
-            protected override DataTable CreateInstance() { return (DataTable)Activator.CreateInstance(GetType()); }
+            public MapDataTable() : this("Map") { }
+            public MapDataTable(string name) : base(name, Cols, false) { }
         }
 
-        public class MapRow : DataRow
+        /// <summary>A mapping row: the TP1D line ID, and the Table, Col and row it is read from.</summary>
+        public class MapRow : TaxRow
         {
             public MapRow(DataRowBuilder builder) : base(builder) { }
 
-            public int ID { get { return IsNull("ID") ? 0 : (int)this["ID"]; } set { this["ID"] = value; } }
-            public string _Table { get { return IsNull("Table") ? "" : (string)this["Table"]; } set { this["Table"] = value; } }
-            public string Col { get { return IsNull("Col") ? "" : (string)this["Col"]; } set { this["Col"] = value; } }
-            public int row { get { return IsNull("row") ? 0 : (int)this["row"]; } set { this["row"] = value; } }
-            protected string S(string c) { return IsNull(c) ? "" : (string)this[c]; }
+            public int ID { get { return I("ID"); } }
+            public string _Table { get { return S("Table"); } set { this["Table"] = value; } }
+            public string Col { get { return S("Col"); } set { this["Col"] = value; } }
+            public int row { get { return I("row"); } }
         }
 
-        public class RelevesDataTable : MapTable<RelevesRow> { public RelevesDataTable() : base("Releves", "TIA01", "TIA02", "Case") { } }
-        public class AnnexeEDataTable : MapTable<AnnexeERow> { public AnnexeEDataTable() : base("AnnexeE", "Line30_1") { } }
-        public class AnnexeFDataTable : MapTable<AnnexeFRow> { public AnnexeFDataTable() : base("AnnexeF", "Line70B") { } }
-        public class AnnexeRDataTable : MapTable<AnnexeRRow> { public AnnexeRDataTable() : base("AnnexeR") { } }
-        public class AnnexeTDataTable : MapTable<AnnexeTRow> { public AnnexeTDataTable() : base("AnnexeT") { } }
+        public class RelevesDataTable : TaxTable<RelevesRow> { public RelevesDataTable() : base("Releves", Cols + "TIA01:s TIA02:s Case:s", false) { } }
+        public class AnnexeEDataTable : TaxTable<AnnexeERow> { public AnnexeEDataTable() : base("AnnexeE", Cols + "Line30_1:d", false) { } }
+        public class AnnexeFDataTable : TaxTable<AnnexeFRow> { public AnnexeFDataTable() : base("AnnexeF", Cols + "Line70B:d", false) { } }
+        public class AnnexeRDataTable : TaxTable<AnnexeRRow> { public AnnexeRDataTable() : base("AnnexeR", Cols, false) { } }
+        public class AnnexeTDataTable : TaxTable<AnnexeTRow> { public AnnexeTDataTable() : base("AnnexeT", Cols, false) { } }
 
         public class RelevesRow : MapRow
         {
