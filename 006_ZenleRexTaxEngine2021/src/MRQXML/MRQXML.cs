@@ -181,9 +181,6 @@ namespace ZenleRex.TaxEngine2021.MRQXML
     public partial class TP1DDeclarationFormulaire_TP1DTP1D_Autres_personnes_charge
     {
     }
-    public partial class TP1DDeclarationFormulaire_TP1DTP1D_Commercants_EauxUs
-    {
-    }
     public partial class TP1DDeclarationFormulaire_TP1DTP1D_Commercants_EauxUsées_Formulaire_1
     {
         public string AE410 { get; set; }
@@ -241,9 +238,6 @@ namespace ZenleRex.TaxEngine2021.MRQXML
     {
     }
     public partial class TP1DDeclarationFormulaire_TP1DTP1D_Enfant_mineur
-    {
-    }
-    public partial class TP1DDeclarationFormulaire_TP1DTP1D_Entrepreneurs_EauxUs
     {
     }
     public partial class TP1DDeclarationFormulaire_TP1DTP1D_Entrepreneurs_EauxUsées_Formulaire_1
