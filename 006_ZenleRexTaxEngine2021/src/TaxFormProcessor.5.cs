@@ -4,8 +4,7 @@ namespace ZenleRex.TaxEngine2021
 	using System.Data;
 	using System.Collections.Specialized; 
 	using ZenleRex;
-	using ZenleRex.TaxDataRep;
-	using ZenleRex.TaxDataAccess;
+	using static ZenleRex.TaxEngine2021.TaxDataRep;
 
 	public abstract partial class TaxFormProcessor : NetfileEfileHandlerInterface
 	{
