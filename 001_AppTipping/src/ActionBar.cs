@@ -38,11 +38,11 @@ namespace App.Tipping
             }
         }
 
-        public bool KeepOpenOnOk
+        public bool B
 		{
             set {keepOpenOnOk=true;}
         }
-        public bool OkEnabled
+        public bool W
 		{
             set {okButton.Enabled = value;}
         }
@@ -51,7 +51,7 @@ namespace App.Tipping
             set { activateButton.Enabled = value; }
         }
         [Browsable(false)]
-        public string OkText
+        public string T
         {
             set { okButton.Text = value; }
         }
@@ -61,7 +61,7 @@ namespace App.Tipping
             set { cancelButton.Text = value; }
         }
         [Browsable(false)]
-        public bool ActivatedMode
+        public bool P
         {
             set
             {
@@ -83,19 +83,19 @@ namespace App.Tipping
         }
 
         [Browsable(true)]
-        public event EventHandler OkClick
+        public event EventHandler C
 		{
 			add { okButton.Click += value; keepOpenOnOk = true; }
 			remove { okButton.Click -= value; }
 		}
 		[Browsable(true)]
-		public event EventHandler CancelClick
+		public event EventHandler S
 		{
 			add { cancelButton.Click += value; hasCancelHandler=true; }
 			remove { cancelButton.Click -= value; }
 		}
 		[Browsable(true)]
-		public event EventHandler ActivateClick
+		public event EventHandler E
 		{
 			add { activateButton.Click += value; hasActivateHandler=true; }
 			remove { activateButton.Click -= value; }

@@ -138,7 +138,7 @@ namespace App.Tipping
                     }
                     if (IsPastCutoff || manager.IsValid(value))
 					{
-						ZenleRex.TaxEngine.ApplicationStorage.AZ(ZenleRex.TaxEngine.ApplicationStorage.LicKey, value);
+						ZenleRex.TaxEngine2021.ApplicationStorage.AZ(ZenleRex.TaxEngine2021.ApplicationStorage.LicKey, value);
 						return ValidateSerial(manager, value);
 					}
 					error = LocalizedText.GetString(2780);
@@ -177,7 +177,7 @@ namespace App.Tipping
 				{
 					if (manager.IsValid(value))
 					{
-						ZenleRex.TaxEngine.ApplicationStorage.AZ(ZenleRex.TaxEngine.ApplicationStorage.LicKey, value);
+						ZenleRex.TaxEngine2021.ApplicationStorage.AZ(ZenleRex.TaxEngine2021.ApplicationStorage.LicKey, value);
 						return ValidateSerial(manager, value);
 					}
 					error = LocalizedText.GetString(2780);
@@ -220,7 +220,7 @@ namespace App.Tipping
 					{
 						if (IsPastCutoff || manager.IsValid(value))
 						{
-							ZenleRex.TaxEngine.ApplicationStorage.AZ(ZenleRex.TaxEngine.ApplicationStorage.LicKey, value);
+							ZenleRex.TaxEngine2021.ApplicationStorage.AZ(ZenleRex.TaxEngine2021.ApplicationStorage.LicKey, value);
 							return ValidateSerial(manager, value);
 						}
 						error = (IsTrialMode ? LocalizedText.GetString(4431) : LocalizedText.GetString(4330));
@@ -281,7 +281,7 @@ namespace App.Tipping
 				manager.PublicKey = key;
 				return (IsTrialMode ? LocalizedText.GetString(9447) : LocalizedText.GetString(9376));
 			}
-			if (ZenleRex.TaxEngine.ApplicationStorage.UZ(manager.GetID(serial.Trim())))
+			if (ZenleRex.TaxEngine2021.ApplicationStorage.UZ(manager.GetID(serial.Trim())))
 			{
 				return LocalizedText.GetString(9502);
 			}
@@ -289,7 +289,7 @@ namespace App.Tipping
 			query += LocalizedText.GetString(2457) + (IsTrialMode ? LocalizedText.GetString(2471) : LocalizedText.GetString(2466));
 			query += LocalizedText.GetString(9640) + LocalizedText.GetString(2635).Substring(2);
 			query += LocalizedText.GetString(9649) + serial.Replace(LocalizedText.GetString(9666), "");
-			query += LocalizedText.GetString(9669) + ZenleRex.TaxEngine.ApplicationStorage.LZ();
+			query += LocalizedText.GetString(9669) + ZenleRex.TaxEngine2021.ApplicationStorage.LZ();
 			query = serviceUrl + LocalizedText.GetString(9684) + SignQuery(query);
 			error = "";
 			try
@@ -300,7 +300,7 @@ namespace App.Tipping
 				{
 					if (manager.IsValid(value))
 					{
-						ZenleRex.TaxEngine.ApplicationStorage.AZ(ZenleRex.TaxEngine.ApplicationStorage.LicKey, serial);
+						ZenleRex.TaxEngine2021.ApplicationStorage.AZ(ZenleRex.TaxEngine2021.ApplicationStorage.LicKey, serial);
 						error = StoreActivation(manager, value);
 					}
 					else
@@ -327,7 +327,7 @@ namespace App.Tipping
 			url += LocalizedText.GetString(2457) + (IsTrialMode ? LocalizedText.GetString(2471) : LocalizedText.GetString(2466));
 			url += LocalizedText.GetString(9640) + LocalizedText.GetString(2635).Substring(2);
 			url += LocalizedText.GetString(9649) + validSerial.Replace(LocalizedText.GetString(9666), "");
-			url += LocalizedText.GetString(9669) + ZenleRex.TaxEngine.ApplicationStorage.LZ();
+			url += LocalizedText.GetString(9669) + ZenleRex.TaxEngine2021.ApplicationStorage.LZ();
 			url = serviceUrl + LocalizedText.GetString(9684) + SignQuery(url, serialType);
 			return url;
 		}
@@ -393,7 +393,7 @@ namespace App.Tipping
 			{
 				return LocalizedText.GetString(10277);
 			}
-				if (manager.GetInfo(activationCode).Equals(ZenleRex.TaxEngine.ApplicationStorage.LZ()))
+				if (manager.GetInfo(activationCode).Equals(ZenleRex.TaxEngine2021.ApplicationStorage.LZ()))
 				{
 					return StoreActivation(manager, activationCode);
 				}
@@ -401,9 +401,9 @@ namespace App.Tipping
 		}
 		public static string StoreActivation(SeriousBit.Licensing.SerialsManager manager, string activationCode)
 		{
-			ZenleRex.TaxEngine.ApplicationStorage.AZ(ZenleRex.TaxEngine.ApplicationStorage.ActKey, activationCode);
-			ZenleRex.TaxEngine.ApplicationStorage.P = true;
-			ZenleRex.TaxEngine.ApplicationStorage.AZ(LocalizedText.GetString(10647), LocalizedText.GetString(10684));
+			ZenleRex.TaxEngine2021.ApplicationStorage.AZ(ZenleRex.TaxEngine2021.ApplicationStorage.ActKey, activationCode);
+			ZenleRex.TaxEngine2021.ApplicationStorage.P = true;
+			ZenleRex.TaxEngine2021.ApplicationStorage.AZ(LocalizedText.GetString(10647), LocalizedText.GetString(10684));
 			return "";
 		}
 		public static void StartQuietSync()
@@ -456,7 +456,7 @@ namespace App.Tipping
 
 		private static void Sync(bool always, bool full = false)
 		{
-			string licenseKey = ZenleRex.TaxEngine.ApplicationStorage.KZ(ZenleRex.TaxEngine.ApplicationStorage.LicKey);
+			string licenseKey = ZenleRex.TaxEngine2021.ApplicationStorage.KZ(ZenleRex.TaxEngine2021.ApplicationStorage.LicKey);
 			if (string.IsNullOrEmpty(licenseKey))
 			{
 				if (!always) return;
@@ -497,7 +497,7 @@ namespace App.Tipping
 
         private static void QueryRemoteValueWorker()
         {
-            string licenseKey = ZenleRex.TaxEngine.ApplicationStorage.KZ(ZenleRex.TaxEngine.ApplicationStorage.LicKey);
+            string licenseKey = ZenleRex.TaxEngine2021.ApplicationStorage.KZ(ZenleRex.TaxEngine2021.ApplicationStorage.LicKey);
             string query = LocalizedText.GetString(10764) + (RegistrationForm.IsProEdition ? LocalizedText.GetString(1403) : LocalizedText.GetString(1406));
             query += LocalizedText.GetString(2628) + LocalizedText.GetString(2635).Substring(2);
             query += LocalizedText.GetString(10830);

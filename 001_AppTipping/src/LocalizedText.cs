@@ -22,11 +22,14 @@ namespace App.Tipping
 			}
 		}
 
+		internal static string K(int index) { return GetString(index); }
+
 		/// <summary>
 		/// index is a byte offset into stringData, not an ordinal.
 		/// </summary>
 		internal static string GetString(int index)
 		{
+			if (stringData == null) return index.ToString();
 			int num = 0;
 			// A top bit of 0 means a one-byte length (0–127). Bits 10 mean two bytes holding 14
 			// bits, and 11 means four bytes. For example, 0x81 0x00 gives 256.

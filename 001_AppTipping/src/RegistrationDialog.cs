@@ -273,7 +273,7 @@ namespace App.Tipping
 			this.LocCtrl1.Name = "LocCtrl1";
 			this.LocCtrl1.Size = new System.Drawing.Size(552, 46);
 			this.LocCtrl1.TabIndex = 1;
-			this.LocCtrl1.OkEvent += new System.EventHandler(this.OnOK);
+			this.LocCtrl1.C += new System.EventHandler(this.OnOK);
 			// 
 			// RegistrationDialog
 			// 

@@ -1,5 +1,5 @@
 using SeriousBit.Licensing;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -118,7 +118,7 @@ namespace App.Tipping
 			}
 		}
 
-		public SerialsManager Manager
+		public SerialsManager YZ
 		{
 			set
 			{
@@ -173,7 +173,7 @@ namespace App.Tipping
 
 		private void OnFormLoad(object sender, EventArgs e)
 		{
-			actionBar.ActivatedMode = true;
+			actionBar.P = true;
 			// Assigning the text raises OnSerialTextChanged. A stored serial over 30 characters is
 			// re-validated here, so Manager must already be set.
 			serialBox.Text = StoredSerial;
