@@ -2,7 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.Data;
 using System.Windows.Forms;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace App.Setup
 {
@@ -58,11 +58,11 @@ namespace App.Setup
 
             // Any single amount outside the near-zero band is enough to bring in the seventh page;
             // the remaining checks are then skipped.
-            if (this.IsNonZero(globals.HU(StringLookup.ReadString(48960), StringLookup.ReadString(48975))) ||
-                this.IsNonZero(globals.HU(StringLookup.ReadString(48960), StringLookup.ReadString(48975), 1)) ||
-                this.IsNonZero(globals.HU(StringLookup.ReadString(48960), StringLookup.ReadString(48975), 2)) ||
-                this.IsNonZero(globals.HU(StringLookup.ReadString(48960), StringLookup.ReadString(48975), 3)) ||
-                this.IsNonZero(globals.HU(StringLookup.ReadString(48960), StringLookup.ReadString(48975), 4)))
+            if (this.IsNonZero(globals.GetValue(StringLookup.ReadString(48960), StringLookup.ReadString(48975))) ||
+                this.IsNonZero(globals.GetValue(StringLookup.ReadString(48960), StringLookup.ReadString(48975), 1)) ||
+                this.IsNonZero(globals.GetValue(StringLookup.ReadString(48960), StringLookup.ReadString(48975), 2)) ||
+                this.IsNonZero(globals.GetValue(StringLookup.ReadString(48960), StringLookup.ReadString(48975), 3)) ||
+                this.IsNonZero(globals.GetValue(StringLookup.ReadString(48960), StringLookup.ReadString(48975), 4)))
             {
                 carr_len += 1;
                 int i3 = sarr.Add(ExtendedDownloadGroup.pageFiles[6]);
@@ -172,11 +172,11 @@ namespace App.Setup
             this.basePath = ApplicationStorage.InstallDir + StringLookup.ReadString(312) + DownloadManagerBase.separatorChar + StringLookup.ReadString(327) + DownloadManagerBase.separatorChar;
 
             //register events
-            AppSession.TK += new AppSession.SWP(this.OnDataUpdated);
+            TaxApplication.ProcessEndProcessing += new TaxApplication.ProcessEndProcessingEventHandler(this.OnDataUpdated);
             // The session events are static, so they keep this instance reachable for as long as
             // the handlers stay attached.
-            AppSession.DK += new AppSession.OWP(this.OnLoadStarted);
-            AppSession.GK += new AppSession.YEP(this.OnLoadFinished);
+            TaxApplication.ProcessStartLoading += new TaxApplication.ProcessStartLoadingEventHandler(this.OnLoadStarted);
+            TaxApplication.ProcessEndLoading += new TaxApplication.ProcessEndLoadingEventHandler(this.OnLoadFinished);
         }
 
         /// <summary>
@@ -480,7 +480,7 @@ namespace App.Setup
             }
         }
 
-        public virtual StringCollection GetItemFiles(ComponentQuery taxform)
+        public virtual StringCollection GetItemFiles(InstallOptions taxform)
         {
             return this.RequiredFiles;
         }
@@ -489,18 +489,18 @@ namespace App.Setup
         /// The base version always throws, so a subclass that is asked for update files must
         /// override it. ApplyFiles works the same way.
         /// </summary>
-        public virtual StringCollection GetUpdateFiles(ComponentQuery taxform)
+        public virtual StringCollection GetUpdateFiles(InstallOptions taxform)
         {
             throw new ApplicationException(StringLookup.ReadString(49254));
         }
 
-        public virtual StringCollection GetPendingFiles(ComponentQuery taxform)
+        public virtual StringCollection GetPendingFiles(InstallOptions taxform)
         {
             StringCollection sarr = new StringCollection();
             return sarr;
         }
 
-        public virtual void ApplyFiles(ComponentQuery taxform, ReportBuilder target)
+        public virtual void ApplyFiles(InstallOptions taxform, ReportBuilder target)
         {
             throw new ApplicationException(StringLookup.ReadString(49254));
         }
@@ -509,7 +509,7 @@ namespace App.Setup
         {
             // Changes are ignored between the load-started and load-finished events and while
             // AppSession.AK is set.
-            if (this.isLoading || AppSession.AK)
+            if (this.isLoading || TaxApplication.SuspendUI)
             {
                 return;
             }
@@ -715,7 +715,7 @@ namespace App.Setup
         protected double GetNumericValue(string table, string column)
         {
             double ret = 0;
-            if (!double.TryParse(this.Session.EU(table, column).ToString(), out ret))
+            if (!double.TryParse(this.Session.GetData(table, column).ToString(), out ret))
             {
                 return 0;
             }
@@ -729,7 +729,7 @@ namespace App.Setup
         protected double GetNumericValue(string table, string column, int row)
         {
             double ret = 0;
-            if (!double.TryParse(this.Session.EU(table, column, row).ToString(), out ret))
+            if (!double.TryParse(this.Session.GetData(table, column, row).ToString(), out ret))
             {
                 return 0;
             }
@@ -758,7 +758,7 @@ namespace App.Setup
         {
             try
             {
-                return this.Session.EU(table, column).ToString();
+                return this.Session.GetData(table, column).ToString();
             }
             catch (Exception) { }
             return "";
@@ -805,9 +805,9 @@ namespace App.Setup
             : base(gvars, doc, target_wi, target_hi)
         {
             // Every construction overwrites these process-wide settings and clears TL.
-            RuntimeSettings.PL = StringLookup.ReadString(5278);
-            RuntimeSettings.BL = StringLookup.ReadString(5305);
-            RuntimeSettings.TL = "";
+            RuntimeSettings.ProductTitle = StringLookup.ReadString(5278);
+            RuntimeSettings.ProductSubtitle = StringLookup.ReadString(5305);
+            RuntimeSettings.ProductFolder = "";
         }
 
         static CoreDownloads()
@@ -959,7 +959,7 @@ namespace App.Setup
         /// Uses wider sets of columns than RequiredFiles for some forms, so a form can be listed
         /// for update without being required.
         /// </summary>
-        public override StringCollection GetUpdateFiles(ComponentQuery taxform)
+        public override StringCollection GetUpdateFiles(InstallOptions taxform)
         {
             StringCollection sarr = new StringCollection();
 
@@ -1062,7 +1062,7 @@ namespace App.Setup
                 if (this.IsSignificant(this.GetNumericValue(StringLookup.ReadString(5547), StringLookup.ReadString(5556))))
                 {
                     int i3 = sarr.Add(StringLookup.ReadString(5567));
-                    if (this.IsSignificant(this.Session.HU(StringLookup.ReadString(5547), StringLookup.ReadString(5574))))
+                    if (this.IsSignificant(this.Session.GetValue(StringLookup.ReadString(5547), StringLookup.ReadString(5574))))
                     {
                         int i4 = sarr.Add(StringLookup.ReadString(5585));
                     }
@@ -1085,7 +1085,7 @@ namespace App.Setup
             }
         }
 
-        public override StringCollection GetUpdateFiles(ComponentQuery taxform)
+        public override StringCollection GetUpdateFiles(InstallOptions taxform)
         {
             StringCollection sarr = new StringCollection();
             if (this.GetNumericValue(StringLookup.ReadString(51432), StringLookup.ReadString(5682)) != 0 || this.GetNumericValue(StringLookup.ReadString(51432), StringLookup.ReadString(4984)) != 0 || this.GetNumericValue(StringLookup.ReadString(51432), StringLookup.ReadString(5006)) != 0 )
@@ -1108,7 +1108,7 @@ namespace App.Setup
                 DataTable dt2 = target.CreateEmptyTable(StringLookup.ReadString(5547));
                 this.WriteRows(dt2, arr, target);
 
-                target.NK(dt2, form_name, StringLookup.ReadString(51512));
+                target.AppendTable(dt2, form_name, StringLookup.ReadString(51512));
             }
         }
     }

@@ -40,13 +40,13 @@ namespace App.Setup
                 DefaultTitleText, DefaultSubtitleText, true),
         };
 
-        public BasicSetupStep(ManifestContext context, IItemContainer container, int spaceFromRight, int spaceFromBottom)
+        public BasicSetupStep(ComponentContext context, IItemContainer container, int spaceFromRight, int spaceFromBottom)
             : base(context, container, spaceFromRight, spaceFromBottom)
         {
             // This sets FormPreText and TransactionType only; TransactionVariant is not assigned
             // here.
-            RuntimeSettings.FormPreText = StringLookup.ReadString(57181);
-            RuntimeSettings.TransactionType = StringLookup.ReadString(57208);
+            RuntimeSettings.ProductTitle = StringLookup.ReadString(57181);
+            RuntimeSettings.ProductSubtitle = StringLookup.ReadString(57208);
         }
 
         public override FileEntry[] Items

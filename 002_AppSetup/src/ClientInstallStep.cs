@@ -104,7 +104,7 @@ namespace App.Setup
 		/// <summary>
 		/// The client step never reports files to update.
 		/// </summary>
-		public override StringCollection GetUpdateFiles(ComponentQuery options)
+		public override StringCollection GetUpdateFiles(InstallOptions options)
 		{
 			return new StringCollection();
 		}

@@ -91,12 +91,12 @@ namespace App.Setup
                 StringLookup.ReadString(59784), StringLookup.ReadString(59835), false),
         };
 
-        public ComplexSetupStep(ManifestContext context, IItemContainer container, int spaceFromRight, int spaceFromBottom)
+        public ComplexSetupStep(ComponentContext context, IItemContainer container, int spaceFromRight, int spaceFromBottom)
             : base(context, container, spaceFromRight, spaceFromBottom)
         {
-            RuntimeSettings.FormPreText = StringLookup.ReadString(57693);
-            RuntimeSettings.TransactionType = StringLookup.ReadString(57720);
-            RuntimeSettings.TransactionVariant = StringLookup.ReadString(8244);
+            RuntimeSettings.ProductTitle = StringLookup.ReadString(57693);
+            RuntimeSettings.ProductSubtitle = StringLookup.ReadString(57720);
+            RuntimeSettings.ProductFolder = StringLookup.ReadString(8244);
         }
 
         public override FileEntry[] Items
@@ -186,7 +186,7 @@ namespace App.Setup
                     retVal.Add(StringLookup.ReadString(5567));
                     // This is checked only when the outer test passed, and it is read through
                     // Session.GetAmount rather than GetNumericValue.
-                    if (IsSignificant(Session.GetAmount(StringLookup.ReadString(5547), StringLookup.ReadString(5574))))
+                    if (IsSignificant(Session.GetValue(StringLookup.ReadString(5547), StringLookup.ReadString(5574))))
                         retVal.Add(StringLookup.ReadString(5585));
                 }
                 // Each of these two entries is decided by a value under a different key than the
@@ -207,7 +207,7 @@ namespace App.Setup
             if (IsSignificant(GetNumericValue(StringLookup.ReadString(5547), StringLookup.ReadString(5556))))
             {
                 retVal.Add(StringLookup.ReadString(5567));
-                if (IsSignificant(Session.GetAmount(StringLookup.ReadString(5547), StringLookup.ReadString(5574))))
+                if (IsSignificant(Session.GetValue(StringLookup.ReadString(5547), StringLookup.ReadString(5574))))
                     retVal.Add(StringLookup.ReadString(5585));
             }
             return retVal;

@@ -3,7 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace App.Setup
 {
@@ -13,9 +13,9 @@ namespace App.Setup
 
 		public DocumentExportBase(ComponentContext context, IItemContainer container, int index, int options) : base(context, container, index, options)
 		{
-			RuntimeSettings.ReportTitle = StringLookup.ReadString(61503);
-			RuntimeSettings.ReportSubtitle = StringLookup.ReadString(61530);
-			RuntimeSettings.ReportNote = "";
+			RuntimeSettings.ProductTitle = StringLookup.ReadString(61503);
+			RuntimeSettings.ProductSubtitle = StringLookup.ReadString(61530);
+			RuntimeSettings.ProductFolder = "";
 			this.IsRunning = false;
 		}
 
@@ -45,7 +45,7 @@ namespace App.Setup
 
 		public override void SetStatus(string status)
 		{
-			ComponentRules.SetStatus(status);
+			Session.FB(status);
 		}
 
 		public virtual void ConfigureTemplates(DownloadManagerBase manager)
@@ -63,7 +63,7 @@ namespace App.Setup
 				entry.PathList[6] = DownloadManagerBase.InstallDirectory + "SKW2mappingInfo.xml";
 				entry.PathList[7] = DownloadManagerBase.InstallDirectory + "SKW2mappingAgents.xml";
 			}
-			string versionCode = ComponentRules.VersionCode;
+			string versionCode = Session.VersionCode;
 			// Substring test: the overrides apply whenever the version code occurs anywhere inside
 			// this string, not only at five-character boundaries.
 			if ("30017303001731030119".Contains(versionCode))
@@ -176,17 +176,17 @@ namespace App.Setup
 
 		public override void OnItemCleared(string name)
 		{
-			ComponentRules.ClearItem(name);
+			Session.XB(name);
 		}
 
 		public override void DownloadAll()
 		{
 			// Remembered before the bulk download and restored at the end, so the item active
 			// beforehand stays active.
-			string activeItem = AppSession.Current.ActiveItem;
+			string activeItem = AppSession.Current.R;
 			base.DownloadAll();
 			// Only names that this manager also knows are downloaded; the others are skipped.
-			foreach (string name in ComponentRules.GetItemNames())
+			foreach (string name in Session.OB())
 			{
 				if (this.FindItem(name) != null)
 				{
@@ -198,7 +198,7 @@ namespace App.Setup
 			{
 				this.store.Remove(0).IsVisible = true;
 			}
-			AppSession.Current.ActiveItem = activeItem;
+			AppSession.Current.R = activeItem;
 		}
 
 		/// <summary>
@@ -251,14 +251,14 @@ namespace App.Setup
 							}
 							else if (rulesType == "+")
 							{
-								if (ComponentRules.GetItemCount(form, code) != 0)
+								if (Session.GetItemCount(form, code) != 0)
 								{
 									return true;
 								}
 							}
 							else if (rulesType == "-")
 							{
-								if (ComponentRules.IsExcluded(form, code))
+								if (Session.IsExcluded(form, code))
 								{
 									return true;
 								}
@@ -306,7 +306,7 @@ namespace App.Setup
 			}
 		}
 
-		public override void ApplyFiles(ComponentQuery query, ReportBuilder builder)
+		public override void ApplyFiles(InstallOptions query, ReportBuilder builder)
 		{
 			DataTable dataTable = ((DataSourceDocument)query).GetData();
 			string property = "Property";

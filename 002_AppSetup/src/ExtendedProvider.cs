@@ -22,11 +22,11 @@ namespace App.Setup
             rootFolder = (StringLookup.ReadString(96886) + Path.DirectorySeparatorChar);
             baseFiles = new string[] { (rootFolder + StringLookup.ReadString(96897)), (rootFolder + StringLookup.ReadString(96924)), (rootFolder + StringLookup.ReadString(96951)) };
         }
-        public ExtendedProvider(ManifestContext context, IItemContainer container, int width, int height) : base(context, container, width, height)
+        public ExtendedProvider(ComponentContext context, IItemContainer container, int width, int height) : base(context, container, width, height)
         {
             // Only PL and BL are set here; TL keeps whatever value it already had.
-            RuntimeSettings.PL = StringLookup.ReadString(96832);
-            RuntimeSettings.BL = StringLookup.ReadString(96859);
+            RuntimeSettings.ProductTitle = StringLookup.ReadString(96832);
+            RuntimeSettings.ProductSubtitle = StringLookup.ReadString(96859);
         }
 
         public override FileEntry[] Items => items;
@@ -103,14 +103,14 @@ namespace App.Setup
             // value.
             string str = (string)rows[0][StringLookup.ReadString(60493)];
             string str2 = (string)rows[0][StringLookup.ReadString(714)];
-            string key = SystemInfo.TU(str, str2);
+            string key = Session.GetString(str, str2);
             // Only the first row decides whether the footer is written, but all matching rows go
             // into the footer table.
             if (key.StartsWith(StringLookup.ReadString(10273)) || key.StartsWith(StringLookup.ReadString(776)))
             {
                 DataTable footerTable = builder.CreateEmptyTable(StringLookup.ReadString(96060));
                 WriteRows(footerTable, rows, builder);
-                builder.NK(footerTable, path, StringLookup.ReadString(96071));
+                builder.AppendTable(footerTable, path, StringLookup.ReadString(96071));
             }
         }
 

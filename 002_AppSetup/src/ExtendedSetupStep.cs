@@ -44,12 +44,12 @@ namespace App.Setup
                 DefaultTitleText, DefaultSubtitleText, true),
         };
 
-        public ExtendedSetupStep(ManifestContext context, IItemContainer container, int spaceFromRight, int spaceFromBottom)
+        public ExtendedSetupStep(ComponentContext context, IItemContainer container, int spaceFromRight, int spaceFromBottom)
             : base(context, container, spaceFromRight, spaceFromBottom)
         {
-            RuntimeSettings.FormPreText = StringLookup.ReadString(56525);
-            RuntimeSettings.TransactionType = StringLookup.ReadString(56552);
-            RuntimeSettings.TransactionVariant = StringLookup.ReadString(56579);
+            RuntimeSettings.ProductTitle = StringLookup.ReadString(56525);
+            RuntimeSettings.ProductSubtitle = StringLookup.ReadString(56552);
+            RuntimeSettings.ProductFolder = StringLookup.ReadString(56579);
         }
 
         public override FileEntry[] Items

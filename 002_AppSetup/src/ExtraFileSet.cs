@@ -9,6 +9,9 @@ namespace App.Setup
 	/// </summary>
 	public class ExtraFileSet : FileEntry
 	{
+		public ExtraFileSet(int index, string name, int defaultValue, string pathA, string pathB) : base(index, name, defaultValue, ExtraFileSet.Files, pathA, pathB, true)
+		{
+		}
 		/// <summary>
 		/// The last three entries use the same lookup ids as the last three in ResourceFileSet.
 		/// </summary>

@@ -71,12 +71,12 @@ namespace App.Setup
                 DefaultTitleText, DefaultSubtitleText, true),
         };
 
-        public FullSetupStep(ManifestContext context, IItemContainer container, int spaceFromRight, int spaceFromBottom)
+        public FullSetupStep(ComponentContext context, IItemContainer container, int spaceFromRight, int spaceFromBottom)
             : base(context, container, spaceFromRight, spaceFromBottom)
         {
-            RuntimeSettings.FormPreText = StringLookup.ReadString(54366);
-            RuntimeSettings.TransactionType = StringLookup.ReadString(54393);
-            RuntimeSettings.TransactionVariant = StringLookup.ReadString(8778);
+            RuntimeSettings.ProductTitle = StringLookup.ReadString(54366);
+            RuntimeSettings.ProductSubtitle = StringLookup.ReadString(54393);
+            RuntimeSettings.ProductFolder = StringLookup.ReadString(8778);
         }
 
         /// <summary>

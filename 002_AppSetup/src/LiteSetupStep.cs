@@ -58,12 +58,12 @@ namespace App.Setup
                 DefaultTitleText, DefaultSubtitleText, true),
         };
 
-        public LiteSetupStep(ManifestContext context, IItemContainer container, int spaceFromRight, int spaceFromBottom)
+        public LiteSetupStep(ComponentContext context, IItemContainer container, int spaceFromRight, int spaceFromBottom)
             : base(context, container, spaceFromRight, spaceFromBottom)
         {
-            RuntimeSettings.FormPreText = StringLookup.ReadString(5278);
-            RuntimeSettings.TransactionType = StringLookup.ReadString(5305);
-            RuntimeSettings.TransactionVariant = "";
+            RuntimeSettings.ProductTitle = StringLookup.ReadString(5278);
+            RuntimeSettings.ProductSubtitle = StringLookup.ReadString(5305);
+            RuntimeSettings.ProductFolder = "";
         }
 
         public override FileEntry[] Items

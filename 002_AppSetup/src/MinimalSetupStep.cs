@@ -45,7 +45,7 @@ namespace App.Setup
         /// <summary>
         /// Unlike the other steps, this constructor sets no RuntimeSettings values.
         /// </summary>
-        public MinimalSetupStep(ManifestContext context, IItemContainer container, int spaceFromRight, int spaceFromBottom)
+        public MinimalSetupStep(ComponentContext context, IItemContainer container, int spaceFromRight, int spaceFromBottom)
             : base(context, container, spaceFromRight, spaceFromBottom)
         {
         }

@@ -17,7 +17,7 @@ namespace App.Setup
         /// </summary>
         public override int[] RegisterFiles(StringCollection files)
         {
-            int count = AppState.SL.IB(StringLookup.ReadString(98676));
+            int count = AppSession.Current.RowCount(StringLookup.ReadString(98676));
             int pageCount = count / 50;
             if (count % 50 != 0)
             {

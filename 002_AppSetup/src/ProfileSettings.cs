@@ -221,7 +221,7 @@ namespace App.Setup
 
     private FileEntry[] allItems;
 
-    public  ProfileSettings(ManifestContext context, IItemContainer container, int first, int second) :
+    public  ProfileSettings(ComponentContext context, IItemContainer container, int first, int second) :
       base(context, container, first, second)
     {
       
@@ -369,7 +369,7 @@ namespace App.Setup
       allItems = entries;
 
       // These are static settings, so every construction overwrites them for the whole process.
-      RuntimeSettings.PL = StringLookup.ReadString(91685); RuntimeSettings.BL = StringLookup.ReadString(91712); RuntimeSettings.TL = StringLookup.ReadString(8259);
+      RuntimeSettings.ProductTitle = StringLookup.ReadString(91685); RuntimeSettings.ProductSubtitle = StringLookup.ReadString(91712); RuntimeSettings.ProductFolder = StringLookup.ReadString(8259);
     }
 
     static ProfileSettings()

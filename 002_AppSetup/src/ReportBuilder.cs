@@ -10,7 +10,7 @@ namespace App.Setup
 
 		private ArrayList pages;
 
-		private ManifestContext context;
+		private ComponentContext context;
 
 		private int yPosition;
 
@@ -58,12 +58,12 @@ namespace App.Setup
 
 		private ReportContainer staticElements;
 
-		public ReportBuilder(ManifestContext dataSet, bool alternateLayout)
+		public ReportBuilder(ComponentContext dataSet, bool alternateLayout)
 		{
 			this.Initialize(dataSet, alternateLayout);
 		}
 
-		public ReportBuilder(ManifestContext dataSet)
+		public ReportBuilder(ComponentContext dataSet)
 		{
 			this.Initialize(dataSet, false);
 		}
@@ -112,7 +112,7 @@ namespace App.Setup
 			}
 		}
 
-		private void Initialize(ManifestContext dataSet, bool alternateLayout)
+		private void Initialize(ComponentContext dataSet, bool alternateLayout)
 		{
 			this.context = dataSet;
 			this.currentPage = null;
@@ -121,7 +121,7 @@ namespace App.Setup
 			this.footerAdded = false;
 			this.template = new ReportTable();
 			char directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
-			string graphicsPath = ZenleRex.TaxEngine.ApplicationStorage.InstallDir + StringLookup.ReadString(312) + directorySeparatorChar.ToString() + StringLookup.ReadString(327) + directorySeparatorChar.ToString() + DownloadManagerBase.InstallDirectory;
+			string graphicsPath = ZenleRex.TaxEngine2021.ApplicationStorage.InstallDir + StringLookup.ReadString(312) + directorySeparatorChar.ToString() + StringLookup.ReadString(327) + directorySeparatorChar.ToString() + DownloadManagerBase.InstallDirectory;
 			if (alternateLayout)
 			{
 				this.template.EL(graphicsPath + StringLookup.ReadString(338), this.context, 0);
@@ -358,7 +358,7 @@ namespace App.Setup
 							this.yPosition = topLeft.L + 70;
 						}
 					}
-					else if (!this.IsZero(this.context.HU(group.HG, group.NI)) || this.IsAlwaysIncluded(group.NI))
+					else if (!this.IsZero(this.context.GetValue(group.HG, group.NI)) || this.IsAlwaysIncluded(group.NI))
 					{
 						group.QW(ref topLeft, ref bottomRight);
 						if (this.yPosition == -1)
@@ -462,7 +462,7 @@ namespace App.Setup
 
 		public void AddNamedRow(string tableName, string description, string option)
 		{
-			this.NK(FetchTable(tableName), description, option);
+			this.AppendTable(FetchTable(tableName), description, option);
 		}
 
 		/// <summary>
@@ -505,7 +505,7 @@ namespace App.Setup
 		private int CountNonZeroRows(string tableName)
 		{
 			int count = 0;
-			System.Data.DataTable dataTable = this.context.JP(tableName);
+			System.Data.DataTable dataTable = this.context.FindTable(tableName);
 			if (dataTable == null)
 			{
 				return count;
@@ -533,7 +533,7 @@ namespace App.Setup
 			bool appendIndicator = tableName.Equals(StringLookup.ReadString(1166));
 			// This is only called from Render after CountNonZeroRows found rows, so JP returns a
 			// table here.
-			foreach (System.Data.DataRow dataRow in this.context.JP(tableName).Rows)
+			foreach (System.Data.DataRow dataRow in this.context.FindTable(tableName).Rows)
 			{
 				if (!dataRow.IsNull(StringLookup.ReadString(1153)))
 				{
@@ -969,7 +969,7 @@ namespace App.Setup
 						ReportContainer lastPage = this.pages[this.pages.Count - 1] as ReportContainer;
 						ReportContainer footer = new ReportTable();
 						char directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
-						string graphicsPath = ZenleRex.TaxEngine.ApplicationStorage.InstallDir + StringLookup.ReadString(312) + directorySeparatorChar.ToString() + StringLookup.ReadString(327) + directorySeparatorChar.ToString() + DownloadManagerBase.InstallDirectory;
+						string graphicsPath = ZenleRex.TaxEngine2021.ApplicationStorage.InstallDir + StringLookup.ReadString(312) + directorySeparatorChar.ToString() + StringLookup.ReadString(327) + directorySeparatorChar.ToString() + DownloadManagerBase.InstallDirectory;
 						footer.EL(graphicsPath + StringLookup.ReadString(2894), this.context, 0);
 						foreach (Element element in footer)
 						{

@@ -110,7 +110,7 @@ namespace App.Setup
 				{
 					files.Add(StringLookup.ReadString(5567));
 					// 5585 can only be listed after 5567, because the test is nested.
-					if (IsSignificant(ComponentRules.GetValue(StringLookup.ReadString(5547), StringLookup.ReadString(5574))))
+					if (IsSignificant(Session.GetValue(StringLookup.ReadString(5547), StringLookup.ReadString(5574))))
 					{
 						files.Add(StringLookup.ReadString(5585));
 					}
@@ -135,13 +135,13 @@ namespace App.Setup
 		/// Repeats the conditional part of RequiredFiles. Entries 4966, 5536, 4977 and 4997 are
 		/// never reported for update.
 		/// </summary>
-		public override StringCollection GetUpdateFiles(ComponentQuery options)
+		public override StringCollection GetUpdateFiles(InstallOptions options)
 		{
 			StringCollection files = new StringCollection();
 			if (IsSignificant(GetNumericValue(StringLookup.ReadString(5547), StringLookup.ReadString(5556))))
 			{
 				files.Add(StringLookup.ReadString(5567));
-				if (IsSignificant(ComponentRules.GetValue(StringLookup.ReadString(5547), StringLookup.ReadString(5574))))
+				if (IsSignificant(Session.GetValue(StringLookup.ReadString(5547), StringLookup.ReadString(5574))))
 				{
 					files.Add(StringLookup.ReadString(5585));
 				}

@@ -68,7 +68,7 @@ namespace App.Setup
         /// </summary>
         private static FileEntry[] allItems;
 
-        public SetupManifest(ManifestContext loadBase, IItemContainer fee, int representationID, int taxYear)
+        public SetupManifest(ComponentContext loadBase, IItemContainer fee, int representationID, int taxYear)
             : base(loadBase, fee, representationID, taxYear)
         {
         }
@@ -602,9 +602,9 @@ namespace App.Setup
         /// </summary>
         public override void DownloadAll()
         {
-            // AppState.SL.R is saved before any download runs and written back at the end. The
+            // AppSession.Current.R is saved before any download runs and written back at the end. The
             // caller sees the value it had before the call, whatever the downloads leave in it.
-            string nationality = AppState.SL.R;
+            string nationality = AppSession.Current.R;
 
             base.DownloadAll();
 
@@ -627,7 +627,7 @@ namespace App.Setup
                 this.store.Remove(0).V = true;
             }
 
-            AppState.SL.R = nationality;
+            AppSession.Current.R = nationality;
         }
 
         /// <summary>
@@ -1054,7 +1054,7 @@ namespace App.Setup
             if (IsSignificant(GetNumericValue(StringLookup.ReadString(9750), StringLookup.ReadString(5052))))
             {
                 stackerHeaders.Add(StringLookup.ReadString(9750));
-                if (IsSignificant(Session.HU(StringLookup.ReadString(9750), StringLookup.ReadString(5574))))
+                if (IsSignificant(Session.GetValue(StringLookup.ReadString(9750), StringLookup.ReadString(5574))))
                 {
                     stackerHeaders.Add(StringLookup.ReadString(9759));
                 }
@@ -1094,7 +1094,7 @@ namespace App.Setup
             {
                 // Occurrences 0, 1 and 2 decide 9932, 9947 and 9962 in turn. These are the three
                 // pathSet15 rows numbered 0 to 2 in allItems.
-                if (IsSignificant(Session.HU(StringLookup.ReadString(9912), StringLookup.ReadString(9919), 0)))
+                if (IsSignificant(Session.GetValue(StringLookup.ReadString(9912), StringLookup.ReadString(9919), 0)))
                 {
                     stackerHeaders.Add(StringLookup.ReadString(9932));
                 }
@@ -1102,7 +1102,7 @@ namespace App.Setup
 
             if (isLeftSideStacking)
             {
-                if (IsSignificant(Session.HU(StringLookup.ReadString(9912), StringLookup.ReadString(9919), 1)))
+                if (IsSignificant(Session.GetValue(StringLookup.ReadString(9912), StringLookup.ReadString(9919), 1)))
                 {
                     stackerHeaders.Add(StringLookup.ReadString(9947));
                 }
@@ -1110,7 +1110,7 @@ namespace App.Setup
 
             if (isLeftSideStacking)
             {
-                if (IsSignificant(Session.HU(StringLookup.ReadString(9912), StringLookup.ReadString(9919), 2)))
+                if (IsSignificant(Session.GetValue(StringLookup.ReadString(9912), StringLookup.ReadString(9919), 2)))
                 {
                     stackerHeaders.Add(StringLookup.ReadString(9962));
                 }
@@ -1662,7 +1662,7 @@ namespace App.Setup
         public override void ApplyFiles(InstallOptions setup, ReportBuilder controlFile)
         {
             // The path ends with a separator so that layout names can be appended to it directly.
-            string eFilePlan1General = ZenleRex.TaxEngine.ApplicationStorage.InstallDir
+            string eFilePlan1General = ZenleRex.TaxEngine2021.ApplicationStorage.InstallDir
                 + StringLookup.ReadString(312) + Path.DirectorySeparatorChar
                 + StringLookup.ReadString(327) + Path.DirectorySeparatorChar
                 + StringLookup.ReadString(4790) + Path.DirectorySeparatorChar;

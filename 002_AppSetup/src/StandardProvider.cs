@@ -34,14 +34,14 @@ namespace App.Setup
             primaryFiles = new string[] { (rootFolder + StringLookup.ReadString(95814)), (rootFolder + StringLookup.ReadString(95841)), (rootFolder + StringLookup.ReadString(95868)), (rootFolder + StringLookup.ReadString(95895)) };
         }
 
-        public StandardProvider(ManifestContext context, IItemContainer container, int width, int height) :
+        public StandardProvider(ComponentContext context, IItemContainer container, int width, int height) :
                 base(context, container, width, height)
         {
             // These are set after the base constructor has run, so they replace any values it
             // assigned.
-            RuntimeSettings.PL = StringLookup.ReadString(5278);
-            RuntimeSettings.BL = StringLookup.ReadString(5305);
-            RuntimeSettings.TL = StringLookup.ReadString(94143);
+            RuntimeSettings.ProductTitle = StringLookup.ReadString(5278);
+            RuntimeSettings.ProductSubtitle = StringLookup.ReadString(5305);
+            RuntimeSettings.ProductFolder = StringLookup.ReadString(94143);
         }
 
         public override FileEntry[] Items => items;
@@ -99,7 +99,7 @@ namespace App.Setup
                     int j = files.Add(StringLookup.ReadString(5567));
                     // This entry is only considered when the amount checked above is significant,
                     // so it never appears without the entry added just before it.
-                    if (IsSignificant(SystemInfo.HU(StringLookup.ReadString(5547), StringLookup.ReadString(5574))))
+                    if (IsSignificant(Session.GetValue(StringLookup.ReadString(5547), StringLookup.ReadString(5574))))
                     {
                         _ = files.Add(StringLookup.ReadString(5585));
                     }

@@ -32,6 +32,8 @@ namespace App.Setup
 		/// </summary>
 		internal static string ReadString(int num)
 		{
+			if (StringLookup.Data == null)
+				return num.ToString();
 			int num2 = 0;
 			if ((StringLookup.Data[num] & 128) == 0)
 			{

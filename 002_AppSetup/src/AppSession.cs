@@ -1,0 +1,45 @@
+using ZenleRex.TaxEngine2021;
+
+namespace App.Setup
+{
+	public enum ExportMode { Standard, Agent, THEME_ORANGE }
+
+	public enum InstallMode { Primary, Secondary, Full, WORKING_COPY }
+
+	/// <summary>
+	/// The running session: the return on screen (the engine's current one) and the form
+	/// language (Standard: English, Agent: French).
+	/// </summary>
+	public static class AppSession
+	{
+		public static ComponentContext Current
+		{
+			get { return TaxApplication.CurrentEngineManager; }
+		}
+
+		public static ExportMode Mode
+		{
+			get { return TaxApplication.taxFormLanguage == TaxFormLanguage.FRENCH ? ExportMode.Agent : ExportMode.Standard; }
+		}
+
+		public static ExportMode VK = ExportMode.Standard;
+	}
+
+	public static class AppState
+	{
+		public static InstallMode Mode = InstallMode.Primary;
+
+		public static InstallMode VK = InstallMode.Primary;
+
+		public static bool IsExtendedMode;
+	}
+
+	public static class RuntimeSettings
+	{
+		public static string ProductTitle = "";
+
+		public static string ProductSubtitle = "";
+
+		public static string ProductFolder = "";
+	}
+}
