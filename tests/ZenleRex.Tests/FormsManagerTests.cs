@@ -1,4 +1,8 @@
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using A;
 using System.Data;
 using App.Setup;
 using Xunit;
@@ -34,6 +38,28 @@ namespace ZenleRex.Tests
             public IItem Remove(int index) { IItem item = Items[index]; Items.RemoveAt(index); return item; }
             public void Delete(IItem item) { Items.Remove(item); }
             public bool Contains(string key) { return Items.Exists(i => i.Label == key); }
+        }
+
+        private class Page : ICX
+        {
+            protected override MCX MZ() { return new WSX(); }
+            protected override FCX UZ() { return new FCX(); }
+            protected override NCX FZ() { return new NCX(); }
+            protected override JCX XZ() { return new JCX(); }
+            protected override GCX GZ() { return new GCX(); }
+            protected override ACX QZ() { return new ACX(); }
+            protected override XCX LZ() { return new XCX(); }
+            protected override QCX JZ() { return new QCX(); }
+            protected override DCX BZ() { return new DCX(); }
+            protected override UCX WZ() { return new UCX(); }
+            protected override BCX DZ() { return new BCX(); }
+            protected override WCX TZ() { return new WCX(); }
+        }
+
+        private class View : DocumentWriter
+        {
+            public View(ComponentContext context, string path) : base(context, -1, 200, 100, 0f, path, true) { }
+            public void Paint(Graphics g) { OnPaint(new PaintEventArgs(g, ClientRectangle)); }
         }
 
         private static TaxEngineManager Return(params object[] amounts)
@@ -116,6 +142,27 @@ namespace ZenleRex.Tests
             Assert.Equal(1, table.Rows.Count);
             Assert.Equal("101", table.Rows[0]["696"]);
             Assert.Equal("4977", table.Rows[0]["707"]);
+        }
+    
+        [Fact]
+        public void PageViewDrawsItsSavedPage()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "formsmanager-page.drw");
+            Page page = new Page();
+            page.Landscape = true;
+            page.Add(new WSX(new ESX(10, 10), new ESX(190, 90), 1.0f));
+            page.Save(path);
+            View view = new View(Return(), path);
+            Assert.True(view.EK);
+            using (Bitmap bmp = new Bitmap(200, 100))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    view.Paint(g);
+                }
+                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(10, 30).ToArgb());
+            }
         }
     }
 }
