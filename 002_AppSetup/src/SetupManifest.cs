@@ -624,7 +624,7 @@ namespace App.Setup
             // the one whose V is set.
             if (this.store.Count != 0)
             {
-                this.store.Remove(0).V = true;
+                this.store.Remove(0).IsVisible = true;
             }
 
             AppSession.Current.R = nationality;
@@ -657,7 +657,7 @@ namespace App.Setup
                     return cachedItems;
                 }
 
-                string nationality = Session.VH;
+                string nationality = Session.Engine.ProvSymbol;
 
                 var skipItemsFromFileNames = new StringCollection();
 
@@ -980,13 +980,13 @@ namespace App.Setup
             {
                 // In the 8259 region the decision reads section 9403, and elsewhere it reads
                 // section 8951 itself. Either way, 8951 is added at most once.
-                if (Session.VH.Equals(StringLookup.ReadString(8259)))
+                if (Session.Engine.ProvSymbol.Equals(StringLookup.ReadString(8259)))
                 {
                     // Session.LU is compared with zero directly, not passed through IsSignificant.
                     if (IsSignificant(GetNumericValue(StringLookup.ReadString(9403), StringLookup.ReadString(9412)))
                         || IsSignificant(GetNumericValue(StringLookup.ReadString(9403), StringLookup.ReadString(9421)))
                         || IsSignificant(GetNumericValue(StringLookup.ReadString(9403), StringLookup.ReadString(9436)))
-                        || Session.LU(StringLookup.ReadString(9403), StringLookup.ReadString(9451)) != 0
+                        || Session.GetValue(StringLookup.ReadString(9403), StringLookup.ReadString(9451)) != 0
                         || IsSignificant(GetNumericValue(StringLookup.ReadString(9403), StringLookup.ReadString(9460))))
                     {
                         stackerHeaders.Add(StringLookup.ReadString(8951));
@@ -996,8 +996,8 @@ namespace App.Setup
                     || IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(9492)))
                     || IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(9412)))
                     || IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(9509)))
-                    || Session.LU(StringLookup.ReadString(8951), StringLookup.ReadString(9518)) != 0
-                    || Session.LU(StringLookup.ReadString(8951), StringLookup.ReadString(9527)) != 0)
+                    || Session.GetValue(StringLookup.ReadString(8951), StringLookup.ReadString(9518)) != 0
+                    || Session.GetValue(StringLookup.ReadString(8951), StringLookup.ReadString(9527)) != 0)
                 {
                     stackerHeaders.Add(StringLookup.ReadString(8951));
                 }
@@ -1016,7 +1016,7 @@ namespace App.Setup
                 }
             }
 
-            if (Session.VH.Equals(StringLookup.ReadString(8259)))
+            if (Session.Engine.ProvSymbol.Equals(StringLookup.ReadString(8259)))
             {
                 if (isLeftSideStacking)
                 {
@@ -1371,8 +1371,8 @@ namespace App.Setup
                 stackerHeaders.Add(StringLookup.ReadString(11230));
             }
 
-            // Session.VH is read once here, whereas the earlier checks call it again each time.
-            bool isHomeRegion = Session.VH.Equals(StringLookup.ReadString(8259));
+            // Session.Engine.ProvSymbol is read once here, whereas the earlier checks call it again each time.
+            bool isHomeRegion = Session.Engine.ProvSymbol.Equals(StringLookup.ReadString(8259));
 
             // Outside the 8259 region, these three names come from the same 10574 fields that add
             // 10605, 10638 and 10675 above. They have no isLeftSideStacking gate, so the item list
@@ -1460,7 +1460,7 @@ namespace App.Setup
             }
 
             // 8282 is also one of the names Items drops when AppState.QK is set.
-            if (Session.BH(StringLookup.ReadString(8282), StringLookup.ReadString(11527)))
+            if (Session.Engine.IsChecked(StringLookup.ReadString(8282), StringLookup.ReadString(11527)))
             {
                 stackerHeaders.Add(StringLookup.ReadString(8282));
             }
@@ -1729,12 +1729,12 @@ namespace App.Setup
             // counts only together with a non-zero 1092/11011 value.
             if (!setup.AIK)
             {
-                if (Session.VH.Equals(StringLookup.ReadString(8259)))
+                if (Session.Engine.ProvSymbol.Equals(StringLookup.ReadString(8259)))
                 {
                     if (IsSignificant(GetNumericValue(StringLookup.ReadString(9403), StringLookup.ReadString(9412)))
-                        || Session.LU(StringLookup.ReadString(9403), StringLookup.ReadString(9451)) != 0
-                        || Session.LU(StringLookup.ReadString(9403), StringLookup.ReadString(12370)) != 0
-                        || Session.LU(StringLookup.ReadString(9403), StringLookup.ReadString(9477)) != 0
+                        || Session.GetValue(StringLookup.ReadString(9403), StringLookup.ReadString(9451)) != 0
+                        || Session.GetValue(StringLookup.ReadString(9403), StringLookup.ReadString(12370)) != 0
+                        || Session.GetValue(StringLookup.ReadString(9403), StringLookup.ReadString(9477)) != 0
                         || IsSignificant(GetNumericValue(StringLookup.ReadString(9403), StringLookup.ReadString(9460))))
                     {
                         controlFile.AddNamedRow(StringLookup.ReadString(12385), firstSource, targetPrefix + StringLookup.ReadString(12404));
@@ -1745,9 +1745,9 @@ namespace App.Setup
                     || IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(12422)))
                     || IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(9412)))
                     || IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(9509)))
-                    || (Session.LU(StringLookup.ReadString(1092), StringLookup.ReadString(11011)) != 0 && IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(12437))))
-                    || Session.LU(StringLookup.ReadString(8951), StringLookup.ReadString(9518)) != 0
-                    || Session.LU(StringLookup.ReadString(8951), StringLookup.ReadString(9527)) != 0)
+                    || (Session.GetValue(StringLookup.ReadString(1092), StringLookup.ReadString(11011)) != 0 && IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(12437))))
+                    || Session.GetValue(StringLookup.ReadString(8951), StringLookup.ReadString(9518)) != 0
+                    || Session.GetValue(StringLookup.ReadString(8951), StringLookup.ReadString(9527)) != 0)
                 {
                     controlFile.AddNamedRow(StringLookup.ReadString(12385), firstSource, targetPrefix + StringLookup.ReadString(12404));
                     firstSource = "";
@@ -1765,7 +1765,7 @@ namespace App.Setup
                 firstSource = "";
             }
 
-            if (Session.VH.Equals(StringLookup.ReadString(8259)))
+            if (Session.Engine.ProvSymbol.Equals(StringLookup.ReadString(8259)))
             {
                 if (IsSignificant(GetNumericValue(StringLookup.ReadString(8264), StringLookup.ReadString(9644)))
                     || IsSignificant(GetNumericValue(StringLookup.ReadString(8264), StringLookup.ReadString(12474)))
