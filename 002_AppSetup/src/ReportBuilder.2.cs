@@ -18,7 +18,7 @@ namespace App.Setup
 			if (table == null)
 				return;
 			table.TableName = name;
-			table.ExtendedProperties[StringLookup.ReadString(591)] = label;
+			table.ExtendedProperties["Label"] = label;
 			this.Tables.Tables.Add(table);
 		}
 	}
