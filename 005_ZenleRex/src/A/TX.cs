@@ -15,9 +15,11 @@ using System.ComponentModel;
 using ZenleRex;
 using ZenleRex.TDD;
 using ZenleRex.TDD_SOAP;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 using System.Diagnostics;
+#if __MACOS__
 using CFNetwork;
+#endif
 using System.Net.Http.Headers;
 using System.Net.Http;
 
@@ -71,8 +73,8 @@ namespace A
         private static string decUserName3 = GS.R(82278);
         private static string decUserName4 = GS.R(82287);
         private static string decUserName5 = GS.R(82296);
-        private static string taxDataServiceUri = GS.R(82305);
-        private static string noaServiceUri = GS.R(82449);
+        private static string taxDataServiceUri = ZenleRex.Properties.Settings.Default.TaxDataServiceUri;
+        private static string noaServiceUri = ZenleRex.Properties.Settings.Default.NoaServiceUri;
         private static string taxDataStartRequest = GS.R(82599);
         private static string taxDataStartForYearRequest = GS.R(83007);
         private static string noaStartRequest = GS.R(83421);
@@ -88,7 +90,7 @@ namespace A
         public static string NOASTR = "";
         private static String noaFooterFormat = GS.R(85043);
         private static String noaPrintFormat = GS.R(85875);
-        private static String mservice = GS.R(87319);
+        private static String mservice = ZenleRex.Properties.Settings.Default.TimeServer;
         private static int _timeOffset = 0;
         private static bool IOTimeOffsetExtracted = false;
 
@@ -100,6 +102,7 @@ namespace A
             }
         }
 
+#if __MACOS__
         private static async Task SendHttpRequestAsync(string uri, string postData, TX sender, CFNetwork.WorkerThread workerThread, RequestType mode)
         {
             try
@@ -157,6 +160,8 @@ namespace A
                 sender.OnWorkerException(ex.Message);
             }
         }
+
+#endif
 
         private void SetResponseString(string value)
         {
@@ -223,7 +228,7 @@ namespace A
                     localHTTPServer.Stop();
                     localHTTPServer = null;
                 }
-                localHTTPServer = new LocalHTTPServer(GS.R(228066), true);
+                localHTTPServer = new LocalHTTPServer(ZenleRex.Properties.Settings.Default.RedirectPrefix, true);
                 localHTTPServer.Run();
             }
             catch (Exception)
@@ -355,7 +360,7 @@ namespace A
                     localHTTPServer.Stop();
                     localHTTPServer = null;
                 }
-                localHTTPServer = new LocalHTTPServer(GS.R(228066), true);
+                localHTTPServer = new LocalHTTPServer(ZenleRex.Properties.Settings.Default.RedirectPrefix, true);
                 localHTTPServer.Run();
             }
             catch (Exception)
@@ -722,7 +727,7 @@ namespace A
                 }
                 catch (Exception)
                 {
-                    mservice = GS.R(78810);
+                    mservice = ZenleRex.Properties.Settings.Default.TimeServer;
                     try
                     {
                         NTPClient ntpc = new NTPClient(mservice);
@@ -731,7 +736,7 @@ namespace A
                     }
                     catch (Exception)
                     {
-                        mservice = GS.R(78853);
+                        mservice = ZenleRex.Properties.Settings.Default.TimeServer;
                         try
                         {
                             NTPClient ntpc = new NTPClient(mservice);

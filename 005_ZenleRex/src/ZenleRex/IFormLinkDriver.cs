@@ -1,5 +1,5 @@
 using System;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace ZenleRex
 {
@@ -85,7 +85,7 @@ namespace ZenleRex
         /// <summary>
         /// Both languages are passed so the UI shows whichever matches the current form language.
         /// </summary>
-        void ShowError(string enMsg, string frMsg, ZenleRex.TaxEngine.TaxEngineSeverity sev);
+        void ShowError(string enMsg, string frMsg, ZenleRex.TaxEngine2021.TaxEngineSeverity sev);
         void ShowNLInsert();
         void ShowLogging();
 

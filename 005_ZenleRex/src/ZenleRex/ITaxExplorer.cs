@@ -1,10 +1,5 @@
-using Foundation;
-using AppKit;
-using CoreGraphics;
-using ObjCRuntime;
 
-using ZenleRex.TaxEngine;
-using ZenleRexFormMac;
+using ZenleRex.TaxEngine2021;
 using ZenleRex;
 
 namespace ZenleRex

@@ -1,4 +1,4 @@
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace ZenleRex
 {
@@ -35,7 +35,7 @@ namespace ZenleRex
 
 		void SetCursor(bool busy);
 		
-		void ReportError(string msgE, string msgF, ZenleRex.TaxEngine.TaxEngineSeverity sev);
+		void ReportError(string msgE, string msgF, ZenleRex.TaxEngine2021.TaxEngineSeverity sev);
 
 		bool ShowMessage(string title, string message);
 

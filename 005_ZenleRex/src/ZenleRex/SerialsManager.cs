@@ -1,14 +1,8 @@
 using System;
 
-using System.Net.Http;
-using Xamarin.Essentials;
-using Foundation;
 
-using AppKit;
-using CoreGraphics;
-using MacFormsManager;
 
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 
 namespace ZenleRex

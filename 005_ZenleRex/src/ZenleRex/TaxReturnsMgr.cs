@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Collections.Specialized;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 using ZenleRex.Forms;
 
 namespace ZenleRex
@@ -41,7 +41,7 @@ namespace ZenleRex
         /// </summary>
         private TaxEngineManager CurrentEngine
         {
-            get { return TaxEngine.TaxApplication.CurrentEngineManager; }
+            get { return TaxEngine2021.TaxApplication.CurrentEngineManager; }
         }
 
         /// <summary>

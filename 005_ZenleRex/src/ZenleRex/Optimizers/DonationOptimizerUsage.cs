@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 using ZenleRex;
 using ZenleRex.TaxEngine.TaxDataRep;
 

@@ -1,6 +1,6 @@
 using System;
 using ZenleRex;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 using ZenleRex.TaxEngine.TaxDataRep;
 
 namespace ZenleRex.Optimizers

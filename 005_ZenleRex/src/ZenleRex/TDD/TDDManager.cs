@@ -7,7 +7,7 @@ using System.Linq;
 using System.Timers;
 using System.Xml.Serialization;
 using System.Net.Http.Headers;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace ZenleRex.TDD
 {
