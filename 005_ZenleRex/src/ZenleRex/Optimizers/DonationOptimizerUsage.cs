@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using ZenleRex.TaxEngine2021;
 using ZenleRex;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine2021.TaxDataRep;
 
 namespace ZenleRex.Optimizers
 {

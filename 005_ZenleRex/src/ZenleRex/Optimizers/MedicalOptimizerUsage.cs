@@ -1,7 +1,7 @@
 using System;
 using ZenleRex;
 using ZenleRex.TaxEngine2021;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine2021.TaxDataRep;
 
 namespace ZenleRex.Optimizers
 {
