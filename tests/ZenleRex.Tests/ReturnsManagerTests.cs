@@ -1,0 +1,31 @@
+using System.Net;
+using System.Threading;
+using Xunit;
+using ZenleRex.TDD;
+
+namespace ZenleRex.Tests
+{
+    public class ReturnsManagerTests
+    {
+        [Fact]
+        public void LocalHTTPServer_catches_the_token_of_the_sign_in_redirect()
+        {
+            LocalHTTPServer server = new LocalHTTPServer("http://localhost:18732/", true);
+            try
+            {
+                server.Run();
+                using (WebClient client = new WebClient())
+                {
+                    client.DownloadString("http://localhost:18732/callback");
+                    Assert.Equal("", LocalHTTPServer.TokenString);
+                    client.DownloadString("http://localhost:18732/callback?token=AbC123");
+                }
+                Assert.Equal("AbC123", LocalHTTPServer.TokenString);
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+    }
+}
