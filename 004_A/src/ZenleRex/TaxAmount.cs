@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.ComponentModel;
 using ZenleRex;
+using A;
 
 namespace ZenleRex
 {
