@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Crownwood.Magic.Docking;
 using Crownwood.Magic.Common;
 using Crownwood.Magic.Controls;
-using Crownwood.Magic.Win32;
 using A;
 
 namespace A

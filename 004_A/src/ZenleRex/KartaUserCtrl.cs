@@ -117,7 +117,7 @@ namespace ZenleRex
 			get { return this.button; }
 		}
 
-		public Label UILabel
+		public System.Windows.Forms.Label UILabel
 		{
 			get { return this.uiLabel; }
 		}
