@@ -14,6 +14,11 @@ namespace Crownwood.Magic.Controls
         public string Title { get => Text; set => Text = value; }
         public Icon Icon { get; set; }
         public bool Selected { get; set; }
+        public Control Control
+        {
+            get => Controls.Count > 0 ? Controls[0] : null;
+            set { Controls.Clear(); if (value != null) { value.Dock = DockStyle.Fill; Controls.Add(value); } }
+        }
     }
 
     public class TabControl : System.Windows.Forms.TabControl

@@ -19,6 +19,7 @@ namespace Crownwood.Magic.Docking
     {
         public Control Control { get; internal set; }
         public string Title { get; set; }
+        public string FullTitle { get => Title; set { Title = value; if (Window != null) Window.Controls[1].Text = value; } }
         public Size DisplaySize { get; set; }
         public Point DisplayLocation { get; set; }
         public Size AutoHideSize { get; set; }
@@ -69,10 +70,13 @@ namespace Crownwood.Magic.Docking
             return w;
         }
 
-        public void ShowAllContents()
+        public void ShowAllContents() => SetVisible(true);
+        public void HideAllContents() => SetVisible(false);
+
+        void SetVisible(bool visible)
         {
             foreach (Content c in Contents)
-                if (c.Window != null) c.Window.Visible = true;
+                if (c.Window != null) c.Window.Visible = visible;
         }
     }
 }

@@ -14,7 +14,7 @@ namespace A
         /// <summary>
         /// Lays out the toolbar in IK from left to right, each button's x being the sum of the
         /// widths before it. With limited true only four buttons are made: 0 at x=0, 1 at 72, the
-        /// storage button at 144 and MZ at 216. In full mode with ZW.FA true, button8 lands at 360,
+        /// storage button at 144 and MZ at 216. In full mode with global::A.ZW.FA true, button8 lands at 360,
         /// button9 at 438, button11 at 534 and MZ at 966. With FA false, UZ is skipped and the
         /// storage button and MZ each move left by 72.
         /// </summary>
@@ -364,7 +364,7 @@ namespace A
                 IK.Controls.Add(button7);
                 P[7] = button7;
 
-                // UZ is created only in full mode with ZW.FA set. It is not stored in P, and when
+                // UZ is created only in full mode with global::A.ZW.FA set. It is not stored in P, and when
                 // skipped the field keeps whatever it held.
                 if (global::A.ZW.FA)
                 {

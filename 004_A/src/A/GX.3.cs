@@ -14,7 +14,7 @@ using SeriousBit.Licensing;
 
 namespace A
 {
-	public class GX : Form, IG, GG
+	public partial class GX : Form, IG, GG
 	{
 		/// <summary>
 		/// Builds the view for the current return from its layout tag. The tag branches here must

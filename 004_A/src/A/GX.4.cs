@@ -185,7 +185,7 @@ namespace A
 
 		public void  SU( XG V, String Z, String K, int A ) 		{
 
-			if ( V == XG.Z )
+			if ( V == global::A.XG.Z )
 			{
 				 UX messageDialog = new UX( Z, K, A );
 				 DialogResult messageResult = messageDialog.ShowDialog( this );
@@ -318,7 +318,7 @@ namespace A
 		}
 
 	public void SL( Object V, String Z) {
-			QG.Q( this, V, Z );
+			global::A.QG.Q( this, V, Z );
 			Refresh();
 		}
 
@@ -503,7 +503,7 @@ namespace A
 
 		/// <summary>
 		/// Saves the current return. With XA set, the data goes through LX.AM or UM with keys from
-		/// ZW.KA. Otherwise it is a file save, and a return with no file name is sent to WN.
+		/// global::A.ZW.KA. Otherwise it is a file save, and a return with no file name is sent to WN.
 		/// </summary>
 		protected bool  KN( Object V,  EventArgs Z) 		{
 			 bool counted = false;

@@ -18,7 +18,7 @@ namespace A
 		/// </summary>
 		protected void DN()
 		{
-			// Does nothing unless both ZW.FA and ZW.XA are true.
+			// Does nothing unless both global::A.ZW.FA and global::A.ZW.XA are true.
 			if (!global::A.ZW.FA || !global::A.ZW.XA) return;
 			string fname = KE.K(196140);
 			try

@@ -614,7 +614,7 @@ namespace A
 
         #region Start 805
         /// <summary>
-        /// Review run. It needs the refund bank (taken from another section when ZW.FA is set), IX,
+        /// Review run. It needs the refund bank (taken from another section when global::A.ZW.FA is set), IX,
         /// JL, a clean error check, an empty blocking field, and RU, in that order.
         /// </summary>
         private void RJ(bool completeData, bool trainOnly)
@@ -650,7 +650,7 @@ namespace A
                 }
             }
 
-            // The IX input follows the same ZW.FA switch as the refund bank.
+            // The IX input follows the same global::A.ZW.FA switch as the refund bank.
             String finput = SO.O;
             if (global::A.ZW.FA)
             {

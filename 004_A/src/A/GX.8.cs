@@ -11,9 +11,9 @@ namespace A
     {
         public TG TF => (TG)this.WZ;
 
-        public bool IF => ZW.FA;
+        public bool IF => global::A.ZW.FA;
 
-        public bool YF => ZW.XA;
+        public bool YF => global::A.ZW.XA;
 
         public bool OF => true;
 
@@ -89,9 +89,9 @@ namespace A
 
         public void UX()
         {
-            if (ZW.FA)
+            if (global::A.ZW.FA)
             {
-                ZW.BM();
+                global::A.ZW.BM();
                 if (this.LX.BA.Equals(KE.K(2520)))
                 {
                     if (PQM.WZ == XQM.French)
@@ -129,7 +129,7 @@ namespace A
 
         private void QW(object sender, EventArgs e)
         {
-            if (!ML.XK)
+            if (!global::A.ML.XK)
             {
                 MessageBox.Show(this, BZM.L(NZM.FeatureUnavailable), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }

@@ -64,7 +64,7 @@ namespace A
 			toolStripMenuItem7.Tag = new b(KE.K(182434), KE.K(184245));
 			// XA is tested before FA, so XA's layout wins when both are set. Each array length
 			// must match its number of entries, including separators.
-			if (ZW.XA)
+			if (global::A.ZW.XA)
 			{
 				toolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[27]
 				{
@@ -97,7 +97,7 @@ namespace A
 					toolStripMenuItem13
 				});
 			}
-			else if (ZW.FA)
+			else if (global::A.ZW.FA)
 			{
 				// The FA layout is the only one with item 21, and it has items 12 and 14 to 18
 				// together.
@@ -169,7 +169,7 @@ namespace A
 		protected ToolStripMenuItem YG()
 		{
 			ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem(KE.K(184304));
-			ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem(ZW.FA ? KE.K(174648) : KE.K(116), IZ.B.Images[7], WJ);
+			ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem(global::A.ZW.FA ? KE.K(174648) : KE.K(116), IZ.B.Images[7], WJ);
 			ToolStripMenuItem toolStripMenuItem3 = new ToolStripMenuItem(KE.K(184313), null, HJ);
 			ToolStripMenuItem toolStripMenuItem4 = new ToolStripMenuItem(KE.K(184334), null, HG);
 			ToolStripMenuItem toolStripMenuItem5 = new ToolStripMenuItem(KE.K(184381), null, RG);
@@ -179,7 +179,7 @@ namespace A
 			// C is always created and stored even though only the FA layout adds it to the menu.
 			C = new ToolStripMenuItem(KE.K(184651), null, LQ);
 			ToolStripMenuItem toolStripMenuItem9 = new ToolStripMenuItem(KE.K(184680), null, VQ);
-			if (ZW.FA)
+			if (global::A.ZW.FA)
 			{
 				toolStripMenuItem2.Tag = new b(KE.K(184729), KE.K(184742));
 			}
@@ -196,7 +196,7 @@ namespace A
 			toolStripMenuItem8.Tag = new b(KE.K(184596), KE.K(185197));
 			C.Tag = new b(KE.K(185264), KE.K(185293));
 			toolStripMenuItem9.Tag = new b(KE.K(184680), KE.K(185328));
-			if (ZW.FA)
+			if (global::A.ZW.FA)
 			{
 				// The FA layout adds items 6, 7, 9 and C; the other layout keeps only item 8 from
 				// that group.
@@ -235,7 +235,7 @@ namespace A
 		protected ToolStripMenuItem OG()
 		{
 			ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem(KE.K(185371));
-			ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem(ZW.FA ? KE.K(174648) : KE.K(116), IZ.B.Images[7], DJ);
+			ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem(global::A.ZW.FA ? KE.K(174648) : KE.K(116), IZ.B.Images[7], DJ);
 			// This item has no click handler; it only opens the sub-menu of items 4 to 6.
 			ToolStripMenuItem toolStripMenuItem3 = new ToolStripMenuItem(KE.K(185402), null);
 			ToolStripMenuItem toolStripMenuItem4 = new ToolStripMenuItem(KE.K(185433), null, YJ);
@@ -248,7 +248,7 @@ namespace A
 				toolStripMenuItem5,
 				toolStripMenuItem6
 			});
-			if (ZW.FA)
+			if (global::A.ZW.FA)
 			{
 				toolStripMenuItem2.Tag = new b(KE.K(185571), KE.K(185616));
 			}

@@ -97,7 +97,7 @@ namespace A
                     num7 = LX.AF("fCommon", "dateSaved");
                     O.QKZ(true);
                     O.PWZ = true;
-                    if (ZW.FA && OZ != null)
+                    if (global::A.ZW.FA && OZ != null)
                     {
                         OZ.CF("Setting tab info in tab panel...");
                     }
@@ -122,7 +122,7 @@ namespace A
                 }
                 ML(true, false);
                 obj2 = ((object)LX.QF("pgi", "psiOrigNumber"))?.ToString() + " - " + ((object)LX.QF("pgi", "psiFirmNumber"))?.ToString();
-                Text = (ZW.FA ? "ZenleRex Client Edition - " : ("ZenleRex Client Edition - " + obj2));
+                Text = (global::A.ZW.FA ? "ZenleRex Client Edition - " : ("ZenleRex Client Edition - " + obj2));
                 LX.UK();
                 if (LX.AA)
                 {
@@ -167,7 +167,7 @@ namespace A
                 {
                     LX.XU("fedcomp");
                 }
-                if (ZW.FA && OZ != null)
+                if (global::A.ZW.FA && OZ != null)
                 {
                     OZ.CF("Setting tab info in tab panel...");
                 }
@@ -466,9 +466,9 @@ namespace A
             OZ = null;
             YZ = null;
             AA.Panel2Collapsed = true;
-            // With ZW.FA the menu bar and IK stay visible and EK remains as a second page beside
+            // With global::A.ZW.FA the menu bar and IK stay visible and EK remains as a second page beside
             // CK.
-            if (ZW.FA)
+            if (global::A.ZW.FA)
             {
                 AK.TabPages.AddRange(new Crownwood.Magic.Controls.TabPage[2] { CK, EK });
             }
@@ -528,7 +528,7 @@ namespace A
             // The index base depends on which item array DG used: DA lacks the archived entry, so
             // every item sits one slot earlier than in TA. Keep these offsets in step with the DA
             // and TA layouts, or the wrong items get toggled and the casts yield null.
-            int first = ZW.XA ? 2 : 3;
+            int first = global::A.ZW.XA ? 2 : 3;
             // With TA (first = 3) these resolve to Start New, Save As, Start Prior Year,
             // Re-import, Import and Document Manager; with DA (first = 2) to the same items.
             // Separators sit at the skipped offsets, which is why the cast targets jump by more
@@ -544,9 +544,9 @@ namespace A
             toolStripMenuItem4.Enabled = enabled;
             obj.Enabled = enabled;
             obj2.Enabled = enabled;
-            if (ZW.FA)
+            if (global::A.ZW.FA)
             {
-                if (ZW.XA)
+                if (global::A.ZW.XA)
                 {
                     obj3.Tag = new b(string.Format("&Import Individual...\t{0}+O", WG), string.Format("Import a {0}-Federal tax return + State business tax returns.", WG));
                 }
@@ -609,7 +609,7 @@ namespace A
             toolStripMenuItem4.Tag = new b("Start &New", "Start a new tax return.");
             toolStripMenuItem5.Tag = new b("Start &CA Doc", "Start a new CA document.");
             toolStripMenuItem12.Tag = new b("Save &As...", "Save a copy of the tax return.");
-            if (ZW.XA)
+            if (global::A.ZW.XA)
             {
                 toolStripMenuItem6.Text = $"Start &Prior Year...\t{WG}+O";
                 toolStripMenuItem6.Tag = new b($"Start &Prior Year...\t{WG}+O", $"Import a prior year {WG} tax return.");
@@ -653,9 +653,9 @@ namespace A
             {
                 toolStripMenuItem2, toolStripMenuItem3, toolStripMenuItem4, toolStripMenuItem5, new System.Windows.Forms.ToolStripSeparator(), toolStripMenuItem12, toolStripMenuItem6, new System.Windows.Forms.ToolStripSeparator(), toolStripMenuItem7, toolStripMenuItem8, toolStripMenuItem9, new System.Windows.Forms.ToolStripSeparator(), toolStripMenuItem10, new System.Windows.Forms.ToolStripSeparator(), toolStripMenuItem11
             };
-            if (ZW.XA)
+            if (global::A.ZW.XA)
             {
-                // With ZW.XA the file menu is built from DA (no archived item, no export submenu),
+                // With global::A.ZW.XA the file menu is built from DA (no archived item, no export submenu),
                 // so the indices BG uses into this drop-down shift by one; BG compensates by
                 // starting at 2 instead of 3.
                 toolStripMenuItem.DropDownItems.AddRange(DA);
