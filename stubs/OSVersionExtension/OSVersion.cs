@@ -1,24 +1,23 @@
-// Stand-in for OSVersionExtension, which no registry serves: the members the project calls.
+// Stand-in for OSVersionExtension (no registry serves it): only the members the project calls.
+// GetOperatingSystem reads Environment.OSVersion; anything but a known Windows version is Unknown.
+using System;
+
 namespace OSVersionExtension
 {
-	public enum OperatingSystem { Unknown, Windows7, Windows8, Windows81, Windows10 }
+    public enum OperatingSystem { Unknown, Windows7, Windows8, Windows81, Windows10 }
 
-	public static class OSVersion
-	{
-		/// <summary>Read from Environment.OSVersion; anything but Windows 7 to 10 is Unknown.</summary>
-		public static OperatingSystem GetOperatingSystem()
-		{
-			System.OperatingSystem os = System.Environment.OSVersion;
-			if (os.Platform != System.PlatformID.Win32NT) return OperatingSystem.Unknown;
-			if (os.Version.Major >= 10) return OperatingSystem.Windows10;
-			if (os.Version.Major != 6) return OperatingSystem.Unknown;
-			switch (os.Version.Minor)
-			{
-				case 1: return OperatingSystem.Windows7;
-				case 2: return OperatingSystem.Windows8;
-				case 3: return OperatingSystem.Windows81;
-				default: return OperatingSystem.Unknown;
-			}
-		}
-	}
+    public static class OSVersion
+    {
+        public static OperatingSystem GetOperatingSystem()
+        {
+            System.OperatingSystem os = Environment.OSVersion;
+            if (os.Platform != PlatformID.Win32NT) return OperatingSystem.Unknown;
+            Version v = os.Version;
+            if (v.Major >= 10) return OperatingSystem.Windows10;
+            if (v.Major == 6 && v.Minor == 1) return OperatingSystem.Windows7;
+            if (v.Major == 6 && v.Minor == 2) return OperatingSystem.Windows8;
+            if (v.Major == 6 && v.Minor == 3) return OperatingSystem.Windows81;
+            return OperatingSystem.Unknown;
+        }
+    }
 }
