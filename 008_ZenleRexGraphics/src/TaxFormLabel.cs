@@ -1,7 +1,7 @@
 using System;
 using AppKit;
 using CoreGraphics;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace ZenleRex.Graphics
 {

@@ -2,8 +2,7 @@ using System;
 using CoreGraphics;
 using System.Collections;
 using AppKit;
-using ZenleRex.TaxEngine;
-using CoreAnimation;
+using ZenleRex.TaxEngine2021;
 
 namespace ZenleRex.Graphics
 {

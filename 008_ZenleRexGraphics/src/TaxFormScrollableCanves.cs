@@ -2,8 +2,7 @@ using System;
 using CoreGraphics;
 using AppKit;
 using Foundation;
-using ZenleRex.TaxEngine;
-using CoreAnimation;
+using ZenleRex.TaxEngine2021;
 
 namespace ZenleRex.Graphics
 {

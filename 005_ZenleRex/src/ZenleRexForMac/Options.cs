@@ -40,7 +40,7 @@ namespace ZenleRexForMac
 			// Default is checked, so a missing or empty stored option means forms refresh stays
 			// enabled.
 			_enableFormsRefresh.State = NSCellStateValue.On;
-			var opt = ZenleRex.TaxEngine.ApplicationStorage.GetProperty(gs.R(179693));
+			var opt = ZenleRex.TaxEngine2021.ApplicationStorage.GetProperty(gs.R(179693));
 			if (!string.IsNullOrEmpty (opt)) {
 				int value = 2;
 				// If parsing fails, TryParse sets value to 0, which unchecks the box; only a
@@ -65,10 +65,10 @@ namespace ZenleRexForMac
 			// The stored string and FormsRefreshOption are written together so the running form
 			// pages match the saved setting: 2 when enabled, 1 when disabled.
 			if (_enableFormsRefresh.State == NSCellStateValue.On) {
-				ZenleRex.TaxEngine.ApplicationStorage.SetProperty (gs.R(179693), gs.R(10062));
+				ZenleRex.TaxEngine2021.ApplicationStorage.SetProperty (gs.R(179693), gs.R(10062));
 				ZenleRex.Graphics.TaxFormPage.FormsRefreshOption = 2;
 			} else {
-				ZenleRex.TaxEngine.ApplicationStorage.SetProperty (gs.R(179693), gs.R(10059));
+				ZenleRex.TaxEngine2021.ApplicationStorage.SetProperty (gs.R(179693), gs.R(10059));
 				ZenleRex.Graphics.TaxFormPage.FormsRefreshOption = 1;
 			}
 

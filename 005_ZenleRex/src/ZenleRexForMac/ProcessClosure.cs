@@ -1,5 +1,5 @@
 using Foundation;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 using ZenleRex;
 using ZenleRexForMac;
 

@@ -9,7 +9,7 @@ using Foundation;
 using ObjCRuntime;
 using ZenleRex;
 using ZenleRex.Forms;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 using System.Reflection;
 
 namespace ZenleRexForMac

@@ -1,9 +1,8 @@
 using AppKit;
 using Foundation;
-using StudioLib.Graphics.EditBoxes;
 using ZenleRex;
 using ZenleRex.Graphics;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace ZenleRexForMac
 {

@@ -1,0 +1,102 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using CoreGraphics;
+using ZenleRex.TaxEngine2021;
+
+namespace ZenleRex.Graphics
+{
+	/// <summary>
+	/// Element of a form page. It draws only in its language FormLanguage (or in both), in the colour named
+	/// FormColor (TaxFormMacDrawContext.GetColor).
+	/// </summary>
+	public abstract class TaxFormComponent
+	{
+		public TaxFormLanguage FormLanguage = TaxFormLanguage.BothFormLanguages;
+		public string FormColor = "";
+
+		public virtual void Read(TaxFormWriterReader inFile)
+		{
+			FormLanguage = (TaxFormLanguage)inFile.ReadInt("lang");
+			FormColor = inFile.ReadString("color");
+		}
+
+		public abstract void Draw(TaxFormDrawContext ctx);
+		public abstract void Print(TaxFormDrawContext ctx, int xoff, int yoff);
+		public abstract void PrintToPdf(TaxFormDrawContext ctx, int x_off, int y_off);
+		public abstract TaxFormComponent Clone(STPointF pt1);
+		public abstract void PlusHeight();
+		public abstract void MinusHeight();
+		public abstract void SetFont(string fontFamily, bool isBold, bool isItalic);
+		public abstract string FormFont { get; }
+	}
+
+	/// <summary>
+	/// Text label at origin, size units high, in fontFamily.
+	/// </summary>
+	public abstract class TaxFormBaseLabel : TaxFormComponent
+	{
+		protected string label = "";
+		protected string fontFamily = "Arial";
+		protected bool isBold, isItalic, isUnderline;
+		protected STPointF origin;
+		protected float size = 8f;
+		protected float defaultSize = 8f;
+		protected bool _override_pos;
+		protected float _xvalue, _yvalue;
+
+		public float Size
+		{
+			get { return size; }
+			set { size = value; }
+		}
+
+		public STPointF Location
+		{
+			get { return origin; }
+			set { origin = value; }
+		}
+
+		public override void Read(TaxFormWriterReader inFile)
+		{
+			base.Read(inFile);
+			origin = inFile.ReadPointF("origin");
+			label = inFile.ReadString("label");
+			fontFamily = inFile.ReadString("font");
+			size = inFile.ReadFloat("size");
+			isBold = inFile.ReadByte("bold") != 0;
+			isItalic = inFile.ReadByte("italic") != 0;
+			isUnderline = inFile.ReadByte("underline") != 0;
+		}
+	}
+
+	/// <summary>
+	/// Scale and language of one drawing pass.
+	/// </summary>
+	public class TaxFormDrawContext
+	{
+		public float xScale = 1f;
+		public float yScale = 1f;
+		public TaxFormLanguage drawLg = TaxApplication.taxFormLanguage;
+	}
+
+	/// <summary>
+	/// The page's components; the two plain colours every page draws with.
+	/// </summary>
+	public class TaxComponentWinCollection : CollectionBase
+	{
+		public static CGColor BLACK_cl = new CGColor(CGColorSpace.CreateDeviceRGB(), new nfloat[] { 0f, 0f, 0f, 1f });
+		public static CGColor WHITE_cl = new CGColor(CGColorSpace.CreateDeviceRGB(), new nfloat[] { 1f, 1f, 1f, 1f });
+	}
+
+	/// <summary>
+	/// Number symbols of the running engine's culture.
+	/// </summary>
+	public static class CurrentTaxEngine
+	{
+		public static string GetDecimalSymbol()
+		{
+			return NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
+		}
+	}
+}
