@@ -1,0 +1,53 @@
+extern alias mac;
+using AppKit;
+using ObjCRuntime;
+using Xunit;
+using ZenleRex.TaxEngine2021;
+using mac::ZenleRex.Forms;
+using mac::ZenleRexForMac;
+
+namespace ZenleRex.Tests
+{
+    public class MacTests
+    {
+        static ZenleRexForm Form(string name, bool optional, bool loaded)
+        {
+            return new ZenleRexForm(0, name, 0, new string[0], name + " en", name + " fr", optional) { loaded = loaded };
+        }
+
+        static TaxForms Show(ZenleRexForm[] fed)
+        {
+            TaxApplication.NewReturn(true);
+            TaxForms dlg = new TaxForms(new ZenleRexForms(fed), new ZenleRexForms(new ZenleRexForm[0]));
+            Assert.False(dlg.ShowModal(new NSWindow()));
+            return dlg;
+        }
+
+        static void Click(TaxForms dlg, string action)
+        {
+            Assert.True(NSApplication.SharedApplication.SendAction(new Selector(action), dlg, null));
+        }
+
+        [Fact]
+        public void TaxFormsAddsAnOptionalFormAndTakesItBack()
+        {
+            ZenleRexForm t1 = Form("T1", false, true), t2201 = Form("T2201", true, false);
+            TaxForms dlg = Show(new[] { t1, t2201 });
+            Click(dlg, "FedAdd:");
+            Assert.True(t2201.changed);
+            Click(dlg, "FedRemove:");
+            Assert.False(t2201.changed);
+        }
+
+        [Fact]
+        public void TaxFormsMarksALoadedFormRemoved()
+        {
+            ZenleRexForm s9 = Form("S9", true, true);
+            TaxForms dlg = Show(new[] { s9 });
+            Click(dlg, "FedAdd:");
+            Assert.False(s9.changed);
+            Click(dlg, "FedRemove:");
+            Assert.True(s9.changed);
+        }
+    }
+}
