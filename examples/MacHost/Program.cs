@@ -1,0 +1,33 @@
+using System;
+using AppKit;
+using ZenleRex.Forms;
+using ZenleRex.TaxEngine2021;
+using ZenleRexForMac;
+
+namespace MacHost
+{
+    /// <summary>
+    /// What the Mac program's host does: opens a return in the engine, makes the main window and shows the
+    /// screens on it as sheets. The stand-in has no screen, so each sheet ends at once, as if closed.
+    /// </summary>
+    static class Program
+    {
+        static int Main(string[] args)
+        {
+            TaxEngineManager ret = TaxApplication.NewReturn(true);
+            NSWindow main = new NSWindow();
+
+            new Options().ShowModal(main);
+
+            ZenleRexForms fed = new ZenleRexForms(new[]
+            {
+                new ZenleRexForm(0, "T1", 0, new string[0], "T1 return", "Déclaration T1", false) { loaded = true },
+                new ZenleRexForm(1, "T2201", 0, new string[0], "Disability tax credit", "Crédit d'impôt pour personnes handicapées", true)
+            });
+            bool changed = new TaxForms(fed, new ZenleRexForms(new ZenleRexForm[0])).ShowModal(main);
+
+            Console.WriteLine("Return " + ret.ID + ": forms changed " + changed);
+            return 0;
+        }
+    }
+}
