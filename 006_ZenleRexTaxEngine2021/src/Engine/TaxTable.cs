@@ -22,6 +22,18 @@ namespace ZenleRex.TaxEngine2021
                 Columns.Add(p.Name, p.PropertyType);
         }
 
+        /// <summary>Columns from "name:type" specs: s string, i int, b bool, else double.</summary>
+        public TaxTable(string name, string columns, bool firstRow) : base(name)
+        {
+            FirstRow = firstRow;
+            foreach (string c in columns.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int i = c.LastIndexOf(':');
+                char t = c[i + 1];
+                Columns.Add(c.Substring(0, i), t == 's' ? typeof(string) : t == 'i' ? typeof(int) : t == 'b' ? typeof(bool) : typeof(double));
+            }
+        }
+
         public TRow this[int index]
         {
             get { return (TRow)Rows[index]; }
