@@ -68,7 +68,7 @@ namespace App.Setup
         /// </summary>
         private static FileEntry[] allItems;
 
-        public SetupManifest(ManifestContext loadBase, IItemContainer fee, int representationID, int taxYear)
+        public SetupManifest(ComponentContext loadBase, IItemContainer fee, int representationID, int taxYear)
             : base(loadBase, fee, representationID, taxYear)
         {
         }
@@ -602,9 +602,9 @@ namespace App.Setup
         /// </summary>
         public override void DownloadAll()
         {
-            // AppState.SL.R is saved before any download runs and written back at the end. The
+            // AppSession.Current.R is saved before any download runs and written back at the end. The
             // caller sees the value it had before the call, whatever the downloads leave in it.
-            string nationality = AppState.SL.R;
+            string nationality = AppSession.Current.R;
 
             base.DownloadAll();
 
@@ -624,10 +624,10 @@ namespace App.Setup
             // the one whose V is set.
             if (this.store.Count != 0)
             {
-                this.store.Remove(0).V = true;
+                this.store.Remove(0).IsVisible = true;
             }
 
-            AppState.SL.R = nationality;
+            AppSession.Current.R = nationality;
         }
 
         /// <summary>
@@ -657,7 +657,7 @@ namespace App.Setup
                     return cachedItems;
                 }
 
-                string nationality = Session.VH;
+                string nationality = Session.Engine.ProvSymbol;
 
                 var skipItemsFromFileNames = new StringCollection();
 
@@ -980,13 +980,13 @@ namespace App.Setup
             {
                 // In the 8259 region the decision reads section 9403, and elsewhere it reads
                 // section 8951 itself. Either way, 8951 is added at most once.
-                if (Session.VH.Equals(StringLookup.ReadString(8259)))
+                if (Session.Engine.ProvSymbol.Equals(StringLookup.ReadString(8259)))
                 {
                     // Session.LU is compared with zero directly, not passed through IsSignificant.
                     if (IsSignificant(GetNumericValue(StringLookup.ReadString(9403), StringLookup.ReadString(9412)))
                         || IsSignificant(GetNumericValue(StringLookup.ReadString(9403), StringLookup.ReadString(9421)))
                         || IsSignificant(GetNumericValue(StringLookup.ReadString(9403), StringLookup.ReadString(9436)))
-                        || Session.LU(StringLookup.ReadString(9403), StringLookup.ReadString(9451)) != 0
+                        || Session.GetValue(StringLookup.ReadString(9403), StringLookup.ReadString(9451)) != 0
                         || IsSignificant(GetNumericValue(StringLookup.ReadString(9403), StringLookup.ReadString(9460))))
                     {
                         stackerHeaders.Add(StringLookup.ReadString(8951));
@@ -996,8 +996,8 @@ namespace App.Setup
                     || IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(9492)))
                     || IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(9412)))
                     || IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(9509)))
-                    || Session.LU(StringLookup.ReadString(8951), StringLookup.ReadString(9518)) != 0
-                    || Session.LU(StringLookup.ReadString(8951), StringLookup.ReadString(9527)) != 0)
+                    || Session.GetValue(StringLookup.ReadString(8951), StringLookup.ReadString(9518)) != 0
+                    || Session.GetValue(StringLookup.ReadString(8951), StringLookup.ReadString(9527)) != 0)
                 {
                     stackerHeaders.Add(StringLookup.ReadString(8951));
                 }
@@ -1016,7 +1016,7 @@ namespace App.Setup
                 }
             }
 
-            if (Session.VH.Equals(StringLookup.ReadString(8259)))
+            if (Session.Engine.ProvSymbol.Equals(StringLookup.ReadString(8259)))
             {
                 if (isLeftSideStacking)
                 {
@@ -1054,7 +1054,7 @@ namespace App.Setup
             if (IsSignificant(GetNumericValue(StringLookup.ReadString(9750), StringLookup.ReadString(5052))))
             {
                 stackerHeaders.Add(StringLookup.ReadString(9750));
-                if (IsSignificant(Session.HU(StringLookup.ReadString(9750), StringLookup.ReadString(5574))))
+                if (IsSignificant(Session.GetValue(StringLookup.ReadString(9750), StringLookup.ReadString(5574))))
                 {
                     stackerHeaders.Add(StringLookup.ReadString(9759));
                 }
@@ -1094,7 +1094,7 @@ namespace App.Setup
             {
                 // Occurrences 0, 1 and 2 decide 9932, 9947 and 9962 in turn. These are the three
                 // pathSet15 rows numbered 0 to 2 in allItems.
-                if (IsSignificant(Session.HU(StringLookup.ReadString(9912), StringLookup.ReadString(9919), 0)))
+                if (IsSignificant(Session.GetValue(StringLookup.ReadString(9912), StringLookup.ReadString(9919), 0)))
                 {
                     stackerHeaders.Add(StringLookup.ReadString(9932));
                 }
@@ -1102,7 +1102,7 @@ namespace App.Setup
 
             if (isLeftSideStacking)
             {
-                if (IsSignificant(Session.HU(StringLookup.ReadString(9912), StringLookup.ReadString(9919), 1)))
+                if (IsSignificant(Session.GetValue(StringLookup.ReadString(9912), StringLookup.ReadString(9919), 1)))
                 {
                     stackerHeaders.Add(StringLookup.ReadString(9947));
                 }
@@ -1110,7 +1110,7 @@ namespace App.Setup
 
             if (isLeftSideStacking)
             {
-                if (IsSignificant(Session.HU(StringLookup.ReadString(9912), StringLookup.ReadString(9919), 2)))
+                if (IsSignificant(Session.GetValue(StringLookup.ReadString(9912), StringLookup.ReadString(9919), 2)))
                 {
                     stackerHeaders.Add(StringLookup.ReadString(9962));
                 }
@@ -1371,8 +1371,8 @@ namespace App.Setup
                 stackerHeaders.Add(StringLookup.ReadString(11230));
             }
 
-            // Session.VH is read once here, whereas the earlier checks call it again each time.
-            bool isHomeRegion = Session.VH.Equals(StringLookup.ReadString(8259));
+            // Session.Engine.ProvSymbol is read once here, whereas the earlier checks call it again each time.
+            bool isHomeRegion = Session.Engine.ProvSymbol.Equals(StringLookup.ReadString(8259));
 
             // Outside the 8259 region, these three names come from the same 10574 fields that add
             // 10605, 10638 and 10675 above. They have no isLeftSideStacking gate, so the item list
@@ -1460,7 +1460,7 @@ namespace App.Setup
             }
 
             // 8282 is also one of the names Items drops when AppState.QK is set.
-            if (Session.BH(StringLookup.ReadString(8282), StringLookup.ReadString(11527)))
+            if (Session.Engine.IsChecked(StringLookup.ReadString(8282), StringLookup.ReadString(11527)))
             {
                 stackerHeaders.Add(StringLookup.ReadString(8282));
             }
@@ -1662,7 +1662,7 @@ namespace App.Setup
         public override void ApplyFiles(InstallOptions setup, ReportBuilder controlFile)
         {
             // The path ends with a separator so that layout names can be appended to it directly.
-            string eFilePlan1General = ZenleRex.TaxEngine.ApplicationStorage.InstallDir
+            string eFilePlan1General = ZenleRex.TaxEngine2021.ApplicationStorage.InstallDir
                 + StringLookup.ReadString(312) + Path.DirectorySeparatorChar
                 + StringLookup.ReadString(327) + Path.DirectorySeparatorChar
                 + StringLookup.ReadString(4790) + Path.DirectorySeparatorChar;
@@ -1729,12 +1729,12 @@ namespace App.Setup
             // counts only together with a non-zero 1092/11011 value.
             if (!setup.AIK)
             {
-                if (Session.VH.Equals(StringLookup.ReadString(8259)))
+                if (Session.Engine.ProvSymbol.Equals(StringLookup.ReadString(8259)))
                 {
                     if (IsSignificant(GetNumericValue(StringLookup.ReadString(9403), StringLookup.ReadString(9412)))
-                        || Session.LU(StringLookup.ReadString(9403), StringLookup.ReadString(9451)) != 0
-                        || Session.LU(StringLookup.ReadString(9403), StringLookup.ReadString(12370)) != 0
-                        || Session.LU(StringLookup.ReadString(9403), StringLookup.ReadString(9477)) != 0
+                        || Session.GetValue(StringLookup.ReadString(9403), StringLookup.ReadString(9451)) != 0
+                        || Session.GetValue(StringLookup.ReadString(9403), StringLookup.ReadString(12370)) != 0
+                        || Session.GetValue(StringLookup.ReadString(9403), StringLookup.ReadString(9477)) != 0
                         || IsSignificant(GetNumericValue(StringLookup.ReadString(9403), StringLookup.ReadString(9460))))
                     {
                         controlFile.AddNamedRow(StringLookup.ReadString(12385), firstSource, targetPrefix + StringLookup.ReadString(12404));
@@ -1745,9 +1745,9 @@ namespace App.Setup
                     || IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(12422)))
                     || IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(9412)))
                     || IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(9509)))
-                    || (Session.LU(StringLookup.ReadString(1092), StringLookup.ReadString(11011)) != 0 && IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(12437))))
-                    || Session.LU(StringLookup.ReadString(8951), StringLookup.ReadString(9518)) != 0
-                    || Session.LU(StringLookup.ReadString(8951), StringLookup.ReadString(9527)) != 0)
+                    || (Session.GetValue(StringLookup.ReadString(1092), StringLookup.ReadString(11011)) != 0 && IsSignificant(GetNumericValue(StringLookup.ReadString(8951), StringLookup.ReadString(12437))))
+                    || Session.GetValue(StringLookup.ReadString(8951), StringLookup.ReadString(9518)) != 0
+                    || Session.GetValue(StringLookup.ReadString(8951), StringLookup.ReadString(9527)) != 0)
                 {
                     controlFile.AddNamedRow(StringLookup.ReadString(12385), firstSource, targetPrefix + StringLookup.ReadString(12404));
                     firstSource = "";
@@ -1765,7 +1765,7 @@ namespace App.Setup
                 firstSource = "";
             }
 
-            if (Session.VH.Equals(StringLookup.ReadString(8259)))
+            if (Session.Engine.ProvSymbol.Equals(StringLookup.ReadString(8259)))
             {
                 if (IsSignificant(GetNumericValue(StringLookup.ReadString(8264), StringLookup.ReadString(9644)))
                     || IsSignificant(GetNumericValue(StringLookup.ReadString(8264), StringLookup.ReadString(12474)))
