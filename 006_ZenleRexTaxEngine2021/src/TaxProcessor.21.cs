@@ -35,7 +35,7 @@ namespace ZenleRex.TaxEngine2021
         /// <summary>The spouse link changed: relink and recalculate.</summary>
         private void DB(object sender)
         {
-            SetLinkOption();
+            RefreshLinkOption();
             DL();
         }
     }

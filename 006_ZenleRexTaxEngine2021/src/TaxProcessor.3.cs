@@ -494,7 +494,7 @@ namespace ZenleRex.TaxEngine2021 {
         ProcessFormULine(true);
       }
       else {
-        ProcessSchedule2 ();
+        CalcSchedule2 ();
         ProcessFormULine(false);
       }
 
@@ -741,7 +741,7 @@ namespace ZenleRex.TaxEngine2021 {
       uft.Line338 = DolMultiply (uft.Line335, 0.15);
       uft.Line350 = uft.Line338 + uft.Line349;
 
-      ProcessNetFederalTax ();
+      ComputeNetFederalTax ();
     }
 
     #endregion

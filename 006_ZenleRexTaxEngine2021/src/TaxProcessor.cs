@@ -34,7 +34,7 @@ namespace ZenleRex.TaxEngine2021
 
         const double HR = 2295.0;
         const double CR = 1257.0;
-        const double _t3Line24CppCol8Amnt = 2295.0;
+        const double BR = 2295.0;
 
 
         const double SX = 5000.0;
@@ -531,7 +531,7 @@ namespace ZenleRex.TaxEngine2021
             if ((!isLinked || !myIncMoreSpInc) &&
                 (Netfile.IsClrCCBNull() || !IsChecked(Netfile.ClrCCB)))
             {
-                TB(brtday5, brtday17, infDepn);
+                Quebec_ChildrenArt(brtday5, brtday17, infDepn);
 
                 summRow.LCCTBS = 0d;
                 summRow.LROVS = 0d;
@@ -557,7 +557,7 @@ namespace ZenleRex.TaxEngine2021
                 ccb.Line4 = ccb.Line6 = ccb.Line7 = ccb.Line8 = ccb.Line10 = ccb.Line11
                  = ccb.Line12 = ccb.Line13 = 0d;
 
-                TB(0, 0, 0);
+                Quebec_ChildrenArt(0, 0, 0);
                 summRow.LCCTB = 0d;
                 summRow.LROV = 0d;
                 // LNCBSS and LCDBS are not fetched from the spouse here; the monthly total uses
