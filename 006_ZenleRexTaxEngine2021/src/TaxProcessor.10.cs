@@ -155,7 +155,7 @@ namespace ZenleRex.TaxEngine2021
             benefit_before_65_180_dat_limit = T2204MaxLine2;
             // This call overwrites benefit_before_65_180_dat_limit through its out parameter, so
             // the assignment just above only matters as a default.
-            int pctRet = GetCppCalculationPctOrWeek(false, is_Quebec,
+            int pctRet = CalcOasCppMonths(false, is_Quebec,
                 out spDeceased, out benefit_before_65_180_dat_limit, out sameMonthOfDeath, out IsuserDeceasedPrev
                 , out pctCpp1_PreviousVersion);
             // Both schedules start at a full year of 12 months, and the counts below are used as a
@@ -194,7 +194,7 @@ namespace ZenleRex.TaxEngine2021
             double benefit_before_65 = 0;
             double benefit_65_180 = 0;
 
-            CalculateBenefitsBefore_and_After_65_and_180(age, FS8.LineA,
+            Calculate(age, FS8.LineA,
                         FS8Q.LineA,
                         out benefit_before_65, out benefit_65_180);
             FS8.Line3_2 = benefit_before_65;

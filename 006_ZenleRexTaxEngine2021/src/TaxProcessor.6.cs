@@ -33,7 +33,7 @@ namespace ZenleRex.TaxEngine2021
                 }
                 income.Line102 = GetMultiValue(engMgr.DataCache.T4, global::A.MU.R(14420)); // CAL14
                 if (!OptimizerIsOn)
-                    income.Line104 = VL();
+                    income.Line104 = T1104Value();
                 income.Line113 = GetMultiValue(engMgr.DataCache.UserT4AOAS, global::A.MU.R(3875));
                 income.Line146 = GetMultiValue(engMgr.DataCache.UserT4AOAS, global::A.MU.R(3621));
                 if (income.Line146 < 0) {

@@ -195,7 +195,7 @@ namespace ZenleRex.TaxEngine2021
 
 			double amount3 = 0;
 			double amount4 = 0;
-			ZRR(age,
+			Calculate(age,
 				rc381.LineA, rc381.LineB,
 				out amount3, out amount4);
 			rc381.Line1_3 = amount3;
