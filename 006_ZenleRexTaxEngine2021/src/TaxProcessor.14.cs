@@ -424,7 +424,7 @@ namespace ZenleRex.TaxEngine2021
 
                     // If under 18 or infirm then elliigible
                     if (!row.IsrelatNull())
-                        if (ValidDepend18(row.relat))
+                        if (ValidChildF305(row.relat))
                         {
                             if (age <= 18)
                                 return true;
@@ -438,7 +438,7 @@ namespace ZenleRex.TaxEngine2021
                     // Any other listed relation stays eligible only when MXR accepts it; otherwise
                     // the search goes on to later rows with the same name. A row with no relation
                     // is eligible.
-                    if (!row.IsrelatNull() && !MXR(row.relat))
+                    if (!row.IsrelatNull() && !ValidParentF305(row.relat))
                         continue;
 
                     return true;
