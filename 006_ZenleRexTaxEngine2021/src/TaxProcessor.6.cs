@@ -40,7 +40,7 @@ namespace ZenleRex.TaxEngine2021
                     income.Line146 = 0;
                 }
                 income.Line114 = GetMultiValue(engMgr.DataCache.UserT4AP, global::A.MU.R(3515));
-                income.Line115 = JL();
+                income.Line115 = QuebecT1115();
                 income.Line152 = GetMultiValue(engMgr.DataCache.UserT4AP, global::A.MU.R(3795));
                 income.Line119 = Sub(GetMultiValue(engMgr.DataCache.UserT4E, global::A.MU.R(3769)), GetMultiValue(engMgr.DataCache.UserT4E, global::A.MU.R(3875)));
                 income.L11905_1 = GetMultiValue(engMgr.DataCache.UserT4E, global::A.MU.R(3862)) + GetMultiValue(engMgr.DataCache.UserT4E, global::A.MU.R(5474));
@@ -64,7 +64,7 @@ namespace ZenleRex.TaxEngine2021
                 income.Line129_1 += GetMultiValue(engMgr.DataCache.UserT4RSP, global::A.MU.R(8744)); // CAL14
                 income.Line129_1 += GetMultiValue(engMgr.DataCache.UserT4RSP, global::A.MU.R(7341)); // CAL14
                 income.Line129 = income.Line129_1 + income.Line129_2 + income.Line129_3 + income.Line129_4;
-                income.Line130 = FL();
+                income.Line130 = GetLine130Income();
 
                 // 2012-dec-18
                 double transferAmount = GetMultiValue(engMgr.DataCache.UserT4AP, global::A.MU.R(3875));

@@ -92,9 +92,9 @@ namespace ZenleRex.TaxEngine2021
 
 
         const double OX = 83500;
-        const double TS_col11 = 0.43736;
+        const double IX = 0.43736;
         protected static double PPIPRatefEmply = 0.00494;
-        static double EIRate_col3 = 0.00878;
+        static double HX = 0.00878;
 
         const double CX = 733.13;
 
@@ -103,10 +103,10 @@ namespace ZenleRex.TaxEngine2021
 
         protected static double FWSLine301_1 = 7713.0;
         static double s1L301ThreshMin = 38893.0;
-        static double s1L301ThreshMax = 24604.0;
-        const double s1L305_2Amnt = 7368.0;
-        const double s1L305_3Amnt = 7348.0;
-        static double line306_5Max = 7348.0;
+        static double RS = 24604.0;
+        const double SS = 7368.0;
+        const double AS = 7348.0;
+        static double QS = 7348.0;
         static double T2204MaxLine4 = 24604;
 
 
@@ -116,9 +116,9 @@ namespace ZenleRex.TaxEngine2021
         protected static double FWSLine316_2 = 5053.0;
         protected static double FWSLine316_4 = 2959.0;
         protected static double line316Max2 = 13715.0;
-        static double s1l322lineAmnt = 8662.0;
-        static double line322Col3Amnt1 = 5053.0;
-        static double line322Col3Amnt2 = 2959.0;
+        static double FS = 8662.0;
+        static double GS = 5053.0;
+        static double ES = 2959.0;
         static double b1equalS1Val = 28446.0;
 
         const double ZS = 1285;
