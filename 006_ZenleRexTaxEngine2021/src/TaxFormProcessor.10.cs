@@ -46,12 +46,12 @@ namespace ZenleRex.TaxEngine2021
 		/// </summary>
 		public string GenXMLRefile(NetfileProgress progress)
 		{
-			return GenXML(true, progress);
+			return GenXmlNetfile(true, progress);
 		}
 
 		public string GenXMLNetFile(NetfileProgress progress)
 		{
-			return GenXML(false, progress);
+			return GenXmlNetfile(false, progress);
 		}
 	}
 }

@@ -1034,37 +1034,37 @@ namespace ZenleRex.TaxEngine2021
 
                     // Each line must be complete and its table must pass the check with the stated
                     // column number; the label in each message names the line.
-                    if (!CO(L2001) || !CO((DataTable)engMgr.DataCache.T1135_AT1, 3))
+                    if (!CO(L2001) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT1, 3))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1135_B_IncompleteLine, TaxConst.S_YES));
                     }
 
-                    if (!CO(L2002) || !CO((DataTable)engMgr.DataCache.T1135_AT2, 4))
+                    if (!CO(L2002) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT2, 4))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1135_B_IncompleteLine, TaxConst.S_NO));
                     }
 
-                    if (!CO(L2004) || !CO((DataTable)engMgr.DataCache.T1135_AT3, 4))
+                    if (!CO(L2004) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT3, 4))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1135_B_IncompleteLine, TaxConst.S_DIVORCED));
                     }
 
-                    if (!CO(L2009) || !CO((DataTable)engMgr.DataCache.T1135_AT4, 5))
+                    if (!CO(L2009) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT4, 5))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1135_B_IncompleteLine, "5" ));
                     }
 
-                    if (!CO(L2010) || !CO((DataTable)engMgr.DataCache.T1135_AT5, 4))
+                    if (!CO(L2010) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT5, 4))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1135_B_IncompleteLine, "6" ));
                     }
 
-                    if (!CO(L2011) || !CO((DataTable)engMgr.DataCache.T1135_AT6, 4))
+                    if (!CO(L2011) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT6, 4))
                     {
                         errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1135_B_IncompleteLine, "7" ));
                     }
 
-                    if (!CO(L2012) || !CO((DataTable)engMgr.DataCache.T1135_AT7, 4))
+                    if (!CO(L2012) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT7, 4))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1135_B_IncompleteLine, "8" ));
                     }
@@ -1072,37 +1072,37 @@ namespace ZenleRex.TaxEngine2021
                     String cntryCode = "";
                     // The last argument of BO is false for the client and part10 checks and true
                     // for the others.
-                    if (!BO(L2001, out cntryCode, false))
+                    if (!ValidateSectionCodes(L2001, out cntryCode, false))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage2(MSGID.T1135_InvalidCountryCode, "part3 client", cntryCode));
                     }
 
-                    if (!BO(L2002, out cntryCode, true))
+                    if (!ValidateSectionCodes(L2002, out cntryCode, true))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage2(MSGID.T1135_InvalidCountryCode, "part3 prp", cntryCode));
                     }
 
-                    if (!BO(L2004, out cntryCode, true))
+                    if (!ValidateSectionCodes(L2004, out cntryCode, true))
                     {
                         errors.Add(TaxEngineNLS.ErrorMessage2(MSGID.T1135_InvalidCountryCode, "part3 intrest", cntryCode));
                     }
 
-                    if (!BO(L2009, out cntryCode, true))
+                    if (!ValidateSectionCodes(L2009, out cntryCode, true))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage2(MSGID.T1135_InvalidCountryCode, "part3 part9",cntryCode));
                     }
 
-                    if (!BO(L2010, out cntryCode, false))
+                    if (!ValidateSectionCodes(L2010, out cntryCode, false))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage2(MSGID.T1135_InvalidCountryCode, "part3 part10",cntryCode));
                     }
 
-                    if (!BO(L2011, out cntryCode, true))
+                    if (!ValidateSectionCodes(L2011, out cntryCode, true))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage2(MSGID.T1135_InvalidCountryCode, "part3 part11", cntryCode));
                     }
 
-                    if (!BO(L2012, out cntryCode, true))
+                    if (!ValidateSectionCodes(L2012, out cntryCode, true))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage2(MSGID.T1135_InvalidCountryCode, "part3 part12", cntryCode));
                     }

@@ -196,12 +196,12 @@ namespace ZenleRex.TaxEngine2021
                     // when no country code was entered.
                     if (Nzero(T1135Row.GorP))
                     {
-                        foreignPropertyDetailedData.AllForeignPropertyDispositionGainLossAmount = RI(T1135Row.GorP);
+                        foreignPropertyDetailedData.AllForeignPropertyDispositionGainLossAmount = RoundToIntegerString(T1135Row.GorP);
                         simplified = true;
                     }
                     if (Nzero(T1135Row.Revenu))
                     {
-                        foreignPropertyDetailedData.AllForeignPropertyIncomeAmount = RI(T1135Row.Revenu);
+                        foreignPropertyDetailedData.AllForeignPropertyIncomeAmount = RoundToIntegerString(T1135Row.Revenu);
                         simplified = true;
                     }
                 }
@@ -250,19 +250,19 @@ namespace ZenleRex.TaxEngine2021
                 if (c > 0)
                 {
                     foreignPropertyDetailedData.ForeignFunds = new ZenleRex.TaxEngine2021.T1135XML.ForeignFundsType();
-                    foreignPropertyDetailedData.ForeignFunds.ForeignFundsTotalHeldYearEndAmount = RI(T1135Row.L1_4_5);
-                    foreignPropertyDetailedData.ForeignFunds.ForeignFundsTotalIncomeAmount = RI(T1135Row.L1_5_5);
+                    foreignPropertyDetailedData.ForeignFunds.ForeignFundsTotalHeldYearEndAmount = RoundToIntegerString(T1135Row.L1_4_5);
+                    foreignPropertyDetailedData.ForeignFunds.ForeignFundsTotalIncomeAmount = RoundToIntegerString(T1135Row.L1_5_5);
                     foreignPropertyDetailedData.ForeignFunds.ForeignFundsRecord = new ZenleRex.TaxEngine2021.T1135XML.ForeignFundsRecordType[c];
 
                     int i = 0;
 
-                    if (MI("L1Type", 1) || HO("L1Type", "1"))
+                    if (HasAmountAndEntry("L1Type", 1) || HasCheckedEntry("L1Type", "1"))
                         foreignPropertyDetailedData.ForeignFunds.ForeignFundsRecord[i++] = EI(T1135Row, "1");
-                    if (MI("L1Type", 2) || HO("L1Type", "2"))
+                    if (HasAmountAndEntry("L1Type", 2) || HasCheckedEntry("L1Type", "2"))
                         foreignPropertyDetailedData.ForeignFunds.ForeignFundsRecord[i++] = EI(T1135Row, "2");
-                    if (MI("L1Type", 3) || HO("L1Type", "3"))
+                    if (HasAmountAndEntry("L1Type", 3) || HasCheckedEntry("L1Type", "3"))
                         foreignPropertyDetailedData.ForeignFunds.ForeignFundsRecord[i++] = EI(T1135Row, "3");
-                    if (MI("L1Type", 4) || HO("L1Type", "4"))
+                    if (HasAmountAndEntry("L1Type", 4) || HasCheckedEntry("L1Type", "4"))
                         foreignPropertyDetailedData.ForeignFunds.ForeignFundsRecord[i++] = EI(T1135Row, "4");
 
                     // Attachment rows come after the on-form lines, so on-form records always come
@@ -288,20 +288,20 @@ namespace ZenleRex.TaxEngine2021
                 if (c > 0)
                 {
                     foreignPropertyDetailedData.NonResidentCorporationShare = new ZenleRex.TaxEngine2021.T1135XML.NonResidentCorporationShareType();
-                    foreignPropertyDetailedData.NonResidentCorporationShare.NonResidentCorporationShareTotalYearEndCostAmount = RI(T1135Row.L2_4_5);
-                    foreignPropertyDetailedData.NonResidentCorporationShare.NonResidentCorporationShareTotalIncomeAmount = RI(T1135Row.L2_5_5);
-                    foreignPropertyDetailedData.NonResidentCorporationShare.NonResidentCorporationShareTotalDispositionGainLossAmount = RI(T1135Row.L2_6_5);
+                    foreignPropertyDetailedData.NonResidentCorporationShare.NonResidentCorporationShareTotalYearEndCostAmount = RoundToIntegerString(T1135Row.L2_4_5);
+                    foreignPropertyDetailedData.NonResidentCorporationShare.NonResidentCorporationShareTotalIncomeAmount = RoundToIntegerString(T1135Row.L2_5_5);
+                    foreignPropertyDetailedData.NonResidentCorporationShare.NonResidentCorporationShareTotalDispositionGainLossAmount = RoundToIntegerString(T1135Row.L2_6_5);
                     foreignPropertyDetailedData.NonResidentCorporationShare.NonResidentCorporationShareRecord = new ZenleRex.TaxEngine2021.T1135XML.NonResidentCorporationShareRecordType[c];
 
                     int i = 0;
 
-                    if (MI("L2Type", 1) || HO("L2Type", "1"))
+                    if (HasAmountAndEntry("L2Type", 1) || HasCheckedEntry("L2Type", "1"))
                         foreignPropertyDetailedData.NonResidentCorporationShare.NonResidentCorporationShareRecord[i++] = GI(T1135Row, "1");
-                    if (MI("L2Type", 2) || HO("L2Type", "2"))
+                    if (HasAmountAndEntry("L2Type", 2) || HasCheckedEntry("L2Type", "2"))
                         foreignPropertyDetailedData.NonResidentCorporationShare.NonResidentCorporationShareRecord[i++] = GI(T1135Row, "2");
-                    if (MI("L2Type", 3) || HO("L2Type", "3"))
+                    if (HasAmountAndEntry("L2Type", 3) || HasCheckedEntry("L2Type", "3"))
                         foreignPropertyDetailedData.NonResidentCorporationShare.NonResidentCorporationShareRecord[i++] = GI(T1135Row, "3");
-                    if (MI("L2Type", 4) || HO("L2Type", "4"))
+                    if (HasAmountAndEntry("L2Type", 4) || HasCheckedEntry("L2Type", "4"))
                         foreignPropertyDetailedData.NonResidentCorporationShare.NonResidentCorporationShareRecord[i++] = GI(T1135Row, "4");
                     if (T1135Row.L2Att == 1)
                     {
@@ -323,18 +323,18 @@ namespace ZenleRex.TaxEngine2021
                 if (c > 0)
                 {
                     foreignPropertyDetailedData.NonResidentIndebtedness = new ZenleRex.TaxEngine2021.T1135XML.NonResidentIndebtednessType();
-                    foreignPropertyDetailedData.NonResidentIndebtedness.NonResidentIndebtednessTotalYearEndCostAmount = RI(T1135Row.L3_4_5);
-                    foreignPropertyDetailedData.NonResidentIndebtedness.NonResidentIndebtednessTotalIncomeAmount = RI(T1135Row.L3_5_5);
-                    foreignPropertyDetailedData.NonResidentIndebtedness.NonResidentIndebtednessTotalDispositionGainLossAmount = RI(T1135Row.L3_6_5);
+                    foreignPropertyDetailedData.NonResidentIndebtedness.NonResidentIndebtednessTotalYearEndCostAmount = RoundToIntegerString(T1135Row.L3_4_5);
+                    foreignPropertyDetailedData.NonResidentIndebtedness.NonResidentIndebtednessTotalIncomeAmount = RoundToIntegerString(T1135Row.L3_5_5);
+                    foreignPropertyDetailedData.NonResidentIndebtedness.NonResidentIndebtednessTotalDispositionGainLossAmount = RoundToIntegerString(T1135Row.L3_6_5);
                     foreignPropertyDetailedData.NonResidentIndebtedness.NonResidentIndebtednessRecord = new ZenleRex.TaxEngine2021.T1135XML.NonResidentIndebtednessRecordType[c];
                     int i = 0;
-                    if (MI("L3Type", 1) || HO("L3Type", "1"))
+                    if (HasAmountAndEntry("L3Type", 1) || HasCheckedEntry("L3Type", "1"))
                         foreignPropertyDetailedData.NonResidentIndebtedness.NonResidentIndebtednessRecord[i++] = FI(T1135Row, "1");
-                    if (MI("L3Type", 2) || HO("L3Type", "2"))
+                    if (HasAmountAndEntry("L3Type", 2) || HasCheckedEntry("L3Type", "2"))
                         foreignPropertyDetailedData.NonResidentIndebtedness.NonResidentIndebtednessRecord[i++] = FI(T1135Row, "2");
-                    if (MI("L3Type", 3) || HO("L3Type", "3"))
+                    if (HasAmountAndEntry("L3Type", 3) || HasCheckedEntry("L3Type", "3"))
                         foreignPropertyDetailedData.NonResidentIndebtedness.NonResidentIndebtednessRecord[i++] = FI(T1135Row, "3");
-                    if (MI("L3Type", 4) || HO("L3Type", "4"))
+                    if (HasAmountAndEntry("L3Type", 4) || HasCheckedEntry("L3Type", "4"))
                         foreignPropertyDetailedData.NonResidentIndebtedness.NonResidentIndebtednessRecord[i++] = FI(T1135Row, "4");
                     if (T1135Row.L3Att == 1)
                     {
@@ -356,20 +356,20 @@ namespace ZenleRex.TaxEngine2021
                 if (c > 0)
                 {
                     foreignPropertyDetailedData.NonResidentTrustInterest = new ZenleRex.TaxEngine2021.T1135XML.NonResidentTrustInterestType();
-                    foreignPropertyDetailedData.NonResidentTrustInterest.NonResidentTrustInterestTotalYearEndCostAmount = RI(T1135Row.L4_4_5);
-                    foreignPropertyDetailedData.NonResidentTrustInterest.NonResidentTrustInterestTotalIncomeReceivedAmount = RI(T1135Row.L4_5_5);
-                    foreignPropertyDetailedData.NonResidentTrustInterest.NonResidentTrustInterestTotalCapitalReceivedAmount = RI(T1135Row.L4_6_5);
-                    foreignPropertyDetailedData.NonResidentTrustInterest.NonResidentTrustInterestTotalDispositionGainLossAmount = RI(T1135Row.L4_7_5);
+                    foreignPropertyDetailedData.NonResidentTrustInterest.NonResidentTrustInterestTotalYearEndCostAmount = RoundToIntegerString(T1135Row.L4_4_5);
+                    foreignPropertyDetailedData.NonResidentTrustInterest.NonResidentTrustInterestTotalIncomeReceivedAmount = RoundToIntegerString(T1135Row.L4_5_5);
+                    foreignPropertyDetailedData.NonResidentTrustInterest.NonResidentTrustInterestTotalCapitalReceivedAmount = RoundToIntegerString(T1135Row.L4_6_5);
+                    foreignPropertyDetailedData.NonResidentTrustInterest.NonResidentTrustInterestTotalDispositionGainLossAmount = RoundToIntegerString(T1135Row.L4_7_5);
                     foreignPropertyDetailedData.NonResidentTrustInterest.NonResidentTrustInterestRecord = new ZenleRex.TaxEngine2021.T1135XML.NonResidentTrustInterestRecordType[c];
                     int i = 0;
 
-                    if (MI("L4Type", 1) || HO("L4Type", "1"))
+                    if (HasAmountAndEntry("L4Type", 1) || HasCheckedEntry("L4Type", "1"))
                         foreignPropertyDetailedData.NonResidentTrustInterest.NonResidentTrustInterestRecord[i++] = QI(T1135Row, "1");
-                    if (MI("L4Type", 2) || HO("L4Type", "2"))
+                    if (HasAmountAndEntry("L4Type", 2) || HasCheckedEntry("L4Type", "2"))
                         foreignPropertyDetailedData.NonResidentTrustInterest.NonResidentTrustInterestRecord[i++] = QI(T1135Row, "2");
-                    if (MI("L4Type", 3) || HO("L4Type", "3"))
+                    if (HasAmountAndEntry("L4Type", 3) || HasCheckedEntry("L4Type", "3"))
                         foreignPropertyDetailedData.NonResidentTrustInterest.NonResidentTrustInterestRecord[i++] = QI(T1135Row, "3");
-                    if (MI("L4Type", 4) || HO("L4Type", "4"))
+                    if (HasAmountAndEntry("L4Type", 4) || HasCheckedEntry("L4Type", "4"))
                         foreignPropertyDetailedData.NonResidentTrustInterest.NonResidentTrustInterestRecord[i++] = QI(T1135Row, "4");
 
                     if (T1135Row.L4Att == 1)
@@ -393,19 +393,19 @@ namespace ZenleRex.TaxEngine2021
                 if (c > 0)
                 {
                     foreignPropertyDetailedData.ForeignRealProperty = new ZenleRex.TaxEngine2021.T1135XML.ForeignRealPropertyType();
-                    foreignPropertyDetailedData.ForeignRealProperty.ForeignRealPropertyTotalYearEndCostAmount = RI(T1135Row.L5_4_5);
-                    foreignPropertyDetailedData.ForeignRealProperty.ForeignRealPropertyTotalIncomeAmount = RI(T1135Row.L5_5_5);
-                    foreignPropertyDetailedData.ForeignRealProperty.ForeignRealPropertyTotalDispositionGainLossAmount = RI(T1135Row.L5_6_5);
+                    foreignPropertyDetailedData.ForeignRealProperty.ForeignRealPropertyTotalYearEndCostAmount = RoundToIntegerString(T1135Row.L5_4_5);
+                    foreignPropertyDetailedData.ForeignRealProperty.ForeignRealPropertyTotalIncomeAmount = RoundToIntegerString(T1135Row.L5_5_5);
+                    foreignPropertyDetailedData.ForeignRealProperty.ForeignRealPropertyTotalDispositionGainLossAmount = RoundToIntegerString(T1135Row.L5_6_5);
                     foreignPropertyDetailedData.ForeignRealProperty.ForeignRealPropertyRecord = new ZenleRex.TaxEngine2021.T1135XML.ForeignRealPropertyRecordType[c];
                     int i = 0;
 
-                    if (MI("L5Type", 1) || HO("L5Type", "1"))
+                    if (HasAmountAndEntry("L5Type", 1) || HasCheckedEntry("L5Type", "1"))
                         foreignPropertyDetailedData.ForeignRealProperty.ForeignRealPropertyRecord[i++] = UI(T1135Row, "1");
-                    if (MI("L5Type", 2) || HO("L5Type", "2"))
+                    if (HasAmountAndEntry("L5Type", 2) || HasCheckedEntry("L5Type", "2"))
                         foreignPropertyDetailedData.ForeignRealProperty.ForeignRealPropertyRecord[i++] = UI(T1135Row, "2");
-                    if (MI("L5Type", 3) || HO("L5Type", "3"))
+                    if (HasAmountAndEntry("L5Type", 3) || HasCheckedEntry("L5Type", "3"))
                         foreignPropertyDetailedData.ForeignRealProperty.ForeignRealPropertyRecord[i++] = UI(T1135Row, "3");
-                    if (MI("L5Type", 4) || HO("L5Type", "4"))
+                    if (HasAmountAndEntry("L5Type", 4) || HasCheckedEntry("L5Type", "4"))
                         foreignPropertyDetailedData.ForeignRealProperty.ForeignRealPropertyRecord[i++] = UI(T1135Row, "4");
 
                     if (T1135Row.L5Att == 1)
@@ -428,19 +428,19 @@ namespace ZenleRex.TaxEngine2021
                 if (c > 0)
                 {
                     foreignPropertyDetailedData.OtherForeignProperty = new ZenleRex.TaxEngine2021.T1135XML.OtherForeignPropertyType();
-                    foreignPropertyDetailedData.OtherForeignProperty.OtherForeignPropertyTotalYearEndCostAmount = RI(T1135Row.L6_4_5);
-                    foreignPropertyDetailedData.OtherForeignProperty.OtherForeignPropertyTotalIncomeAmount = RI(T1135Row.L6_5_5);
-                    foreignPropertyDetailedData.OtherForeignProperty.OtherForeignPropertyTotalDispositionGainLossAmount = RI(T1135Row.L6_6_5);
+                    foreignPropertyDetailedData.OtherForeignProperty.OtherForeignPropertyTotalYearEndCostAmount = RoundToIntegerString(T1135Row.L6_4_5);
+                    foreignPropertyDetailedData.OtherForeignProperty.OtherForeignPropertyTotalIncomeAmount = RoundToIntegerString(T1135Row.L6_5_5);
+                    foreignPropertyDetailedData.OtherForeignProperty.OtherForeignPropertyTotalDispositionGainLossAmount = RoundToIntegerString(T1135Row.L6_6_5);
                     foreignPropertyDetailedData.OtherForeignProperty.OtherForeignPropertyRecord = new ZenleRex.TaxEngine2021.T1135XML.OtherForeignPropertyRecordType[c];
                     int i = 0;
 
-                    if (MI("L6Type", 1) || HO("L6Type", "1"))
+                    if (HasAmountAndEntry("L6Type", 1) || HasCheckedEntry("L6Type", "1"))
                         foreignPropertyDetailedData.OtherForeignProperty.OtherForeignPropertyRecord[i++] = AI(T1135Row, "1");
-                    if (MI("L6Type", 2) || HO("L6Type", "2"))
+                    if (HasAmountAndEntry("L6Type", 2) || HasCheckedEntry("L6Type", "2"))
                         foreignPropertyDetailedData.OtherForeignProperty.OtherForeignPropertyRecord[i++] = AI(T1135Row, "2");
-                    if (MI("L6Type", 3) || HO("L6Type", "3"))
+                    if (HasAmountAndEntry("L6Type", 3) || HasCheckedEntry("L6Type", "3"))
                         foreignPropertyDetailedData.OtherForeignProperty.OtherForeignPropertyRecord[i++] = AI(T1135Row, "3");
-                    if (MI("L6Type", 4) || HO("L6Type", "4"))
+                    if (HasAmountAndEntry("L6Type", 4) || HasCheckedEntry("L6Type", "4"))
                         foreignPropertyDetailedData.OtherForeignProperty.OtherForeignPropertyRecord[i++] = AI(T1135Row, "4");
 
                     if (T1135Row.L6Att == 1)
@@ -462,19 +462,19 @@ namespace ZenleRex.TaxEngine2021
                 if (c > 0)
                 {
                     foreignPropertyDetailedData.CanadianHeldForeignProperty = new ZenleRex.TaxEngine2021.T1135XML.CanadianHeldForeignPropertyType();
-                    foreignPropertyDetailedData.CanadianHeldForeignProperty.CanadianHeldForeignPropertyTotalYearEndFairMarketValueAmount = RI(T1135Row.L7_4_5);
-                    foreignPropertyDetailedData.CanadianHeldForeignProperty.CanadianHeldForeignPropertyTotalIncomeAmount = RI(T1135Row.L7_5_5);
-                    foreignPropertyDetailedData.CanadianHeldForeignProperty.CanadianHeldForeignPropertyTotalDispositionGainLossAmount = RI(T1135Row.L7_6_5);
+                    foreignPropertyDetailedData.CanadianHeldForeignProperty.CanadianHeldForeignPropertyTotalYearEndFairMarketValueAmount = RoundToIntegerString(T1135Row.L7_4_5);
+                    foreignPropertyDetailedData.CanadianHeldForeignProperty.CanadianHeldForeignPropertyTotalIncomeAmount = RoundToIntegerString(T1135Row.L7_5_5);
+                    foreignPropertyDetailedData.CanadianHeldForeignProperty.CanadianHeldForeignPropertyTotalDispositionGainLossAmount = RoundToIntegerString(T1135Row.L7_6_5);
                     foreignPropertyDetailedData.CanadianHeldForeignProperty.CanadianHeldForeignPropertyRecord = new ZenleRex.TaxEngine2021.T1135XML.CanadianHeldForeignPropertyRecordType[c];
                     int i = 0;
 
-                    if (MI("L7Type", 1) || HO("L7Type", "1"))
+                    if (HasAmountAndEntry("L7Type", 1) || HasCheckedEntry("L7Type", "1"))
                         foreignPropertyDetailedData.CanadianHeldForeignProperty.CanadianHeldForeignPropertyRecord[i++] = XI(T1135Row, "1");
-                    if (MI("L7Type", 2) || HO("L7Type", "2"))
+                    if (HasAmountAndEntry("L7Type", 2) || HasCheckedEntry("L7Type", "2"))
                         foreignPropertyDetailedData.CanadianHeldForeignProperty.CanadianHeldForeignPropertyRecord[i++] = XI(T1135Row, "2");
-                    if (MI("L7Type", 3) || HO("L7Type", "3"))
+                    if (HasAmountAndEntry("L7Type", 3) || HasCheckedEntry("L7Type", "3"))
                         foreignPropertyDetailedData.CanadianHeldForeignProperty.CanadianHeldForeignPropertyRecord[i++] = XI(T1135Row, "3");
-                    if (MI("L7Type", 4) || HO("L7Type", "4"))
+                    if (HasAmountAndEntry("L7Type", 4) || HasCheckedEntry("L7Type", "4"))
                         foreignPropertyDetailedData.CanadianHeldForeignProperty.CanadianHeldForeignPropertyRecord[i++] = XI(T1135Row, "4");
 
                     if (T1135Row.L7Att == 1)

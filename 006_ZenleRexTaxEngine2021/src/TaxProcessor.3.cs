@@ -475,7 +475,7 @@ namespace ZenleRex.TaxEngine2021 {
       else
         dProratFactor = ProrateFactor;
 
-      ProcessLine28 ();
+      CalcFederalWorksheet ();
       ProcessLine30 ();
 
       // New immigrants use the residence factor. Everyone else uses the bankruptcy factor, which
@@ -491,11 +491,11 @@ namespace ZenleRex.TaxEngine2021 {
       douTaxableScholarship += GetMultiValue (Data.T4, Data.T4.Line17Column);
       if (CS) {
         ProcessSchedule10 ();
-        ProcessFormULine(true);
+        KRR(true);
       }
       else {
         CalcSchedule2 ();
-        ProcessFormULine(false);
+        KRR(false);
       }
 
       // Adoption expenses are recomputed unless a married filer has checked the override. On
