@@ -51,4 +51,10 @@ namespace ZenleRex.TaxEngine2021
             }
         }
     }
+
+    /// <summary>The T777 fields written to the bar code, named by their line.</summary>
+    public enum EBarcodeField
+    {
+        L1770, L1776, L1777, L8810, L8862, L8910, L9131, L9200, L9270
+    }
 }
