@@ -57,4 +57,63 @@ namespace ZenleRex.TaxEngine2021
     {
         L1770, L1776, L1777, L8810, L8862, L8910, L9131, L9200, L9270
     }
+
+    /// <summary>The bar code's hidden literals; by the reader convention each reads as its id.</summary>
+    public static class LITERAL
+    {
+        public const string _098 = "098";
+        public const string _221 = "221";
+        public const string _474 = "474";
+        public const string _560 = "560";
+        public const string _573 = "573";
+        public const string _586 = "586";
+        public const string _592 = "592";
+        public const string _619 = "619";
+        public const string _638 = "638";
+        public const string _653 = "653";
+        public const string _672 = "672";
+        public const string _695 = "695";
+        public const string _716 = "716";
+        public const string _738 = "738";
+        public const string _744 = "744";
+        public const string _749 = "749";
+        public const string _767 = "767";
+        public const string _768 = "768";
+        public const string _787 = "787";
+        public const string _796 = "796";
+        public const string _798 = "798";
+        public const string _802 = "802";
+        public const string _805 = "805";
+        public const string _806 = "806";
+        public const string _808 = "808";
+        public const string _812 = "812";
+        public const string _823 = "823";
+        public const string _825 = "825";
+        public const string _841 = "841";
+        public const string _842 = "842";
+        public const string _845 = "845";
+        public const string _870 = "870";
+        public const string _877 = "877";
+        public const string _883 = "883";
+        public const string _913 = "913";
+        public const string _923 = "923";
+        public const string _933 = "933";
+        public const string _946 = "946";
+        public const string _953 = "953";
+        public const string _1082 = "1082";
+        public const string _2859 = "2859";
+        public const string _2891 = "2891";
+        public const string _2905 = "2905";
+        public const string _2914 = "2914";
+        public const string _2932 = "2932";
+        public const string _2947 = "2947";
+        public const string _2962 = "2962";
+        public const string _3007 = "3007";
+        public const string _3018 = "3018";
+        public const string _3029 = "3029";
+        public const string _3042 = "3042";
+        public const string _3055 = "3055";
+        public const string _98888888 = "98888888";
+        public const string _FREETAX = "FREETAX";
+    }
 }

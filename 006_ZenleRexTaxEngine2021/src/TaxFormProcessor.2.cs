@@ -4,6 +4,7 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Collections.Specialized;
 using System.Data;
+using static ZenleRex.TaxEngine2021.LITERAL;
 
 namespace ZenleRex.TaxEngine2021
 {
