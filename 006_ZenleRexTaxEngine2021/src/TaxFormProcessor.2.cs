@@ -1035,37 +1035,37 @@ namespace ZenleRex.TaxEngine2021
 
                     // Each line must be complete and its table must pass the check with the stated
                     // column number; the label in each message names the line.
-                    if (!CO(L2001) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT1, 3))
+                    if (!ValidateSectionEntries(L2001) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT1, 3))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1135_B_IncompleteLine, TaxConst.S_YES));
                     }
 
-                    if (!CO(L2002) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT2, 4))
+                    if (!ValidateSectionEntries(L2002) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT2, 4))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1135_B_IncompleteLine, TaxConst.S_NO));
                     }
 
-                    if (!CO(L2004) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT3, 4))
+                    if (!ValidateSectionEntries(L2004) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT3, 4))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1135_B_IncompleteLine, TaxConst.S_DIVORCED));
                     }
 
-                    if (!CO(L2009) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT4, 5))
+                    if (!ValidateSectionEntries(L2009) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT4, 5))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1135_B_IncompleteLine, "5" ));
                     }
 
-                    if (!CO(L2010) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT5, 4))
+                    if (!ValidateSectionEntries(L2010) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT5, 4))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1135_B_IncompleteLine, "6" ));
                     }
 
-                    if (!CO(L2011) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT6, 4))
+                    if (!ValidateSectionEntries(L2011) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT6, 4))
                     {
                         errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1135_B_IncompleteLine, "7" ));
                     }
 
-                    if (!CO(L2012) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT7, 4))
+                    if (!ValidateSectionEntries(L2012) || !ValidateTableRows((DataTable)engMgr.DataCache.T1135_AT7, 4))
                     {
                         int result = errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1135_B_IncompleteLine, "8" ));
                     }
