@@ -14,7 +14,7 @@ namespace ZenleRex.TaxEngine2021
         private bool m_ConsultUser = false;
         private bool m_isAddByMe;
 
-        private TaxQCDataRep m_oOldTaxQCDataRep;
+        private TaxQCDataRep JF;
         private bool m_IsStateChanged;
 
         private TaxQCDataRep.TP_DRow YF;
@@ -87,7 +87,7 @@ namespace ZenleRex.TaxEngine2021
             }
 
             // No earlier data is attached and no change is recorded at construction.
-            this.m_oOldTaxQCDataRep = null;
+            this.JF = null;
             this.m_IsStateChanged = false;
         }
 
@@ -621,10 +621,10 @@ private static double consultH304_HDBed1 = 60135;
         private void InitTP1029_BF()
         {
             TaxQCDataRep.TP1029_BFRow TP1029_BFRowOld = (TaxQCDataRep.TP1029_BFRow)this.KF.TP1029_BF.Rows[0];
-            // This reads m_oOldTaxQCDataRep, which the constructor leaves null, so it must be
+            // This reads JF, which the constructor leaves null, so it must be
             // assigned before this method is called. A null Line23 in that data leaves the current
             // Line23 unchanged.
-            TaxQCDataRep.TP1029_BFRow TP1029_BFRowNew = (TaxQCDataRep.TP1029_BFRow)this.m_oOldTaxQCDataRep.TP1029_BF.Rows[0];
+            TaxQCDataRep.TP1029_BFRow TP1029_BFRowNew = (TaxQCDataRep.TP1029_BFRow)this.JF.TP1029_BF.Rows[0];
             if (!TP1029_BFRowNew.IsLine23Null())
                 TP1029_BFRowOld.Line23 = TP1029_BFRowNew.Line23;
         }
