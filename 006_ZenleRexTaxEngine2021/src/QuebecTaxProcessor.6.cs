@@ -383,7 +383,7 @@ namespace ZenleRex.TaxEngine2021
                 }
 
                 // These adjustments change values that are read by the SQR passes below, so they
-                // must run before SQR(netfileDs.Imponet).
+                // must run before WriteMappedFields(netfileDs.Imponet).
                 if (NzeroDol(userNetIncome.Line221) || NzeroDol(userNetIncome.Line232))
                 {
                     if (GetValue(global::A.MU.R(6163), global::A.MU.R(1878)) == 1)
@@ -423,15 +423,15 @@ namespace ZenleRex.TaxEngine2021
                     SetValue(global::A.MU.R(6163), global::A.MU.R(1878), 0);
                 }
 
-                SQR(netfileDs.Imponet, fedTable, doc);
+                WriteMappedFields(netfileDs.Imponet, fedTable, doc);
                 if (IsChecked(global::A.MU.R(20893), global::A.MU.R(4035)))
                 {
-                    SQR(netfileDs.LM3M, fedTable, doc);
+                    WriteMappedFields(netfileDs.LM3M, fedTable, doc);
                 }
 
                 if (RequireSA)
                 {
-                    SQR(netfileDs.AnnexeA, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeA, fedTable, doc);
                     int tCount = 0;
                     foreach (TaxQCDataRep.TP_A_DRow row in KF.TP_A_D.Rows)
                     {
@@ -518,7 +518,7 @@ namespace ZenleRex.TaxEngine2021
 
                 if (RequireSB)
                 {
-                    SQR(netfileDs.AnnexeB, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeB, fedTable, doc);
                 }
                 else if (!skipExclusions)
                 {
@@ -527,7 +527,7 @@ namespace ZenleRex.TaxEngine2021
 
                 if (RequireSC)
                 {
-                    SQR(netfileDs.AnnexeC, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeC, fedTable, doc);
                 }
                 else if (!skipExclusions)
                 {
@@ -539,7 +539,7 @@ namespace ZenleRex.TaxEngine2021
                 if (RequireSE)
                 {
                     ClearT691_1_Fields();
-                    SQR(JGR(netfileDs.AnnexeE), fedTable, doc);
+                    WriteMappedFields(GetAnnexeETable(netfileDs.AnnexeE), fedTable, doc);
                 }
                 else if (!skipExclusions)
                 {
@@ -548,7 +548,7 @@ namespace ZenleRex.TaxEngine2021
 
                 if (RequireSD)
                 {
-                    SQR(netfileDs.AnnexeD, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeD, fedTable, doc);
                 }
                 else if (!skipExclusions)
                 {
@@ -557,7 +557,7 @@ namespace ZenleRex.TaxEngine2021
 
                 if (RequireSF)
                 {
-                    SQR(netfileDs.AnnexeF, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeF, fedTable, doc);
                 }
                 else if (!skipExclusions)
                 {
@@ -566,7 +566,7 @@ namespace ZenleRex.TaxEngine2021
 
 
                 if (RequireSG)                {
-                    SQR(netfileDs.AnnexeG, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeG, fedTable, doc);
                 }
                 else if (!skipExclusions)
                 {
@@ -575,7 +575,7 @@ namespace ZenleRex.TaxEngine2021
 
                 if (RequireSH)
                 {
-                    SQR(netfileDs.AnnexeH, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeH, fedTable, doc);
 
                     // The two counting passes must use exactly the same conditions as the fill
                     // blocks below. A count higher than the number of filled slots leaves null
@@ -1266,7 +1266,7 @@ namespace ZenleRex.TaxEngine2021
                 // true.
                 if (RequireSK)
                 {
-                    SQR(netfileDs.AnnexeK, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeK, fedTable, doc);
                     GER(doc);
                 }
                 else
@@ -1276,7 +1276,7 @@ namespace ZenleRex.TaxEngine2021
 
                 if (RequireSL)
                 {
-                    SQR(netfileDs.AnnexeL, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeL, fedTable, doc);
                 }
                 else if (!skipExclusions)
                 {
@@ -1285,7 +1285,7 @@ namespace ZenleRex.TaxEngine2021
 
                 if (RequireSM)
                 {
-                    SQR(netfileDs.AnnexeM, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeM, fedTable, doc);
                 }
                 else if (!skipExclusions)
                 {
@@ -1294,7 +1294,7 @@ namespace ZenleRex.TaxEngine2021
 
                 if (RequireSN)
                 {
-                    SQR(netfileDs.AnnexeN, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeN, fedTable, doc);
                 }
                 else if (!skipExclusions)
                 {
@@ -1303,12 +1303,12 @@ namespace ZenleRex.TaxEngine2021
 
                 if (RequireSJ)
                 {
-                    SQR(netfileDs.AnnexeJ, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeJ, fedTable, doc);
                     // The TPZ1029MD5 form is added when any of the three indices 0, 1 or 2
                     // requires it.
                     if (RequireTPZ1029MD5(0) || RequireTPZ1029MD5(1) || RequireTPZ1029MD5(2))
                     {
-                        SQR(netfileDs.TPZ1029MD5, fedTable, doc);
+                        WriteMappedFields(netfileDs.TPZ1029MD5, fedTable, doc);
                     }
                 }
                 else if (!skipExclusions)
@@ -1322,7 +1322,7 @@ namespace ZenleRex.TaxEngine2021
                 if (RequireSP_XML)
                 {
                     DER();                    
-                    SQR(netfileDs.AnnexeP, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeP, fedTable, doc);
                 }
                 else
                 {
@@ -1333,7 +1333,7 @@ namespace ZenleRex.TaxEngine2021
 
                 if (RequireSQ)
                 {
-                    SQR(netfileDs.AnnexeQ, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeQ, fedTable, doc);
                 }
                 else if (!skipExclusions)
                 {
@@ -1342,7 +1342,7 @@ namespace ZenleRex.TaxEngine2021
 
                 if (RequireSR)
                 {
-                    SQR(CER(netfileDs.AnnexeR), fedTable, doc);
+                    WriteMappedFields(FilterAnnexeR(netfileDs.AnnexeR), fedTable, doc);
                 }
                 else if (!skipExclusions)
                 {
@@ -1351,7 +1351,7 @@ namespace ZenleRex.TaxEngine2021
 
                 if (RequireSS)
                 {
-                    SQR(netfileDs.AnnexeS, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeS, fedTable, doc);
                     TaxQCDataRep.TP_SRow row = KF.TP_S.Rows[0] as TaxQCDataRep.TP_SRow;
 
                     // The four Line20 amounts are counted first so the array has one slot per
@@ -1445,7 +1445,7 @@ namespace ZenleRex.TaxEngine2021
 
                 if (RequireST)
                 {
-                    SQR(RWR(netfileDs.AnnexeT), fedTable, doc);
+                    WriteMappedFields(RWR(netfileDs.AnnexeT), fedTable, doc);
 
                     // The exam-fees block is created only when Line68 is non-zero. AddNode adds
                     // the amount before the names and relationship are set.
@@ -1465,17 +1465,17 @@ namespace ZenleRex.TaxEngine2021
 
                 if (RequireLM53)
                 {
-                    SQR(netfileDs.LM53, fedTable, doc);
+                    WriteMappedFields(netfileDs.LM53, fedTable, doc);
                 }
 
                 if (RequireSV)
                 {
-                    SQR(netfileDs.AnnexeV, fedTable, doc);
+                    WriteMappedFields(netfileDs.AnnexeV, fedTable, doc);
                 }
 
                 if (RequireTP232_1)
                 {
-                    SQR(netfileDs.TP232_1, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP232_1, fedTable, doc);
                 }
 
                 if (RequireTP59S)
@@ -1486,23 +1486,23 @@ namespace ZenleRex.TaxEngine2021
                     // always follows it.
                     if (Nzero(var.L9939))
                     {
-                        SQR(netfileDs.TP59S_1, fedTable, doc);
+                        WriteMappedFields(netfileDs.TP59S_1, fedTable, doc);
                     }
                     else
                     {
-                        SQR(netfileDs.TP59S, fedTable, doc);
+                        WriteMappedFields(netfileDs.TP59S, fedTable, doc);
                     }
                         
                     // MUR with the same index runs before each TP64_3 pass so that the pass reads
                     // the data for that index.
                     MUR(0);
 
-                    SQR(netfileDs.TP64_3, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP64_3, fedTable, doc);
 
                     if (HasTP64_3(1, true))
                     {
                         MUR(1);
-                        SQR(netfileDs.TP64_3_2, fedTable, doc);
+                        WriteMappedFields(netfileDs.TP64_3_2, fedTable, doc);
 
                     }
 
@@ -1512,91 +1512,91 @@ namespace ZenleRex.TaxEngine2021
                 // has already written them.
                 if (RequireTP59(0))
                 {
-                    SQR(netfileDs.TP59, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP59, fedTable, doc);
                     MUR(0);
-                    SQR(netfileDs.TP64_3, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP64_3, fedTable, doc);
                 }
 
                 if (RequireTP59(1))
                 {
-                    SQR(netfileDs.TP59_2, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP59_2, fedTable, doc);
                     MUR(1);
-                    SQR(netfileDs.TP64_3_2, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP64_3_2, fedTable, doc);
                 }
 
                 if (RequireTP75_2)
                 {
-                    SQR(netfileDs.TP75_2, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP75_2, fedTable, doc);
                 }
 
                 if (RequireTP752_HA)
                 {
-                    SQR(netfileDs.TP752_HA, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP752_HA, fedTable, doc);
                 }
 
                 if (RequireTP776_1_ND)
                 {
-                    SQR(netfileDs.TP776_1_ND, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP776_1_ND, fedTable, doc);
                 }
 
                 if (RequireTP78)
                 {
-                    SQR(netfileDs.TP78, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP78, fedTable, doc);
                 }
 
                 if (RequireTP274)
                 {
-                    SQR(netfileDs.TP274, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP274, fedTable, doc);
                 }
 
                 if (RequireTP78_4)
                 {
-                    SQR(netfileDs.TP78_4, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP78_4, fedTable, doc);
                 }
 
                 // UAR, BSR and LSR run right after their own SQR pass and work on the form object
                 // itself, not on doc.
                 if (RequireTP1029_9(0))
                 {
-                    SQR(netfileDs.TP1029_9, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP1029_9, fedTable, doc);
                     UAR(decl.Formulaire_TP1D);
                 }
 
                 if (RequireTP1029_8_66_2)
                 {
-                    SQR(netfileDs.TP1029_8_66_2, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP1029_8_66_2, fedTable, doc);
                 }
 
                 if (TP1029_AN_A)
                 {
-                    SQR(netfileDs.TP1029_AN_A, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP1029_AN_A, fedTable, doc);
                 }
 
                 if (RequireTP1029_AE(0))
                 {
-                    SQR(netfileDs.TP1029_AE, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP1029_AE, fedTable, doc);
                     BSR(decl.Formulaire_TP1D);
                 }
 
                 if (RequireTP1029_AE(1))
                 {
-                    SQR(netfileDs.TP1029_AE2, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP1029_AE2, fedTable, doc);
                     LSR(decl.Formulaire_TP1D);
                 }
 
                 if (Nzero(GetValue(global::A.MU.R(17621), global::A.MU.R(16579))))
                 {
-                    SQR(netfileDs.TP1029_TM, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP1029_TM, fedTable, doc);
                 }
 
                 if (RequireTP1029_BF)
                 {
-                    SQR(netfileDs.TP1029_BF, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP1029_BF, fedTable, doc);
                 }
 
                 if (RequireTP776_42)
                 {
-                    SQR(netfileDs.TP776_42, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP776_42, fedTable, doc);
                 }
 
                 // TP752_PC is considered only when UserAge() is 60 or more.
@@ -1604,18 +1604,18 @@ namespace ZenleRex.TaxEngine2021
                 {
                     if (RequireTP752_PC)
                     {
-                        SQR(netfileDs.TP752_PC, fedTable, doc);
+                        WriteMappedFields(netfileDs.TP752_PC, fedTable, doc);
                     }   
                 }
  
                 if (RequireVD358)
                 {
-                    SQR(netfileDs.VD358, fedTable, doc);
+                    WriteMappedFields(netfileDs.VD358, fedTable, doc);
                 }
 
                 if (Nzero(DF.Line287_2))
                 {
-                    SQR(netfileDs.TP965_32, fedTable, doc);
+                    WriteMappedFields(netfileDs.TP965_32, fedTable, doc);
                 }
 
                 XQR(doc);
@@ -1702,9 +1702,9 @@ namespace ZenleRex.TaxEngine2021
                         engMgr.ExcludeTable(global::A.MU.R(17677));
                     }
                     
-                    SQR(netfileDs.Spouse, fedTable, doc);
+                    WriteMappedFields(netfileDs.Spouse, fedTable, doc);
 
-                    SQR(netfileDs.SpouseLnk, fedTable, doc);
+                    WriteMappedFields(netfileDs.SpouseLnk, fedTable, doc);
 
                     EER(doc);
                     // The Line51 amount is added after EER has run, so EER does not see this node.
@@ -1787,7 +1787,7 @@ namespace ZenleRex.TaxEngine2021
 
                 // AQR receives the progress object and runs after every section has been filled,
                 // just before the whole declaration is serialized.
-                AQR(decl.Formulaire_TP1D, progress);
+                AddSFDForms(decl.Formulaire_TP1D, progress);
 
                 // The fragments are removed from the serialized text before it is parsed again, so
                 // they never appear in the document that is validated or returned.
