@@ -1267,7 +1267,7 @@ namespace ZenleRex.TaxEngine2021
                 if (RequireSK)
                 {
                     WriteMappedFields(netfileDs.AnnexeK, fedTable, doc);
-                    GER(doc);
+                    UpdateTP_KTCBlank(doc);
                 }
                 else
                 {
@@ -1795,7 +1795,7 @@ namespace ZenleRex.TaxEngine2021
 
                 // CUR runs on the final document before validation, so anything it changes is what
                 // gets validated.
-                CUR(doc);
+                Process_ForkQuebec(doc);
                 
 
                 try

@@ -22,7 +22,7 @@ namespace ZenleRex.TaxEngine2021
         private TaxQCDataRep.TP_P1Row m_poP1Row;
         private TaxQCDataRep.TP_BRow BF;
         private TaxQCDataRep.TP_ERow MG;
-        private TaxQCDataRep.TP_KRow m_poKRow;
+        private TaxQCDataRep.TP_KRow RG;
         private TaxQCDataRep.TP_HRow m_poHRow;
         private TaxQCDataRep.TP776_42Row SG;
 
@@ -58,7 +58,7 @@ namespace ZenleRex.TaxEngine2021
             this.HF = this.KF.TP_T.Rows[this.rowId] as TaxQCDataRep.TP_TRow;
             this.CF = this.KF.TP_R.Rows[this.rowId] as TaxQCDataRep.TP_RRow;
             this.BF = this.KF.TP_B.Rows[this.rowId] as TaxQCDataRep.TP_BRow;
-            this.m_poKRow = this.KF.TP_K.Rows[this.rowId] as TaxQCDataRep.TP_KRow;
+            this.RG = this.KF.TP_K.Rows[this.rowId] as TaxQCDataRep.TP_KRow;
             this.MG = this.KF.TP_E.Rows[this.rowId] as TaxQCDataRep.TP_ERow;
             this.m_poHRow = this.KF.TP_H.Rows[this.rowId] as TaxQCDataRep.TP_HRow;
             this.SG = this.KF.TP776_42.Rows[this.rowId] as TaxQCDataRep.TP776_42Row;
