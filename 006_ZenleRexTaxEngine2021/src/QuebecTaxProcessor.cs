@@ -19,11 +19,11 @@ namespace ZenleRex.TaxEngine2021
 
         private TaxQCDataRep.TP_DRow YF;
         private TaxQCDataRep.TP_PRow OF;
-        private TaxQCDataRep.TP_P1Row m_poP1Row;
+        private TaxQCDataRep.TP_P1Row IF;
         private TaxQCDataRep.TP_BRow BF;
         private TaxQCDataRep.TP_ERow MG;
         private TaxQCDataRep.TP_KRow RG;
-        private TaxQCDataRep.TP_HRow m_poHRow;
+        private TaxQCDataRep.TP_HRow XG;
         private TaxQCDataRep.TP776_42Row SG;
 
         private DataTable m_T4Tb, QG, FG, GG, EG, m_RL1Tb, m_RL1Tb1, m_RL2Tb;
@@ -54,13 +54,13 @@ namespace ZenleRex.TaxEngine2021
             this.DF = this.KF.TP_D.Rows[this.rowId] as TaxQCDataRep.TP_DRow;
             this.PF = this.KF.TP_GR.Rows[this.rowId] as TaxQCDataRep.TP_GRRow;
             this.OF = this.KF.TP_P.Rows[this.rowId] as TaxQCDataRep.TP_PRow;
-            this.m_poP1Row = this.KF.TP_P1.Rows[this.rowId] as TaxQCDataRep.TP_P1Row;
+            this.IF = this.KF.TP_P1.Rows[this.rowId] as TaxQCDataRep.TP_P1Row;
             this.HF = this.KF.TP_T.Rows[this.rowId] as TaxQCDataRep.TP_TRow;
             this.CF = this.KF.TP_R.Rows[this.rowId] as TaxQCDataRep.TP_RRow;
             this.BF = this.KF.TP_B.Rows[this.rowId] as TaxQCDataRep.TP_BRow;
             this.RG = this.KF.TP_K.Rows[this.rowId] as TaxQCDataRep.TP_KRow;
             this.MG = this.KF.TP_E.Rows[this.rowId] as TaxQCDataRep.TP_ERow;
-            this.m_poHRow = this.KF.TP_H.Rows[this.rowId] as TaxQCDataRep.TP_HRow;
+            this.XG = this.KF.TP_H.Rows[this.rowId] as TaxQCDataRep.TP_HRow;
             this.SG = this.KF.TP776_42.Rows[this.rowId] as TaxQCDataRep.TP776_42Row;
 
             this.m_T4Tb = this.engMgr.DataCache.T4;
