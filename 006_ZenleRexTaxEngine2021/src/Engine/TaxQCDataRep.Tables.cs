@@ -1188,7 +1188,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line42Column => Columns["Line42"];
             public DataColumn Line52Column => Columns["Line52"];
         }
-        public class TP_PRow : TaxRow
+        public partial class TP_PRow : TaxRow
         {
             public TP_PRow(DataRowBuilder rb) : base(rb) { }
             public string Line50_1 { get => S(); set => Set(value); }
@@ -1273,7 +1273,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP_P1
         public TP_P1DataTable TP_P1 => (TP_P1DataTable)Tables["TP_P1"];
         public class TP_P1DataTable : TaxTable<TP_P1Row> { public TP_P1DataTable() : base("TP_P1", true) { } }
-        public class TP_P1Row : TaxRow
+        public partial class TP_P1Row : TaxRow
         {
             public TP_P1Row(DataRowBuilder rb) : base(rb) { }
             public double Line76_1_1 { get => D(); set => Set(value); }
@@ -1357,7 +1357,7 @@ namespace ZenleRex.TaxEngine2021
             public TP_BDataTable() : base("TP_B", true) { }
             public DataColumn Line14Column => Columns["Line14"];
         }
-        public class TP_BRow : TaxRow
+        public partial class TP_BRow : TaxRow
         {
             public TP_BRow(DataRowBuilder rb) : base(rb) { }
             public double Line14 { get => D(); set => Set(value); }
@@ -1369,7 +1369,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP_E
         public TP_EDataTable TP_E => (TP_EDataTable)Tables["TP_E"];
         public class TP_EDataTable : TaxTable<TP_ERow> { public TP_EDataTable() : base("TP_E", true) { } }
-        public class TP_ERow : TaxRow
+        public partial class TP_ERow : TaxRow
         {
             public TP_ERow(DataRowBuilder rb) : base(rb) { }
             public double Line30_1 { get => D(); set => Set(value); }
@@ -1378,7 +1378,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP_K
         public TP_KDataTable TP_K => (TP_KDataTable)Tables["TP_K"];
         public class TP_KDataTable : TaxTable<TP_KRow> { public TP_KDataTable() : base("TP_K", true) { } }
-        public class TP_KRow : TaxRow
+        public partial class TP_KRow : TaxRow
         {
             public TP_KRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -1386,7 +1386,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP_H
         public TP_HDataTable TP_H => (TP_HDataTable)Tables["TP_H"];
         public class TP_HDataTable : TaxTable<TP_HRow> { public TP_HDataTable() : base("TP_H", true) { } }
-        public class TP_HRow : TaxRow
+        public partial class TP_HRow : TaxRow
         {
             public TP_HRow(DataRowBuilder rb) : base(rb) { }
             public double Line268 { get => D(); set => Set(value); }
@@ -1405,7 +1405,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP776_42
         public TP776_42DataTable TP776_42 => (TP776_42DataTable)Tables["TP776_42"];
         public class TP776_42DataTable : TaxTable<TP776_42Row> { public TP776_42DataTable() : base("TP776_42", true) { } }
-        public class TP776_42Row : TaxRow
+        public partial class TP776_42Row : TaxRow
         {
             public TP776_42Row(DataRowBuilder rb) : base(rb) { }
         }
