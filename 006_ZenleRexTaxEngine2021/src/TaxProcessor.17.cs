@@ -217,7 +217,7 @@ namespace ZenleRex.TaxEngine2021
                }
             case "t5013supplementary":
                   {
-                  QRR();
+                  CalcForeignTaxCredit();
                      if (GU) break;
                   DL();
                   return;

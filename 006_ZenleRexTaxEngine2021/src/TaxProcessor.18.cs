@@ -149,7 +149,7 @@ namespace ZenleRex.TaxEngine2021
 						DL();
 						break;
 					case "frmRRSPandRPPDeductionLimit":
-						QRR();
+						CalcForeignTaxCredit();
 						DL();
 						break;
 					case "frmDisabilityTest":

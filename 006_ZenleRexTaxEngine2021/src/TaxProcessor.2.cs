@@ -709,7 +709,7 @@ namespace ZenleRex.TaxEngine2021
             unft.Line429 = Sub(unft.Line424_1, unft.Line428);
             unft.Tot1 = unft.Line429;
 
-            QRR();
+            CalcForeignTaxCredit();
 
             // Line405 takes the smaller of Line431 and Line433_2.
             unft.Line405 = unft.Line431 < unft.Line433_2 ? unft.Line431 : unft.Line433_2;
