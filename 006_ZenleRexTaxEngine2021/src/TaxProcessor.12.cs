@@ -130,7 +130,7 @@ namespace ZenleRex.TaxEngine2021
                 // included.
                 userNetIncome.Line232_2_1 = dr220.Sub11_1 + dr220.Sub11_2 + dr220.Sub11_3;
                 userNetIncome.Line232_2_2 = dr220.Sub12_1 + dr220.Sub12_2 + dr220.Sub12_3;
-                ARR(dr220, tmpFlags);  // again, flags are checked at certain points inside, no need to do it here
+                T2209_CalcT3(dr220, tmpFlags);  // again, flags are checked at certain points inside, no need to do it here
 
                 CalcT2209T4PSValue(dr220, tmpFlags);  // flags are checked inside
                 CalcT2209T5013Value(dr220, tmpFlags);  // flags are checked inside

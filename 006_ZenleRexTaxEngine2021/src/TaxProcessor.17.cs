@@ -128,7 +128,7 @@ namespace ZenleRex.TaxEngine2021
             case "rc529":
                   {
                      if (GU) break;
-                  GMR();
+                  CalcSchedule4();
                   YRR();
                   DL();
                   return;

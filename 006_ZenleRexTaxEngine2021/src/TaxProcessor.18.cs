@@ -88,7 +88,7 @@ namespace ZenleRex.TaxEngine2021
 						break;
 					case "frmIncomeMain":
 					case "frmTransfer4":
-						GMR();
+						CalcSchedule4();
 						YRR();
 						DL();
 						break;

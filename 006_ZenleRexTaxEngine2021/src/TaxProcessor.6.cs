@@ -50,7 +50,7 @@ namespace ZenleRex.TaxEngine2021
                 {
                     income.L11905 = income.Line119;
                 }
-                GMR();
+                CalcSchedule4();
                 income.Line120 = schedule4.Line120;
                 income.Line121 = schedule4.Line121;
                 income.Line122 = GetMultiValue(engMgr.DataCache.T5013, global::A.MU.R(8744));

@@ -168,7 +168,7 @@ namespace ZenleRex.TaxEngine2021
 			int totalMonths = 12;
 			bool otherFlag = false;
 			int cppMonths = -1;
-			int grrMonths = GRR(false, isQuebecResident, out hasMonthChange, out maxAmount, out totalMonths, out otherFlag, out cppMonths);
+			int grrMonths = CalcOasCppMonths(false, isQuebecResident, out hasMonthChange, out maxAmount, out totalMonths, out otherFlag, out cppMonths);
 			rc381.LineA = 12;
 			rc381.LineB = 12;
 			int contributionMonths = 12;
