@@ -749,7 +749,7 @@ namespace ZenleRex.TaxEngine2021
 				double Y_h = userIncome.Line150 - J;
 				RW2.Line234=Y_h<0? 0:Y_h ;
                 
-                XMR();
+                CalcSocialBenefitsRepayment();
                 RW2.Line235 = GetValue(engMgr.DataCache.UserFedWorkSheet, Data.UserFedWorkSheet.Line235_31Column);
 				double Y_o=RW2.Line234-RW2.Line235;
 				RW2.Line236=Y_o<0? 0:Y_o;
