@@ -102,7 +102,7 @@ namespace ZenleRex.TaxEngine2021
         const double _userBaseValue = 79845;
 
         protected static double FWSLine301_1 = 7713.0;
-        static double s1L301ThreshMin = 38893.0;
+        static double MS = 38893.0;
         static double RS = 24604.0;
         const double SS = 7368.0;
         const double AS = 7348.0;
@@ -144,7 +144,7 @@ namespace ZenleRex.TaxEngine2021
 
         #region Members
         private int _returnId;
-        private bool _isFirstPass;
+        private bool CA;
         private string HS;
         private bool CS;
         private bool GU;
@@ -196,7 +196,7 @@ namespace ZenleRex.TaxEngine2021
         public TaxProcessor(TaxEngineManager currentEngineMgr, int returnId)
             : base(currentEngineMgr)
         {
-            _isFirstPass = true;
+            CA = true;
             GU = false;
             LS = -1;
             IS = true;
