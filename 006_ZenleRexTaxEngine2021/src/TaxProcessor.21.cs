@@ -2,6 +2,9 @@ namespace ZenleRex.TaxEngine2021
 {
     public abstract partial class TaxProcessor : T5013ProcessorBase
     {
+        /// <summary>The 2021 top federal rate, at which T1206 taxes split income.</summary>
+        const double TU = 0.33;
+
         /// <summary>
         /// Routes a change raised by the engine manager: form ids ("frm...") go to ProcessForm, table
         /// names to ProcessChange.
