@@ -116,4 +116,10 @@ namespace ZenleRex.TaxEngine2021
         public const string _98888888 = "98888888";
         public const string _FREETAX = "FREETAX";
     }
+
+    public abstract partial class TaxFormProcessor
+    {
+        /// <summary>Separators of the filing texts: line end, the apartment/street slash and a space.</summary>
+        protected const string CrLf = "\r\n", SLASH = "/", CONST_WHITESPACE = " ";
+    }
 }
