@@ -109,11 +109,11 @@ namespace ZenleRex.Tests
         public void UpdatesFieldsFromTheReturnAndResetsThem()
         {
             TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
-            data.DataCache.Tables.Add("T1").Columns.Add("L150", typeof(double));
-            data.SetData("T1", "L150", 0, 1234.5);
+            data.DataCache.Tables.Add("T1Test").Columns.Add("L150", typeof(double));
+            data.SetData("T1Test", "L150", 0, 1234.5);
             Page page = MakePage();
             TSX comb = (TSX)page[1];
-            comb.OL = "T1";
+            comb.OL = "T1Test";
             comb.PL = "L150";
             page.UpdateFields(data);
             Assert.Equal(1234.5, comb.ZK);

@@ -8,7 +8,7 @@ namespace ZenleRex.TaxEngine2021
         public UserInfoDataTable UserInfo => (UserInfoDataTable)Tables["UserInfo"];
         public class UserInfoDataTable : TaxTable<UserInfoRow>
         {
-            public UserInfoDataTable() : base("UserInfo", true) { }
+            public UserInfoDataTable() : base("UserInfo", true, "13887", "14453", "14474", "14495", "14518", "15386", "IsNetIncome", "LinkWithSelfEmployment", "MarriageSupport", "MiddleName", "MyNold", "NoSign", "UserAddress") { }
             public DataColumn SpouceUCCRColumn => Columns["SpouceUCCR"];
             public DataColumn SpouceRDSPRColumn => Columns["SpouceRDSPR"];
             public DataColumn SpouceUCCBColumn => Columns["SpouceUCCB"];
@@ -126,7 +126,7 @@ namespace ZenleRex.TaxEngine2021
         public DependantDataTable Dependant => (DependantDataTable)Tables["Dependant"];
         public class DependantDataTable : TaxTable<DependantRow>
         {
-            public DependantDataTable() : base("Dependant", false) { }
+            public DependantDataTable() : base("Dependant", false, "5805") { }
             public DataColumn fnameColumn => Columns["fname"];
             public DataColumn lnameColumn => Columns["lname"];
             public DataColumn dobColumn => Columns["dob"];
@@ -274,7 +274,7 @@ namespace ZenleRex.TaxEngine2021
         public P428DataTable P428 => (P428DataTable)Tables["P428"];
         public class P428DataTable : TaxTable<P428Row>
         {
-            public P428DataTable() : base("P428", true) { }
+            public P428DataTable() : base("P428", true, "L3_3", "Line") { }
             public DataColumn Line26Column => Columns["Line26"];
             public DataColumn Line27Column => Columns["Line27"];
             public DataColumn Line25Column => Columns["Line25"];
@@ -499,7 +499,7 @@ namespace ZenleRex.TaxEngine2021
         public T5013DataTable T5013 => (T5013DataTable)Tables["T5013"];
         public class T5013DataTable : TaxTable<T5013Row>
         {
-            public T5013DataTable() : base("T5013", false) { }
+            public T5013DataTable() : base("T5013", false, "8744", "L5006", "MBAL", "box117Amount") { }
             public DataColumn Line26Column => Columns["Line26"];
             public DataColumn Line23Column => Columns["Line23"];
             public DataColumn Line39Column => Columns["Line39"];
@@ -739,7 +739,7 @@ namespace ZenleRex.TaxEngine2021
         public UserNetIncomeDataTable UserNetIncome => (UserNetIncomeDataTable)Tables["UserNetIncome"];
         public class UserNetIncomeDataTable : TaxTable<UserNetIncomeRow>
         {
-            public UserNetIncomeDataTable() : base("UserNetIncome", true) { }
+            public UserNetIncomeDataTable() : base("UserNetIncome", true, "10518", "4150", "4160", "7037", "7052", "L236_1") { }
             public DataColumn Line236Column => Columns["Line236"];
             public DataColumn Line205Column => Columns["Line205"];
         }
@@ -804,7 +804,7 @@ namespace ZenleRex.TaxEngine2021
         public UserIncomeDataTable UserIncome => (UserIncomeDataTable)Tables["UserIncome"];
         public class UserIncomeDataTable : TaxTable<UserIncomeRow>
         {
-            public UserIncomeDataTable() : base("UserIncome", true) { }
+            public UserIncomeDataTable() : base("UserIncome", true, "14644", "6995", "RC") { }
             public DataColumn Line117Column => Columns["Line117"];
             public DataColumn Line125Column => Columns["Line125"];
             public DataColumn Line104Column => Columns["Line104"];
@@ -1039,7 +1039,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region NETFILE
         public NETFILEDataTable NETFILE => (NETFILEDataTable)Tables["NETFILE"];
-        public class NETFILEDataTable : TaxTable<NETFILERow> { public NETFILEDataTable() : base("NETFILE", true) { } }
+        public class NETFILEDataTable : TaxTable<NETFILERow> { public NETFILEDataTable() : base("NETFILE", true, "A5367", "Line260TOSI") { } }
         public class NETFILERow : TaxRow
         {
             public NETFILERow(DataRowBuilder rb) : base(rb) { }
@@ -1152,7 +1152,7 @@ namespace ZenleRex.TaxEngine2021
         public UserFedWorkSheetDataTable UserFedWorkSheet => (UserFedWorkSheetDataTable)Tables["UserFedWorkSheet"];
         public class UserFedWorkSheetDataTable : TaxTable<UserFedWorkSheetRow>
         {
-            public UserFedWorkSheetDataTable() : base("UserFedWorkSheet", true) { }
+            public UserFedWorkSheetDataTable() : base("UserFedWorkSheet", true, "17534", "17644", "17649", "6084", "8816", "8835", "S23", "customPayLine452") { }
             public DataColumn Line316Column => Columns["Line316"];
             public DataColumn Line316_7Column => Columns["Line316_7"];
             public DataColumn Line235_31Column => Columns["Line235_31"];
@@ -1303,7 +1303,7 @@ namespace ZenleRex.TaxEngine2021
         public UserFederalTaxDataTable UserFederalTax => (UserFederalTaxDataTable)Tables["UserFederalTax"];
         public class UserFederalTaxDataTable : TaxTable<UserFederalTaxRow>
         {
-            public UserFederalTaxDataTable() : base("UserFederalTax", true) { }
+            public UserFederalTaxDataTable() : base("UserFederalTax", true, "15028") { }
             public DataColumn Line316Column => Columns["Line316"];
             public DataColumn Line330_TPColumn => Columns["Line330_TP"];
             public DataColumn Line330_TFColumn => Columns["Line330_TF"];
@@ -1432,7 +1432,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region UserTaxableIncome
         public UserTaxableIncomeDataTable UserTaxableIncome => (UserTaxableIncomeDataTable)Tables["UserTaxableIncome"];
-        public class UserTaxableIncomeDataTable : TaxTable<UserTaxableIncomeRow> { public UserTaxableIncomeDataTable() : base("UserTaxableIncome", true) { } }
+        public class UserTaxableIncomeDataTable : TaxTable<UserTaxableIncomeRow> { public UserTaxableIncomeDataTable() : base("UserTaxableIncome", true, "6771") { } }
         public class UserTaxableIncomeRow : TaxRow
         {
             public UserTaxableIncomeRow(DataRowBuilder rb) : base(rb) { }
@@ -1503,7 +1503,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region SequenceNumb
         public SequenceNumbDataTable SequenceNumb => (SequenceNumbDataTable)Tables["SequenceNumb"];
-        public class SequenceNumbDataTable : TaxTable<SequenceNumbRow> { public SequenceNumbDataTable() : base("SequenceNumb", true) { } }
+        public class SequenceNumbDataTable : TaxTable<SequenceNumbRow> { public SequenceNumbDataTable() : base("SequenceNumb", true, "10457", "10859", "10876", "10899") { } }
         public class SequenceNumbRow : TaxRow
         {
             public SequenceNumbRow(DataRowBuilder rb) : base(rb) { }
@@ -1557,7 +1557,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region UserTaxResult
         public UserTaxResultDataTable UserTaxResult => (UserTaxResultDataTable)Tables["UserTaxResult"];
-        public class UserTaxResultDataTable : TaxTable<UserTaxResultRow> { public UserTaxResultDataTable() : base("UserTaxResult", true) { } }
+        public class UserTaxResultDataTable : TaxTable<UserTaxResultRow> { public UserTaxResultDataTable() : base("UserTaxResult", true, "L453A") { } }
         public class UserTaxResultRow : TaxRow
         {
             public UserTaxResultRow(DataRowBuilder rb) : base(rb) { }
@@ -1639,7 +1639,7 @@ namespace ZenleRex.TaxEngine2021
         public UserSchedule11DataTable UserSchedule11 => (UserSchedule11DataTable)Tables["UserSchedule11"];
         public class UserSchedule11DataTable : TaxTable<UserSchedule11Row>
         {
-            public UserSchedule11DataTable() : base("UserSchedule11", true) { }
+            public UserSchedule11DataTable() : base("UserSchedule11", true, "3823", "6664") { }
             public DataColumn Line3Column => Columns["Line3"];
             public DataColumn Line10Column => Columns["Line10"];
             public DataColumn Line11Column => Columns["Line11"];
@@ -1713,7 +1713,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region T1163P1
         public T1163P1DataTable T1163P1 => (T1163P1DataTable)Tables["T1163P1"];
-        public class T1163P1DataTable : TaxTable<T1163P1Row> { public T1163P1DataTable() : base("T1163P1", true) { } }
+        public class T1163P1DataTable : TaxTable<T1163P1Row> { public T1163P1DataTable() : base("T1163P1", true, "14541", "14567", "T1163L5A74", "T1A21", "T1A42") { } }
         public class T1163P1Row : TaxRow
         {
             public T1163P1Row(DataRowBuilder rb) : base(rb) { }
@@ -1776,7 +1776,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region T1163P2
         public T1163P2DataTable T1163P2 => (T1163P2DataTable)Tables["T1163P2"];
-        public class T1163P2DataTable : TaxTable<T1163P2Row> { public T1163P2DataTable() : base("T1163P2", true) { } }
+        public class T1163P2DataTable : TaxTable<T1163P2Row> { public T1163P2DataTable() : base("T1163P2", true, "pstats") { } }
         public class T1163P2Row : TaxRow
         {
             public T1163P2Row(DataRowBuilder rb) : base(rb) { }
@@ -1804,7 +1804,7 @@ namespace ZenleRex.TaxEngine2021
         public T1163P3DataTable T1163P3 => (T1163P3DataTable)Tables["T1163P3"];
         public class T1163P3DataTable : TaxTable<T1163P3Row>
         {
-            public T1163P3DataTable() : base("T1163P3", true) { }
+            public T1163P3DataTable() : base("T1163P3", true, "COSTA_", "pstats") { }
             public DataColumn LineHColumn => Columns["LineH"];
             public DataColumn LineJColumn => Columns["LineJ"];
             public DataColumn LineAColumn => Columns["LineA"];
@@ -1885,7 +1885,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region T1175P1
         public T1175P1DataTable T1175P1 => (T1175P1DataTable)Tables["T1175P1"];
-        public class T1175P1DataTable : TaxTable<T1175P1Row> { public T1175P1DataTable() : base("T1175P1", true) { } }
+        public class T1175P1DataTable : TaxTable<T1175P1Row> { public T1175P1DataTable() : base("T1175P1", true, "Line_", "c176") { } }
         public class T1175P1Row : TaxRow
         {
             public T1175P1Row(DataRowBuilder rb) : base(rb) { }
@@ -2054,7 +2054,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region T2042P2
         public T2042P2DataTable T2042P2 => (T2042P2DataTable)Tables["T2042P2"];
-        public class T2042P2DataTable : TaxTable<T2042P2Row> { public T2042P2DataTable() : base("T2042P2", true) { } }
+        public class T2042P2DataTable : TaxTable<T2042P2Row> { public T2042P2DataTable() : base("T2042P2", true, "14541", "14567", "T1A21", "T1A42") { } }
         public class T2042P2Row : TaxRow
         {
             public T2042P2Row(DataRowBuilder rb) : base(rb) { }
@@ -2711,7 +2711,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region T776P1
         public T776P1DataTable T776P1 => (T776P1DataTable)Tables["T776P1"];
-        public class T776P1DataTable : TaxTable<T776P1Row> { public T776P1DataTable() : base("T776P1", true) { } }
+        public class T776P1DataTable : TaxTable<T776P1Row> { public T776P1DataTable() : base("T776P1", true, "B9946", "L9898", "L9938", "P") { } }
         public class T776P1Row : TaxRow
         {
             public T776P1Row(DataRowBuilder rb) : base(rb) { }
@@ -3042,7 +3042,7 @@ namespace ZenleRex.TaxEngine2021
         public T2209DataTable T2209 => (T2209DataTable)Tables["T2209"];
         public class T2209DataTable : TaxTable<T2209Row>
         {
-            public T2209DataTable() : base("T2209", true) { }
+            public T2209DataTable() : base("T2209", true, "L385") { }
             public DataColumn Line3Column => Columns["Line3"];
             public DataColumn Line10Column => Columns["Line10"];
             public DataColumn LP5Column => Columns["LP5"];
@@ -3270,7 +3270,7 @@ namespace ZenleRex.TaxEngine2021
         public T1032DataTable T1032 => (T1032DataTable)Tables["T1032"];
         public class T1032DataTable : TaxTable<T1032Row>
         {
-            public T1032DataTable() : base("T1032", true) { }
+            public T1032DataTable() : base("T1032", true, "17553", "8854") { }
             public DataColumn LSplitColumn => Columns["LSplit"];
             public DataColumn LSpColumn => Columns["LSp"];
             public DataColumn Line24Column => Columns["Line24"];
@@ -3769,7 +3769,7 @@ namespace ZenleRex.TaxEngine2021
         public T4DataTable T4 => (T4DataTable)Tables["T4"];
         public class T4DataTable : TaxTable<T4Row>
         {
-            public T4DataTable() : base("T4", false) { }
+            public T4DataTable() : base("T4", false, "1135", "14174", "14420", "16656", "23612", "23930", "23971", "6895", "93127", "Block334", "Line057", "T4R8", "XIQPPXBS", "box14Amount", "box24Amount", "box26Amount", "box30Amount", "box54Amount", "box62Amount") { }
             public DataColumn Line55Column => Columns["Line55"];
             public DataColumn Line10Column => Columns["Line10"];
             public DataColumn Line14Column => Columns["Line14"];
@@ -3808,7 +3808,7 @@ namespace ZenleRex.TaxEngine2021
         public RL1DataTable RL1 => (RL1DataTable)Tables["RL1"];
         public class RL1DataTable : TaxTable<RL1Row>
         {
-            public RL1DataTable() : base("RL1", false) { }
+            public RL1DataTable() : base("RL1", false, "1383", "17640", "23640", "23651", "23935", "AD", "JB") { }
             public DataColumn LineG1Column => Columns["LineG1"];
             public DataColumn LineAColumn => Columns["LineA"];
             public DataColumn LineJColumn => Columns["LineJ"];
@@ -4132,7 +4132,7 @@ namespace ZenleRex.TaxEngine2021
         public T1MDataTable T1M => (T1MDataTable)Tables["T1M"];
         public class T1MDataTable : TaxTable<T1MRow>
         {
-            public T1MDataTable() : base("T1M", false) { }
+            public T1MDataTable() : base("T1M", false, "Line") { }
             public DataColumn Line20Column => Columns["Line20"];
             public DataColumn Line18Column => Columns["Line18"];
             public DataColumn Line16Column => Columns["Line16"];
@@ -4165,7 +4165,7 @@ namespace ZenleRex.TaxEngine2021
         public UserSchedule3DataTable UserSchedule3 => (UserSchedule3DataTable)Tables["UserSchedule3"];
         public class UserSchedule3DataTable : TaxTable<UserSchedule3Row>
         {
-            public UserSchedule3DataTable() : base("UserSchedule3", true) { }
+            public UserSchedule3DataTable() : base("UserSchedule3", true, "14578", "14593", "L6403", "L9449", "L9454", "L9457", "L9460", "L9463") { }
             public DataColumn Line106Column => Columns["Line106"];
             public DataColumn Line107Column => Columns["Line107"];
             public DataColumn Line109Column => Columns["Line109"];
@@ -4224,7 +4224,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region T2017
         public T2017DataTable T2017 => (T2017DataTable)Tables["T2017"];
-        public class T2017DataTable : TaxTable<T2017Row> { public T2017DataTable() : base("T2017", true) { } }
+        public class T2017DataTable : TaxTable<T2017Row> { public T2017DataTable() : base("T2017", true, "15493", "15504", "L1794", "L6734", "L7810") { } }
         public class T2017Row : TaxRow
         {
             public T2017Row(DataRowBuilder rb) : base(rb) { }
@@ -4256,7 +4256,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region UserCapitalGain
         public UserCapitalGainDataTable UserCapitalGain => (UserCapitalGainDataTable)Tables["UserCapitalGain"];
-        public class UserCapitalGainDataTable : TaxTable<UserCapitalGainRow> { public UserCapitalGainDataTable() : base("UserCapitalGain", false) { } }
+        public class UserCapitalGainDataTable : TaxTable<UserCapitalGainRow> { public UserCapitalGainDataTable() : base("UserCapitalGain", false, "L8641") { } }
         public class UserCapitalGainRow : TaxRow
         {
             public UserCapitalGainRow(DataRowBuilder rb) : base(rb) { }
@@ -4539,7 +4539,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region T691
         public T691DataTable T691 => (T691DataTable)Tables["T691"];
-        public class T691DataTable : TaxTable<T691Row> { public T691DataTable() : base("T691", true) { } }
+        public class T691DataTable : TaxTable<T691Row> { public T691DataTable() : base("T691", true, "6888", "Doubtfull", "L359_30_40", "L359_60_100", "box19Amount", "box21Amount") { } }
         public class T691Row : TaxRow
         {
             public T691Row(DataRowBuilder rb) : base(rb) { }
@@ -4820,7 +4820,7 @@ namespace ZenleRex.TaxEngine2021
         public T1135DataTable T1135 => (T1135DataTable)Tables["T1135"];
         public class T1135DataTable : TaxTable<T1135Row>
         {
-            public T1135DataTable() : base("T1135", true) { }
+            public T1135DataTable() : base("T1135", true, "CheckBox1", "CheckBox2", "CheckBox3", "CheckBox4", "CheckBox5", "CheckBox6", "CheckBox7") { }
             public DataColumn IncNilColumn => Columns["IncNil"];
         }
         public class T1135Row : TaxRow
@@ -5340,7 +5340,7 @@ namespace ZenleRex.TaxEngine2021
         public FS10DataTable FS10 => (FS10DataTable)Tables["FS10"];
         public class FS10DataTable : TaxTable<FS10Row>
         {
-            public FS10DataTable() : base("FS10", true) { }
+            public FS10DataTable() : base("FS10", true, "Line6") { }
             public DataColumn L1Column => Columns["L1"];
         }
         public class FS10Row : TaxRow
@@ -5451,7 +5451,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region T1212
         public T1212DataTable T1212 => (T1212DataTable)Tables["T1212"];
-        public class T1212DataTable : TaxTable<T1212Row> { public T1212DataTable() : base("T1212", false) { } }
+        public class T1212DataTable : TaxTable<T1212Row> { public T1212DataTable() : base("T1212", false, "4820", "box214Amount") { } }
         public class T1212Row : TaxRow
         {
             public T1212Row(DataRowBuilder rb) : base(rb) { }
@@ -5744,7 +5744,7 @@ namespace ZenleRex.TaxEngine2021
         public RC383DataTable RC383 => (RC383DataTable)Tables["RC383"];
         public class RC383DataTable : TaxTable<RC383Row>
         {
-            public RC383DataTable() : base("RC383", true) { }
+            public RC383DataTable() : base("RC383", true, "Line11", "Line24") { }
             public DataColumn Line3Column => Columns["Line3"];
         }
         public class RC383Row : TaxRow
@@ -5767,7 +5767,7 @@ namespace ZenleRex.TaxEngine2021
         public T1206DataTable T1206 => (T1206DataTable)Tables["T1206"];
         public class T1206DataTable : TaxTable<T1206Row>
         {
-            public T1206DataTable() : base("T1206", true) { }
+            public T1206DataTable() : base("T1206", true, "box448Amount") { }
             public DataColumn L6836Column => Columns["L6836"];
             public DataColumn Line30Column => Columns["Line30"];
             public DataColumn Line39Column => Columns["Line39"];
@@ -5950,7 +5950,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region Summery
         public SummeryDataTable Summery => (SummeryDataTable)Tables["Summery"];
-        public class SummeryDataTable : TaxTable<SummeryRow> { public SummeryDataTable() : base("Summery", true) { } }
+        public class SummeryDataTable : TaxTable<SummeryRow> { public SummeryDataTable() : base("Summery", true, "GSTPay") { } }
         public class SummeryRow : TaxRow
         {
             public SummeryRow(DataRowBuilder rb) : base(rb) { }
@@ -6018,7 +6018,7 @@ namespace ZenleRex.TaxEngine2021
         public UserT4ADataTable UserT4A => (UserT4ADataTable)Tables["UserT4A"];
         public class UserT4ADataTable : TaxTable<UserT4ARow>
         {
-            public UserT4ADataTable() : base("UserT4A", true) { }
+            public UserT4ADataTable() : base("UserT4A", true, "104", "14304", "17519", "197", "198", "199", "200", "202", "203", "204", "211", "23625", "3539", "3680", "4546", "5847", "6048", "8744", "8770", "9809", "Block180", "Line020", "Line022", "Line032", "Line046", "Line057", "Line074", "Line089", "Line096", "Line104T4A", "Line105", "Line124", "Line135", "Line188", "Line200", "Line210", "Line212", "Line234", "Line245", "RL16XYZ:B2", "RL16XYZ:G1A", "T4A01_119", "T4A01_155M", "T4A01_158M", "box18Amount", "box20Amount", "box28Amount") { }
             public DataColumn Line104Column => Columns["Line104"];
             public DataColumn Line107Column => Columns["Line107"];
             public DataColumn Line22Column => Columns["Line22"];
@@ -6073,7 +6073,7 @@ namespace ZenleRex.TaxEngine2021
         public UserT1Line130DataTable UserT1Line130 => (UserT1Line130DataTable)Tables["UserT1Line130"];
         public class UserT1Line130DataTable : TaxTable<UserT1Line130Row>
         {
-            public UserT1Line130DataTable() : base("UserT1Line130", true) { }
+            public UserT1Line130DataTable() : base("UserT1Line130", true, "6267", "6278", "8731", "8757") { }
             public DataColumn Line05Column => Columns["Line05"];
             public DataColumn Line01Column => Columns["Line01"];
             public DataColumn Line02Column => Columns["Line02"];
@@ -6103,7 +6103,7 @@ namespace ZenleRex.TaxEngine2021
         public UserT4RIFDataTable UserT4RIF => (UserT4RIFDataTable)Tables["UserT4RIF"];
         public class UserT4RIFDataTable : TaxTable<UserT4RIFRow>
         {
-            public UserT4RIFDataTable() : base("UserT4RIF", false) { }
+            public UserT4RIFDataTable() : base("UserT4RIF", false, "3515", "3795", "8718", "T4LLine1", "T4MLine1", "box22Amount") { }
             public DataColumn Line22Column => Columns["Line22"];
             public DataColumn Line28Column => Columns["Line28"];
             public DataColumn Line20Column => Columns["Line20"];
@@ -6126,7 +6126,7 @@ namespace ZenleRex.TaxEngine2021
         public UserT4RSPDataTable UserT4RSP => (UserT4RSPDataTable)Tables["UserT4RSP"];
         public class UserT4RSPDataTable : TaxTable<UserT4RSPRow>
         {
-            public UserT4RSPDataTable() : base("UserT4RSP", false) { }
+            public UserT4RSPDataTable() : base("UserT4RSP", false, "3515", "3795", "3875", "5444", "7341", "8718", "8744", "Box22Amt", "Box28Amt", "box26Amount") { }
             public DataColumn Line16Column => Columns["Line16"];
             public DataColumn Line30Column => Columns["Line30"];
         }
@@ -6142,7 +6142,7 @@ namespace ZenleRex.TaxEngine2021
         public T4ARCADataTable T4ARCA => (T4ARCADataTable)Tables["T4ARCA"];
         public class T4ARCADataTable : TaxTable<T4ARCARow>
         {
-            public T4ARCADataTable() : base("T4ARCA", false) { }
+            public T4ARCADataTable() : base("T4ARCA", false, "3836", "Block334", "Line180", "Line220", "Line26") { }
             public DataColumn Line17Column => Columns["Line17"];
             public DataColumn Line22Column => Columns["Line22"];
         }
@@ -6158,7 +6158,7 @@ namespace ZenleRex.TaxEngine2021
         public UserT1Line104DataTable UserT1Line104 => (UserT1Line104DataTable)Tables["UserT1Line104"];
         public class UserT1Line104DataTable : TaxTable<UserT1Line104Row>
         {
-            public UserT1Line104DataTable() : base("UserT1Line104", true) { }
+            public UserT1Line104DataTable() : base("UserT1Line104", true, "14362", "5318", "8785", "KM") { }
             public DataColumn Line05Column => Columns["Line05"];
             public DataColumn Line03Column => Columns["Line03"];
             public DataColumn Line06Column => Columns["Line06"];
@@ -6178,7 +6178,7 @@ namespace ZenleRex.TaxEngine2021
         public T5008DataTable T5008 => (T5008DataTable)Tables["T5008"];
         public class T5008DataTable : TaxTable<T5008Row>
         {
-            public T5008DataTable() : base("T5008", false) { }
+            public T5008DataTable() : base("T5008", false, "Block001", "NumT5") { }
             public DataColumn Line13Column => Columns["Line13"];
             public DataColumn Line20Column => Columns["Line20"];
         }
@@ -6228,7 +6228,7 @@ namespace ZenleRex.TaxEngine2021
         public UserSchedule7DataTable UserSchedule7 => (UserSchedule7DataTable)Tables["UserSchedule7"];
         public class UserSchedule7DataTable : TaxTable<UserSchedule7Row>
         {
-            public UserSchedule7DataTable() : base("UserSchedule7", true) { }
+            public UserSchedule7DataTable() : base("UserSchedule7", true, "box229Amount", "box444Amount") { }
             public DataColumn Line11Column => Columns["Line11"];
             public DataColumn Line3Column => Columns["Line3"];
             public DataColumn Line10Column => Columns["Line10"];
@@ -6502,7 +6502,7 @@ namespace ZenleRex.TaxEngine2021
         public UserT4APDataTable UserT4AP => (UserT4APDataTable)Tables["UserT4AP"];
         public class UserT4APDataTable : TaxTable<UserT4APRow>
         {
-            public UserT4APDataTable() : base("UserT4AP", false) { }
+            public UserT4APDataTable() : base("UserT4AP", false, "23730", "3515", "3795", "3875", "box18Amount") { }
             public DataColumn Line20Column => Columns["Line20"];
             public DataColumn Line14Column => Columns["Line14"];
             public DataColumn Line15Column => Columns["Line15"];
@@ -6713,7 +6713,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region UserT3
         public UserT3DataTable UserT3 => (UserT3DataTable)Tables["UserT3"];
-        public class UserT3DataTable : TaxTable<UserT3Row> { public UserT3DataTable() : base("UserT3", false) { } }
+        public class UserT3DataTable : TaxTable<UserT3Row> { public UserT3DataTable() : base("UserT3", false, "3539", "box13", "box29") { } }
         public class UserT3Row : TaxRow
         {
             public UserT3Row(DataRowBuilder rb) : base(rb) { }
@@ -6869,7 +6869,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region UserT5007
         public UserT5007DataTable UserT5007 => (UserT5007DataTable)Tables["UserT5007"];
-        public class UserT5007DataTable : TaxTable<UserT5007Row> { public UserT5007DataTable() : base("UserT5007", false) { } }
+        public class UserT5007DataTable : TaxTable<UserT5007Row> { public UserT5007DataTable() : base("UserT5007", false, "3576", "4076", "box28") { } }
         public class UserT5007Row : TaxRow
         {
             public UserT5007Row(DataRowBuilder rb) : base(rb) { }
@@ -6877,7 +6877,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region Alimony
         public AlimonyDataTable Alimony => (AlimonyDataTable)Tables["Alimony"];
-        public class AlimonyDataTable : TaxTable<AlimonyRow> { public AlimonyDataTable() : base("Alimony", false) { } }
+        public class AlimonyDataTable : TaxTable<AlimonyRow> { public AlimonyDataTable() : base("Alimony", false, "21303", "4842", "5884") { } }
         public class AlimonyRow : TaxRow
         {
             public AlimonyRow(DataRowBuilder rb) : base(rb) { }
@@ -6887,7 +6887,7 @@ namespace ZenleRex.TaxEngine2021
         public T5DataTable T5 => (T5DataTable)Tables["T5"];
         public class T5DataTable : TaxTable<T5Row>
         {
-            public T5DataTable() : base("T5", false) { }
+            public T5DataTable() : base("T5", false, "14332", "3576", "4094", "Block001", "EmployerName", "Line10", "Line11", "Line12", "Line121", "Line13", "Line180", "Line220", "Line24", "Line25", "Line26", "NumT5") { }
             public DataColumn Line27Column => Columns["Line27"];
         }
         public class T5Row : TaxRow
@@ -6902,7 +6902,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region UserT4E
         public UserT4EDataTable UserT4E => (UserT4EDataTable)Tables["UserT4E"];
-        public class UserT4EDataTable : TaxTable<UserT4ERow> { public UserT4EDataTable() : base("UserT4E", false) { } }
+        public class UserT4EDataTable : TaxTable<UserT4ERow> { public UserT4EDataTable() : base("UserT4E", false, "14", "3769", "3862", "3875", "5474", "box18Amount", "box20Amount", "box26Amount") { } }
         public class UserT4ERow : TaxRow
         {
             public UserT4ERow(DataRowBuilder rb) : base(rb) { }
@@ -6910,7 +6910,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region UserT4PS
         public UserT4PSDataTable UserT4PS => (UserT4PSDataTable)Tables["UserT4PS"];
-        public class UserT4PSDataTable : TaxTable<UserT4PSRow> { public UserT4PSDataTable() : base("UserT4PS", false) { } }
+        public class UserT4PSDataTable : TaxTable<UserT4PSRow> { public UserT4PSDataTable() : base("UserT4PS", false, "T1_01_Ptrt") { } }
         public class UserT4PSRow : TaxRow
         {
             public UserT4PSRow(DataRowBuilder rb) : base(rb) { }
@@ -6918,7 +6918,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region UserT4AOAS
         public UserT4AOASDataTable UserT4AOAS => (UserT4AOASDataTable)Tables["UserT4AOAS"];
-        public class UserT4AOASDataTable : TaxTable<UserT4AOASRow> { public UserT4AOASDataTable() : base("UserT4AOAS", false) { } }
+        public class UserT4AOASDataTable : TaxTable<UserT4AOASRow> { public UserT4AOASDataTable() : base("UserT4AOAS", false, "3621", "3875", "T4AD", "box18Amount") { } }
         public class UserT4AOASRow : TaxRow
         {
             public UserT4AOASRow(DataRowBuilder rb) : base(rb) { }
@@ -6926,18 +6926,10 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region UserT1Line115
         public UserT1Line115DataTable UserT1Line115 => (UserT1Line115DataTable)Tables["UserT1Line115"];
-        public class UserT1Line115DataTable : TaxTable<UserT1Line115Row> { public UserT1Line115DataTable() : base("UserT1Line115", false) { } }
+        public class UserT1Line115DataTable : TaxTable<UserT1Line115Row> { public UserT1Line115DataTable() : base("UserT1Line115", false, "14109", "5318", "Line115Item", "Line115WETCO", "NetEmployerQPIP", "WageLossReplacementPlan", "box125Amount", "box33Amount") { } }
         public class UserT1Line115Row : TaxRow
         {
             public UserT1Line115Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
-        #region Netfile
-        public NetfileDataTable Netfile => (NetfileDataTable)Tables["Netfile"];
-        public class NetfileDataTable : TaxTable<NetfileRow> { public NetfileDataTable() : base("Netfile", false) { } }
-        public class NetfileRow : TaxRow
-        {
-            public NetfileRow(DataRowBuilder rb) : base(rb) { }
         }
         #endregion
         #region FileHistory
@@ -6952,7 +6944,7 @@ namespace ZenleRex.TaxEngine2021
         public FedRetStatusDataTable FedRetStatus => (FedRetStatusDataTable)Tables["FedRetStatus"];
         public class FedRetStatusDataTable : TaxTable<FedRetStatusRow>
         {
-            public FedRetStatusDataTable() : base("FedRetStatus", true) { }
+            public FedRetStatusDataTable() : base("FedRetStatus", true, "10488", "10503", "10518", "10533", "10548", "10559", "10574", "10589", "10604", "10619") { }
             public DataColumn Line150Column => Columns["Line150"];
             public DataColumn Line236Column => Columns["Line236"];
         }
@@ -6973,7 +6965,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region History
         public HistoryDataTable History => (HistoryDataTable)Tables["History"];
-        public class HistoryDataTable : TaxTable<HistoryRow> { public HistoryDataTable() : base("History", false) { } }
+        public class HistoryDataTable : TaxTable<HistoryRow> { public HistoryDataTable() : base("History", false, "10922", "7303") { } }
         public class HistoryRow : TaxRow
         {
             public HistoryRow(DataRowBuilder rb) : base(rb) { }
@@ -6989,7 +6981,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region HistoryTabs
         public HistoryTabsDataTable HistoryTabs => (HistoryTabsDataTable)Tables["HistoryTabs"];
-        public class HistoryTabsDataTable : TaxTable<HistoryTabsRow> { public HistoryTabsDataTable() : base("HistoryTabs", false) { } }
+        public class HistoryTabsDataTable : TaxTable<HistoryTabsRow> { public HistoryTabsDataTable() : base("HistoryTabs", false, "10939", "10946") { } }
         public class HistoryTabsRow : TaxRow
         {
             public HistoryTabsRow(DataRowBuilder rb) : base(rb) { }
@@ -7023,36 +7015,12 @@ namespace ZenleRex.TaxEngine2021
             public T2202Row(DataRowBuilder rb) : base(rb) { }
         }
         #endregion
-        #region T4AP
-        public T4APDataTable T4AP => (T4APDataTable)Tables["T4AP"];
-        public class T4APDataTable : TaxTable<T4APRow> { public T4APDataTable() : base("T4AP", false) { } }
-        public class T4APRow : TaxRow
-        {
-            public T4APRow(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
-        #region T3
-        public T3DataTable T3 => (T3DataTable)Tables["T3"];
-        public class T3DataTable : TaxTable<T3Row> { public T3DataTable() : base("T3", false) { } }
-        public class T3Row : TaxRow
-        {
-            public T3Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
         #region T657P1
         public T657P1DataTable T657P1 => (T657P1DataTable)Tables["T657P1"];
         public class T657P1DataTable : TaxTable<T657P1Row> { public T657P1DataTable() : base("T657P1", false) { } }
         public class T657P1Row : TaxRow
         {
             public T657P1Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
-        #region UserT5006
-        public UserT5006DataTable UserT5006 => (UserT5006DataTable)Tables["UserT5006"];
-        public class UserT5006DataTable : TaxTable<UserT5006Row> { public UserT5006DataTable() : base("UserT5006", false) { } }
-        public class UserT5006Row : TaxRow
-        {
-            public UserT5006Row(DataRowBuilder rb) : base(rb) { }
         }
         #endregion
         #region MedItems
@@ -7073,7 +7041,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region T2222
         public T2222DataTable T2222 => (T2222DataTable)Tables["T2222"];
-        public class T2222DataTable : TaxTable<T2222Row> { public T2222DataTable() : base("T2222", false) { } }
+        public class T2222DataTable : TaxTable<T2222Row> { public T2222DataTable() : base("T2222", false, "customPayLine31900") { } }
         public class T2222Row : TaxRow
         {
             public T2222Row(DataRowBuilder rb) : base(rb) { }
@@ -7089,7 +7057,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region T1229
         public T1229DataTable T1229 => (T1229DataTable)Tables["T1229"];
-        public class T1229DataTable : TaxTable<T1229Row> { public T1229DataTable() : base("T1229", false) { } }
+        public class T1229DataTable : TaxTable<T1229Row> { public T1229DataTable() : base("T1229", false, "box450Amount") { } }
         public class T1229Row : TaxRow
         {
             public T1229Row(DataRowBuilder rb) : base(rb) { }
@@ -7097,7 +7065,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region RC62
         public RC62DataTable RC62 => (RC62DataTable)Tables["RC62"];
-        public class RC62DataTable : TaxTable<RC62Row> { public RC62DataTable() : base("RC62", false) { } }
+        public class RC62DataTable : TaxTable<RC62Row> { public RC62DataTable() : base("RC62", false, "4076", "box47Amount") { } }
         public class RC62Row : TaxRow
         {
             public RC62Row(DataRowBuilder rb) : base(rb) { }
@@ -7143,29 +7111,150 @@ namespace ZenleRex.TaxEngine2021
             public RRSP2ItemsRow(DataRowBuilder rb) : base(rb) { }
         }
         #endregion
-        #region UserT5
-        public UserT5DataTable UserT5 => (UserT5DataTable)Tables["UserT5"];
-        public class UserT5DataTable : TaxTable<UserT5Row> { public UserT5DataTable() : base("UserT5", false) { } }
-        public class UserT5Row : TaxRow
-        {
-            public UserT5Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
         #region UserApa
         public UserApaDataTable UserApa => (UserApaDataTable)Tables["UserApa"];
-        public class UserApaDataTable : TaxTable<UserApaRow> { public UserApaDataTable() : base("UserApa", false) { } }
+        public class UserApaDataTable : TaxTable<UserApaRow> { public UserApaDataTable() : base("UserApa", false, "15615_2203") { } }
         public class UserApaRow : TaxRow
         {
             public UserApaRow(DataRowBuilder rb) : base(rb) { }
         }
         #endregion
-        #region Sch14
-        public Sch14DataTable Sch14 => (Sch14DataTable)Tables["Sch14"];
-        public class Sch14DataTable : TaxTable<Sch14Row> { public Sch14DataTable() : base("Sch14", false) { } }
-        public class Sch14Row : TaxRow
+        #region to
+        public toDataTable to => (toDataTable)Tables["to"];
+        public class toDataTable : TaxTable<toRow> { public toDataTable() : base("to", false) { } }
+        public class toRow : TaxRow
         {
-            public Sch14Row(DataRowBuilder rb) : base(rb) { }
+            public toRow(DataRowBuilder rb) : base(rb) { }
         }
         #endregion
+        /// <summary>Tables read only through the engine: name|column|column...</summary>
+        internal static readonly string[] PlainTables = {
+            "Netfile", "T4AP", "T3|Block001|Block14|Block16|Block18|Block180|Block24|Block25|Block30|Block31|Block315|Block42|EmployerName|Line3695|Line37|Line66", "UserT5006",
+            "UserT5", "Sch14", "1130|1135|14005|17414|3795|3836|3875|5487", "1255|1286|5847",
+            "1272|7147", "1287|1292", "1330|4999", "13500|63090|94266",
+            "14944|14959|14972|14989|15004|15062|15075", "15118|15105", "15615|54010", "15631|15640|17709|17716",
+            "16705|21281|21292|21303|5884", "17457|427845", "17621|16579", "17677|17688",
+            "17740|17723|17759", "17772|17791", "20838|20859", "20893|4035",
+            "21003|23319", "21079|21147|21164|21181", "21088|4148", "21335|21352|21367",
+            "21573|15205|21980|23014|23027|23042", "22924|1222|22933|22946|22961|22974|23664|23677|23690", "23081|23096", "23113|23128",
+            "23145|23160", "23171|23186", "23190|23290|88371|93108", "23203|23218",
+            "23229|23244", "23359|23374", "23400|23415", "23478|23491|23504|4842",
+            "23946|2053|3930", "23960|23930|23971|62800|83070|93125", "23966|15205|16501|16545|2053|23953|3919", "23997|23640",
+            "29|3539", "319|336|3885|3917|4211|5209|5231|7160", "32910|78810", "3395|3406|3434",
+            "3500|16307|16320|3515|3539|4853|6048", "3557|3576", "3600|3515|3621", "36000|23730|93125",
+            "3656|3621|7341", "372|1533|1546|1559|381", "3752|3515|3769|3795|3823|3836|3875|3888|3901", "3808|2053|3769|3823|3836|3849|3862",
+            "3912|24397|3919|3930|3941", "3952|3576|3959|4912|5884|5922", "40|3528|440690|445396", "4026|4035|4046",
+            "4209|14390|2053|3862|5444|5474|5487", "4283|5227|5825|5836", "4290|5133|5146|5155|5164|5173|5768|5777|8800", "4304|5687|5696|5719|5730",
+            "4809|4820", "4831|3576|4842", "4866|4877|4888|4899|4912", "4925|4942|4955|8932|8960|8977|9016|9027|9038|9055|9072",
+            "4970|3576|4912|4979|4990", "5016|5027|5040|5049|5060|5071|5082|5093|5122", "5245|5252|5265|5278", "5291|5318",
+            "5331|5350|7303", "5600|5627|5642|5657|5672|5862", "5741|3576", "5786|5805|5812",
+            "5895|4899|4912|5884|5922", "5933|5960", "5975|6004|6105", "6019|3539|4820|5884|5922|6048|6137",
+            "6163|1878|1902|6888|7274|8809", "6510|10500", "65260|65440|65450", "68301|42220|62630",
+            "68888|42215|42220", "7105|7132", "7226|7241|7254", "7910|1863|1873|23893|7919",
+            "817|438488|438507|5191|7303|8913", "8235|401|8563|8578|8949|8994|9005", "84852|83070|91697", "87925|93107|93129",
+            "87926|87927|93125|93126", "8864|3515|3795", "88721|88811", "8900|3888",
+            "90163|91629", "90701|92642", "9089|23255|25220|9098", "93109|93110|93519",
+            "94259|22030|2204|22410|63104", "94260|93122|93124", "94264|42220|62280", "A|B4|B5",
+            "A5895|F2S4_2|F5319|FS2_9", "CashBalance|ExcsAmtPy|ProceedSold", "Chapter 4|m26|m27|n94", "Chapter 5|m34",
+            "D479SP|L5583|L6145", "F|449", "F126|S1-F1|S8", "F236|L5006",
+            "F5010|F4", "F5036_3|AR2|AT2", "F5036_9|S1_9_8", "F5208_2|F4",
+            "F5228|F2S4_2|F2S4_2_A", "FN101STR|I236", "FN223STR|L601|L603_A|L607", "Kitchener|Total1|Total2",
+            "L248|L372T2_EarlyW|L372T2_LastW|L372_CPT30_A_DATE", "L5948|1.0", "L67061|L67065", "Line201|LineX11",
+            "OA|T", "Q|449", "RC433|L6101", "RL1Q20|AL2026",
+            "S4|F124", "S7-71-.(C)-427|S7C-1.02-0427", "S7-72-.(C)-441|S7C-1.03-0441", "SPP023|pst",
+            "T1|NetInc1|NetInc2|TaxblInc1|TaxblInc2", "T1Cal|Acct|Bnk|NetInc|Refund|TaxblInc|Trans", "T1Ent|Bit", "T1Land|FNSettle|FirstNation|IndianAct",
+            "T1MiscTotal|Bit", "T1S2|L107|L111", "T4A|B11/B21|RL16XYZ:B2|RL16XYZ:Box14|RL16XYZ:H", "T4AP:APA|RL16XYZ:B12|RL16XYZ:B2|RL16XYZ:Box14",
+            "T4P|BOX203SPP|BOX203STP", "T4RIF:RIF|D11(94)|RL16XYZ:B2|RL16XYZ:Box14", "T4RSP:RRSP|D11(24)|D11(94)|RL16XYZ:B2|RL16XYZ:BOX50|RL16XYZ:BOX52|RL16XYZ:BOX55|RL16XYZ:Box14|T", "T5007|Block173|EmployerName",
+            "TP_NK|Line39", "UserInfoCycle2|GSTCredit", "W;156,159,161;162,165;S|29590", "W;157;166,172;S|4973",
+            "XYZA:Deceased|B2|C|D|F|H|I|J|RL16XYZ:B12|RL16XYZ:B2|RL16XYZ:H|RSP:R|XYZA:Deceased", "ZenleRexHelp|3769|3786", "_5007|T4_10", "_652|L2",
+            "_8514_PEN|8514_PEN_L15|8514_PEN_L25|8514_PEN_L35|8514_PEN_L41|8514_PEN_L45", "1102", "1181", "1251",
+            "1305", "1310", "1323", "14433",
+            "14556", "14608", "14679", "14773",
+            "15047", "15088", "15360", "16277",
+            "17475", "17484", "17499", "17510",
+            "17659", "17664", "1966", "19684",
+            "20070", "20913", "20926", "20939",
+            "20952", "20965", "20974", "20983",
+            "20994", "21034", "21043", "21052",
+            "21061", "21070", "21097", "21113",
+            "21129", "22531", "24578", "25187",
+            "25198", "25209", "25235", "25250",
+            "25267", "26236", "26475", "28335",
+            "28896", "28911", "29613", "30249",
+            "3980", "3991", "4002", "4035",
+            "4061", "431091", "431109", "437534",
+            "437545", "438488", "438507", "440581",
+            "440616", "440690", "444314", "445211",
+            "445222", "445233", "445244", "445255",
+            "445270", "445281", "445288", "445295",
+            "445313", "445324", "445331", "445370",
+            "445379", "5093", "5768", "5777",
+            "6065", "6375", "6583", "84070",
+            "8548", "8876", "9113", "9128",
+            "9150", "9205", "AccNo", "Address",
+            "B11", "B12", "B13_1", "B14",
+            "B15", "CapCcaCh15", "CnSttlResd", "ColHs",
+            "D5634", "Day1", "Day2", "Day3",
+            "EHC", "EntElectCd", "ExemptCPPQPP", "FNSettle",
+            "FStmt20Type2", "FStmt20Type3", "FStmtType1", "FStmtType11",
+            "FStmtType12", "FStmtType14", "FStmtType15", "FStmtType16",
+            "FStmtType4", "Field015", "Field023", "Field025",
+            "Field030", "Field061", "Field062", "Field063",
+            "Field104", "FinalYear", "FirstNationCode", "FrmDay",
+            "FrmMon", "FrmYear", "Fstmt20Type1", "Fstmt20Type4",
+            "FstmtType13", "FstmtType25", "FstmtType3", "HasEmmigrant",
+            "HmTel", "IndCode", "Is54_1", "Is58_tfa",
+            "IsL30PcOv", "IsL33Ov", "IsL3_7Ov", "IsL407_3Ov",
+            "IsL407_6Ov", "IsPress1", "IsPress1t", "IsPress2",
+            "K.Text", "L06_CheckBox", "L1", "L1000_3",
+            "L1030", "L105Q_1", "L105_2Q_2", "L1060",
+            "L1081", "L11", "L1158", "L12",
+            "L12_1_CheckBox", "L146Z", "L19Type2", "L19Type3",
+            "L19Type4", "L1GM", "L1GY", "L1GZ",
+            "L1VJ", "L1VK", "L21", "L210",
+            "L211", "L211e", "L213", "L215",
+            "L216", "L217", "L218", "L222",
+            "L225_1_CheckBox", "L24Type2", "L24Type3", "L26Type2",
+            "L27Type2", "L3201", "L453_full_time", "L5201",
+            "L5522_1", "L5583", "L5814_2", "L5833_Check",
+            "L5840Over", "L6022", "L6046", "L6048",
+            "L6050", "L6070", "L6089", "L6110",
+            "L6118", "L6120", "L6127", "L6128",
+            "L6129", "L6137Over", "L6145", "L6507E",
+            "L90_C1", "L90_C2", "L90_C3", "L90_C4",
+            "L90_I1", "L90_I2", "L90_S1", "L90_T1",
+            "L90_U1", "L96_1", "LADDRESS", "LNUMBER",
+            "LPOSTAL", "Line01", "Line10", "Line100",
+            "Line13_Check", "Line150", "Line18_Check", "Line24",
+            "Line25", "Line27", "Line37", "Line38",
+            "Line50", "Line501", "Line502", "Line70",
+            "LockBoxS", "Lohouse_o", "Lrevenue", "Mail",
+            "MiddleName", "NEQ", "Net_amount", "NotAccTPCCA",
+            "NtHmTel", "P", "PCode", "Part1",
+            "Part2", "PrDays", "Press2", "Prov",
+            "PrpUsCctz", "Q1", "Q18", "Q59",
+            "QconnectFed1Read", "RAA", "RC3514_2014V1", "RL18",
+            "RegNo", "ResidOnCanada", "ShowSdn73002_920", "ShowSdn73002_921",
+            "ShowSdn73002_922", "ShowSdn73002_923", "ShowSdn73002_924", "SpouseInitial",
+            "SpouseLiving", "SpouseName", "SupplementaryT4Table", "T",
+            "T1044_2", "T2042_3", "T2042_4", "T5003Table",
+            "TShS15", "TStype1", "Text", "Text2",
+            "ToDay", "ToMon", "ToYear", "Type2",
+            "Type3", "Use_Limit", "UserT5013", "YearEndProv",
+            "__infoTable", "amount", "amount_9", "amount_str",
+            "can_repat", "ck3", "ck6", "footer",
+            "frmT1032Info1", "from", "header", "isL54_2",
+            "isL54_3", "isL54_5", "isL54_5t", "isL54_6",
+            "isL54_6t", "isL58_1", "isTS1", "label4.Text",
+            "line50_1", "mstatus", "name", "not_make_payroll",
+            "partNumber", "pst", "r135_prov", "r506a",
+            "rCode", "showL112_1", "showL112_2", "showL114_1",
+            "showL114_2", "showL120_1", "showL120_2", "showL1221_1",
+            "showL1222_2", "showL1231_1", "showL1231_2", "showL124_1",
+            "showL124_2", "showL1261_1", "showL1261_2", "showL12_1",
+            "showL445_1", "showL445_2", "showL453_1", "showL453_12",
+            "showL453_14", "showL453_2", "showL453_22", "showL453_24",
+            "that_other", "virt50n", "won_fines",
+        };
     }
 }

@@ -3859,109 +3859,12 @@ namespace ZenleRex.TaxEngine2021
             public bool IsLine40_3Null() => IsNull("Line40_3");
         }
         #endregion
-        #region RL5
-        public RL5DataTable RL5 => (RL5DataTable)Tables["RL5"];
-        public class RL5DataTable : TaxTable<RL5Row> { public RL5DataTable() : base("RL5", false) { } }
-        public class RL5Row : TaxRow
-        {
-            public RL5Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
-        #region RL3
-        public RL3DataTable RL3 => (RL3DataTable)Tables["RL3"];
-        public class RL3DataTable : TaxTable<RL3Row> { public RL3DataTable() : base("RL3", false) { } }
-        public class RL3Row : TaxRow
-        {
-            public RL3Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
-        #region RL22
-        public RL22DataTable RL22 => (RL22DataTable)Tables["RL22"];
-        public class RL22DataTable : TaxTable<RL22Row> { public RL22DataTable() : base("RL22", false) { } }
-        public class RL22Row : TaxRow
-        {
-            public RL22Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
-        #region RL6
-        public RL6DataTable RL6 => (RL6DataTable)Tables["RL6"];
-        public class RL6DataTable : TaxTable<RL6Row> { public RL6DataTable() : base("RL6", false) { } }
-        public class RL6Row : TaxRow
-        {
-            public RL6Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
-        #region RL25
-        public RL25DataTable RL25 => (RL25DataTable)Tables["RL25"];
-        public class RL25DataTable : TaxTable<RL25Row> { public RL25DataTable() : base("RL25", false) { } }
-        public class RL25Row : TaxRow
-        {
-            public RL25Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
-        #region RL16
-        public RL16DataTable RL16 => (RL16DataTable)Tables["RL16"];
-        public class RL16DataTable : TaxTable<RL16Row> { public RL16DataTable() : base("RL16", false) { } }
-        public class RL16Row : TaxRow
-        {
-            public RL16Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
-        #region RL1O
-        public RL1ODataTable RL1O => (RL1ODataTable)Tables["RL1O"];
-        public class RL1ODataTable : TaxTable<RL1ORow> { public RL1ODataTable() : base("RL1O", false) { } }
-        public class RL1ORow : TaxRow
-        {
-            public RL1ORow(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
-        #region RL26
-        public RL26DataTable RL26 => (RL26DataTable)Tables["RL26"];
-        public class RL26DataTable : TaxTable<RL26Row> { public RL26DataTable() : base("RL26", false) { } }
-        public class RL26Row : TaxRow
-        {
-            public RL26Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
-        #region RL19
-        public RL19DataTable RL19 => (RL19DataTable)Tables["RL19"];
-        public class RL19DataTable : TaxTable<RL19Row> { public RL19DataTable() : base("RL19", false) { } }
-        public class RL19Row : TaxRow
-        {
-            public RL19Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
-        #region RL15
-        public RL15DataTable RL15 => (RL15DataTable)Tables["RL15"];
-        public class RL15DataTable : TaxTable<RL15Row> { public RL15DataTable() : base("RL15", false) { } }
-        public class RL15Row : TaxRow
-        {
-            public RL15Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
-        #region RL20
-        public RL20DataTable RL20 => (RL20DataTable)Tables["RL20"];
-        public class RL20DataTable : TaxTable<RL20Row> { public RL20DataTable() : base("RL20", false) { } }
-        public class RL20Row : TaxRow
-        {
-            public RL20Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
-        #region RL8
-        public RL8DataTable RL8 => (RL8DataTable)Tables["RL8"];
-        public class RL8DataTable : TaxTable<RL8Row> { public RL8DataTable() : base("RL8", false) { } }
-        public class RL8Row : TaxRow
-        {
-            public RL8Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
-        #region RL7
-        public RL7DataTable RL7 => (RL7DataTable)Tables["RL7"];
-        public class RL7DataTable : TaxTable<RL7Row> { public RL7DataTable() : base("RL7", false) { } }
-        public class RL7Row : TaxRow
-        {
-            public RL7Row(DataRowBuilder rb) : base(rb) { }
-        }
-        #endregion
+        /// <summary>Tables read only through the engine: name|column|column...</summary>
+        internal static readonly string[] PlainTables = {
+            "RL5", "RL3", "RL22", "RL6|EmployerName|Line10|Line15|Line40|Line50|Line62|Line66|Line71",
+            "RL25", "RL16", "RL1O", "RL26",
+            "RL19", "RL15", "RL20", "RL8|CanDivDet|CanDivOrdinary|CbeLottery|EmployerName|Line15|Line40|Line50|Line61|Line62|Line66|Line71|Line93|RevDep",
+            "RL7|EmployerName|RevDep",
+        };
     }
 }

@@ -2,24 +2,28 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
 namespace ZenleRex.TaxEngine2021
 {
     /// <summary>
-    /// A typed table of the return's DataSets: a column for each property of its row type. A
-    /// first-row table holds one row from the start.
+    /// A typed table of the return's DataSets: a column for each property of its row type, and
+    /// an untyped one for each name read only through the engine. A first-row table holds one
+    /// row from the start.
     /// </summary>
     public class TaxTable<TRow> : DataTable, IEnumerable<TRow> where TRow : DataRow
     {
         public readonly bool FirstRow;
 
-        public TaxTable(string name, bool firstRow) : base(name)
+        public TaxTable(string name, bool firstRow, params string[] more) : base(name)
         {
             FirstRow = firstRow;
             foreach (PropertyInfo p in typeof(TRow).GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                 Columns.Add(p.Name, p.PropertyType);
+            foreach (string c in more)
+                Columns.Add(c, typeof(object));
         }
 
         /// <summary>Columns from "name:type" specs: s string, i int, b bool, else double.</summary>
@@ -43,6 +47,8 @@ namespace ZenleRex.TaxEngine2021
         {
             get { return Rows.Count; }
         }
+
+        public TaxTable() { }
 
         protected override Type GetRowType()
         {
@@ -83,7 +89,10 @@ namespace ZenleRex.TaxEngine2021
         protected void Set(object value, [CallerMemberName] string c = null) { this[c] = value; }
     }
 
-    /// <summary>Base of the typed DataSets: builds every nested table type of the set's class.</summary>
+    /// <summary>
+    /// Base of the typed DataSets: builds every nested table type of the set's class, and the
+    /// untyped tables its PlainTables name.
+    /// </summary>
     public class TaxDataSet : DataSet
     {
         public TaxDataSet(Type set)
@@ -92,6 +101,13 @@ namespace ZenleRex.TaxEngine2021
             foreach (Type t in set.GetNestedTypes())
                 if (typeof(DataTable).IsAssignableFrom(t))
                     Tables.Add((DataTable)Activator.CreateInstance(t));
+            FieldInfo plain = set.GetField("PlainTables", BindingFlags.NonPublic | BindingFlags.Static);
+            if (plain != null)
+                foreach (string spec in (string[])plain.GetValue(null))
+                {
+                    string[] names = spec.Split('|');
+                    Tables.Add(new TaxTable<TaxRow>(names[0], false, names.Skip(1).ToArray()));
+                }
         }
 
         /// <summary>Gives each first-row table its row, as a new return has.</summary>
