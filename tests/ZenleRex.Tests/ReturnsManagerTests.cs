@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Net;
 using System.Threading;
 using Xunit;
@@ -26,6 +27,19 @@ namespace ZenleRex.Tests
             {
                 server.Stop();
             }
+        }
+
+        [Fact]
+        public void GetTaxData_reports_an_unreachable_service_as_progress_10()
+        {
+            BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
+            int percent = -1;
+            ManualResetEvent reported = new ManualResetEvent(false);
+            worker.ProgressChanged += (s, e) => { percent = e.ProgressPercentage; reported.Set(); };
+            A.TX.GetTaxData(worker, 2021).Wait();
+            Assert.True(reported.WaitOne(5000));
+            Assert.Equal(10, percent);
+            Assert.Null(A.TX.taxpayerDataArray);
         }
     }
 }
