@@ -108,6 +108,29 @@ namespace AppKit
         public virtual void WindowDidLoad() { }
     }
 
+    public class NSViewController : NSResponder
+    {
+        private NSView view;
+        public readonly string NibName;
+
+        public NSViewController(IntPtr handle) : base(handle) { }
+        public NSViewController(string nibNameOrNull, NSBundle nibBundleOrNull) { NibName = nibNameOrNull; }
+
+        /// <summary>The first use loads the view from its nib.</summary>
+        public NSView View
+        {
+            get
+            {
+                if (view == null)
+                {
+                    view = new NSView();
+                    NSBundle.LoadNib(NibName, this);
+                }
+                return view;
+            }
+        }
+    }
+
     public class NSGraphicsContext : NSObject
     {
         public static NSGraphicsContext CurrentContext;
@@ -162,6 +185,25 @@ namespace AppKit
     }
 
     public class NSSearchField : NSTextField { }
+
+    public class NSBox : NSView { }
+
+    public class NSTableColumn : NSObject { }
+
+    public class NSCell : NSObject
+    {
+        public string StringValue = "";
+        public NSFont Font;
+        public NSTextAlignment Alignment;
+    }
+
+    public class NSTextFieldCell : NSCell
+    {
+        public NSColor TextColor;
+        public bool DrawsBackground, Bordered, Editable;
+        public NSTextFieldCell() { }
+        public NSTextFieldCell(string aString) { StringValue = aString; }
+    }
 
     public class NSTableView : NSControl
     {
@@ -219,6 +261,25 @@ namespace AppKit
         {
             get { return selection < 0 ? (nint)NSNotFound : selection; }
             set { selection = value >= 0 && value < objects.Count ? (int)value : -1; }
+        }
+
+        public NSObject[] SelectedObjects
+        {
+            get { return selection < 0 ? new NSObject[0] : new[] { objects[selection] }; }
+            set { selection = value.Length == 0 ? -1 : objects.IndexOf(value[0]); }
+        }
+
+        public void Remove(NSObject[] objectsToRemove)
+        {
+            foreach (NSObject o in objectsToRemove)
+                if (objects.Contains(o))
+                    RemoveAt(objects.IndexOf(o));
+        }
+
+        public void Insert(NSObject aObject, nint index)
+        {
+            objects.Insert((int)index, aObject);
+            selection = (int)index;
         }
 
         public NSIndexSet SelectionIndexes { get { return new NSIndexSet { Count = selection < 0 ? 0u : 1u }; } }

@@ -59,6 +59,8 @@ namespace Foundation
         public NSObject(IntPtr handle) { Handle = handle; }
         public IntPtr Handle { get; }
         public virtual void AwakeFromNib() { }
+        /// <summary>Bindings follow the observed object on screen; the stand-in keeps none.</summary>
+        public void Bind(NSString binding, NSObject observable, string keyPath, NSDictionary options) { }
         public void Dispose() { Dispose(true); }
         protected virtual void Dispose(bool disposing) { }
     }
@@ -72,6 +74,13 @@ namespace Foundation
         public override string ToString() { return s; }
         public override bool Equals(object obj) { return obj is NSString && ((NSString)obj).s == s; }
         public override int GetHashCode() { return s.GetHashCode(); }
+    }
+
+    public class NSArray : NSObject
+    {
+        public readonly NSObject[] Items;
+        public NSArray(params NSObject[] items) { Items = items; }
+        public nuint Count { get { return (nuint)Items.Length; } }
     }
 
     public class NSNumber : NSObject

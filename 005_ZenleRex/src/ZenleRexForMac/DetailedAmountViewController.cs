@@ -5,7 +5,7 @@ using System.Data;
 using Foundation;
 using AppKit;
 using System.CodeDom.Compiler;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace ZenleRexForMac
 {
