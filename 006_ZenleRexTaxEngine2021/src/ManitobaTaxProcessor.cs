@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Collections.Specialized;
-using ZenleRex.TaxDataRep;
+using static ZenleRex.TaxEngine2021.TaxDataRep;
 
 namespace ZenleRex.TaxEngine2021
 {
