@@ -12,6 +12,8 @@ namespace ZenleRex.Graphics
 	/// </summary>
 	public abstract class TaxFormComponent
 	{
+		/// <summary>Set while a T1KFS form is shown or printed; its fields have their own layout.</summary>
+		public static bool IsT1KFS;
 		public TaxFormLanguage FormLanguage = TaxFormLanguage.BothFormLanguages;
 		public string FormColor = "";
 
@@ -24,11 +26,24 @@ namespace ZenleRex.Graphics
 		public abstract void Draw(TaxFormDrawContext ctx);
 		public abstract void Print(TaxFormDrawContext ctx, int xoff, int yoff);
 		public abstract void PrintToPdf(TaxFormDrawContext ctx, int x_off, int y_off);
-		public abstract TaxFormComponent Clone(STPointF pt1);
+		public virtual TaxFormComponent Clone()
+		{
+			return (TaxFormComponent)MemberwiseClone();
+		}
+
+		/// <summary>A copy placed at pt1.</summary>
+		public virtual TaxFormComponent Clone(STPointF pt1)
+		{
+			return Clone();
+		}
+
 		public abstract void PlusHeight();
 		public abstract void MinusHeight();
 		public abstract void SetFont(string fontFamily, bool isBold, bool isItalic);
-		public abstract string FormFont { get; }
+		public virtual string FormFont
+		{
+			get { return ""; }
+		}
 	}
 
 	/// <summary>
@@ -97,6 +112,17 @@ namespace ZenleRex.Graphics
 		public static string GetDecimalSymbol()
 		{
 			return NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
+		}
+
+		public static string GetGroupSeparator()
+		{
+			return NumberFormatInfo.CurrentInfo.NumberGroupSeparator;
+		}
+
+		/// <summary>The currency sign typed with an amount.</summary>
+		public static string GetCurNtnMaximumSymbol()
+		{
+			return NumberFormatInfo.CurrentInfo.CurrencySymbol;
 		}
 	}
 }

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using AppKit;
 using CoreGraphics;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace ZenleRex.Graphics
 {
@@ -409,14 +409,14 @@ namespace ZenleRex.Graphics
                 bool isEmpty = dollarStr.Equals(".")
                                && centsStr.Equals(".00");
 				if (isEmpty && ComponentFieldType == FieldType.Linked) {
-                    textFieldCell.TextColor = TaxFormMacDrawContext._linkedEmptyColor;
+                    textFieldCell.TextColor = TaxFormMacDrawContext._lightBlueNSColor;
                 }
                 else if (isEmpty) {
                     textFieldCell.TextColor = NSColor.Gray;
                 }
                 else if (ComponentFieldType == FieldType.Linked)
                 {
-                    textFieldCell.TextColor = TaxFormMacDrawContext._linkedColor;
+                    textFieldCell.TextColor = TaxFormMacDrawContext._blueNSColor;
                 }
                 else
                 {

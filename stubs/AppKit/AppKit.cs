@@ -15,6 +15,8 @@ namespace AppKit
 
     public enum NSTextAlignment { Left = 0, Right = 1, Center = 2, Justified = 3, Natural = 4 }
 
+    public enum NSMatrixMode { Radio = 0, Highlight = 1, List = 2, Track = 3 }
+
     public enum NSUnderlineStyle { None = 0, Single = 1 }
 
     [Flags]
@@ -73,13 +75,25 @@ namespace AppKit
     {
         public NSResponder() { }
         public NSResponder(IntPtr handle) : base(handle) { }
+        public virtual bool BecomeFirstResponder() { return true; }
+        public virtual bool ResignFirstResponder() { return true; }
     }
 
     public class NSWindow : NSResponder
     {
         public bool IsVisible;
         public NSView ContentView = new NSView();
+        public NSResponder FirstResponder;
         public void OrderOut(NSObject sender) { IsVisible = false; }
+
+        /// <summary>Focus moves: the old responder resigns, the new one becomes first responder.</summary>
+        public bool MakeFirstResponder(NSResponder aResponder)
+        {
+            if (FirstResponder != null && !FirstResponder.ResignFirstResponder())
+                return false;
+            FirstResponder = aResponder;
+            return aResponder == null || aResponder.BecomeFirstResponder();
+        }
     }
 
     public class NSWindowController : NSResponder
@@ -157,6 +171,9 @@ namespace AppKit
             Subviews.Add(aView);
         }
 
+        public readonly List<NSTrackingArea> TrackingAreas = new List<NSTrackingArea>();
+        public void AddTrackingArea(NSTrackingArea trackingArea) { TrackingAreas.Add(trackingArea); }
+
         public void SetFrameSize(CGSize newSize) { Frame.Size = newSize; }
         public void SetFrameOrigin(CGPoint newOrigin) { Frame.Location = newOrigin; }
         public virtual void DrawRect(CGRect dirtyRect) { NeedsDisplay = false; }
@@ -177,11 +194,36 @@ namespace AppKit
         public NSImage Image;
     }
 
+    public class NSTrackingArea : NSObject { }
+
     public class NSTextField : NSControl
     {
         public NSColor TextColor;
         public bool DrawsBackground;
         public bool Bordered;
+        public event EventHandler DidFailToValidatePartialString;
+        public event EventHandler EditingEnded;
+
+        public NSTextField() { }
+        public NSTextField(CGRect frameRect) { Frame = frameRect; }
+    }
+
+    /// <summary>A grid of copies of its prototype cell.</summary>
+    public class NSMatrix : NSControl
+    {
+        public readonly NSCell[] Cells;
+        public CGSize CellSize;
+        public bool DrawsBackground, DrawsCellBackground;
+        public NSColor CellBackgroundColor;
+        public event EventHandler DoubleClick;
+
+        public NSMatrix(CGRect frameRect, NSMatrixMode aMode, NSCell cellPrototype, nint rowsHigh, nint colsWide)
+        {
+            Frame = frameRect;
+            Cells = new NSCell[rowsHigh * colsWide];
+            for (int i = 0; i < Cells.Length; i++)
+                Cells[i] = (NSCell)Activator.CreateInstance(cellPrototype.GetType());
+        }
     }
 
     public class NSSearchField : NSTextField { }

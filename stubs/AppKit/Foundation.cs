@@ -143,6 +143,14 @@ namespace Foundation
         }
     }
 
+    public enum NSNumberFormatterStyle { None = 0, Decimal = 1, Currency = 2, Percent = 3, Scientific = 4, SpellOut = 5 }
+
+    public class NSNumberFormatter : NSObject
+    {
+        public NSNumberFormatterStyle NumberStyle;
+        public bool AlwaysShowsDecimalSeparator;
+    }
+
     public struct NSRange
     {
         public nint Location, Length;
