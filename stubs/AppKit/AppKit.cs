@@ -230,6 +230,26 @@ namespace AppKit
 
     public class NSBox : NSView { }
 
+    public class NSTextView : NSView
+    {
+        public string Value = "";
+        public void InsertText(NSObject insertString) { Value += insertString is NSAttributedString ? ((NSAttributedString)insertString).Value : insertString.ToString(); }
+    }
+
+    public enum NSAlertStyle { Warning = 0, Informational = 1, Critical = 2 }
+
+    /// <summary>No one can answer without a screen: the alert ends with its default (first) button.</summary>
+    public class NSAlert : NSObject
+    {
+        public string MessageText = "", InformativeText = "";
+        public NSAlertStyle AlertStyle;
+        public readonly List<string> Buttons = new List<string>();
+        public const int NSAlertFirstButtonReturn = 1000;
+
+        public void AddButton(string title) { Buttons.Add(title); }
+        public nint RunSheetModal(NSWindow window) { return NSAlertFirstButtonReturn; }
+    }
+
     public class NSTableColumn : NSObject { }
 
     public class NSCell : NSObject

@@ -157,9 +157,28 @@ namespace Foundation
         public NSRange(nint start, nint len) { Location = start; Length = len; }
     }
 
+    public class NSData : NSObject
+    {
+        public readonly string Text;
+        private NSData(string text) { Text = text; }
+        public static NSData FromString(string s) { return new NSData(s); }
+    }
+
+    public class NSUrl : NSObject
+    {
+        public readonly string AbsoluteString;
+        public NSUrl(string urlString) { AbsoluteString = urlString; }
+    }
+
     public class NSAttributedString : NSObject
     {
         public NSAttributedString(string str) { Value = str ?? ""; }
+        /// <summary>From an HTML document: the stand-in keeps its text as given.</summary>
+        public NSAttributedString(NSData data, NSUrl baseUrl, out NSDictionary docAttributes)
+        {
+            Value = data.Text;
+            docAttributes = new NSDictionary();
+        }
         public string Value { get; protected set; }
         /// <summary>Drawing is the screen's part: the stand-in draws nothing.</summary>
         public void DrawString(CoreGraphics.CGPoint point) { }

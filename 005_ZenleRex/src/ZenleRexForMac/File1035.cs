@@ -7,7 +7,7 @@ using System.Linq;
 using AppKit;
 using Foundation;
 using ZenleRex;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 
 namespace ZenleRexForMac
