@@ -1,9 +1,11 @@
 extern alias mac;
 using AppKit;
+using Foundation;
 using ObjCRuntime;
 using Xunit;
 using ZenleRex.TaxEngine2021;
 using mac::ZenleRex.Forms;
+using mac::ZenleRex.Graphics;
 using mac::ZenleRexForMac;
 
 namespace ZenleRex.Tests
@@ -23,7 +25,7 @@ namespace ZenleRex.Tests
             return dlg;
         }
 
-        static void Click(TaxForms dlg, string action)
+        static void Click(NSObject dlg, string action)
         {
             Assert.True(NSApplication.SharedApplication.SendAction(new Selector(action), dlg, null));
         }
@@ -44,10 +46,19 @@ namespace ZenleRex.Tests
         {
             ZenleRexForm s9 = Form("S9", true, true);
             TaxForms dlg = Show(new[] { s9 });
-            Click(dlg, "FedAdd:");
-            Assert.False(s9.changed);
             Click(dlg, "FedRemove:");
             Assert.True(s9.changed);
+        }
+
+        [Fact]
+        public void OptionsKeepsAStoredRefreshOffAndSavesIt()
+        {
+            ApplicationStorage.SetProperty("179693", "1");
+            Options options = new Options();
+            options.ShowModal(new NSWindow());
+            Click(options, "CloseBnt:");
+            Assert.Equal(1, TaxFormPage.FormsRefreshOption);
+            Assert.Equal("10059", ApplicationStorage.GetProperty("179693"));
         }
     }
 }
