@@ -1,5 +1,6 @@
 extern alias mac;
 using AppKit;
+using CoreGraphics;
 using Foundation;
 using ObjCRuntime;
 using Xunit;
@@ -59,6 +60,16 @@ namespace ZenleRex.Tests
             Click(options, "CloseBnt:");
             Assert.Equal(1, TaxFormPage.FormsRefreshOption);
             Assert.Equal("10059", ApplicationStorage.GetProperty("179693"));
+        }
+    
+        [Fact]
+        public void CanvasStacksItsPagesFromTheTop()
+        {
+            TaxFormPage first = new TaxFormPage(new CGRect(0f, 0f, 50f, 100f)), second = new TaxFormPage(new CGRect(0f, 0f, 80f, 200f));
+            TaxFormScrollableCanves canvas = new TaxFormScrollableCanves(new[] { first, second });
+            Assert.Equal(340d, canvas.DocumentView.Frame.Height);
+            Assert.Equal(220d, first.Frame.Y);
+            Assert.Equal(0d, second.Frame.Y);
         }
     }
 }
