@@ -15,6 +15,8 @@ namespace AppKit
 
     public enum NSTextAlignment { Left = 0, Right = 1, Center = 2, Justified = 3, Natural = 4 }
 
+    public enum NSMatrixMode { Radio = 0, Highlight = 1, List = 2, Track = 3 }
+
     public enum NSUnderlineStyle { None = 0, Single = 1 }
 
     [Flags]
@@ -73,13 +75,25 @@ namespace AppKit
     {
         public NSResponder() { }
         public NSResponder(IntPtr handle) : base(handle) { }
+        public virtual bool BecomeFirstResponder() { return true; }
+        public virtual bool ResignFirstResponder() { return true; }
     }
 
     public class NSWindow : NSResponder
     {
         public bool IsVisible;
         public NSView ContentView = new NSView();
+        public NSResponder FirstResponder;
         public void OrderOut(NSObject sender) { IsVisible = false; }
+
+        /// <summary>Focus moves: the old responder resigns, the new one becomes first responder.</summary>
+        public bool MakeFirstResponder(NSResponder aResponder)
+        {
+            if (FirstResponder != null && !FirstResponder.ResignFirstResponder())
+                return false;
+            FirstResponder = aResponder;
+            return aResponder == null || aResponder.BecomeFirstResponder();
+        }
     }
 
     public class NSWindowController : NSResponder
@@ -108,6 +122,29 @@ namespace AppKit
         public virtual void WindowDidLoad() { }
     }
 
+    public class NSViewController : NSResponder
+    {
+        private NSView view;
+        public readonly string NibName;
+
+        public NSViewController(IntPtr handle) : base(handle) { }
+        public NSViewController(string nibNameOrNull, NSBundle nibBundleOrNull) { NibName = nibNameOrNull; }
+
+        /// <summary>The first use loads the view from its nib.</summary>
+        public NSView View
+        {
+            get
+            {
+                if (view == null)
+                {
+                    view = new NSView();
+                    NSBundle.LoadNib(NibName, this);
+                }
+                return view;
+            }
+        }
+    }
+
     public class NSGraphicsContext : NSObject
     {
         public static NSGraphicsContext CurrentContext;
@@ -134,6 +171,9 @@ namespace AppKit
             Subviews.Add(aView);
         }
 
+        public readonly List<NSTrackingArea> TrackingAreas = new List<NSTrackingArea>();
+        public void AddTrackingArea(NSTrackingArea trackingArea) { TrackingAreas.Add(trackingArea); }
+
         public void SetFrameSize(CGSize newSize) { Frame.Size = newSize; }
         public void SetFrameOrigin(CGPoint newOrigin) { Frame.Location = newOrigin; }
         public virtual void DrawRect(CGRect dirtyRect) { NeedsDisplay = false; }
@@ -154,14 +194,78 @@ namespace AppKit
         public NSImage Image;
     }
 
+    public class NSTrackingArea : NSObject { }
+
     public class NSTextField : NSControl
     {
         public NSColor TextColor;
         public bool DrawsBackground;
         public bool Bordered;
+        public event EventHandler DidFailToValidatePartialString;
+        public event EventHandler EditingEnded;
+
+        public NSTextField() { }
+        public NSTextField(CGRect frameRect) { Frame = frameRect; }
+    }
+
+    /// <summary>A grid of copies of its prototype cell.</summary>
+    public class NSMatrix : NSControl
+    {
+        public readonly NSCell[] Cells;
+        public CGSize CellSize;
+        public bool DrawsBackground, DrawsCellBackground;
+        public NSColor CellBackgroundColor;
+        public event EventHandler DoubleClick;
+
+        public NSMatrix(CGRect frameRect, NSMatrixMode aMode, NSCell cellPrototype, nint rowsHigh, nint colsWide)
+        {
+            Frame = frameRect;
+            Cells = new NSCell[rowsHigh * colsWide];
+            for (int i = 0; i < Cells.Length; i++)
+                Cells[i] = (NSCell)Activator.CreateInstance(cellPrototype.GetType());
+        }
     }
 
     public class NSSearchField : NSTextField { }
+
+    public class NSBox : NSView { }
+
+    public class NSTextView : NSView
+    {
+        public string Value = "";
+        public void InsertText(NSObject insertString) { Value += insertString is NSAttributedString ? ((NSAttributedString)insertString).Value : insertString.ToString(); }
+    }
+
+    public enum NSAlertStyle { Warning = 0, Informational = 1, Critical = 2 }
+
+    /// <summary>No one can answer without a screen: the alert ends with its default (first) button.</summary>
+    public class NSAlert : NSObject
+    {
+        public string MessageText = "", InformativeText = "";
+        public NSAlertStyle AlertStyle;
+        public readonly List<string> Buttons = new List<string>();
+        public const int NSAlertFirstButtonReturn = 1000;
+
+        public void AddButton(string title) { Buttons.Add(title); }
+        public nint RunSheetModal(NSWindow window) { return NSAlertFirstButtonReturn; }
+    }
+
+    public class NSTableColumn : NSObject { }
+
+    public class NSCell : NSObject
+    {
+        public string StringValue = "";
+        public NSFont Font;
+        public NSTextAlignment Alignment;
+    }
+
+    public class NSTextFieldCell : NSCell
+    {
+        public NSColor TextColor;
+        public bool DrawsBackground, Bordered, Editable;
+        public NSTextFieldCell() { }
+        public NSTextFieldCell(string aString) { StringValue = aString; }
+    }
 
     public class NSTableView : NSControl
     {
@@ -219,6 +323,25 @@ namespace AppKit
         {
             get { return selection < 0 ? (nint)NSNotFound : selection; }
             set { selection = value >= 0 && value < objects.Count ? (int)value : -1; }
+        }
+
+        public NSObject[] SelectedObjects
+        {
+            get { return selection < 0 ? new NSObject[0] : new[] { objects[selection] }; }
+            set { selection = value.Length == 0 ? -1 : objects.IndexOf(value[0]); }
+        }
+
+        public void Remove(NSObject[] objectsToRemove)
+        {
+            foreach (NSObject o in objectsToRemove)
+                if (objects.Contains(o))
+                    RemoveAt(objects.IndexOf(o));
+        }
+
+        public void Insert(NSObject aObject, nint index)
+        {
+            objects.Insert((int)index, aObject);
+            selection = (int)index;
         }
 
         public NSIndexSet SelectionIndexes { get { return new NSIndexSet { Count = selection < 0 ? 0u : 1u }; } }
