@@ -249,8 +249,6 @@ namespace ZenleRex.TaxEngine2021
         protected virtual double PWSLine5820_1 { get { return 0d; } }
         protected virtual double PWSLine5840_1 { get { return 0d; } }
         protected virtual double Line5816 { get { return 0d; } }
-        protected virtual double L5848 { get { return 0d; } }
-        protected virtual double SPL5848 { get { return 0d; } }
         protected virtual double S2L5904 { get; set; }
         protected virtual double PoliticalContribution { get { return P428.Polit; } }
         protected virtual double S11TaxOnTaxableIncome { get { return userTaxableIncome.Line260; } }
