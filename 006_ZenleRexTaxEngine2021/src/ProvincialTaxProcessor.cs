@@ -234,13 +234,20 @@ namespace ZenleRex.TaxEngine2021
             return n;
         }
 
+        /// <summary>A dependant's provincial medical expenses default to the federal ones when none are entered.</summary>
         protected override void FixProvincialMed(int idx)
         {
+            TaxDataRep.DependantRow d = engMgr.DataCache.Dependant.Rows[idx] as TaxDataRep.DependantRow;
+            if (d != null && d.IsNull("medP"))
+            {
+                d.medP = d.med;
+            }
         }
 
+        /// <summary>The most one child may transfer to line 5860: the province's Schedule 11 line 17 maximum.</summary>
         public override double Line5860Max
         {
-            get { return Line5860; }
+            get { return s11Value.line17Max; }
         }
 
         protected virtual double PWSLine5808_1 { get { return 0d; } }
