@@ -117,7 +117,7 @@ namespace ZenleRex.TaxEngine2021
         /// </summary>
         static char chR = Convert.ToChar(13);
         private static QCNetfileDS ds_QCNetfile = null;
-        private static double maxP1Amount1 = 412.49, bonificationMinimale = 1205, maxP2Amount2 = 14155.2, personalExemptionQC = 15728;
+        private static double maxP1Amount1 = 412.49, bonificationMinimale = 1205, maxP2Amount2 = 14155.2, DQ = 15728;
         private static double basicProvRateLowBracketR1 = 0.0495;
         private static double provRate1LowBracketR1 = 0.054;
         private static double provRate2LowBracketR1 = 0.108;
@@ -132,8 +132,8 @@ namespace ZenleRex.TaxEngine2021
         public static double dividDeterm = 1.38;
         public static double dividOrdin = 1.15;
 
-        private static double computed26_QCPriorYear = 0.16146;
-        private static double computed26_OtherProv = 0.046115;
+        private static double RF = 0.16146;
+        private static double XF = 0.046115;
         private static double disabilityAssistanceAmt = 3492;
         private static double filialeAmount = 450;
         private static double contributionsMinDonationAmount6 = 142685;
