@@ -201,8 +201,20 @@ namespace ZenleRex
                 if (province.StartsWith(A.GS.R(968)) && province.EndsWith(A.GS.R(973)))
                     processor = new QuebecTaxProcessor(CurrentEngine, returnId, refreshForms);
                 else
+                {
+                    // The engine's own pick (TaxApplication.CreateProcessor, by the ProvId code) serves
+                    // where the codes above match none; it throws on a code it does not know.
+                    try
+                    {
+                        processor = TaxApplication.CreateProcessor(CurrentEngine, returnId);
+                        CurrentEngine.Loading = true;
+                    }
+                    catch (Exception)
+                    {
                     host.ReportError(A.GS.R(980) + (!String.IsNullOrEmpty(province) ? A.GS.R(1108) + province + A.GS.R(1121) : A.GS.R(1105)),
                         A.GS.R(1126), TaxEngineSeverity.Error);
+                    }
+                }
             }
             // Inputs are cleared only when the caller asks. Every load in this class passes false.
             if (clearInputs)
