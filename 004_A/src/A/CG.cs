@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Resources;
 using System.Drawing;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace A
 {

@@ -38,7 +38,7 @@ namespace A
             // Only checking the box writes the setting. Clearing it again leaves the stored value
             // as it is.
             if (dontShowAgainCheckBox.Checked)
-                ZenleRex.TaxEngine.ApplicationStorage.AZ(KE.K(219891), KE.K(27363));
+                ZenleRex.TaxEngine2021.ApplicationStorage.AZ(KE.K(219891), KE.K(27363));
         }
         private void FL_Load(object sender, EventArgs e)
         {

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZenleRex;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 using ZenleRex.TaxFormGraphics;
 using Crownwood.Magic.Controls;
 
@@ -410,7 +410,7 @@ namespace A
             storageButton.Text = KE.K(190031);
             // Text is set above for one storage mode and replaced in the else branch, so each mode
             // gets its own Text and GK.
-            if( global::ZenleRex.TaxEngine.ApplicationStorage.MZ() )
+            if( global::ZenleRex.TaxEngine2021.ApplicationStorage.MZ() )
             {
                 storageButton.GK = KE.K(190048);
             }

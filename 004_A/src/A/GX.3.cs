@@ -8,7 +8,7 @@ using AppUICtrl;
 using FormsManager;
 using Crownwood.Magic.Controls;
 using Crownwood.Magic.Docking;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 using MagicLocalLibrary;
 using SeriousBit.Licensing;
 
@@ -758,13 +758,13 @@ namespace A
 				this.DK.Filter = string.Format(KE.K(120838), WG);
 			}
 
-			this.DK.InitialDirectory = ZenleRex.TaxEngine.ApplicationStorage.TaxFileSaveDir;
+			this.DK.InitialDirectory = ZenleRex.TaxEngine2021.ApplicationStorage.TaxFileSaveDir;
 
 			if (this.DK.ShowDialog(this) == DialogResult.OK)
 			{
 				this.BL(this.DK.FileName);
 				// The folder is remembered only after a file has been chosen.
-				ZenleRex.TaxEngine.ApplicationStorage.TaxFileSaveDir = Path.GetDirectoryName(this.DK.FileName);
+				ZenleRex.TaxEngine2021.ApplicationStorage.TaxFileSaveDir = Path.GetDirectoryName(this.DK.FileName);
 				if (global::A.ZW.FA)
 				{
 					global::A.ZW.BM();

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 using System.Resources;
 
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 
 namespace A
@@ -300,7 +300,7 @@ namespace A
 			 DialogResult result = dialog.ShowDialog( this );
 		}
 	public void QF() {
-			 String helpFile = ZenleRex.TaxEngine.ApplicationStorage.InstallDir;
+			 String helpFile = ZenleRex.TaxEngine2021.ApplicationStorage.InstallDir;
 
 			 if ( PQM.WZ == 0 ) //English	
 				helpFile = helpFile + KE.K( 85003 );
@@ -639,7 +639,7 @@ namespace A
 							 // condition as our own.
 							 if ( linkedInfo != null && ( ( linkedInfo.PWZ ) || ( linkedInfo.YWZ ) ) )
 							 {
-								 if ( ( !global::A.ZW.FA ) || ( ZenleRex.TaxEngine.ApplicationStorage.MZ() ))
+								 if ( ( !global::A.ZW.FA ) || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() ))
 									 TZ++;
 
 							 }
@@ -654,7 +654,7 @@ namespace A
 						 }
 					}
 					if (O.YWZ || O.PWZ ) {
-						if ( ( !global::A.ZW.FA ) || ( ZenleRex.TaxEngine.ApplicationStorage.MZ() )) {
+						if ( ( !global::A.ZW.FA ) || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() )) {
 							TZ++;
 							counted = true;
 						}
@@ -727,7 +727,7 @@ namespace A
 
 							if ( GZ != null )
 							{
-								usedFiles = ZenleRex.TaxEngine.ApplicationStorage.KK( GZ.Substring( 0, GZ.LastIndexOf( KE.K( 193498 ) ) ));	
+								usedFiles = ZenleRex.TaxEngine2021.ApplicationStorage.KK( GZ.Substring( 0, GZ.LastIndexOf( KE.K( 193498 ) ) ));	
 							}
 
 							if (( usedFiles >= maxFiles) || ( TZ >= maxFiles))
@@ -781,7 +781,7 @@ namespace A
 
 					 if ( O.YWZ)
 					{
-						if ( !global::A.ZW.FA || ( ZenleRex.TaxEngine.ApplicationStorage.MZ() ))
+						if ( !global::A.ZW.FA || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() ))
 						{
 							TZ++;
 							R = true;
@@ -1045,7 +1045,7 @@ namespace A
 
 
 
-			 String saveDir = ZenleRex.TaxEngine.ApplicationStorage.TaxFileSaveDir;
+			 String saveDir = ZenleRex.TaxEngine2021.ApplicationStorage.TaxFileSaveDir;
 
 			 String fullPath = fileName;
 			if ( saveDir != null )
@@ -1212,7 +1212,7 @@ namespace A
 
 									if ( path != null)
 									{
-										used = ZenleRex.TaxEngine.ApplicationStorage.KK( path.Substring( 0, path.LastIndexOf( KE.K( 193498 ) ) ));	
+										used = ZenleRex.TaxEngine2021.ApplicationStorage.KK( path.Substring( 0, path.LastIndexOf( KE.K( 193498 ) ) ));	
 									}
 
 									// Blocks when either the files already in the target folder or
@@ -1264,7 +1264,7 @@ namespace A
 							// 2.
 							if ( GZ == null || O.YWZ ) 
 							{
-								if ( !global::A.ZW.FA || ( ZenleRex.TaxEngine.ApplicationStorage.MZ() ))
+								if ( !global::A.ZW.FA || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() ))
 								{
 									TZ++;
 
@@ -1310,7 +1310,7 @@ namespace A
 
 							// Later calls to GN start in this folder. The stored value is
 							// everything before the last separator, with no separator at its end.
-							ZenleRex.TaxEngine.ApplicationStorage.TaxFileSaveDir = GZ.Substring( 0, GZ.LastIndexOf( System.IO.Path.DirectorySeparatorChar ));
+							ZenleRex.TaxEngine2021.ApplicationStorage.TaxFileSaveDir = GZ.Substring( 0, GZ.LastIndexOf( System.IO.Path.DirectorySeparatorChar ));
 
 							 String firstPart =  (  LX.QF( KE.K( 72 ), KE.K( 19700 ) ) ).ToString();
 							 String secondPart =  (  LX.QF( KE.K( 72 ), KE.K( 19722 ) ) ).ToString();

@@ -6,7 +6,7 @@ using System.Globalization;
 using System.Threading;
 using System.Net;
 
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace A
 {

@@ -15,7 +15,7 @@ namespace A
         /// This reads and writes the tax engine's ApplicationStorage.Language, so every reader of
         /// that storage sees the same value.
         /// </summary>
-        public static XQM BB { get { return ZenleRex.TaxEngine.ApplicationStorage.Language;  } set { ZenleRex.TaxEngine.ApplicationStorage.Language = value;  } }
+        public static XQM BB { get { return ZenleRex.TaxEngine2021.ApplicationStorage.Language;  } set { ZenleRex.TaxEngine2021.ApplicationStorage.Language = value;  } }
 
 
         #region Tax language and installation folder
@@ -168,7 +168,7 @@ namespace A
                     P[9].Text = KE.K(213374);
                     P[9].GK = KE.K(213411);
 
-                    if (ZenleRex.TaxEngine.ApplicationStorage.MZ())
+                    if (ZenleRex.TaxEngine2021.ApplicationStorage.MZ())
                         P[10].GK = KE.K(213522);
                     else
                         P[10].GK = KE.K(213609);
@@ -186,7 +186,7 @@ namespace A
 
                     P[10].Text = KE.K(213721);
 
-                    if (ZenleRex.TaxEngine.ApplicationStorage.MZ())
+                    if (ZenleRex.TaxEngine2021.ApplicationStorage.MZ())
                         P[10].GK = KE.K(213522);
                     else
                         P[10].GK = KE.K(213609);
@@ -215,7 +215,7 @@ namespace A
                 {
                     ZJ wb1 = HK.Controls[0] as ZJ;
                     if (wb1 != null)
-                        wb1.P(ZenleRex.TaxEngine.ApplicationStorage.InstallDir + KE.K(214114));
+                        wb1.P(ZenleRex.TaxEngine2021.ApplicationStorage.InstallDir + KE.K(214114));
                 }
             }
             else
@@ -314,7 +314,7 @@ namespace A
 
                     P[9].GK = KE.K(214171);
 
-                    if (ZenleRex.TaxEngine.ApplicationStorage.MZ())
+                    if (ZenleRex.TaxEngine2021.ApplicationStorage.MZ())
                         P[10].GK = KE.K(190048);
                     else
                     {
@@ -328,7 +328,7 @@ namespace A
                 {
                     P[10].Text = KE.K(190031);
 
-                    if (ZenleRex.TaxEngine.ApplicationStorage.MZ())
+                    if (ZenleRex.TaxEngine2021.ApplicationStorage.MZ())
                         P[10].GK = KE.K(190048);
                     else
                         P[10].GK = KE.K(190138);
@@ -353,7 +353,7 @@ namespace A
                     ZJ wb1 = HK.Controls[0] as ZJ;
                     if (wb1 != null)
                     {
-                        string d = ZenleRex.TaxEngine.ApplicationStorage.InstallDir + KE.K(214264);
+                        string d = ZenleRex.TaxEngine2021.ApplicationStorage.InstallDir + KE.K(214264);
                         // Backslashes are turned into the platform separator before loading.
                         d = d.Replace('\\', System.IO.Path.DirectorySeparatorChar);
                         wb1.P(d);
@@ -395,8 +395,8 @@ namespace A
 
             // The size is saved after clamping, so the stored values never exceed the working area
             // at this moment.
-            ZenleRex.TaxEngine.ApplicationStorage.AZ(KE.K(181016), Convert.ToString(this.Size.Width));
-            ZenleRex.TaxEngine.ApplicationStorage.AZ(KE.K(181031), Convert.ToString(this.Size.Height));
+            ZenleRex.TaxEngine2021.ApplicationStorage.AZ(KE.K(181016), Convert.ToString(this.Size.Width));
+            ZenleRex.TaxEngine2021.ApplicationStorage.AZ(KE.K(181031), Convert.ToString(this.Size.Height));
         }
         /// <summary>
         /// Undoes the highlight that IB puts on FZ. FZ itself stays set, so callers clear or
@@ -897,7 +897,7 @@ namespace A
             // R is a one-shot flag: TZ is stored once, on the first paint after R is set.
             if (R )
             {               
-                ZenleRex.TaxEngine.ApplicationStorage.AK(TZ);
+                ZenleRex.TaxEngine2021.ApplicationStorage.AK(TZ);
                 R = false;
             }
         }
@@ -934,7 +934,7 @@ namespace A
             string f = LX.XF(KE.K(72), KE.K(19722));
 
             // TaxFileSaveDir is joined without a separator, so it must already end with one.
-            WK.FileName = ZenleRex.TaxEngine.ApplicationStorage.TaxFileSaveDir
+            WK.FileName = ZenleRex.TaxEngine2021.ApplicationStorage.TaxFileSaveDir
                     + p + f + KE.K(215415);
 
             if (WK.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)

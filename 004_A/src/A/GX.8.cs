@@ -1,6 +1,6 @@
 namespace A
 {
-    using ZenleRex.TaxEngine;
+    using ZenleRex.TaxEngine2021;
     using System;
     using System.Diagnostics;
     using System.Net.Http;

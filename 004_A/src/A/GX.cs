@@ -4,7 +4,7 @@ using System.Collections.Specialized;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using STun = ZenleRex.TaxEngine.ApplicationStorage;
+using STun = ZenleRex.TaxEngine2021.ApplicationStorage;
 
 namespace A
 {

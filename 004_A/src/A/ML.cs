@@ -11,9 +11,9 @@ namespace A
     /// </summary>
     public class ML : Form
     {
-        private ZenleRex.TaxEngine.TaxDataRep.KYA primaryData;
+        private ZenleRex.TaxEngine2021.TaxDataRep.KYA primaryData;
 
-        private ZenleRex.TaxEngine.TaxDataRep.KYA partnerData;
+        private ZenleRex.TaxEngine2021.TaxDataRep.KYA partnerData;
 
         private double primaryInitialAmount;
 
@@ -182,8 +182,8 @@ namespace A
             GLM partnerReturn = PQM.ZA(primaryReturn.FA);
             // Each return is expected to hold at least one row in this table. Only the first row
             // is used, as the source of the refund (HZ) and balance owing (SZ).
-            this.primaryData = (primaryReturn.TM[KE.K(40946)].Rows[0] as ZenleRex.TaxEngine.TaxDataRep.KYA);
-            this.partnerData = (partnerReturn.TM[KE.K(40946)].Rows[0] as ZenleRex.TaxEngine.TaxDataRep.KYA);
+            this.primaryData = (primaryReturn.TM[KE.K(40946)].Rows[0] as ZenleRex.TaxEngine2021.TaxDataRep.KYA);
+            this.partnerData = (partnerReturn.TM[KE.K(40946)].Rows[0] as ZenleRex.TaxEngine2021.TaxDataRep.KYA);
             this.primaryGroupBox.Text = primaryReturn.XF(KE.K(72), KE.K(19700)) + KE.K(19719) + primaryReturn.XF(KE.K(72), KE.K(19722));
             this.partnerGroupBox.Text = partnerReturn.XF(KE.K(72), KE.K(19700)) + KE.K(19719) + partnerReturn.XF(KE.K(72), KE.K(19722));
             this.bottomBar.P = true;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace A
 {

@@ -1,4 +1,4 @@
-using ZenleRex.TaxEngine.TaxDataRep;
+using ZenleRex.TaxEngine2021.TaxDataRep;
 
 namespace A
 {

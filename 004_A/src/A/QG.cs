@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Xml;
-using ZenleRex.TaxEngine.TaxDataRep;
+using ZenleRex.TaxEngine2021.TaxDataRep;
 
 namespace A
 {
@@ -1062,7 +1062,7 @@ namespace A
 				{
 					try
 					{
-						string path = ZenleRex.TaxEngine.ApplicationStorage.TaxFileSaveDir + KE.K(292705);
+						string path = ZenleRex.TaxEngine2021.ApplicationStorage.TaxFileSaveDir + KE.K(292705);
 						if (File.Exists(path))
 						{
 							// The clone takes T1013's schema without its rows, so ReadXml fills
@@ -1115,10 +1115,10 @@ namespace A
 					// This runs even when the try block failed.
 					if (first.Length == 0 && last.Length == 0)
 					{
-						ActiveReturn.BU(KE.K(292059), KE.K(292694), (object)ZenleRex.TaxEngine.ApplicationStorage.KZ(KE.K(292789)));
-						ActiveReturn.BU(KE.K(292059), KE.K(292800), (object)ZenleRex.TaxEngine.ApplicationStorage.KZ(KE.K(292815)));
-						ActiveReturn.BU(KE.K(292059), KE.K(292832), (object)ZenleRex.TaxEngine.ApplicationStorage.KZ(KE.K(292847)));
-						ActiveReturn.BU(KE.K(292059), KE.K(292774), (object)ZenleRex.TaxEngine.ApplicationStorage.KZ(KE.K(292864)));
+						ActiveReturn.BU(KE.K(292059), KE.K(292694), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292789)));
+						ActiveReturn.BU(KE.K(292059), KE.K(292800), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292815)));
+						ActiveReturn.BU(KE.K(292059), KE.K(292832), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292847)));
+						ActiveReturn.BU(KE.K(292059), KE.K(292774), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292864)));
 					}
 				}
 				else if (statement.PL.Equals(KE.K(54603)))

@@ -3,7 +3,7 @@ using PrintEngine;
 using ZenleRex.FormsManager;
 using ZenleRex.MagicLocal.Library;
 using ZenleRex.MagicLocal.Library.Deploy;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 using System;
 using System.Collections.Specialized;
 using System.ComponentModel;

@@ -2,7 +2,7 @@ using Crownwood.Magic.Controls;
 using PrintEngine;
 using ZenleRex;
 using ZenleRex.SVCNAB2BImpotNet;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 using System;
 using System.Diagnostics;
 using System.IO;

@@ -1,4 +1,4 @@
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace A
 {
@@ -460,7 +460,7 @@ namespace A
             // No separator is added after NetFileSaveDir, so the directory string must already end
             // with one. Only the name part is upper-cased; the directory, suffix and extension
             // keep their case.
-            fileName = ZenleRex.TaxEngine.ApplicationStorage.NetFileSaveDir + fileName.ToUpper() + KE.K(346305) + extension;
+            fileName = ZenleRex.TaxEngine2021.ApplicationStorage.NetFileSaveDir + fileName.ToUpper() + KE.K(346305) + extension;
             // This is only a proposed path. The user can still edit the text box.
             this.filePathTextBox.Text = fileName;
             // Resizing is best effort. Any exception from the screen lookup or from setting the

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace A;
 

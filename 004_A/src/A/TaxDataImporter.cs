@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using ZenleRex.TDD.Schema.TDDDataRep;
 using System.Data;
-using ZenleRex.TaxEngine.TaxDataRep;
+using ZenleRex.TaxEngine2021.TaxDataRep;
 using ZenleRex;
 using GC = ZenleRex.TDD.Schema.TDDDataRep.GC;
 

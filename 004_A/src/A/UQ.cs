@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using ZenleRex.TaxEngine2021;
+using ZenleRex.TaxEngine2021.TaxDataRep;
 
 namespace A
 {
@@ -150,7 +150,7 @@ namespace A
                 // Rows[0] throws.
                 if (result == DG.WG.Z && MessageBox.Show(BZM.L((NZM)535), KE.K(325245), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    ZenleRex.TaxEngine.TaxDataRep.BBA row = PQM.PK.TM[KE.K(168794)].Rows[0] as ZenleRex.TaxEngine.TaxDataRep.BBA;
+                    ZenleRex.TaxEngine2021.TaxDataRep.BBA row = PQM.PK.TM[KE.K(168794)].Rows[0] as ZenleRex.TaxEngine2021.TaxDataRep.BBA;
                     row.T = KE.K(325302);
                     row.O = KE.K(325302);
                 }

@@ -9,8 +9,8 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
-using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxQCDataRep;
+using ZenleRex.TaxEngine2021;
+using ZenleRex.TaxEngine2021.TaxQCDataRep;
 
 namespace A;
 

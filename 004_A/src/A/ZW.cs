@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 
 using SeriousBit.Licensing;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace A
 {

@@ -1,5 +1,5 @@
 using SeriousBit;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using ZenleRex.TaxEngine.TaxDataRep;
+using ZenleRex.TaxEngine2021.TaxDataRep;
 
 namespace ZenleRex
 {

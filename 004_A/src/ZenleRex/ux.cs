@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZenleRex.MsgLib;
 using ZenleRex.Database;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace ZenleRex
 {

@@ -1,0 +1,7 @@
+namespace A
+{
+	/// <summary>The licence dialog: 001's RegistrationForm.</summary>
+	public class N : App.Tipping.RegistrationForm
+	{
+	}
+}
