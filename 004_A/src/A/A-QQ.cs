@@ -567,7 +567,7 @@ namespace A
             this.amountTextBox.Text = JD.U(this.data.AF(KE.K(17181), KE.K(383962)));
             this.amountCheckBox.Checked = this.data.QF(KE.K(17181), KE.K(383953)).ToString().Equals(KE.K(19954));
             this.selectionTextBox.Text = this.data.XF(KE.K(17181), KE.K(207623));
-            if (PQM.WZ == XQM.UU)
+            if (PQM.taxFormLanguage == XQM.French)
             {
                 this.ApplyLocalizedTexts();
             }

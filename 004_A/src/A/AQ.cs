@@ -794,7 +794,7 @@ namespace A
 		/// </summary>
 		private void AQ_Load(object sender, EventArgs e)
 		{
-			if (PQM.WZ == XQM.Persian)
+			if (PQM.taxFormLanguage == XQM.French)
 			{
 				ApplyPersianTexts();
 			}

@@ -97,7 +97,7 @@ namespace A
             // Both branches load a 13-item list whose first entry is empty, which keeps index
             // equal to month number. Only the non-zero branch rewrites labels and captions; the
             // zero branch keeps the designer text.
-            if (PQM.WZ == (XQM)0)
+            if (PQM.taxFormLanguage == (XQM)0)
             {
                 this.firstMonthCombo.Items.Clear();
                 this.firstMonthCombo.Items.AddRange(PrimaryMonthNames);

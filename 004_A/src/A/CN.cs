@@ -1028,7 +1028,7 @@ namespace A
 			}
 			// The translated captions below are applied only when WZ differs from AUT. Otherwise
 			// the designer captions stay as set.
-			if (PQM.WZ == XQM.AUT)
+			if (PQM.taxFormLanguage == XQM.English)
 			{
 				return;
 			}

@@ -70,7 +70,7 @@ namespace A
 
             // The language is read once per build, so every title in one tree uses the same
             // language.
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             // The counter restarts so the first branch of every build gets key 0.
             id = 0;
@@ -933,7 +933,7 @@ namespace A
         /// </summary>
         private static string BuildRrspText(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             text += KE.K(273616);
@@ -1004,7 +1004,7 @@ namespace A
         private static string BuildT2202Text(DataRow row)
         {
             TDDDataRep.RC slip = row as TDDDataRep.RC;
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             text += KE.K(273616);
@@ -1183,7 +1183,7 @@ namespace A
         private static string BuildRc210Text(DataRow row)
         {
             TDDDataRep.TC slip = row as TDDDataRep.TC;
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             text += KE.K(273616);
@@ -1221,7 +1221,7 @@ namespace A
         /// </summary>
         private static string BuildCarryOverText1(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1241,7 +1241,7 @@ namespace A
 
         private static string BuildCarryOverText2(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1272,7 +1272,7 @@ namespace A
 
         private static string BuildCarryOverText3(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1303,7 +1303,7 @@ namespace A
 
         private static string BuildCarryOverText4(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1318,7 +1318,7 @@ namespace A
 
         private static string BuildCarryOverText5(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1333,7 +1333,7 @@ namespace A
 
         private static string BuildCarryOverText6(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1352,7 +1352,7 @@ namespace A
         /// </summary>
         private static string BuildCarryOverText7(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             string arg = KE.K(553571);
@@ -1375,7 +1375,7 @@ namespace A
         /// </summary>
         private static string BuildCarryOverText8(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             string arg = KE.K(553571);
@@ -1395,7 +1395,7 @@ namespace A
 
         private static string BuildCarryOverText9(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             string arg = KE.K(553571);
@@ -1414,7 +1414,7 @@ namespace A
 
         private static string BuildCarryOverText10(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1438,7 +1438,7 @@ namespace A
 
         private static string BuildCarryOverText11(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             string arg = KE.K(553571);
@@ -1457,7 +1457,7 @@ namespace A
 
         private static string BuildCarryOverText12(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             string arg = KE.K(553571);
@@ -1483,7 +1483,7 @@ namespace A
 
         private static string BuildCarryOverText13(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1507,7 +1507,7 @@ namespace A
 
         private static string BuildCarryOverText14(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             string arg = KE.K(553571);
@@ -1529,7 +1529,7 @@ namespace A
         /// </summary>
         private static string BuildCarryOverText15(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1541,7 +1541,7 @@ namespace A
 
         private static string BuildCarryOverText16(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1584,7 +1584,7 @@ namespace A
 
         private static string BuildLoadLogsText(DataRowCollection rows)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             text += KE.K(273616);
@@ -1635,7 +1635,7 @@ namespace A
         /// </summary>
         private static string BuildRrspInfoText(DataRowCollection rows)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             text += KE.K(596930);
@@ -1710,7 +1710,7 @@ namespace A
         /// </summary>
         private static string BuildBusinessInvestmentLossText(DataRowCollection rows)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             text += KE.K(598025);
@@ -1756,7 +1756,7 @@ namespace A
 
         private static string BuildCapitalGainDeductionText(DataRowCollection rows)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             text += KE.K(273616);
@@ -1810,7 +1810,7 @@ namespace A
 
         private static string BuildCapitalGainLossText(DataRowCollection rows)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             text += KE.K(273616);
@@ -1892,7 +1892,7 @@ namespace A
 
         private static string BuildNonCapitalLossText(DataRowCollection rows)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             text += KE.K(273616);
@@ -1944,7 +1944,7 @@ namespace A
         private static string BuildTuitionText(DataRowCollection rows)
         {
             string text = CO.Z;
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             text += KE.K(273616);
             text += KE.K(602405);
@@ -1978,7 +1978,7 @@ namespace A
         /// </summary>
         private static string BuildClientText(DataRow row)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
             TDDDataRep.NC client = row as TDDDataRep.NC;
 
             string text = CO.Z;
@@ -2162,7 +2162,7 @@ namespace A
         /// </summary>
         private static string FormatClientLine(string englishText, string frenchText, string value)
         {
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string line = string.Format(KE.K(609896),
                         (isEnglish ? englishText : frenchText) + KE.K(609977) + value);
@@ -2186,7 +2186,7 @@ namespace A
                 double num = (double)row[KE.K(271382)];
                 if (num > 0.0)
                 {
-                    if (PQM.WZ == XQM.WZ)
+                    if (PQM.taxFormLanguage == XQM.English)
                     {
                         text += KE.K(610034);
                     }
@@ -2209,7 +2209,7 @@ namespace A
         {
             string a2 = definition[0, 0];
 
-            bool isEnglish = PQM.WZ == XQM.WZ;
+            bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
             string text = CO.Z;
             text += KE.K(273616);

@@ -848,7 +848,7 @@ namespace A
 		/// </summary>
 		private void FormLoad(object sender, System.EventArgs e)
 		{
-			if (PQM.WZ == XQM.French)
+			if (PQM.taxFormLanguage == XQM.French)
 			{
 				this.ApplyLocalizedTexts();
 			}

@@ -33,7 +33,7 @@ namespace A
         {
             this.baseAmount = 0.0;
             this.InitializeComponent();
-            if (PQM.WZ == XQM.В)
+            if (PQM.taxFormLanguage == XQM.В)
             {
                 this.amountColumn.HeaderText = KE.K(0x734ED);
             }
@@ -46,7 +46,7 @@ namespace A
             this.baseAmount = 0.0;
             this.InitializeComponent();
             this.hasExtraColumn = false;
-            if (PQM.WZ == XQM.В)
+            if (PQM.taxFormLanguage == XQM.В)
             {
                 this.amountColumn.HeaderText = KE.K(0x734ED);
             }

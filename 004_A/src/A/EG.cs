@@ -227,7 +227,7 @@ namespace A
         }
         private void FormLoad(object sender, EventArgs e)
         {
-            if (PQM.WZ == XQM.English)
+            if (PQM.taxFormLanguage == XQM.English)
             {
                 return;
             }

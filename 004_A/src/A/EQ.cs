@@ -277,7 +277,7 @@ namespace A
         {
             double amount;
 
-            if (PQM.WZ == XQM.AZ)
+            if (PQM.taxFormLanguage == XQM.AZ)
                 LocalizeTexts();
             amount = dataManager.SF(KE.K(16992), KE.K(177165));
             amount += dataManager.SF(KE.K(17010), KE.K(441262));

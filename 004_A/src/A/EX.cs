@@ -73,7 +73,7 @@ namespace A
         /// <summary>
         /// This is evaluated on every access, unlike the fields set in the constructor.
         /// </summary>
-        private bool IsAlternateLanguage { get { return PQM.WZ == XQM.WK; } }
+        private bool IsAlternateLanguage { get { return PQM.taxFormLanguage == XQM.French; } }
         // event handlers ////////////////////////////////////////////////////////////////////////
 
         private void OnDataError(Object sender, DataGridViewDataErrorEventArgs e)

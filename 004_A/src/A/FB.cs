@@ -201,7 +201,7 @@ namespace A
 
         private void ApplyLanguage()
         {
-            if (PQM.WZ == XQM.English)
+            if (PQM.taxFormLanguage == XQM.English)
             {
                 return;
             }

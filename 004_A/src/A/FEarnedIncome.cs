@@ -206,7 +206,7 @@ namespace A
         {
             // This picks the same list for each language as FEarnedIncome_Load adds to the combo
             // column, with En and Fr chosen in opposite branches.
-            String[] countries = PQM.WZ==XQM.En ? ANM.S : ANM.C;
+            String[] countries = PQM.taxFormLanguage==XQM.English ? ANM.S : ANM.C;
             this.dataGridView.Rows.Clear();
             // This array is reused for every row; later indices are written only when the table
             // has that many amount columns.
@@ -330,7 +330,7 @@ namespace A
 
         private void FEarnedIncome_Load(object sender, EventArgs e)
         {
-            bool isFrench = (PQM.WZ == XQM.Fr);
+            bool isFrench = (PQM.taxFormLanguage == XQM.French);
 
             this.countryCodeColumn.Items.AddRange(isFrench ? ANM.C : ANM.S);
 

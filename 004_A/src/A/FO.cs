@@ -59,7 +59,7 @@ namespace A
         public static SortedDictionary<int, MO> M(TDFDataRep dataRep)
         {
             SortedDictionary<int, MO> entries = new SortedDictionary<int, MO>();
-            bool isFrench = PQM.WZ == XQM.NA;
+            bool isFrench = PQM.taxFormLanguage == XQM.French;
             // Resetting the counter here makes ids start at 0 for every build, so callers must not
             // keep ids across two calls to M.
             nextId = 0;
@@ -555,7 +555,7 @@ namespace A
         /// </summary>
         private static string BuildSlipBody(DataRow row, string[,] definition)
         {
-            bool isFrench = PQM.WZ == XQM.NA;
+            bool isFrench = PQM.taxFormLanguage == XQM.French;
             string html = Z;
             html += KE.K(273616);
             html += KE.K(550914);
@@ -659,7 +659,7 @@ namespace A
         private static string BuildRl24Html(DataRow row)
         {
             TDFDataRep.TI slip = (TDFDataRep.TI)row;
-            bool isFrench = PQM.WZ == XQM.NA;
+            bool isFrench = PQM.taxFormLanguage == XQM.French;
             string html = Z;
             html += KE.K(273616);
             html += KE.K(551820);
@@ -762,7 +762,7 @@ namespace A
 
         private static string BuildInstallmentsHtml(DataRow row)
         {
-            bool isFrench = PQM.WZ == XQM.NA;
+            bool isFrench = PQM.taxFormLanguage == XQM.French;
             TDFDataRep.KI installment = (TDFDataRep.KI)row;
             string html = Z;
             // A positive amount is printed with the current culture's default double format, not
@@ -791,7 +791,7 @@ namespace A
 
         private static string BuildRl14Html(DataRow row)
         {
-            bool isFrench = PQM.WZ == XQM.NA;
+            bool isFrench = PQM.taxFormLanguage == XQM.French;
             TDFDataRep.UI slip = (TDFDataRep.UI)row;
             string html = Z;
             html += string.Format(KE.K(157754) + (isFrench ? KE.K(550253) : KE.K(554159)) + KE.K(158129), new object[0]);
@@ -846,7 +846,7 @@ namespace A
 
         private static string BuildInterestHtml(DataRow row)
         {
-            bool isFrench = PQM.WZ == XQM.NA;
+            bool isFrench = PQM.taxFormLanguage == XQM.French;
             TDFDataRep.AI interest = (TDFDataRep.AI)row;
             string html = Z;
             if (!interest.E() && interest.Q > 0.0)
@@ -863,7 +863,7 @@ namespace A
 
         private static string BuildLoadLogHtml(DataRowCollection rows)
         {
-            bool isFrench = PQM.WZ == XQM.NA;
+            bool isFrench = PQM.taxFormLanguage == XQM.French;
             string html = Z;
             html += KE.K(273616);
             html += KE.K(550914);

@@ -395,8 +395,8 @@ namespace A {
         }
 
         private void ApplyLanguage() {
-            // When PQM.WZ equals XQM.HK, the texts set in InitializeComponent stay as they are.
-            if(PQM.WZ == XQM.HK)
+            // When PQM.taxFormLanguage equals XQM.English, the texts set in InitializeComponent stay as they are.
+            if(PQM.taxFormLanguage == XQM.English)
                 return;
             ApplyTranslatedText();
         }
@@ -445,7 +445,7 @@ namespace A {
         }
 
         private void linkLabel1_LinkClicked(object sender,forms::LinkLabelLinkClickedEventArgs e) {
-            if(PQM.WZ == XQM.French)
+            if(PQM.taxFormLanguage == XQM.French)
                 forms::Help.ShowHelp(this,KE.K(34989));
             else
                 forms::Help.ShowHelp(this,KE.K(35531));

@@ -34,7 +34,7 @@ namespace A
         }
         public void GZ()
         {
-            if (PQM.WZ == XQM.English)
+            if (PQM.taxFormLanguage == XQM.English)
                 this.answerCheckBox.Text = KE.K(453542);
             else
             {

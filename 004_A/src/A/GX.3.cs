@@ -910,14 +910,14 @@ namespace A
 
 		private void YL()
 		{
-			bool ksn = PQM.WZ == XQM.A;
+			bool ksn = PQM.taxFormLanguage == XQM.A;
 
 			DialogResult dr = MessageBox.Show(this, ksn ? KE.K(191819) : KE.K(191241), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
 		private void OL()
 		{
-			bool ksn = PQM.WZ == XQM.A;
+			bool ksn = PQM.taxFormLanguage == XQM.A;
 
 			DialogResult dr = MessageBox.Show(this, ksn ? KE.K(192453) : KE.K(192237), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
@@ -968,7 +968,7 @@ namespace A
 		public void SM(string title, string text1, string text2)
 		{
 			AN frm = new AN(title);
-			if (PQM.WZ == XQM.A)
+			if (PQM.taxFormLanguage == XQM.A)
 			{
 				frm.M = text1;
 			}

@@ -289,7 +289,7 @@ namespace A
 		}
 
 	public void XF() {
-			if ( PQM.WZ == 0 ) //English	
+			if ( PQM.taxFormLanguage == 0 ) //English	
 			Help.ShowHelp( this, KE.K( 192756 ) ); 
 			else
 			Help.ShowHelp( this, KE.K( 192888 ) ); 
@@ -302,7 +302,7 @@ namespace A
 	public void QF() {
 			 String helpFile = ZenleRex.TaxEngine2021.ApplicationStorage.InstallDir;
 
-			 if ( PQM.WZ == 0 ) //English	
+			 if ( PQM.taxFormLanguage == 0 ) //English	
 				helpFile = helpFile + KE.K( 85003 );
 			  else 
 				helpFile = helpFile + KE.K( 85052 );
@@ -364,7 +364,7 @@ namespace A
 
 			// English shows Z with the first title; any other language shows K with the alternate
 			// title.
-			if ( PQM.WZ == 0 ) //English	
+			if ( PQM.taxFormLanguage == 0 ) //English	
 				messageForm = new OG( Z, KE.K( 22493 ) + title, icon );
 			else
 				messageForm = new OG( K, KE.K( 22493 ) + altTitle, icon );
@@ -376,7 +376,7 @@ namespace A
             System.Drawing.Icon icon;
 			icon = System.Drawing.SystemIcons.Error;
 			 String title = KE.K( 193038 );
-			if ( PQM.WZ == XQM.French )
+			if ( PQM.taxFormLanguage == XQM.French )
 			{
 				title = KE.K( 193051 );
 			}
@@ -578,7 +578,7 @@ namespace A
 								ZW();
 								 String message = BZM.N(NZM.F, Convert.ToString(limit));
 								 String altMessage = "";
-								if ( PQM.WZ == XQM.French )
+								if ( PQM.taxFormLanguage == XQM.French )
 								{
 									altMessage = message;
 									message = ME.KF; 
@@ -676,7 +676,7 @@ namespace A
 
 						 String summary = BZM.B(NZM.V, Convert.ToString(total), Convert.ToString(remaining));
 						 String altSummary = ""; 
-						if ( PQM.WZ == XQM.French )
+						if ( PQM.taxFormLanguage == XQM.French )
 						{
 							altSummary = summary;
 							summary = ME.KF;
@@ -734,7 +734,7 @@ namespace A
 							{
 								 String limitMessage = BZM.N(NZM.E, Convert.ToString(maxFiles));
 								 String altLimitMessage = "";
-								if ( PQM.WZ == XQM.French )
+								if ( PQM.taxFormLanguage == XQM.French )
 								{
 									altLimitMessage = limitMessage;
 									limitMessage = ME.KF;
@@ -811,7 +811,7 @@ namespace A
 						 int left = HL() - TZ;
 						 String leftMessage = BZM.N(NZM.T, Convert.ToString(left));
 						 String altLeftMessage = "";
-						if ( PQM.WZ == XQM.French )
+						if ( PQM.taxFormLanguage == XQM.French )
 						{
 							altLeftMessage = leftMessage;
 							leftMessage = "";
@@ -851,13 +851,13 @@ namespace A
 		private void  AN( String V) 
 		{
 			 String message = KE.K( 193501 ) + V + KE.K( 193695 );
-			if ( PQM.WZ == XQM.French )
+			if ( PQM.taxFormLanguage == XQM.French )
 			{
 				message = KE.K( 194285 ) + V + KE.K( 194577 );
 			}
 			if ( MessageBox.Show( this, message, KE.K( 22493 ), MessageBoxButtons.YesNo, MessageBoxIcon.Hand ) == DialogResult.Yes )
 			{
-				Help.ShowHelp( this, PQM.WZ == XQM.French ? KE.K( 195349 ) : KE.K( 195159 ) ); 
+				Help.ShowHelp( this, PQM.taxFormLanguage == XQM.French ? KE.K( 195349 ) : KE.K( 195159 ) ); 
 			}
 
 		}
@@ -1155,7 +1155,7 @@ namespace A
 
 							 String driveText = "";
 
-							 bool english = (PQM.WZ == 0);
+							 bool english = (PQM.taxFormLanguage == 0);
 							 // Network and removable targets ask for confirmation, and No cancels
 							 // the save. Any other drive type saves without asking.
 							 if ( driveType == System.IO.DriveType.Network )
@@ -1225,7 +1225,7 @@ namespace A
 										ZW();
 										 String limitMessage = BZM.N(NZM.E, Convert.ToString(limit));
 										 String altLimitMessage = "";
-										if ( PQM.WZ == XQM.French )
+										if ( PQM.taxFormLanguage == XQM.French )
 										{
 											altLimitMessage = limitMessage;
 											limitMessage = ME.KF;
@@ -1327,7 +1327,7 @@ namespace A
 
 								 String remainingMessage = BZM.N(NZM.T, Convert.ToString(remaining));
 								 String altRemainingMessage = ""; 
-								if ( PQM.WZ == XQM.French )
+								if ( PQM.taxFormLanguage == XQM.French )
 								{
 									altRemainingMessage = remainingMessage;
 									remainingMessage = ME.KF;

@@ -71,7 +71,7 @@ namespace A
 									string strLogMsg = "";
 									// In the online edition the text goes only to the log argument
 									// and nothing is shown.
-									if (PQM.WZ == (XQM)Edition.OnLine)
+									if (PQM.taxFormLanguage == (XQM)Edition.OnLine)
 										{ strLogMsg = strMsg; strMsg = ""; }
 									HF(this, strMsg, strLogMsg, LZM.XA);
 									// The return skips the Dispose further down, so the dialog is
@@ -123,7 +123,7 @@ namespace A
 							int x2 = HL() - TZ;
 							string strMsg = BZM.N((NZM)218, Convert.ToString(x2));
 							string strLogMsg = "";
-							if (PQM.WZ == (XQM)Edition.OnLine)
+							if (PQM.taxFormLanguage == (XQM)Edition.OnLine)
 								{ strLogMsg = strMsg; strMsg = ""; }
 							// The count above changes even when LZ is false. Only the message and
 							// ZW() depend on LZ.
@@ -218,7 +218,7 @@ namespace A
 		{
 			// The help file depends on the edition: stand-alone uses one, and every other edition
 			// the other.
-			if (PQM.WZ == (XQM)Edition.StandAlone)
+			if (PQM.taxFormLanguage == (XQM)Edition.StandAlone)
 				Help.ShowHelp(this, KE.K(27742));
 			else
 				Help.ShowHelp(this, KE.K(27827));
@@ -258,7 +258,7 @@ namespace A
 			// The help path is the install directory plus an edition-specific name. RN and VJ
 			// build it the same way and differ only in the topic id.
 			string hlpfile = ApplicationStorage.InstallDir;
-			if (PQM.WZ == (XQM)Edition.StandAlone)
+			if (PQM.taxFormLanguage == (XQM)Edition.StandAlone)
 				hlpfile += KE.K(85003);
 			else
 				hlpfile += KE.K(85052);
@@ -270,7 +270,7 @@ namespace A
 		private void RN(object V, EventArgs Z)
 		{
 			string hlpfile = ApplicationStorage.InstallDir;
-			if (PQM.WZ == (XQM)Edition.StandAlone)
+			if (PQM.taxFormLanguage == (XQM)Edition.StandAlone)
 				hlpfile += KE.K(85003);
 			else
 				hlpfile += KE.K(85052);
@@ -280,7 +280,7 @@ namespace A
 		private void VJ(object V, EventArgs Z)
 		{
 			string hlpfile = ApplicationStorage.InstallDir;
-			if (PQM.WZ == (XQM)Edition.StandAlone)
+			if (PQM.taxFormLanguage == (XQM)Edition.StandAlone)
 				hlpfile += KE.K(85003);
 			else
 				hlpfile += KE.K(85052);

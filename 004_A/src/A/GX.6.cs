@@ -108,7 +108,7 @@ namespace A
 		/// </summary>
 		private void NJ(bool completeData, bool trainOnly)
 		{
-			bool production = PQM.WZ == XQM.Production;
+			bool production = PQM.taxFormLanguage == XQM.Production;
             if (Q)
             {
                 if (production)
@@ -174,7 +174,7 @@ namespace A
         /// </summary>
         private void JJ(string productionText, string developmentText)
         {
-            if (PQM.WZ == XQM.Production)
+            if (PQM.taxFormLanguage == XQM.Production)
             {
                 DialogResult dr = MessageBox.Show(this, string.Format(KE.K(203958), productionText), KE.K(205028), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -265,7 +265,7 @@ namespace A
 
         private void IJ()
         {
-            DialogResult dr = MessageBox.Show(PQM.WZ == XQM.Production ? KE.K(206456) : KE.K(206186), KE.K(206678), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            DialogResult dr = MessageBox.Show(PQM.taxFormLanguage == XQM.Production ? KE.K(206456) : KE.K(206186), KE.K(206678), MessageBoxButtons.OK, MessageBoxIcon.Information);
             Thread worker = new Thread(new ThreadStart(VD));
             worker.Start();
         }
@@ -283,7 +283,7 @@ namespace A
             {
                 string emsg = "";
                 string capt = "";
-                if (PQM.WZ == XQM.Development)
+                if (PQM.taxFormLanguage == XQM.Development)
                 {
                     capt = KE.K(206719);
                     emsg += KE.K(206760);
@@ -330,7 +330,7 @@ namespace A
         /// </summary>
         private void PJ()
         {
-            bool development = PQM.WZ == XQM.Development;
+            bool development = PQM.taxFormLanguage == XQM.Development;
             StringCollection items = new StringCollection();
             // This field counts only when it is longer than ten characters.
             if (LX.XF(KE.K(17181), KE.K(207623)).Length > 10)
@@ -388,7 +388,7 @@ namespace A
                 return;
             }
 
-            bool production = PQM.WZ == XQM.Production;
+            bool production = PQM.taxFormLanguage == XQM.Production;
             try
             {
                 if (JL() != DialogResult.Yes)
@@ -479,7 +479,7 @@ namespace A
             {
                 try {
                     var request = WebRequest.Create(
-                        PQM.WZ == XQM.Development
+                        PQM.taxFormLanguage == XQM.Development
                         ? KE.K(209489)
                         : KE.K(209390));
                     var response = request.GetResponse();
@@ -505,7 +505,7 @@ namespace A
                 {
                     string msg_refund = "";
                     string caption = "";
-                    if (PQM.WZ == XQM.Development)
+                    if (PQM.taxFormLanguage == XQM.Development)
                     {
                         caption = KE.K(165049);
                         if (singleAccount)
@@ -635,7 +635,7 @@ namespace A
             {
                 string emsg = "";
                 string capt = "";
-                if (PQM.WZ == XQM.Development)
+                if (PQM.taxFormLanguage == XQM.Development)
                 {
                     capt = KE.K(210923);
                     emsg += KE.K(210950);

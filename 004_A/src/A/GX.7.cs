@@ -22,7 +22,7 @@ namespace A
 
         /// <summary>
         /// Changes the interface language. EZ selects French, any other menu item selects English,
-        /// and a non-menu sender toggles. PQM.WZ is set first because JB, the slips and ZW() all
+        /// and a non-menu sender toggles. PQM.taxFormLanguage is set first because JB, the slips and ZW() all
         /// read it.
         /// </summary>
         void WB(object/*!*/ V, EventArgs/*!*/ Z)
@@ -31,16 +31,16 @@ namespace A
             if (m != null)
             {
                 if (m == this.EZ)
-                    PQM.WZ = XQM.French;
+                    PQM.taxFormLanguage = XQM.French;
                 else
-                    PQM.WZ = XQM.English;
+                    PQM.taxFormLanguage = XQM.English;
             }
             else
-                PQM.WZ = PQM.WZ == XQM.French ? XQM.English : XQM.French;
+                PQM.taxFormLanguage = PQM.taxFormLanguage == XQM.French ? XQM.English : XQM.French;
 
-            XZ.D = PQM.WZ == XQM.French;
+            XZ.D = PQM.taxFormLanguage == XQM.French;
 
-            BB = PQM.WZ;
+            BB = PQM.taxFormLanguage;
 
             JB();
 
@@ -64,7 +64,7 @@ namespace A
                     WZ.YZ(OZ, YZ);
             }
 
-            if (PQM.WZ == XQM.French)
+            if (PQM.taxFormLanguage == XQM.French)
             {
                 if (QZ != null)
                     QZ.Contents[0].FullTitle = KE.K(212334);
@@ -749,7 +749,7 @@ namespace A
                 {
                     if (global::A.ZW.FA)
                     {
-                        if (PQM.WZ == XQM.French)
+                        if (PQM.taxFormLanguage == XQM.French)
                             KK.Text = KE.K(214325);
                         else
                             KK.Text = KE.K(214358);
@@ -759,7 +759,7 @@ namespace A
 
                     // n is HL() minus TZ; for example 12 and 5 give 7.
                     int n = HL() - TZ;
-                    if (PQM.WZ == XQM.French)
+                    if (PQM.taxFormLanguage == XQM.French)
                         KK.Text = KK.Text + KE.K(214383) + n.ToString();
                     else
                         KK.Text = KK.Text + KE.K(214454) + n.ToString();
@@ -774,7 +774,7 @@ namespace A
                 // placeholder text, and c records that the filer is incomplete.
                 if (d.Length < 4)
                 {
-                    if (PQM.WZ == XQM.French)
+                    if (PQM.taxFormLanguage == XQM.French)
                     {
                         d = KE.K(214521);
                         b = KE.K(214556);
@@ -795,7 +795,7 @@ namespace A
                     string q = LX.XF(KE.K(41928), KE.K(209369));
                     if (p.Length < 4)
                     {
-                        if (PQM.WZ == XQM.French)
+                        if (PQM.taxFormLanguage == XQM.French)
                         {
                             p = KE.K(214521);
                             q = KE.K(214556);
@@ -808,7 +808,7 @@ namespace A
                         h = false;
                     }
 
-                    if (PQM.WZ == XQM.French)
+                    if (PQM.taxFormLanguage == XQM.French)
                     {
                         KK.Text += string.Format(KE.K(214588), new object[] { d, b, p, q });
                     }
@@ -819,7 +819,7 @@ namespace A
                 }
                 else
                 {
-                    if (PQM.WZ == XQM.French)
+                    if (PQM.taxFormLanguage == XQM.French)
                     {
                         KK.Text += string.Format(KE.K(214980), new object[] { d, b });
                     }
@@ -834,7 +834,7 @@ namespace A
                     string p = LX.XF(KE.K(41928), KE.K(215212));
                     if (p.Length > 1)
                     {
-                        if (PQM.WZ == XQM.French)
+                        if (PQM.taxFormLanguage == XQM.French)
                         {
                             KK.Text += KE.K(215223) + p;
                         }
@@ -849,7 +849,7 @@ namespace A
                     // c & h is true only when the filer, and the spouse if shown, both have first
                     // values of at least four characters. With no spouse, h stays true and c alone
                     // decides.
-                    if (PQM.WZ == XQM.French)
+                    if (PQM.taxFormLanguage == XQM.French)
                     {
                         P[7].Text = (c & h ? KE.K(39353) : KE.K(174659));
                         P[7].GK = c & h ? KE.K(215353) : KE.K(213157);

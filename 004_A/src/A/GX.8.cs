@@ -94,7 +94,7 @@ namespace A
                 global::A.ZW.BM();
                 if (this.LX.BA.Equals(KE.K(2520)))
                 {
-                    if (PQM.WZ == XQM.French)
+                    if (PQM.taxFormLanguage == XQM.French)
                     {
                         ((Control)this.UZ).Text = KE.K(216694);
                         this.C.Text = KE.K(216725);
@@ -108,7 +108,7 @@ namespace A
                 }
                 else
                 {
-                    if (PQM.WZ == XQM.French)
+                    if (PQM.taxFormLanguage == XQM.French)
                     {
                         ((Control)this.UZ).Text = KE.K(213130);
                         this.C.Text = KE.K(185293);

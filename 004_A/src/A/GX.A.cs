@@ -290,12 +290,12 @@ namespace A
         }
 
         /// <summary>
-        /// Shows one of two messages depending on whether PQM.WZ is zero; there is only an OK
+        /// Shows one of two messages depending on whether PQM.taxFormLanguage is zero; there is only an OK
         /// button, so the result has no effect.
         /// </summary>
         public static void SG(IWin32Window owner)
         {
-            string message = ((PQM.WZ == 0) ? KE.K(186827) : KE.K(186007));
+            string message = ((PQM.taxFormLanguage == 0) ? KE.K(186827) : KE.K(186007));
             DialogResult dr = MessageBox.Show(owner, message, KE.K(34970), MessageBoxButtons.OK);
         }
 
@@ -314,9 +314,9 @@ namespace A
 
         private void EG()
         {
-            // Picks one of two messages based on whether PQM.WZ is zero; the OK result is not
+            // Picks one of two messages based on whether PQM.taxFormLanguage is zero; the OK result is not
             // used.
-            bool flag = PQM.WZ == 0;
+            bool flag = PQM.taxFormLanguage == 0;
             DialogResult dr = MessageBox.Show(this, ((!flag) ? KE.K(187507) : KE.K(187580)), KE.K(163496), MessageBoxButtons.OK);
         }
 

@@ -202,13 +202,13 @@ namespace A
             }
             string format = "[Important]: If you plan on exchanging this return with software that's compatible with ZenleRex VER " +
                 "10.xx.xx or earlier, please click <Yes> to launch our Learning Center, next visit the section, How do I change file format for backward compatibility?";
-            if (PQM.WZ == XQM.Client)
+            if (PQM.taxFormLanguage == XQM.Client)
             {
                 format = "[Important]: If you plan on exchanging this return with an accountant running ZenleRex VER 10.xx.xx or earlier, please have them click <Yes> to launch our Learning Center, next visit the section, How do I change file format for backward compatibility?";
             }
             if (MessageBox.Show(this, format, "Please Check...", MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.Yes)
             {
-                Help.ShowHelp(this, PQM.WZ == XQM.Client ? "CLIENT_Learning_Center.chm" : "Learning_Center.chm");
+                Help.ShowHelp(this, PQM.taxFormLanguage == XQM.Client ? "CLIENT_Learning_Center.chm" : "Learning_Center.chm");
             }
         }
 
@@ -221,8 +221,8 @@ namespace A
             {
                 if (text.Equals("66") || text.Equals("88") || text.Equals("55") || text.Equals("11"))
                 {
-                    string text2 = ((PQM.WZ == XQM.Accountant) ? "Your ZenleRex Efile release is now compatible with CellPro when sending your returns electronically. Select F8, Settings... to specify your e-file format. If you need further assistance, call our Help Desk at 1-555-010-0199 Press 1." : "Your ZenleRex Efile release is now compatible with CellPro when sending your returns electronically. Click File, Settings... to specify your e-file format. If you need further assistance, please contact your practitioner.");
-                    DialogResult dialogResult = MessageBox.Show(this, text2, PQM.WZ == XQM.Accountant ? "Important Announcement" : "Important Announcement", MessageBoxButtons.OK);
+                    string text2 = ((PQM.taxFormLanguage == XQM.Accountant) ? "Your ZenleRex Efile release is now compatible with CellPro when sending your returns electronically. Select F8, Settings... to specify your e-file format. If you need further assistance, call our Help Desk at 1-555-010-0199 Press 1." : "Your ZenleRex Efile release is now compatible with CellPro when sending your returns electronically. Click File, Settings... to specify your e-file format. If you need further assistance, please contact your practitioner.");
+                    DialogResult dialogResult = MessageBox.Show(this, text2, PQM.taxFormLanguage == XQM.Accountant ? "Important Announcement" : "Important Announcement", MessageBoxButtons.OK);
                     STun.AZ("firstCellProNagged", "yes");
                 }
             }
@@ -434,7 +434,7 @@ namespace A
                 // exception is swallowed and leaves the tabs partly set up.
                 if (ex13.Message.Contains("Zero row"))
                 {
-                    DialogResult dialogResult = MessageBox.Show(this, (PQM.WZ == XQM.Accountant) ? "Contact Contoso Support to ensure the files were properly uploaded into the system." : ("The process has failed. Contact your accountant to verify the message displayed below." + global::A.YG.W(ex13)), "Please Check...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    DialogResult dialogResult = MessageBox.Show(this, (PQM.taxFormLanguage == XQM.Accountant) ? "Contact Contoso Support to ensure the files were properly uploaded into the system." : ("The process has failed. Contact your accountant to verify the message displayed below." + global::A.YG.W(ex13)), "Please Check...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
         }
@@ -629,7 +629,7 @@ namespace A
             foreach (string item in PQM.DK)
             {
                 string text2 = item.Substring(0, item.IndexOf("|"));
-                if (PQM.WZ == XQM.Accountant)
+                if (PQM.taxFormLanguage == XQM.Accountant)
                 {
                     text2 = text2.Replace("Returns\\", "eFile\\");
                 }

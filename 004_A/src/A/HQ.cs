@@ -524,7 +524,7 @@ namespace A
 
         private void Form_Load(object sender, EventArgs e)
         {
-            if (PQM.WZ == XQM.AZ)
+            if (PQM.taxFormLanguage == XQM.AZ)
                 LocalizeTexts();
 
             JD.A(calculateButton);

@@ -103,7 +103,7 @@ namespace A
 
 			// In this mode all texts are replaced. Otherwise only one substring of the designer
 			// text is swapped.
-			if (PQM.WZ == XQM.T)
+			if (PQM.taxFormLanguage == XQM.French)
 			{
 				this.firstQuestionLabel.Text = string.Format(KE.K(36021), KE.K(28183));
 				this.secondQuestionLabel.Text = string.Format(KE.K(36183), KE.K(28183));
@@ -313,7 +313,7 @@ namespace A
 		{
 			if (secondYesRadio.Checked)
 			{
-				bool isAlternateMode = PQM.WZ == XQM.T;
+				bool isAlternateMode = PQM.taxFormLanguage == XQM.French;
 				if (MessageBox.Show(isAlternateMode ? KE.K(34354) : KE.K(33862), KE.K(34970), MessageBoxButtons.YesNo) == DialogResult.Yes)
 				{
 					if (isAlternateMode)

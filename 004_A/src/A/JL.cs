@@ -91,7 +91,7 @@ namespace A
         }
         public void GZ()
         {
-            if (PQM.WZ == XQM.English)
+            if (PQM.taxFormLanguage == XQM.English)
             {
                 question1Label.Text = KE.K(456230);
                 question2Label.Text = KE.K(456337);

@@ -23,7 +23,7 @@ namespace A {
         /// <summary>
         /// Selects the nested path of each value node in U.
         /// </summary>
-        public static bool M { get { return PQM.WZ == XQM.IH; } }
+        public static bool M { get { return PQM.taxFormLanguage == XQM.IH; } }
         /// <summary>
         /// Fetches the tax file. dossier stays null on every failure, and progress 0 carries the
         /// error text.

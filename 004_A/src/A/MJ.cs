@@ -279,7 +279,7 @@ namespace A
 			}
 			// When this holds, the designer texts are kept and the replacement texts below are
 			// skipped.
-			if (PQM.WZ == XQM.XZ)
+			if (PQM.taxFormLanguage == XQM.English)
 			{
 				return;
 			}

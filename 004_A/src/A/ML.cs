@@ -222,7 +222,7 @@ namespace A
 
             // The French texts from ApplyAlternateLanguage replace the captions set by the
             // designer.
-            this.alternateLanguage = (PQM.WZ == XQM.French);
+            this.alternateLanguage = (PQM.taxFormLanguage == XQM.French);
 
             if (this.alternateLanguage)
             {
@@ -369,7 +369,7 @@ namespace A
                 // before it may run. If it isn't, the whole run stops before anything is changed.
                 if (this.firstOptimizer != null && this.firstOptimizer.WA && !(PQM.PK.AF(KE.K(168794), KE.K(168921)) >= 1.0))
                 {
-                    DialogResult dialogResult = MessageBox.Show((PQM.WZ == XQM.English) ? KE.K(169138) : KE.K(168932));
+                    DialogResult dialogResult = MessageBox.Show((PQM.taxFormLanguage == XQM.English) ? KE.K(169138) : KE.K(168932));
                     return;
                 }
                 // DZ stays true for the whole run. It is set back to false only in the finally

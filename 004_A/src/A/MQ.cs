@@ -185,9 +185,9 @@ namespace A
 		}
 		private void MQ_Load(object sender, EventArgs e)
 		{
-			// With PQM.WZ at its default the designer texts stay; otherwise the labels are
+			// With PQM.taxFormLanguage at its default the designer texts stay; otherwise the labels are
 			// replaced, the second and third amount labels by their own keys.
-			if (PQM.WZ == default(XQM))
+			if (PQM.taxFormLanguage == default(XQM))
 			{
 				return;
 			}

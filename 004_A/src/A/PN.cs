@@ -857,7 +857,7 @@ namespace A
         {
             // Only the labels change with the mode. The third node's children built by the
             // constructor are kept.
-            if (PQM.WZ == XQM.EFiling)
+            if (PQM.taxFormLanguage == XQM.French)
             {
                 this.formsLabel.Text = "Show forms supported for e-Filing";
                 label1.Text = "Filer";

@@ -54,7 +54,7 @@ namespace A
         }
         public void GZ()
         {
-            if (PQM.WZ == XQM.English)
+            if (PQM.taxFormLanguage == XQM.English)
             {
                 firstOptionCheckBox.Text = KE.K(454388);
                 secondOptionCheckBox.Text = KE.K(454786);

@@ -26,7 +26,7 @@ namespace A
     {
       if (KX.Checked)
       {
-        var dresult = System.Windows.Forms.MessageBox.Show(this, PQM.WZ == XQM.NET ? KE.K(363102) + 2023.ToString() + KE.K(363338) : KE.K(362706) + 2023.ToString() + KE.K(362862), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        var dresult = System.Windows.Forms.MessageBox.Show(this, PQM.taxFormLanguage == XQM.NET ? KE.K(363102) + 2023.ToString() + KE.K(363338) : KE.K(362706) + 2023.ToString() + KE.K(362862), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
       }
 
       O.EnableNextButton = WizardControl.Status.Yes;
@@ -39,21 +39,21 @@ namespace A
       DJ(null, null);
     }
 
-    private void CG(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, PQM.WZ == XQM.NET ? KE.K(221491) : KE.K(221757));
+    private void CG(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, PQM.taxFormLanguage == XQM.NET ? KE.K(221491) : KE.K(221757));
 
     private void SG(object sender, EventArgs e)
     {
       if (V)
       {
         HA.Enabled = false;
-        if (PQM.WZ == XQM.DEFAULT)
+        if (PQM.taxFormLanguage == XQM.DEFAULT)
           HA.Text = KE.K(363599);
         else
           HA.Text = KE.K(363909);
       }
-      else if (PQM.WZ == XQM.NET)
+      else if (PQM.taxFormLanguage == XQM.NET)
         HA.Text = KE.K(364265);
-      if (PQM.WZ == XQM.NET)
+      if (PQM.taxFormLanguage == XQM.NET)
       {
         EZ.Text = KE.K(364344);
         DG();
@@ -66,7 +66,7 @@ namespace A
       VX.Text = VX.Text.Replace(KE.K(364768), Convert.ToString(2023));
       if (JG)
       {
-        O.Title = Text = PQM.WZ == XQM.NET ? KE.K(364804) : KE.K(364777);
+        O.Title = Text = PQM.taxFormLanguage == XQM.NET ? KE.K(364804) : KE.K(364777);
         CM.Visible = false;
       }
       // When KG has no separator, LastIndexOf gives -1 and +1 gives 0, so the whole of KG is used.
@@ -75,7 +75,7 @@ namespace A
       O.ShowFinishButton = WizardControl.Status.No;
     }
 
-    private void HG(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, PQM.WZ == XQM.NET ? KE.K(364870) : KE.K(364921));
+    private void HG(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, PQM.taxFormLanguage == XQM.NET ? KE.K(364870) : KE.K(364921));
 
     private void EG(WizardPage page, WizardControl wizard)
     {
@@ -175,14 +175,14 @@ namespace A
       try
       {
         string str = KE.K(364989);
-        if (PQM.WZ == XQM.NET)
+        if (PQM.taxFormLanguage == XQM.NET)
         {
           str = KE.K(365020);
         }
         if (UX)
         {
           str = KE.K(365051);
-          if (PQM.WZ == XQM.NET)
+          if (PQM.taxFormLanguage == XQM.NET)
             str = KE.K(365088);
         }
         Assembly executingAssembly = Assembly.GetExecutingAssembly();
@@ -269,7 +269,7 @@ namespace A
     {
       if (GG || HM.Checked)
         return;
-      MG = PQM.WZ == XQM.NET ? KE.K(365206) : KE.K(365125);
+      MG = PQM.taxFormLanguage == XQM.NET ? KE.K(365206) : KE.K(365125);
       SM.Visible = !HA.Checked;
       O.ShowBackButton = WizardControl.Status.No;
       O.ShowCancelButton = WizardControl.Status.No;
@@ -375,7 +375,7 @@ namespace A
         return;
       }
       MK.Value = MK.Maximum;
-      AK.SubTitle = PQM.WZ == XQM.NET ? KE.K(365414) : KE.K(365373);
+      AK.SubTitle = PQM.taxFormLanguage == XQM.NET ? KE.K(365414) : KE.K(365373);
       JQ();
       A.Clear();
       ((StringCollection)M).Clear();
@@ -397,7 +397,7 @@ namespace A
         if (JG)
         {
           CU.Enabled = false;
-          if (PQM.WZ == XQM.DEFAULT)
+          if (PQM.taxFormLanguage == XQM.DEFAULT)
           {
             RM.Text = KE.K(365490);
             EM.Text = SM.Text = KE.K(365840);
@@ -426,7 +426,7 @@ namespace A
         bool flag = true;
         try
         {
-          Stream responseStream = WebRequest.Create(PQM.WZ == XQM.NET ? KE.K(367820) : KE.K(367735)).GetResponse().GetResponseStream();
+          Stream responseStream = WebRequest.Create(PQM.taxFormLanguage == XQM.NET ? KE.K(367820) : KE.K(367735)).GetResponse().GetResponseStream();
           string str = string.Empty;
           using (StreamReader streamReader = new StreamReader(responseStream))
           {
@@ -517,15 +517,15 @@ namespace A
       bool flag2 = SQ();
       string str = "";
       if (!flag2)
-        str = PQM.WZ == XQM.DEFAULT ? KE.K(368039) : KE.K(367950);
+        str = PQM.taxFormLanguage == XQM.DEFAULT ? KE.K(368039) : KE.K(367950);
       if (!flag1)
       {
-        string text = PQM.WZ == XQM.DEFAULT ? KE.K(368276) : KE.K(368126);
+        string text = PQM.taxFormLanguage == XQM.DEFAULT ? KE.K(368276) : KE.K(368126);
         str += text;
       }
       if (!string.IsNullOrEmpty(str))
       {
-        var dresult = System.Windows.Forms.MessageBox.Show(this, str, PQM.WZ == XQM.NET ? KE.K(368509) : KE.K(368444), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        var dresult = System.Windows.Forms.MessageBox.Show(this, str, PQM.taxFormLanguage == XQM.NET ? KE.K(368509) : KE.K(368444), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       }
       return flag1 && flag2;
     }
@@ -572,10 +572,10 @@ namespace A
         AG = true;
         return true;
       }
-      string text = PQM.WZ == XQM.DEFAULT ? KE.K(369150) + Convert.ToString(2021) + KE.K(369396) : KE.K(368566) + Convert.ToString(2021) + KE.K(368896);
+      string text = PQM.taxFormLanguage == XQM.DEFAULT ? KE.K(369150) + Convert.ToString(2021) + KE.K(369396) : KE.K(368566) + Convert.ToString(2021) + KE.K(368896);
       SX.SetError(CX, KE.K(54610));
       SX.SetError(YX, KE.K(54610));
-      var dresult = System.Windows.Forms.MessageBox.Show(this, text, PQM.WZ == XQM.NET ? KE.K(369699) : KE.K(369658), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+      var dresult = System.Windows.Forms.MessageBox.Show(this, text, PQM.taxFormLanguage == XQM.NET ? KE.K(369699) : KE.K(369658), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       return false;
     }
 
@@ -835,7 +835,7 @@ namespace A
       }
     }
 
-    private void TL(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, PQM.WZ == XQM.NET ? KE.K(369792) : KE.K(369863));
+    private void TL(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, PQM.taxFormLanguage == XQM.NET ? KE.K(369792) : KE.K(369863));
 
     /// <summary>
     /// The printout is always a single page.
@@ -880,7 +880,7 @@ namespace A
     {
     }
 
-    private void RL(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, PQM.WZ == XQM.NET ? KE.K(369934) : KE.K(370055));
+    private void RL(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, PQM.taxFormLanguage == XQM.NET ? KE.K(369934) : KE.K(370055));
 
     private void VN(object sender, EventArgs e)
     {
@@ -893,7 +893,7 @@ namespace A
       HA.Checked = RX;
       if (!JG)
         return;
-      O.Title = PQM.WZ == XQM.NET ? KE.K(364804) : KE.K(364777);
+      O.Title = PQM.taxFormLanguage == XQM.NET ? KE.K(364804) : KE.K(364777);
     }
 
     private void ZN(object sender, EventArgs e)

@@ -416,7 +416,7 @@ namespace A
         {
             // Labels are replaced only when this language setting matches. Otherwise the texts set
             // in InitializeComponent stay.
-            if (PQM.WZ == XQM.X)
+            if (PQM.taxFormLanguage == XQM.French)
             {
                 ApplyLocalizedText();
             }

@@ -104,7 +104,7 @@ namespace A
         {
             // For English the designer captions are kept as they are. Every other language
             // replaces them below.
-            if (PQM.WZ == XQM.English)
+            if (PQM.taxFormLanguage == XQM.English)
             {
                 return;
             }

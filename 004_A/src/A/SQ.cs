@@ -496,9 +496,9 @@ namespace A
 
         private void Form_Load(object sender, System.EventArgs e)
         {
-            // Captions switch only when PQM.WZ equals XQM.DQM; otherwise the texts set in
+            // Captions switch only when PQM.taxFormLanguage equals XQM.French; otherwise the texts set in
             // InitializeComponent stay.
-            if (PQM.WZ == XQM.DQM) { ApplyLocalizedText(); }
+            if (PQM.taxFormLanguage == XQM.French) { ApplyLocalizedText(); }
             // Each assignment fires UpdateTotal, so the total is rebuilt line by line while
             // loading; the keys must match the ones SaveAndClose writes.
             line1TextBox.Text = this.taxData.QF(KE.K(439642), KE.K(437812)).ToString();

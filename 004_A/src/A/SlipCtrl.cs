@@ -274,7 +274,7 @@ namespace A
             this.cmdRefresh.Size = new System.Drawing.Size( 350, 24 );
             this.cmdRefresh.TextAlign = ContentAlignment.MiddleCenter;
             // The caption depends on whether the edition is Advanced.
-            this.cmdRefresh.Text = PQM.WZ != XQM.Advanced
+            this.cmdRefresh.Text = PQM.taxFormLanguage != XQM.Advanced
                 ? KE.K( 525209 ) : KE.K( 525286 );
             this.cmdRefresh.Tag = 0;
             this.cmdRefresh.Click += new System.EventHandler(this.RefreshClick);
@@ -380,7 +380,7 @@ namespace A
             // height plus 200 and keeps its width, so a returned 540 gives a parent 740 high.
             int newHeight = slipUI.BZ(this.Form, slipProperties,
                 SPoint, ParentCtrl.Size.Height,
-                PQM.WZ == XQM.Advanced);
+                PQM.taxFormLanguage == XQM.Advanced);
             ParentCtrl.Size = new Size(ParentCtrl.Size.Width,
                 newHeight + 200);
             ParentCtrl.Controls.Add(slipUI);

@@ -40,7 +40,7 @@ namespace A
         /// </summary>
         public bool CanApply(TaxDataItem item, out string message)
         {
-            bool isFirstLanguage = PQM.WZ == XQM.V;
+            bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
             message = "";
             switch (item.Type)
             {
@@ -316,7 +316,7 @@ namespace A
             bool applied = false;
             try
             {
-                bool isFirstLanguage = PQM.WZ == XQM.V;
+                bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
                 GC contribution = row as GC;
                 string name = isFirstLanguage ? "محل کسر حق بیمه های بازنشستگی:KEYA" : "KEYA:Registration of Pension Plan Contributions";
                 if (this.AllRowsMatch("PP", name, contribution.D))
@@ -382,7 +382,7 @@ namespace A
             try
             {
                 DC contribution = row as DC;
-                string name = PQM.WZ == XQM.V ? "جزء مسکونی:KEYS" : "KEYS:Registration of Household Insurance";
+                string name = PQM.taxFormLanguage == XQM.French ? "جزء مسکونی:KEYS" : "KEYS:Registration of Household Insurance";
 
                 if (!contribution.R())
                 {
@@ -639,7 +639,7 @@ namespace A
         /// </summary>
         private static string MapCode(string code)
         {
-            bool isSecondLanguage = PQM.WZ == XQM.Z;
+            bool isSecondLanguage = PQM.taxFormLanguage == XQM.French;
             if (code == KE.K(2470))
                 return KE.K(2540);
             if (code == KE.K(2475))
@@ -790,7 +790,7 @@ namespace A
             VIA netIncome = ((DataTable)this.dataManager.DM.UserNetIncome).Rows[0] as VIA;
             SJA rc383 = ((DataTable)this.dataManager.DM.RC383).Rows[0] as SJA;
             DC contribution = row as DC;
-            bool isFirstLanguage = PQM.WZ == XQM.V;
+            bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
             try
             {
                 string name = isFirstLanguage ? "جزء مسکونی:KEYS" : "KEYS:Registration of Household Insurance";
@@ -917,7 +917,7 @@ namespace A
         /// </summary>
         private void ApplyPensionContribution(DataRow row)
         {
-            bool isFirstLanguage = PQM.WZ == XQM.V;
+            bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
             GC contribution = row as GC;
             DataRow entry = AddTableRow("PP");
             entry["NAME_ROS"] = isFirstLanguage ? "محل کسر حق بیمه های بازنشستگی:KEYA" : "KEYA:Registration of Pension Plan Contributions";

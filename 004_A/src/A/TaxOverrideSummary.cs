@@ -238,7 +238,7 @@ namespace A
 
 		private void OnFormLoad(object sender, EventArgs e)
 		{
-			if (PQM.WZ == (XQM)1)
+			if (PQM.taxFormLanguage == (XQM)1)
 			{
 				this.Text = KE.K(73591);
 			}

@@ -77,7 +77,7 @@ namespace A
 
 		private void OnFormLoad(object sender, EventArgs e)
 		{
-			if (PQM.WZ == XQM.WZ)
+			if (PQM.taxFormLanguage == XQM.English)
 			{
 				Text = KE.K(74466);
 			}

@@ -185,7 +185,7 @@ namespace A
             this.optimalSplitTrackBar.Enabled = this.enableSplitCheckBox.Checked;
             this.taxpayerGroupBox.Enabled = this.enableSplitCheckBox.Checked;
             this.spouseGroupBox.Enabled = this.enableSplitCheckBox.Checked;
-            if (PQM.WZ == XQM.Z)
+            if (PQM.taxFormLanguage == XQM.French)
             {
                 this.LocalizeTexts();
             }
@@ -218,7 +218,7 @@ namespace A
             this.currentSplitTrackBar.Value = (int)percent;
             this.currentPercentLabel.Text = this.FormatAmount(percent) + KE.K(19739);
             double total = this.calculator.WZ + this.calculator.DZ;
-            bool isAlternateLanguage = PQM.WZ == XQM.Z;
+            bool isAlternateLanguage = PQM.taxFormLanguage == XQM.French;
             // A negative total is shown as a positive number, and the label text changes instead.
             // The sign is carried by the label, not by the amount.
             if (total < 0.0)

@@ -446,7 +446,7 @@ namespace A {
             }
         }
         private void VL_Load(object sender, System.EventArgs args) {
-            if (PQM.WZ == XQM.French) {
+            if (PQM.taxFormLanguage == XQM.French) {
                 ApplyFrenchText();
             }
             // Line 2 is worked out here as 15% of another figure on the return, not read from a

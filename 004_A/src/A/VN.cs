@@ -45,7 +45,7 @@ namespace A
 					// This first item stands for clearing the field; OnOkClicked turns it into an
 					// empty string.
 					this.listBox.Items.Add(KE.K(469926));
-					if (PQM.WZ == XQM.V)
+					if (PQM.taxFormLanguage == XQM.French)
 					{
 						this.listBox.Items.AddRange(KX.Z);
 					}
@@ -65,7 +65,7 @@ namespace A
             get
             {
                 var columnName = KE.K(469935);
-                if (PQM.WZ == XQM.Z)
+                if (PQM.taxFormLanguage == XQM.French)
                 {
                     columnName = KE.K(469950);
                 }

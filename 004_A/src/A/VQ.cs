@@ -397,7 +397,7 @@ namespace A {
         }
 
         private void LoadSettings() {
-            if (PQM.WZ == XQM.BG_CL) {
+            if (PQM.taxFormLanguage == XQM.French) {
                 this.ApplyLocalizedTexts();
                 // One chained assignment gives all three check boxes the same caption.
                 this.reductionCheckBox.Text = this.maxIterationsCheckBox.Text = this.taxInsCheckBox.Text = KE.K(320206);

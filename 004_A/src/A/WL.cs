@@ -209,7 +209,7 @@ namespace A
 
 		private void WL_Load(object sender, EventArgs e)
 		{
-			if (PQM.WZ != XQM.Z)
+			if (PQM.taxFormLanguage != XQM.French)
 			{
 				groupBox.Text = KE.K(458552);
                 deleteButton.Text = KE.K(182208);

@@ -210,7 +210,7 @@ namespace A
         /// </summary>
         private void ApplyLanguage()
         {
-            if (PQM.WZ == XQM.English)
+            if (PQM.taxFormLanguage == XQM.English)
             {
                 return;
             }

@@ -107,7 +107,7 @@ public class YF : Form
 
 	private void ShowNotice()
 	{
-		bool isFirstLanguage = PQM.WZ == XQM.V;
+		bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
 		string html = M;
 		html = (!isFirstLanguage) ? (html + KE.K(146289) + KE.K(146645) + KE.K(146722) + KE.K(146759) + KE.K(146806) + KE.K(146883) + KE.K(146964) + KE.K(146722) + KE.K(147045) + KE.K(147094) + KE.K(147185) + U) : (html + KE.K(146481) + KE.K(146645) + KE.K(146722) + KE.K(146759) + KE.K(146806) + KE.K(146883) + KE.K(146964) + KE.K(146722) + KE.K(147045) + KE.K(147094) + KE.K(147185) + U);
 		messageBrowser.DocumentText = html;
@@ -329,7 +329,7 @@ public class YF : Form
 			string prefix = BuildFileNamePrefix();
 			fileNameTextBox.Text = ApplicationStorage.TaxFileSaveDir + prefix.ToUpper() + suffix + KE.K(161702);
 		}
-		if (PQM.WZ == XQM.Z)
+		if (PQM.taxFormLanguage == XQM.French)
 		{
 			ApplyAlternateTexts();
 		}
@@ -561,7 +561,7 @@ public class YF : Form
 		}
 		else
 		{
-			firstValue = ((PQM.WZ != 0) ? KE.K(147832) : KE.K(147877));
+			firstValue = ((PQM.taxFormLanguage != 0) ? KE.K(147832) : KE.K(147877));
 			secondValue = taxData.XF(KE.K(17181), KE.K(147817));
 		}
 		taxData.BU(KE.K(147920), KE.K(147945), firstValue);
@@ -678,7 +678,7 @@ public class YF : Form
 	/// </summary>
 	private void SaveAsPdf(string path)
 	{
-		bool isFirstLanguage = PQM.WZ == XQM.V;
+		bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
 		PdfDocument pdfDocument = new PdfDocument();
 		XGraphics gfx = null;
 		foreach (string pageFile in pageFiles)
@@ -793,7 +793,7 @@ public class YF : Form
 			// Stored globally for the renderers; OnFormClosed clears it again.
 			OCX.KU = extraOptionCheckBox.Checked;
 		}
-		bool isFirstLanguage = PQM.WZ == XQM.V;
+		bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
 		// currentPage is static and OnPrintPage advances it, so it must be reset before every
 		// print run.
 		currentPage = 0;
@@ -870,7 +870,7 @@ public class YF : Form
 		}
 		if (jobKind == PrintJobKind.StampedForm)
 		{
-			bool isFirstLanguage = PQM.WZ == XQM.V;
+			bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
 			string numberLine = "";
 			string versionLine = (isFirstLanguage ? (KE.K(148888) + ENZ.TQ + KE.K(148919) + ME.MGZ) : (KE.K(148843) + ENZ.TQ + KE.K(148919) + ME.MGZ));
 			PointF versionPoint = new PointF(20f, 1065f);
@@ -917,7 +917,7 @@ public class YF : Form
 		{
 			StringCollection errors = new StringCollection();
 			XAZ row = PQM.PK.YM(KE.K(148983)).Rows[0] as XAZ;
-			bool isFirstLanguage = PQM.WZ == XQM.V;
+			bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
 			long number = 0L;
 			string notNumberFormat = KE.K(148992);
 			if (!isFirstLanguage)
@@ -1270,7 +1270,7 @@ public class YF : Form
 		{
 			return true;
 		}
-		bool isFirstLanguage = PQM.WZ == XQM.V;
+		bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
 		string html = M;
 		html = html + KE.K(157754) + ((!isFirstLanguage) ? (KE.K(157797) + KE.K(158129)) : (KE.K(157979) + KE.K(158129))) + KE.K(158144);
 		foreach (string error in errors)

@@ -32,7 +32,7 @@ namespace A {
             if (PQM.PK.AA) { spouseId = PQM.PK.XA.EZ; spouseGroup.Text = PQM.PK.XA.XF(KE.K(72), KE.K(19700)) + KE.K(19719) + PQM.PK.XF(KE.K(72), KE.K(19722)); } else { spouseGroup.Visible = false; importTaxpayerCheckBox.Checked = true; importTaxpayerCheckBox.Visible = false; }
             // With no spouse the spouse box shows "-1". In mode IG the designer texts are kept and
             // the relabelling below is skipped.
-            taxpayerIdTextBox.Text = taxpayerImportIdTextBox.Text = Convert.ToString(taxpayerId); spouseIdTextBox.Text = Convert.ToString(spouseId); if (PQM.WZ == XQM.IG) { return; }
+            taxpayerIdTextBox.Text = taxpayerImportIdTextBox.Text = Convert.ToString(taxpayerId); spouseIdTextBox.Text = Convert.ToString(spouseId); if (PQM.taxFormLanguage == XQM.English) { return; }
             taxpayerIdLabel.Text = taxpayerImportIdLabel.Text = spouseIdLabel.Text = KE.K(246444); consentCheckBox.Text = KE.K(246453); importTaxpayerCheckBox.Text = importSpouseCheckBox.Text = KE.K(246771); Text = KE.K(80452);
         }
         /// <summary>

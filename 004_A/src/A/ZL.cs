@@ -385,7 +385,7 @@ namespace A
 				this.line5TextBox.BackColor = System.Drawing.SystemColors.Window;
 			}
 			// Runs before the values load so only the labels and title change, never the amounts.
-			if (PQM.WZ == XQM.QQB)
+			if (PQM.taxFormLanguage == XQM.French)
 			{
 				this.ApplyAlternateLanguageText();
 			}

@@ -146,7 +146,7 @@ namespace A
 
         public void U(System.Data.DataRow row)
         {
-            XQM mode = PQM.WZ;
+            XQM mode = PQM.taxFormLanguage;
             ZenleRex.TDF.TDFDataRep.KI slipRow = row as ZenleRex.TDF.TDFDataRep.KI;
             data.BU(KE.K(17181), KE.K(532803), slipRow.Q);
         }
@@ -251,7 +251,7 @@ namespace A
             bool result = false;
             try
             {
-                XQM mode = PQM.WZ;
+                XQM mode = PQM.taxFormLanguage;
             }
             catch (System.Exception)
             {
@@ -431,7 +431,7 @@ namespace A
         /// </summary>
         public bool P(MO slip, out string message)
         {
-            XQM mode = PQM.WZ;
+            XQM mode = PQM.taxFormLanguage;
             message = "";
             return true;
         }

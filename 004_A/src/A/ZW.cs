@@ -254,7 +254,7 @@ namespace A
 
                 // Titles must carry "User" or "Cliente" rather than "Taxpayer", because
                 // UpdateLinkButtons only swaps between those two words.
-                if (PQM.WZ == XQM.English)
+                if (PQM.taxFormLanguage == XQM.English)
                     title = title.Replace("Taxpayer", "User");
                 else
                     title = title.Replace("Taxpayer", "Cliente");
@@ -377,7 +377,7 @@ namespace A
 		/// </summary>
 		public void UpdateOnlineButtonSettings()
 		{
-			bool isEnglish = PQM.WZ == XQM.English;
+			bool isEnglish = PQM.taxFormLanguage == XQM.English;
 			System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
 			Stream fs;
 			string baseName = assembly.GetName().Name;
@@ -1276,10 +1276,10 @@ namespace A
 		{
 			// Only a true argument flips the language. False just reapplies the current one.
 			if (changeLang)
-				PQM.WZ = PQM.WZ == XQM.English ? XQM.Spanish : XQM.English;
+				PQM.taxFormLanguage = PQM.taxFormLanguage == XQM.English ? XQM.French : XQM.English;
 			// The language is persisted on every call, including the call from the constructor.
-			ApplicationStorage.Language = PQM.WZ;
-			if (PQM.WZ == XQM.English)
+			ApplicationStorage.Language = PQM.taxFormLanguage;
+			if (PQM.taxFormLanguage == XQM.English)
 			{
 				this.btnSpanish.Text = "Español";
 				this.btnSpanish.GK = "Change Language to Spanish";
@@ -1455,7 +1455,7 @@ namespace A
 			string helpBase = KE.K(517468);
 			string languageSuffix;
 			// Any language other than Spanish uses the English help file.
-			if (PQM.WZ != XQM.Spanish)
+			if (PQM.taxFormLanguage != XQM.French)
 				languageSuffix = KE.K(31323);
 			else
 				languageSuffix = KE.K(31318);

@@ -385,7 +385,7 @@ namespace A
 										catch (Exception ex4)
 										{
 											text4 = ex4.Message;
-											if (PQM.WZ == XQM.YY)
+											if (PQM.taxFormLanguage == XQM.French)
 											{
 												kit_xxx = "MAGIC DECODER TRY 1 CREATED.\n\nThis return has been updated by TaxCycle.";
 											}
@@ -398,7 +398,7 @@ namespace A
 											// when the _stbak file exists.
 											if (File.Exists(text5))
 											{
-												if (PQM.WZ == XQM.YY)
+												if (PQM.taxFormLanguage == XQM.French)
 												{
 													kit_xxx += "\n\n		Or\n\nTry opening the coffee and tea decoder (2 minute procedure).";
 												}
@@ -427,7 +427,7 @@ namespace A
 							// An empty entry list throws, so the outer handler reports it.
 							if (list.Count == 0)
 							{
-								throw new Exception(PQM.WZ == XQM.YY ? "A return could not be identified in this file.\r Please make sure you have selected the correct file type." : "A return could not be identified in this file.\r Please make sure you have selected the correct file type.");
+								throw new Exception(PQM.taxFormLanguage == XQM.French ? "A return could not be identified in this file.\r Please make sure you have selected the correct file type." : "A return could not be identified in this file.\r Please make sure you have selected the correct file type.");
 							}
 							
 							// We need to check is this file is already opened in ST, don't allow to open more than once.
@@ -721,7 +721,7 @@ namespace A
 		/// </summary>
 		internal static string GetLicenseErrorDetails(Exception error)
 		{
-			if (PQM.WZ != XQM.XX)
+			if (PQM.taxFormLanguage != XQM.XX)
 			{
 				return "\n\nMessage: " + error.Message;
 			}
@@ -730,7 +730,7 @@ namespace A
 		
 		internal static string GetAccessErrorDetails(Exception error)
 		{
-			if (PQM.WZ != XQM.XX)
+			if (PQM.taxFormLanguage != XQM.XX)
 			{
 				return "\n\nMessage: " + error.Message;
 			}

@@ -357,7 +357,7 @@ namespace AppUI
         /// </summary>
         private void RefreshUI()
         {
-            if (PQM.WZ == XQM.English)
+            if (PQM.taxFormLanguage == XQM.English)
             {
                 this.fgRedBtn.Text =
                     this.graysacleBtn.Text =

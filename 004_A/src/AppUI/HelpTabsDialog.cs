@@ -314,7 +314,7 @@ namespace AppUI
         /// </summary>
         private void UpdateAboutPage()
         {
-            bool english = PQM.WZ == XQM.English;
+            bool english = PQM.taxFormLanguage == XQM.English;
             string code = PQM.PK.BA;
             string page = aboutPage;
             if (english)
@@ -396,7 +396,7 @@ namespace AppUI
 
         private void UpdateContactPage()
         {
-            if (PQM.WZ == XQM.English)
+            if (PQM.taxFormLanguage == XQM.English)
                 contactNode.Tag = KE.K(482722);
             else
                 contactNode.Tag = KE.K(482841);

@@ -36,7 +36,7 @@ namespace ZenleRex
             InitializeComponent();
             ShowInTaskbar = false;
 
-            m_appDisplayMode = PQM.WZ;
+            m_appDisplayMode = PQM.taxFormLanguage;
             // strForm is kept as the index group and strGroup as the form number. They are passed
             // in this order to XF and BU.
             m_indexGroup = strForm;
@@ -241,8 +241,8 @@ namespace ZenleRex
 
                 treeView.SelectedNode = formNodeParent;
 
-                // This tests PQM.WZ directly, not the copy held in m_appDisplayMode.
-                if (PQM.WZ == XQM.screen){
+                // This tests PQM.taxFormLanguage directly, not the copy held in m_appDisplayMode.
+                if (PQM.taxFormLanguage == XQM.French){
                     Arabic();
                 }
 
