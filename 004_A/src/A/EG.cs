@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace A
 {
@@ -227,7 +227,7 @@ namespace A
         }
         private void FormLoad(object sender, EventArgs e)
         {
-            if (PQM.WZ == XQM.English)
+            if (PQM.taxFormLanguage == XQM.English)
             {
                 return;
             }

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 using System.Resources;
 
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 
 namespace A
@@ -289,7 +289,7 @@ namespace A
 		}
 
 	public void XF() {
-			if ( PQM.WZ == 0 ) //English	
+			if ( PQM.taxFormLanguage == 0 ) //English	
 			Help.ShowHelp( this, KE.K( 192756 ) ); 
 			else
 			Help.ShowHelp( this, KE.K( 192888 ) ); 
@@ -300,9 +300,9 @@ namespace A
 			 DialogResult result = dialog.ShowDialog( this );
 		}
 	public void QF() {
-			 String helpFile = ZenleRex.TaxEngine.ApplicationStorage.InstallDir;
+			 String helpFile = ZenleRex.TaxEngine2021.ApplicationStorage.InstallDir;
 
-			 if ( PQM.WZ == 0 ) //English	
+			 if ( PQM.taxFormLanguage == 0 ) //English	
 				helpFile = helpFile + KE.K( 85003 );
 			  else 
 				helpFile = helpFile + KE.K( 85052 );
@@ -364,7 +364,7 @@ namespace A
 
 			// English shows Z with the first title; any other language shows K with the alternate
 			// title.
-			if ( PQM.WZ == 0 ) //English	
+			if ( PQM.taxFormLanguage == 0 ) //English	
 				messageForm = new OG( Z, KE.K( 22493 ) + title, icon );
 			else
 				messageForm = new OG( K, KE.K( 22493 ) + altTitle, icon );
@@ -376,7 +376,7 @@ namespace A
             System.Drawing.Icon icon;
 			icon = System.Drawing.SystemIcons.Error;
 			 String title = KE.K( 193038 );
-			if ( PQM.WZ == XQM.French )
+			if ( PQM.taxFormLanguage == XQM.French )
 			{
 				title = KE.K( 193051 );
 			}
@@ -578,7 +578,7 @@ namespace A
 								ZW();
 								 String message = BZM.N(NZM.F, Convert.ToString(limit));
 								 String altMessage = "";
-								if ( PQM.WZ == XQM.French )
+								if ( PQM.taxFormLanguage == XQM.French )
 								{
 									altMessage = message;
 									message = ME.KF; 
@@ -639,7 +639,7 @@ namespace A
 							 // condition as our own.
 							 if ( linkedInfo != null && ( ( linkedInfo.PWZ ) || ( linkedInfo.YWZ ) ) )
 							 {
-								 if ( ( !global::A.ZW.FA ) || ( ZenleRex.TaxEngine.ApplicationStorage.MZ() ))
+								 if ( ( !global::A.ZW.FA ) || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() ))
 									 TZ++;
 
 							 }
@@ -654,7 +654,7 @@ namespace A
 						 }
 					}
 					if (O.YWZ || O.PWZ ) {
-						if ( ( !global::A.ZW.FA ) || ( ZenleRex.TaxEngine.ApplicationStorage.MZ() )) {
+						if ( ( !global::A.ZW.FA ) || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() )) {
 							TZ++;
 							counted = true;
 						}
@@ -676,7 +676,7 @@ namespace A
 
 						 String summary = BZM.B(NZM.V, Convert.ToString(total), Convert.ToString(remaining));
 						 String altSummary = ""; 
-						if ( PQM.WZ == XQM.French )
+						if ( PQM.taxFormLanguage == XQM.French )
 						{
 							altSummary = summary;
 							summary = ME.KF;
@@ -727,14 +727,14 @@ namespace A
 
 							if ( GZ != null )
 							{
-								usedFiles = ZenleRex.TaxEngine.ApplicationStorage.KK( GZ.Substring( 0, GZ.LastIndexOf( KE.K( 193498 ) ) ));	
+								usedFiles = ZenleRex.TaxEngine2021.ApplicationStorage.KK( GZ.Substring( 0, GZ.LastIndexOf( KE.K( 193498 ) ) ));	
 							}
 
 							if (( usedFiles >= maxFiles) || ( TZ >= maxFiles))
 							{
 								 String limitMessage = BZM.N(NZM.E, Convert.ToString(maxFiles));
 								 String altLimitMessage = "";
-								if ( PQM.WZ == XQM.French )
+								if ( PQM.taxFormLanguage == XQM.French )
 								{
 									altLimitMessage = limitMessage;
 									limitMessage = ME.KF;
@@ -781,7 +781,7 @@ namespace A
 
 					 if ( O.YWZ)
 					{
-						if ( !global::A.ZW.FA || ( ZenleRex.TaxEngine.ApplicationStorage.MZ() ))
+						if ( !global::A.ZW.FA || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() ))
 						{
 							TZ++;
 							R = true;
@@ -811,7 +811,7 @@ namespace A
 						 int left = HL() - TZ;
 						 String leftMessage = BZM.N(NZM.T, Convert.ToString(left));
 						 String altLeftMessage = "";
-						if ( PQM.WZ == XQM.French )
+						if ( PQM.taxFormLanguage == XQM.French )
 						{
 							altLeftMessage = leftMessage;
 							leftMessage = "";
@@ -851,13 +851,13 @@ namespace A
 		private void  AN( String V) 
 		{
 			 String message = KE.K( 193501 ) + V + KE.K( 193695 );
-			if ( PQM.WZ == XQM.French )
+			if ( PQM.taxFormLanguage == XQM.French )
 			{
 				message = KE.K( 194285 ) + V + KE.K( 194577 );
 			}
 			if ( MessageBox.Show( this, message, KE.K( 22493 ), MessageBoxButtons.YesNo, MessageBoxIcon.Hand ) == DialogResult.Yes )
 			{
-				Help.ShowHelp( this, PQM.WZ == XQM.French ? KE.K( 195349 ) : KE.K( 195159 ) ); 
+				Help.ShowHelp( this, PQM.taxFormLanguage == XQM.French ? KE.K( 195349 ) : KE.K( 195159 ) ); 
 			}
 
 		}
@@ -1045,7 +1045,7 @@ namespace A
 
 
 
-			 String saveDir = ZenleRex.TaxEngine.ApplicationStorage.TaxFileSaveDir;
+			 String saveDir = ZenleRex.TaxEngine2021.ApplicationStorage.TaxFileSaveDir;
 
 			 String fullPath = fileName;
 			if ( saveDir != null )
@@ -1155,7 +1155,7 @@ namespace A
 
 							 String driveText = "";
 
-							 bool english = (PQM.WZ == 0);
+							 bool english = (PQM.taxFormLanguage == 0);
 							 // Network and removable targets ask for confirmation, and No cancels
 							 // the save. Any other drive type saves without asking.
 							 if ( driveType == System.IO.DriveType.Network )
@@ -1212,7 +1212,7 @@ namespace A
 
 									if ( path != null)
 									{
-										used = ZenleRex.TaxEngine.ApplicationStorage.KK( path.Substring( 0, path.LastIndexOf( KE.K( 193498 ) ) ));	
+										used = ZenleRex.TaxEngine2021.ApplicationStorage.KK( path.Substring( 0, path.LastIndexOf( KE.K( 193498 ) ) ));	
 									}
 
 									// Blocks when either the files already in the target folder or
@@ -1225,7 +1225,7 @@ namespace A
 										ZW();
 										 String limitMessage = BZM.N(NZM.E, Convert.ToString(limit));
 										 String altLimitMessage = "";
-										if ( PQM.WZ == XQM.French )
+										if ( PQM.taxFormLanguage == XQM.French )
 										{
 											altLimitMessage = limitMessage;
 											limitMessage = ME.KF;
@@ -1264,7 +1264,7 @@ namespace A
 							// 2.
 							if ( GZ == null || O.YWZ ) 
 							{
-								if ( !global::A.ZW.FA || ( ZenleRex.TaxEngine.ApplicationStorage.MZ() ))
+								if ( !global::A.ZW.FA || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() ))
 								{
 									TZ++;
 
@@ -1310,7 +1310,7 @@ namespace A
 
 							// Later calls to GN start in this folder. The stored value is
 							// everything before the last separator, with no separator at its end.
-							ZenleRex.TaxEngine.ApplicationStorage.TaxFileSaveDir = GZ.Substring( 0, GZ.LastIndexOf( System.IO.Path.DirectorySeparatorChar ));
+							ZenleRex.TaxEngine2021.ApplicationStorage.TaxFileSaveDir = GZ.Substring( 0, GZ.LastIndexOf( System.IO.Path.DirectorySeparatorChar ));
 
 							 String firstPart =  (  LX.QF( KE.K( 72 ), KE.K( 19700 ) ) ).ToString();
 							 String secondPart =  (  LX.QF( KE.K( 72 ), KE.K( 19722 ) ) ).ToString();
@@ -1327,7 +1327,7 @@ namespace A
 
 								 String remainingMessage = BZM.N(NZM.T, Convert.ToString(remaining));
 								 String altRemainingMessage = ""; 
-								if ( PQM.WZ == XQM.French )
+								if ( PQM.taxFormLanguage == XQM.French )
 								{
 									altRemainingMessage = remainingMessage;
 									remainingMessage = ME.KF;

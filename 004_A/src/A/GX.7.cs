@@ -15,14 +15,14 @@ namespace A
         /// This reads and writes the tax engine's ApplicationStorage.Language, so every reader of
         /// that storage sees the same value.
         /// </summary>
-        public static XQM BB { get { return ZenleRex.TaxEngine.ApplicationStorage.Language;  } set { ZenleRex.TaxEngine.ApplicationStorage.Language = value;  } }
+        public static XQM BB { get { return ZenleRex.TaxEngine2021.ApplicationStorage.Language;  } set { ZenleRex.TaxEngine2021.ApplicationStorage.Language = value;  } }
 
 
         #region Tax language and installation folder
 
         /// <summary>
         /// Changes the interface language. EZ selects French, any other menu item selects English,
-        /// and a non-menu sender toggles. PQM.WZ is set first because JB, the slips and ZW() all
+        /// and a non-menu sender toggles. PQM.taxFormLanguage is set first because JB, the slips and ZW() all
         /// read it.
         /// </summary>
         void WB(object/*!*/ V, EventArgs/*!*/ Z)
@@ -31,16 +31,16 @@ namespace A
             if (m != null)
             {
                 if (m == this.EZ)
-                    PQM.WZ = XQM.French;
+                    PQM.taxFormLanguage = XQM.French;
                 else
-                    PQM.WZ = XQM.English;
+                    PQM.taxFormLanguage = XQM.English;
             }
             else
-                PQM.WZ = PQM.WZ == XQM.French ? XQM.English : XQM.French;
+                PQM.taxFormLanguage = PQM.taxFormLanguage == XQM.French ? XQM.English : XQM.French;
 
-            XZ.D = PQM.WZ == XQM.French;
+            XZ.D = PQM.taxFormLanguage == XQM.French;
 
-            BB = PQM.WZ;
+            BB = PQM.taxFormLanguage;
 
             JB();
 
@@ -64,7 +64,7 @@ namespace A
                     WZ.YZ(OZ, YZ);
             }
 
-            if (PQM.WZ == XQM.French)
+            if (PQM.taxFormLanguage == XQM.French)
             {
                 if (QZ != null)
                     QZ.Contents[0].FullTitle = KE.K(212334);
@@ -168,7 +168,7 @@ namespace A
                     P[9].Text = KE.K(213374);
                     P[9].GK = KE.K(213411);
 
-                    if (ZenleRex.TaxEngine.ApplicationStorage.MZ())
+                    if (ZenleRex.TaxEngine2021.ApplicationStorage.MZ())
                         P[10].GK = KE.K(213522);
                     else
                         P[10].GK = KE.K(213609);
@@ -186,7 +186,7 @@ namespace A
 
                     P[10].Text = KE.K(213721);
 
-                    if (ZenleRex.TaxEngine.ApplicationStorage.MZ())
+                    if (ZenleRex.TaxEngine2021.ApplicationStorage.MZ())
                         P[10].GK = KE.K(213522);
                     else
                         P[10].GK = KE.K(213609);
@@ -215,7 +215,7 @@ namespace A
                 {
                     ZJ wb1 = HK.Controls[0] as ZJ;
                     if (wb1 != null)
-                        wb1.P(ZenleRex.TaxEngine.ApplicationStorage.InstallDir + KE.K(214114));
+                        wb1.P(ZenleRex.TaxEngine2021.ApplicationStorage.InstallDir + KE.K(214114));
                 }
             }
             else
@@ -314,7 +314,7 @@ namespace A
 
                     P[9].GK = KE.K(214171);
 
-                    if (ZenleRex.TaxEngine.ApplicationStorage.MZ())
+                    if (ZenleRex.TaxEngine2021.ApplicationStorage.MZ())
                         P[10].GK = KE.K(190048);
                     else
                     {
@@ -328,7 +328,7 @@ namespace A
                 {
                     P[10].Text = KE.K(190031);
 
-                    if (ZenleRex.TaxEngine.ApplicationStorage.MZ())
+                    if (ZenleRex.TaxEngine2021.ApplicationStorage.MZ())
                         P[10].GK = KE.K(190048);
                     else
                         P[10].GK = KE.K(190138);
@@ -353,7 +353,7 @@ namespace A
                     ZJ wb1 = HK.Controls[0] as ZJ;
                     if (wb1 != null)
                     {
-                        string d = ZenleRex.TaxEngine.ApplicationStorage.InstallDir + KE.K(214264);
+                        string d = ZenleRex.TaxEngine2021.ApplicationStorage.InstallDir + KE.K(214264);
                         // Backslashes are turned into the platform separator before loading.
                         d = d.Replace('\\', System.IO.Path.DirectorySeparatorChar);
                         wb1.P(d);
@@ -395,8 +395,8 @@ namespace A
 
             // The size is saved after clamping, so the stored values never exceed the working area
             // at this moment.
-            ZenleRex.TaxEngine.ApplicationStorage.AZ(KE.K(181016), Convert.ToString(this.Size.Width));
-            ZenleRex.TaxEngine.ApplicationStorage.AZ(KE.K(181031), Convert.ToString(this.Size.Height));
+            ZenleRex.TaxEngine2021.ApplicationStorage.AZ(KE.K(181016), Convert.ToString(this.Size.Width));
+            ZenleRex.TaxEngine2021.ApplicationStorage.AZ(KE.K(181031), Convert.ToString(this.Size.Height));
         }
         /// <summary>
         /// Undoes the highlight that IB puts on FZ. FZ itself stays set, so callers clear or
@@ -749,7 +749,7 @@ namespace A
                 {
                     if (global::A.ZW.FA)
                     {
-                        if (PQM.WZ == XQM.French)
+                        if (PQM.taxFormLanguage == XQM.French)
                             KK.Text = KE.K(214325);
                         else
                             KK.Text = KE.K(214358);
@@ -759,7 +759,7 @@ namespace A
 
                     // n is HL() minus TZ; for example 12 and 5 give 7.
                     int n = HL() - TZ;
-                    if (PQM.WZ == XQM.French)
+                    if (PQM.taxFormLanguage == XQM.French)
                         KK.Text = KK.Text + KE.K(214383) + n.ToString();
                     else
                         KK.Text = KK.Text + KE.K(214454) + n.ToString();
@@ -774,7 +774,7 @@ namespace A
                 // placeholder text, and c records that the filer is incomplete.
                 if (d.Length < 4)
                 {
-                    if (PQM.WZ == XQM.French)
+                    if (PQM.taxFormLanguage == XQM.French)
                     {
                         d = KE.K(214521);
                         b = KE.K(214556);
@@ -795,7 +795,7 @@ namespace A
                     string q = LX.XF(KE.K(41928), KE.K(209369));
                     if (p.Length < 4)
                     {
-                        if (PQM.WZ == XQM.French)
+                        if (PQM.taxFormLanguage == XQM.French)
                         {
                             p = KE.K(214521);
                             q = KE.K(214556);
@@ -808,7 +808,7 @@ namespace A
                         h = false;
                     }
 
-                    if (PQM.WZ == XQM.French)
+                    if (PQM.taxFormLanguage == XQM.French)
                     {
                         KK.Text += string.Format(KE.K(214588), new object[] { d, b, p, q });
                     }
@@ -819,7 +819,7 @@ namespace A
                 }
                 else
                 {
-                    if (PQM.WZ == XQM.French)
+                    if (PQM.taxFormLanguage == XQM.French)
                     {
                         KK.Text += string.Format(KE.K(214980), new object[] { d, b });
                     }
@@ -834,7 +834,7 @@ namespace A
                     string p = LX.XF(KE.K(41928), KE.K(215212));
                     if (p.Length > 1)
                     {
-                        if (PQM.WZ == XQM.French)
+                        if (PQM.taxFormLanguage == XQM.French)
                         {
                             KK.Text += KE.K(215223) + p;
                         }
@@ -849,7 +849,7 @@ namespace A
                     // c & h is true only when the filer, and the spouse if shown, both have first
                     // values of at least four characters. With no spouse, h stays true and c alone
                     // decides.
-                    if (PQM.WZ == XQM.French)
+                    if (PQM.taxFormLanguage == XQM.French)
                     {
                         P[7].Text = (c & h ? KE.K(39353) : KE.K(174659));
                         P[7].GK = c & h ? KE.K(215353) : KE.K(213157);
@@ -897,7 +897,7 @@ namespace A
             // R is a one-shot flag: TZ is stored once, on the first paint after R is set.
             if (R )
             {               
-                ZenleRex.TaxEngine.ApplicationStorage.AK(TZ);
+                ZenleRex.TaxEngine2021.ApplicationStorage.AK(TZ);
                 R = false;
             }
         }
@@ -934,7 +934,7 @@ namespace A
             string f = LX.XF(KE.K(72), KE.K(19722));
 
             // TaxFileSaveDir is joined without a separator, so it must already end with one.
-            WK.FileName = ZenleRex.TaxEngine.ApplicationStorage.TaxFileSaveDir
+            WK.FileName = ZenleRex.TaxEngine2021.ApplicationStorage.TaxFileSaveDir
                     + p + f + KE.K(215415);
 
             if (WK.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)

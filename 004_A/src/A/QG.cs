@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Xml;
-using ZenleRex.TaxEngine.TaxDataRep;
+using ZenleRex.TaxEngine2021.TaxDataRep;
 
 namespace A
 {
@@ -283,7 +283,7 @@ namespace A
 					string section = KE.K(292152);
 					// Quebec returns use a different section label. The copy done afterwards is
 					// the same.
-					if (PQM.WZ == XQM.Quebec)
+					if (PQM.taxFormLanguage == XQM.Quebec)
 					{
 						section = KE.K(292171);
 					}
@@ -303,7 +303,7 @@ namespace A
 				{
 					V.SF(true);
 					string section = KE.K(292152);
-					if (PQM.WZ == XQM.Quebec)
+					if (PQM.taxFormLanguage == XQM.Quebec)
 					{
 						section = KE.K(292171);
 					}
@@ -1062,7 +1062,7 @@ namespace A
 				{
 					try
 					{
-						string path = ZenleRex.TaxEngine.ApplicationStorage.TaxFileSaveDir + KE.K(292705);
+						string path = ZenleRex.TaxEngine2021.ApplicationStorage.TaxFileSaveDir + KE.K(292705);
 						if (File.Exists(path))
 						{
 							// The clone takes T1013's schema without its rows, so ReadXml fills
@@ -1115,10 +1115,10 @@ namespace A
 					// This runs even when the try block failed.
 					if (first.Length == 0 && last.Length == 0)
 					{
-						ActiveReturn.BU(KE.K(292059), KE.K(292694), (object)ZenleRex.TaxEngine.ApplicationStorage.KZ(KE.K(292789)));
-						ActiveReturn.BU(KE.K(292059), KE.K(292800), (object)ZenleRex.TaxEngine.ApplicationStorage.KZ(KE.K(292815)));
-						ActiveReturn.BU(KE.K(292059), KE.K(292832), (object)ZenleRex.TaxEngine.ApplicationStorage.KZ(KE.K(292847)));
-						ActiveReturn.BU(KE.K(292059), KE.K(292774), (object)ZenleRex.TaxEngine.ApplicationStorage.KZ(KE.K(292864)));
+						ActiveReturn.BU(KE.K(292059), KE.K(292694), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292789)));
+						ActiveReturn.BU(KE.K(292059), KE.K(292800), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292815)));
+						ActiveReturn.BU(KE.K(292059), KE.K(292832), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292847)));
+						ActiveReturn.BU(KE.K(292059), KE.K(292774), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292864)));
 					}
 				}
 				else if (statement.PL.Equals(KE.K(54603)))
@@ -1191,7 +1191,7 @@ namespace A
 			}
 			else if (K == KE.K(292117))
 			{
-				if (PQM.WZ == XQM.Quebec)
+				if (PQM.taxFormLanguage == XQM.Quebec)
 				{
 					V.UF(KE.K(292903));
 				}
@@ -1217,7 +1217,7 @@ namespace A
 			string text2 = "";
 			// Federal returns get one text pair and every other jurisdiction gets the second pair.
 			// The same pattern is used in the notice helpers below.
-			if (PQM.WZ == XQM.Federal)
+			if (PQM.taxFormLanguage == XQM.Federal)
 			{
 				text = KE.K(293835);
 				text2 = KE.K(293876);
@@ -1234,7 +1234,7 @@ namespace A
 		{
 			string text = "";
 			string text2 = "";
-			if (PQM.WZ == XQM.Federal)
+			if (PQM.taxFormLanguage == XQM.Federal)
 			{
 				text = KE.K(296547);
 				text2 = KE.K(296578);
@@ -1251,7 +1251,7 @@ namespace A
 		{
 			string text = "";
 			string text2 = "";
-			if (PQM.WZ == XQM.Federal)
+			if (PQM.taxFormLanguage == XQM.Federal)
 			{
 				text = KE.K(299941);
 				text2 = KE.K(299970);
@@ -1268,7 +1268,7 @@ namespace A
 		{
 			string text = "";
 			string text2 = "";
-			if (PQM.WZ == XQM.Federal)
+			if (PQM.taxFormLanguage == XQM.Federal)
 			{
 				text = KE.K(301511);
 				text2 = KE.K(301550);
@@ -1285,7 +1285,7 @@ namespace A
 		{
 			string text = "";
 			string text2 = "";
-			if (PQM.WZ == XQM.Federal)
+			if (PQM.taxFormLanguage == XQM.Federal)
 			{
 				text = KE.K(302911);
 				text2 = KE.K(302988);
@@ -1302,7 +1302,7 @@ namespace A
 		{
 			string text = "";
 			string text2 = "";
-			if (PQM.WZ == XQM.Federal)
+			if (PQM.taxFormLanguage == XQM.Federal)
 			{
 				text = KE.K(304053);
 				text2 = KE.K(304140);
