@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using App.Tipping;
 using Xunit;
@@ -43,6 +45,51 @@ namespace ZenleRex.Tests
 				OkButton(bar).PerformClick();
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 				Assert.False(form.Visible);
+			}
+		}
+	
+		/// <summary>
+		/// Types the serial into the licence dialog, clicks Verify and returns the texts of the message
+		/// box that answers (closed by a timer, since it is modal).
+		/// </summary>
+		private static List<string> Verify(RegistrationForm form, string serial)
+		{
+			const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+			List<string> texts = new List<string>();
+			Timer timer = new Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+				{
+					texts.Add(box.Text);
+					texts.AddRange(box.GetType().GetFields(flags).Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box)));
+					box.Close();
+				}
+			};
+			((TextBox)typeof(RegistrationForm).GetField("serialBox", flags).GetValue(form)).Text = serial;
+			timer.Start();
+			((Button)typeof(RegistrationForm).GetField("verifyButton", flags).GetValue(form)).PerformClick();
+			timer.Stop();
+			return texts;
+		}
+
+		[Fact]
+		public void RegistrationFormRefusesEmptyAndMadeUpSerials()
+		{
+			using (RegistrationForm form = new RegistrationForm())
+			{
+				form.YZ = new SeriousBit.Licensing.SerialsManager("p", "k");
+				form.Show();
+				// Too short: refused before any check (the hidden message 4835; 5027 in trial mode).
+				Assert.Contains("4835", Verify(form, ""));
+				RunContext.WZ = RunMode.SK;
+				try { Assert.Contains("5027", Verify(form, "  ")); }
+				finally { RunContext.WZ = RunMode.Default; }
+				// Long enough: past the December 2023 cutoff the serial goes to the licence server,
+				// whose refusal (here: nobody answering on this machine) is shown as error 10199.
+				Assert.Contains(Verify(form, "ABCDE-FGHIJ-KLMNO-PQRST-UVWXY-Z0123"), t => t != null && t.StartsWith("1019910272"));
+				// Typed past 30 characters, a serial is stored only when the manager accepts it.
+				Assert.Equal("", RegistrationForm.StoredSerial);
 			}
 		}
 	}

@@ -127,5 +127,11 @@ namespace ZenleRex.TaxEngine2021
         {
             return CPUId();
         }
+
+        /// <summary>Whether a serial's ID is barred (001 then refuses the serial). No barred ID is known here.</summary>
+        public static bool UZ(int id)
+        {
+            return false;
+        }
     }
 }
