@@ -50,7 +50,7 @@ namespace ZenleRex.Tests
 	
 		/// <summary>
 		/// Types the serial into the licence dialog, clicks Verify and returns the texts of the message
-		/// box that answers (closed by a timer, since it is modal).
+		/// box that answers (mono's MessageBoxForm, closed by a timer, since it is modal).
 		/// </summary>
 		private static List<string> Verify(RegistrationForm form, string serial)
 		{
@@ -59,7 +59,7 @@ namespace ZenleRex.Tests
 			Timer timer = new Timer { Interval = 100 };
 			timer.Tick += delegate
 			{
-				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
 				{
 					texts.Add(box.Text);
 					texts.AddRange(box.GetType().GetFields(flags).Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box)));
