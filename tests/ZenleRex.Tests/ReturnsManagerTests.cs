@@ -1,8 +1,11 @@
 using System.ComponentModel;
+using System.IO;
 using System.Net;
+using System.Xml.Serialization;
 using System.Threading;
 using Xunit;
 using ZenleRex.TDD;
+using ZenleRex.TDD_SOAP;
 
 namespace ZenleRex.Tests
 {
@@ -40,6 +43,24 @@ namespace ZenleRex.Tests
             Assert.True(reported.WaitOne(5000));
             Assert.Equal(10, percent);
             Assert.Null(A.TX.taxpayerDataArray);
+        }
+    
+        [Fact]
+        public void TDDparser_enters_each_slip_of_a_reply_in_its_taxpayer_data()
+        {
+            string reply = "<TaxDataDelivery xmlns=\"http://www.cra-arc.gc.ca/xmlns/tdd/2-7-0\"><TaxData><IndividualIncomeTaxDataItem>" +
+                "<IndividualTaxpayerIdentifier>046454286</IndividualTaxpayerIdentifier><Summary><ResultCode>FOUND</ResultCode></Summary>" +
+                "<Slips><T4Slip><IssuerName>Acme</IssuerName><Amount code=\"Box14\">52000.50</Amount><Amount code=\"Box22\">9100</Amount></T4Slip>" +
+                "<T4Slip><IssuerName>Beta</IssuerName><Amount code=\"Box14\">1200</Amount></T4Slip></Slips></IndividualIncomeTaxDataItem></TaxData></TaxDataDelivery>";
+            TaxDataDelivery dd = (TaxDataDelivery)new XmlSerializer(typeof(TaxDataDelivery), "81173").Deserialize(new StringReader(reply));
+            TaxPayerData[] payers = new TDDparser(dd).TaxPayers;
+            Assert.Single(payers);
+            Assert.Equal("046454286", payers[0].user_id);
+            Assert.Equal(SINLevelReturnType.FOUND, payers[0].code);
+            Assert.Equal(2, payers[0].data_rep.T4.Rows.Count);
+            Assert.Equal(52000.50m, payers[0].data_rep.T4.Rows[0]["Box14"]);
+            Assert.Equal(9100m, payers[0].data_rep.T4.Rows[0]["Box22"]);
+            Assert.Equal("Beta", payers[0].data_rep.T4.Rows[1]["IssuerName"]);
         }
     }
 }
