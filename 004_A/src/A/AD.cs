@@ -76,9 +76,9 @@ public class AD : DataGridViewTextBoxCell {
         // Only these form keys ask the basket for an override. For all other keys editAllowed
         // stays false, so a locked currency line stays read-only.
         if (definitions[0, 3].Equals(KE.K(117833)) || definitions[0, 3].Equals(KE.K(121413)) || definitions[0, 3].Equals(KE.K(121420)) || definitions[0, 3].Equals(KE.K(121448)) || definitions[0, 3].Equals(KE.K(121434)) || definitions[0, 3].Equals(KE.K(121475)) || definitions[0, 3].Equals(KE.K(104912)) || definitions[0, 3].Equals(KE.K(121441)) || definitions[0, 3].Equals(KE.K(121457))) {
-            lockedValue = basket.XF(definitions[0, 3], KE.K(271319), index);
+            lockedValue = basket.GetString(definitions[0, 3], KE.K(271319), index);
             // Any one of the three conditions unlocks the amount.
-            editAllowed = (definitions[0, 3].StartsWith(KE.K(214320)) && basket.XF(KE.K(36372), KE.K(215438)).StartsWith(KE.K(19954)))
+            editAllowed = (definitions[0, 3].StartsWith(KE.K(214320)) && basket.GetString(KE.K(36372), KE.K(215438)).StartsWith(KE.K(19954)))
                 || lockedValue.StartsWith(KE.K(19954))
                 || (definitions[0, 3].Equals(KE.K(121413)) && !basket.BA.Equals(KE.K(2520)));
         }
@@ -465,8 +465,8 @@ public class AD : DataGridViewTextBoxCell {
                 string text = "";
                 // These are the same overrides InitializeEditingControl checks. If either holds,
                 // no dialog is shown and the key is not suppressed.
-                bool flag = this.basket.XF(this.definitions[0, 3], KE.K(271319), this.CurrentID - 1).StartsWith(KE.K(19954));
-                if ((this.definitions[0, 3].StartsWith(KE.K(214320)) && this.basket.XF(KE.K(36372), KE.K(215438)).StartsWith(KE.K(19954))) || flag)
+                bool flag = this.basket.GetString(this.definitions[0, 3], KE.K(271319), this.CurrentID - 1).StartsWith(KE.K(19954));
+                if ((this.definitions[0, 3].StartsWith(KE.K(214320)) && this.basket.GetString(KE.K(36372), KE.K(215438)).StartsWith(KE.K(19954))) || flag)
                 {
                     return;
                 }
@@ -475,7 +475,7 @@ public class AD : DataGridViewTextBoxCell {
                     // GF is 1-based. A result of 0 gives -1, which flag2 below treats as no
                     // reference.
                     num = this.basket.GF(this.definitions[0, 3], KE.K(526289), this.CurrentID - 1) - 1;
-                    text = this.basket.XF(this.definitions[0, 3], KE.K(526298), this.CurrentID - 1);
+                    text = this.basket.GetString(this.definitions[0, 3], KE.K(526298), this.CurrentID - 1);
                 }
                 bool flag2 = num != -1 && !string.IsNullOrEmpty(text);
                 nw.W = flag2;
@@ -526,7 +526,7 @@ public class AD : DataGridViewTextBoxCell {
                         double amount = lookup.AZ;
                         // The basket is written first, then the box, then grid row row - 1, with
                         // the amount formatted as currency.
-                        this.basket.BU(this.definitions[0, 3], this.definitions[row, 3], index, amount);
+                        this.basket.SetData(this.definitions[0, 3], this.definitions[row, 3], index, amount);
                         box.O(amount);
                         this.DataGridView.Rows[row - 1].Cells[0].Value = ZD.PZ(KE.K(12845), amount);
                     }
@@ -547,7 +547,7 @@ public class AD : DataGridViewTextBoxCell {
             DialogResult dialogResult = details.ShowDialog(this.DataGridView);
             details.Dispose();
             UD box = sender as UD;
-            string text = this.basket.XF(this.definitions[0, 3], this.definitions[row, 3], index);
+            string text = this.basket.GetString(this.definitions[0, 3], this.definitions[row, 3], index);
             this.DataGridView.Rows[row - 1].Cells[0].Value = text;
             if (box != null) 
             {

@@ -52,7 +52,7 @@ namespace A
 			InitializeComponent();
 			ShowInTaskbar = false;
 			returnData = data;
-			string text = returnData.QF("270", "15120").ToString();
+			string text = returnData.GetData("270", "15120").ToString();
 			// Annual mode applies only when the setting reads exactly "1". It changes how each
 			// refund is limited.
 			annualMode = text.Equals("1");

@@ -50,7 +50,7 @@ namespace A
             get
             {
                 // Reads PQM.PK on every access instead of keeping its own reference.
-                return PQM.PK;
+                return PQM.CurrentEngineManager;
             }
         }
 
@@ -73,7 +73,7 @@ namespace A
                     text = this.firstYearText.Text + text2 + text3;
                 }
             }
-            DataStore.BU(KE.K(172201,""), KE.K(172208,""), 0, text);
+            DataStore.SetData(KE.K(172201,""), KE.K(172208,""), 0, text);
             text = "";
             if (this.secondYearText.Text.Length == 4)
             {
@@ -89,7 +89,7 @@ namespace A
                     }
                 }
             }
-            DataStore.BU(KE.K(172201,""), KE.K(172225,""), 0, text);
+            DataStore.SetData(KE.K(172201,""), KE.K(172225,""), 0, text);
         }
 
         private void OnFormLoad(object sender, System.EventArgs e)
@@ -130,7 +130,7 @@ namespace A
                 this.firstDayCombo.Items.Add(i);
                 this.secondDayCombo.Items.Add(i);
             }
-            string empty = DataStore.XF(KE.K(172201,""), KE.K(172208,""));
+            string empty = DataStore.GetString(KE.K(172201,""), KE.K(172208,""));
             if (empty.Length == 8)
             {
                 this.firstYearText.Text = empty.Substring(0, 4);
@@ -140,7 +140,7 @@ namespace A
                 this.firstMonthCombo.SelectedIndex = Convert.ToInt32(empty.Substring(4, 2));
                 this.firstDayCombo.SelectedIndex = Convert.ToInt32(empty.Substring(6, 2));
             }
-            string empty2 = DataStore.XF(KE.K(172201,""), KE.K(172225,""));
+            string empty2 = DataStore.GetString(KE.K(172201,""), KE.K(172225,""));
             if (empty2.Length == 8)
             {
                 this.secondYearText.Text = empty2.Substring(0, 4);

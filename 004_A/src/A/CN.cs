@@ -863,30 +863,30 @@ namespace A
 			// Setting this before the form is shown fires OnTaxCodeCheckedChanged, which clears
 			// every other box. The first code is therefore the default choice.
 			this.codeCheck0.Checked = true;
-			this.nameText0.Text = this.formData.XF("H",
+			this.nameText0.Text = this.formData.GetString("H",
 									"FieldNameText",
 									0);
-			this.nameText1.Text = this.formData.XF("H",
+			this.nameText1.Text = this.formData.GetString("H",
 									"FieldNameText",
 									1);
-			this.nameText2.Text = this.formData.XF("H",
+			this.nameText2.Text = this.formData.GetString("H",
 									"FieldNameText",
 									2);
-			this.nameText3.Text = this.formData.XF("H",
+			this.nameText3.Text = this.formData.GetString("H",
 									"FieldNameText",
 									3);
-			this.nameText4.Text = this.formData.XF("H",
+			this.nameText4.Text = this.formData.GetString("H",
 									"FieldNameText",
 									4);
-			this.nameText5.Text = this.formData.XF("H",
+			this.nameText5.Text = this.formData.GetString("H",
 									"FieldNameText",
 									5);
-			this.nameText6.Text = this.formData.XF("H8",
+			this.nameText6.Text = this.formData.GetString("H8",
 									 "FieldNameText");
-			double earnings = this.formData.AF("H",
+			double earnings = this.formData.GetValue("H",
 								 "FieldValue",
 								 0);
-			double tax = this.formData.AF("H1",
+			double tax = this.formData.GetValue("H1",
 								 "FieldValue",
 								 0);
 			// A row whose earnings and tax are both within 0.001 of zero stays blank instead of
@@ -901,10 +901,10 @@ namespace A
 				this.taxText0.Text = string.Format("{0:0.00}",
 											tax);
 			}
-			earnings = this.formData.AF("H",
+			earnings = this.formData.GetValue("H",
 						  "FieldValue",
 						  1);
-			tax = this.formData.AF("H1",
+			tax = this.formData.GetValue("H1",
 						  "FieldValue",
 						  1);
 			if (this.IsNonZero(earnings) || this.IsNonZero(tax))
@@ -914,10 +914,10 @@ namespace A
 				this.taxText1.Text = string.Format("{0:0.00}",
 											 tax);
 			}
-			earnings = this.formData.AF("H",
+			earnings = this.formData.GetValue("H",
 						  "FieldValue",
 						  2);
-			tax = this.formData.AF("H1",
+			tax = this.formData.GetValue("H1",
 						  "FieldValue",
 						  2);
 			if (this.IsNonZero(earnings) || this.IsNonZero(tax))
@@ -927,10 +927,10 @@ namespace A
 				this.taxText2.Text = string.Format("{0:0.00}",
 											 tax);
 			}
-			earnings = this.formData.AF("H",
+			earnings = this.formData.GetValue("H",
 						  "FieldValue",
 						  3);
-			tax = this.formData.AF("H1",
+			tax = this.formData.GetValue("H1",
 						  "FieldValue",
 						  3);
 			if (this.IsNonZero(earnings) || this.IsNonZero(tax))
@@ -940,10 +940,10 @@ namespace A
 				this.taxText3.Text = string.Format("{0:0.00}",
 											 tax);
 			}
-			earnings = this.formData.AF("H",
+			earnings = this.formData.GetValue("H",
 						  "FieldValue",
 						  4);
-			tax = this.formData.AF("H1",
+			tax = this.formData.GetValue("H1",
 						  "FieldValue",
 						  4);
 			if (this.IsNonZero(earnings) || this.IsNonZero(tax))
@@ -953,10 +953,10 @@ namespace A
 				this.taxText4.Text = string.Format("{0:0.00}",
 											 tax);
 			}
-			earnings = this.formData.AF("H",
+			earnings = this.formData.GetValue("H",
 						  "FieldValue",
 						  5);
-			tax = this.formData.AF("H1",
+			tax = this.formData.GetValue("H1",
 						  "FieldValue",
 						  5);
 			if (this.IsNonZero(earnings) || this.IsNonZero(tax))
@@ -968,9 +968,9 @@ namespace A
 			}
 			// Both values in the last row are read with the same arguments, so the earnings and
 			// tax boxes show the same number.
-			earnings = this.formData.AF("H8",
+			earnings = this.formData.GetValue("H8",
 						  "FieldValue");
-			tax = this.formData.AF("H8",
+			tax = this.formData.GetValue("H8",
 						  "FieldValue");
 			if (this.IsNonZero(earnings) || this.IsNonZero(tax))
 			{
@@ -990,9 +990,9 @@ namespace A
 				this.studentLoanTaxText.Text = string.Format("{0:0.00}",
 											 tax);
 			}
-			earnings = this.formData.AF("H14a",
+			earnings = this.formData.GetValue("H14a",
 						  "FieldValues");
-			tax = this.formData.AF("H14a",
+			tax = this.formData.GetValue("H14a",
 						  "Item2");
 			if (this.IsNonZero(earnings) || this.IsNonZero(tax))
 			{
@@ -1009,7 +1009,7 @@ namespace A
 				this.referenceText.Visible = true;
 				// The reference box is filled from the same source as nameText0, and
 				// OnButtonBarClicked writes it back to that same place.
-				this.referenceText.Text = this.formData.XF("H",
+				this.referenceText.Text = this.formData.GetString("H",
 										 "FieldNameText",
 										 0);
 			}
@@ -1158,7 +1158,7 @@ namespace A
 		/// </summary>
 		private void OnButtonBarClicked(object sender, System.EventArgs args)
 		{
-			this.formData.BU("H",
+			this.formData.SetData("H",
 					  "FieldNameText",
 					  0,
 					  this.referenceText.Text);

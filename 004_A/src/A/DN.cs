@@ -56,7 +56,7 @@ namespace A
 
         public event WN U;
 
-        private GLM ReturnData => PQM.PK;
+        private GLM ReturnData => PQM.CurrentEngineManager;
 
         public string VZ
         {
@@ -101,10 +101,10 @@ namespace A
                 {
                     // Removed entries are not deleted from the store; their description, extra
                     // field and amount are overwritten with empty text and zero.
-                    this.ReturnData.BU(this.tableName, KE.K(0x23021), id, "");
-                    this.ReturnData.BU(this.tableName, KE.K(0x23949), id, 0.0);
+                    this.ReturnData.SetData(this.tableName, KE.K(0x23021), id, "");
+                    this.ReturnData.SetData(this.tableName, KE.K(0x23949), id, 0.0);
                     if (this.hasExtraColumn)
-                        this.ReturnData.BU(this.tableName, this.extraFieldName, id, "");
+                        this.ReturnData.SetData(this.tableName, this.extraFieldName, id, "");
                 }
             }
         }
@@ -116,7 +116,7 @@ namespace A
                 this.ReturnData.UU();
                 // The counter is saved before any rows are written, so ids handed out in this
                 // session are not reused after reload.
-                this.ReturnData.BU(KE.K(0x73487), this.tableName, this.nextId);
+                this.ReturnData.SetData(KE.K(0x73487), this.tableName, this.nextId);
                 this.ClearRemovedRows();
                 for (int index = 0; index < this.grid.Rows.Count; ++index)
                 {
@@ -140,7 +140,7 @@ namespace A
                                 // 127 before being stored.
                                 if (str2.Length > 32)
                                     str2 = str2.Substring(0, 32);
-                                this.ReturnData.BU(this.tableName, this.extraFieldName, rowId, str2);
+                                this.ReturnData.SetData(this.tableName, this.extraFieldName, rowId, str2);
                             }
                             num = 2;
                         }
@@ -149,9 +149,9 @@ namespace A
                             string str2 = row.Cells[num].Value.ToString();
                             if (str2.Length > 127)
                                 str2 = str2.Substring(0, 127);
-                            this.ReturnData.BU(this.tableName, KE.K(0x23021), rowId, str2);
+                            this.ReturnData.SetData(this.tableName, KE.K(0x23021), rowId, str2);
                         }
-                        this.ReturnData.BU(this.tableName, KE.K(0x23949), rowId, amount);
+                        this.ReturnData.SetData(this.tableName, KE.K(0x23949), rowId, amount);
                     }
                 }
             }
@@ -162,7 +162,7 @@ namespace A
             {
                 this.ReturnData.FU();
             }
-            this.ReturnData.XU(this.tableName);
+            this.ReturnData.RefreshTable(this.tableName);
         }
 
         /// <summary>
@@ -208,17 +208,17 @@ namespace A
                       "",
                       ""
                     };
-                    values[1] = this.ReturnData.XF(this.tableName, this.extraFieldName, id);
-                    values[2] = this.ReturnData.XF(this.tableName, KE.K(0x23021), id);
+                    values[1] = this.ReturnData.GetString(this.tableName, this.extraFieldName, id);
+                    values[2] = this.ReturnData.GetString(this.tableName, KE.K(0x23021), id);
                     values[3] = Convert.ToString(id);
                 }
                 else
                 {
-                    values[1] = this.ReturnData.XF(this.tableName, KE.K(0x23021), id);
+                    values[1] = this.ReturnData.GetString(this.tableName, KE.K(0x23021), id);
                     values[2] = Convert.ToString(id);
                 }
                 // The amount always goes in column 0, whatever the layout of the other cells.
-                values[0] = this.ReturnData.AF(this.tableName, KE.K(0x23949), id).ToString();
+                values[0] = this.ReturnData.GetValue(this.tableName, KE.K(0x23949), id).ToString();
                 this.grid.Rows.Add(values);
             }
             this.UpdateTotal();

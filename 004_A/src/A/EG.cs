@@ -86,7 +86,7 @@ namespace A
         {
             get
             {
-                return PQM.PK;
+                return PQM.CurrentEngineManager;
             }
         }
         /// <summary>
@@ -105,11 +105,11 @@ namespace A
                     if (hQA.K > 15)
                     {
                         int k = hQA.K;
-                        this.Data.BU(this.sectionKey, KE.K(313967), k, "");
-                        this.Data.BU(this.sectionKey, KE.K(313972), k, "");
-                        this.Data.BU(this.sectionKey, KE.K(313983), k, "");
-                        this.Data.BU(this.sectionKey, KE.K(143393), k, "");
-                        this.Data.BU(this.sectionKey, KE.K(145737), k, 0.0);
+                        this.Data.SetData(this.sectionKey, KE.K(313967), k, "");
+                        this.Data.SetData(this.sectionKey, KE.K(313972), k, "");
+                        this.Data.SetData(this.sectionKey, KE.K(313983), k, "");
+                        this.Data.SetData(this.sectionKey, KE.K(143393), k, "");
+                        this.Data.SetData(this.sectionKey, KE.K(145737), k, 0.0);
                     }
                 }
                 // EndEdit commits the cell still being edited; otherwise its typed value would be
@@ -122,19 +122,19 @@ namespace A
                     // A null cell is skipped and keeps the blank written above.
                     if (dataGridViewRow.Cells[0].Value != null)
                     {
-                        this.Data.BU(this.sectionKey, KE.K(313967), k2, dataGridViewRow.Cells[0].Value.ToString());
+                        this.Data.SetData(this.sectionKey, KE.K(313967), k2, dataGridViewRow.Cells[0].Value.ToString());
                     }
                     if (dataGridViewRow.Cells[1].Value != null)
                     {
-                        this.Data.BU(this.sectionKey, KE.K(313972), k2, dataGridViewRow.Cells[1].Value.ToString());
+                        this.Data.SetData(this.sectionKey, KE.K(313972), k2, dataGridViewRow.Cells[1].Value.ToString());
                     }
                     if (dataGridViewRow.Cells[2].Value != null)
                     {
-                        this.Data.BU(this.sectionKey, KE.K(313983), k2, dataGridViewRow.Cells[2].Value.ToString());
+                        this.Data.SetData(this.sectionKey, KE.K(313983), k2, dataGridViewRow.Cells[2].Value.ToString());
                     }
                     if (dataGridViewRow.Cells[3].Value != null)
                     {
-                        this.Data.BU(this.sectionKey, KE.K(143393), k2, dataGridViewRow.Cells[3].Value.ToString());
+                        this.Data.SetData(this.sectionKey, KE.K(143393), k2, dataGridViewRow.Cells[3].Value.ToString());
                     }
                     if (dataGridViewRow.Cells[4].Value != null)
                     {
@@ -142,7 +142,7 @@ namespace A
                         // An amount that fails to parse keeps the 0.0 written by the reset loop.
                         if (double.TryParse(dataGridViewRow.Cells[4].Value.ToString(), out num))
                         {
-                            this.Data.BU(this.sectionKey, KE.K(145737), k2, num);
+                            this.Data.SetData(this.sectionKey, KE.K(145737), k2, num);
                         }
                     }
                 }
@@ -154,8 +154,8 @@ namespace A
             {
                 this.Data.AU();
                 // The total is taken from the text box, not recomputed from the stored rows.
-                this.Data.BU(KE.K(313992), KE.K(314001), JD.N(this.totalTextBox.Text));
-                this.Data.XU(this.sectionKey);
+                this.Data.SetData(KE.K(313992), KE.K(314001), JD.N(this.totalTextBox.Text));
+                this.Data.RefreshTable(this.sectionKey);
             }
         }
         public void VZ(double V)
@@ -176,11 +176,11 @@ namespace A
                 if (hQA.K > 15)
                 {
                     int k = hQA.K;
-                    array[0] = this.Data.XF(this.sectionKey, KE.K(313967), k);
-                    array[1] = this.Data.XF(this.sectionKey, KE.K(313972), k);
-                    array[2] = this.Data.XF(this.sectionKey, KE.K(313983), k);
-                    array[3] = this.Data.XF(this.sectionKey, KE.K(143393), k);
-                    array[4] = JD.U(this.Data.AF(this.sectionKey, KE.K(145737), k));
+                    array[0] = this.Data.GetString(this.sectionKey, KE.K(313967), k);
+                    array[1] = this.Data.GetString(this.sectionKey, KE.K(313972), k);
+                    array[2] = this.Data.GetString(this.sectionKey, KE.K(313983), k);
+                    array[3] = this.Data.GetString(this.sectionKey, KE.K(143393), k);
+                    array[4] = JD.U(this.Data.GetValue(this.sectionKey, KE.K(145737), k));
                     this.grid.Rows.Add(array);
                 }
             }

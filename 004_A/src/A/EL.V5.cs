@@ -13,7 +13,7 @@ internal class PersonDataLinker
 	/// </summary>
 	public static void ApplyPerson(SSX field, int personIndex)
 	{
-		GLM data = PQM.PK;
+		GLM data = PQM.CurrentEngineManager;
 		string form = field.OL;
 		if (form == KE.K(41306))
 		{
@@ -47,7 +47,7 @@ internal class PersonDataLinker
 			data.UU();
 			CopyToTableRow(field.OL, field.ZD, personIndex, data);
 			data.FU();
-			data.XU(field.OL);
+			data.RefreshTable(field.OL);
 		}
 		else if (form == KE.K(468547))
 		{
@@ -66,33 +66,33 @@ internal class PersonDataLinker
 	private static void CopyToPrimaryForm(int personIndex, GLM data)
 	{
 		data.UU();
-		data.BU(KE.K(158897), KE.K(468574), 0, data.QF(KE.K(196094), KE.K(468595), personIndex));
-		data.BU(KE.K(158897), KE.K(468606), 0, data.QF(KE.K(196094), KE.K(468627), personIndex));
-		data.BU(KE.K(158897), KE.K(468638), 0, data.QF(KE.K(196094), KE.K(468657), personIndex));
-		data.BU(KE.K(158897), KE.K(468668), 0, data.QF(KE.K(196094), KE.K(468687), personIndex));
-		data.BU(KE.K(158897), KE.K(468698), 0, data.QF(KE.K(196094), KE.K(468717), personIndex));
+		data.SetData(KE.K(158897), KE.K(468574), 0, data.GetData(KE.K(196094), KE.K(468595), personIndex));
+		data.SetData(KE.K(158897), KE.K(468606), 0, data.GetData(KE.K(196094), KE.K(468627), personIndex));
+		data.SetData(KE.K(158897), KE.K(468638), 0, data.GetData(KE.K(196094), KE.K(468657), personIndex));
+		data.SetData(KE.K(158897), KE.K(468668), 0, data.GetData(KE.K(196094), KE.K(468687), personIndex));
+		data.SetData(KE.K(158897), KE.K(468698), 0, data.GetData(KE.K(196094), KE.K(468717), personIndex));
 		data.FU();
-		data.XU(KE.K(158897));
+		data.RefreshTable(KE.K(158897));
 	}
 
 	private static void CopyToSecondaryForm(int personIndex, GLM data)
 	{
 		data.UU();
-		data.BU(KE.K(468479), KE.K(468728), 0, data.QF(KE.K(196094), KE.K(468595), personIndex));
-		data.BU(KE.K(468479), KE.K(468751), 0, data.QF(KE.K(196094), KE.K(468627), personIndex));
-		data.BU(KE.K(468479), KE.K(468774), 0, data.QF(KE.K(196094), KE.K(468795), personIndex));
-		data.BU(KE.K(468479), KE.K(468806), 0, data.QF(KE.K(196094), KE.K(468827), personIndex));
-		data.BU(KE.K(468479), KE.K(468838), 0, data.QF(KE.K(196094), KE.K(468859), personIndex));
+		data.SetData(KE.K(468479), KE.K(468728), 0, data.GetData(KE.K(196094), KE.K(468595), personIndex));
+		data.SetData(KE.K(468479), KE.K(468751), 0, data.GetData(KE.K(196094), KE.K(468627), personIndex));
+		data.SetData(KE.K(468479), KE.K(468774), 0, data.GetData(KE.K(196094), KE.K(468795), personIndex));
+		data.SetData(KE.K(468479), KE.K(468806), 0, data.GetData(KE.K(196094), KE.K(468827), personIndex));
+		data.SetData(KE.K(468479), KE.K(468838), 0, data.GetData(KE.K(196094), KE.K(468859), personIndex));
 		data.FU();
-		data.XU(KE.K(468479));
+		data.RefreshTable(KE.K(468479));
 	}
 
 	private static void CopyNameAndBirthDate(SSX field, int personIndex, GLM data)
 	{
 		string fieldName = field.PL;
 		data.UU();
-		data.BU(KE.K(468466), fieldName, data.QF(KE.K(196094), KE.K(468595), personIndex)?.ToString() + KE.K(19719) + data.QF(KE.K(196094), KE.K(468627), personIndex)?.ToString());
-		string birthDate = data.XF(KE.K(196094), KE.K(468870), personIndex);
+		data.SetData(KE.K(468466), fieldName, data.GetData(KE.K(196094), KE.K(468595), personIndex)?.ToString() + KE.K(19719) + data.GetData(KE.K(196094), KE.K(468627), personIndex)?.ToString());
+		string birthDate = data.GetString(KE.K(196094), KE.K(468870), personIndex);
 		// Only an eight-character birth date is split, as four year characters, two month and two
 		// day; any other length leaves the date fields untouched while the name is still written.
 		if (birthDate.Length == 8)
@@ -100,12 +100,12 @@ internal class PersonDataLinker
 			// The date field names reuse everything after the first four characters of the clicked
 			// field's name, so that name must be at least four characters long.
 			string suffix = fieldName.Substring(4);
-			data.BU(KE.K(468466), KE.K(19954) + suffix, birthDate.Substring(0, 4));
-			data.BU(KE.K(468466), KE.K(147769) + suffix, birthDate.Substring(4, 2));
-			data.BU(KE.K(468466), KE.K(468877) + suffix, birthDate.Substring(6, 2));
+			data.SetData(KE.K(468466), KE.K(19954) + suffix, birthDate.Substring(0, 4));
+			data.SetData(KE.K(468466), KE.K(147769) + suffix, birthDate.Substring(4, 2));
+			data.SetData(KE.K(468466), KE.K(468877) + suffix, birthDate.Substring(6, 2));
 		}
 		data.FU();
-		data.XU(KE.K(468466));
+		data.RefreshTable(KE.K(468466));
 	}
 
 	private static void CopyToLinkedRow(SSX field, int personIndex, GLM data)
@@ -118,11 +118,11 @@ internal class PersonDataLinker
 		{
 			prefix = KE.K(468880);
 			data.UU();
-			data.BU(KE.K(468451), prefix + KE.K(468889), row, data.QF(KE.K(196094), KE.K(468595), personIndex));
-			data.BU(KE.K(468451), prefix + KE.K(468894), row, data.QF(KE.K(196094), KE.K(468627), personIndex));
-			data.BU(KE.K(196094), KE.K(468899), personIndex, KE.K(27363));
+			data.SetData(KE.K(468451), prefix + KE.K(468889), row, data.GetData(KE.K(196094), KE.K(468595), personIndex));
+			data.SetData(KE.K(468451), prefix + KE.K(468894), row, data.GetData(KE.K(196094), KE.K(468627), personIndex));
+			data.SetData(KE.K(196094), KE.K(468899), personIndex, KE.K(27363));
 			data.FU();
-			data.XU(KE.K(41306));
+			data.RefreshTable(KE.K(41306));
 		}
 	}
 
@@ -152,25 +152,25 @@ internal class PersonDataLinker
 			return;
 		}
 		string numberText = "";
-		double income = data.AF(KE.K(196094), KE.K(468933), personIndex);
+		double income = data.GetValue(KE.K(196094), KE.K(468933), personIndex);
 		// An income between -0.001 and 0.01 counts as zero; unless the member carries the flag
 		// tested here, the copy stops with a message and nothing is written.
-		if ((0.01 > income && income > -0.001) && !data.XF(KE.K(196094), KE.K(468940), personIndex).Equals(KE.K(27363)))
+		if ((0.01 > income && income > -0.001) && !data.GetString(KE.K(196094), KE.K(468940), personIndex).Equals(KE.K(27363)))
 		{
-			data.QX(LZM.H, NZM.DependantIncomeMissing);
+			data.ReportError(LZM.H, NZM.DependantIncomeMissing);
 			return;
 		}
-		string maritalStatus = data.XF(KE.K(72), KE.K(89));
+		string maritalStatus = data.GetString(KE.K(72), KE.K(89));
 		int statusFlag = data.KF(KE.K(116), KE.K(317995));
 		// A status conflict only raises a message; the copy still goes ahead.
 		if (maritalStatus.Equals(KE.K(21370)) || maritalStatus.Equals(KE.K(21373)))
 		{
-			if (statusFlag != 1 && !data.XF(KE.K(116), KE.K(120668)).Equals(KE.K(27363)))
+			if (statusFlag != 1 && !data.GetString(KE.K(116), KE.K(120668)).Equals(KE.K(27363)))
 			{
-				data.QX(LZM.H, NZM.MaritalStatusConflict);
+				data.ReportError(LZM.H, NZM.MaritalStatusConflict);
 			}
 		}
-		string birthDate = data.XF(KE.K(196094), KE.K(468870), personIndex);
+		string birthDate = data.GetString(KE.K(196094), KE.K(468870), personIndex);
 		int age = -1;
 		if (birthDate.Length == 8 && int.TryParse(birthDate.Substring(0, 4), out age))
 		{
@@ -179,11 +179,11 @@ internal class PersonDataLinker
 			// keeps age at -1, so the adult check below never fires.
 			age = 2022 - age;
 		}
-		string relationship = data.XF(KE.K(196094), KE.K(468953), personIndex);
-		string firstName = data.XF(KE.K(196094), KE.K(468595), personIndex);
+		string relationship = data.GetString(KE.K(196094), KE.K(468953), personIndex);
+		string firstName = data.GetString(KE.K(196094), KE.K(468595), personIndex);
 		if (age >= 18 && relationship.Equals(KE.K(116584)) && !FE.NYZ(data, firstName))
 		{
-			data.QX(LZM.H, NZM.AdultDependantNotEligible);
+			data.ReportError(LZM.H, NZM.AdultDependantNotEligible);
 		}
 		data.UU();
 		// A slot number of 0 adds no digit, so the field names end without a suffix.
@@ -191,55 +191,55 @@ internal class PersonDataLinker
 		{
 			numberText = System.Convert.ToString(number);
 		}
-		data.BU(KE.K(41306), prefix + KE.K(468889) + numberText, 0, firstName);
-		data.BU(KE.K(41306), prefix + KE.K(468894) + numberText, 0, data.QF(KE.K(196094), KE.K(468627), personIndex));
-		data.BU(KE.K(196094), KE.K(468966), personIndex, KE.K(27363));
+		data.SetData(KE.K(41306), prefix + KE.K(468889) + numberText, 0, firstName);
+		data.SetData(KE.K(41306), prefix + KE.K(468894) + numberText, 0, data.GetData(KE.K(196094), KE.K(468627), personIndex));
+		data.SetData(KE.K(196094), KE.K(468966), personIndex, KE.K(27363));
 		data.FU();
-		data.XU(KE.K(41306));
+		data.RefreshTable(KE.K(41306));
 	}
 
 	private static void CopyToTableRow(string form, int row, int personIndex, GLM data)
 	{
 		// A member with no identifier is refused with a message before any row value is written,
 		// which leaves the row as it was.
-		if (data.QF(KE.K(196094), KE.K(468985), personIndex).ToString().Length == 0)
+		if (data.GetData(KE.K(196094), KE.K(468985), personIndex).ToString().Length == 0)
 		{
-			data.QX(LZM.H, NZM.IdentifierMissing);
+			data.ReportError(LZM.H, NZM.IdentifierMissing);
 			return;
 		}
-		data.BU(form, KE.K(468996), row, data.QF(KE.K(196094), KE.K(468595), personIndex));
-		data.BU(form, KE.K(469007), row, data.QF(KE.K(196094), KE.K(468627), personIndex));
-		data.BU(form, KE.K(469018), row, data.QF(KE.K(196094), KE.K(468985), personIndex));
-		data.BU(form, KE.K(469027), row, data.QF(KE.K(196094), KE.K(468870), personIndex));
+		data.SetData(form, KE.K(468996), row, data.GetData(KE.K(196094), KE.K(468595), personIndex));
+		data.SetData(form, KE.K(469007), row, data.GetData(KE.K(196094), KE.K(468627), personIndex));
+		data.SetData(form, KE.K(469018), row, data.GetData(KE.K(196094), KE.K(468985), personIndex));
+		data.SetData(form, KE.K(469027), row, data.GetData(KE.K(196094), KE.K(468870), personIndex));
 		// The five shared columns are written first; each table then gets its one extra column
 		// from its own source field.
-		data.BU(form, KE.K(469034), row, data.QF(KE.K(196094), KE.K(469041), personIndex));
+		data.SetData(form, KE.K(469034), row, data.GetData(KE.K(196094), KE.K(469041), personIndex));
 		if (form == KE.K(468495))
 		{
-			data.BU(form, KE.K(271408), row, data.QF(KE.K(196094), KE.K(469052), personIndex));
+			data.SetData(form, KE.K(271408), row, data.GetData(KE.K(196094), KE.K(469052), personIndex));
 		}
 		else if (form == KE.K(468508))
 		{
-			data.BU(form, KE.K(469063), row, data.QF(KE.K(196094), KE.K(469076), personIndex));
+			data.SetData(form, KE.K(469063), row, data.GetData(KE.K(196094), KE.K(469076), personIndex));
 		}
 		else if (form == KE.K(468521))
 		{
-			data.BU(form, KE.K(469091), row, data.QF(KE.K(196094), KE.K(469052), personIndex));
+			data.SetData(form, KE.K(469091), row, data.GetData(KE.K(196094), KE.K(469052), personIndex));
 		}
 		else if (form == KE.K(468534))
 		{
-			data.BU(form, KE.K(469104), row, data.QF(KE.K(196094), KE.K(469117), personIndex));
+			data.SetData(form, KE.K(469104), row, data.GetData(KE.K(196094), KE.K(469117), personIndex));
 		}
 	}
 
 	private static void CopyNameAndIdentifier(SSX field, int personIndex, GLM data)
 	{
 		data.UU();
-		data.BU(field.OL, KE.K(469134), 0, data.QF(KE.K(196094), KE.K(468595), personIndex));
-		data.BU(field.OL, KE.K(469151), 0, data.QF(KE.K(196094), KE.K(468627), personIndex));
-		data.BU(field.OL, KE.K(383962), 0, data.QF(KE.K(196094), KE.K(468985), personIndex));
+		data.SetData(field.OL, KE.K(469134), 0, data.GetData(KE.K(196094), KE.K(468595), personIndex));
+		data.SetData(field.OL, KE.K(469151), 0, data.GetData(KE.K(196094), KE.K(468627), personIndex));
+		data.SetData(field.OL, KE.K(383962), 0, data.GetData(KE.K(196094), KE.K(468985), personIndex));
 		data.FU();
-		data.XU(field.OL);
+		data.RefreshTable(field.OL);
 	}
 
 	/// <summary>
@@ -249,7 +249,7 @@ internal class PersonDataLinker
 	/// </summary>
 	private static bool IsEligible(GLM data, int personIndex, string fieldName)
 	{
-		string birthDate = (string)data.QF(KE.K(196094), KE.K(468870), personIndex);
+		string birthDate = (string)data.GetData(KE.K(196094), KE.K(468870), personIndex);
 		if (birthDate.Length != 8)
 		{
 			return false;
@@ -259,12 +259,12 @@ internal class PersonDataLinker
 		{
 			return false;
 		}
-		if (!fieldName.Contains(KE.K(469168)) && !((string)data.QF(KE.K(196094), KE.K(469177), personIndex)).Equals(KE.K(27363)))
+		if (!fieldName.Contains(KE.K(469168)) && !((string)data.GetData(KE.K(196094), KE.K(469177), personIndex)).Equals(KE.K(27363)))
 		{
 			return false;
 		}
 		int age = 2022 - birthYear;
-		if (age >= 70 || (age >= 18 && ((string)data.QF(KE.K(196094), KE.K(468953), personIndex)).Equals(KE.K(21373))))
+		if (age >= 70 || (age >= 18 && ((string)data.GetData(KE.K(196094), KE.K(468953), personIndex)).Equals(KE.K(21373))))
 		{
 			return true;
 		}
@@ -282,7 +282,7 @@ internal class PersonDataLinker
 		}
 		WriteEligiblePerson(field.PL, personIndex, data);
 		data.FU();
-		data.XU(field.OL);
+		data.RefreshTable(field.OL);
 	}
 
 	private static void WriteEligiblePerson(string fieldName, int personIndex, GLM data)
@@ -334,16 +334,16 @@ internal class PersonDataLinker
 			birthDateField = KE.K(469600);
 			amountField = "";
 		}
-		data.BU(KE.K(468547), relationField, 0, data.QF(KE.K(196094), KE.K(469041), personIndex));
-		data.BU(KE.K(468547), firstNameField, 0, data.QF(KE.K(196094), KE.K(468595), personIndex));
+		data.SetData(KE.K(468547), relationField, 0, data.GetData(KE.K(196094), KE.K(469041), personIndex));
+		data.SetData(KE.K(468547), firstNameField, 0, data.GetData(KE.K(196094), KE.K(468595), personIndex));
 		// The clicked field itself receives the last name, so each slot's last-name field is also
 		// its key.
-		data.BU(KE.K(468547), fieldName, 0, data.QF(KE.K(196094), KE.K(468627), personIndex));
-		data.BU(KE.K(468547), idField, 0, data.QF(KE.K(196094), KE.K(468985), personIndex));
-		data.BU(KE.K(468547), birthDateField, 0, data.QF(KE.K(196094), KE.K(468870), personIndex));
+		data.SetData(KE.K(468547), fieldName, 0, data.GetData(KE.K(196094), KE.K(468627), personIndex));
+		data.SetData(KE.K(468547), idField, 0, data.GetData(KE.K(196094), KE.K(468985), personIndex));
+		data.SetData(KE.K(468547), birthDateField, 0, data.GetData(KE.K(196094), KE.K(468870), personIndex));
 		if (amountField.Length != 0)
 		{
-			data.BU(KE.K(468547), amountField, 0, data.AF(KE.K(196094), KE.K(469052), personIndex));
+			data.SetData(KE.K(468547), amountField, 0, data.GetValue(KE.K(196094), KE.K(469052), personIndex));
 		}
 	}
 
@@ -398,17 +398,17 @@ internal class PersonDataLinker
 		}
 		// Clearing must follow the same slot mapping as WriteEligiblePerson or the wrong columns
 		// are blanked.
-		data.BU(field.OL, relationField, 0, "");
-		data.BU(field.OL, firstNameField, 0, "");
-		data.BU(field.OL, field.PL, 0, "");
-		data.BU(field.OL, idField, 0, "");
-		data.BU(field.OL, birthDateField, 0, "");
+		data.SetData(field.OL, relationField, 0, "");
+		data.SetData(field.OL, firstNameField, 0, "");
+		data.SetData(field.OL, field.PL, 0, "");
+		data.SetData(field.OL, idField, 0, "");
+		data.SetData(field.OL, birthDateField, 0, "");
 		if (amountField.Length != 0)
 		{
-			data.BU(field.OL, amountField, 0, 0.0);
+			data.SetData(field.OL, amountField, 0, 0.0);
 		}
 		data.FU();
-		data.XU(field.OL);
+		data.RefreshTable(field.OL);
 	}
 
 	private static void CopyPersonBlock(SSX field, int personIndex, GLM data)
@@ -431,13 +431,13 @@ internal class PersonDataLinker
 			idField += suffix;
 			birthDateField += suffix;
 		}
-		data.BU(field.OL, relationField, 0, data.QF(KE.K(196094), KE.K(469041), personIndex));
-		data.BU(field.OL, firstNameField, 0, data.QF(KE.K(196094), KE.K(468595), personIndex));
-		data.BU(field.OL, lastNameField, 0, data.QF(KE.K(196094), KE.K(468627), personIndex));
-		data.BU(field.OL, idField, 0, data.QF(KE.K(196094), KE.K(468985), personIndex));
-		data.BU(field.OL, birthDateField, 0, data.QF(KE.K(196094), KE.K(468870), personIndex));
+		data.SetData(field.OL, relationField, 0, data.GetData(KE.K(196094), KE.K(469041), personIndex));
+		data.SetData(field.OL, firstNameField, 0, data.GetData(KE.K(196094), KE.K(468595), personIndex));
+		data.SetData(field.OL, lastNameField, 0, data.GetData(KE.K(196094), KE.K(468627), personIndex));
+		data.SetData(field.OL, idField, 0, data.GetData(KE.K(196094), KE.K(468985), personIndex));
+		data.SetData(field.OL, birthDateField, 0, data.GetData(KE.K(196094), KE.K(468870), personIndex));
 		data.FU();
-		data.XU(field.OL);
+		data.RefreshTable(field.OL);
 	}
 
 	private static void ClearPersonBlock(SSX field, GLM data)
@@ -457,13 +457,13 @@ internal class PersonDataLinker
 			idField += suffix;
 			birthDateField += suffix;
 		}
-		data.BU(field.OL, relationField, 0, "");
-		data.BU(field.OL, firstNameField, 0, "");
-		data.BU(field.OL, lastNameField, 0, "");
-		data.BU(field.OL, idField, 0, "");
-		data.BU(field.OL, birthDateField, 0, "");
+		data.SetData(field.OL, relationField, 0, "");
+		data.SetData(field.OL, firstNameField, 0, "");
+		data.SetData(field.OL, lastNameField, 0, "");
+		data.SetData(field.OL, idField, 0, "");
+		data.SetData(field.OL, birthDateField, 0, "");
 		data.FU();
-		data.XU(field.OL);
+		data.RefreshTable(field.OL);
 	}
 
 	private static void CopyPrefixedPerson(SSX field, int personIndex, GLM data)
@@ -480,11 +480,11 @@ internal class PersonDataLinker
 		string lastNameField = KE.K(469613) + suffix;
 		string firstNameField = KE.K(469628) + suffix;
 		string birthDateField = KE.K(469643) + suffix;
-		data.BU(field.OL, firstNameField, 0, data.QF(KE.K(196094), KE.K(468595), personIndex));
-		data.BU(field.OL, lastNameField, 0, data.QF(KE.K(196094), KE.K(468627), personIndex));
-		data.BU(field.OL, birthDateField, 0, data.QF(KE.K(196094), KE.K(468870), personIndex));
+		data.SetData(field.OL, firstNameField, 0, data.GetData(KE.K(196094), KE.K(468595), personIndex));
+		data.SetData(field.OL, lastNameField, 0, data.GetData(KE.K(196094), KE.K(468627), personIndex));
+		data.SetData(field.OL, birthDateField, 0, data.GetData(KE.K(196094), KE.K(468870), personIndex));
 		data.FU();
-		data.XU(field.OL);
+		data.RefreshTable(field.OL);
 	}
 
 	private static void ClearPrefixedPerson(SSX field, GLM data)
@@ -498,16 +498,16 @@ internal class PersonDataLinker
 		string lastNameField = KE.K(469613) + suffix;
 		string firstNameField = KE.K(469628) + suffix;
 		string birthDateField = KE.K(469643) + suffix;
-		data.BU(field.OL, lastNameField, 0, "");
-		data.BU(field.OL, firstNameField, 0, "");
-		data.BU(field.OL, birthDateField, 0, "");
+		data.SetData(field.OL, lastNameField, 0, "");
+		data.SetData(field.OL, firstNameField, 0, "");
+		data.SetData(field.OL, birthDateField, 0, "");
 		data.FU();
-		data.XU(field.OL);
+		data.RefreshTable(field.OL);
 	}
 
 	public static void ClearPerson(SSX field)
 	{
-		GLM data = PQM.PK;
+		GLM data = PQM.CurrentEngineManager;
 		if (field.OL.Equals(KE.K(41306)))
 		{
 			string text = field.PL;
@@ -524,13 +524,13 @@ internal class PersonDataLinker
 			}
 			try
 			{
-				int personIndex = data.ZA(data.XF(KE.K(41306), KE.K(469658)), data.XF(KE.K(41306), KE.K(469671)));
+				int personIndex = data.ZA(data.GetString(KE.K(41306), KE.K(469658)), data.GetString(KE.K(41306), KE.K(469671)));
 				data.UU();
-				data.BU(KE.K(41306), prefix + KE.K(468889) + text, 0, "");
-				data.BU(KE.K(41306), prefix + KE.K(468894) + text, 0, "");
-				data.BU(KE.K(196094), KE.K(468966), personIndex, "");
+				data.SetData(KE.K(41306), prefix + KE.K(468889) + text, 0, "");
+				data.SetData(KE.K(41306), prefix + KE.K(468894) + text, 0, "");
+				data.SetData(KE.K(196094), KE.K(468966), personIndex, "");
 				data.FU();
-				data.XU(KE.K(41306));
+				data.RefreshTable(KE.K(41306));
 				return;
 			}
 			catch (System.Exception)
@@ -549,10 +549,10 @@ internal class PersonDataLinker
 			}
 			prefix = KE.K(468880);
 			data.UU();
-			data.BU(KE.K(468451), prefix + KE.K(468889), row, "");
-			data.BU(KE.K(468451), prefix + KE.K(468894), row, "");
+			data.SetData(KE.K(468451), prefix + KE.K(468889), row, "");
+			data.SetData(KE.K(468451), prefix + KE.K(468894), row, "");
 			data.FU();
-			data.XU(KE.K(41306));
+			data.RefreshTable(KE.K(41306));
 		}
 		else
 		{
@@ -561,40 +561,40 @@ internal class PersonDataLinker
 			if (field.OL.StartsWith(KE.K(469684)))
 			{
 				data.UU();
-				data.BU(field.OL, KE.K(468996), field.ZD, "");
-				data.BU(field.OL, KE.K(469007), field.ZD, "");
-				data.BU(field.OL, KE.K(469018), field.ZD, 0);
-				data.BU(field.OL, KE.K(469027), field.ZD, "");
-				data.BU(field.OL, KE.K(469034), field.ZD, "");
+				data.SetData(field.OL, KE.K(468996), field.ZD, "");
+				data.SetData(field.OL, KE.K(469007), field.ZD, "");
+				data.SetData(field.OL, KE.K(469018), field.ZD, 0);
+				data.SetData(field.OL, KE.K(469027), field.ZD, "");
+				data.SetData(field.OL, KE.K(469034), field.ZD, "");
 				string form = field.OL;
 				if (form == KE.K(468495))
 				{
-					data.BU(KE.K(468495), KE.K(271408), field.ZD, 0.0);
+					data.SetData(KE.K(468495), KE.K(271408), field.ZD, 0.0);
 				}
 				else if (form == KE.K(468508))
 				{
-					data.BU(KE.K(468508), KE.K(469063), field.ZD, 0.0);
+					data.SetData(KE.K(468508), KE.K(469063), field.ZD, 0.0);
 				}
 				else if (form == KE.K(468521))
 				{
-					data.BU(KE.K(468521), KE.K(469091), field.ZD, 0.0);
+					data.SetData(KE.K(468521), KE.K(469091), field.ZD, 0.0);
 				}
 				else if (form == KE.K(468534))
 				{
-					data.BU(KE.K(468534), KE.K(469104), field.ZD, 0.0);
+					data.SetData(KE.K(468534), KE.K(469104), field.ZD, 0.0);
 				}
 				data.FU();
-				data.XU(field.OL);
+				data.RefreshTable(field.OL);
 				return;
 			}
 			if (field.OL.Equals(KE.K(468486)))
 			{
 				data.UU();
-				data.BU(field.OL, KE.K(469134), 0, "");
-				data.BU(field.OL, KE.K(469151), 0, "");
-				data.BU(field.OL, KE.K(383962), 0, 0);
+				data.SetData(field.OL, KE.K(469134), 0, "");
+				data.SetData(field.OL, KE.K(469151), 0, "");
+				data.SetData(field.OL, KE.K(383962), 0, 0);
 				data.FU();
-				data.XU(field.OL);
+				data.RefreshTable(field.OL);
 			}
 			else if (field.OL.Equals(KE.K(468547)))
 			{
@@ -616,9 +616,9 @@ internal class PersonDataLinker
 	/// </summary>
 	public static void Refresh()
 	{
-		GLM data = PQM.PK;
+		GLM data = PQM.CurrentEngineManager;
 		RefreshLinks(data);
-		if (data.AA)
+		if (data.IsLinkedReturns)
 		{
 			RefreshLinks(data.XA);
 		}
@@ -638,8 +638,8 @@ internal class PersonDataLinker
 			int rowCount = data.DU(table);
 			for (int row = 0; row < rowCount; row++)
 			{
-				firstName = data.XF(table, KE.K(468996), row);
-				lastName = data.XF(table, KE.K(469007), row);
+				firstName = data.GetString(table, KE.K(468996), row);
+				lastName = data.GetString(table, KE.K(469007), row);
 				if (firstName.Length == 0 || lastName.Length == 0)
 				{
 					continue;
@@ -652,45 +652,45 @@ internal class PersonDataLinker
 				}
 				else
 				{
-					data.BU(table, KE.K(468996), row, "");
-					data.BU(table, KE.K(469007), row, "");
-					data.BU(table, KE.K(469018), row, 0);
-					data.BU(table, KE.K(469027), row, "");
-					data.BU(table, KE.K(469034), row, "");
+					data.SetData(table, KE.K(468996), row, "");
+					data.SetData(table, KE.K(469007), row, "");
+					data.SetData(table, KE.K(469018), row, 0);
+					data.SetData(table, KE.K(469027), row, "");
+					data.SetData(table, KE.K(469034), row, "");
 					if (table == KE.K(468495))
 					{
-						data.BU(table, KE.K(271408), row, 0.0);
+						data.SetData(table, KE.K(271408), row, 0.0);
 					}
 					else if (table == KE.K(468508))
 					{
-						data.BU(table, KE.K(469063), row, 0.0);
+						data.SetData(table, KE.K(469063), row, 0.0);
 					}
 					else if (table == KE.K(468521))
 					{
-						data.BU(table, KE.K(469091), row, 0.0);
+						data.SetData(table, KE.K(469091), row, 0.0);
 					}
 					else if (table == KE.K(468534))
 					{
-						data.BU(table, KE.K(469104), row, 0.0);
+						data.SetData(table, KE.K(469104), row, 0.0);
 					}
 				}
 				data.FU();
-				data.XU(table);
+				data.RefreshTable(table);
 			}
 		}
-		firstName = data.XF(KE.K(468486), KE.K(469134));
-		lastName = data.XF(KE.K(468486), KE.K(469151));
+		firstName = data.GetString(KE.K(468486), KE.K(469134));
+		lastName = data.GetString(KE.K(468486), KE.K(469151));
 		if (firstName.Length != 0 && lastName.Length != 0 && data.ZA(firstName, lastName) == -1)
 		{
 			data.UU();
-			data.BU(KE.K(468486), KE.K(469134), 0, "");
-			data.BU(KE.K(468486), KE.K(469151), 0, "");
-			data.BU(KE.K(468486), KE.K(383962), 0, 0);
+			data.SetData(KE.K(468486), KE.K(469134), 0, "");
+			data.SetData(KE.K(468486), KE.K(469151), 0, "");
+			data.SetData(KE.K(468486), KE.K(383962), 0, 0);
 			data.FU();
-			data.XU(KE.K(468486));
+			data.RefreshTable(KE.K(468486));
 		}
-		firstName = data.XF(KE.K(468547), KE.K(469199));
-		lastName = data.XF(KE.K(468547), KE.K(469695));
+		firstName = data.GetString(KE.K(468547), KE.K(469199));
+		lastName = data.GetString(KE.K(468547), KE.K(469695));
 		if (firstName.Length != 0 && lastName.Length != 0)
 		{
 			data.UU();
@@ -699,53 +699,53 @@ internal class PersonDataLinker
 			// fields that WriteEligiblePerson never sets.
 			if (personIndex == -1 || !IsEligible(data, personIndex, KE.K(469695)))
 			{
-				data.BU(KE.K(468547), KE.K(469190), 0, "");
-				data.BU(KE.K(468547), KE.K(469695), 0, "");
-				data.BU(KE.K(468547), KE.K(469199), 0, "");
-				data.BU(KE.K(468547), KE.K(469210), 0, 0);
-				data.BU(KE.K(468547), KE.K(469221), 0, "");
-				data.BU(KE.K(468547), KE.K(469706), 0, "");
-				data.BU(KE.K(468547), KE.K(469719), 0, "");
-				data.BU(KE.K(468547), KE.K(469732), 0, "");
-				data.BU(KE.K(468547), KE.K(469745), 0, "");
-				data.BU(KE.K(468547), KE.K(469758), 0, "");
-				data.BU(KE.K(468547), KE.K(469771), 0, "");
-				data.BU(KE.K(468547), KE.K(469232), 0, 0.0);
+				data.SetData(KE.K(468547), KE.K(469190), 0, "");
+				data.SetData(KE.K(468547), KE.K(469695), 0, "");
+				data.SetData(KE.K(468547), KE.K(469199), 0, "");
+				data.SetData(KE.K(468547), KE.K(469210), 0, 0);
+				data.SetData(KE.K(468547), KE.K(469221), 0, "");
+				data.SetData(KE.K(468547), KE.K(469706), 0, "");
+				data.SetData(KE.K(468547), KE.K(469719), 0, "");
+				data.SetData(KE.K(468547), KE.K(469732), 0, "");
+				data.SetData(KE.K(468547), KE.K(469745), 0, "");
+				data.SetData(KE.K(468547), KE.K(469758), 0, "");
+				data.SetData(KE.K(468547), KE.K(469771), 0, "");
+				data.SetData(KE.K(468547), KE.K(469232), 0, 0.0);
 			}
 			else
 			{
 				WriteEligiblePerson(KE.K(469695), personIndex, data);
 			}
 			data.FU();
-			data.XU(KE.K(468547));
+			data.RefreshTable(KE.K(468547));
 		}
-		firstName = data.XF(KE.K(468547), KE.K(469321));
-		lastName = data.XF(KE.K(468547), KE.K(469249));
+		firstName = data.GetString(KE.K(468547), KE.K(469321));
+		lastName = data.GetString(KE.K(468547), KE.K(469249));
 		if (firstName.Length != 0 && lastName.Length != 0)
 		{
 			data.UU();
 			int personIndex = data.ZA(firstName, lastName);
 			if (personIndex == -1 || !IsEligible(data, personIndex, KE.K(469249)))
 			{
-				data.BU(KE.K(468547), KE.K(469312), 0, "");
-				data.BU(KE.K(468547), KE.K(469249), 0, "");
-				data.BU(KE.K(468547), KE.K(469321), 0, "");
-				data.BU(KE.K(468547), KE.K(469332), 0, 0);
-				data.BU(KE.K(468547), KE.K(469343), 0, "");
-				data.BU(KE.K(468547), KE.K(469784), 0, "");
-				data.BU(KE.K(468547), KE.K(469797), 0, "");
-				data.BU(KE.K(468547), KE.K(469810), 0, "");
-				data.BU(KE.K(468547), KE.K(469823), 0, "");
-				data.BU(KE.K(468547), KE.K(469836), 0, "");
-				data.BU(KE.K(468547), KE.K(469849), 0, "");
-				data.BU(KE.K(468547), KE.K(469354), 0, 0.0);
+				data.SetData(KE.K(468547), KE.K(469312), 0, "");
+				data.SetData(KE.K(468547), KE.K(469249), 0, "");
+				data.SetData(KE.K(468547), KE.K(469321), 0, "");
+				data.SetData(KE.K(468547), KE.K(469332), 0, 0);
+				data.SetData(KE.K(468547), KE.K(469343), 0, "");
+				data.SetData(KE.K(468547), KE.K(469784), 0, "");
+				data.SetData(KE.K(468547), KE.K(469797), 0, "");
+				data.SetData(KE.K(468547), KE.K(469810), 0, "");
+				data.SetData(KE.K(468547), KE.K(469823), 0, "");
+				data.SetData(KE.K(468547), KE.K(469836), 0, "");
+				data.SetData(KE.K(468547), KE.K(469849), 0, "");
+				data.SetData(KE.K(468547), KE.K(469354), 0, 0.0);
 			}
 			else
 			{
 				WriteEligiblePerson(KE.K(469249), personIndex, data);
 			}
 			data.FU();
-			data.XU(KE.K(468547));
+			data.RefreshTable(KE.K(468547));
 		}
 	}
 }

@@ -53,7 +53,7 @@ namespace A
         public EX()
         {
             InitializeComponent();
-            dataStore = PQM.PK;
+            dataStore = PQM.CurrentEngineManager;
             // These handlers are added alongside the ones wired in InitializeComponent.
             this.dataGridView.CellContentClick += new DataGridViewCellEventHandler(OnCellContentClick);
             this.dataGridView.DataError += new DataGridViewDataErrorEventHandler(OnDataError);
@@ -406,9 +406,9 @@ namespace A
             var cellValue = dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             var isEmpty = cellValue == null || cellValue.ToString().Trim().Length == 0;
             // The table, field and row are set on PQM.PK before any value is written.
-            PQM.PK.PM = columnDefinitions[0, 3];
-            PQM.PK.OM = columnDefinitions[e.ColumnIndex, 3];
-            PQM.PK.CM = e.RowIndex;
+            PQM.CurrentEngineManager.EntryTableName = columnDefinitions[0, 3];
+            PQM.CurrentEngineManager.OM = columnDefinitions[e.ColumnIndex, 3];
+            PQM.CurrentEngineManager.CM = e.RowIndex;
 
             string type = columnDefinitions[e.ColumnIndex, 4];
             uint hash = VE.K(type);
@@ -424,14 +424,14 @@ namespace A
                         string value = cellValue.ToString().Replace(KE.K(271299), "");
                         if (value.Length == 8)
                         {
-                            dataStore.BU(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, value);
+                            dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, value);
                         }
                     }
                     else if (cellValue is DateTime)
                     {
                         DateTime date = (DateTime)cellValue;
                         String valueString = date.ToString(KE.K(271302));
-                        dataStore.BU(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, valueString);
+                        dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, valueString);
                     }
                 }
                 break;
@@ -448,11 +448,11 @@ namespace A
 
                         if (isTrue || isFalse)
                         {
-                            dataStore.BU(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, isTrue ? KE.K(19954) : KE.K(116140));
+                            dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, isTrue ? KE.K(19954) : KE.K(116140));
                         }
                         else
                         {
-                            dataStore.BU(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, cellValue as string);
+                            dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, cellValue as string);
                         }
                     }
                 }
@@ -464,7 +464,7 @@ namespace A
                     // writes nothing to the store.
                     if (cellValue is double || cellValue is decimal)
                     {
-                        dataStore.BU(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, !isEmpty ? Convert.ToDouble(cellValue) : 0.0);
+                        dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, !isEmpty ? Convert.ToDouble(cellValue) : 0.0);
                     }
                 }
                 break;
@@ -473,7 +473,7 @@ namespace A
                 {
                     if (cellValue is string)
                     {
-                        dataStore.BU(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, (string)cellValue);
+                        dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, (string)cellValue);
                     }
                 }
                 break;
@@ -482,7 +482,7 @@ namespace A
                 {
                     if (cellValue is string)
                     {
-                        dataStore.BU(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, (string)cellValue);
+                        dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, (string)cellValue);
                     }
                 }
                 break;
@@ -493,7 +493,7 @@ namespace A
                     // is stored as 2 and 3.5 as 4.
                     if (cellValue is int || cellValue is long || cellValue is double)
                     {
-                        dataStore.BU(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, !isEmpty ? Convert.ToInt64(cellValue) : 0);
+                        dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, !isEmpty ? Convert.ToInt64(cellValue) : 0);
                     }
                 }
                 break;
@@ -502,7 +502,7 @@ namespace A
                 {
                     if (cellValue is double || cellValue is decimal)
                     {
-                        dataStore.BU(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, !isEmpty ? Convert.ToDouble(cellValue) : 0.0);
+                        dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, !isEmpty ? Convert.ToDouble(cellValue) : 0.0);
                     }
                 }
                 break;
@@ -511,7 +511,7 @@ namespace A
                 {
                     if (cellValue is double || cellValue is decimal)
                     {
-                        dataStore.BU(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, !isEmpty ? Convert.ToDouble(cellValue) : 0.0);
+                        dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, !isEmpty ? Convert.ToDouble(cellValue) : 0.0);
                     }
                 }
                 break;
@@ -520,7 +520,7 @@ namespace A
                 {
                     if (cellValue is string)
                     {
-                        dataStore.BU(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, ZD.YZ((string)cellValue));
+                        dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, ZD.YZ((string)cellValue));
                     }
                 }
                 break;
@@ -532,18 +532,18 @@ namespace A
             // lookup throws.
             if (columnDefinitions[0, 3].EndsWith(KE.K(117833)))
             {
-                string itRegimeValue = dataStore.XF(KE.K(117833), KE.K(271319), e.RowIndex);
+                string itRegimeValue = dataStore.GetString(KE.K(117833), KE.K(271319), e.RowIndex);
                 if (!itRegimeValue.StartsWith(KE.K(19954)))
                 {
                     double SubTotal =
-                        dataStore.AF(KE.K(117833), KE.K(271330), e.RowIndex) +
-                        dataStore.AF(KE.K(117833), KE.K(271343), e.RowIndex) +
-                        dataStore.AF(KE.K(117833), KE.K(271356), e.RowIndex) +
-                        dataStore.AF(KE.K(117833), KE.K(271369), e.RowIndex) +
-                        dataStore.AF(KE.K(117833), KE.K(271382), e.RowIndex) +
-                        dataStore.AF(KE.K(117833), KE.K(271395), e.RowIndex);
+                        dataStore.GetValue(KE.K(117833), KE.K(271330), e.RowIndex) +
+                        dataStore.GetValue(KE.K(117833), KE.K(271343), e.RowIndex) +
+                        dataStore.GetValue(KE.K(117833), KE.K(271356), e.RowIndex) +
+                        dataStore.GetValue(KE.K(117833), KE.K(271369), e.RowIndex) +
+                        dataStore.GetValue(KE.K(117833), KE.K(271382), e.RowIndex) +
+                        dataStore.GetValue(KE.K(117833), KE.K(271395), e.RowIndex);
 
-                    dataStore.BU(KE.K(117833), KE.K(177165), e.RowIndex, SubTotal);
+                    dataStore.SetData(KE.K(117833), KE.K(177165), e.RowIndex, SubTotal);
                     dataGridView.Rows[e.RowIndex].Cells[KE.K(177165)].Value = SubTotal;
                 }
             }
@@ -552,7 +552,7 @@ namespace A
             // empty, each edit to any cell of the row shows the message again.
             if (columnDefinitions[0, 3].Equals(KE.K(16992)))
             {
-                string verificationCodeValue = dataStore.XF(KE.K(16992), KE.K(271408), e.RowIndex);
+                string verificationCodeValue = dataStore.GetString(KE.K(16992), KE.K(271408), e.RowIndex);
                 if (verificationCodeValue.Length == 0)
                 {
                     string errorMessage = BZM.L(NZM.KQK);
@@ -830,7 +830,7 @@ namespace A
             // window. The flag passed to NW records that the check applied.
             if (columnDefinitions[0, 3].Equals(KE.K(117833)) || columnDefinitions[0, 3].Equals(KE.K(121413)) || columnDefinitions[0, 3].Equals(KE.K(121420)) || columnDefinitions[0, 3].Equals(KE.K(121448)) || columnDefinitions[0, 3].Equals(KE.K(121434)))
             {
-                string itRegimeValue = dataStore.XF(columnDefinitions[0, 3], KE.K(271319), e.RowIndex);
+                string itRegimeValue = dataStore.GetString(columnDefinitions[0, 3], KE.K(271319), e.RowIndex);
                 if (itRegimeValue.StartsWith(KE.K(19954)))
                     return;
                 isCN213320002 = true;
@@ -858,7 +858,7 @@ namespace A
                 e.Handled = false;
                 return;
             }
-            string itRegimeValue = dataStore.XF(columnDefinitions[0, 3], KE.K(271319), currentRow);
+            string itRegimeValue = dataStore.GetString(columnDefinitions[0, 3], KE.K(271319), currentRow);
             // For marked columns, keys are swallowed unless the row's regime value starts with the
             // code, so those cells cannot be typed into. Other columns pass keys through.
             e.Handled = !itRegimeValue.StartsWith(KE.K(19954));

@@ -32,11 +32,11 @@ namespace A
             // The flag is read through XF and counts as set when the value starts with "1", so "1"
             // followed by other characters also loads checked. The handler writes back exactly "1"
             // or "0".
-            this.allowedCheckBox.Checked = this.document.XF("Form7619",
+            this.allowedCheckBox.Checked = this.document.GetString("Form7619",
                 "Field500026").StartsWith("1");
             // Assigning Text raises TextChanged, which parses the text with JD.N and rewrites
             // Field383962 at once.
-            this.countTextBox.Text = JD.U(this.document.AF("Form7619",
+            this.countTextBox.Text = JD.U(this.document.GetValue("Form7619",
                 "Field383962"));
             // This runs after loading so it overrides the stored flag. Without IK the permission
             // is forced on, which raises the handler and writes "1", and the count is locked.
@@ -176,11 +176,11 @@ namespace A
         {
             if(this.allowedCheckBox.Checked == true)
             {
-                this.document.BU("Form7619","Field500026","1");
+                this.document.SetData("Form7619","Field500026","1");
             }
             else
             {
-                this.document.BU("Form7619","Field500026","0");
+                this.document.SetData("Form7619","Field500026","0");
             }
         }
 
@@ -191,11 +191,11 @@ namespace A
         {
             if(this.countTextBox.Text.Length!=0)
             {
-                this.document.BU("Form7619","Field383962",JD.N(this.countTextBox.Text));
+                this.document.SetData("Form7619","Field383962",JD.N(this.countTextBox.Text));
             }
             else
             {
-                this.document.BU("Form7619","Field383962",0.0);
+                this.document.SetData("Form7619","Field383962",0.0);
             }
         }
 

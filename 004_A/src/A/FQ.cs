@@ -54,12 +54,12 @@ namespace A {
             // loaded value straight back.
             InitializeComponent();
             this.taxData = taxData;
-            textBox1.Text = JD.U(this.taxData.AF(KE.K(40992), KE.K(329722)));
-            textBox2.Text = JD.U(this.taxData.AF(KE.K(40992), KE.K(329737)));
-            this.textBox3.Text = JD.U(this.taxData.AF(KE.K(40992), KE.K(329767)));
+            textBox1.Text = JD.U(this.taxData.GetValue(KE.K(40992), KE.K(329722)));
+            textBox2.Text = JD.U(this.taxData.GetValue(KE.K(40992), KE.K(329737)));
+            this.textBox3.Text = JD.U(this.taxData.GetValue(KE.K(40992), KE.K(329767)));
             checkBox1.Checked = this.taxData.KA(KE.K(158897), KE.K(329752));
-            radioButton1.Checked = this.taxData.XF(KE.K(158886), KE.K(273470)).Equals(KE.K(27363));
-            radioButton2.Checked = this.taxData.XF(KE.K(158886), KE.K(273470)).Equals(KE.K(33599));
+            radioButton1.Checked = this.taxData.GetString(KE.K(158886), KE.K(273470)).Equals(KE.K(27363));
+            radioButton2.Checked = this.taxData.GetString(KE.K(158886), KE.K(273470)).Equals(KE.K(33599));
             // Setting Checked to false on a button that is already unchecked raises no
             // CheckedChanged, so the visibility is set here. When the button is checked, its
             // handler sets it.
@@ -406,9 +406,9 @@ namespace A {
                 // An empty box stores 0. Any exception here is caught and ignored, so the user
                 // sees no error.
                 if(textBox1.Text.Length != 0)
-                    this.taxData.BU(KE.K(40992),KE.K(329722),JD.N(textBox1.Text));
+                    this.taxData.SetData(KE.K(40992),KE.K(329722),JD.N(textBox1.Text));
                 else
-                    this.taxData.BU(KE.K(40992),KE.K(329722),0d);
+                    this.taxData.SetData(KE.K(40992),KE.K(329722),0d);
             } catch(System.Exception) {
             }
         }
@@ -416,9 +416,9 @@ namespace A {
         private void textBox2_TextChanged(object sender,System.EventArgs e) {
             try {
                 if(textBox2.Text.Length != 0)
-                    this.taxData.BU(KE.K(40992),KE.K(329737),JD.N(textBox2.Text));
+                    this.taxData.SetData(KE.K(40992),KE.K(329737),JD.N(textBox2.Text));
                 else
-                    this.taxData.BU(KE.K(40992),KE.K(329737),0d);
+                    this.taxData.SetData(KE.K(40992),KE.K(329737),0d);
             } catch(System.Exception) {
             }
         }
@@ -426,7 +426,7 @@ namespace A {
         private void checkBox1_CheckedChanged(object sender,System.EventArgs e) {
             try {
                 // Unchecked stores KE.K(116140) and checked stores KE.K(19954).
-                this.taxData.BU(KE.K(158897),KE.K(329752),(!checkBox1.Checked)?KE.K(116140):KE.K(19954));
+                this.taxData.SetData(KE.K(158897),KE.K(329752),(!checkBox1.Checked)?KE.K(116140):KE.K(19954));
             } catch(System.Exception) {
             }
         }
@@ -434,12 +434,12 @@ namespace A {
         private void radioButton1_CheckedChanged(object sender,System.EventArgs e) {
             // A switch raises both radio handlers. Each one writes the value for the new
             // selection, so their order does not matter.
-            this.taxData.BU(KE.K(158886),KE.K(273470),(!radioButton1.Checked)?KE.K(33599):KE.K(27363));
+            this.taxData.SetData(KE.K(158886),KE.K(273470),(!radioButton1.Checked)?KE.K(33599):KE.K(27363));
             label5.Visible = linkLabel1.Visible = radioButton1.Checked;
         }
 
         private void radioButton2_CheckedChanged(object sender,System.EventArgs e) {
-            this.taxData.BU(KE.K(158886),KE.K(273470),(radioButton2.Checked)?KE.K(33599):KE.K(27363));
+            this.taxData.SetData(KE.K(158886),KE.K(273470),(radioButton2.Checked)?KE.K(33599):KE.K(27363));
             // Visibility follows radioButton1 in both handlers.
             label5.Visible = linkLabel1.Visible = radioButton1.Checked;
         }
@@ -454,9 +454,9 @@ namespace A {
         private void textBox3_TextChanged(object sender,System.EventArgs e) {
             try {
                 if(textBox3.Text.Length != 0)
-                    this.taxData.BU(KE.K(40992),KE.K(329767),JD.N(textBox3.Text));
+                    this.taxData.SetData(KE.K(40992),KE.K(329767),JD.N(textBox3.Text));
                 else
-                    this.taxData.BU(KE.K(40992),KE.K(329767),0d);
+                    this.taxData.SetData(KE.K(40992),KE.K(329767),0d);
             } catch(System.Exception) {
             }
         }

@@ -91,7 +91,7 @@ namespace A
         {
             if (value != 0)
             {
-                if (PQM.taxFormLanguage == XQM.B94)
+                if (PQM.taxFormLanguage == XQM.French)
                 {
                     return value.ToString(KE.K(116140), new System.Globalization.CultureInfo(KE.K(630)));
                 }
@@ -118,7 +118,7 @@ namespace A
                 {
                     sTemp = text.Trim().Replace(KE.K(655), "");
                 }
-                else if (PQM.taxFormLanguage == XQM.B94)
+                else if (PQM.taxFormLanguage == XQM.French)
                 {
                     if (!text.Contains(KE.K(652)))
                     {

@@ -254,7 +254,7 @@ namespace A
         private void OnFormLoad(object sender, System.EventArgs e)
         {
             // Relabels the dialog under the same PQM.taxFormLanguage test that JD.Q uses to choose a culture.
-            if (PQM.taxFormLanguage == XQM.B94)
+            if (PQM.taxFormLanguage == XQM.French)
             {
                 this.groupBox.Text = KE.K(528986);
                 this.secondLabel.Text = KE.K(529130);

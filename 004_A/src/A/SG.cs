@@ -29,15 +29,15 @@ namespace A
         {
             // All three values are zeroed first, so an earlier choice never carries over. If
             // neither choice is checked, all three stay 0.
-            GLM pK = PQM.PK;
-            pK.BU(KE.K(17181), KE.K(312036), 0);
-            pK.BU(KE.K(17181), KE.K(312047), 0);
-            pK.BU(KE.K(17181), KE.K(312058), 0);
+            GLM pK = PQM.CurrentEngineManager;
+            pK.SetData(KE.K(17181), KE.K(312036), 0);
+            pK.SetData(KE.K(17181), KE.K(312047), 0);
+            pK.SetData(KE.K(17181), KE.K(312058), 0);
             // The second choice writes 1 to the first value and the sub-option number to the
             // third. The first choice writes 1 only to the second value.
             if (this.secondChoiceRadioButton.Checked)
             {
-                pK.BU(KE.K(17181), KE.K(312036), 1);
+                pK.SetData(KE.K(17181), KE.K(312036), 1);
                 // The sub-options map to 1, 2 and 3. Any case other than sub-option 1 or 2 falls
                 // through to 3, even when no sub-option is checked.
                 int num = 0;
@@ -56,13 +56,13 @@ namespace A
                         num = 3;
                     }
                 }
-                pK.BU(KE.K(17181), KE.K(312058), num);
+                pK.SetData(KE.K(17181), KE.K(312058), num);
             }
             else
             {
                 if (this.firstChoiceRadioButton.Checked)
                 {
-                    pK.BU(KE.K(17181), KE.K(312047), 1);
+                    pK.SetData(KE.K(17181), KE.K(312047), 1);
                 }
             }
             // Setting DialogResult ends a ShowDialog call. Hide leaves the form undisposed, so the
@@ -79,7 +79,7 @@ namespace A
         {
             get
             {
-                if (PQM.PK.AF(KE.K(17181), KE.K(147733)) <= 2.0)
+                if (PQM.CurrentEngineManager.GetValue(KE.K(17181), KE.K(147733)) <= 2.0)
                 {
                     this.optionsGroupBox.Visible = false;
                     this.secondChoiceRadioButton.Checked = this.firstChoiceRadioButton.Checked = false;

@@ -255,10 +255,10 @@ namespace A
 
 			for (int row = 1; row < rowCount; row++)
 			{
-				string setting = taxData.XF(KE.K(104912), KE.K(271319), index);
-				bool isRestricted = rows[0, 3].StartsWith(KE.K(214320)) && taxData.XF(KE.K(36372), KE.K(215438)).StartsWith(KE.K(19954));
+				string setting = taxData.GetString(KE.K(104912), KE.K(271319), index);
+				bool isRestricted = rows[0, 3].StartsWith(KE.K(214320)) && taxData.GetString(KE.K(36372), KE.K(215438)).StartsWith(KE.K(19954));
 				bool editable = rows[row, 6].Equals(KE.K(271562)) && !setting.Contains(KE.K(19954)) && !isRestricted;
-				double amount = taxData.AF(rows[0, 3], rows[row, 3], index);
+				double amount = taxData.GetValue(rows[0, 3], rows[row, 3], index);
 				BW amountBox = new BW(index, row, amount, editable, rows[0, 6]);
 				amountBox.Location = new Point(0, top);
 				amountPanel.Controls.Add(amountBox);
@@ -300,7 +300,7 @@ namespace A
 				int rowCount = rows.GetLength(0);
 				for (int row = 1; row < rowCount; row++)
 				{
-					total += taxData.AF(rows[0, 3], rows[row, 3], index);
+					total += taxData.GetValue(rows[0, 3], rows[row, 3], index);
 				}
 				return total;
 			}
@@ -308,7 +308,7 @@ namespace A
 
 		private void OnAmountChanged(object sender, int column, int row, double amount)
 		{
-			this.taxData.BU(this.rows[0, 3], this.rows[row, 3], column, amount);
+			this.taxData.SetData(this.rows[0, 3], this.rows[row, 3], column, amount);
 		}
 
 		private void OnStatusBoxClosed(object sender, System.EventArgs e)

@@ -69,19 +69,19 @@ namespace A
                 // A flag counts as set only when the stored value equals "1"; anything else,
                 // including empty, loads unchecked. A true value raises the handler, which writes
                 // "1" back and shows "Да".
-                this.firstInnerPageCheckBox.Checked = document.QF("Form7618", "Field498000").Equals("1");
-                this.packingPageCheckBox.Checked = document.QF("Form7618", "Field498090").Equals("1");
-                this.titlePageCheckBox.Checked = document.QF("Form7618", "Field498077").Equals("1");
+                this.firstInnerPageCheckBox.Checked = document.GetData("Form7618", "Field498000").Equals("1");
+                this.packingPageCheckBox.Checked = document.GetData("Form7618", "Field498090").Equals("1");
+                this.titlePageCheckBox.Checked = document.GetData("Form7618", "Field498077").Equals("1");
             }
             // This is read whatever the IK value is.
-            this.frontCoverCheckBox.Checked = document.QF("Form7618", "Field497987").Equals("1");
+            this.frontCoverCheckBox.Checked = document.GetData("Form7618", "Field497987").Equals("1");
             // Both numbers live in row 0 of Table498013. Assigning Text raises TextChanged, so
             // each loaded value is parsed with JD.N and written back at once, here and for the two
             // counts below.
-            this.maxNumbersTextBox.Text = document.QF("Form7618.Table498013", "Field498034", 0).ToString();
-            this.packingPageNumberTextBox.Text = document.QF("Form7618.Table498013", "Field498049", 0).ToString();
-            this.freeCopiesCountTextBox.Text = document.QF("Form7618", "Field271382").ToString();
-            this.freeCopiesVatTextBox.Text = document.QF("Form7618", "Field271395").ToString();
+            this.maxNumbersTextBox.Text = document.GetData("Form7618.Table498013", "Field498034", 0).ToString();
+            this.packingPageNumberTextBox.Text = document.GetData("Form7618.Table498013", "Field498049", 0).ToString();
+            this.freeCopiesCountTextBox.Text = document.GetData("Form7618", "Field271382").ToString();
+            this.freeCopiesVatTextBox.Text = document.GetData("Form7618", "Field271395").ToString();
             // This runs last so it replaces the designer captions.
             ApplyLanguage();
         }
@@ -464,12 +464,12 @@ namespace A
             if(this.frontCoverCheckBox.Checked == true)
             {
                 this.frontCoverTextBox.Text = "Да";
-                this.document.BU("Form7618","Field497987","1");
+                this.document.SetData("Form7618","Field497987","1");
             }
             else
             {
                 this.frontCoverTextBox.Text = "Не";
-                this.document.BU("Form7618","Field497987","0");
+                this.document.SetData("Form7618","Field497987","0");
             }
         }
 
@@ -478,12 +478,12 @@ namespace A
             if(this.firstInnerPageCheckBox.Checked == true)
             {
                 this.firstInnerPageTextBox.Text = "Да";
-                this.document.BU("Form7618","Field498000","1");
+                this.document.SetData("Form7618","Field498000","1");
             }
             else
             {
                 this.firstInnerPageTextBox.Text = "Не";
-                this.document.BU("Form7618","Field498000","0");
+                this.document.SetData("Form7618","Field498000","0");
             }
         }
 
@@ -494,11 +494,11 @@ namespace A
         {
             if(this.maxNumbersTextBox.Text.Length!=0)
             {
-                this.document.BU("Form7618.Table498013","Field498034",0,JD.N(this.maxNumbersTextBox.Text));
+                this.document.SetData("Form7618.Table498013","Field498034",0,JD.N(this.maxNumbersTextBox.Text));
             }
             else
             {
-                this.document.BU("Form7618.Table498013","Field498034",0,0.0);
+                this.document.SetData("Form7618.Table498013","Field498034",0,0.0);
             }
         }
 
@@ -511,11 +511,11 @@ namespace A
                 // Values above 12 are stored as 12, so "15" stores 12 and "7" stores 7. No lower
                 // bound is applied.
                 value = JD.N(this.packingPageNumberTextBox.Text) > 12 ? 12 : JD.N(this.packingPageNumberTextBox.Text);
-                this.document.BU("Form7618.Table498013","Field498049",0,value);
+                this.document.SetData("Form7618.Table498013","Field498049",0,value);
             }
             else
             {
-                this.document.BU("Form7618.Table498013","Field498049",0,0.0);
+                this.document.SetData("Form7618.Table498013","Field498049",0,0.0);
             }
         }
 
@@ -526,11 +526,11 @@ namespace A
         {
             if(this.freeCopiesCountTextBox.Text.Length!=0)
             {
-                this.document.BU("Form7618","Field271382",JD.N(this.freeCopiesCountTextBox.Text));
+                this.document.SetData("Form7618","Field271382",JD.N(this.freeCopiesCountTextBox.Text));
             }
             else
             {
-                this.document.BU("Form7618","Field271382",0.0);
+                this.document.SetData("Form7618","Field271382",0.0);
             }
         }
 
@@ -539,12 +539,12 @@ namespace A
             if(this.titlePageCheckBox.Checked == true)
             {
                 this.titlePageTextBox.Text = "Да";
-                this.document.BU("Form7618","Field498077","1");
+                this.document.SetData("Form7618","Field498077","1");
             }
             else
             {
                 this.titlePageTextBox.Text = "Не";
-                this.document.BU("Form7618","Field498077","0");
+                this.document.SetData("Form7618","Field498077","0");
             }
         }
 
@@ -552,11 +552,11 @@ namespace A
         {
             if(this.freeCopiesVatTextBox.Text.Length!=0)
             {
-                this.document.BU("Form7618","Field271395",JD.N(this.freeCopiesVatTextBox.Text));
+                this.document.SetData("Form7618","Field271395",JD.N(this.freeCopiesVatTextBox.Text));
             }
             else
             {
-                this.document.BU("Form7618","Field271395",0.0);
+                this.document.SetData("Form7618","Field271395",0.0);
             }
         }
 
@@ -565,12 +565,12 @@ namespace A
             if (packingPageCheckBox.Checked == true)
             {
                 this.packingPageTextBox.Text = "Да";
-                this.document.BU("Form7618", "Field498090", "1");
+                this.document.SetData("Form7618", "Field498090", "1");
             }
             else
             {
                 this.packingPageTextBox.Text = "Не";
-                this.document.BU("Form7618", "Field498090", "0");
+                this.document.SetData("Form7618", "Field498090", "0");
             }
         }
 

@@ -30,11 +30,11 @@ namespace A
 
             this.document = document;
             // Only a value equal to "1" loads checked.
-            this.allowedCheckBox.Checked = this.document.QF("Form7619",
+            this.allowedCheckBox.Checked = this.document.GetData("Form7619",
                 "Field500026").Equals("1");
             // Assigning Text raises TextChanged, which writes the parsed count back to
             // Field500956.
-            this.countTextBox.Text = this.document.QF("Form7619",
+            this.countTextBox.Text = this.document.GetData("Form7619",
                 "Field500956").ToString();
             // Without IK only the count is locked. The flag keeps its stored value, unlike FB,
             // which forces it on.
@@ -47,7 +47,7 @@ namespace A
                 // QF leaves the box unchecked both for a stored "0" and for an empty value, and
                 // the raw XF length separates the two. Only an empty field defaults to allowed,
                 // which raises the handler and stores "1"; a stored "0" stays unchecked.
-                if(this.document.XF("Form7619",
+                if(this.document.GetString("Form7619",
                     "Field500026").Length == 0)
                 {
                     this.allowedCheckBox.Checked = true;
@@ -181,11 +181,11 @@ namespace A
         {
             if(this.allowedCheckBox.Checked == true)
             {
-                this.document.BU("Form7619","Field500026","1");
+                this.document.SetData("Form7619","Field500026","1");
             }
             else
             {
-                this.document.BU("Form7619","Field500026","0");
+                this.document.SetData("Form7619","Field500026","0");
             }
         }
 
@@ -196,11 +196,11 @@ namespace A
         {
             if(this.countTextBox.Text.Length!=0)
             {
-                this.document.BU("Form7619","Field500956",JD.N(this.countTextBox.Text));
+                this.document.SetData("Form7619","Field500956",JD.N(this.countTextBox.Text));
             }
             else
             {
-                this.document.BU("Form7619","Field500956",0.0);
+                this.document.SetData("Form7619","Field500956",0.0);
             }
         }
 

@@ -315,7 +315,7 @@ namespace AppUI
         private void UpdateAboutPage()
         {
             bool english = PQM.taxFormLanguage == XQM.English;
-            string code = PQM.PK.BA;
+            string code = PQM.CurrentEngineManager.BA;
             string page = aboutPage;
             if (english)
             {
