@@ -61,6 +61,7 @@ namespace ZenleRex.TaxEngine2021
     /// <summary>The bar code's hidden literals; by the reader convention each reads as its id.</summary>
     public static class LITERAL
     {
+        public const string A = "A";
         public const string _098 = "098";
         public const string _221 = "221";
         public const string _474 = "474";
@@ -117,9 +118,50 @@ namespace ZenleRex.TaxEngine2021
         public const string _FREETAX = "FREETAX";
     }
 
+    /// <summary>The T2042 pages (T2042P1..P5) and the fields the partnership copy and the checks name.</summary>
+    public static class T2042
+    {
+        public const string BUSINESS_NO0 = "BUSINESS_NO0", BUSINESS_NO1 = "BUSINESS_NO1", BUSINESS_NO2 = "BUSINESS_NO2",
+            L203 = "L203", L210_1 = "L210_1", L215_1 = "L215_1", L221d = "L221d", MSG_LINE4 = "T2042";
+    }
+
+    public static class T2042LCL
+    {
+        public const string STRUCT_PIV = "T2042P4", ERROR_OVER_OWNERSHIP = "ERROR_OVER_OWNERSHIP";
+    }
+
+    /// <summary>The filer's identification as the partnership copy reads it.</summary>
+    public static class UT1150
+    {
+        public const string CommonStruct = "UserInfo", SIN2 = "SIN", UTIL_SIN2 = "LastName";
+    }
+
+    public static class UTPartnerShip
+    {
+        public const string UT1002PartStruct = "T2042P4";
+    }
+
+    public static class T5013LCL
+    {
+        public const string SALARY_FORMAT = "{0:0.00}";
+    }
+
+    public static class FormTextID
+    {
+        public const string FKeyRSYes = "FKeyRSYes";
+    }
+
+    /// <summary>Hidden column keys: by the reader convention each reads as its own text.</summary>
+    public static class MKeys
+    {
+        public static string A(string key) { return key; }
+    }
+
     public abstract partial class TaxFormProcessor
     {
         /// <summary>Separators of the filing texts: line end, the apartment/street slash and a space.</summary>
         protected const string CrLf = "\r\n", SLASH = "/", CONST_WHITESPACE = " ";
+
+        public const string T2042Struct = "T2042P1", T2042PIIStruct = "T2042P2", T2042AdjStruct = "T2042P5", T2042BarCode = "T2042";
     }
 }

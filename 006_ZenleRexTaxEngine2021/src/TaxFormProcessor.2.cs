@@ -416,7 +416,7 @@ namespace ZenleRex.TaxEngine2021
                 }
                 
                 //fill last character if required(37+A= 38)
-                strBarCodeData += A;
+                strBarCodeData += LITERAL.A;
 
                 // Checks the column by its name from _841 instead of through the typed null check.
                 if (!userInfo.IsNull(userInfo.Table.Columns[_841]))
@@ -451,7 +451,7 @@ namespace ZenleRex.TaxEngine2021
                 }
                 else if (GetString(userInfo, _877).Equals(TaxConst.S_DISABLED))
                 {
-                    spouseStatus = A;
+                    spouseStatus = LITERAL.A;
                 }
 
                 strBarCodeData += spouseStatus;

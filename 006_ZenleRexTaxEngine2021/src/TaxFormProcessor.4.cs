@@ -98,7 +98,7 @@ namespace ZenleRex.TaxEngine2021
             submission.TaxpayerAddress = new ZenleRex.TaxEngine2021.T1135XML.TaxpayerAddressType();
 
             submission.TaxpayerAddress.AddressStreetText = new ZenleRex.TaxEngine2021.T1135XML.AddressStreetText1();
-            submission.TaxpayerAddress.AddressStreetText.Value = this.addressLine;
+            submission.TaxpayerAddress.AddressStreetText.Value = this.Mailing;
             submission.TaxpayerAddress.GlobalPostalZipCode = this.userInfo.PostalCode;
             submission.TaxpayerAddress.GlobalProvinceTerritoryStateCode = this.userInfo.ProvTerr;
 
@@ -602,7 +602,7 @@ namespace ZenleRex.TaxEngine2021
                 // The serializer uses ISO-8859-1, so accented French names are encoded in that
                 // character set rather than UTF-8.
                 string xmlEncoding = "ISO-8859-1";
-                 xmlstr = this.SerializeT1135Object(submission, Encoding.GetEncoding(xmlEncoding));
+                 xmlstr = this.SerializeObject(submission, Encoding.GetEncoding(xmlEncoding));
 
                 // Validation runs on the serialized string, so the XML that is checked is exactly
                 // the XML that is returned.

@@ -726,7 +726,7 @@ namespace ZenleRex.TaxEngine2021
 
         public StringCollection GetFormErrors(string formName, bool isFed) {
             if (isFed)
-                return GetFormErrors(formName);
+                return JI(formName);
             else
                 return GetProvincialFormErrors(formName);
         }

@@ -139,7 +139,7 @@ namespace ZenleRex.TaxEngine2021
 
             taxpayerData.TaxpayerBasicData = new IndividualBasicDataType();
             taxpayerData.TaxpayerBasicData.TaxpayerBirthDate = ToXmlDate(userInfo.DateOfBirth);
-            taxpayerData.TaxpayerBasicData.TaxpayerMaritalStatusCode = MaritalCode;
+            taxpayerData.TaxpayerBasicData.TaxpayerMaritalStatusCode = GetMarChartStatus_V1;
             taxpayerData.TaxpayerBasicData.TaxpayerSocialInsuranceNumber = socialInsuranceNo;
             //only set it to 1 if mode on eapply (Oct 31, 2003)
             if (UseWebLogic)
@@ -287,7 +287,7 @@ namespace ZenleRex.TaxEngine2021
                 adr.AddressPostalCode = userInfo.PostalCode;
                 adr.AddressStreetText = new AddressStreetText();
                 adr.AddressProvinceCode = XmlProvCode(userInfo.ProvTerr);
-                adr.AddressStreetText.Value = XC;
+                adr.AddressStreetText.Value = Mailing;
 
                 taxpayerData.TaxpayerContactData.TaxpayerMailingAddress.Item = adr;
             }
@@ -686,11 +686,11 @@ namespace ZenleRex.TaxEngine2021
                 var data222 = (this.engMgr.DataCache.NST225).Rows[rowId] as TaxDataRep.NST225Row;
                 if (Nzero(data.L62300) == true)
                 {
-                    lines.Add(YC("42300", data.L62300 * 100d));
+                    lines.Add(RTLine100("42300", data.L62300 * 100d));
                 }
                 if (Nzero(data222.L62250) == true)
                 {
-                    lines.Add(YC("42500", data222.L62250 * 100d));
+                    lines.Add(RTLine100("42500", data222.L62250 * 100d));
                 }
             }
 
@@ -763,7 +763,7 @@ namespace ZenleRex.TaxEngine2021
 
             // The federal support lines are added before the provincial ones. The same lines list
             // receives both, in that order.
-            OtherTaxCreditProperty(lines, tableFedSup);
+            SetSupportFieldDataRowToSplitXML(lines, tableFedSup);
 
             //Can cause problem in filling, alluwe only when all the numbers are the same
             int bFlag = (int)GetMultiValue("T1Ent", "Bit");
@@ -814,7 +814,7 @@ namespace ZenleRex.TaxEngine2021
                 netfileProgress.NewStep();
             }
 
-            OtherTaxCreditProperty(lines, tableProvSup);
+            SetSupportFieldDataRowToSplitXML(lines, tableProvSup);
 
             if (!(netfileProgress == null))
             {

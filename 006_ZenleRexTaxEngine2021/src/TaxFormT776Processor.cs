@@ -13,6 +13,7 @@ namespace ZenleRex.TaxEngine2021
 		#region fields
 
 		public static int T776COUNT = 12;
+		public const string FORMNAMET776 = "T776";
         protected static int CCA_AREA_COL_CNT = 6;
         protected TaxDataRep.T776P1Row row1;
         private TaxDataRep.T776P2Row row2;

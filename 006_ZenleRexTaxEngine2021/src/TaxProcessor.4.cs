@@ -365,7 +365,7 @@ namespace ZenleRex.TaxEngine2021
 				// Above the BX threshold, and with line 146 positive, the result is line 146 less
 				// the part of the line 235 amount beyond lines 113 and 235_1_4, plus lines 144 and
 				// 145. Otherwise it is line 147.
-				if(RW.Line250_9>BX&&userIncome.Line146>0)
+				if(RW.Line250_9>OAS_CLAWBACK_MIN&&userIncome.Line146>0)
 				{
 					if(userIncome.Line146>0)
 					{

@@ -59,6 +59,11 @@ namespace ZenleRex.TaxEngine2021
 
         public static EfileSettingsInterface EfileSettings = null;
 
+        /// <summary>The filing files' text encoding, their date format, and the edition the program ships as.</summary>
+        public static readonly System.Text.Encoding ASCII_Encoding = System.Text.Encoding.ASCII;
+        public const string XMLDateFormat = "yyyy-MM-dd";
+        public const ProductVersionType TAX_ORIGINAL = ProductVersionType.NETFILE;
+
         private static bool _suspendUI = false;
 
         public static int _GS_ControlNumber = 3;

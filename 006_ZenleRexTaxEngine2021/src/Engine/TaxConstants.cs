@@ -121,7 +121,7 @@ namespace ZenleRex.TaxEngine2021
     /// <summary>Keys of the texts of the T1163, T1273 and partnership forms.</summary>
     public static class NLSTaxEngine
     {
-        public const string FormText = "FormText";
+        public static string FormText(string id) { return id; }
         public const string KeyAdj = "KeyAdj";
         public const string KeyApt = "KeyApt";
         public const string KeyCAdr = "KeyCAdr";
