@@ -190,4 +190,32 @@ namespace ZenleRex.TaxEngine2021
     public partial class TaxFormT2091Processor { public const string FORMNAMET2091 = "T2091"; }
 
     public partial class TaxFormT2203Processor { public const string FORMNAMET2203 = "T2203"; }
+
+    /// <summary>
+    /// Schedule 3's form processor (the obfuscated A.EXT repeats it on columns no readable table names).
+    /// The engine registers none for Schedule 3 yet, so TaxProcessor's lookup finds none; its calculation is issue 5's.
+    /// </summary>
+    public class TaxFormS3Processor : TaxFormProcessor
+    {
+        public TaxFormS3Processor(TaxEngineManager currentEngineMgr) : base(currentEngineMgr) { }
+
+        public override string ProcessForm() { return ProcessForm(false); }
+
+        public string ProcessForm(bool all) { return NO_ERROR; }
+    }
+
+    public partial class TaxEngineManager
+    {
+        /// <summary>The processor of a form's first copy.</summary>
+        public TaxFormProcessor GetProcessor(string form) { return GetProcessor(form, 0); }
+
+        public string GetString(int returnId, string tableName, string columnName)
+        {
+            object v = GetData(returnId, tableName, columnName);
+            return v is System.DBNull ? "" : System.Convert.ToString(v);
+        }
+
+        /// <summary>The processor of a form named by its hidden-string id.</summary>
+        public TaxFormProcessor GetProcessor(int form, int index) { return GetProcessor(global::A.MU.R(form), index); }
+    }
 }

@@ -141,5 +141,13 @@ namespace ZenleRex.TaxEngine2021
         private void KXR() { }
         private void DXR() { }
         private void EXR() { }
+
+        // TaxProcessor2021 names tables and columns by their hidden-string ids.
+        private double GetMultiValue(DataTable dt, int column) { return GetMultiValue(dt, global::A.MU.R(column)); }
+        private double GetValue(int table, int column) { return GetValue(global::A.MU.R(table), global::A.MU.R(column)); }
+        private double GetValue(DataTable dt, int column) { return GetValue(dt, global::A.MU.R(column)); }
+        private bool IsChecked(DataRow row, int column) { return IsChecked(row, global::A.MU.R(column)); }
+        private DataRowCollection GetRows(int table) { return GetRows(global::A.MU.R(table)); }
+        private void SetValue(int table, int column, double val) { SetValue(global::A.MU.R(table), global::A.MU.R(column), val); }
     }
 }

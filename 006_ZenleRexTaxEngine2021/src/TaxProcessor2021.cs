@@ -196,7 +196,7 @@ namespace ZenleRex.TaxEngine2021
 			double amount3 = 0;
 			double amount4 = 0;
 			Calculate(age,
-				rc381.LineA, rc381.LineB,
+				rc381.LineA, (int)rc381.LineB,
 				out amount3, out amount4);
 			rc381.Line1_3 = amount3;
 			rc381.Line1_4 = amount4;

@@ -185,7 +185,7 @@ namespace ZenleRex.TaxEngine2021
         public const string KeyToYear1 = "KeyToYear1";
         public const string KeyYT = "KeyYT";
         public const string KeyYesP8 = "KeyYesP8";
-        public const string Province = "Province";
+        public static readonly string[] Province = { "Province" };
         public const string Verify = "Verify";
     }
 
