@@ -1,8 +1,4 @@
 using Crownwood.Magic.Controls;
-using PrintEngine;
-using ZenleRex.FormsManager;
-using ZenleRex.MagicLocal.Library;
-using ZenleRex.MagicLocal.Library.Deploy;
 using ZenleRex.TaxEngine2021;
 using System;
 using System.Collections.Specialized;

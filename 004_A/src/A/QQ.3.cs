@@ -1,5 +1,4 @@
 using Crownwood.Magic.Controls;
-using PrintEngine;
 using ZenleRex;
 using ZenleRex.SVCNAB2BImpotNet;
 using ZenleRex.TaxEngine2021;

@@ -21,14 +21,24 @@ namespace ZenleRex.Properties
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("https://wwwi.impotnet.revenuquebec.ca/SVCNAB2BImpotNet/A9/T3/T302/T302B1_29C_WCFH" +
-            "_ServContrib2022/ServicesContrib.svc")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost:8086/SVCNAB2BImpotNet/ServicesContrib.svc")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
         public string ZenleRex_SVCNAB2BImpotNet_ServicesContrib
         {
             get
             {
                 return ((string)(this[A.KE.K(530322)]));
+            }
+        }
+
+        // The NETFILE service AG sends to (this machine).
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost:8087/netfile/")]
+        public string NetfileUrl
+        {
+            get
+            {
+                return ((string)(this["NetfileUrl"]));
             }
         }
     }
