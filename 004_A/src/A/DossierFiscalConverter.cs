@@ -2,6 +2,7 @@ using System;
 using A;
 using System.Windows.Forms;
 using ZenleRex;
+using TDF = ZenleRex.TDF;
 using System.Data;
 
 namespace A
