@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using ZenleRex.TaxEngine2021;
-using ZenleRex.TaxEngine2021.TaxQCDataRep;
+using App.Setup;
 
 namespace A;
 
@@ -136,7 +136,7 @@ public class YF : Form
 	/// default file name. pageSource is read only in the multi-schedule branch and must not be null
 	/// there.
 	/// </summary>
-	public YF(string formName, string option, TZ pageSource = null)
+	public YF(string formName, string option, DownloadManagerBase pageSource = null)
 	{
 		InitializeComponent();
 		ShowInTaskbar = false;
@@ -248,7 +248,7 @@ public class YF : Form
 					pagesGroup.Visible = true;
 					// Each page name becomes a path, and one extra slot is reserved for the fixed
 					// page added after the loop.
-					string[] pageNames = pageSource.HF(KE.K(160421)).KZ;
+					string[] pageNames = pageSource.FindItem(KE.K(160421)).Paths;
 					Text = (optionsGroup.Text = KE.K(159551));
 					availablePages = new string[pageNames.Length + 1];
 					int index = 0;
@@ -339,7 +339,7 @@ public class YF : Form
 	/// Prints or saves immediately from the constructor with the given pages, without showing the
 	/// form.
 	/// </summary>
-	public YF(GZ pageSet, bool saveToFile, string fileName)
+	public YF(FileEntry pageSet, bool saveToFile, string fileName)
 	{
 		InitializeComponent();
 		jobKind = PrintJobKind.CustomPages;
@@ -348,10 +348,10 @@ public class YF : Form
 		{
 			fileNameTextBox.Text = fileName;
 		}
-		pageFiles = new string[pageSet.KZ.Length];
-		for (int i = 0; i < pageSet.KZ.Length; i++)
+		pageFiles = new string[pageSet.Paths.Length];
+		for (int i = 0; i < pageSet.Paths.Length; i++)
 		{
-			pageFiles[i] = KE.K(161711) + pageSet.KZ[i];
+			pageFiles[i] = KE.K(161711) + pageSet.Paths[i];
 		}
 		OnPrintClick(null, null);
 	}
