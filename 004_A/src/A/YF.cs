@@ -98,8 +98,8 @@ public class YF : Form
 	/// </summary>
 	private string BuildFileNamePrefix()
 	{
-		string namePart1 = PQM.PK.QF(KE.K(72), KE.K(19700)).ToString();
-		string namePart2 = PQM.PK.QF(KE.K(72), KE.K(19722)).ToString();
+		string namePart1 = PQM.CurrentEngineManager.GetData(KE.K(72), KE.K(19700)).ToString();
+		string namePart2 = PQM.CurrentEngineManager.GetData(KE.K(72), KE.K(19722)).ToString();
 		int length1 = ((namePart1.Length <= 8) ? namePart1.Length : 8);
 		int length2 = ((namePart2.Length <= 8) ? namePart2.Length : 8);
 		return (namePart1.Substring(0, length1) + namePart2.Substring(0, length2)).Replace(KE.K(19719), KE.K(146286)).Replace(KE.K(54698), KE.K(146286));
@@ -213,11 +213,11 @@ public class YF : Form
 				pageFiles = new string[3] { KE.K(159810), KE.K(159883), KE.K(159956) };
 				// BA is checked for equality first, then as a substring of KE.K(160102) via
 				// string.Contains.
-				if (PQM.PK.BA.Equals(KE.K(2470)))
+				if (PQM.CurrentEngineManager.BA.Equals(KE.K(2470)))
 				{
 					pageFiles[2] = KE.K(160029);
 				}
-				else if (KE.K(160102).Contains(PQM.PK.BA))
+				else if (KE.K(160102).Contains(PQM.CurrentEngineManager.BA))
 				{
 					pageFiles[2] = KE.K(160119);
 				}
@@ -233,11 +233,11 @@ public class YF : Form
 					jobKind = PrintJobKind.SingleSchedule;
 					Text = (optionsGroup.Text = KE.K(159551));
 					pageFiles = new string[1] { KE.K(160200) };
-					if (PQM.PK.BA.Equals(KE.K(2470)))
+					if (PQM.CurrentEngineManager.BA.Equals(KE.K(2470)))
 					{
 						pageFiles[0] = KE.K(160271);
 					}
-					else if (KE.K(160102).Contains(PQM.PK.BA))
+					else if (KE.K(160102).Contains(PQM.CurrentEngineManager.BA))
 					{
 						pageFiles[0] = KE.K(160342);
 					}
@@ -256,11 +256,11 @@ public class YF : Form
 					{
 						availablePages[index++] = KE.K(160432) + pageName;
 					}
-					if (PQM.PK.BA.Equals(KE.K(2470)))
+					if (PQM.CurrentEngineManager.BA.Equals(KE.K(2470)))
 					{
 						availablePages[index] = KE.K(160461);
 					}
-					else if (KE.K(160102).Contains(PQM.PK.BA))
+					else if (KE.K(160102).Contains(PQM.CurrentEngineManager.BA))
 					{
 						availablePages[index] = KE.K(160534);
 					}
@@ -280,7 +280,7 @@ public class YF : Form
 				pageFiles = new string[3];
 				// The first page file depends on whether this field is longer than three
 				// characters.
-				if (PQM.PK.XF(KE.K(158886), KE.K(160630)).Length > 3)
+				if (PQM.CurrentEngineManager.GetString(KE.K(158886), KE.K(160630)).Length > 3)
 				{
 					pageFiles[0] = KE.K(160643);
 				}
@@ -475,9 +475,9 @@ public class YF : Form
 	{
 		get
 		{
-			GLM taxData = PQM.PK;
+			GLM taxData = PQM.CurrentEngineManager;
 			string format = KE.K(147664);
-			string number = taxData.EZ.ToString().TrimEnd();
+			string number = taxData.SIN.ToString().TrimEnd();
 			// Eight-character numbers get the same prefix here, in PaymentReference and in the
 			// stamped-form footer, so all three print the number the same way.
 			if (number.Length == 8)
@@ -485,7 +485,7 @@ public class YF : Form
 				number = KE.K(116584) + number;
 			}
 			string numberCheck = Convert.ToString(ComputeCheckDigit(KE.K(116584) + number));
-			double amount = taxData.AF(KE.K(17181), KE.K(147733));
+			double amount = taxData.GetValue(KE.K(17181), KE.K(147733));
 			string amountText = string.Format(KE.K(14353), amount);
 			amountText = amountText.Replace(KE.K(652), "");
 			amountText = amountText.PadLeft(13, '0');
@@ -526,7 +526,7 @@ public class YF : Form
 				KE.K(21370),
 				KE.K(21373)
 			};
-			string number = PQM.PK.EZ.ToString().TrimEnd();
+			string number = PQM.CurrentEngineManager.SIN.ToString().TrimEnd();
 			if (number.Length == 8)
 			{
 				number = KE.K(116584) + number;
@@ -551,41 +551,41 @@ public class YF : Form
 	/// </summary>
 	private static void FillPaymentVoucher()
 	{
-		GLM taxData = PQM.PK;
+		GLM taxData = PQM.CurrentEngineManager;
 		string firstValue = "";
 		string secondValue = "";
 		if (ZW.FA)
 		{
-			firstValue = taxData.XF(KE.K(17181), KE.K(147817));
+			firstValue = taxData.GetString(KE.K(17181), KE.K(147817));
 			secondValue = PQM.PZ;
 		}
 		else
 		{
 			firstValue = ((PQM.taxFormLanguage != 0) ? KE.K(147832) : KE.K(147877));
-			secondValue = taxData.XF(KE.K(17181), KE.K(147817));
+			secondValue = taxData.GetString(KE.K(17181), KE.K(147817));
 		}
-		taxData.BU(KE.K(147920), KE.K(147945), firstValue);
-		taxData.BU(KE.K(147920), KE.K(147956), secondValue);
-		taxData.BU(KE.K(147920), KE.K(147967), KE.K(147978));
-		string code = taxData.XF(KE.K(72), KE.K(116976));
+		taxData.SetData(KE.K(147920), KE.K(147945), firstValue);
+		taxData.SetData(KE.K(147920), KE.K(147956), secondValue);
+		taxData.SetData(KE.K(147920), KE.K(147967), KE.K(147978));
+		string code = taxData.GetString(KE.K(72), KE.K(116976));
 		if (code.StartsWith(KE.K(147757)) || code.StartsWith(KE.K(147760)))
 		{
-			taxData.BU(KE.K(147920), KE.K(148005), KE.K(148016));
-			taxData.BU(KE.K(147920), KE.K(148095), KE.K(148106));
+			taxData.SetData(KE.K(147920), KE.K(148005), KE.K(148016));
+			taxData.SetData(KE.K(147920), KE.K(148095), KE.K(148106));
 		}
 		else
 		{
-			taxData.BU(KE.K(147920), KE.K(148005), KE.K(148157));
-			taxData.BU(KE.K(147920), KE.K(148095), KE.K(148222));
+			taxData.SetData(KE.K(147920), KE.K(148005), KE.K(148157));
+			taxData.SetData(KE.K(147920), KE.K(148095), KE.K(148222));
 		}
-		taxData.BU(KE.K(147920), KE.K(148269), taxData.XF(KE.K(72), KE.K(148280)));
-		taxData.BU(KE.K(147920), KE.K(148293), taxData.XF(KE.K(72), KE.K(24377)) + KE.K(148304) + taxData.XF(KE.K(72), KE.K(116959)) + KE.K(148309));
-		taxData.BU(KE.K(147920), KE.K(148312), taxData.XF(KE.K(72), KE.K(19722)) + KE.K(19719) + taxData.XF(KE.K(72), KE.K(19700)));
+		taxData.SetData(KE.K(147920), KE.K(148269), taxData.GetString(KE.K(72), KE.K(148280)));
+		taxData.SetData(KE.K(147920), KE.K(148293), taxData.GetString(KE.K(72), KE.K(24377)) + KE.K(148304) + taxData.GetString(KE.K(72), KE.K(116959)) + KE.K(148309));
+		taxData.SetData(KE.K(147920), KE.K(148312), taxData.GetString(KE.K(72), KE.K(19722)) + KE.K(19719) + taxData.GetString(KE.K(72), KE.K(19700)));
 	}
 
 	private static void DrawPaymentCodes(XGraphics gfx)
 	{
-		new XSolidBrush(XColor.FromKnownColor(KnownColor.Black));
+		new XSolidBrush(XColor.FromKnownColor(XKnownColor.Black));
 	}
 
 	/// <summary>
@@ -689,7 +689,7 @@ public class YF : Form
 			gfx?.Dispose();
 			gfx = XGraphics.FromPdfPage(pdfPage);
 			string formPath = ApplicationStorage.InstallDir + pageFile;
-			LSX formRenderer = new LSX(PQM.PK, -1, (int)(double)pdfPage.Width, (int)((float)(double)pdfPage.Height * 0.9144f), 0f, formPath, true);
+			LSX formRenderer = new LSX(PQM.CurrentEngineManager, -1, (int)(double)pdfPage.Width, (int)((float)(double)pdfPage.Height * 0.9144f), 0f, formPath, true);
 			formRenderer.KK();
 			formRenderer.ZK(gfx, 0, 10, null, null);
 			if (jobKind == PrintJobKind.PaymentVoucher)
@@ -817,7 +817,7 @@ public class YF : Form
 			}
 			catch (Exception ex)
 			{
-				PQM.PK.JX(LZM.V, NZM.Q, ex.Message);
+				PQM.CurrentEngineManager.JX(LZM.V, NZM.Q, ex.Message);
 				return;
 			}
 		}
@@ -836,7 +836,7 @@ public class YF : Form
 			}
 			catch (Exception ex2)
 			{
-				PQM.PK.JX(LZM.V, NZM.Q, ex2.Message);
+				PQM.CurrentEngineManager.JX(LZM.V, NZM.Q, ex2.Message);
 			}
 		}
 		printDialog.Dispose();
@@ -854,7 +854,7 @@ public class YF : Form
 		int height = 1100;
 		e.HasMorePages = true;
 		string formPath = ApplicationStorage.InstallDir + pageFiles[currentPage];
-		LSX formRenderer = new LSX(PQM.PK, -1, width, height, 0f, formPath, true);
+		LSX formRenderer = new LSX(PQM.CurrentEngineManager, -1, width, height, 0f, formPath, true);
 		// Maps the fixed layout onto the printable area. Example: an area 800 units wide gives a
 		// scaleX of 800/850, about 0.941.
 		float scaleX = (float)printArea.D / 850f;
@@ -874,7 +874,7 @@ public class YF : Form
 			string numberLine = "";
 			string versionLine = (isFirstLanguage ? (KE.K(148888) + ENZ.TQ + KE.K(148919) + ME.MGZ) : (KE.K(148843) + ENZ.TQ + KE.K(148919) + ME.MGZ));
 			PointF versionPoint = new PointF(20f, 1065f);
-			string number = PQM.PK.QF(KE.K(72), KE.K(54603)).ToString();
+			string number = PQM.CurrentEngineManager.GetData(KE.K(72), KE.K(54603)).ToString();
 			if (number.Length == 8)
 			{
 				number = KE.K(116584) + number;
@@ -916,7 +916,7 @@ public class YF : Form
 		get
 		{
 			StringCollection errors = new StringCollection();
-			XAZ row = PQM.PK.YM(KE.K(148983)).Rows[0] as XAZ;
+			XAZ row = PQM.CurrentEngineManager.GetTable(KE.K(148983)).Rows[0] as XAZ;
 			bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
 			long number = 0L;
 			string notNumberFormat = KE.K(148992);
