@@ -30,7 +30,7 @@ namespace App.Setup
 			protected override WCX TZ() { return new WCX(); }
 		}
 
-		private FormPage page = new FormPage();
+		protected ICX page = new FormPage();
 
 		private int pageWidth;
 
@@ -64,6 +64,14 @@ namespace App.Setup
 				foreach (object element in this.page)
 					if (element is SSX)
 						((SSX)element).ZD = row;
+		}
+
+		/// <summary>
+		/// The view of a page given (004's LSX shows the print set's pages so).
+		/// </summary>
+		public DocumentWriter(ComponentContext context, int row, int width, int height, float position, ICX page, bool visible) : this(context, row, width, height, position, "", visible)
+		{
+			this.page = page;
 		}
 
 		public bool EK
