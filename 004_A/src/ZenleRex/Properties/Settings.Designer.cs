@@ -8,6 +8,8 @@ namespace ZenleRex.Properties
 
         public Settings()
         {
+            // The property reads the service address under its hidden name: that name stands for the same setting.
+            Properties.Add(new global::System.Configuration.SettingsProperty(Properties[nameof(ZenleRex_SVCNAB2BImpotNet_ServicesContrib)]) { Name = A.KE.K(530322) });
         }
         private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
 

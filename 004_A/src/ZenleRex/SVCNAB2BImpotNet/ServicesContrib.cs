@@ -20,6 +20,7 @@ namespace ZenleRex.SVCNAB2BImpotNet {
             L = wsdlUrl; return TransmettreDeclaration(noAssuranceSociale, dateNaissance, langue, typeDeclaration, declaration, noVersion, estTest, ref messageErreur, ref noConfirmation);
         }
         [SoapDocumentMethod("http://tempuri.org/IServicesContrib/TransmettreDeclarationCorrobGP", RequestElementName = "TransmettreDeclarationCorrobGP", ResponseElementName = "TransmettreDeclarationCorrobGPResponse", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/")]
+        [return: System.Xml.Serialization.XmlElement("TransmettreDeclarationCorrobGPResult")]
         public string TransmettreDeclaration(string noAssuranceSociale, string dateNaissance, string langue, string typeDeclaration, string declaration, int noVersion, bool estTest, ref string messageErreur, ref string noConfirmation) {
             object[] results = Invoke("TransmettreDeclaration", new object[] { noAssuranceSociale, dateNaissance, langue, typeDeclaration, declaration, noVersion, estTest, messageErreur, noConfirmation });
             messageErreur = (string)results[1]; noConfirmation = (string)results[2]; return (string)results[0];
