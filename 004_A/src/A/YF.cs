@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using ZenleRex.TaxEngine2021;
+using static ZenleRex.TaxEngine2021.TaxQCDataRep;
 using App.Setup;
 
 namespace A;
