@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using ZenleRex.TDD.Schema.TDDDataRep;
+using static ZenleRex.TDD.Schema.TDDDataRep;
 using System.Data;
-using ZenleRex.TaxEngine2021.TaxDataRep;
+using static ZenleRex.TaxEngine2021.TaxDataRep;
 using ZenleRex;
 using GC = ZenleRex.TDD.Schema.TDDDataRep.GC;
 
@@ -69,7 +69,7 @@ namespace A
                     {
                         // This type is allowed only when the return's BA value equals this exact
                         // literal. Otherwise it is blocked.
-                        if (!PQM.PK.BA.Equals("VT001"))
+                        if (!PQM.CurrentEngineManager.BA.Equals("VT001"))
                         {
                             message = isFirstLanguage ? "این قسمت هنوز در دست توسعه است." : "This feature is under development.";
                             return false;
@@ -195,42 +195,42 @@ namespace A
                 case YO.BZ:
                     {
                         DataRow sourceRow = (DataRow)item.Data;
-                        PQM.PK.BU("T1", "EKYNDKPF", sourceRow["EKYNDKPF"]);
+                        PQM.CurrentEngineManager.SetData("T1", "EKYNDKPF", sourceRow["EKYNDKPF"]);
                         break;
 
                     }
 
                 case YO.AZ:
-                    PQM.PK.BU("TaxDataRep", "dsStatus", "1");
-                    string flags = PQM.PK.XF("CustomInfo", "TaxSimFlags");
+                    PQM.CurrentEngineManager.SetData("TaxDataRep", "dsStatus", "1");
+                    string flags = PQM.CurrentEngineManager.GetString("CustomInfo", "TaxSimFlags");
                     // The flag is appended only when absent, so applying the same item again does
                     // not duplicate it.
                     if (!flags.Contains("V"))
                     {
                         flags = flags + "V";
-                        PQM.PK.BU("CustomInfo", "TaxSimFlags", flags);
+                        PQM.CurrentEngineManager.SetData("CustomInfo", "TaxSimFlags", flags);
                     }
                     break;
 
                 case YO.MZ:
                     DataRow resultRow = ((DataTable)this.dataManager.DM.UserTaxResult).Rows[0];
-                    PQM.PK.BU("TaxDataRep", "dsStatus", "1");
+                    PQM.CurrentEngineManager.SetData("TaxDataRep", "dsStatus", "1");
                     break;
 
                 case YO.IZ:
-                    PQM.PK.BU("SC514", "dsStatus", "1");
+                    PQM.CurrentEngineManager.SetData("SC514", "dsStatus", "1");
                     break;
 
                 case YO.HZ:
-                    PQM.PK.BU("T1", "F-CSCVH", ((DataRow)item.Data)["F-CSCVH"]);
+                    PQM.CurrentEngineManager.SetData("T1", "F-CSCVH", ((DataRow)item.Data)["F-CSCVH"]);
                     break;
 
                 case YO.CZ:
-                    PQM.PK.BU("tCharityProvincialTax", "FCCPF09", ((DataRow)item.Data)["OCEDK"]);
+                    PQM.CurrentEngineManager.SetData("tCharityProvincialTax", "FCCPF09", ((DataRow)item.Data)["OCEDK"]);
                     break;
 
                 case YO.SZ:
-                    PQM.PK.BU("T1", "BARCODE_NET_INCOME", "1");
+                    PQM.CurrentEngineManager.SetData("T1", "BARCODE_NET_INCOME", "1");
                     break;
             }
 
@@ -239,7 +239,7 @@ namespace A
             if (!estimationStamped)
             {
                 this.estimationStamped = true;
-                PQM.PK.BU("T1", "EstimationDateTime", DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss"));
+                PQM.CurrentEngineManager.SetData("T1", "EstimationDateTime", DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss"));
             }
 
 
@@ -341,12 +341,12 @@ namespace A
             bool matches = true;
             try
             {
-                DataTable table = PQM.PK.YM(tableName);
+                DataTable table = PQM.CurrentEngineManager.GetTable(tableName);
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
                     int rowIndex = (int)table.Rows[i]["ROW_IDX"];
-                    double rowAmount = PQM.PK.AF(tableName, "AMOUNT_ROS", rowIndex);
-                    string rowName = PQM.PK.XF(tableName, "NAME_ROS", rowIndex);
+                    double rowAmount = PQM.CurrentEngineManager.GetValue(tableName, "AMOUNT_ROS", rowIndex);
+                    string rowName = PQM.CurrentEngineManager.GetString(tableName, "NAME_ROS", rowIndex);
 
                     // The amounts are compared with exact double equality, so values that differ
                     // only by rounding count as different.
@@ -488,7 +488,7 @@ namespace A
             {
                 string value = "";
                 string existingValue = "";
-                foreach (DataRow existingRow in this.dataManager.YM(definition[0, 3]).Rows)
+                foreach (DataRow existingRow in this.dataManager.GetTable(definition[0, 3]).Rows)
                 {
                     value = "";
                     matches = true;
@@ -678,9 +678,9 @@ namespace A
         /// </summary>
         private DataRow AddTableRow(string tableName)
         {
-            DataTable table = this.dataManager.YM(tableName);
+            DataTable table = this.dataManager.GetTable(tableName);
             int nextIndex = this.dataManager.KF("systemInfo", tableName);
-            this.dataManager.BU("systemInfo", tableName, nextIndex + 1);
+            this.dataManager.SetData("systemInfo", tableName, nextIndex + 1);
             return InitializeRow(table, nextIndex);
         }
 
@@ -691,7 +691,7 @@ namespace A
             if (rowIndex == 0)
             {
                 table.Rows[0]["ROW_IDX"] = 0;
-                table.Rows[0]["DEFINITION_TYPE"] = this.dataManager.EZ;
+                table.Rows[0]["DEFINITION_TYPE"] = this.dataManager.SIN;
                 return table.Rows[0];
             }
 
@@ -713,7 +713,7 @@ namespace A
 
             }
             newRow["ROW_IDX"] = rowIndex;
-            newRow["DEFINITION_TYPE"] = this.dataManager.EZ;
+            newRow["DEFINITION_TYPE"] = this.dataManager.SIN;
             table.Rows.Add(newRow);
             return newRow;
         }
@@ -836,7 +836,7 @@ namespace A
         private void ApplyPreviousYear(DataRow row)
         {
             TC taxYear = row as TC;
-            this.dataManager.BU("taxYear", "previousYear", taxYear.Q);
+            this.dataManager.SetData("taxYear", "previousYear", taxYear.Q);
         }
 
         /// <summary>
@@ -940,12 +940,12 @@ namespace A
                 {
                     if (provincialAmount > 0)
                     {
-                        this.dataManager.BU("tCharityProvincialTax", "credit", provincialAmount);
+                        this.dataManager.SetData("tCharityProvincialTax", "credit", provincialAmount);
                     }
 
                     if (otherAmount > 0)
                     {
-                        this.dataManager.BU("Q047", "credit", otherAmount);
+                        this.dataManager.SetData("Q047", "credit", otherAmount);
                     }
 
                 }
