@@ -415,12 +415,12 @@ namespace A
         {
             if (amountTextBox.Text.Length != 0)
             {
-                this.data.BU(KE.K(17181), KE.K(383962), JD.N(amountTextBox.Text));
+                this.data.SetData(KE.K(17181), KE.K(383962), JD.N(amountTextBox.Text));
             }
             else
             {
                 // Empty text is stored as 0.0 rather than being parsed.
-                this.data.BU(KE.K(17181), KE.K(383962), 0.0);
+                this.data.SetData(KE.K(17181), KE.K(383962), 0.0);
             }
             if (this.XZ != null)
             {
@@ -491,7 +491,7 @@ namespace A
         {
             if (this.lowerRadioButton.Checked)
             {
-                this.data.BU(KE.K(17181), KE.K(384017), KE.K(21373));
+                this.data.SetData(KE.K(17181), KE.K(384017), KE.K(21373));
             }
             if (this.XZ != null)
             {
@@ -502,7 +502,7 @@ namespace A
         {
             if (this.upperRadioButton.Checked)
             {
-                this.data.BU(KE.K(17181), KE.K(384017), KE.K(21370));
+                this.data.SetData(KE.K(17181), KE.K(384017), KE.K(21370));
             }
             if (this.XZ != null)
             {
@@ -511,7 +511,7 @@ namespace A
         }
         private void OptionCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            this.data.BU(KE.K(17181), KE.K(346298), (object)(this.optionCheckBox.Checked ? KE.K(21370) : ""));
+            this.data.SetData(KE.K(17181), KE.K(346298), (object)(this.optionCheckBox.Checked ? KE.K(21370) : ""));
         }
         private bool IsNonZero(double value)
         {
@@ -554,19 +554,19 @@ namespace A
             }
             // This field is cleared every time the panel loads, and again after each dialog
             // selection.
-            this.data.BU(KE.K(17181), KE.K(384024), "");
-            this.optionCheckBox.Checked = this.data.QF(KE.K(17181), KE.K(346298)).ToString().Equals(KE.K(21370));
-            this.upperRadioButton.Checked = this.data.QF(KE.K(17181), KE.K(384017)).ToString().Equals(KE.K(21370));
-            this.lowerRadioButton.Checked = this.data.QF(KE.K(17181), KE.K(384017)).ToString().Equals(KE.K(21373));
-            this.primaryCheckBox.Checked = this.data.QF(KE.K(383986), KE.K(384006)).ToString().Equals(KE.K(19954));
-            this.secondaryCheckBox.Checked = this.data.QF(KE.K(383986), KE.K(383995)).ToString().Equals(KE.K(19954));
+            this.data.SetData(KE.K(17181), KE.K(384024), "");
+            this.optionCheckBox.Checked = this.data.GetData(KE.K(17181), KE.K(346298)).ToString().Equals(KE.K(21370));
+            this.upperRadioButton.Checked = this.data.GetData(KE.K(17181), KE.K(384017)).ToString().Equals(KE.K(21370));
+            this.lowerRadioButton.Checked = this.data.GetData(KE.K(17181), KE.K(384017)).ToString().Equals(KE.K(21373));
+            this.primaryCheckBox.Checked = this.data.GetData(KE.K(383986), KE.K(384006)).ToString().Equals(KE.K(19954));
+            this.secondaryCheckBox.Checked = this.data.GetData(KE.K(383986), KE.K(383995)).ToString().Equals(KE.K(19954));
             // Unlike the other boxes, this matches any stored value that begins with the marker.
-            this.otherCheckBox.Checked = this.data.QF(KE.K(383975), KE.K(17116)).ToString().StartsWith(KE.K(19954));
+            this.otherCheckBox.Checked = this.data.GetData(KE.K(383975), KE.K(17116)).ToString().StartsWith(KE.K(19954));
             // Setting Text runs AmountTextBox_TextChanged, which parses the text and stores the
             // amount again.
-            this.amountTextBox.Text = JD.U(this.data.AF(KE.K(17181), KE.K(383962)));
-            this.amountCheckBox.Checked = this.data.QF(KE.K(17181), KE.K(383953)).ToString().Equals(KE.K(19954));
-            this.selectionTextBox.Text = this.data.XF(KE.K(17181), KE.K(207623));
+            this.amountTextBox.Text = JD.U(this.data.GetValue(KE.K(17181), KE.K(383962)));
+            this.amountCheckBox.Checked = this.data.GetData(KE.K(17181), KE.K(383953)).ToString().Equals(KE.K(19954));
+            this.selectionTextBox.Text = this.data.GetString(KE.K(17181), KE.K(207623));
             if (PQM.taxFormLanguage == XQM.French)
             {
                 this.ApplyLocalizedTexts();
@@ -576,7 +576,7 @@ namespace A
             // runs the radio handlers, so the default is saved.
             if (!this.upperRadioButton.Checked && !this.lowerRadioButton.Checked)
             {
-                string text = this.data.XF(KE.K(72), KE.K(116550));
+                string text = this.data.GetString(KE.K(72), KE.K(116550));
                 if (text.Length != 0)
                 {
                     this.upperRadioButton.Checked = (text.Equals(KE.K(87519)) || text.Equals(KE.K(58094)));
@@ -588,16 +588,16 @@ namespace A
         {
             OL dialog = new OL();
             dialog.D = this.selectionTextBox.Text;
-            dialog.T = this.data.XF(KE.K(17181), KE.K(384033)).Equals(KE.K(27363));
+            dialog.T = this.data.GetString(KE.K(17181), KE.K(384033)).Equals(KE.K(27363));
             // Values are written only on OK. Cancel leaves the stored selection, and the stored
             // flag, as they were.
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
                 this.selectionTextBox.Text = dialog.D;
-                this.data.BU(KE.K(17181), KE.K(207623), this.selectionTextBox.Text);
-                this.data.BU(KE.K(17181), KE.K(384024), "");
+                this.data.SetData(KE.K(17181), KE.K(207623), this.selectionTextBox.Text);
+                this.data.SetData(KE.K(17181), KE.K(384024), "");
                 // The flag is stored as one of two strings. Only the first reads back as true.
-                this.data.BU(KE.K(17181), KE.K(384033), (object)(dialog.T ? KE.K(27363) : KE.K(33599)));
+                this.data.SetData(KE.K(17181), KE.K(384033), (object)(dialog.T ? KE.K(27363) : KE.K(33599)));
             }
             dialog.Dispose();
         }

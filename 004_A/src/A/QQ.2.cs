@@ -26,7 +26,7 @@ namespace A
       }
 
       O.EnableNextButton = WizardControl.Status.Yes;
-      Z.BU(KE.K(116), KE.K(363590), KX.Checked ? KE.K(27363) : KE.K(130888));
+      Z.SetData(KE.K(116), KE.K(363590), KX.Checked ? KE.K(27363) : KE.K(130888));
     }
 
     private void PG(object sender, EventArgs e)
@@ -105,9 +105,9 @@ namespace A
     private void ZQ(object sender, EventArgs e)
     {
       if (UZ.Checked)
-        Z.BU(KE.K(72), KE.K(364970), KE.K(27363));
+        Z.SetData(KE.K(72), KE.K(364970), KE.K(27363));
       else
-        Z.BU(KE.K(72), KE.K(364970), KE.K(33599));
+        Z.SetData(KE.K(72), KE.K(364970), KE.K(33599));
       if (UZ.Checked)
       {
         int num = K.Add(BZM.L(NZM.OptionNotAvailable));
@@ -198,7 +198,7 @@ namespace A
       KQ();
       // Only the value KE.K(27363) checks UZ. Any other stored value, including an empty one,
       // checks MZ.
-      if (Z.QF(KE.K(72), KE.K(364970)).Equals(KE.K(27363)))
+      if (Z.GetData(KE.K(72), KE.K(364970)).Equals(KE.K(27363)))
       {
         UZ.Checked = true;
         MZ.Checked = false;
@@ -325,7 +325,7 @@ namespace A
             streamWriter.Close();
           }
         }
-        Z.BU(KE.K(116), KE.K(116587), YX.Text.Replace(KE.K(19719), ""));
+        Z.SetData(KE.K(116), KE.K(116587), YX.Text.Replace(KE.K(19719), ""));
         Z.ZU = true;
         LM.WVZ();
         Q = false;
@@ -389,7 +389,7 @@ namespace A
         mresult.AZ();
         // CU is disabled when the stored value starts with the given prefix. In JG mode it is
         // always disabled.
-        CU.Enabled = !PQM.PK.XF(KE.K(116), KE.K(365471)).StartsWith(KE.K(19954));
+        CU.Enabled = !PQM.CurrentEngineManager.GetString(KE.K(116), KE.K(365471)).StartsWith(KE.K(19954));
         if (JG)
         {
           CU.Enabled = false;
@@ -669,10 +669,10 @@ namespace A
       {
         if (Z.AA)
         {
-          if (Z.XF(Z.FA, KE.K(72), KE.K(41886)).Length == 0)
+          if (Z.GetString(Z.FA, KE.K(72), KE.K(41886)).Length == 0)
             LX.Visible = true;
         }
-        if (Z.BA.Equals(KE.K(2520)) && Z.XF(KE.K(41928), KE.K(200365)).Length == 0)
+        if (Z.BA.Equals(KE.K(2520)) && Z.GetString(KE.K(41928), KE.K(200365)).Length == 0)
           QX.Visible = true;
       }
       catch (Exception ex)
@@ -903,7 +903,7 @@ namespace A
       {
         // A stored value of 2.0 or below gives the short panel and clears PM and OM. Above 2.0,
         // for example 2.5, it gives the tall panel with WM shown.
-        if (PQM.PK.AF(KE.K(17181), KE.K(147733)) <= 2.0)
+        if (PQM.CurrentEngineManager.GetValue(KE.K(17181), KE.K(147733)) <= 2.0)
         {
           RA.Size = new Size(616, 170);
           WM.Visible = false;
@@ -939,14 +939,14 @@ namespace A
       {
         KN(FA);
         KN(AU);
-        Z.BU(KE.K(36372), KE.K(117091), WF.Checked ? KE.K(27363) : KE.K(33599));
+        Z.SetData(KE.K(36372), KE.K(117091), WF.Checked ? KE.K(27363) : KE.K(33599));
         // All three values are reset to 0 so that at most one of them ends up as 1.
-        Z.BU(KE.K(17181), KE.K(312036), 0);
-        Z.BU(KE.K(17181), KE.K(312047), 0);
-        Z.BU(KE.K(17181), KE.K(312058), 0);
+        Z.SetData(KE.K(17181), KE.K(312036), 0);
+        Z.SetData(KE.K(17181), KE.K(312047), 0);
+        Z.SetData(KE.K(17181), KE.K(312058), 0);
         if (PM.Checked)
         {
-          Z.BU(KE.K(17181), KE.K(312036), 1);
+          Z.SetData(KE.K(17181), KE.K(312036), 1);
           int num = 0;
           // YM gives 1, IM gives 2, and anything else gives 3.
           switch (YM.Checked ? 1 : (IM.Checked ? 2 : 3))
@@ -961,14 +961,14 @@ namespace A
               num = 3;
               break;
           }
-          Z.BU(KE.K(17181), KE.K(312058), num);
+          Z.SetData(KE.K(17181), KE.K(312058), num);
         }
         else
         {
           // When neither PM nor OM is checked, the three values stay 0.
           if (!OM.Checked)
             return;
-          Z.BU(KE.K(17181), KE.K(312047), 1);
+          Z.SetData(KE.K(17181), KE.K(312047), 1);
         }
       }
       else

@@ -41,7 +41,7 @@ namespace A
                 // call. .NET Framework 4.5 does not enable TLS 1.2 by default.
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                 Cursor = Cursors.WaitCursor;
-                string text = Convert.ToString(Z.EZ);
+                string text = Convert.ToString(Z.SIN);
                 string text2 = KE.K(370164);
                 if (text.StartsWith(KE.K(370392)))
                 {
@@ -57,9 +57,9 @@ namespace A
                 {
                     text3 = KE.K(274450);
                 }
-                string text4 = Z.XF(KE.K(72), KE.K(19722));
-                string text5 = Z.XF(KE.K(72), KE.K(19700));
-                string text6 = Z.XF(KE.K(72), KE.K(116561));
+                string text4 = Z.GetString(KE.K(72), KE.K(19722));
+                string text5 = Z.GetString(KE.K(72), KE.K(19700));
+                string text6 = Z.GetString(KE.K(72), KE.K(116561));
                 // Inserting at index 6 before index 4 keeps index 6 pointing into the unmodified
                 // text. With "123456789" and inserted text s, the result is "1234" + s + "56" + s
                 // + "789". The value needs at least 6 characters; otherwise Insert throws and the
@@ -71,20 +71,20 @@ namespace A
                 string text7 = "";
                 string text8 = "";
                 string wsdlUrl = "";
-                if (Z.XF(KE.K(36372), KE.K(117091)).StartsWith(KE.K(19954)) || Z.KA(KE.K(370656), KE.K(17116)))
+                if (Z.GetString(KE.K(36372), KE.K(117091)).StartsWith(KE.K(19954)) || Z.KA(KE.K(370656), KE.K(17116)))
                 {
                     wsdlUrl = D;
                 }
                 // JG forces the follow-up call even when the stored value matches. Otherwise a
                 // match selects the first-filing call, which also sends text4, text5 and text9 and
                 // takes no WSDL address.
-                if (!Z.XF(KE.K(17181), KE.K(346298)).Equals(KE.K(21370)) || JG)
+                if (!Z.GetString(KE.K(17181), KE.K(346298)).Equals(KE.K(21370)) || JG)
                 {
                     text7 = servicesContrib.TransmettreDeclarationCorrobGP(text, text6, text3, input, UN, 1, false, ref error, ref text8, wsdlUrl);
                 }
                 else
                 {
-                    string text9 = Z.XF(KE.K(72), KE.K(116976));
+                    string text9 = Z.GetString(KE.K(72), KE.K(116976));
                     text7 = servicesContrib.TransmettrePremDeclarationCorrobGP(text, text4, text5, text6, text9, text3, input, UN, 1, false, ref error, ref text8);
                 }
                 // An empty error, or the one tolerated value, counts as accepted. A rejection
@@ -94,12 +94,12 @@ namespace A
                 {
                     NG = true;
                     UM.Text = error;
-                    PQM.PK.BU(KE.K(41928), KE.K(200365), error);
+                    PQM.CurrentEngineManager.SetData(KE.K(41928), KE.K(200365), error);
                     DateTime now = DateTime.Now;
                     // Joins the local short date and short time with the marker; the format
                     // follows the current culture.
                     string text10 = now.ToShortDateString() + KE.K(19719) + now.ToShortTimeString();
-                    PQM.PK.BU(KE.K(41928), KE.K(209369), text10);
+                    PQM.CurrentEngineManager.SetData(KE.K(41928), KE.K(209369), text10);
                     GX.QX = true;
                 }
                 else if (PQM.taxFormLanguage == XQM.English)
@@ -132,7 +132,7 @@ namespace A
                     // of the marker and drops anything after. A reply without the marker is saved
                     // whole.
                     string fullLog = text7.Contains(KE.K(370786)) ? text7.Substring(0, text7.LastIndexOf(KE.K(370786)) + 4) : text7;
-                    PQM.PK.ZK.VZZ(fullLog, saveFichierName);
+                    PQM.CurrentEngineManager.ZK.VZZ(fullLog, saveFichierName);
                     if (JG)
                     {
                         PG pg = new PG(true);
@@ -218,13 +218,13 @@ namespace A
             {
                 // IF shows when the stored value has fewer than 4 characters, including an empty
                 // value.
-                IF.Visible = (this.Z.XF(KE.K(72), KE.K(117130)).Length < 4);
-                YX.Text = this.Z.XF(KE.K(116), KE.K(116587)).Replace(KE.K(19719), "");
+                IF.Visible = (this.Z.GetString(KE.K(72), KE.K(117130)).Length < 4);
+                YX.Text = this.Z.GetString(KE.K(116), KE.K(116587)).Replace(KE.K(19719), "");
                 if (YX.Text.Length != 0)
                 {
                     YX.Text = Regex.Replace(YX.Text, KE.K(131848), "");
                 }
-                if (this.Z.XF(KE.K(72), KE.K(116527)).Equals(KE.K(131875)))
+                if (this.Z.GetString(KE.K(72), KE.K(116527)).Equals(KE.K(131875)))
                 {
                     // When TX is hidden for this value, IF moves into its place on the page.
                     IF.Location = TX.Location;
@@ -242,10 +242,10 @@ namespace A
             if (PF.Checked)
             {
                 CF cf = new CF();
-                cf.T = this.Z.XF(KE.K(72), KE.K(117130));
+                cf.T = this.Z.GetString(KE.K(72), KE.K(117130));
                 if (cf.ShowDialog(this) == DialogResult.OK)
                 {
-                    this.Z.BU(KE.K(72), KE.K(117130), cf.T);
+                    this.Z.SetData(KE.K(72), KE.K(117130), cf.T);
                     O.EnableNextButton = (JN ? WizardControl.Status.Yes : WizardControl.Status.No);
                 }
                 else
@@ -458,7 +458,7 @@ namespace A
                     return true;
                 }
                 bool flag;
-                if (!Z.XF(KE.K(17181), KE.K(346298)).Equals(KE.K(21370)) && (Z.KA(KE.K(370656), KE.K(17116)) || WF.Checked))
+                if (!Z.GetString(KE.K(17181), KE.K(346298)).Equals(KE.K(21370)) && (Z.KA(KE.K(370656), KE.K(17116)) || WF.Checked))
                 {
                     flag = VM.Checked;
                 }
@@ -519,8 +519,8 @@ namespace A
         /// </summary>
         private void DJ(object V, EventArgs Z)
         {
-            double num = PQM.PK.AF(KE.K(40946), KE.K(275539));
-            double num2 = PQM.PK.AF(KE.K(40946), KE.K(275554));
+            double num = PQM.CurrentEngineManager.GetValue(KE.K(40946), KE.K(275539));
+            double num2 = PQM.CurrentEngineManager.GetValue(KE.K(40946), KE.K(275554));
             ZU.Visible = (!HA.Checked && num > 2.0);
             IU.Visible = (num2 > 2.0);
             AX.Visible = (!ZU.Visible && !IU.Visible);
@@ -534,7 +534,7 @@ namespace A
             {
                 // This path stops before QG is set, so leaving the page still goes through the
                 // retry prompt in CJ.
-                if (this.Z.XF(KE.K(72), KE.K(116527)).Equals(KE.K(131875)) && !CU.Checked)
+                if (this.Z.GetString(KE.K(72), KE.K(116527)).Equals(KE.K(131875)) && !CU.Checked)
                 {
                     string text;
                     if (PQM.taxFormLanguage == XQM.English)
@@ -737,9 +737,9 @@ namespace A
             SU.Visible = CU.Checked;
             if (CU.Checked)
             {
-                KF.Text = this.Z.XF(KE.K(72), KE.K(19700));
-                VF.Text = this.Z.XF(KE.K(72), KE.K(19722));
-                if (!this.Z.XF(KE.K(72), KE.K(116527)).Equals(KE.K(131875)))
+                KF.Text = this.Z.GetString(KE.K(72), KE.K(19700));
+                VF.Text = this.Z.GetString(KE.K(72), KE.K(19722));
+                if (!this.Z.GetString(KE.K(72), KE.K(116527)).Equals(KE.K(131875)))
                 {
                     string text;
                     if (PQM.taxFormLanguage == XQM.Bilingual)
@@ -845,7 +845,7 @@ namespace A
             CheckBox checkBox = V as CheckBox;
             string text = checkBox.Name.Substring(6, 1);
             string text2 = checkBox.Name.Substring(7, 1);
-            string text3 = PQM.PK.XF(KE.K(379109), KE.K(379122) + text);
+            string text3 = PQM.CurrentEngineManager.GetString(KE.K(379109), KE.K(379122) + text);
             if (checkBox.Checked && !text3.Contains(text2))
             {
                 text3 += text2;
@@ -854,7 +854,7 @@ namespace A
             {
                 text3 = text3.Replace(text2, "");
             }
-            PQM.PK.BU(KE.K(379109), KE.K(379122) + text, text3);
+            PQM.CurrentEngineManager.SetData(KE.K(379109), KE.K(379122) + text, text3);
         }
 
         private void XB(object V, EventArgs Z)

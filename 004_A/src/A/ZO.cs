@@ -65,7 +65,7 @@ namespace A
                 }
                 // Records the change in the return's history. This only runs if every earlier step
                 // finished without an exception.
-                data.BU(KE.K(17181), KE.K(532792), KE.K(27363));
+                data.SetData(KE.K(17181), KE.K(532792), KE.K(27363));
             }
             catch (System.Exception)
             {
@@ -148,7 +148,7 @@ namespace A
         {
             XQM mode = PQM.taxFormLanguage;
             ZenleRex.TDF.TDFDataRep.KI slipRow = row as ZenleRex.TDF.TDFDataRep.KI;
-            data.BU(KE.K(17181), KE.K(532803), slipRow.Q);
+            data.SetData(KE.K(17181), KE.K(532803), slipRow.Q);
         }
         private System.Data.DataRow NewRow(string tableName)
         {
@@ -217,7 +217,7 @@ namespace A
             try
             {
                 string sourceText = "";
-                foreach (DataRow existing in data.YM(definition[0, 3]).Rows)
+                foreach (DataRow existing in data.GetTable(definition[0, 3]).Rows)
                 {
                     sourceText = "";
                     // The flag is reset for each row so that one mismatch does not carry over to
@@ -266,7 +266,7 @@ namespace A
         private bool IsRowEmpty(System.Data.DataRow row, string tableName)
         {
             bool empty = true;
-            System.Data.DataTable DataTable = data.YM(tableName);
+            System.Data.DataTable DataTable = data.GetTable(tableName);
             for (int i = 0; i < DataTable.Columns.Count; i++)
             {
                 if (!DataTable.Columns[i].ColumnName.Equals(KE.K(54603)) &&
@@ -337,7 +337,7 @@ namespace A
         private bool IsTableEmpty(string[,] definition)
         {
             bool empty = true;
-            foreach (DataRow row in data.YM(definition[0, 3]).Rows)
+            foreach (DataRow row in data.GetTable(definition[0, 3]).Rows)
             {
                 empty = IsRowEmpty(row, definition[0, 3]);
                 if (!empty)
@@ -363,7 +363,7 @@ namespace A
             {
                 sourceText = "";
                 existingText = "";
-                dataTable = data.YM(definition[0, 3]);
+                dataTable = data.GetTable(definition[0, 3]);
                 if (IsTableEmpty(definition))
                 {
                     return false;
