@@ -3,6 +3,9 @@ using System.IO;
 using Xunit;
 using ZenleRex.TaxEngine2021;
 
+// The engine keeps its open returns and settings in static state, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ZenleRex.Tests
 {
     public class TaxEngineTests

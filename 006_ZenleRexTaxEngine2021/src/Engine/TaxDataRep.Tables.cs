@@ -9,6 +9,8 @@ namespace ZenleRex.TaxEngine2021
         public class UserInfoDataTable : TaxTable<UserInfoRow>
         {
             public UserInfoDataTable() : base("UserInfo", true, "13887", "14453", "14474", "14495", "14518", "15386", "IsNetIncome", "LinkWithSelfEmployment", "MarriageSupport", "MiddleName", "MyNold", "NoSign", "UserAddress") { }
+            public string Fs1120180826DtDateOfDeath => "Fs1120180826DtDateOfDeath";
+            public string Fs1120180826OasCppCalculation => "Fs1120180826OasCppCalculation";
             public DataColumn SpouceUCCRColumn => Columns["SpouceUCCR"];
             public DataColumn SpouceRDSPRColumn => Columns["SpouceRDSPR"];
             public DataColumn SpouceUCCBColumn => Columns["SpouceUCCB"];
@@ -17,6 +19,8 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn DepartureDateColumn => Columns["DepartureDate"];
             public DataColumn EntryDateColumn => Columns["EntryDate"];
             public DataColumn FirstNationIdColumn => Columns["FirstNationId"];
+            public DataColumn NameChangedColumn => Columns["NameChanged"];
+            public DataColumn DateOfBankruptColumn => Columns["DateOfBankrupt"];
         }
         public class UserInfoRow : TaxRow
         {
@@ -110,7 +114,8 @@ namespace ZenleRex.TaxEngine2021
             public double Citizen { get => D(); set => Set(value); }
             public bool IsCitizenNull() => IsNull("Citizen");
             public string ElectionsCanada { get => S(); set => Set(value); }
-            public string BankruptDate { get => S(); set => Set(value); }
+            public double NameChanged { get => D(); set => Set(value); }
+            public string DateOfBankrupt { get => S(); set => Set(value); }
         }
         #endregion
         #region CalculatedItems
@@ -205,7 +210,7 @@ namespace ZenleRex.TaxEngine2021
             public double FWS_6 { get => D(); set => Set(value); }
             public double L6836 { get => D(); set => Set(value); }
             public double Seq { get => D(); set => Set(value); }
-            public double DependClm { get => D(); set => Set(value); }
+            public string DependClm { get => S(); set => Set(value); }
             public string CaregiverClm { get => S(); set => Set(value); }
             public bool IsCaregiverClmNull() => IsNull("CaregiverClm");
             public double med { get => D(); set => Set(value); }
@@ -510,6 +515,13 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line3Column => Columns["Line3"];
             public DataColumn Line10Column => Columns["Line10"];
             public DataColumn Line22Column => Columns["Line22"];
+            public DataColumn Line103Column => Columns["Line103"];
+            public DataColumn box18AmountColumn => Columns["box18Amount"];
+            public DataColumn Line236Column => Columns["Line236"];
+            public DataColumn Line80Column => Columns["Line80"];
+            public DataColumn Line30Column => Columns["Line30"];
+            public DataColumn Line51Column => Columns["Line51"];
+            public DataColumn Line52Column => Columns["Line52"];
         }
         public class T5013Row : TaxRow
         {
@@ -563,6 +575,15 @@ namespace ZenleRex.TaxEngine2021
             public double Line22 { get => D(); set => Set(value); }
             public double Line70 { get => D(); set => Set(value); }
             public double Line156 { get => D(); set => Set(value); }
+            public double Line103 { get => D(); set => Set(value); }
+            public double box18Amount { get => D(); set => Set(value); }
+            public double Line236 { get => D(); set => Set(value); }
+            public double Line80 { get => D(); set => Set(value); }
+            public double Line30 { get => D(); set => Set(value); }
+            public double Line51 { get => D(); set => Set(value); }
+            public bool IsLine51Null() => IsNull("Line51");
+            public double Line52 { get => D(); set => Set(value); }
+            public bool IsLine52Null() => IsNull("Line52");
         }
         #endregion
         #region P479
@@ -945,6 +966,12 @@ namespace ZenleRex.TaxEngine2021
             public double Line5872_2 { get => D(); set => Set(value); }
             public double Line5872_1 { get => D(); set => Set(value); }
             public double Line5844_M1 { get => D(); set => Set(value); }
+            public double Line5848_12 { get => D(); set => Set(value); }
+            public double Line5808_1 { get => D(); set => Set(value); }
+            public double Line5808_3 { get => D(); set => Set(value); }
+            public double Line5816_1 { get => D(); set => Set(value); }
+            public double Line5820_1 { get => D(); set => Set(value); }
+            public double Line5840_1 { get => D(); set => Set(value); }
         }
         #endregion
         #region PS2
@@ -1157,6 +1184,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line316_7Column => Columns["Line316_7"];
             public DataColumn Line235_31Column => Columns["Line235_31"];
             public DataColumn Line3Column => Columns["Line3"];
+            public DataColumn WorkingIncome324Column => Columns["WorkingIncome324"];
         }
         public class UserFedWorkSheetRow : TaxRow
         {
@@ -1297,6 +1325,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line235_17 { get => D(); set => Set(value); }
             public double Line235_16 { get => D(); set => Set(value); }
             public double Line235_18 { get => D(); set => Set(value); }
+            public double WorkingIncome324 { get => D(); set => Set(value); }
         }
         #endregion
         #region UserFederalTax
@@ -2314,10 +2343,10 @@ namespace ZenleRex.TaxEngine2021
         {
             public T2124P1Row(DataRowBuilder rb) : base(rb) { }
             public double L9936 { get => D(); set => Set(value); }
-            public double L9369 { get => D(); set => Set(value); }
+            public string L9369 { get => S(); set => Set(value); }
             public double perc { get => D(); set => Set(value); }
             public bool IspercNull() => IsNull("perc");
-            public double L8299 { get => D(); set => Set(value); }
+            public string L8299 { get => S(); set => Set(value); }
             public double L8299N { get => D(); set => Set(value); }
             public double bn1 { get => D(); set => Set(value); }
             public bool Isbn1Null() => IsNull("bn1");
@@ -2395,7 +2424,7 @@ namespace ZenleRex.TaxEngine2021
             public double L8360 { get => D(); set => Set(value); }
             public double L8340 { get => D(); set => Set(value); }
             public double L8518 { get => D(); set => Set(value); }
-            public double L8519 { get => D(); set => Set(value); }
+            public string L8519 { get => S(); set => Set(value); }
             public double Ldiv { get => D(); set => Set(value); }
             public double Sharinc1 { get => D(); set => Set(value); }
             public double OInc { get => D(); set => Set(value); }
@@ -2426,7 +2455,7 @@ namespace ZenleRex.TaxEngine2021
             public double L9200 { get => D(); set => Set(value); }
             public double L9220 { get => D(); set => Set(value); }
             public double L9368 { get => D(); set => Set(value); }
-            public double L9369N { get => D(); set => Set(value); }
+            public string L9369N { get => S(); set => Set(value); }
             public double L8299I { get => D(); set => Set(value); }
             public double L8299K { get => D(); set => Set(value); }
             public double RTot { get => D(); set => Set(value); }
@@ -2450,9 +2479,9 @@ namespace ZenleRex.TaxEngine2021
         public class T2124P2Row : TaxRow
         {
             public T2124P2Row(DataRowBuilder rb) : base(rb) { }
-            public double Lg { get => D(); set => Set(value); }
-            public double Lh { get => D(); set => Set(value); }
-            public double Lh1 { get => D(); set => Set(value); }
+            public string Lg { get => S(); set => Set(value); }
+            public string Lh { get => S(); set => Set(value); }
+            public string Lh1 { get => S(); set => Set(value); }
             public double L9974 { get => D(); set => Set(value); }
             public double Li5 { get => D(); set => Set(value); }
             public double LiT { get => D(); set => Set(value); }
@@ -3013,12 +3042,12 @@ namespace ZenleRex.TaxEngine2021
             public double L8520 { get => D(); set => Set(value); }
             public double Line25_3 { get => D(); set => Set(value); }
             public double Line25_2 { get => D(); set => Set(value); }
-            public double Line25 { get => D(); set => Set(value); }
-            public double Line25_1 { get => D(); set => Set(value); }
+            public string Line25 { get => S(); set => Set(value); }
+            public string Line25_1 { get => S(); set => Set(value); }
             public double Line26 { get => D(); set => Set(value); }
             public bool IsLine26Null() => IsNull("Line26");
-            public double L9945 { get => D(); set => Set(value); }
-            public double L9368 { get => D(); set => Set(value); }
+            public string L9945 { get => S(); set => Set(value); }
+            public string L9368 { get => S(); set => Set(value); }
             public double A5_1 { get => D(); set => Set(value); }
             public double A2_1 { get => D(); set => Set(value); }
             public double A4_1 { get => D(); set => Set(value); }
@@ -3271,6 +3300,9 @@ namespace ZenleRex.TaxEngine2021
         public class T1032DataTable : TaxTable<T1032Row>
         {
             public T1032DataTable() : base("T1032", true, "17553", "8854") { }
+            public string L12Recipient => "L12Recipient";
+            public string L12Payer => "L12Payer";
+            public string L10Recipient => "L10Recipient";
             public DataColumn LSplitColumn => Columns["LSplit"];
             public DataColumn LSpColumn => Columns["LSp"];
             public DataColumn Line24Column => Columns["Line24"];
@@ -3725,11 +3757,11 @@ namespace ZenleRex.TaxEngine2021
             public double L305L1 { get => D(); set => Set(value); }
             public double L305CL { get => D(); set => Set(value); }
             public double L5106 { get => D(); set => Set(value); }
-            public double L305name { get => D(); set => Set(value); }
+            public string L305name { get => S(); set => Set(value); }
             public string L305year { get => S(); set => Set(value); }
             public string L305RL { get => S(); set => Set(value); }
             public string L305AD1 { get => S(); set => Set(value); }
-            public double L305AD2 { get => D(); set => Set(value); }
+            public string L305AD2 { get => S(); set => Set(value); }
             public double L304L1 { get => D(); set => Set(value); }
             public double L307L1 { get => D(); set => Set(value); }
             public double L5112 { get => D(); set => Set(value); }
@@ -3770,6 +3802,7 @@ namespace ZenleRex.TaxEngine2021
         public class T4DataTable : TaxTable<T4Row>
         {
             public T4DataTable() : base("T4", false, "1135", "14174", "14420", "16656", "23612", "23930", "23971", "6895", "93127", "Block334", "Line057", "T4R8", "XIQPPXBS", "box14Amount", "box24Amount", "box26Amount", "box30Amount", "box54Amount", "box62Amount") { }
+            public string Line18aTaxS1Cost => "Line18aTaxS1Cost";
             public DataColumn Line55Column => Columns["Line55"];
             public DataColumn Line10Column => Columns["Line10"];
             public DataColumn Line14Column => Columns["Line14"];
@@ -3778,6 +3811,20 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line81Column => Columns["Line81"];
             public DataColumn Line16Column => Columns["Line16"];
             public DataColumn Line17Column => Columns["Line17"];
+            public DataColumn AgingQColumn => Columns["AgingQ"];
+            public DataColumn Line87Column => Columns["Line87"];
+            public DataColumn Line46Column => Columns["Line46"];
+            public DataColumn Box19Column => Columns["Box19"];
+            public DataColumn Line71Column => Columns["Line71"];
+            public DataColumn Line18Column => Columns["Line18"];
+            public DataColumn Line80Column => Columns["Line80"];
+            public DataColumn Line78Column => Columns["Line78"];
+            public DataColumn Line85Column => Columns["Line85"];
+            public DataColumn Line22Column => Columns["Line22"];
+            public DataColumn OtherEmployeeExpensesAmount_67Column => Columns["OtherEmployeeExpensesAmount_67"];
+            public DataColumn Line77Column => Columns["Line77"];
+            public DataColumn Line66Column => Columns["Line66"];
+            public DataColumn Line67Column => Columns["Line67"];
         }
         public class T4Row : TaxRow
         {
@@ -3802,6 +3849,22 @@ namespace ZenleRex.TaxEngine2021
             public double Seq { get => D(); set => Set(value); }
             public double Line17 { get => D(); set => Set(value); }
             public bool IsLine17Null() => IsNull("Line17");
+            public double AgingQ { get => D(); set => Set(value); }
+            public double Line87 { get => D(); set => Set(value); }
+            public double Line46 { get => D(); set => Set(value); }
+            public bool IsLine46Null() => IsNull("Line46");
+            public double Box19 { get => D(); set => Set(value); }
+            public double Line71 { get => D(); set => Set(value); }
+            public double Line18 { get => D(); set => Set(value); }
+            public bool IsLine18Null() => IsNull("Line18");
+            public double Line80 { get => D(); set => Set(value); }
+            public double Line78 { get => D(); set => Set(value); }
+            public double Line85 { get => D(); set => Set(value); }
+            public double Line22 { get => D(); set => Set(value); }
+            public double OtherEmployeeExpensesAmount_67 { get => D(); set => Set(value); }
+            public double Line77 { get => D(); set => Set(value); }
+            public double Line66 { get => D(); set => Set(value); }
+            public double Line67 { get => D(); set => Set(value); }
         }
         #endregion
         #region RL1
@@ -3817,6 +3880,17 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn LineR1Column => Columns["LineR1"];
             public DataColumn LineR2Column => Columns["LineR2"];
             public DataColumn LineEColumn => Columns["LineE"];
+            public DataColumn LO5Column => Columns["LO5"];
+            public DataColumn LO7Column => Columns["LO7"];
+            public DataColumn LO10Column => Columns["LO10"];
+            public DataColumn LO6Column => Columns["LO6"];
+            public DataColumn LineD1Column => Columns["LineD1"];
+            public DataColumn LineMColumn => Columns["LineM"];
+            public DataColumn Line56_2Column => Columns["Line56_2"];
+            public DataColumn LineDColumn => Columns["LineD"];
+            public DataColumn Line15Column => Columns["Line15"];
+            public DataColumn LO8Column => Columns["LO8"];
+            public DataColumn LO9Column => Columns["LO9"];
         }
         public class RL1Row : TaxRow
         {
@@ -3851,6 +3925,20 @@ namespace ZenleRex.TaxEngine2021
             public bool IsLineR2Null() => IsNull("LineR2");
             public double LineE { get => D(); set => Set(value); }
             public bool IsLineENull() => IsNull("LineE");
+            public double LO5 { get => D(); set => Set(value); }
+            public double LO7 { get => D(); set => Set(value); }
+            public double LO10 { get => D(); set => Set(value); }
+            public double LO6 { get => D(); set => Set(value); }
+            public double LineD1 { get => D(); set => Set(value); }
+            public double LineM { get => D(); set => Set(value); }
+            public bool IsLineMNull() => IsNull("LineM");
+            public double Line56_2 { get => D(); set => Set(value); }
+            public double LineD { get => D(); set => Set(value); }
+            public bool IsLineDNull() => IsNull("LineD");
+            public double Line15 { get => D(); set => Set(value); }
+            public bool IsLine15Null() => IsNull("Line15");
+            public double LO8 { get => D(); set => Set(value); }
+            public double LO9 { get => D(); set => Set(value); }
         }
         #endregion
         #region UserSchedule4
@@ -4539,7 +4627,15 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region T691
         public T691DataTable T691 => (T691DataTable)Tables["T691"];
-        public class T691DataTable : TaxTable<T691Row> { public T691DataTable() : base("T691", true, "6888", "Doubtfull", "L359_30_40", "L359_60_100", "box19Amount", "box21Amount") { } }
+        public class T691DataTable : TaxTable<T691Row>
+        {
+            public T691DataTable() : base("T691", true, "6888", "Doubtfull", "L359_30_40", "L359_60_100", "box19Amount", "box21Amount") { }
+            public string Line1DecisionSubset => "Line1DecisionSubset";
+            public string Line2DecisionSubset => "Line2DecisionSubset";
+            public DataColumn L95Column => Columns["L95"];
+            public DataColumn L124Column => Columns["L124"];
+            public DataColumn L117Column => Columns["L117"];
+        }
         public class T691Row : TaxRow
         {
             public T691Row(DataRowBuilder rb) : base(rb) { }
@@ -4558,6 +4654,9 @@ namespace ZenleRex.TaxEngine2021
             public double L7 { get => D(); set => Set(value); }
             public double L21 { get => D(); set => Set(value); }
             public double L107 { get => D(); set => Set(value); }
+            public double L95 { get => D(); set => Set(value); }
+            public double L124 { get => D(); set => Set(value); }
+            public double L117 { get => D(); set => Set(value); }
         }
         #endregion
         #region T936
@@ -4744,7 +4843,7 @@ namespace ZenleRex.TaxEngine2021
             public bool IsLine5Null() => IsNull("Line5");
             public double Line6 { get => D(); set => Set(value); }
             public double Line6_1 { get => D(); set => Set(value); }
-            public double year { get => D(); set => Set(value); }
+            public string year { get => S(); set => Set(value); }
             public double L_i { get => D(); set => Set(value); }
             public double L_iii { get => D(); set => Set(value); }
             public double L_ii { get => D(); set => Set(value); }
@@ -5342,6 +5441,7 @@ namespace ZenleRex.TaxEngine2021
         {
             public FS10DataTable() : base("FS10", true, "Line6") { }
             public DataColumn L1Column => Columns["L1"];
+            public DataColumn Line10Column => Columns["Line10"];
         }
         public class FS10Row : TaxRow
         {
@@ -5384,6 +5484,8 @@ namespace ZenleRex.TaxEngine2021
             public bool IsL10Null() => IsNull("L10");
             public double L11 { get => D(); set => Set(value); }
             public bool IsL11Null() => IsNull("L11");
+            public double Line10 { get => D(); set => Set(value); }
+            public bool IsLine10Null() => IsNull("Line10");
         }
         #endregion
         #region UserT2204
@@ -5455,7 +5557,7 @@ namespace ZenleRex.TaxEngine2021
         public class T1212Row : TaxRow
         {
             public T1212Row(DataRowBuilder rb) : base(rb) { }
-            public double Date { get => D(); set => Set(value); }
+            public string Date { get => S(); set => Set(value); }
             public double Line5 { get => D(); set => Set(value); }
             public bool IsLine5Null() => IsNull("Line5");
             public double Line1 { get => D(); set => Set(value); }
@@ -5746,6 +5848,8 @@ namespace ZenleRex.TaxEngine2021
         {
             public RC383DataTable() : base("RC383", true, "Line11", "Line24") { }
             public DataColumn Line3Column => Columns["Line3"];
+            public DataColumn Line11Column => Columns["Line11"];
+            public DataColumn Line24Column => Columns["Line24"];
         }
         public class RC383Row : TaxRow
         {
@@ -5768,6 +5872,7 @@ namespace ZenleRex.TaxEngine2021
         public class T1206DataTable : TaxTable<T1206Row>
         {
             public T1206DataTable() : base("T1206", true, "box448Amount") { }
+            public string Line230 => "Line230";
             public DataColumn L6836Column => Columns["L6836"];
             public DataColumn Line30Column => Columns["Line30"];
             public DataColumn Line39Column => Columns["Line39"];
@@ -6034,6 +6139,31 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line24Column => Columns["Line24"];
             public DataColumn Line133Column => Columns["Line133"];
             public DataColumn Line16Column => Columns["Line16"];
+            public DataColumn Line105Column => Columns["Line105"];
+            public DataColumn Line124Column => Columns["Line124"];
+            public DataColumn Line135Column => Columns["Line135"];
+            public DataColumn Line200Column => Columns["Line200"];
+            public DataColumn box18AmountColumn => Columns["box18Amount"];
+            public DataColumn Line106Column => Columns["Line106"];
+            public DataColumn Line46Column => Columns["Line46"];
+            public DataColumn Line201Column => Columns["Line201"];
+            public DataColumn Line201_1Column => Columns["Line201_1"];
+            public DataColumn Line26Column => Columns["Line26"];
+            public DataColumn Line27Column => Columns["Line27"];
+            public DataColumn Line40Column => Columns["Line40"];
+            public DataColumn Line42Column => Columns["Line42"];
+            public DataColumn Line109Column => Columns["Line109"];
+            public DataColumn Line117Column => Columns["Line117"];
+            public DataColumn Line123Column => Columns["Line123"];
+            public DataColumn Line125Column => Columns["Line125"];
+            public DataColumn Line129Column => Columns["Line129"];
+            public DataColumn Line130Column => Columns["Line130"];
+            public DataColumn Line134Column => Columns["Line134"];
+            public DataColumn Line150Column => Columns["Line150"];
+            public DataColumn Line154Column => Columns["Line154"];
+            public DataColumn Line197Column => Columns["Line197"];
+            public DataColumn Line198Column => Columns["Line198"];
+            public DataColumn Line199Column => Columns["Line199"];
         }
         public class UserT4ARow : TaxRow
         {
@@ -6067,6 +6197,30 @@ namespace ZenleRex.TaxEngine2021
             public double Line133 { get => D(); set => Set(value); }
             public double Line16 { get => D(); set => Set(value); }
             public bool IsLine16Null() => IsNull("Line16");
+            public double Line106 { get => D(); set => Set(value); }
+            public double Line46 { get => D(); set => Set(value); }
+            public bool IsLine46Null() => IsNull("Line46");
+            public double Line201 { get => D(); set => Set(value); }
+            public double Line201_1 { get => D(); set => Set(value); }
+            public double Line26 { get => D(); set => Set(value); }
+            public bool IsLine26Null() => IsNull("Line26");
+            public double Line27 { get => D(); set => Set(value); }
+            public bool IsLine27Null() => IsNull("Line27");
+            public double Line40 { get => D(); set => Set(value); }
+            public bool IsLine40Null() => IsNull("Line40");
+            public double Line42 { get => D(); set => Set(value); }
+            public double Line109 { get => D(); set => Set(value); }
+            public double Line117 { get => D(); set => Set(value); }
+            public double Line123 { get => D(); set => Set(value); }
+            public double Line125 { get => D(); set => Set(value); }
+            public double Line129 { get => D(); set => Set(value); }
+            public double Line130 { get => D(); set => Set(value); }
+            public double Line134 { get => D(); set => Set(value); }
+            public double Line150 { get => D(); set => Set(value); }
+            public double Line154 { get => D(); set => Set(value); }
+            public double Line197 { get => D(); set => Set(value); }
+            public double Line198 { get => D(); set => Set(value); }
+            public double Line199 { get => D(); set => Set(value); }
         }
         #endregion
         #region UserT1Line130
@@ -6077,6 +6231,9 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line05Column => Columns["Line05"];
             public DataColumn Line01Column => Columns["Line01"];
             public DataColumn Line02Column => Columns["Line02"];
+            public DataColumn Line03Column => Columns["Line03"];
+            public DataColumn L6811Column => Columns["L6811"];
+            public DataColumn L6810Column => Columns["L6810"];
         }
         public class UserT1Line130Row : TaxRow
         {
@@ -6085,6 +6242,9 @@ namespace ZenleRex.TaxEngine2021
             public double Line01 { get => D(); set => Set(value); }
             public double Line02 { get => D(); set => Set(value); }
             public double Line04 { get => D(); set => Set(value); }
+            public double Line03 { get => D(); set => Set(value); }
+            public double L6811 { get => D(); set => Set(value); }
+            public double L6810 { get => D(); set => Set(value); }
         }
         #endregion
         #region T1Line13010
@@ -6108,6 +6268,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line28Column => Columns["Line28"];
             public DataColumn Line20Column => Columns["Line20"];
             public DataColumn Line16Column => Columns["Line16"];
+            public DataColumn Line18Column => Columns["Line18"];
         }
         public class UserT4RIFRow : TaxRow
         {
@@ -6120,6 +6281,8 @@ namespace ZenleRex.TaxEngine2021
             public double Line20 { get => D(); set => Set(value); }
             public double Line16 { get => D(); set => Set(value); }
             public bool IsLine16Null() => IsNull("Line16");
+            public double Line18 { get => D(); set => Set(value); }
+            public bool IsLine18Null() => IsNull("Line18");
         }
         #endregion
         #region UserT4RSP
@@ -6145,6 +6308,11 @@ namespace ZenleRex.TaxEngine2021
             public T4ARCADataTable() : base("T4ARCA", false, "3836", "Block334", "Line180", "Line220", "Line26") { }
             public DataColumn Line17Column => Columns["Line17"];
             public DataColumn Line22Column => Columns["Line22"];
+            public DataColumn Line26Column => Columns["Line26"];
+            public DataColumn Line14Column => Columns["Line14"];
+            public DataColumn Line16Column => Columns["Line16"];
+            public DataColumn Line18Column => Columns["Line18"];
+            public DataColumn Line20Column => Columns["Line20"];
         }
         public class T4ARCARow : TaxRow
         {
@@ -6152,6 +6320,13 @@ namespace ZenleRex.TaxEngine2021
             public double Line17 { get => D(); set => Set(value); }
             public bool IsLine17Null() => IsNull("Line17");
             public double Line22 { get => D(); set => Set(value); }
+            public double Line14 { get => D(); set => Set(value); }
+            public bool IsLine14Null() => IsNull("Line14");
+            public double Line16 { get => D(); set => Set(value); }
+            public bool IsLine16Null() => IsNull("Line16");
+            public double Line18 { get => D(); set => Set(value); }
+            public bool IsLine18Null() => IsNull("Line18");
+            public double Line20 { get => D(); set => Set(value); }
         }
         #endregion
         #region UserT1Line104
@@ -6163,6 +6338,9 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line03Column => Columns["Line03"];
             public DataColumn Line06Column => Columns["Line06"];
             public DataColumn ForeignColumn => Columns["Foreign"];
+            public DataColumn Line02Column => Columns["Line02"];
+            public DataColumn GrantExpColumn => Columns["GrantExp"];
+            public DataColumn WLPPExpColumn => Columns["WLPPExp"];
         }
         public class UserT1Line104Row : TaxRow
         {
@@ -6172,6 +6350,9 @@ namespace ZenleRex.TaxEngine2021
             public double Line04 { get => D(); set => Set(value); }
             public double Line06 { get => D(); set => Set(value); }
             public double Foreign { get => D(); set => Set(value); }
+            public double Line02 { get => D(); set => Set(value); }
+            public double GrantExp { get => D(); set => Set(value); }
+            public double WLPPExp { get => D(); set => Set(value); }
         }
         #endregion
         #region T5008
@@ -6238,6 +6419,9 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line14Column => Columns["Line14"];
             public DataColumn Line15Column => Columns["Line15"];
             public DataColumn Line17Column => Columns["Line17"];
+            public DataColumn Line28_8Column => Columns["Line28_8"];
+            public DataColumn MealLine5Column => Columns["MealLine5"];
+            public DataColumn Line5TravelsColumn => Columns["Line5Travels"];
         }
         public class UserSchedule7Row : TaxRow
         {
@@ -6275,6 +6459,9 @@ namespace ZenleRex.TaxEngine2021
             public bool IsLine15Null() => IsNull("Line15");
             public double Line17 { get => D(); set => Set(value); }
             public bool IsLine17Null() => IsNull("Line17");
+            public double Line28_8 { get => D(); set => Set(value); }
+            public double MealLine5 { get => D(); set => Set(value); }
+            public double Line5Travels { get => D(); set => Set(value); }
         }
         #endregion
         #region GSTC2
@@ -6485,7 +6672,7 @@ namespace ZenleRex.TaxEngine2021
         public class T5004Row : TaxRow
         {
             public T5004Row(DataRowBuilder rb) : base(rb) { }
-            public double Year { get => D(); set => Set(value); }
+            public string Year { get => S(); set => Set(value); }
             public double Amt5 { get => D(); set => Set(value); }
             public double L6765 { get => D(); set => Set(value); }
             public double Amt1 { get => D(); set => Set(value); }
@@ -6509,6 +6696,8 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line16Column => Columns["Line16"];
             public DataColumn Line17Column => Columns["Line17"];
             public DataColumn Line18Column => Columns["Line18"];
+            public DataColumn box18AmountColumn => Columns["box18Amount"];
+            public DataColumn Line22Column => Columns["Line22"];
         }
         public class UserT4APRow : TaxRow
         {
@@ -6528,6 +6717,7 @@ namespace ZenleRex.TaxEngine2021
             public bool IsLine18Null() => IsNull("Line18");
             public double Line19 { get => D(); set => Set(value); }
             public bool IsLine19Null() => IsNull("Line19");
+            public double Line22 { get => D(); set => Set(value); }
         }
         #endregion
         #region T2038
@@ -6713,12 +6903,22 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region UserT3
         public UserT3DataTable UserT3 => (UserT3DataTable)Tables["UserT3"];
-        public class UserT3DataTable : TaxTable<UserT3Row> { public UserT3DataTable() : base("UserT3", false, "3539", "box13", "box29") { } }
+        public class UserT3DataTable : TaxTable<UserT3Row>
+        {
+            public UserT3DataTable() : base("UserT3", false, "3539", "box13", "box29") { }
+            public DataColumn Line22Column => Columns["Line22"];
+            public DataColumn Line26Column => Columns["Line26"];
+            public DataColumn Line31Column => Columns["Line31"];
+        }
         public class UserT3Row : TaxRow
         {
             public UserT3Row(DataRowBuilder rb) : base(rb) { }
             public double Perc { get => D(); set => Set(value); }
             public bool IsPercNull() => IsNull("Perc");
+            public double Line22 { get => D(); set => Set(value); }
+            public double Line26 { get => D(); set => Set(value); }
+            public bool IsLine26Null() => IsNull("Line26");
+            public double Line31 { get => D(); set => Set(value); }
         }
         #endregion
         #region MBDep
@@ -6869,10 +7069,16 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region UserT5007
         public UserT5007DataTable UserT5007 => (UserT5007DataTable)Tables["UserT5007"];
-        public class UserT5007DataTable : TaxTable<UserT5007Row> { public UserT5007DataTable() : base("UserT5007", false, "3576", "4076", "box28") { } }
+        public class UserT5007DataTable : TaxTable<UserT5007Row>
+        {
+            public UserT5007DataTable() : base("UserT5007", false, "3576", "4076", "box28") { }
+            public DataColumn Line10Column => Columns["Line10"];
+        }
         public class UserT5007Row : TaxRow
         {
             public UserT5007Row(DataRowBuilder rb) : base(rb) { }
+            public double Line10 { get => D(); set => Set(value); }
+            public bool IsLine10Null() => IsNull("Line10");
         }
         #endregion
         #region Alimony
@@ -6889,6 +7095,13 @@ namespace ZenleRex.TaxEngine2021
         {
             public T5DataTable() : base("T5", false, "14332", "3576", "4094", "Block001", "EmployerName", "Line10", "Line11", "Line12", "Line121", "Line13", "Line180", "Line220", "Line24", "Line25", "Line26", "NumT5") { }
             public DataColumn Line27Column => Columns["Line27"];
+            public DataColumn Line10Column => Columns["Line10"];
+            public DataColumn Line11Column => Columns["Line11"];
+            public DataColumn Line12Column => Columns["Line12"];
+            public DataColumn Line13Column => Columns["Line13"];
+            public DataColumn Line24Column => Columns["Line24"];
+            public DataColumn Line25Column => Columns["Line25"];
+            public DataColumn Line26Column => Columns["Line26"];
         }
         public class T5Row : TaxRow
         {
@@ -6902,34 +7115,108 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region UserT4E
         public UserT4EDataTable UserT4E => (UserT4EDataTable)Tables["UserT4E"];
-        public class UserT4EDataTable : TaxTable<UserT4ERow> { public UserT4EDataTable() : base("UserT4E", false, "14", "3769", "3862", "3875", "5474", "box18Amount", "box20Amount", "box26Amount") { } }
+        public class UserT4EDataTable : TaxTable<UserT4ERow>
+        {
+            public UserT4EDataTable() : base("UserT4E", false, "14", "3769", "3862", "3875", "5474", "box18Amount", "box20Amount", "box26Amount") { }
+            public DataColumn box18AmountColumn => Columns["box18Amount"];
+            public DataColumn Line14Column => Columns["Line14"];
+            public DataColumn Line36Column => Columns["Line36"];
+            public DataColumn Line36_6Column => Columns["Line36_6"];
+            public DataColumn Line30Column => Columns["Line30"];
+            public DataColumn Line22Column => Columns["Line22"];
+            public DataColumn Line24Column => Columns["Line24"];
+            public DataColumn Line23Column => Columns["Line23"];
+        }
         public class UserT4ERow : TaxRow
         {
             public UserT4ERow(DataRowBuilder rb) : base(rb) { }
+            public double Line14 { get => D(); set => Set(value); }
+            public bool IsLine14Null() => IsNull("Line14");
+            public double Line36 { get => D(); set => Set(value); }
+            public bool IsLine36Null() => IsNull("Line36");
+            public double Line36_6 { get => D(); set => Set(value); }
+            public double Line30 { get => D(); set => Set(value); }
+            public double Line22 { get => D(); set => Set(value); }
+            public double Line24 { get => D(); set => Set(value); }
+            public bool IsLine24Null() => IsNull("Line24");
+            public double Line23 { get => D(); set => Set(value); }
+            public bool IsLine23Null() => IsNull("Line23");
         }
         #endregion
         #region UserT4PS
         public UserT4PSDataTable UserT4PS => (UserT4PSDataTable)Tables["UserT4PS"];
-        public class UserT4PSDataTable : TaxTable<UserT4PSRow> { public UserT4PSDataTable() : base("UserT4PS", false, "T1_01_Ptrt") { } }
+        public class UserT4PSDataTable : TaxTable<UserT4PSRow>
+        {
+            public UserT4PSDataTable() : base("UserT4PS", false, "T1_01_Ptrt") { }
+            public DataColumn Line36Column => Columns["Line36"];
+            public DataColumn Line25Column => Columns["Line25"];
+            public DataColumn Line31Column => Columns["Line31"];
+        }
         public class UserT4PSRow : TaxRow
         {
             public UserT4PSRow(DataRowBuilder rb) : base(rb) { }
+            public double Line36 { get => D(); set => Set(value); }
+            public bool IsLine36Null() => IsNull("Line36");
+            public double Line25 { get => D(); set => Set(value); }
+            public double Line31 { get => D(); set => Set(value); }
         }
         #endregion
         #region UserT4AOAS
         public UserT4AOASDataTable UserT4AOAS => (UserT4AOASDataTable)Tables["UserT4AOAS"];
-        public class UserT4AOASDataTable : TaxTable<UserT4AOASRow> { public UserT4AOASDataTable() : base("UserT4AOAS", false, "3621", "3875", "T4AD", "box18Amount") { } }
+        public class UserT4AOASDataTable : TaxTable<UserT4AOASRow>
+        {
+            public UserT4AOASDataTable() : base("UserT4AOAS", false, "3621", "3875", "T4AD", "box18Amount") { }
+            public DataColumn box18AmountColumn => Columns["box18Amount"];
+            public DataColumn Line18Column => Columns["Line18"];
+            public DataColumn Line56_2Column => Columns["Line56_2"];
+            public DataColumn Line20Column => Columns["Line20"];
+            public DataColumn Line22Column => Columns["Line22"];
+            public DataColumn Line23Column => Columns["Line23"];
+        }
         public class UserT4AOASRow : TaxRow
         {
             public UserT4AOASRow(DataRowBuilder rb) : base(rb) { }
+            public double Line18 { get => D(); set => Set(value); }
+            public bool IsLine18Null() => IsNull("Line18");
+            public double Line56_2 { get => D(); set => Set(value); }
+            public double Line20 { get => D(); set => Set(value); }
+            public double Line22 { get => D(); set => Set(value); }
+            public double Line23 { get => D(); set => Set(value); }
+            public bool IsLine23Null() => IsNull("Line23");
         }
         #endregion
         #region UserT1Line115
         public UserT1Line115DataTable UserT1Line115 => (UserT1Line115DataTable)Tables["UserT1Line115"];
-        public class UserT1Line115DataTable : TaxTable<UserT1Line115Row> { public UserT1Line115DataTable() : base("UserT1Line115", false, "14109", "5318", "Line115Item", "Line115WETCO", "NetEmployerQPIP", "WageLossReplacementPlan", "box125Amount", "box33Amount") { } }
+        public class UserT1Line115DataTable : TaxTable<UserT1Line115Row>
+        {
+            public UserT1Line115DataTable() : base("UserT1Line115", false, "14109", "5318", "Line115Item", "Line115WETCO", "NetEmployerQPIP", "WageLossReplacementPlan", "box125Amount", "box33Amount") { }
+            public DataColumn Line05Column => Columns["Line05"];
+            public DataColumn Line05_1Column => Columns["Line05_1"];
+            public DataColumn Line06Column => Columns["Line06"];
+            public DataColumn Line07Column => Columns["Line07"];
+            public DataColumn Line01Column => Columns["Line01"];
+        }
         public class UserT1Line115Row : TaxRow
         {
             public UserT1Line115Row(DataRowBuilder rb) : base(rb) { }
+            public double Line05 { get => D(); set => Set(value); }
+            public double Line05_1 { get => D(); set => Set(value); }
+            public double Line06 { get => D(); set => Set(value); }
+            public double Line07 { get => D(); set => Set(value); }
+            public double Line01 { get => D(); set => Set(value); }
+        }
+        #endregion
+        #region Netfile
+        public NetfileDataTable Netfile => (NetfileDataTable)Tables["Netfile"];
+        public class NetfileDataTable : TaxTable<NetfileRow>
+        {
+            public NetfileDataTable() : base("Netfile", false) { }
+            public string L5741 => "L5741";
+            public string L5740 => "L5740";
+        }
+        public class NetfileRow : TaxRow
+        {
+            public NetfileRow(DataRowBuilder rb) : base(rb) { }
         }
         #endregion
         #region FileHistory
@@ -7015,12 +7302,61 @@ namespace ZenleRex.TaxEngine2021
             public T2202Row(DataRowBuilder rb) : base(rb) { }
         }
         #endregion
+        #region T4AP
+        public T4APDataTable T4AP => (T4APDataTable)Tables["T4AP"];
+        public class T4APDataTable : TaxTable<T4APRow>
+        {
+            public T4APDataTable() : base("T4AP", false) { }
+            public string Box16SuperCost => "Box16SuperCost";
+            public string Box17S1Cost => "Box17S1Cost";
+            public string Box14DisOAF => "Box14DisOAF";
+            public string Box15SurOAF => "Box15SurOAF";
+        }
+        public class T4APRow : TaxRow
+        {
+            public T4APRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region T3
+        public T3DataTable T3 => (T3DataTable)Tables["T3"];
+        public class T3DataTable : TaxTable<T3Row>
+        {
+            public T3DataTable() : base("T3", false, "Block001", "Block14", "Block16", "Block18", "Block180", "Block24", "Block25", "Block30", "Block31", "Block315", "Block42", "EmployerName", "Line3695", "Line37", "Line66") { }
+            public string OtherIncome => "OtherIncome";
+            public string ForTaxPaid => "ForTaxPaid";
+            public string T3TaxPaidCР => "T3TaxPaidCР";
+            public DataColumn Line66Column => Columns["Line66"];
+        }
+        public class T3Row : TaxRow
+        {
+            public T3Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
         #region T657P1
         public T657P1DataTable T657P1 => (T657P1DataTable)Tables["T657P1"];
-        public class T657P1DataTable : TaxTable<T657P1Row> { public T657P1DataTable() : base("T657P1", false) { } }
+        public class T657P1DataTable : TaxTable<T657P1Row>
+        {
+            public T657P1DataTable() : base("T657P1", false) { }
+            public string Line343 => "Line343";
+        }
         public class T657P1Row : TaxRow
         {
             public T657P1Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region UserT5006
+        public UserT5006DataTable UserT5006 => (UserT5006DataTable)Tables["UserT5006"];
+        public class UserT5006DataTable : TaxTable<UserT5006Row>
+        {
+            public UserT5006DataTable() : base("UserT5006", false) { }
+            public DataColumn Line11Column => Columns["Line11"];
+            public DataColumn Line11_1Column => Columns["Line11_1"];
+        }
+        public class UserT5006Row : TaxRow
+        {
+            public UserT5006Row(DataRowBuilder rb) : base(rb) { }
+            public double Line11 { get => D(); set => Set(value); }
+            public double Line11_1 { get => D(); set => Set(value); }
         }
         #endregion
         #region MedItems
@@ -7111,12 +7447,542 @@ namespace ZenleRex.TaxEngine2021
             public RRSP2ItemsRow(DataRowBuilder rb) : base(rb) { }
         }
         #endregion
+        #region UserT5
+        public UserT5DataTable UserT5 => (UserT5DataTable)Tables["UserT5"];
+        public class UserT5DataTable : TaxTable<UserT5Row> { public UserT5DataTable() : base("UserT5", false) { } }
+        public class UserT5Row : TaxRow
+        {
+            public UserT5Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
         #region UserApa
         public UserApaDataTable UserApa => (UserApaDataTable)Tables["UserApa"];
         public class UserApaDataTable : TaxTable<UserApaRow> { public UserApaDataTable() : base("UserApa", false, "15615_2203") { } }
         public class UserApaRow : TaxRow
         {
             public UserApaRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Sch14
+        public Sch14DataTable Sch14 => (Sch14DataTable)Tables["Sch14"];
+        public class Sch14DataTable : TaxTable<Sch14Row>
+        {
+            public Sch14DataTable() : base("Sch14", false) { }
+            public string Colnum13 => "Colnum13";
+            public string Colnum21 => "Colnum21";
+        }
+        public class Sch14Row : TaxRow
+        {
+            public Sch14Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region 29
+        public class _29DataTable : TaxTable<_29Row> { public _29DataTable() : base("29", false, "3539") { } }
+        public class _29Row : TaxRow
+        {
+            public _29Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region 40
+        public class _40DataTable : TaxTable<_40Row> { public _40DataTable() : base("40", false, "3528", "440690", "445396") { } }
+        public class _40Row : TaxRow
+        {
+            public _40Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region A
+        public ADataTable A => (ADataTable)Tables["A"];
+        public class ADataTable : TaxTable<ARow> { public ADataTable() : base("A", false, "B4", "B5") { } }
+        public class ARow : TaxRow
+        {
+            public ARow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region F
+        public FDataTable F => (FDataTable)Tables["F"];
+        public class FDataTable : TaxTable<FRow> { public FDataTable() : base("F", false, "449") { } }
+        public class FRow : TaxRow
+        {
+            public FRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L67061
+        public L67061DataTable L67061 => (L67061DataTable)Tables["L67061"];
+        public class L67061DataTable : TaxTable<L67061Row> { public L67061DataTable() : base("L67061", false, "L67065") { } }
+        public class L67061Row : TaxRow
+        {
+            public L67061Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Line201
+        public Line201DataTable Line201 => (Line201DataTable)Tables["Line201"];
+        public class Line201DataTable : TaxTable<Line201Row> { public Line201DataTable() : base("Line201", false, "LineX11") { } }
+        public class Line201Row : TaxRow
+        {
+            public Line201Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Q
+        public QDataTable Q => (QDataTable)Tables["Q"];
+        public class QDataTable : TaxTable<QRow> { public QDataTable() : base("Q", false, "449") { } }
+        public class QRow : TaxRow
+        {
+            public QRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region T4A
+        public T4ADataTable T4A => (T4ADataTable)Tables["T4A"];
+        public class T4ADataTable : TaxTable<T4ARow> { public T4ADataTable() : base("T4A", false, "B11/B21", "RL16XYZ:B2", "RL16XYZ:Box14", "RL16XYZ:H") { } }
+        public class T4ARow : TaxRow
+        {
+            public T4ARow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region T5007
+        public T5007DataTable T5007 => (T5007DataTable)Tables["T5007"];
+        public class T5007DataTable : TaxTable<T5007Row> { public T5007DataTable() : base("T5007", false, "Block173", "EmployerName") { } }
+        public class T5007Row : TaxRow
+        {
+            public T5007Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region B11
+        public B11DataTable B11 => (B11DataTable)Tables["B11"];
+        public class B11DataTable : TaxTable<B11Row> { public B11DataTable() : base("B11", false) { } }
+        public class B11Row : TaxRow
+        {
+            public B11Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region B12
+        public B12DataTable B12 => (B12DataTable)Tables["B12"];
+        public class B12DataTable : TaxTable<B12Row> { public B12DataTable() : base("B12", false) { } }
+        public class B12Row : TaxRow
+        {
+            public B12Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region B14
+        public B14DataTable B14 => (B14DataTable)Tables["B14"];
+        public class B14DataTable : TaxTable<B14Row> { public B14DataTable() : base("B14", false) { } }
+        public class B14Row : TaxRow
+        {
+            public B14Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region B15
+        public B15DataTable B15 => (B15DataTable)Tables["B15"];
+        public class B15DataTable : TaxTable<B15Row> { public B15DataTable() : base("B15", false) { } }
+        public class B15Row : TaxRow
+        {
+            public B15Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Day1
+        public Day1DataTable Day1 => (Day1DataTable)Tables["Day1"];
+        public class Day1DataTable : TaxTable<Day1Row> { public Day1DataTable() : base("Day1", false) { } }
+        public class Day1Row : TaxRow
+        {
+            public Day1Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Day2
+        public Day2DataTable Day2 => (Day2DataTable)Tables["Day2"];
+        public class Day2DataTable : TaxTable<Day2Row> { public Day2DataTable() : base("Day2", false) { } }
+        public class Day2Row : TaxRow
+        {
+            public Day2Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Day3
+        public Day3DataTable Day3 => (Day3DataTable)Tables["Day3"];
+        public class Day3DataTable : TaxTable<Day3Row> { public Day3DataTable() : base("Day3", false) { } }
+        public class Day3Row : TaxRow
+        {
+            public Day3Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region FrmDay
+        public FrmDayDataTable FrmDay => (FrmDayDataTable)Tables["FrmDay"];
+        public class FrmDayDataTable : TaxTable<FrmDayRow> { public FrmDayDataTable() : base("FrmDay", false) { } }
+        public class FrmDayRow : TaxRow
+        {
+            public FrmDayRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region FrmMon
+        public FrmMonDataTable FrmMon => (FrmMonDataTable)Tables["FrmMon"];
+        public class FrmMonDataTable : TaxTable<FrmMonRow> { public FrmMonDataTable() : base("FrmMon", false) { } }
+        public class FrmMonRow : TaxRow
+        {
+            public FrmMonRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region IndCode
+        public IndCodeDataTable IndCode => (IndCodeDataTable)Tables["IndCode"];
+        public class IndCodeDataTable : TaxTable<IndCodeRow> { public IndCodeDataTable() : base("IndCode", false) { } }
+        public class IndCodeRow : TaxRow
+        {
+            public IndCodeRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L1
+        public L1DataTable L1 => (L1DataTable)Tables["L1"];
+        public class L1DataTable : TaxTable<L1Row> { public L1DataTable() : base("L1", false) { } }
+        public class L1Row : TaxRow
+        {
+            public L1Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L11
+        public L11DataTable L11 => (L11DataTable)Tables["L11"];
+        public class L11DataTable : TaxTable<L11Row> { public L11DataTable() : base("L11", false) { } }
+        public class L11Row : TaxRow
+        {
+            public L11Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L12
+        public L12DataTable L12 => (L12DataTable)Tables["L12"];
+        public class L12DataTable : TaxTable<L12Row> { public L12DataTable() : base("L12", false) { } }
+        public class L12Row : TaxRow
+        {
+            public L12Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L21
+        public L21DataTable L21 => (L21DataTable)Tables["L21"];
+        public class L21DataTable : TaxTable<L21Row> { public L21DataTable() : base("L21", false) { } }
+        public class L21Row : TaxRow
+        {
+            public L21Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L210
+        public L210DataTable L210 => (L210DataTable)Tables["L210"];
+        public class L210DataTable : TaxTable<L210Row> { public L210DataTable() : base("L210", false) { } }
+        public class L210Row : TaxRow
+        {
+            public L210Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L211
+        public L211DataTable L211 => (L211DataTable)Tables["L211"];
+        public class L211DataTable : TaxTable<L211Row> { public L211DataTable() : base("L211", false) { } }
+        public class L211Row : TaxRow
+        {
+            public L211Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L213
+        public L213DataTable L213 => (L213DataTable)Tables["L213"];
+        public class L213DataTable : TaxTable<L213Row> { public L213DataTable() : base("L213", false) { } }
+        public class L213Row : TaxRow
+        {
+            public L213Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L215
+        public L215DataTable L215 => (L215DataTable)Tables["L215"];
+        public class L215DataTable : TaxTable<L215Row> { public L215DataTable() : base("L215", false) { } }
+        public class L215Row : TaxRow
+        {
+            public L215Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L216
+        public L216DataTable L216 => (L216DataTable)Tables["L216"];
+        public class L216DataTable : TaxTable<L216Row> { public L216DataTable() : base("L216", false) { } }
+        public class L216Row : TaxRow
+        {
+            public L216Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L217
+        public L217DataTable L217 => (L217DataTable)Tables["L217"];
+        public class L217DataTable : TaxTable<L217Row> { public L217DataTable() : base("L217", false) { } }
+        public class L217Row : TaxRow
+        {
+            public L217Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L222
+        public L222DataTable L222 => (L222DataTable)Tables["L222"];
+        public class L222DataTable : TaxTable<L222Row> { public L222DataTable() : base("L222", false) { } }
+        public class L222Row : TaxRow
+        {
+            public L222Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L5522_1
+        public L5522_1DataTable L5522_1 => (L5522_1DataTable)Tables["L5522_1"];
+        public class L5522_1DataTable : TaxTable<L5522_1Row> { public L5522_1DataTable() : base("L5522_1", false) { } }
+        public class L5522_1Row : TaxRow
+        {
+            public L5522_1Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L5840Over
+        public L5840OverDataTable L5840Over => (L5840OverDataTable)Tables["L5840Over"];
+        public class L5840OverDataTable : TaxTable<L5840OverRow> { public L5840OverDataTable() : base("L5840Over", false) { } }
+        public class L5840OverRow : TaxRow
+        {
+            public L5840OverRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L6070
+        public L6070DataTable L6070 => (L6070DataTable)Tables["L6070"];
+        public class L6070DataTable : TaxTable<L6070Row> { public L6070DataTable() : base("L6070", false) { } }
+        public class L6070Row : TaxRow
+        {
+            public L6070Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L6089
+        public L6089DataTable L6089 => (L6089DataTable)Tables["L6089"];
+        public class L6089DataTable : TaxTable<L6089Row> { public L6089DataTable() : base("L6089", false) { } }
+        public class L6089Row : TaxRow
+        {
+            public L6089Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L6145
+        public L6145DataTable L6145 => (L6145DataTable)Tables["L6145"];
+        public class L6145DataTable : TaxTable<L6145Row> { public L6145DataTable() : base("L6145", false) { } }
+        public class L6145Row : TaxRow
+        {
+            public L6145Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region L96_1
+        public L96_1DataTable L96_1 => (L96_1DataTable)Tables["L96_1"];
+        public class L96_1DataTable : TaxTable<L96_1Row> { public L96_1DataTable() : base("L96_1", false) { } }
+        public class L96_1Row : TaxRow
+        {
+            public L96_1Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Line01
+        public Line01DataTable Line01 => (Line01DataTable)Tables["Line01"];
+        public class Line01DataTable : TaxTable<Line01Row> { public Line01DataTable() : base("Line01", false) { } }
+        public class Line01Row : TaxRow
+        {
+            public Line01Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Line10
+        public Line10DataTable Line10 => (Line10DataTable)Tables["Line10"];
+        public class Line10DataTable : TaxTable<Line10Row> { public Line10DataTable() : base("Line10", false) { } }
+        public class Line10Row : TaxRow
+        {
+            public Line10Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Line100
+        public Line100DataTable Line100 => (Line100DataTable)Tables["Line100"];
+        public class Line100DataTable : TaxTable<Line100Row> { public Line100DataTable() : base("Line100", false) { } }
+        public class Line100Row : TaxRow
+        {
+            public Line100Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Line150
+        public Line150DataTable Line150 => (Line150DataTable)Tables["Line150"];
+        public class Line150DataTable : TaxTable<Line150Row> { public Line150DataTable() : base("Line150", false) { } }
+        public class Line150Row : TaxRow
+        {
+            public Line150Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Line24
+        public Line24DataTable Line24 => (Line24DataTable)Tables["Line24"];
+        public class Line24DataTable : TaxTable<Line24Row> { public Line24DataTable() : base("Line24", false) { } }
+        public class Line24Row : TaxRow
+        {
+            public Line24Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Line25
+        public Line25DataTable Line25 => (Line25DataTable)Tables["Line25"];
+        public class Line25DataTable : TaxTable<Line25Row> { public Line25DataTable() : base("Line25", false) { } }
+        public class Line25Row : TaxRow
+        {
+            public Line25Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Line27
+        public Line27DataTable Line27 => (Line27DataTable)Tables["Line27"];
+        public class Line27DataTable : TaxTable<Line27Row> { public Line27DataTable() : base("Line27", false) { } }
+        public class Line27Row : TaxRow
+        {
+            public Line27Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Line37
+        public Line37DataTable Line37 => (Line37DataTable)Tables["Line37"];
+        public class Line37DataTable : TaxTable<Line37Row> { public Line37DataTable() : base("Line37", false) { } }
+        public class Line37Row : TaxRow
+        {
+            public Line37Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Line38
+        public Line38DataTable Line38 => (Line38DataTable)Tables["Line38"];
+        public class Line38DataTable : TaxTable<Line38Row> { public Line38DataTable() : base("Line38", false) { } }
+        public class Line38Row : TaxRow
+        {
+            public Line38Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Line50
+        public Line50DataTable Line50 => (Line50DataTable)Tables["Line50"];
+        public class Line50DataTable : TaxTable<Line50Row> { public Line50DataTable() : base("Line50", false) { } }
+        public class Line50Row : TaxRow
+        {
+            public Line50Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Line70
+        public Line70DataTable Line70 => (Line70DataTable)Tables["Line70"];
+        public class Line70DataTable : TaxTable<Line70Row> { public Line70DataTable() : base("Line70", false) { } }
+        public class Line70Row : TaxRow
+        {
+            public Line70Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region NEQ
+        public NEQDataTable NEQ => (NEQDataTable)Tables["NEQ"];
+        public class NEQDataTable : TaxTable<NEQRow> { public NEQDataTable() : base("NEQ", false) { } }
+        public class NEQRow : TaxRow
+        {
+            public NEQRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region P
+        public PDataTable P => (PDataTable)Tables["P"];
+        public class PDataTable : TaxTable<PRow> { public PDataTable() : base("P", false) { } }
+        public class PRow : TaxRow
+        {
+            public PRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Part1
+        public Part1DataTable Part1 => (Part1DataTable)Tables["Part1"];
+        public class Part1DataTable : TaxTable<Part1Row> { public Part1DataTable() : base("Part1", false) { } }
+        public class Part1Row : TaxRow
+        {
+            public Part1Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Part2
+        public Part2DataTable Part2 => (Part2DataTable)Tables["Part2"];
+        public class Part2DataTable : TaxTable<Part2Row> { public Part2DataTable() : base("Part2", false) { } }
+        public class Part2Row : TaxRow
+        {
+            public Part2Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Prov
+        public ProvDataTable Prov => (ProvDataTable)Tables["Prov"];
+        public class ProvDataTable : TaxTable<ProvRow> { public ProvDataTable() : base("Prov", false) { } }
+        public class ProvRow : TaxRow
+        {
+            public ProvRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region T
+        public TDataTable T => (TDataTable)Tables["T"];
+        public class TDataTable : TaxTable<TRow> { public TDataTable() : base("T", false) { } }
+        public class TRow : TaxRow
+        {
+            public TRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region Text
+        public TextDataTable Text => (TextDataTable)Tables["Text"];
+        public class TextDataTable : TaxTable<TextRow> { public TextDataTable() : base("Text", false) { } }
+        public class TextRow : TaxRow
+        {
+            public TextRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region ToDay
+        public ToDayDataTable ToDay => (ToDayDataTable)Tables["ToDay"];
+        public class ToDayDataTable : TaxTable<ToDayRow> { public ToDayDataTable() : base("ToDay", false) { } }
+        public class ToDayRow : TaxRow
+        {
+            public ToDayRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region ToMon
+        public ToMonDataTable ToMon => (ToMonDataTable)Tables["ToMon"];
+        public class ToMonDataTable : TaxTable<ToMonRow> { public ToMonDataTable() : base("ToMon", false) { } }
+        public class ToMonRow : TaxRow
+        {
+            public ToMonRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region amount
+        public amountDataTable amount => (amountDataTable)Tables["amount"];
+        public class amountDataTable : TaxTable<amountRow> { public amountDataTable() : base("amount", false) { } }
+        public class amountRow : TaxRow
+        {
+            public amountRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region ck3
+        public ck3DataTable ck3 => (ck3DataTable)Tables["ck3"];
+        public class ck3DataTable : TaxTable<ck3Row> { public ck3DataTable() : base("ck3", false) { } }
+        public class ck3Row : TaxRow
+        {
+            public ck3Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region ck6
+        public ck6DataTable ck6 => (ck6DataTable)Tables["ck6"];
+        public class ck6DataTable : TaxTable<ck6Row> { public ck6DataTable() : base("ck6", false) { } }
+        public class ck6Row : TaxRow
+        {
+            public ck6Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region from
+        public fromDataTable from => (fromDataTable)Tables["from"];
+        public class fromDataTable : TaxTable<fromRow> { public fromDataTable() : base("from", false) { } }
+        public class fromRow : TaxRow
+        {
+            public fromRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region label4.Text
+        public class label4_TextDataTable : TaxTable<label4_TextRow> { public label4_TextDataTable() : base("label4.Text", false) { } }
+        public class label4_TextRow : TaxRow
+        {
+            public label4_TextRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region mstatus
+        public mstatusDataTable mstatus => (mstatusDataTable)Tables["mstatus"];
+        public class mstatusDataTable : TaxTable<mstatusRow> { public mstatusDataTable() : base("mstatus", false) { } }
+        public class mstatusRow : TaxRow
+        {
+            public mstatusRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region name
+        public nameDataTable name => (nameDataTable)Tables["name"];
+        public class nameDataTable : TaxTable<nameRow> { public nameDataTable() : base("name", false) { } }
+        public class nameRow : TaxRow
+        {
+            public nameRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region pst
+        public pstDataTable pst => (pstDataTable)Tables["pst"];
+        public class pstDataTable : TaxTable<pstRow> { public pstDataTable() : base("pst", false) { } }
+        public class pstRow : TaxRow
+        {
+            public pstRow(DataRowBuilder rb) : base(rb) { }
         }
         #endregion
         #region to
@@ -7129,21 +7995,19 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         /// <summary>Tables read only through the engine: name|column|column...</summary>
         internal static readonly string[] PlainTables = {
-            "Netfile", "T4AP", "T3|Block001|Block14|Block16|Block18|Block180|Block24|Block25|Block30|Block31|Block315|Block42|EmployerName|Line3695|Line37|Line66", "UserT5006",
-            "UserT5", "Sch14", "1130|1135|14005|17414|3795|3836|3875|5487", "1255|1286|5847",
-            "1272|7147", "1287|1292", "1330|4999", "13500|63090|94266",
-            "14944|14959|14972|14989|15004|15062|15075", "15118|15105", "15615|54010", "15631|15640|17709|17716",
-            "16705|21281|21292|21303|5884", "17457|427845", "17621|16579", "17677|17688",
-            "17740|17723|17759", "17772|17791", "20838|20859", "20893|4035",
-            "21003|23319", "21079|21147|21164|21181", "21088|4148", "21335|21352|21367",
-            "21573|15205|21980|23014|23027|23042", "22924|1222|22933|22946|22961|22974|23664|23677|23690", "23081|23096", "23113|23128",
-            "23145|23160", "23171|23186", "23190|23290|88371|93108", "23203|23218",
-            "23229|23244", "23359|23374", "23400|23415", "23478|23491|23504|4842",
-            "23946|2053|3930", "23960|23930|23971|62800|83070|93125", "23966|15205|16501|16545|2053|23953|3919", "23997|23640",
-            "29|3539", "319|336|3885|3917|4211|5209|5231|7160", "32910|78810", "3395|3406|3434",
-            "3500|16307|16320|3515|3539|4853|6048", "3557|3576", "3600|3515|3621", "36000|23730|93125",
-            "3656|3621|7341", "372|1533|1546|1559|381", "3752|3515|3769|3795|3823|3836|3875|3888|3901", "3808|2053|3769|3823|3836|3849|3862",
-            "3912|24397|3919|3930|3941", "3952|3576|3959|4912|5884|5922", "40|3528|440690|445396", "4026|4035|4046",
+            "1130|1135|14005|17414|3795|3836|3875|5487", "1255|1286|5847", "1272|7147", "1287|1292",
+            "1330|4999", "13500|63090|94266", "14944|14959|14972|14989|15004|15062|15075", "15118|15105",
+            "15615|54010", "15631|15640|17709|17716", "16705|21281|21292|21303|5884", "17457|427845",
+            "17621|16579", "17677|17688", "17740|17723|17759", "17772|17791",
+            "20838|20859", "20893|4035", "21003|23319", "21079|21147|21164|21181",
+            "21088|4148", "21335|21352|21367", "21573|15205|21980|23014|23027|23042", "22924|1222|22933|22946|22961|22974|23664|23677|23690",
+            "23081|23096", "23113|23128", "23145|23160", "23171|23186",
+            "23190|23290|88371|93108", "23203|23218", "23229|23244", "23359|23374",
+            "23400|23415", "23478|23491|23504|4842", "23946|2053|3930", "23960|23930|23971|62800|83070|93125",
+            "23966|15205|16501|16545|2053|23953|3919", "23997|23640", "319|336|3885|3917|4211|5209|5231|7160", "32910|78810",
+            "3395|3406|3434", "3500|16307|16320|3515|3539|4853|6048", "3557|3576", "3600|3515|3621",
+            "36000|23730|93125", "3656|3621|7341", "372|1533|1546|1559|381", "3752|3515|3769|3795|3823|3836|3875|3888|3901",
+            "3808|2053|3769|3823|3836|3849|3862", "3912|24397|3919|3930|3941", "3952|3576|3959|4912|5884|5922", "4026|4035|4046",
             "4209|14390|2053|3862|5444|5474|5487", "4283|5227|5825|5836", "4290|5133|5146|5155|5164|5173|5768|5777|8800", "4304|5687|5696|5719|5730",
             "4809|4820", "4831|3576|4842", "4866|4877|4888|4899|4912", "4925|4942|4955|8932|8960|8977|9016|9027|9038|9055|9072",
             "4970|3576|4912|4979|4990", "5016|5027|5040|5049|5060|5071|5082|5093|5122", "5245|5252|5265|5278", "5291|5318",
@@ -7154,107 +8018,92 @@ namespace ZenleRex.TaxEngine2021
             "817|438488|438507|5191|7303|8913", "8235|401|8563|8578|8949|8994|9005", "84852|83070|91697", "87925|93107|93129",
             "87926|87927|93125|93126", "8864|3515|3795", "88721|88811", "8900|3888",
             "90163|91629", "90701|92642", "9089|23255|25220|9098", "93109|93110|93519",
-            "94259|22030|2204|22410|63104", "94260|93122|93124", "94264|42220|62280", "A|B4|B5",
-            "A5895|F2S4_2|F5319|FS2_9", "CashBalance|ExcsAmtPy|ProceedSold", "Chapter 4|m26|m27|n94", "Chapter 5|m34",
-            "D479SP|L5583|L6145", "F|449", "F126|S1-F1|S8", "F236|L5006",
-            "F5010|F4", "F5036_3|AR2|AT2", "F5036_9|S1_9_8", "F5208_2|F4",
-            "F5228|F2S4_2|F2S4_2_A", "FN101STR|I236", "FN223STR|L601|L603_A|L607", "Kitchener|Total1|Total2",
-            "L248|L372T2_EarlyW|L372T2_LastW|L372_CPT30_A_DATE", "L5948|1.0", "L67061|L67065", "Line201|LineX11",
-            "OA|T", "Q|449", "RC433|L6101", "RL1Q20|AL2026",
-            "S4|F124", "S7-71-.(C)-427|S7C-1.02-0427", "S7-72-.(C)-441|S7C-1.03-0441", "SPP023|pst",
-            "T1|NetInc1|NetInc2|TaxblInc1|TaxblInc2", "T1Cal|Acct|Bnk|NetInc|Refund|TaxblInc|Trans", "T1Ent|Bit", "T1Land|FNSettle|FirstNation|IndianAct",
-            "T1MiscTotal|Bit", "T1S2|L107|L111", "T4A|B11/B21|RL16XYZ:B2|RL16XYZ:Box14|RL16XYZ:H", "T4AP:APA|RL16XYZ:B12|RL16XYZ:B2|RL16XYZ:Box14",
-            "T4P|BOX203SPP|BOX203STP", "T4RIF:RIF|D11(94)|RL16XYZ:B2|RL16XYZ:Box14", "T4RSP:RRSP|D11(24)|D11(94)|RL16XYZ:B2|RL16XYZ:BOX50|RL16XYZ:BOX52|RL16XYZ:BOX55|RL16XYZ:Box14|T", "T5007|Block173|EmployerName",
-            "TP_NK|Line39", "UserInfoCycle2|GSTCredit", "W;156,159,161;162,165;S|29590", "W;157;166,172;S|4973",
-            "XYZA:Deceased|B2|C|D|F|H|I|J|RL16XYZ:B12|RL16XYZ:B2|RL16XYZ:H|RSP:R|XYZA:Deceased", "ZenleRexHelp|3769|3786", "_5007|T4_10", "_652|L2",
-            "_8514_PEN|8514_PEN_L15|8514_PEN_L25|8514_PEN_L35|8514_PEN_L41|8514_PEN_L45", "1102", "1181", "1251",
-            "1305", "1310", "1323", "14433",
-            "14556", "14608", "14679", "14773",
-            "15047", "15088", "15360", "16277",
-            "17475", "17484", "17499", "17510",
-            "17659", "17664", "1966", "19684",
-            "20070", "20913", "20926", "20939",
-            "20952", "20965", "20974", "20983",
-            "20994", "21034", "21043", "21052",
-            "21061", "21070", "21097", "21113",
-            "21129", "22531", "24578", "25187",
-            "25198", "25209", "25235", "25250",
-            "25267", "26236", "26475", "28335",
-            "28896", "28911", "29613", "30249",
-            "3980", "3991", "4002", "4035",
-            "4061", "431091", "431109", "437534",
-            "437545", "438488", "438507", "440581",
-            "440616", "440690", "444314", "445211",
-            "445222", "445233", "445244", "445255",
-            "445270", "445281", "445288", "445295",
-            "445313", "445324", "445331", "445370",
-            "445379", "5093", "5768", "5777",
-            "6065", "6375", "6583", "84070",
-            "8548", "8876", "9113", "9128",
-            "9150", "9205", "AccNo", "Address",
-            "B11", "B12", "B13_1", "B14",
-            "B15", "CapCcaCh15", "CnSttlResd", "ColHs",
-            "D5634", "Day1", "Day2", "Day3",
-            "EHC", "EntElectCd", "ExemptCPPQPP", "FNSettle",
-            "FStmt20Type2", "FStmt20Type3", "FStmtType1", "FStmtType11",
-            "FStmtType12", "FStmtType14", "FStmtType15", "FStmtType16",
-            "FStmtType4", "Field015", "Field023", "Field025",
-            "Field030", "Field061", "Field062", "Field063",
-            "Field104", "FinalYear", "FirstNationCode", "FrmDay",
-            "FrmMon", "FrmYear", "Fstmt20Type1", "Fstmt20Type4",
+            "94259|22030|2204|22410|63104", "94260|93122|93124", "94264|42220|62280", "A5895|F2S4_2|F5319|FS2_9",
+            "CashBalance|ExcsAmtPy|ProceedSold", "Chapter 4|m26|m27|n94", "Chapter 5|m34", "D479SP|L5583|L6145",
+            "F126|S1-F1|S8", "F236|L5006", "F5010|F4", "F5036_3|AR2|AT2",
+            "F5036_9|S1_9_8", "F5208_2|F4", "F5228|F2S4_2|F2S4_2_A", "FN101STR|I236",
+            "FN223STR|L601|L603_A|L607", "Kitchener|Total1|Total2", "L248|L372T2_EarlyW|L372T2_LastW|L372_CPT30_A_DATE", "L5948|1.0",
+            "OA|T", "RC433|L6101", "RL1Q20|AL2026", "S4|F124",
+            "S7-71-.(C)-427|S7C-1.02-0427", "S7-72-.(C)-441|S7C-1.03-0441", "SPP023|pst", "T1|NetInc1|NetInc2|TaxblInc1|TaxblInc2",
+            "T1Cal|Acct|Bnk|NetInc|Refund|TaxblInc|Trans", "T1Ent|Bit", "T1Land|FNSettle|FirstNation|IndianAct", "T1MiscTotal|Bit",
+            "T1S2|L107|L111", "T4AP:APA|RL16XYZ:B12|RL16XYZ:B2|RL16XYZ:Box14", "T4P|BOX203SPP|BOX203STP", "T4RIF:RIF|D11(94)|RL16XYZ:B2|RL16XYZ:Box14",
+            "T4RSP:RRSP|D11(24)|D11(94)|RL16XYZ:B2|RL16XYZ:BOX50|RL16XYZ:BOX52|RL16XYZ:BOX55|RL16XYZ:Box14|T", "TP_NK|Line39", "UserInfoCycle2|GSTCredit", "W;156,159,161;162,165;S|29590",
+            "W;157;166,172;S|4973", "XYZA:Deceased|B2|C|D|F|H|I|J|RL16XYZ:B12|RL16XYZ:B2|RL16XYZ:H|RSP:R|XYZA:Deceased", "ZenleRexHelp|3769|3786", "_5007|T4_10",
+            "_652|L2", "_8514_PEN|8514_PEN_L15|8514_PEN_L25|8514_PEN_L35|8514_PEN_L41|8514_PEN_L45", "1102", "1181",
+            "1251", "1305", "1310", "1323",
+            "14433", "14556", "14608", "14679",
+            "14773", "15047", "15088", "15360",
+            "16277", "17475", "17484", "17499",
+            "17510", "17659", "17664", "1966",
+            "19684", "20070", "20913", "20926",
+            "20939", "20952", "20965", "20974",
+            "20983", "20994", "21034", "21043",
+            "21052", "21061", "21070", "21097",
+            "21113", "21129", "22531", "24578",
+            "25187", "25198", "25209", "25235",
+            "25250", "25267", "26236", "26475",
+            "28335", "28896", "28911", "29613",
+            "30249", "3980", "3991", "4002",
+            "4035", "4061", "431091", "431109",
+            "437534", "437545", "438488", "438507",
+            "440581", "440616", "440690", "444314",
+            "445211", "445222", "445233", "445244",
+            "445255", "445270", "445281", "445288",
+            "445295", "445313", "445324", "445331",
+            "445370", "445379", "5093", "5768",
+            "5777", "6065", "6375", "6583",
+            "84070", "8548", "8876", "9113",
+            "9128", "9150", "9205", "AccNo",
+            "Address", "B13_1", "CapCcaCh15", "CnSttlResd",
+            "ColHs", "D5634", "EHC", "EntElectCd",
+            "ExemptCPPQPP", "FNSettle", "FStmt20Type2", "FStmt20Type3",
+            "FStmtType1", "FStmtType11", "FStmtType12", "FStmtType14",
+            "FStmtType15", "FStmtType16", "FStmtType4", "Field015",
+            "Field023", "Field025", "Field030", "Field061",
+            "Field062", "Field063", "Field104", "FinalYear",
+            "FirstNationCode", "FrmYear", "Fstmt20Type1", "Fstmt20Type4",
             "FstmtType13", "FstmtType25", "FstmtType3", "HasEmmigrant",
-            "HmTel", "IndCode", "Is54_1", "Is58_tfa",
-            "IsL30PcOv", "IsL33Ov", "IsL3_7Ov", "IsL407_3Ov",
-            "IsL407_6Ov", "IsPress1", "IsPress1t", "IsPress2",
-            "K.Text", "L06_CheckBox", "L1", "L1000_3",
-            "L1030", "L105Q_1", "L105_2Q_2", "L1060",
-            "L1081", "L11", "L1158", "L12",
+            "HmTel", "Is54_1", "Is58_tfa", "IsL30PcOv",
+            "IsL33Ov", "IsL3_7Ov", "IsL407_3Ov", "IsL407_6Ov",
+            "IsPress1", "IsPress1t", "IsPress2", "K.Text",
+            "L06_CheckBox", "L1000_3", "L1030", "L105Q_1",
+            "L105_2Q_2", "L1060", "L1081", "L1158",
             "L12_1_CheckBox", "L146Z", "L19Type2", "L19Type3",
             "L19Type4", "L1GM", "L1GY", "L1GZ",
-            "L1VJ", "L1VK", "L21", "L210",
-            "L211", "L211e", "L213", "L215",
-            "L216", "L217", "L218", "L222",
+            "L1VJ", "L1VK", "L211e", "L218",
             "L225_1_CheckBox", "L24Type2", "L24Type3", "L26Type2",
             "L27Type2", "L3201", "L453_full_time", "L5201",
-            "L5522_1", "L5583", "L5814_2", "L5833_Check",
-            "L5840Over", "L6022", "L6046", "L6048",
-            "L6050", "L6070", "L6089", "L6110",
+            "L5583", "L5814_2", "L5833_Check", "L6022",
+            "L6046", "L6048", "L6050", "L6110",
             "L6118", "L6120", "L6127", "L6128",
-            "L6129", "L6137Over", "L6145", "L6507E",
-            "L90_C1", "L90_C2", "L90_C3", "L90_C4",
-            "L90_I1", "L90_I2", "L90_S1", "L90_T1",
-            "L90_U1", "L96_1", "LADDRESS", "LNUMBER",
-            "LPOSTAL", "Line01", "Line10", "Line100",
-            "Line13_Check", "Line150", "Line18_Check", "Line24",
-            "Line25", "Line27", "Line37", "Line38",
-            "Line50", "Line501", "Line502", "Line70",
-            "LockBoxS", "Lohouse_o", "Lrevenue", "Mail",
-            "MiddleName", "NEQ", "Net_amount", "NotAccTPCCA",
-            "NtHmTel", "P", "PCode", "Part1",
-            "Part2", "PrDays", "Press2", "Prov",
-            "PrpUsCctz", "Q1", "Q18", "Q59",
-            "QconnectFed1Read", "RAA", "RC3514_2014V1", "RL18",
-            "RegNo", "ResidOnCanada", "ShowSdn73002_920", "ShowSdn73002_921",
-            "ShowSdn73002_922", "ShowSdn73002_923", "ShowSdn73002_924", "SpouseInitial",
-            "SpouseLiving", "SpouseName", "SupplementaryT4Table", "T",
-            "T1044_2", "T2042_3", "T2042_4", "T5003Table",
-            "TShS15", "TStype1", "Text", "Text2",
-            "ToDay", "ToMon", "ToYear", "Type2",
-            "Type3", "Use_Limit", "UserT5013", "YearEndProv",
-            "__infoTable", "amount", "amount_9", "amount_str",
-            "can_repat", "ck3", "ck6", "footer",
-            "frmT1032Info1", "from", "header", "isL54_2",
-            "isL54_3", "isL54_5", "isL54_5t", "isL54_6",
-            "isL54_6t", "isL58_1", "isTS1", "label4.Text",
-            "line50_1", "mstatus", "name", "not_make_payroll",
-            "partNumber", "pst", "r135_prov", "r506a",
-            "rCode", "showL112_1", "showL112_2", "showL114_1",
-            "showL114_2", "showL120_1", "showL120_2", "showL1221_1",
-            "showL1222_2", "showL1231_1", "showL1231_2", "showL124_1",
-            "showL124_2", "showL1261_1", "showL1261_2", "showL12_1",
-            "showL445_1", "showL445_2", "showL453_1", "showL453_12",
-            "showL453_14", "showL453_2", "showL453_22", "showL453_24",
-            "that_other", "virt50n", "won_fines",
+            "L6129", "L6137Over", "L6507E", "L90_C1",
+            "L90_C2", "L90_C3", "L90_C4", "L90_I1",
+            "L90_I2", "L90_S1", "L90_T1", "L90_U1",
+            "LADDRESS", "LNUMBER", "LPOSTAL", "Line13_Check",
+            "Line18_Check", "Line501", "Line502", "LockBoxS",
+            "Lohouse_o", "Lrevenue", "Mail", "MiddleName",
+            "Net_amount", "NotAccTPCCA", "NtHmTel", "PCode",
+            "PrDays", "Press2", "PrpUsCctz", "Q1",
+            "Q18", "Q59", "QconnectFed1Read", "RAA",
+            "RC3514_2014V1", "RL18", "RegNo", "ResidOnCanada",
+            "ShowSdn73002_920", "ShowSdn73002_921", "ShowSdn73002_922", "ShowSdn73002_923",
+            "ShowSdn73002_924", "SpouseInitial", "SpouseLiving", "SpouseName",
+            "SupplementaryT4Table", "T1044_2", "T2042_3", "T2042_4",
+            "T5003Table", "TShS15", "TStype1", "Text2",
+            "ToYear", "Type2", "Type3", "Use_Limit",
+            "UserT5013", "YearEndProv", "__infoTable", "amount_9",
+            "amount_str", "can_repat", "footer", "frmT1032Info1",
+            "header", "isL54_2", "isL54_3", "isL54_5",
+            "isL54_5t", "isL54_6", "isL54_6t", "isL58_1",
+            "isTS1", "line50_1", "not_make_payroll", "partNumber",
+            "r135_prov", "r506a", "rCode", "showL112_1",
+            "showL112_2", "showL114_1", "showL114_2", "showL120_1",
+            "showL120_2", "showL1221_1", "showL1222_2", "showL1231_1",
+            "showL1231_2", "showL124_1", "showL124_2", "showL1261_1",
+            "showL1261_2", "showL12_1", "showL445_1", "showL445_2",
+            "showL453_1", "showL453_12", "showL453_14", "showL453_2",
+            "showL453_22", "showL453_24", "that_other", "virt50n",
+            "won_fines",
         };
     }
 }

@@ -42,6 +42,11 @@ namespace ZenleRex.TaxEngine2021
             return p;
         }
 
+        public TaxFormProcessor GetProcessor(string form)
+        {
+            return GetProcessor(form, 0);
+        }
+
         private static bool Has(DataTable table, int index)
         {
             return index >= 0 && index < table.Rows.Count;

@@ -167,13 +167,13 @@ namespace ZenleRex.TaxEngine2021
 
         public bool IsBankrupt
         {
-            get { return ReturnDate("BankruptDate") != null; }
+            get { return ReturnDate("DateOfBankrupt") != null; }
         }
 
         /// <summary>The last day before the bankruptcy.</summary>
         public DateTime PreBankruptDate
         {
-            get { DateTime? d = ReturnDate("BankruptDate"); return d == null ? new DateTime(2021, 12, 31) : d.Value.AddDays(-1); }
+            get { DateTime? d = ReturnDate("DateOfBankrupt"); return d == null ? new DateTime(2021, 12, 31) : d.Value.AddDays(-1); }
         }
 
         /// <summary>Takes the Quebec data: a new return's first rows, or the rows stored in the file.</summary>

@@ -6,7 +6,11 @@ namespace ZenleRex.TaxEngine2021
     {
         #region QC_NETFILE
         public QC_NETFILEDataTable QC_NETFILE => (QC_NETFILEDataTable)Tables["QC_NETFILE"];
-        public class QC_NETFILEDataTable : TaxTable<QC_NETFILERow> { public QC_NETFILEDataTable() : base("QC_NETFILE", true) { } }
+        public class QC_NETFILEDataTable : TaxTable<QC_NETFILERow>
+        {
+            public QC_NETFILEDataTable() : base("QC_NETFILE", true) { }
+            public DataColumn Line101_3Column => Columns["Line101_3"];
+        }
         public class QC_NETFILERow : TaxRow
         {
             public QC_NETFILERow(DataRowBuilder rb) : base(rb) { }
@@ -19,6 +23,7 @@ namespace ZenleRex.TaxEngine2021
             public double L231B { get => D(); set => Set(value); }
             public double Line241_3 { get => D(); set => Set(value); }
             public string RefDesc { get => S(); set => Set(value); }
+            public double Line101_3 { get => D(); set => Set(value); }
         }
         #endregion
         #region TP_D250
@@ -403,6 +408,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn LineHColumn => Columns["LineH"];
             public DataColumn LineMColumn => Columns["LineM"];
             public DataColumn LineJColumn => Columns["LineJ"];
+            public DataColumn LineSColumn => Columns["LineS"];
         }
         public class RL2Row : TaxRow
         {
@@ -443,6 +449,7 @@ namespace ZenleRex.TaxEngine2021
             public bool IsLine235Null() => IsNull("Line235");
             public double LineJ { get => D(); set => Set(value); }
             public bool IsLineJNull() => IsNull("LineJ");
+            public double LineS { get => D(); set => Set(value); }
         }
         #endregion
         #region TP_GR
@@ -561,7 +568,7 @@ namespace ZenleRex.TaxEngine2021
             public double L445_7 { get => D(); set => Set(value); }
             public double L445_8 { get => D(); set => Set(value); }
             public double L445_15 { get => D(); set => Set(value); }
-            public double L445_16 { get => D(); set => Set(value); }
+            public string L445_16 { get => S(); set => Set(value); }
             public double L445_17 { get => D(); set => Set(value); }
             public double L445_18 { get => D(); set => Set(value); }
             public double L445_19 { get => D(); set => Set(value); }
@@ -742,6 +749,8 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line20Column => Columns["Line20"];
             public DataColumn Line22Column => Columns["Line22"];
             public DataColumn Line14Column => Columns["Line14"];
+            public DataColumn PSLine64Column => Columns["PSLine64"];
+            public DataColumn L64Column => Columns["L64"];
         }
         public class TP_RRow : TaxRow
         {
@@ -758,7 +767,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line44 { get => D(); set => Set(value); }
             public double Line38 { get => D(); set => Set(value); }
             public double Line32 { get => D(); set => Set(value); }
-            public double Line12 { get => D(); set => Set(value); }
+            public string Line12 { get => S(); set => Set(value); }
             public bool IsLine12Null() => IsNull("Line12");
             public double Line10 { get => D(); set => Set(value); }
             public bool IsLine10Null() => IsNull("Line10");
@@ -774,7 +783,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line40 { get => D(); set => Set(value); }
             public bool IsLine40Null() => IsNull("Line40");
             public double Line42 { get => D(); set => Set(value); }
-            public double Line11 { get => D(); set => Set(value); }
+            public string Line11 { get => S(); set => Set(value); }
             public double Line13 { get => D(); set => Set(value); }
             public bool IsLine13Null() => IsNull("Line13");
             public double Line14d { get => D(); set => Set(value); }
@@ -783,9 +792,11 @@ namespace ZenleRex.TaxEngine2021
             public double Line18 { get => D(); set => Set(value); }
             public bool IsLine18Null() => IsNull("Line18");
             public double Line20 { get => D(); set => Set(value); }
-            public double Line22 { get => D(); set => Set(value); }
+            public string Line22 { get => S(); set => Set(value); }
             public double Line14 { get => D(); set => Set(value); }
             public bool IsLine14Null() => IsNull("Line14");
+            public double PSLine64 { get => D(); set => Set(value); }
+            public double L64 { get => D(); set => Set(value); }
         }
         #endregion
         #region TP_D
@@ -829,11 +840,11 @@ namespace ZenleRex.TaxEngine2021
             public double Line241 { get => D(); set => Set(value); }
             public double Line462 { get => D(); set => Set(value); }
             public double Line224 { get => D(); set => Set(value); }
-            public double Lg { get => D(); set => Set(value); }
+            public string Lg { get => S(); set => Set(value); }
             public double Line31 { get => D(); set => Set(value); }
-            public double SP { get => D(); set => Set(value); }
+            public string SP { get => S(); set => Set(value); }
             public string SN { get => S(); set => Set(value); }
-            public double AuthNum { get => D(); set => Set(value); }
+            public string AuthNum { get => S(); set => Set(value); }
             public string Line18_1 { get => S(); set => Set(value); }
             public bool IsLine18_1Null() => IsNull("Line18_1");
             public string Line18_2 { get => S(); set => Set(value); }
@@ -849,7 +860,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line107 { get => D(); set => Set(value); }
             public double Line105 { get => D(); set => Set(value); }
             public string Line95 { get => S(); set => Set(value); }
-            public double Line96_1 { get => D(); set => Set(value); }
+            public string Line96_1 { get => S(); set => Set(value); }
             public double Line98_1 { get => D(); set => Set(value); }
             public bool IsLine98_1Null() => IsNull("Line98_1");
             public double Line100 { get => D(); set => Set(value); }
@@ -1097,7 +1108,7 @@ namespace ZenleRex.TaxEngine2021
             public bool IsL14Null() => IsNull("L14");
             public double L104 { get => D(); set => Set(value); }
             public double L112 { get => D(); set => Set(value); }
-            public double L12_1 { get => D(); set => Set(value); }
+            public string L12_1 { get => S(); set => Set(value); }
             public bool IsL12_1Null() => IsNull("L12_1");
             public double L201 { get => D(); set => Set(value); }
             public double L211 { get => D(); set => Set(value); }
@@ -1356,6 +1367,24 @@ namespace ZenleRex.TaxEngine2021
         {
             public TP_BDataTable() : base("TP_B", true) { }
             public DataColumn Line14Column => Columns["Line14"];
+            public DataColumn Line66Column => Columns["Line66"];
+            public DataColumn Line36Column => Columns["Line36"];
+            public DataColumn Line30Column => Columns["Line30"];
+            public DataColumn Line22Column => Columns["Line22"];
+            public DataColumn Line10Column => Columns["Line10"];
+            public DataColumn Line12Column => Columns["Line12"];
+            public DataColumn Line16Column => Columns["Line16"];
+            public DataColumn Line18Column => Columns["Line18"];
+            public DataColumn Line20Column => Columns["Line20"];
+            public DataColumn Line23Column => Columns["Line23"];
+            public DataColumn Line27Column => Columns["Line27"];
+            public DataColumn Line28Column => Columns["Line28"];
+            public DataColumn Line31Column => Columns["Line31"];
+            public DataColumn Line39Column => Columns["Line39"];
+            public DataColumn Line40Column => Columns["Line40"];
+            public DataColumn Line46Column => Columns["Line46"];
+            public DataColumn Line42Column => Columns["Line42"];
+            public DataColumn Line67Column => Columns["Line67"];
         }
         public class TP_BRow : TaxRow
         {
@@ -1364,6 +1393,83 @@ namespace ZenleRex.TaxEngine2021
             public bool IsLine14Null() => IsNull("Line14");
             public double Line1_3 { get => D(); set => Set(value); }
             public double Line1_4 { get => D(); set => Set(value); }
+            public double Line60 { get => D(); set => Set(value); }
+            public double Line66 { get => D(); set => Set(value); }
+            public string L33_1 { get => S(); set => Set(value); }
+            public double Line50 { get => D(); set => Set(value); }
+            public bool IsLine50Null() => IsNull("Line50");
+            public double Line69 { get => D(); set => Set(value); }
+            public double Line33 { get => D(); set => Set(value); }
+            public bool IsLine33Null() => IsNull("Line33");
+            public double Line36 { get => D(); set => Set(value); }
+            public bool IsLine36Null() => IsNull("Line36");
+            public double Line30 { get => D(); set => Set(value); }
+            public double Line22 { get => D(); set => Set(value); }
+            public double Line10 { get => D(); set => Set(value); }
+            public bool IsLine10Null() => IsNull("Line10");
+            public double Line12 { get => D(); set => Set(value); }
+            public bool IsLine12Null() => IsNull("Line12");
+            public double Line16 { get => D(); set => Set(value); }
+            public bool IsLine16Null() => IsNull("Line16");
+            public double Line18 { get => D(); set => Set(value); }
+            public bool IsLine18Null() => IsNull("Line18");
+            public double Line21 { get => D(); set => Set(value); }
+            public bool IsLine21Null() => IsNull("Line21");
+            public double Line20 { get => D(); set => Set(value); }
+            public double Line21_1 { get => D(); set => Set(value); }
+            public double Line23 { get => D(); set => Set(value); }
+            public bool IsLine23Null() => IsNull("Line23");
+            public double Line1_1 { get => D(); set => Set(value); }
+            public double Line1_2 { get => D(); set => Set(value); }
+            public double Line1_5 { get => D(); set => Set(value); }
+            public double Line1_6 { get => D(); set => Set(value); }
+            public double Line1_7 { get => D(); set => Set(value); }
+            public double Line1_8 { get => D(); set => Set(value); }
+            public double Line1_9 { get => D(); set => Set(value); }
+            public double Line2_1 { get => D(); set => Set(value); }
+            public bool IsLine2_1Null() => IsNull("Line2_1");
+            public double Line2_2 { get => D(); set => Set(value); }
+            public double Line2_3 { get => D(); set => Set(value); }
+            public double Line2_4 { get => D(); set => Set(value); }
+            public double Line2_5 { get => D(); set => Set(value); }
+            public double Line2_6 { get => D(); set => Set(value); }
+            public double Line2_7 { get => D(); set => Set(value); }
+            public double Line2_8 { get => D(); set => Set(value); }
+            public double Line2_9 { get => D(); set => Set(value); }
+            public double Line27 { get => D(); set => Set(value); }
+            public bool IsLine27Null() => IsNull("Line27");
+            public double Line28 { get => D(); set => Set(value); }
+            public bool IsLine28Null() => IsNull("Line28");
+            public double Line31 { get => D(); set => Set(value); }
+            public double Line32 { get => D(); set => Set(value); }
+            public double Line34 { get => D(); set => Set(value); }
+            public bool IsLine34Null() => IsNull("Line34");
+            public double L36_2 { get => D(); set => Set(value); }
+            public double L36_1 { get => D(); set => Set(value); }
+            public double L36_3 { get => D(); set => Set(value); }
+            public double L36_4 { get => D(); set => Set(value); }
+            public double Line37 { get => D(); set => Set(value); }
+            public bool IsLine37Null() => IsNull("Line37");
+            public double Line39 { get => D(); set => Set(value); }
+            public double Line40 { get => D(); set => Set(value); }
+            public bool IsLine40Null() => IsNull("Line40");
+            public double Line36N { get => D(); set => Set(value); }
+            public double Line46 { get => D(); set => Set(value); }
+            public bool IsLine46Null() => IsNull("Line46");
+            public double Line41 { get => D(); set => Set(value); }
+            public double Line42 { get => D(); set => Set(value); }
+            public double Line43 { get => D(); set => Set(value); }
+            public double Line44 { get => D(); set => Set(value); }
+            public double Line45 { get => D(); set => Set(value); }
+            public double Line47 { get => D(); set => Set(value); }
+            public double Line48 { get => D(); set => Set(value); }
+            public double Line41N { get => D(); set => Set(value); }
+            public double Line42N { get => D(); set => Set(value); }
+            public double Line62 { get => D(); set => Set(value); }
+            public double Line64 { get => D(); set => Set(value); }
+            public double Line67 { get => D(); set => Set(value); }
+            public double L21_SIN { get => D(); set => Set(value); }
+            public bool IsL21_SINNull() => IsNull("L21_SIN");
         }
         #endregion
         #region TP_E
@@ -1404,10 +1510,126 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region TP776_42
         public TP776_42DataTable TP776_42 => (TP776_42DataTable)Tables["TP776_42"];
-        public class TP776_42DataTable : TaxTable<TP776_42Row> { public TP776_42DataTable() : base("TP776_42", true) { } }
+        public class TP776_42DataTable : TaxTable<TP776_42Row>
+        {
+            public TP776_42DataTable() : base("TP776_42", true) { }
+            public DataColumn L95Column => Columns["L95"];
+            public DataColumn L117Column => Columns["L117"];
+            public DataColumn L211Column => Columns["L211"];
+            public DataColumn L1Column => Columns["L1"];
+        }
         public class TP776_42Row : TaxRow
         {
             public TP776_42Row(DataRowBuilder rb) : base(rb) { }
+            public double L23 { get => D(); set => Set(value); }
+            public bool IsL23Null() => IsNull("L23");
+            public double L86 { get => D(); set => Set(value); }
+            public double L85 { get => D(); set => Set(value); }
+            public double L87 { get => D(); set => Set(value); }
+            public double L88 { get => D(); set => Set(value); }
+            public double L97 { get => D(); set => Set(value); }
+            public double L95 { get => D(); set => Set(value); }
+            public double L96 { get => D(); set => Set(value); }
+            public double L101 { get => D(); set => Set(value); }
+            public double L99 { get => D(); set => Set(value); }
+            public double L100 { get => D(); set => Set(value); }
+            public double L102 { get => D(); set => Set(value); }
+            public double L98 { get => D(); set => Set(value); }
+            public double L104 { get => D(); set => Set(value); }
+            public double L103 { get => D(); set => Set(value); }
+            public double L109 { get => D(); set => Set(value); }
+            public double L107 { get => D(); set => Set(value); }
+            public double L108 { get => D(); set => Set(value); }
+            public double L117 { get => D(); set => Set(value); }
+            public double L112 { get => D(); set => Set(value); }
+            public double L113 { get => D(); set => Set(value); }
+            public double L116 { get => D(); set => Set(value); }
+            public double L119 { get => D(); set => Set(value); }
+            public double L118 { get => D(); set => Set(value); }
+            public double L126 { get => D(); set => Set(value); }
+            public double L127 { get => D(); set => Set(value); }
+            public double L122 { get => D(); set => Set(value); }
+            public double L130 { get => D(); set => Set(value); }
+            public double L128 { get => D(); set => Set(value); }
+            public double L129 { get => D(); set => Set(value); }
+            public double L131 { get => D(); set => Set(value); }
+            public double L137 { get => D(); set => Set(value); }
+            public double L135 { get => D(); set => Set(value); }
+            public double L136 { get => D(); set => Set(value); }
+            public double L139 { get => D(); set => Set(value); }
+            public double L138 { get => D(); set => Set(value); }
+            public double L155 { get => D(); set => Set(value); }
+            public double L150 { get => D(); set => Set(value); }
+            public double L151 { get => D(); set => Set(value); }
+            public double L153 { get => D(); set => Set(value); }
+            public double L154 { get => D(); set => Set(value); }
+            public double L158 { get => D(); set => Set(value); }
+            public double L158_1 { get => D(); set => Set(value); }
+            public double L160 { get => D(); set => Set(value); }
+            public double L163_1 { get => D(); set => Set(value); }
+            public double L163_2 { get => D(); set => Set(value); }
+            public double L166 { get => D(); set => Set(value); }
+            public double L170 { get => D(); set => Set(value); }
+            public double L168 { get => D(); set => Set(value); }
+            public double L171 { get => D(); set => Set(value); }
+            public double L172 { get => D(); set => Set(value); }
+            public double L162 { get => D(); set => Set(value); }
+            public double L182 { get => D(); set => Set(value); }
+            public double L189 { get => D(); set => Set(value); }
+            public double L192 { get => D(); set => Set(value); }
+            public double L194 { get => D(); set => Set(value); }
+            public double L198 { get => D(); set => Set(value); }
+            public double L199 { get => D(); set => Set(value); }
+            public double L200 { get => D(); set => Set(value); }
+            public double L201 { get => D(); set => Set(value); }
+            public double L209 { get => D(); set => Set(value); }
+            public double L210 { get => D(); set => Set(value); }
+            public double L211 { get => D(); set => Set(value); }
+            public double L213 { get => D(); set => Set(value); }
+            public double L215 { get => D(); set => Set(value); }
+            public double L222 { get => D(); set => Set(value); }
+            public double L224 { get => D(); set => Set(value); }
+            public double L233 { get => D(); set => Set(value); }
+            public double L235 { get => D(); set => Set(value); }
+            public double L234 { get => D(); set => Set(value); }
+            public double L244 { get => D(); set => Set(value); }
+            public double L1 { get => D(); set => Set(value); }
+            public double L8 { get => D(); set => Set(value); }
+            public double L10 { get => D(); set => Set(value); }
+            public bool IsL10Null() => IsNull("L10");
+            public double L18 { get => D(); set => Set(value); }
+            public double L16 { get => D(); set => Set(value); }
+            public double L21 { get => D(); set => Set(value); }
+            public double L22 { get => D(); set => Set(value); }
+            public bool IsL22Null() => IsNull("L22");
+            public double L24 { get => D(); set => Set(value); }
+            public bool IsL24Null() => IsNull("L24");
+            public double L26 { get => D(); set => Set(value); }
+            public double L26_2 { get => D(); set => Set(value); }
+            public double L27 { get => D(); set => Set(value); }
+            public double L30 { get => D(); set => Set(value); }
+            public bool IsL30Null() => IsNull("L30");
+            public double L31 { get => D(); set => Set(value); }
+            public bool IsL31Null() => IsNull("L31");
+            public double L32 { get => D(); set => Set(value); }
+            public double L34 { get => D(); set => Set(value); }
+            public bool IsL34Null() => IsNull("L34");
+            public double L40 { get => D(); set => Set(value); }
+            public double L42 { get => D(); set => Set(value); }
+            public double L43 { get => D(); set => Set(value); }
+            public double L47 { get => D(); set => Set(value); }
+            public double L47_1 { get => D(); set => Set(value); }
+            public double L48 { get => D(); set => Set(value); }
+            public double L50 { get => D(); set => Set(value); }
+            public double L49 { get => D(); set => Set(value); }
+            public double L51 { get => D(); set => Set(value); }
+            public double L56 { get => D(); set => Set(value); }
+            public double L58 { get => D(); set => Set(value); }
+            public double L59 { get => D(); set => Set(value); }
+            public double L60 { get => D(); set => Set(value); }
+            public double L61 { get => D(); set => Set(value); }
+            public double L63 { get => D(); set => Set(value); }
+            public double L62 { get => D(); set => Set(value); }
         }
         #endregion
         #region MR69
@@ -1626,7 +1848,7 @@ namespace ZenleRex.TaxEngine2021
             public bool IsLine3Null() => IsNull("Line3");
             public double Line5 { get => D(); set => Set(value); }
             public bool IsLine5Null() => IsNull("Line5");
-            public double Line6 { get => D(); set => Set(value); }
+            public string Line6 { get => S(); set => Set(value); }
             public string Line7 { get => S(); set => Set(value); }
             public double Line8 { get => D(); set => Set(value); }
             public double Line9 { get => D(); set => Set(value); }
@@ -1691,7 +1913,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line62 { get => D(); set => Set(value); }
             public double Line63 { get => D(); set => Set(value); }
             public double Line64 { get => D(); set => Set(value); }
-            public double Line65 { get => D(); set => Set(value); }
+            public string Line65 { get => S(); set => Set(value); }
             public double Line66 { get => D(); set => Set(value); }
             public double Line67 { get => D(); set => Set(value); }
             public double Line68 { get => D(); set => Set(value); }
@@ -1711,7 +1933,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line89 { get => D(); set => Set(value); }
             public double Line90 { get => D(); set => Set(value); }
             public double Line91 { get => D(); set => Set(value); }
-            public double Line92 { get => D(); set => Set(value); }
+            public string Line92 { get => S(); set => Set(value); }
             public double Line93 { get => D(); set => Set(value); }
             public double Line94 { get => D(); set => Set(value); }
             public string Line95 { get => S(); set => Set(value); }
@@ -2611,7 +2833,7 @@ namespace ZenleRex.TaxEngine2021
         public class LM53Row : TaxRow
         {
             public LM53Row(DataRowBuilder rb) : base(rb) { }
-            public double Line1 { get => D(); set => Set(value); }
+            public string Line1 { get => S(); set => Set(value); }
             public bool IsLine1Null() => IsNull("Line1");
             public double Line2 { get => D(); set => Set(value); }
             public bool IsLine2Null() => IsNull("Line2");
@@ -2620,8 +2842,8 @@ namespace ZenleRex.TaxEngine2021
             public double Line4 { get => D(); set => Set(value); }
             public double Line5 { get => D(); set => Set(value); }
             public bool IsLine5Null() => IsNull("Line5");
-            public double Line6 { get => D(); set => Set(value); }
-            public double Line8 { get => D(); set => Set(value); }
+            public string Line6 { get => S(); set => Set(value); }
+            public string Line8 { get => S(); set => Set(value); }
             public double Line7 { get => D(); set => Set(value); }
         }
         #endregion
@@ -3194,7 +3416,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line96 { get => D(); set => Set(value); }
             public bool IsLine96Null() => IsNull("Line96");
             public double Line96_2 { get => D(); set => Set(value); }
-            public double Line96_1 { get => D(); set => Set(value); }
+            public string Line96_1 { get => S(); set => Set(value); }
         }
         #endregion
         #region TP78_4
@@ -3489,7 +3711,7 @@ namespace ZenleRex.TaxEngine2021
         public class TP772Row : TaxRow
         {
             public TP772Row(DataRowBuilder rb) : base(rb) { }
-            public double Line90 { get => D(); set => Set(value); }
+            public string Line90 { get => S(); set => Set(value); }
             public string Line95 { get => S(); set => Set(value); }
             public double Line1 { get => D(); set => Set(value); }
             public bool IsLine1Null() => IsNull("Line1");
@@ -3503,7 +3725,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line6 { get => D(); set => Set(value); }
             public double Line7 { get => D(); set => Set(value); }
             public double Line8 { get => D(); set => Set(value); }
-            public double Line10 { get => D(); set => Set(value); }
+            public string Line10 { get => S(); set => Set(value); }
             public bool IsLine10Null() => IsNull("Line10");
             public double Line11 { get => D(); set => Set(value); }
             public double Line12 { get => D(); set => Set(value); }
@@ -3560,7 +3782,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line65 { get => D(); set => Set(value); }
             public double Line66 { get => D(); set => Set(value); }
             public string Line69 { get => S(); set => Set(value); }
-            public double Line60 { get => D(); set => Set(value); }
+            public string Line60 { get => S(); set => Set(value); }
             public string Line70 { get => S(); set => Set(value); }
             public double Line73 { get => D(); set => Set(value); }
             public double Line71 { get => D(); set => Set(value); }
@@ -3570,9 +3792,9 @@ namespace ZenleRex.TaxEngine2021
             public double Line80 { get => D(); set => Set(value); }
             public double Line81 { get => D(); set => Set(value); }
             public bool IsLine81Null() => IsNull("Line81");
-            public double Line84 { get => D(); set => Set(value); }
-            public double Line87 { get => D(); set => Set(value); }
-            public double Line88 { get => D(); set => Set(value); }
+            public string Line84 { get => S(); set => Set(value); }
+            public string Line87 { get => S(); set => Set(value); }
+            public string Line88 { get => S(); set => Set(value); }
             public double Line92 { get => D(); set => Set(value); }
             public double Line91 { get => D(); set => Set(value); }
         }
@@ -3859,12 +4081,200 @@ namespace ZenleRex.TaxEngine2021
             public bool IsLine40_3Null() => IsNull("Line40_3");
         }
         #endregion
-        /// <summary>Tables read only through the engine: name|column|column...</summary>
-        internal static readonly string[] PlainTables = {
-            "RL5", "RL3", "RL22", "RL6|EmployerName|Line10|Line15|Line40|Line50|Line62|Line66|Line71",
-            "RL25", "RL16", "RL1O", "RL26",
-            "RL19", "RL15", "RL20", "RL8|CanDivDet|CanDivOrdinary|CbeLottery|EmployerName|Line15|Line40|Line50|Line61|Line62|Line66|Line71|Line93|RevDep",
-            "RL7|EmployerName|RevDep",
-        };
+        #region RL5
+        public RL5DataTable RL5 => (RL5DataTable)Tables["RL5"];
+        public class RL5DataTable : TaxTable<RL5Row>
+        {
+            public RL5DataTable() : base("RL5", false) { }
+            public DataColumn LineHColumn => Columns["LineH"];
+            public DataColumn LinePColumn => Columns["LineP"];
+        }
+        public class RL5Row : TaxRow
+        {
+            public RL5Row(DataRowBuilder rb) : base(rb) { }
+            public double LineH { get => D(); set => Set(value); }
+            public bool IsLineHNull() => IsNull("LineH");
+            public double LineP { get => D(); set => Set(value); }
+        }
+        #endregion
+        #region RL3
+        public RL3DataTable RL3 => (RL3DataTable)Tables["RL3"];
+        public class RL3DataTable : TaxTable<RL3Row>
+        {
+            public RL3DataTable() : base("RL3", false) { }
+            public DataColumn LineJColumn => Columns["LineJ"];
+        }
+        public class RL3Row : TaxRow
+        {
+            public RL3Row(DataRowBuilder rb) : base(rb) { }
+            public double LineJ { get => D(); set => Set(value); }
+            public bool IsLineJNull() => IsNull("LineJ");
+        }
+        #endregion
+        #region RL22
+        public RL22DataTable RL22 => (RL22DataTable)Tables["RL22"];
+        public class RL22DataTable : TaxTable<RL22Row> { public RL22DataTable() : base("RL22", false) { } }
+        public class RL22Row : TaxRow
+        {
+            public RL22Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region RL6
+        public RL6DataTable RL6 => (RL6DataTable)Tables["RL6"];
+        public class RL6DataTable : TaxTable<RL6Row>
+        {
+            public RL6DataTable() : base("RL6", false, "EmployerName", "Line10", "Line15", "Line40", "Line50", "Line62", "Line66", "Line71") { }
+            public DataColumn Line10Column => Columns["Line10"];
+            public DataColumn Line15Column => Columns["Line15"];
+            public DataColumn Line40Column => Columns["Line40"];
+            public DataColumn Line66Column => Columns["Line66"];
+            public DataColumn Line71Column => Columns["Line71"];
+            public DataColumn LineAColumn => Columns["LineA"];
+            public DataColumn LineG1Column => Columns["LineG1"];
+            public DataColumn LineDColumn => Columns["LineD"];
+        }
+        public class RL6Row : TaxRow
+        {
+            public RL6Row(DataRowBuilder rb) : base(rb) { }
+            public double LineA { get => D(); set => Set(value); }
+            public bool IsLineANull() => IsNull("LineA");
+            public double LineG1 { get => D(); set => Set(value); }
+            public bool IsLineG1Null() => IsNull("LineG1");
+            public double LineD { get => D(); set => Set(value); }
+            public bool IsLineDNull() => IsNull("LineD");
+        }
+        #endregion
+        #region RL25
+        public RL25DataTable RL25 => (RL25DataTable)Tables["RL25"];
+        public class RL25DataTable : TaxTable<RL25Row>
+        {
+            public RL25DataTable() : base("RL25", false) { }
+            public DataColumn LineDColumn => Columns["LineD"];
+            public DataColumn LineD2Column => Columns["LineD2"];
+            public DataColumn Line66Column => Columns["Line66"];
+        }
+        public class RL25Row : TaxRow
+        {
+            public RL25Row(DataRowBuilder rb) : base(rb) { }
+            public double LineD { get => D(); set => Set(value); }
+            public bool IsLineDNull() => IsNull("LineD");
+            public double LineD2 { get => D(); set => Set(value); }
+            public double Line66 { get => D(); set => Set(value); }
+        }
+        #endregion
+        #region RL16
+        public RL16DataTable RL16 => (RL16DataTable)Tables["RL16"];
+        public class RL16DataTable : TaxTable<RL16Row>
+        {
+            public RL16DataTable() : base("RL16", false) { }
+            public DataColumn LineG3Column => Columns["LineG3"];
+            public DataColumn LineDColumn => Columns["LineD"];
+        }
+        public class RL16Row : TaxRow
+        {
+            public RL16Row(DataRowBuilder rb) : base(rb) { }
+            public double LineG3 { get => D(); set => Set(value); }
+            public double LineD { get => D(); set => Set(value); }
+            public bool IsLineDNull() => IsNull("LineD");
+        }
+        #endregion
+        #region RL1O
+        public RL1ODataTable RL1O => (RL1ODataTable)Tables["RL1O"];
+        public class RL1ODataTable : TaxTable<RL1ORow>
+        {
+            public RL1ODataTable() : base("RL1O", false) { }
+            public DataColumn LineRBColumn => Columns["LineRB"];
+            public DataColumn LineRSColumn => Columns["LineRS"];
+            public DataColumn LineRCColumn => Columns["LineRC"];
+            public DataColumn LineRGColumn => Columns["LineRG"];
+            public DataColumn LineRHColumn => Columns["LineRH"];
+            public DataColumn LineCDColumn => Columns["LineCD"];
+            public DataColumn LineRUColumn => Columns["LineRU"];
+            public DataColumn LineRVColumn => Columns["LineRV"];
+            public DataColumn LineRAColumn => Columns["LineRA"];
+            public DataColumn LineRLColumn => Columns["LineRL"];
+            public DataColumn LineRQColumn => Columns["LineRQ"];
+            public DataColumn LineRZColumn => Columns["LineRZ"];
+            public DataColumn LineRXColumn => Columns["LineRX"];
+            public DataColumn LineRIColumn => Columns["LineRI"];
+            public DataColumn LineRJColumn => Columns["LineRJ"];
+            public DataColumn LineRYColumn => Columns["LineRY"];
+        }
+        public class RL1ORow : TaxRow
+        {
+            public RL1ORow(DataRowBuilder rb) : base(rb) { }
+            public double LineRB { get => D(); set => Set(value); }
+            public double LineRS { get => D(); set => Set(value); }
+            public double LineRC { get => D(); set => Set(value); }
+            public double LineRG { get => D(); set => Set(value); }
+            public double LineRH { get => D(); set => Set(value); }
+            public double LineCD { get => D(); set => Set(value); }
+            public double LineRU { get => D(); set => Set(value); }
+            public double LineRV { get => D(); set => Set(value); }
+            public double LineRA { get => D(); set => Set(value); }
+            public double LineRL { get => D(); set => Set(value); }
+            public double LineRQ { get => D(); set => Set(value); }
+            public double LineRZ { get => D(); set => Set(value); }
+            public double LineRX { get => D(); set => Set(value); }
+            public double LineRI { get => D(); set => Set(value); }
+            public double LineRJ { get => D(); set => Set(value); }
+            public double LineRY { get => D(); set => Set(value); }
+        }
+        #endregion
+        #region RL26
+        public RL26DataTable RL26 => (RL26DataTable)Tables["RL26"];
+        public class RL26DataTable : TaxTable<RL26Row> { public RL26DataTable() : base("RL26", false) { } }
+        public class RL26Row : TaxRow
+        {
+            public RL26Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region RL19
+        public RL19DataTable RL19 => (RL19DataTable)Tables["RL19"];
+        public class RL19DataTable : TaxTable<RL19Row> { public RL19DataTable() : base("RL19", false) { } }
+        public class RL19Row : TaxRow
+        {
+            public RL19Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region RL15
+        public RL15DataTable RL15 => (RL15DataTable)Tables["RL15"];
+        public class RL15DataTable : TaxTable<RL15Row> { public RL15DataTable() : base("RL15", false) { } }
+        public class RL15Row : TaxRow
+        {
+            public RL15Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region RL20
+        public RL20DataTable RL20 => (RL20DataTable)Tables["RL20"];
+        public class RL20DataTable : TaxTable<RL20Row> { public RL20DataTable() : base("RL20", false) { } }
+        public class RL20Row : TaxRow
+        {
+            public RL20Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region RL8
+        public RL8DataTable RL8 => (RL8DataTable)Tables["RL8"];
+        public class RL8DataTable : TaxTable<RL8Row>
+        {
+            public RL8DataTable() : base("RL8", false, "CanDivDet", "CanDivOrdinary", "CbeLottery", "EmployerName", "Line15", "Line40", "Line50", "Line61", "Line62", "Line66", "Line71", "Line93", "RevDep") { }
+            public DataColumn Line15Column => Columns["Line15"];
+            public DataColumn Line40Column => Columns["Line40"];
+            public DataColumn Line66Column => Columns["Line66"];
+            public DataColumn Line71Column => Columns["Line71"];
+        }
+        public class RL8Row : TaxRow
+        {
+            public RL8Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
+        #region RL7
+        public RL7DataTable RL7 => (RL7DataTable)Tables["RL7"];
+        public class RL7DataTable : TaxTable<RL7Row> { public RL7DataTable() : base("RL7", false, "EmployerName", "RevDep") { } }
+        public class RL7Row : TaxRow
+        {
+            public RL7Row(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
     }
 }
