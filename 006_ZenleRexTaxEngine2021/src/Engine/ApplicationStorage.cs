@@ -127,5 +127,35 @@ namespace ZenleRex.TaxEngine2021
         {
             return CPUId();
         }
+
+        /// <summary>True while no activation is stored: the limited licence's checks apply.</summary>
+        public static bool MZ()
+        {
+            return GetProperty(ActKey).Length == 0;
+        }
+
+        /// <summary>True only when a serial and its activation are both stored.</summary>
+        public static bool XZ(object serials, bool verify = true)
+        {
+            return GetProperty(LicKey).Length != 0 && !MZ();
+        }
+
+        /// <summary>True when the serial id was already used on this machine.</summary>
+        public static bool UZ(int id)
+        {
+            return Array.IndexOf(GetProperty("UsedIDs").Split(','), id.ToString()) >= 0;
+        }
+
+        /// <summary>Stores the count of returns started.</summary>
+        public static void AK(int uses)
+        {
+            SetProperty("Uses", uses.ToString());
+        }
+
+        /// <summary>The number of files in the folder.</summary>
+        public static int KK(string folder)
+        {
+            return Directory.Exists(folder) ? Directory.GetFiles(folder).Length : 0;
+        }
     }
 }
