@@ -206,9 +206,6 @@ namespace ZenleRex.TaxEngine2021
 
     public partial class TaxEngineManager
     {
-        /// <summary>The processor of a form's first copy.</summary>
-        public TaxFormProcessor GetProcessor(string form) { return GetProcessor(form, 0); }
-
         public string GetString(int returnId, string tableName, string columnName)
         {
             object v = GetData(returnId, tableName, columnName);

@@ -3,30 +3,34 @@
 // provincial processors, helper 006proc) compile. Delete this file when those files join the build.
 namespace ZenleRex.TaxEngine2021
 {
-    public abstract partial class TaxFormProcessor
+    /// <summary>TEMPORARY: the provinces whose processor is not written yet compute no provincial amounts.</summary>
+    public abstract class PendingProvinceTaxProcessor : ProvincialTaxProcessor
     {
-        public static bool IsMAC;
-        protected TaxEngineManager engMgr;
-        public TaxFormProcessor(TaxEngineManager currentEngineMgr) { engMgr = currentEngineMgr; }
+        protected PendingProvinceTaxProcessor(TaxEngineManager m, int r) : base(m, r) { }
+        public override void ClaimCredits(bool claim) { }
+        public override void ClaimProvSpousalCredits(bool claim) { }
+        public override double Line5860 { get { return 0d; } set { } }
+        protected override void ProcessP428() { }
+        protected override void ProcessP479() { }
+        protected override double T1206LineCol3 => 0d;
+        protected override double T1206LineCol4 { set { } }
+        protected override double T1206LineCol5 => 0d;
+        protected override double T1206LineCol6 => 0d;
+        protected override double T1206LineCol7 => 0d;
+        protected override double T1206LineCol8 => 0d;
+        protected override double T1206LineCol9 => 0d;
+        protected override double T1206LineCol10 => 0d;
+        protected override double T1206L5844 => 0d;
+        protected override double T1206L5848 => 0d;
     }
-
-    public abstract partial class TaxProcessor : TaxFormProcessor
-    {
-        public TaxProcessor(TaxEngineManager currentEngineMgr, int returnId) : base(currentEngineMgr) { }
-        public virtual void EndLoadingCallBack(object sender) { }
-    }
-
-    public class OntarioTaxProcessor : TaxProcessor { public OntarioTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class AlbertaTaxProcessor : TaxProcessor { public AlbertaTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class BCTaxProcessor : TaxProcessor { public BCTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class NewfoundlandTaxProcessor : TaxProcessor { public NewfoundlandTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class PEITaxProcessor : TaxProcessor { public PEITaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class NovascotiaTaxProcessor : TaxProcessor { public NovascotiaTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class NewBrunswickTaxProcessor : TaxProcessor { public NewBrunswickTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class QuebecTaxProcessor : TaxProcessor { public QuebecTaxProcessor(TaxEngineManager m, int r, bool f) : base(m, r) { } }
-    public class ManitobaTaxProcessor : TaxProcessor { public ManitobaTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class YukonTaxProcessor : TaxProcessor { public YukonTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class SaskatchewanTaxProcessor : TaxProcessor { public SaskatchewanTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class NWTTaxProcessor : TaxProcessor { public NWTTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class NunavutTaxProcessor : TaxProcessor { public NunavutTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
+    public class OntarioTaxProcessor : PendingProvinceTaxProcessor { public OntarioTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
+    public class AlbertaTaxProcessor : PendingProvinceTaxProcessor { public AlbertaTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
+    public class NewfoundlandTaxProcessor : PendingProvinceTaxProcessor { public NewfoundlandTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
+    public class PEITaxProcessor : PendingProvinceTaxProcessor { public PEITaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
+    public class NovascotiaTaxProcessor : PendingProvinceTaxProcessor { public NovascotiaTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
+    public class NewBrunswickTaxProcessor : PendingProvinceTaxProcessor { public NewBrunswickTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
+    public class QuebecTaxProcessor : PendingProvinceTaxProcessor { public QuebecTaxProcessor(TaxEngineManager m, int r, bool f) : base(m, r) { } }
+    public class SaskatchewanTaxProcessor : PendingProvinceTaxProcessor { public SaskatchewanTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
+    public class NWTTaxProcessor : PendingProvinceTaxProcessor { public NWTTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
+    public class NunavutTaxProcessor : PendingProvinceTaxProcessor { public NunavutTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
 }

@@ -43,7 +43,7 @@ namespace ZenleRex.TaxEngine2021
             public double SpouseSelfEmployed { get => D(); set => Set(value); }
             public bool IsSpouseSelfEmployedNull() => IsNull("SpouseSelfEmployed");
             public double SpouceNetIncome { get => D(); set => Set(value); }
-            public double MaritalStatus { get => D(); set => Set(value); }
+            public string MaritalStatus { get => S(); set => Set(value); }
             public bool IsMaritalStatusNull() => IsNull("MaritalStatus");
             public double PostBankruptInc { get => D(); set => Set(value); }
             public string StreetNumb { get => S(); set => Set(value); }
@@ -569,7 +569,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line43 { get => D(); set => Set(value); }
             public string BNumb { get => S(); set => Set(value); }
             public bool IsBNumbNull() => IsNull("BNumb");
-            public string Line10 { get => S(); set => Set(value); }
+            public double Line10 { get => D(); set => Set(value); }
             public bool IsLine10Null() => IsNull("Line10");
             public int Seq { get => I(); set => Set(value); }
             public double Line22 { get => D(); set => Set(value); }
@@ -1166,11 +1166,11 @@ namespace ZenleRex.TaxEngine2021
             public double L5230_3 { get => D(); set => Set(value); }
             public double L5230_1 { get => D(); set => Set(value); }
             public double L53650 { get => D(); set => Set(value); }
-            public double StudentChargesColumn { get => D(); set => Set(value); }
-            public double IMDforClearTaxAndProceedToPrintColumn { get => D(); set => Set(value); }
-            public double IMDforProceedtoReviewReturnColumn { get => D(); set => Set(value); }
-            public double TaxCreditsColumn { get => D(); set => Set(value); }
-            public double gifttaxBackFlagColumn { get => D(); set => Set(value); }
+            public DataColumn StudentChargesColumn => Table.Columns["StudentCharges"];
+            public DataColumn IMDforClearTaxAndProceedToPrintColumn => Table.Columns["IMDforClearTaxAndProceedToPrint"];
+            public DataColumn IMDforProceedtoReviewReturnColumn => Table.Columns["IMDforProceedtoReviewReturn"];
+            public DataColumn TaxCreditsColumn => Table.Columns["TaxCredits"];
+            public DataColumn gifttaxBackFlagColumn => Table.Columns["gifttaxBackFlag"];
             public double ForPrt { get => D(); set => Set(value); }
             public double ForPrt2 { get => D(); set => Set(value); }
         }
@@ -1203,7 +1203,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line250_8 { get => D(); set => Set(value); }
             public double Line250_9 { get => D(); set => Set(value); }
             public double Line235_1_4 { get => D(); set => Set(value); }
-            public string Line318_1 { get => S(); set => Set(value); }
+            public double Line318_1 { get => D(); set => Set(value); }
             public bool IsLine318_1Null() => IsNull("Line318_1");
             public double Line318_2 { get => D(); set => Set(value); }
             public double Line318_4 { get => D(); set => Set(value); }
@@ -1536,7 +1536,10 @@ namespace ZenleRex.TaxEngine2021
         public class SequenceNumbRow : TaxRow
         {
             public SequenceNumbRow(DataRowBuilder rb) : base(rb) { }
-            public double FillingsHistory { get => D(); set => Set(value); }
+            public int FillingsHistory { get => I(); set => Set(value); }
+            public int Fillings { get => I(); set => Set(value); }
+            public int FillingsTab { get => I(); set => Set(value); }
+            public int FillingsVal { get => I(); set => Set(value); }
         }
         #endregion
         #region UserNetFederalTax
@@ -1601,7 +1604,7 @@ namespace ZenleRex.TaxEngine2021
             public double L47556_1 { get => D(); set => Set(value); }
             public double Line465 { get => D(); set => Set(value); }
             public double Line466 { get => D(); set => Set(value); }
-            public string Line437 { get => S(); set => Set(value); }
+            public double Line437 { get => D(); set => Set(value); }
             public bool IsLine437Null() => IsNull("Line437");
             public double Line484 { get => D(); set => Set(value); }
             public double Line435 { get => D(); set => Set(value); }
@@ -1619,7 +1622,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line420 { get => D(); set => Set(value); }
             public double Line439 { get => D(); set => Set(value); }
             public double Line441 { get => D(); set => Set(value); }
-            public string Line437_1 { get => S(); set => Set(value); }
+            public double Line437_1 { get => D(); set => Set(value); }
             public double Line437_2 { get => D(); set => Set(value); }
             public double Line452 { get => D(); set => Set(value); }
             public double Line456 { get => D(); set => Set(value); }
@@ -1632,8 +1635,8 @@ namespace ZenleRex.TaxEngine2021
             public double Line457 { get => D(); set => Set(value); }
             public double Line482 { get => D(); set => Set(value); }
             public double Line483 { get => D(); set => Set(value); }
-            public string Line437_3 { get => S(); set => Set(value); }
-            public string Line437_P { get => S(); set => Set(value); }
+            public double Line437_3 { get => D(); set => Set(value); }
+            public double Line437_P { get => D(); set => Set(value); }
             public double AvrRate { get => D(); set => Set(value); }
             public double MrgRate { get => D(); set => Set(value); }
         }
@@ -1764,7 +1767,7 @@ namespace ZenleRex.TaxEngine2021
             public bool IsPartIdNull() => IsNull("PartId");
             public string CtAdr { get => S(); set => Set(value); }
             public string Ctcity { get => S(); set => Set(value); }
-            public double CtPC { get => D(); set => Set(value); }
+            public string CtPC { get => S(); set => Set(value); }
             public string CtPr { get => S(); set => Set(value); }
             public double CtFax_1 { get => D(); set => Set(value); }
             public double CtFax { get => D(); set => Set(value); }
@@ -1783,7 +1786,7 @@ namespace ZenleRex.TaxEngine2021
             public string ToDay { get => S(); set => Set(value); }
             public string CpPrd { get => S(); set => Set(value); }
             public bool IsCpPrdNull() => IsNull("CpPrd");
-            public double Dsstr { get => D(); set => Set(value); }
+            public string Dsstr { get => S(); set => Set(value); }
             public string MyName { get => S(); set => Set(value); }
             public double L9969_sub { get => D(); set => Set(value); }
             public double L9969 { get => D(); set => Set(value); }
@@ -2343,10 +2346,10 @@ namespace ZenleRex.TaxEngine2021
         {
             public T2124P1Row(DataRowBuilder rb) : base(rb) { }
             public double L9936 { get => D(); set => Set(value); }
-            public string L9369 { get => S(); set => Set(value); }
+            public double L9369 { get => D(); set => Set(value); }
             public double perc { get => D(); set => Set(value); }
             public bool IspercNull() => IsNull("perc");
-            public string L8299 { get => S(); set => Set(value); }
+            public double L8299 { get => D(); set => Set(value); }
             public double L8299N { get => D(); set => Set(value); }
             public double bn1 { get => D(); set => Set(value); }
             public bool Isbn1Null() => IsNull("bn1");
@@ -2424,7 +2427,7 @@ namespace ZenleRex.TaxEngine2021
             public double L8360 { get => D(); set => Set(value); }
             public double L8340 { get => D(); set => Set(value); }
             public double L8518 { get => D(); set => Set(value); }
-            public string L8519 { get => S(); set => Set(value); }
+            public double L8519 { get => D(); set => Set(value); }
             public double Ldiv { get => D(); set => Set(value); }
             public double Sharinc1 { get => D(); set => Set(value); }
             public double OInc { get => D(); set => Set(value); }
@@ -2455,7 +2458,7 @@ namespace ZenleRex.TaxEngine2021
             public double L9200 { get => D(); set => Set(value); }
             public double L9220 { get => D(); set => Set(value); }
             public double L9368 { get => D(); set => Set(value); }
-            public string L9369N { get => S(); set => Set(value); }
+            public double L9369N { get => D(); set => Set(value); }
             public double L8299I { get => D(); set => Set(value); }
             public double L8299K { get => D(); set => Set(value); }
             public double RTot { get => D(); set => Set(value); }
@@ -2479,9 +2482,9 @@ namespace ZenleRex.TaxEngine2021
         public class T2124P2Row : TaxRow
         {
             public T2124P2Row(DataRowBuilder rb) : base(rb) { }
-            public string Lg { get => S(); set => Set(value); }
-            public string Lh { get => S(); set => Set(value); }
-            public string Lh1 { get => S(); set => Set(value); }
+            public double Lg { get => D(); set => Set(value); }
+            public double Lh { get => D(); set => Set(value); }
+            public double Lh1 { get => D(); set => Set(value); }
             public double L9974 { get => D(); set => Set(value); }
             public double Li5 { get => D(); set => Set(value); }
             public double LiT { get => D(); set => Set(value); }
@@ -3002,25 +3005,25 @@ namespace ZenleRex.TaxEngine2021
             public double Line17 { get => D(); set => Set(value); }
             public bool IsLine17Null() => IsNull("Line17");
             public double Line17_1 { get => D(); set => Set(value); }
-            public string Line18_2 { get => S(); set => Set(value); }
+            public double Line18_2 { get => D(); set => Set(value); }
             public bool IsLine18_2Null() => IsNull("Line18_2");
             public double Line18 { get => D(); set => Set(value); }
             public bool IsLine18Null() => IsNull("Line18");
-            public string Line18_1 { get => S(); set => Set(value); }
+            public double Line18_1 { get => D(); set => Set(value); }
             public bool IsLine18_1Null() => IsNull("Line18_1");
             public double Line19 { get => D(); set => Set(value); }
             public bool IsLine19Null() => IsNull("Line19");
             public double Line20 { get => D(); set => Set(value); }
             public double Line21 { get => D(); set => Set(value); }
             public bool IsLine21Null() => IsNull("Line21");
-            public string Line22 { get => S(); set => Set(value); }
+            public double Line22 { get => D(); set => Set(value); }
             public double L37_2 { get => D(); set => Set(value); }
             public double L37_1 { get => D(); set => Set(value); }
             public double L37_3 { get => D(); set => Set(value); }
             public double A4_1_1 { get => D(); set => Set(value); }
             public double A3_1 { get => D(); set => Set(value); }
-            public string Line23_1 { get => S(); set => Set(value); }
-            public string Line24 { get => S(); set => Set(value); }
+            public double Line23_1 { get => D(); set => Set(value); }
+            public double Line24 { get => D(); set => Set(value); }
             public bool IsLine24Null() => IsNull("Line24");
             public double Line23_2 { get => D(); set => Set(value); }
             public double L9281 { get => D(); set => Set(value); }
@@ -3042,12 +3045,12 @@ namespace ZenleRex.TaxEngine2021
             public double L8520 { get => D(); set => Set(value); }
             public double Line25_3 { get => D(); set => Set(value); }
             public double Line25_2 { get => D(); set => Set(value); }
-            public string Line25 { get => S(); set => Set(value); }
-            public string Line25_1 { get => S(); set => Set(value); }
+            public double Line25 { get => D(); set => Set(value); }
+            public double Line25_1 { get => D(); set => Set(value); }
             public double Line26 { get => D(); set => Set(value); }
             public bool IsLine26Null() => IsNull("Line26");
-            public string L9945 { get => S(); set => Set(value); }
-            public string L9368 { get => S(); set => Set(value); }
+            public double L9945 { get => D(); set => Set(value); }
+            public double L9368 { get => D(); set => Set(value); }
             public double A5_1 { get => D(); set => Set(value); }
             public double A2_1 { get => D(); set => Set(value); }
             public double A4_1 { get => D(); set => Set(value); }
@@ -3381,10 +3384,10 @@ namespace ZenleRex.TaxEngine2021
             public double L_JJ { get => D(); set => Set(value); }
             public double L_J { get => D(); set => Set(value); }
             public double L6802_6 { get => D(); set => Set(value); }
-            public string L437_2_1 { get => S(); set => Set(value); }
-            public string L437_2_3 { get => S(); set => Set(value); }
-            public string L437_1_1 { get => S(); set => Set(value); }
-            public string L437_1_3 { get => S(); set => Set(value); }
+            public double L437_2_1 { get => D(); set => Set(value); }
+            public double L437_2_3 { get => D(); set => Set(value); }
+            public double L437_1_1 { get => D(); set => Set(value); }
+            public double L437_1_3 { get => D(); set => Set(value); }
         }
         #endregion
         #region RRSPLimit
@@ -6621,8 +6624,8 @@ namespace ZenleRex.TaxEngine2021
         public class UserT778Row : TaxRow
         {
             public UserT778Row(DataRowBuilder rb) : base(rb) { }
-            public double LineC16_2Column { get => D(); set => Set(value); }
-            public double LineC16_4Column { get => D(); set => Set(value); }
+            public DataColumn LineC16_2Column => Table.Columns["LineC16_2"];
+            public DataColumn LineC16_4Column => Table.Columns["LineC16_4"];
             public double LineB3_1 { get => D(); set => Set(value); }
             public double LineB2_2 { get => D(); set => Set(value); }
             public double LineB1_1 { get => D(); set => Set(value); }
@@ -6794,6 +6797,7 @@ namespace ZenleRex.TaxEngine2021
             public double J { get => D(); set => Set(value); }
             public double Col8 { get => D(); set => Set(value); }
             public double Col9 { get => D(); set => Set(value); }
+            public new double I { get => D(); set => Set(value); }
         }
         #endregion
         #region T929
@@ -7241,7 +7245,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line350 { get => D(); set => Set(value); }
             public double L6150 { get => D(); set => Set(value); }
             public double Line435 { get => D(); set => Set(value); }
-            public string Line437 { get => S(); set => Set(value); }
+            public double Line437 { get => D(); set => Set(value); }
             public bool IsLine437Null() => IsNull("Line437");
             public double Line485 { get => D(); set => Set(value); }
             public double Line484 { get => D(); set => Set(value); }

@@ -21,7 +21,8 @@ namespace ZenleRex.TaxEngine2021
         {
             FirstRow = firstRow;
             foreach (PropertyInfo p in typeof(TRow).GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-                Columns.Add(p.Name, p.PropertyType);
+                if (p.PropertyType != typeof(DataColumn))
+                    Columns.Add(p.Name, p.PropertyType);
             foreach (string c in more)
                 Columns.Add(c, typeof(object));
         }
