@@ -28,6 +28,8 @@ namespace A
         private Label secondDayLabel;
         private Label secondMarkerLabel;
         private Label instructionLabel;
+        // This copy reads hidden strings with a second, unused argument; the id still reads as itself.
+        static class KE { internal static string K(int id, string unused = null) => A.KE.K(id); }
 
         public HF()
         {

@@ -40,7 +40,7 @@ namespace A
                 "Field383962"));
             // This runs after loading so it overrides the stored flag. Without IK the permission
             // is forced on, which raises the handler and writes "1", and the count is locked.
-            if(!this.document.IK)
+            if(!this.document.IsLinkedReturns)
             {
                 this.countTextBox.Enabled = false;
                 this.allowedCheckBox.Checked = true;

@@ -55,7 +55,7 @@ namespace A
             // Without IK the three checkboxes are cleared and locked, and only the front cover
             // stays editable. A new CheckBox starts unchecked, so setting it to false raises no
             // CheckedChanged. Nothing is written to the document and the Да/Не boxes stay blank.
-            if (!this.document.IK)
+            if (!this.document.IsLinkedReturns)
             {
                 this.firstInnerPageCheckBox.Checked = false;
                 this.packingPageCheckBox.Checked = false;

@@ -38,7 +38,7 @@ namespace A
                 "Field500956").ToString();
             // Without IK only the count is locked. The flag keeps its stored value, unlike FB,
             // which forces it on.
-            if(!this.document.IK)
+            if(!this.document.IsLinkedReturns)
             {
                 this.countTextBox.Enabled = false;
             }
