@@ -274,12 +274,12 @@ namespace A
 
 			for (int row = 1; row < rowCount; row++)
 			{
-				OW cell = new OW(rows[row, 0], rows[row, 1], ContentAlignment.MiddleLeft, false);
-				cell.U(useSecondLanguage);
+				global::ZenleRex.Label cell = new global::ZenleRex.Label(rows[row, 0], rows[row, 1], ContentAlignment.MiddleLeft, false);
+				cell.ChangeDisplayStatus(useSecondLanguage);
 				cell.Location = new Point(0, top);
 				this.descriptionPanel.Controls.Add(cell);
 
-				cell = new OW(rows[row, 2], rows[row, 2], ContentAlignment.MiddleCenter, true);
+				cell = new global::ZenleRex.Label(rows[row, 2], rows[row, 2], ContentAlignment.MiddleCenter, true);
 				cell.Size = new Size(this.codePanel.Size.Width, cell.Size.Height);
 				cell.Location = new Point(0, top);
 				this.codePanel.Controls.Add(cell);
