@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
-using ZenleRex.AppUICtrl;
+using A;
 using System.Drawing;
 using System.Windows.Forms;
-using ZenleRex.MsgLib;
-using ZenleRex.Database;
 using ZenleRex.TaxEngine2021;
 
 namespace ZenleRex
@@ -160,7 +157,7 @@ namespace ZenleRex
                 SQLite.CommandText = "SELECT [calculations_index_code], [description] FROM ";
                 // The pdf mode reads the list from the _alt table. Every other mode reads
                 // rec_calculation_index.
-                SQLite.CommandText += (m_appDisplayMode != XQM.pdf ? "[rec_calculation_index" : "[rec_calculation_index_alt");
+                SQLite.CommandText += (m_appDisplayMode != XQM.French ? "[rec_calculation_index" : "[rec_calculation_index_alt");
                 SQLite.CommandText += "] WHERE [shortdescription] LIKE '%Heavy%Vehicle%' AND [shortdescription] NOT LIKE '%Schedule 1%'";
 
                 TA reader = SQLite.VZ();
@@ -225,7 +222,7 @@ namespace ZenleRex
                 TreeNodeCollection nodesCollection = treeView.Nodes;
                 TreeNode formNodeParent = null;
 
-                string sTypeKey = PQM.PK.XF(this.m_indexGroup,m_formNumber,m_subFormIndex);
+                string sTypeKey = PQM.CurrentEngineManager.GetString(this.m_indexGroup,m_formNumber,m_subFormIndex);
 
                 // Unlike the build loop, this uses <=, so a node matching the full stored code can
                 // itself be selected. If nothing matches, the selection is cleared.
@@ -246,7 +243,7 @@ namespace ZenleRex
                     Arabic();
                 }
 
-            } catch (System.Data.SQLite.SQLiteException){
+            } catch (Mono.Data.Sqlite.SqliteException){
 
                 // Nulling the connection makes AfterSelect skip the notes lookup and OK/Cancel
                 // skip Close. Tree nodes added before the error remain.
@@ -270,7 +267,7 @@ namespace ZenleRex
                 SQLite.CommandText = "SELECT [notes] FROM ";
                 // The notes source is chosen the opposite way: pdf reads rec_calculation_index,
                 // and other modes read the _notes table.
-                SQLite.CommandText += (m_appDisplayMode == XQM.pdf ? "[rec_calculation_index]" : "[rec_calculation_index_notes]");
+                SQLite.CommandText += (m_appDisplayMode == XQM.French ? "[rec_calculation_index]" : "[rec_calculation_index_notes]");
                 SQLite.CommandText += " WHERE [calculations_index_code] = @code";
 
                 System.Data.Common.DbParameter codeParameter = SQLite.CreateParameter();
@@ -300,7 +297,7 @@ namespace ZenleRex
                 return;
             }
 
-            PQM.PK.BU(m_indexGroup, m_formNumber, m_subFormIndex, selectedKey);
+            PQM.CurrentEngineManager.SetData(m_indexGroup, m_formNumber, m_subFormIndex, selectedKey);
 
             if (m_taxDlg != null)
             {
