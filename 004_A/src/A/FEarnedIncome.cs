@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using MagicLocalLibrary; 
-using AppUICtrl;
-using FormsManager;
-using TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace A
 {
@@ -32,37 +29,37 @@ namespace A
             // unmatched key keeps the field defaults.
             if (this.tableKey == KE.K(143601))
             {
-                this.rowsTable = DataManager.DM.T1135_AT1;
+                this.rowsTable = DataManager.DataCache.T1135_AT1;
                 this.amountColumnCount = 3;
             }
             else if (this.tableKey == KE.K(143620))
             {
-                this.rowsTable = DataManager.DM.T1135_AT2;
+                this.rowsTable = DataManager.DataCache.T1135_AT2;
                 this.amountColumnCount = 4;
             }
             else if (this.tableKey == KE.K(143639))
             {
-                this.rowsTable = DataManager.DM.T1135_AT3;
+                this.rowsTable = DataManager.DataCache.T1135_AT3;
                 this.amountColumnCount = 4;
             }
             else if (this.tableKey == KE.K(143658))
             {
-                this.rowsTable = DataManager.DM.T1135_AT4;
+                this.rowsTable = DataManager.DataCache.T1135_AT4;
                 this.amountColumnCount = 5;
             }
             else if (this.tableKey == KE.K(143677))
             {
-                this.rowsTable = DataManager.DM.T1135_AT5;
+                this.rowsTable = DataManager.DataCache.T1135_AT5;
                 this.amountColumnCount = 4;
             }
             else if (this.tableKey == KE.K(143696))
             {
-                this.rowsTable = DataManager.DM.T1135_AT6;
+                this.rowsTable = DataManager.DataCache.T1135_AT6;
                 this.amountColumnCount = 4;
             }
             else if (this.tableKey == KE.K(143715))
             {
-                this.rowsTable = DataManager.DM.T1135_AT7;
+                this.rowsTable = DataManager.DataCache.T1135_AT7;
                 this.amountColumnCount = 4;
             }
             // Columns are removed from the right, index 6 before 5. Removing 5 first would shift
@@ -88,7 +85,7 @@ namespace A
         {
             get
             {
-                return PQM.PK;
+                return PQM.CurrentEngineManager;
             }
         }
 
@@ -98,7 +95,7 @@ namespace A
             {
                 // KU is paired with AU in the finally block, so AU and XU run even when a write
                 // throws.
-                DataManager.KU(true);
+                DataManager.SuspendProcessing(true);
 
                 // The first pass resets every row listed in rowsTable to blank text and 0.0. Grid
                 // rows that were deleted are cleared this way, and any amount that is null or
@@ -106,19 +103,19 @@ namespace A
                 foreach (DataRow row in this.rowsTable.Rows)
                 {
                     var rowNumber = Convert.ToInt32(row[KE.K(143386)]);
-                    DataManager.BU(this.tableKey, KE.K(143393), rowNumber, "");
-                    DataManager.BU(this.tableKey, KE.K(143402), rowNumber, "");
-                    DataManager.BU(this.tableKey, KE.K(143411), rowNumber, 0.0);
-                    DataManager.BU(this.tableKey, KE.K(143420), rowNumber, 0.0);
-                    DataManager.BU(this.tableKey, KE.K(143429), rowNumber, 0.0);
+                    DataManager.SetData(this.tableKey, KE.K(143393), rowNumber, "");
+                    DataManager.SetData(this.tableKey, KE.K(143402), rowNumber, "");
+                    DataManager.SetData(this.tableKey, KE.K(143411), rowNumber, 0.0);
+                    DataManager.SetData(this.tableKey, KE.K(143420), rowNumber, 0.0);
+                    DataManager.SetData(this.tableKey, KE.K(143429), rowNumber, 0.0);
 
                     if (this.amountColumnCount > 3)
                     {
-                        DataManager.BU(this.tableKey, KE.K(143438), rowNumber, 0.0);
+                        DataManager.SetData(this.tableKey, KE.K(143438), rowNumber, 0.0);
                     }
                     if (this.amountColumnCount > 4)
                     {
-                        DataManager.BU(this.tableKey, KE.K(143447), rowNumber, 0.0);
+                        DataManager.SetData(this.tableKey, KE.K(143447), rowNumber, 0.0);
                     }
                 }
 
@@ -129,7 +126,7 @@ namespace A
                     DataGridViewRow gridRow = this.dataGridView.Rows[index];
                     int rowNumber = index;
 
-                    DataManager.BU(this.tableKey, KE.K(143393), rowNumber, (gridRow.Cells[0].Value != null) ? gridRow.Cells[0].Value.ToString() : "");
+                    DataManager.SetData(this.tableKey, KE.K(143393), rowNumber, (gridRow.Cells[0].Value != null) ? gridRow.Cells[0].Value.ToString() : "");
                     if (gridRow.Cells[1].Value != null)
                     {
                         String countryCode = gridRow.Cells[1].Value.ToString();
@@ -141,14 +138,14 @@ namespace A
                             countryCode = countryCode.Substring(0, 3);
                         }
 
-                        DataManager.BU(this.tableKey, KE.K(143402), rowNumber, countryCode);
+                        DataManager.SetData(this.tableKey, KE.K(143402), rowNumber, countryCode);
                     }
                     if (gridRow.Cells[2].Value != null)
                     {
                         double amount;
                         if (double.TryParse(gridRow.Cells[2].Value.ToString(), out amount))
                         {
-                            DataManager.BU(this.tableKey, KE.K(143411), rowNumber, amount);
+                            DataManager.SetData(this.tableKey, KE.K(143411), rowNumber, amount);
                         }
                     }
                     if (gridRow.Cells[3].Value != null)
@@ -156,7 +153,7 @@ namespace A
                         double amount;
                         if (double.TryParse(gridRow.Cells[3].Value.ToString(), out amount))
                         {
-                            DataManager.BU(this.tableKey, KE.K(143420), rowNumber, amount);
+                            DataManager.SetData(this.tableKey, KE.K(143420), rowNumber, amount);
                         }
                     }
                     if (gridRow.Cells[4].Value != null)
@@ -164,7 +161,7 @@ namespace A
                         double amount;
                         if (double.TryParse(gridRow.Cells[4].Value.ToString(), out amount))
                         {
-                            DataManager.BU(this.tableKey, KE.K(143429), rowNumber, amount);
+                            DataManager.SetData(this.tableKey, KE.K(143429), rowNumber, amount);
                         }
                     }
                     if (this.amountColumnCount > 3)
@@ -174,7 +171,7 @@ namespace A
                             double amount;
                             if (double.TryParse(gridRow.Cells[5].Value.ToString(), out amount))
                             {
-                                DataManager.BU(this.tableKey, KE.K(143438), rowNumber, amount);
+                                DataManager.SetData(this.tableKey, KE.K(143438), rowNumber, amount);
                             }
                         }
                     }
@@ -185,7 +182,7 @@ namespace A
                             double amount;
                             if (double.TryParse(gridRow.Cells[6].Value.ToString(), out amount))
                             {
-                                DataManager.BU(this.tableKey, KE.K(143447), rowNumber, amount);
+                                DataManager.SetData(this.tableKey, KE.K(143447), rowNumber, amount);
                             }
                         }
 
@@ -197,8 +194,8 @@ namespace A
             }
             finally
             {
-                DataManager.AU();
-                DataManager.XU(this.tableKey);
+                DataManager.ResumeProcessing();
+                DataManager.RefreshTable(this.tableKey);
             }
         }
 
@@ -216,8 +213,8 @@ namespace A
             {
                 var rowNumber = Convert.ToInt32(row[KE.K(143386)]);
 
-                values[0] = DataManager.XF(this.tableKey, KE.K(143393), rowNumber);
-                values[1] = DataManager.XF(this.tableKey, KE.K(143402), rowNumber);
+                values[0] = DataManager.GetString(this.tableKey, KE.K(143393), rowNumber);
+                values[1] = DataManager.GetString(this.tableKey, KE.K(143402), rowNumber);
 
                 // Only values exactly three characters long are expanded. The first entry in the
                 // list that begins with the code wins, e.g. a stored "ABC" becomes the first item
@@ -235,17 +232,17 @@ namespace A
                     }
                 }
 
-                values[2] = JD.U(DataManager.AF(this.tableKey, KE.K(143411), rowNumber));
-                values[3] = JD.U(DataManager.AF(this.tableKey, KE.K(143420), rowNumber));
-                values[4] = JD.U(DataManager.AF(this.tableKey, KE.K(143429), rowNumber));
+                values[2] = JD.U(DataManager.GetValue(this.tableKey, KE.K(143411), rowNumber));
+                values[3] = JD.U(DataManager.GetValue(this.tableKey, KE.K(143420), rowNumber));
+                values[4] = JD.U(DataManager.GetValue(this.tableKey, KE.K(143429), rowNumber));
 
                 if (this.amountColumnCount > 3)
                 {
-                    values[5] = JD.U(DataManager.AF(this.tableKey, KE.K(143438), rowNumber));
+                    values[5] = JD.U(DataManager.GetValue(this.tableKey, KE.K(143438), rowNumber));
                 }
                 if (this.amountColumnCount > 4)
                 {
-                    values[6] = JD.U(DataManager.AF(this.tableKey, KE.K(143447), rowNumber));
+                    values[6] = JD.U(DataManager.GetValue(this.tableKey, KE.K(143447), rowNumber));
                 }
 
                 this.dataGridView.Rows.Add(values);

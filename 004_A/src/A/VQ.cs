@@ -1,9 +1,5 @@
 namespace A {
     using A;
-    using C;
-    using l;
-    using n;
-    using p;
     using System;
     using System.ComponentModel;
     using System.Drawing;
@@ -390,7 +386,7 @@ namespace A {
             // Load fires when the form is shown, so this replacement sees any text that
             // LoadSettings already set.
             this.insuranceLabel.Text = this.insuranceLabel.Text.Replace(KE.K(36363), KE.K(28183));
-            if (this.context.BA.Equals(KE.K(2520))) {
+            if (this.context.ProvSymbol.Equals(KE.K(2520))) {
                 // Index 1 is settingsPage only because it was added to tabs second.
                 this.tabs.TabPages.RemoveAt(1);
             }
@@ -402,22 +398,22 @@ namespace A {
                 // One chained assignment gives all three check boxes the same caption.
                 this.reductionCheckBox.Text = this.maxIterationsCheckBox.Text = this.taxInsCheckBox.Text = KE.K(320206);
                 this.fixedRatesLabel.Text = KE.K(320247);
-                if (this.context.BA.Equals(KE.K(2520))) {
+                if (this.context.ProvSymbol.Equals(KE.K(2520))) {
                     this.fixedRatesLabel.Text = KE.K(320330);
                 }
             }
-            else if (this.context.BA.Equals(KE.K(2520))) {
+            else if (this.context.ProvSymbol.Equals(KE.K(2520))) {
                 this.fixedRatesLabel.Text = KE.K(320415);
             }
             // When the profile code equals the placeholder itself, the else branch fills the
             // column with the default K(87045).
-            string profileCode = this.context.BA + KE.K(41973);
+            string profileCode = this.context.ProvSymbol + KE.K(41973);
             if (!profileCode.Equals(KE.K(320510)))
             {
                 this.maxIterationsLabel.Text = this.maxIterationsLabel.Text.Replace(KE.K(320510), profileCode);
                 // This is the fallback for any authority not listed below.
                 string tableColumn = KE.K(87050);
-                string authority = this.context.BA;
+                string authority = this.context.ProvSymbol;
                 if (authority == KE.K(2485)) {
                     tableColumn = KE.K(320521);
                 }
@@ -454,7 +450,7 @@ namespace A {
             this.reductionTextBox.Text = string.Format(KE.K(17040), this.settings.A);
             this.fixQuotaTextBox.Text = string.Format(KE.K(17040), this.settings.U);
             this.negFixQuotaTextBox.Text = string.Format(KE.K(17040), this.settings.Q);
-            if (this.context.BA.Equals(KE.K(2525))) {
+            if (this.context.ProvSymbol.Equals(KE.K(2525))) {
                 this.tabs.Controls.Remove(this.settingsPage);
             }
             this.maxIterationsTextBox.Text = string.Format(KE.K(17040), this.settings.B);

@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using A;
 
-using TaxEngine;
-using FormsManager;
+using ZenleRex.TaxEngine2021;
 
 namespace AppUI
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using A;
 
 namespace AppUI
 {
@@ -315,7 +316,7 @@ namespace AppUI
         private void UpdateAboutPage()
         {
             bool english = PQM.taxFormLanguage == XQM.English;
-            string code = PQM.CurrentEngineManager.BA;
+            string code = PQM.CurrentEngineManager.ProvSymbol;
             string page = aboutPage;
             if (english)
             {

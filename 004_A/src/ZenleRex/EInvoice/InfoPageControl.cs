@@ -1,7 +1,5 @@
-using LVW;
 using System.ComponentModel;
 using System.Windows.Forms;
-using XQM;
 namespace ZenleRex.EInvoice
 {
     public class InfoPageControl : UserControl
