@@ -57,7 +57,7 @@ namespace A
 			// refund is limited.
 			annualMode = text.Equals("1");
 			// When this is set, every refund shows zero and the totals count no refund.
-			refundDisabled = returnData.BA.Equals("0");
+			refundDisabled = returnData.ProvSymbol.Equals("0");
 			textSalary.Text = salary.ToString();
 			textLoans.Text = loans.ToString();
 			textGifts.Text = gifts.ToString();

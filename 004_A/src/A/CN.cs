@@ -979,9 +979,9 @@ namespace A
 				this.taxText6.Text = string.Format("{0:0.00}",
 											 tax);
 			}
-			earnings = this.formData.SF("BL0",
+			earnings = this.formData.GetMultiValue("BL0",
 						  "FieldValues");
-			tax = this.formData.SF("BL0",
+			tax = this.formData.GetMultiValue("BL0",
 						  "Item2");
 			if (this.IsNonZero(earnings) || this.IsNonZero(tax))
 			{
@@ -1002,7 +1002,7 @@ namespace A
 											 tax);
 			}
 			// BA is compared with Equals directly, so it must not be null when the form loads.
-			string selectedField = this.formData.BA;
+			string selectedField = this.formData.ProvSymbol;
 			if (selectedField.Equals("CD0Text"))
 			{
 				this.referenceLabel.Visible = true;
