@@ -1,5 +1,7 @@
 using System.Windows.Forms;
 using StudioLib;
+using Driver = ZenleRex.TaxEngine2021.DbDriverInterface;
+using User = ZenleRex.TaxEngine2021.UserId;
 
 namespace Credence
 {
