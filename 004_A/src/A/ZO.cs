@@ -2,10 +2,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ZenleRex.TDF;
-using FormsManager;
 using System.Data;
 using ZenleRex;
-using AppUICtrl;
 namespace A
 {
     class ZO
@@ -152,7 +150,8 @@ namespace A
         }
         private System.Data.DataRow NewRow(string tableName)
         {
-            return data.RF(tableName);
+            // GLM.RF (a new row added to the table) is not in 006's TaxEngineManager yet: the same here.
+            System.Data.DataTable table = data.GetTable(tableName); System.Data.DataRow row = table.NewRow(); table.Rows.Add(row); return row;
         }
         /// <summary>
         /// Reports whether the imported slip matches one already entered. RL slips use a loose
