@@ -24,7 +24,7 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
-        public void The_RL1_slips_of_the_downloaded_file_fill_one_row_each()
+        public void The_RL1_slips_of_the_downloaded_file_fill_one_row_each_and_are_listed_for_import()
         {
             TDFDataRep file = NewTaxFile();
             DossierFiscal dossier = new DossierFiscal { Releves1 = new[] {
@@ -42,6 +42,10 @@ namespace ZenleRex.Tests
             Assert.Equal("Employeur B", second.U);
             Assert.Equal(1200, second.W);
             Assert.Equal(150, second.E);
+
+            // FO lists the loaded slips for the import (the tables' empty first rows are not loaded).
+            var slips = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(FO.M(file).Values, e => e.V == AO.Z));
+            Assert.Equal(new object[] { first, second }, slips.ConvertAll(e => e.Z));
         }
     }
 }
