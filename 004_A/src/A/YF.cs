@@ -214,11 +214,11 @@ public class YF : Form
 				pageFiles = new string[3] { KE.K(159810), KE.K(159883), KE.K(159956) };
 				// BA is checked for equality first, then as a substring of KE.K(160102) via
 				// string.Contains.
-				if (PQM.CurrentEngineManager.BA.Equals(KE.K(2470)))
+				if (PQM.CurrentEngineManager.ProvSymbol.Equals(KE.K(2470)))
 				{
 					pageFiles[2] = KE.K(160029);
 				}
-				else if (KE.K(160102).Contains(PQM.CurrentEngineManager.BA))
+				else if (KE.K(160102).Contains(PQM.CurrentEngineManager.ProvSymbol))
 				{
 					pageFiles[2] = KE.K(160119);
 				}
@@ -234,11 +234,11 @@ public class YF : Form
 					jobKind = PrintJobKind.SingleSchedule;
 					Text = (optionsGroup.Text = KE.K(159551));
 					pageFiles = new string[1] { KE.K(160200) };
-					if (PQM.CurrentEngineManager.BA.Equals(KE.K(2470)))
+					if (PQM.CurrentEngineManager.ProvSymbol.Equals(KE.K(2470)))
 					{
 						pageFiles[0] = KE.K(160271);
 					}
-					else if (KE.K(160102).Contains(PQM.CurrentEngineManager.BA))
+					else if (KE.K(160102).Contains(PQM.CurrentEngineManager.ProvSymbol))
 					{
 						pageFiles[0] = KE.K(160342);
 					}
@@ -257,11 +257,11 @@ public class YF : Form
 					{
 						availablePages[index++] = KE.K(160432) + pageName;
 					}
-					if (PQM.CurrentEngineManager.BA.Equals(KE.K(2470)))
+					if (PQM.CurrentEngineManager.ProvSymbol.Equals(KE.K(2470)))
 					{
 						availablePages[index] = KE.K(160461);
 					}
-					else if (KE.K(160102).Contains(PQM.CurrentEngineManager.BA))
+					else if (KE.K(160102).Contains(PQM.CurrentEngineManager.ProvSymbol))
 					{
 						availablePages[index] = KE.K(160534);
 					}
