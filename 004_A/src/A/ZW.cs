@@ -242,7 +242,7 @@ namespace A
 			// i is the next free slot, from 1 to 4. Entries after the fourth fall into default and
 			// are dropped.
 			int i=1;
-			foreach (string str in PQM.DK) 
+			foreach (string str in PQM.RecentReturns) 
 			{
 				// Each entry is a title, a separator, then the path. Only the first separator
 				// splits them, and the path begins one character after it, so the path may contain
