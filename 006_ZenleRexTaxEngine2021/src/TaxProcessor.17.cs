@@ -128,7 +128,7 @@ namespace ZenleRex.TaxEngine2021
             case "rc529":
                   {
                      if (GU) break;
-                  GMR();
+                  CalcSchedule4();
                   YRR();
                   DL();
                   return;
@@ -217,7 +217,7 @@ namespace ZenleRex.TaxEngine2021
                }
             case "t5013supplementary":
                   {
-                  QRR();
+                  CalcForeignTaxCredit();
                      if (GU) break;
                   DL();
                   return;
@@ -439,7 +439,7 @@ namespace ZenleRex.TaxEngine2021
                }
             case "t2209form":
                   {
-                  TXR();
+                  CalcForeignTaxCredit();
                   return;
                }
             case "rc511":

@@ -88,7 +88,7 @@ namespace ZenleRex.TaxEngine2021
 						break;
 					case "frmIncomeMain":
 					case "frmTransfer4":
-						GMR();
+						CalcSchedule4();
 						YRR();
 						DL();
 						break;
@@ -111,7 +111,7 @@ namespace ZenleRex.TaxEngine2021
 						XL(false);
 						break;
 					case "frmT626":
-						TXR();
+						CalcForeignTaxCredit();
 						break;
 					case "frmExpensesForTower":
 						ProcessMovingExpenses();
@@ -149,7 +149,7 @@ namespace ZenleRex.TaxEngine2021
 						DL();
 						break;
 					case "frmRRSPandRPPDeductionLimit":
-						QRR();
+						CalcForeignTaxCredit();
 						DL();
 						break;
 					case "frmDisabilityTest":

@@ -33,14 +33,14 @@ namespace ZenleRex.TaxEngine2021
                 }
                 income.Line102 = GetMultiValue(engMgr.DataCache.T4, global::A.MU.R(14420)); // CAL14
                 if (!OptimizerIsOn)
-                    income.Line104 = VL();
+                    income.Line104 = T1104Value();
                 income.Line113 = GetMultiValue(engMgr.DataCache.UserT4AOAS, global::A.MU.R(3875));
                 income.Line146 = GetMultiValue(engMgr.DataCache.UserT4AOAS, global::A.MU.R(3621));
                 if (income.Line146 < 0) {
                     income.Line146 = 0;
                 }
                 income.Line114 = GetMultiValue(engMgr.DataCache.UserT4AP, global::A.MU.R(3515));
-                income.Line115 = JL();
+                income.Line115 = QuebecT1115();
                 income.Line152 = GetMultiValue(engMgr.DataCache.UserT4AP, global::A.MU.R(3795));
                 income.Line119 = Sub(GetMultiValue(engMgr.DataCache.UserT4E, global::A.MU.R(3769)), GetMultiValue(engMgr.DataCache.UserT4E, global::A.MU.R(3875)));
                 income.L11905_1 = GetMultiValue(engMgr.DataCache.UserT4E, global::A.MU.R(3862)) + GetMultiValue(engMgr.DataCache.UserT4E, global::A.MU.R(5474));
@@ -50,7 +50,7 @@ namespace ZenleRex.TaxEngine2021
                 {
                     income.L11905 = income.Line119;
                 }
-                GMR();
+                CalcSchedule4();
                 income.Line120 = schedule4.Line120;
                 income.Line121 = schedule4.Line121;
                 income.Line122 = GetMultiValue(engMgr.DataCache.T5013, global::A.MU.R(8744));
@@ -64,7 +64,7 @@ namespace ZenleRex.TaxEngine2021
                 income.Line129_1 += GetMultiValue(engMgr.DataCache.UserT4RSP, global::A.MU.R(8744)); // CAL14
                 income.Line129_1 += GetMultiValue(engMgr.DataCache.UserT4RSP, global::A.MU.R(7341)); // CAL14
                 income.Line129 = income.Line129_1 + income.Line129_2 + income.Line129_3 + income.Line129_4;
-                income.Line130 = FL();
+                income.Line130 = GetLine130Income();
 
                 // 2012-dec-18
                 double transferAmount = GetMultiValue(engMgr.DataCache.UserT4AP, global::A.MU.R(3875));

@@ -34,7 +34,7 @@ namespace ZenleRex.TaxEngine2021
 
         const double HR = 2295.0;
         const double CR = 1257.0;
-        const double _t3Line24CppCol8Amnt = 2295.0;
+        const double BR = 2295.0;
 
 
         const double SX = 5000.0;
@@ -92,9 +92,9 @@ namespace ZenleRex.TaxEngine2021
 
 
         const double OX = 83500;
-        const double TS_col11 = 0.43736;
+        const double IX = 0.43736;
         protected static double PPIPRatefEmply = 0.00494;
-        static double EIRate_col3 = 0.00878;
+        static double HX = 0.00878;
 
         const double CX = 733.13;
 
@@ -102,11 +102,11 @@ namespace ZenleRex.TaxEngine2021
         const double _userBaseValue = 79845;
 
         protected static double FWSLine301_1 = 7713.0;
-        static double s1L301ThreshMin = 38893.0;
-        static double s1L301ThreshMax = 24604.0;
-        const double s1L305_2Amnt = 7368.0;
-        const double s1L305_3Amnt = 7348.0;
-        static double line306_5Max = 7348.0;
+        static double MS = 38893.0;
+        static double RS = 24604.0;
+        const double SS = 7368.0;
+        const double AS = 7348.0;
+        static double QS = 7348.0;
         static double T2204MaxLine4 = 24604;
 
 
@@ -116,9 +116,9 @@ namespace ZenleRex.TaxEngine2021
         protected static double FWSLine316_2 = 5053.0;
         protected static double FWSLine316_4 = 2959.0;
         protected static double line316Max2 = 13715.0;
-        static double s1l322lineAmnt = 8662.0;
-        static double line322Col3Amnt1 = 5053.0;
-        static double line322Col3Amnt2 = 2959.0;
+        static double FS = 8662.0;
+        static double GS = 5053.0;
+        static double ES = 2959.0;
         static double b1equalS1Val = 28446.0;
 
         const double ZS = 1285;
@@ -144,7 +144,7 @@ namespace ZenleRex.TaxEngine2021
 
         #region Members
         private int _returnId;
-        private bool _isFirstPass;
+        private bool CA;
         private string HS;
         private bool CS;
         private bool GU;
@@ -196,7 +196,7 @@ namespace ZenleRex.TaxEngine2021
         public TaxProcessor(TaxEngineManager currentEngineMgr, int returnId)
             : base(currentEngineMgr)
         {
-            _isFirstPass = true;
+            CA = true;
             GU = false;
             LS = -1;
             IS = true;
@@ -531,7 +531,7 @@ namespace ZenleRex.TaxEngine2021
             if ((!isLinked || !myIncMoreSpInc) &&
                 (Netfile.IsClrCCBNull() || !IsChecked(Netfile.ClrCCB)))
             {
-                TB(brtday5, brtday17, infDepn);
+                Quebec_ChildrenArt(brtday5, brtday17, infDepn);
 
                 summRow.LCCTBS = 0d;
                 summRow.LROVS = 0d;
@@ -557,7 +557,7 @@ namespace ZenleRex.TaxEngine2021
                 ccb.Line4 = ccb.Line6 = ccb.Line7 = ccb.Line8 = ccb.Line10 = ccb.Line11
                  = ccb.Line12 = ccb.Line13 = 0d;
 
-                TB(0, 0, 0);
+                Quebec_ChildrenArt(0, 0, 0);
                 summRow.LCCTB = 0d;
                 summRow.LROV = 0d;
                 // LNCBSS and LCDBS are not fetched from the spouse here; the monthly total uses

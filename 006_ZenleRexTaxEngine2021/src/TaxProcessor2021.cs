@@ -168,7 +168,7 @@ namespace ZenleRex.TaxEngine2021
 			int totalMonths = 12;
 			bool otherFlag = false;
 			int cppMonths = -1;
-			int grrMonths = GRR(false, isQuebecResident, out hasMonthChange, out maxAmount, out totalMonths, out otherFlag, out cppMonths);
+			int grrMonths = CalcOasCppMonths(false, isQuebecResident, out hasMonthChange, out maxAmount, out totalMonths, out otherFlag, out cppMonths);
 			rc381.LineA = 12;
 			rc381.LineB = 12;
 			int contributionMonths = 12;
@@ -195,8 +195,8 @@ namespace ZenleRex.TaxEngine2021
 
 			double amount3 = 0;
 			double amount4 = 0;
-			ZRR(age,
-				rc381.LineA, rc381.LineB,
+			Calculate(age,
+				rc381.LineA, (int)rc381.LineB,
 				out amount3, out amount4);
 			rc381.Line1_3 = amount3;
 			rc381.Line1_4 = amount4;

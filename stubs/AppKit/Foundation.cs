@@ -59,6 +59,8 @@ namespace Foundation
         public NSObject(IntPtr handle) { Handle = handle; }
         public IntPtr Handle { get; }
         public virtual void AwakeFromNib() { }
+        /// <summary>Bindings follow the observed object on screen; the stand-in keeps none.</summary>
+        public void Bind(NSString binding, NSObject observable, string keyPath, NSDictionary options) { }
         public void Dispose() { Dispose(true); }
         protected virtual void Dispose(bool disposing) { }
     }
@@ -72,6 +74,13 @@ namespace Foundation
         public override string ToString() { return s; }
         public override bool Equals(object obj) { return obj is NSString && ((NSString)obj).s == s; }
         public override int GetHashCode() { return s.GetHashCode(); }
+    }
+
+    public class NSArray : NSObject
+    {
+        public readonly NSObject[] Items;
+        public NSArray(params NSObject[] items) { Items = items; }
+        public nuint Count { get { return (nuint)Items.Length; } }
     }
 
     public class NSNumber : NSObject
@@ -134,15 +143,42 @@ namespace Foundation
         }
     }
 
+    public enum NSNumberFormatterStyle { None = 0, Decimal = 1, Currency = 2, Percent = 3, Scientific = 4, SpellOut = 5 }
+
+    public class NSNumberFormatter : NSObject
+    {
+        public NSNumberFormatterStyle NumberStyle;
+        public bool AlwaysShowsDecimalSeparator;
+    }
+
     public struct NSRange
     {
         public nint Location, Length;
         public NSRange(nint start, nint len) { Location = start; Length = len; }
     }
 
+    public class NSData : NSObject
+    {
+        public readonly string Text;
+        private NSData(string text) { Text = text; }
+        public static NSData FromString(string s) { return new NSData(s); }
+    }
+
+    public class NSUrl : NSObject
+    {
+        public readonly string AbsoluteString;
+        public NSUrl(string urlString) { AbsoluteString = urlString; }
+    }
+
     public class NSAttributedString : NSObject
     {
         public NSAttributedString(string str) { Value = str ?? ""; }
+        /// <summary>From an HTML document: the stand-in keeps its text as given.</summary>
+        public NSAttributedString(NSData data, NSUrl baseUrl, out NSDictionary docAttributes)
+        {
+            Value = data.Text;
+            docAttributes = new NSDictionary();
+        }
         public string Value { get; protected set; }
         /// <summary>Drawing is the screen's part: the stand-in draws nothing.</summary>
         public void DrawString(CoreGraphics.CGPoint point) { }

@@ -8,7 +8,7 @@ using AppUICtrl;
 using FormsManager;
 using Crownwood.Magic.Controls;
 using Crownwood.Magic.Docking;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 using MagicLocalLibrary;
 using SeriousBit.Licensing;
 
@@ -758,13 +758,13 @@ namespace A
 				this.DK.Filter = string.Format(KE.K(120838), WG);
 			}
 
-			this.DK.InitialDirectory = ZenleRex.TaxEngine.ApplicationStorage.TaxFileSaveDir;
+			this.DK.InitialDirectory = ZenleRex.TaxEngine2021.ApplicationStorage.TaxFileSaveDir;
 
 			if (this.DK.ShowDialog(this) == DialogResult.OK)
 			{
 				this.BL(this.DK.FileName);
 				// The folder is remembered only after a file has been chosen.
-				ZenleRex.TaxEngine.ApplicationStorage.TaxFileSaveDir = Path.GetDirectoryName(this.DK.FileName);
+				ZenleRex.TaxEngine2021.ApplicationStorage.TaxFileSaveDir = Path.GetDirectoryName(this.DK.FileName);
 				if (global::A.ZW.FA)
 				{
 					global::A.ZW.BM();
@@ -910,14 +910,14 @@ namespace A
 
 		private void YL()
 		{
-			bool ksn = PQM.WZ == XQM.A;
+			bool ksn = PQM.taxFormLanguage == XQM.A;
 
 			DialogResult dr = MessageBox.Show(this, ksn ? KE.K(191819) : KE.K(191241), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
 		private void OL()
 		{
-			bool ksn = PQM.WZ == XQM.A;
+			bool ksn = PQM.taxFormLanguage == XQM.A;
 
 			DialogResult dr = MessageBox.Show(this, ksn ? KE.K(192453) : KE.K(192237), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
@@ -968,7 +968,7 @@ namespace A
 		public void SM(string title, string text1, string text2)
 		{
 			AN frm = new AN(title);
-			if (PQM.WZ == XQM.A)
+			if (PQM.taxFormLanguage == XQM.A)
 			{
 				frm.M = text1;
 			}

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace A
 {
@@ -857,7 +857,7 @@ namespace A
         {
             // Only the labels change with the mode. The third node's children built by the
             // constructor are kept.
-            if (PQM.WZ == XQM.EFiling)
+            if (PQM.taxFormLanguage == XQM.French)
             {
                 this.formsLabel.Text = "Show forms supported for e-Filing";
                 label1.Text = "Filer";

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using ZenleRex.TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace A
 {
@@ -41,7 +41,7 @@ namespace A
 			try
 			{
 				string text = ApplicationStorage.InstallDir;
-				if(PQM.WZ == XQM.XX ){
+				if(PQM.taxFormLanguage == XQM.XX ){
 					text += this.showHelpPage ? @"\ZenleRex_BH-04.htm" : @"\HelpAndSupport.htm";
 				}
 				else

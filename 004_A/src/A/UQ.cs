@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using ZenleRex.TaxEngine2021;
+using ZenleRex.TaxEngine2021.TaxDataRep;
 
 namespace A
 {
@@ -150,7 +150,7 @@ namespace A
                 // Rows[0] throws.
                 if (result == DG.WG.Z && MessageBox.Show(BZM.L((NZM)535), KE.K(325245), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    ZenleRex.TaxEngine.TaxDataRep.BBA row = PQM.PK.TM[KE.K(168794)].Rows[0] as ZenleRex.TaxEngine.TaxDataRep.BBA;
+                    ZenleRex.TaxEngine2021.TaxDataRep.BBA row = PQM.PK.TM[KE.K(168794)].Rows[0] as ZenleRex.TaxEngine2021.TaxDataRep.BBA;
                     row.T = KE.K(325302);
                     row.O = KE.K(325302);
                 }
@@ -185,7 +185,7 @@ namespace A
             this.optimalSplitTrackBar.Enabled = this.enableSplitCheckBox.Checked;
             this.taxpayerGroupBox.Enabled = this.enableSplitCheckBox.Checked;
             this.spouseGroupBox.Enabled = this.enableSplitCheckBox.Checked;
-            if (PQM.WZ == XQM.Z)
+            if (PQM.taxFormLanguage == XQM.French)
             {
                 this.LocalizeTexts();
             }
@@ -218,7 +218,7 @@ namespace A
             this.currentSplitTrackBar.Value = (int)percent;
             this.currentPercentLabel.Text = this.FormatAmount(percent) + KE.K(19739);
             double total = this.calculator.WZ + this.calculator.DZ;
-            bool isAlternateLanguage = PQM.WZ == XQM.Z;
+            bool isAlternateLanguage = PQM.taxFormLanguage == XQM.French;
             // A negative total is shown as a positive number, and the label text changes instead.
             // The sign is carried by the label, not by the amount.
             if (total < 0.0)

@@ -121,7 +121,7 @@ namespace ZenleRex.TaxEngine2021
     /// <summary>Keys of the texts of the T1163, T1273 and partnership forms.</summary>
     public static class NLSTaxEngine
     {
-        public const string FormText = "FormText";
+        public static string FormText(string id) { return id; }
         public const string KeyAdj = "KeyAdj";
         public const string KeyApt = "KeyApt";
         public const string KeyCAdr = "KeyCAdr";
@@ -185,7 +185,7 @@ namespace ZenleRex.TaxEngine2021
         public const string KeyToYear1 = "KeyToYear1";
         public const string KeyYT = "KeyYT";
         public const string KeyYesP8 = "KeyYesP8";
-        public const string Province = "Province";
+        public static readonly string[] Province = { "Province" };
         public const string Verify = "Verify";
     }
 
