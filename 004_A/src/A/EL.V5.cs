@@ -620,7 +620,7 @@ internal class PersonDataLinker
 		RefreshLinks(data);
 		if (data.IsLinkedReturns)
 		{
-			RefreshLinks(data.XA);
+			RefreshLinks(data.SpouseEngineMgr);
 		}
 	}
 

@@ -57,7 +57,7 @@ namespace A {
             textBox1.Text = JD.U(this.taxData.GetValue(KE.K(40992), KE.K(329722)));
             textBox2.Text = JD.U(this.taxData.GetValue(KE.K(40992), KE.K(329737)));
             this.textBox3.Text = JD.U(this.taxData.GetValue(KE.K(40992), KE.K(329767)));
-            checkBox1.Checked = this.taxData.KA(KE.K(158897), KE.K(329752));
+            checkBox1.Checked = this.taxData.IsChecked(KE.K(158897), KE.K(329752));
             radioButton1.Checked = this.taxData.GetString(KE.K(158886), KE.K(273470)).Equals(KE.K(27363));
             radioButton2.Checked = this.taxData.GetString(KE.K(158886), KE.K(273470)).Equals(KE.K(33599));
             // Setting Checked to false on a button that is already unchecked raises no

@@ -29,7 +29,7 @@ namespace A {
             taxpayerGroup.Text = taxpayerImportGroup.Text = PQM.CurrentEngineManager.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + PQM.CurrentEngineManager.GetString(KE.K(72), KE.K(19722));
             // Without a spouse the spouse group is hidden and the taxpayer is forced to be
             // imported.
-            if (PQM.CurrentEngineManager.IsLinkedReturns) { spouseId = PQM.CurrentEngineManager.XA.EZ; spouseGroup.Text = PQM.CurrentEngineManager.XA.XF(KE.K(72), KE.K(19700)) + KE.K(19719) + PQM.CurrentEngineManager.GetString(KE.K(72), KE.K(19722)); } else { spouseGroup.Visible = false; importTaxpayerCheckBox.Checked = true; importTaxpayerCheckBox.Visible = false; }
+            if (PQM.CurrentEngineManager.IsLinkedReturns) { spouseId = PQM.CurrentEngineManager.SpouseEngineMgr.SIN; spouseGroup.Text = PQM.CurrentEngineManager.SpouseEngineMgr.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + PQM.CurrentEngineManager.GetString(KE.K(72), KE.K(19722)); } else { spouseGroup.Visible = false; importTaxpayerCheckBox.Checked = true; importTaxpayerCheckBox.Visible = false; }
             // With no spouse the spouse box shows "-1". In mode IG the designer texts are kept and
             // the relabelling below is skipped.
             taxpayerIdTextBox.Text = taxpayerImportIdTextBox.Text = Convert.ToString(taxpayerId); spouseIdTextBox.Text = Convert.ToString(spouseId); if (PQM.taxFormLanguage == XQM.English) { return; }
