@@ -14,16 +14,16 @@ namespace ZenleRex.TaxEngine2021
         private bool m_ConsultUser = false;
         private bool m_isAddByMe;
 
-        private TaxQCDataRep m_oOldTaxQCDataRep;
+        private TaxQCDataRep JF;
         private bool m_IsStateChanged;
 
         private TaxQCDataRep.TP_DRow YF;
-        private TaxQCDataRep.TP_PRow m_poPRow;
-        private TaxQCDataRep.TP_P1Row m_poP1Row;
+        private TaxQCDataRep.TP_PRow OF;
+        private TaxQCDataRep.TP_P1Row IF;
         private TaxQCDataRep.TP_BRow BF;
-        private TaxQCDataRep.TP_ERow m_poERow;
-        private TaxQCDataRep.TP_KRow m_poKRow;
-        private TaxQCDataRep.TP_HRow m_poHRow;
+        private TaxQCDataRep.TP_ERow MG;
+        private TaxQCDataRep.TP_KRow RG;
+        private TaxQCDataRep.TP_HRow XG;
         private TaxQCDataRep.TP776_42Row SG;
 
         private DataTable m_T4Tb, QG, FG, GG, EG, m_RL1Tb, m_RL1Tb1, m_RL2Tb;
@@ -53,14 +53,14 @@ namespace ZenleRex.TaxEngine2021
             // forms below use row 0 instead.
             this.DF = this.KF.TP_D.Rows[this.rowId] as TaxQCDataRep.TP_DRow;
             this.PF = this.KF.TP_GR.Rows[this.rowId] as TaxQCDataRep.TP_GRRow;
-            this.m_poPRow = this.KF.TP_P.Rows[this.rowId] as TaxQCDataRep.TP_PRow;
-            this.m_poP1Row = this.KF.TP_P1.Rows[this.rowId] as TaxQCDataRep.TP_P1Row;
+            this.OF = this.KF.TP_P.Rows[this.rowId] as TaxQCDataRep.TP_PRow;
+            this.IF = this.KF.TP_P1.Rows[this.rowId] as TaxQCDataRep.TP_P1Row;
             this.HF = this.KF.TP_T.Rows[this.rowId] as TaxQCDataRep.TP_TRow;
             this.CF = this.KF.TP_R.Rows[this.rowId] as TaxQCDataRep.TP_RRow;
             this.BF = this.KF.TP_B.Rows[this.rowId] as TaxQCDataRep.TP_BRow;
-            this.m_poKRow = this.KF.TP_K.Rows[this.rowId] as TaxQCDataRep.TP_KRow;
-            this.m_poERow = this.KF.TP_E.Rows[this.rowId] as TaxQCDataRep.TP_ERow;
-            this.m_poHRow = this.KF.TP_H.Rows[this.rowId] as TaxQCDataRep.TP_HRow;
+            this.RG = this.KF.TP_K.Rows[this.rowId] as TaxQCDataRep.TP_KRow;
+            this.MG = this.KF.TP_E.Rows[this.rowId] as TaxQCDataRep.TP_ERow;
+            this.XG = this.KF.TP_H.Rows[this.rowId] as TaxQCDataRep.TP_HRow;
             this.SG = this.KF.TP776_42.Rows[this.rowId] as TaxQCDataRep.TP776_42Row;
 
             this.m_T4Tb = this.engMgr.DataCache.T4;
@@ -87,7 +87,7 @@ namespace ZenleRex.TaxEngine2021
             }
 
             // No earlier data is attached and no change is recorded at construction.
-            this.m_oOldTaxQCDataRep = null;
+            this.JF = null;
             this.m_IsStateChanged = false;
         }
 
@@ -117,7 +117,7 @@ namespace ZenleRex.TaxEngine2021
         /// </summary>
         static char chR = Convert.ToChar(13);
         private static QCNetfileDS ds_QCNetfile = null;
-        private static double maxP1Amount1 = 412.49, bonificationMinimale = 1205, maxP2Amount2 = 14155.2, personalExemptionQC = 15728;
+        private static double maxP1Amount1 = 412.49, bonificationMinimale = 1205, maxP2Amount2 = 14155.2, DQ = 15728;
         private static double basicProvRateLowBracketR1 = 0.0495;
         private static double provRate1LowBracketR1 = 0.054;
         private static double provRate2LowBracketR1 = 0.108;
@@ -132,8 +132,8 @@ namespace ZenleRex.TaxEngine2021
         public static double dividDeterm = 1.38;
         public static double dividOrdin = 1.15;
 
-        private static double computed26_QCPriorYear = 0.16146;
-        private static double computed26_OtherProv = 0.046115;
+        private static double RF = 0.16146;
+        private static double XF = 0.046115;
         private static double disabilityAssistanceAmt = 3492;
         private static double filialeAmount = 450;
         private static double contributionsMinDonationAmount6 = 142685;
@@ -621,10 +621,10 @@ private static double consultH304_HDBed1 = 60135;
         private void InitTP1029_BF()
         {
             TaxQCDataRep.TP1029_BFRow TP1029_BFRowOld = (TaxQCDataRep.TP1029_BFRow)this.KF.TP1029_BF.Rows[0];
-            // This reads m_oOldTaxQCDataRep, which the constructor leaves null, so it must be
+            // This reads JF, which the constructor leaves null, so it must be
             // assigned before this method is called. A null Line23 in that data leaves the current
             // Line23 unchanged.
-            TaxQCDataRep.TP1029_BFRow TP1029_BFRowNew = (TaxQCDataRep.TP1029_BFRow)this.m_oOldTaxQCDataRep.TP1029_BF.Rows[0];
+            TaxQCDataRep.TP1029_BFRow TP1029_BFRowNew = (TaxQCDataRep.TP1029_BFRow)this.JF.TP1029_BF.Rows[0];
             if (!TP1029_BFRowNew.IsLine23Null())
                 TP1029_BFRowOld.Line23 = TP1029_BFRowNew.Line23;
         }

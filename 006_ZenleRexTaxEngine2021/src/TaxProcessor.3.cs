@@ -475,7 +475,7 @@ namespace ZenleRex.TaxEngine2021 {
       else
         dProratFactor = ProrateFactor;
 
-      ProcessLine28 ();
+      CalcFederalWorksheet ();
       ProcessLine30 ();
 
       // New immigrants use the residence factor. Everyone else uses the bankruptcy factor, which
@@ -491,11 +491,11 @@ namespace ZenleRex.TaxEngine2021 {
       douTaxableScholarship += GetMultiValue (Data.T4, Data.T4.Line17Column);
       if (CS) {
         ProcessSchedule10 ();
-        ProcessFormULine(true);
+        KRR(true);
       }
       else {
-        ProcessSchedule2 ();
-        ProcessFormULine(false);
+        CalcSchedule2 ();
+        KRR(false);
       }
 
       // Adoption expenses are recomputed unless a married filer has checked the override. On
@@ -741,7 +741,7 @@ namespace ZenleRex.TaxEngine2021 {
       uft.Line338 = DolMultiply (uft.Line335, 0.15);
       uft.Line350 = uft.Line338 + uft.Line349;
 
-      ProcessNetFederalTax ();
+      ComputeNetFederalTax ();
     }
 
     #endregion

@@ -320,7 +320,7 @@ namespace ZenleRex.TaxEngine2021
 			try
 			{
                 OC();
-                TXR();
+                CalcForeignTaxCredit();
             }
 			catch(Exception )
 			{
@@ -365,7 +365,7 @@ namespace ZenleRex.TaxEngine2021
 				// Above the BX threshold, and with line 146 positive, the result is line 146 less
 				// the part of the line 235 amount beyond lines 113 and 235_1_4, plus lines 144 and
 				// 145. Otherwise it is line 147.
-				if(RW.Line250_9>BX&&userIncome.Line146>0)
+				if(RW.Line250_9>OAS_CLAWBACK_MIN&&userIncome.Line146>0)
 				{
 					if(userIncome.Line146>0)
 					{
@@ -749,7 +749,7 @@ namespace ZenleRex.TaxEngine2021
 				double Y_h = userIncome.Line150 - J;
 				RW2.Line234=Y_h<0? 0:Y_h ;
                 
-                XMR();
+                CalcSocialBenefitsRepayment();
                 RW2.Line235 = GetValue(engMgr.DataCache.UserFedWorkSheet, Data.UserFedWorkSheet.Line235_31Column);
 				double Y_o=RW2.Line234-RW2.Line235;
 				RW2.Line236=Y_o<0? 0:Y_o;

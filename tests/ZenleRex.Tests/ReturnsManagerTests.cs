@@ -1,7 +1,11 @@
+using System.ComponentModel;
+using System.IO;
 using System.Net;
+using System.Xml.Serialization;
 using System.Threading;
 using Xunit;
 using ZenleRex.TDD;
+using ZenleRex.TDD_SOAP;
 
 namespace ZenleRex.Tests
 {
@@ -26,6 +30,37 @@ namespace ZenleRex.Tests
             {
                 server.Stop();
             }
+        }
+
+        [Fact]
+        public void GetTaxData_reports_an_unreachable_service_as_progress_10()
+        {
+            BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
+            int percent = -1;
+            ManualResetEvent reported = new ManualResetEvent(false);
+            worker.ProgressChanged += (s, e) => { percent = e.ProgressPercentage; reported.Set(); };
+            A.TX.GetTaxData(worker, 2021).Wait();
+            Assert.True(reported.WaitOne(5000));
+            Assert.Equal(10, percent);
+            Assert.Null(A.TX.taxpayerDataArray);
+        }
+    
+        [Fact]
+        public void TDDparser_enters_each_slip_of_a_reply_in_its_taxpayer_data()
+        {
+            string reply = "<TaxDataDelivery xmlns=\"http://www.cra-arc.gc.ca/xmlns/tdd/2-7-0\"><TaxData><IndividualIncomeTaxDataItem>" +
+                "<IndividualTaxpayerIdentifier>046454286</IndividualTaxpayerIdentifier><Summary><ResultCode>FOUND</ResultCode></Summary>" +
+                "<Slips><T4Slip><IssuerName>Acme</IssuerName><Amount code=\"Box14\">52000.50</Amount><Amount code=\"Box22\">9100</Amount></T4Slip>" +
+                "<T4Slip><IssuerName>Beta</IssuerName><Amount code=\"Box14\">1200</Amount></T4Slip></Slips></IndividualIncomeTaxDataItem></TaxData></TaxDataDelivery>";
+            TaxDataDelivery dd = (TaxDataDelivery)new XmlSerializer(typeof(TaxDataDelivery), "81173").Deserialize(new StringReader(reply));
+            TaxPayerData[] payers = new TDDparser(dd).TaxPayers;
+            Assert.Single(payers);
+            Assert.Equal("046454286", payers[0].user_id);
+            Assert.Equal(SINLevelReturnType.FOUND, payers[0].code);
+            Assert.Equal(2, payers[0].data_rep.T4.Rows.Count);
+            Assert.Equal(52000.50m, payers[0].data_rep.T4.Rows[0]["Box14"]);
+            Assert.Equal(9100m, payers[0].data_rep.T4.Rows[0]["Box22"]);
+            Assert.Equal("Beta", payers[0].data_rep.T4.Rows[1]["IssuerName"]);
         }
     }
 }

@@ -2,10 +2,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ZenleRex.TDF;
-using FormsManager;
 using System.Data;
 using ZenleRex;
-using AppUICtrl;
 namespace A
 {
     class ZO
@@ -65,7 +63,7 @@ namespace A
                 }
                 // Records the change in the return's history. This only runs if every earlier step
                 // finished without an exception.
-                data.BU(KE.K(17181), KE.K(532792), KE.K(27363));
+                data.SetData(KE.K(17181), KE.K(532792), KE.K(27363));
             }
             catch (System.Exception)
             {
@@ -148,11 +146,12 @@ namespace A
         {
             XQM mode = PQM.taxFormLanguage;
             ZenleRex.TDF.TDFDataRep.KI slipRow = row as ZenleRex.TDF.TDFDataRep.KI;
-            data.BU(KE.K(17181), KE.K(532803), slipRow.Q);
+            data.SetData(KE.K(17181), KE.K(532803), slipRow.Q);
         }
         private System.Data.DataRow NewRow(string tableName)
         {
-            return data.RF(tableName);
+            // GLM.RF (a new row added to the table) is not in 006's TaxEngineManager yet: the same here.
+            System.Data.DataTable table = data.GetTable(tableName); System.Data.DataRow row = table.NewRow(); table.Rows.Add(row); return row;
         }
         /// <summary>
         /// Reports whether the imported slip matches one already entered. RL slips use a loose
@@ -217,7 +216,7 @@ namespace A
             try
             {
                 string sourceText = "";
-                foreach (DataRow existing in data.YM(definition[0, 3]).Rows)
+                foreach (DataRow existing in data.GetTable(definition[0, 3]).Rows)
                 {
                     sourceText = "";
                     // The flag is reset for each row so that one mismatch does not carry over to
@@ -266,7 +265,7 @@ namespace A
         private bool IsRowEmpty(System.Data.DataRow row, string tableName)
         {
             bool empty = true;
-            System.Data.DataTable DataTable = data.YM(tableName);
+            System.Data.DataTable DataTable = data.GetTable(tableName);
             for (int i = 0; i < DataTable.Columns.Count; i++)
             {
                 if (!DataTable.Columns[i].ColumnName.Equals(KE.K(54603)) &&
@@ -337,7 +336,7 @@ namespace A
         private bool IsTableEmpty(string[,] definition)
         {
             bool empty = true;
-            foreach (DataRow row in data.YM(definition[0, 3]).Rows)
+            foreach (DataRow row in data.GetTable(definition[0, 3]).Rows)
             {
                 empty = IsRowEmpty(row, definition[0, 3]);
                 if (!empty)
@@ -363,7 +362,7 @@ namespace A
             {
                 sourceText = "";
                 existingText = "";
-                dataTable = data.YM(definition[0, 3]);
+                dataTable = data.GetTable(definition[0, 3]);
                 if (IsTableEmpty(definition))
                 {
                     return false;
