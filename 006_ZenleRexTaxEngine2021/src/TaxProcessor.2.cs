@@ -751,7 +751,7 @@ namespace ZenleRex.TaxEngine2021
             unft.Line416 = unft.Line410 + unft.Line412 + unft.Line414;
             amt = Sub(unft.Line406, unft.Line416);
 
-            engMgr.GetProcessor(global::A.MU.R(6163), 0).ProcessForm();
+            engMgr.GetProcessor(global::A.MU.R(6163), 0)?.ProcessForm();
 
             if (Zero(GetValue(Data.T691, Data.T691.L95Column)))
                 unft.Line417 = amt;

@@ -734,7 +734,7 @@ namespace ZenleRex.TaxEngine2021
 
 			// The minimum-tax form runs after line 412 is set, because T691 below reads its
 			// result.
-			string formResult = engMgr.GetProcessor(6163, 0).ProcessForm();
+			string formResult = engMgr.GetProcessor(6163, 0)?.ProcessForm();
 
 			double t691Amount;
 			t691Amount = GetValue(engMgr.DataCache.T691, 6888);

@@ -19,5 +19,23 @@ namespace ZenleRex.Tests
             }
             Assert.Equal("<L10100>52000.50</L10100>", Encoding.UTF8.GetString(stream.ToArray()));
         }
+
+        [Fact]
+        public void EmploymentIncomeChangeRecomputesFederalTax()
+        {
+            TaxEngineManager mgr = TaxApplication.NewReturn(true);
+            mgr.SetData("CalculatedItems", "ProvId", "bc");
+            TaxApplication.CreateProcessor(mgr, mgr.ID);
+
+            mgr.SetData("T4", "Line14", 50000d);
+            mgr.RefreshTable("frmIncomeMain", 0);
+            // 2021: 15% of 49,020 plus 20.5% of 980, less 15% of the basic (13,808) and employment (1,257) amounts.
+            Assert.Equal(5294.15, mgr.GetValue("UserTaxResult", "Line420"), 2);
+
+            mgr.SetData("T4", "Line14", 60000d);
+            mgr.RefreshTable("frmIncomeMain", 0);
+            Assert.Equal(60000d, mgr.GetValue("UserIncome", "Line101"));
+            Assert.Equal(7344.15, mgr.GetValue("UserTaxResult", "Line420"), 2);
+        }
     }
 }

@@ -504,7 +504,7 @@ namespace ZenleRex.TaxEngine2021
         public T5013DataTable T5013 => (T5013DataTable)Tables["T5013"];
         public class T5013DataTable : TaxTable<T5013Row>
         {
-            public T5013DataTable() : base("T5013", false, "8744", "L5006", "MBAL", "box117Amount") { }
+            public T5013DataTable() : base("T5013", false, "16737", "8744", "L5006", "MBAL", "box117Amount") { }
             public DataColumn Line26Column => Columns["Line26"];
             public DataColumn Line23Column => Columns["Line23"];
             public DataColumn Line39Column => Columns["Line39"];
@@ -3804,7 +3804,7 @@ namespace ZenleRex.TaxEngine2021
         public T4DataTable T4 => (T4DataTable)Tables["T4"];
         public class T4DataTable : TaxTable<T4Row>
         {
-            public T4DataTable() : base("T4", false, "1135", "14174", "14420", "16656", "23612", "23930", "23971", "6895", "93127", "Block334", "Line057", "T4R8", "XIQPPXBS", "box14Amount", "box24Amount", "box26Amount", "box30Amount", "box54Amount", "box62Amount") { }
+            public T4DataTable() : base("T4", false, "1135", "CPD", "14174", "14420", "16656", "23612", "23930", "23971", "6895", "93127", "Block334", "Line057", "T4R8", "XIQPPXBS", "box14Amount", "box24Amount", "box26Amount", "box30Amount", "box54Amount", "box62Amount") { }
             public string Line18aTaxS1Cost => "Line18aTaxS1Cost";
             public DataColumn Line55Column => Columns["Line55"];
             public DataColumn Line10Column => Columns["Line10"];
@@ -3946,7 +3946,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region UserSchedule4
         public UserSchedule4DataTable UserSchedule4 => (UserSchedule4DataTable)Tables["UserSchedule4"];
-        public class UserSchedule4DataTable : TaxTable<UserSchedule4Row> { public UserSchedule4DataTable() : base("UserSchedule4", false) { } }
+        public class UserSchedule4DataTable : TaxTable<UserSchedule4Row> { public UserSchedule4DataTable() : base("UserSchedule4", true) { } }
         public class UserSchedule4Row : TaxRow
         {
             public UserSchedule4Row(DataRowBuilder rb) : base(rb) { }
@@ -5343,7 +5343,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region OnBen
         public OnBenDataTable OnBen => (OnBenDataTable)Tables["OnBen"];
-        public class OnBenDataTable : TaxTable<OnBenRow> { public OnBenDataTable() : base("OnBen", false) { } }
+        public class OnBenDataTable : TaxTable<OnBenRow> { public OnBenDataTable() : base("OnBen", true) { } }
         public class OnBenRow : TaxRow
         {
             public OnBenRow(DataRowBuilder rb) : base(rb) { }
@@ -5351,7 +5351,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region NL479
         public NL479DataTable NL479 => (NL479DataTable)Tables["NL479"];
-        public class NL479DataTable : TaxTable<NL479Row> { public NL479DataTable() : base("NL479", false) { } }
+        public class NL479DataTable : TaxTable<NL479Row> { public NL479DataTable() : base("NL479", true) { } }
         public class NL479Row : TaxRow
         {
             public NL479Row(DataRowBuilder rb) : base(rb) { }
@@ -5371,7 +5371,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region NST224
         public NST224DataTable NST224 => (NST224DataTable)Tables["NST224"];
-        public class NST224DataTable : TaxTable<NST224Row> { public NST224DataTable() : base("NST224", false) { } }
+        public class NST224DataTable : TaxTable<NST224Row> { public NST224DataTable() : base("NST224", true) { } }
         public class NST224Row : TaxRow
         {
             public NST224Row(DataRowBuilder rb) : base(rb) { }
@@ -5380,7 +5380,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region NST225
         public NST225DataTable NST225 => (NST225DataTable)Tables["NST225"];
-        public class NST225DataTable : TaxTable<NST225Row> { public NST225DataTable() : base("NST225", false) { } }
+        public class NST225DataTable : TaxTable<NST225Row> { public NST225DataTable() : base("NST225", true) { } }
         public class NST225Row : TaxRow
         {
             public NST225Row(DataRowBuilder rb) : base(rb) { }
@@ -5556,7 +5556,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region T1212
         public T1212DataTable T1212 => (T1212DataTable)Tables["T1212"];
-        public class T1212DataTable : TaxTable<T1212Row> { public T1212DataTable() : base("T1212", false, "4820", "box214Amount") { } }
+        public class T1212DataTable : TaxTable<T1212Row> { public T1212DataTable() : base("T1212", true, "4820", "box214Amount") { } }
         public class T1212Row : TaxRow
         {
             public T1212Row(DataRowBuilder rb) : base(rb) { }
@@ -5572,7 +5572,7 @@ namespace ZenleRex.TaxEngine2021
         public T1223DataTable T1223 => (T1223DataTable)Tables["T1223"];
         public class T1223DataTable : TaxTable<T1223Row>
         {
-            public T1223DataTable() : base("T1223", false) { }
+            public T1223DataTable() : base("T1223", true) { }
             public DataColumn Line3Column => Columns["Line3"];
             public DataColumn Line10Column => Columns["Line10"];
             public DataColumn Line11Column => Columns["Line11"];
@@ -5603,7 +5603,7 @@ namespace ZenleRex.TaxEngine2021
         public BusLossDataTable BusLoss => (BusLossDataTable)Tables["BusLoss"];
         public class BusLossDataTable : TaxTable<BusLossRow>
         {
-            public BusLossDataTable() : base("BusLoss", false) { }
+            public BusLossDataTable() : base("BusLoss", true) { }
             public DataColumn L1Column => Columns["L1"];
         }
         public class BusLossRow : TaxRow
@@ -6909,7 +6909,7 @@ namespace ZenleRex.TaxEngine2021
         public UserT3DataTable UserT3 => (UserT3DataTable)Tables["UserT3"];
         public class UserT3DataTable : TaxTable<UserT3Row>
         {
-            public UserT3DataTable() : base("UserT3", false, "3539", "box13", "box29") { }
+            public UserT3DataTable() : base("UserT3", false, "16737", "3539", "box13", "box29") { }
             public DataColumn Line22Column => Columns["Line22"];
             public DataColumn Line26Column => Columns["Line26"];
             public DataColumn Line31Column => Columns["Line31"];
@@ -7097,7 +7097,7 @@ namespace ZenleRex.TaxEngine2021
         public T5DataTable T5 => (T5DataTable)Tables["T5"];
         public class T5DataTable : TaxTable<T5Row>
         {
-            public T5DataTable() : base("T5", false, "14332", "3576", "4094", "Block001", "EmployerName", "Line10", "Line11", "Line12", "Line121", "Line13", "Line180", "Line220", "Line24", "Line25", "Line26", "NumT5") { }
+            public T5DataTable() : base("T5", false, "14332", "16737", "3576", "4094", "Block001", "EmployerName", "Line10", "Line11", "Line12", "Line121", "Line13", "Line180", "Line220", "Line24", "Line25", "Line26", "NumT5") { }
             public DataColumn Line27Column => Columns["Line27"];
             public DataColumn Line10Column => Columns["Line10"];
             public DataColumn Line11Column => Columns["Line11"];
@@ -7151,7 +7151,7 @@ namespace ZenleRex.TaxEngine2021
         public UserT4PSDataTable UserT4PS => (UserT4PSDataTable)Tables["UserT4PS"];
         public class UserT4PSDataTable : TaxTable<UserT4PSRow>
         {
-            public UserT4PSDataTable() : base("UserT4PS", false, "T1_01_Ptrt") { }
+            public UserT4PSDataTable() : base("UserT4PS", false, "16737", "T1_01_Ptrt") { }
             public DataColumn Line36Column => Columns["Line36"];
             public DataColumn Line25Column => Columns["Line25"];
             public DataColumn Line31Column => Columns["Line31"];
@@ -8035,7 +8035,7 @@ namespace ZenleRex.TaxEngine2021
             "W;157;166,172;S|4973", "XYZA:Deceased|B2|C|D|F|H|I|J|RL16XYZ:B12|RL16XYZ:B2|RL16XYZ:H|RSP:R|XYZA:Deceased", "ZenleRexHelp|3769|3786", "_5007|T4_10",
             "_652|L2", "_8514_PEN|8514_PEN_L15|8514_PEN_L25|8514_PEN_L35|8514_PEN_L41|8514_PEN_L45", "1102", "1181",
             "1251", "1305", "1310", "1323",
-            "14433", "14556", "14608", "14679",
+            "14433", "14556", "+14608|14627", "14679",
             "14773", "15047", "15088", "15360",
             "16277", "17475", "17484", "17499",
             "17510", "17659", "17664", "1966",

@@ -25,6 +25,10 @@ namespace ZenleRex.TaxEngine2021
                     Columns.Add(p.Name, p.PropertyType);
             foreach (string c in more)
                 Columns.Add(c, typeof(object));
+            // A table's column-name members (Data.UserInfo.X) name columns read only through the engine.
+            foreach (PropertyInfo p in GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                if (p.PropertyType == typeof(string) && !Columns.Contains((string)p.GetValue(this)))
+                    Columns.Add((string)p.GetValue(this), typeof(object));
         }
 
         /// <summary>Columns from "name:type" specs: s string, i int, b bool, else double.</summary>
@@ -83,6 +87,18 @@ namespace ZenleRex.TaxEngine2021
     {
         public TaxRow(DataRowBuilder builder) : base(builder) { }
 
+        /// <summary>A column named by a hidden-string id the table lacks reads as null; a value for it is dropped.</summary>
+        public new object this[string column]
+        {
+            get { return Table.Columns.Contains(column) ? base[column] : DBNull.Value; }
+            set { if (Table.Columns.Contains(column)) base[column] = value; }
+        }
+
+        public new bool IsNull(string column) { return !Table.Columns.Contains(column) || base.IsNull(column); }
+
+        /// <summary>The processors name a column by its hidden-string id.</summary>
+        public new bool IsNull(int id) { return IsNull(global::A.MU.R(id)); }
+
         protected double D([CallerMemberName] string c = null) { object v = this[c]; return v is DBNull ? 0d : (double)v; }
         protected string S([CallerMemberName] string c = null) { object v = this[c]; return v is DBNull ? "" : (string)v; }
         protected int I([CallerMemberName] string c = null) { object v = this[c]; return v is DBNull ? 0 : (int)v; }
@@ -106,8 +122,9 @@ namespace ZenleRex.TaxEngine2021
             if (plain != null)
                 foreach (string spec in (string[])plain.GetValue(null))
                 {
-                    string[] names = spec.Split('|');
-                    Tables.Add(new TaxTable<TaxRow>(names[0], false, names.Skip(1).ToArray()));
+                    // A leading '+' marks a table that holds one row from the start.
+                    string[] names = spec.TrimStart('+').Split('|');
+                    Tables.Add(new TaxTable<TaxRow>(names[0], spec.StartsWith("+"), names.Skip(1).ToArray()));
                 }
         }
 
