@@ -52,12 +52,12 @@ namespace A
 			InitializeComponent();
 			ShowInTaskbar = false;
 			returnData = data;
-			string text = returnData.QF("270", "15120").ToString();
+			string text = returnData.GetData("270", "15120").ToString();
 			// Annual mode applies only when the setting reads exactly "1". It changes how each
 			// refund is limited.
 			annualMode = text.Equals("1");
 			// When this is set, every refund shows zero and the totals count no refund.
-			refundDisabled = returnData.BA.Equals("0");
+			refundDisabled = returnData.ProvSymbol.Equals("0");
 			textSalary.Text = salary.ToString();
 			textLoans.Text = loans.ToString();
 			textGifts.Text = gifts.ToString();
