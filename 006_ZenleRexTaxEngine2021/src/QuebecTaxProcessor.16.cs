@@ -257,7 +257,7 @@ namespace ZenleRex.TaxEngine2021
             }
         }
 
-        private void CalculateScheduleA()
+        private void JER()
         {
             TaxQCDataRep.TP_ARow scheduleA = (TaxQCDataRep.TP_ARow)KF.TP_A.Rows[rowId];
             scheduleA.L367_22 = 0;
@@ -451,7 +451,7 @@ namespace ZenleRex.TaxEngine2021
             }
         }
 
-        private void CalculateScheduleB()
+        private void GGR()
         {
             BF.Line10 = DF.Line275 + DF.Line19;
             BF.Line12 = DF.Line51;

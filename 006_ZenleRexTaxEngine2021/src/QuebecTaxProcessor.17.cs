@@ -28,7 +28,7 @@ namespace ZenleRex.TaxEngine2021
 			return 0;
 		}
 
-		private void CalculateChildCareExpenses()
+		private void ZGR()
 		{
 			TaxQCDataRep.TP_CRow TP_C = (TaxQCDataRep.TP_CRow)KF.TP_C.Rows[0];
 			int NumberOfKidsAged5orYounger = 0;
@@ -325,7 +325,7 @@ namespace ZenleRex.TaxEngine2021
 			return EAndAttach;
 		}
 
-		private void CalculateScheduleETaxCredit()
+		private void VGR()
 		{
 			MG.Line401 = DF.Line401;
 			MG.Line405 = MG.Line401 + MG.Line402;
@@ -339,7 +339,7 @@ namespace ZenleRex.TaxEngine2021
 			DF.Line413 = MG.Line413;
 		}
 
-		private void CalculateScheduleETax()
+		private void DGR()
 		{
 			MG.Line10 = DF.Line430;
 			MG.Line11 = DF.Line431;
@@ -366,7 +366,7 @@ namespace ZenleRex.TaxEngine2021
 			}
 		}
 
-		private void CalculateScheduleEPayments()
+		private void EAR()
 		{
 			MG.Line23 = MG.Line21 + MG.Line22;
 			MG.Line24 = 0d;
@@ -464,7 +464,7 @@ namespace ZenleRex.TaxEngine2021
 			TP_F.Line82B = 0.0;
 		}
 
-		private void CalculateHealthContribution(double mVar)
+		private void OGR(double mVar)
 		{
 			TaxQCDataRep.TP_FRow TP_F;
 			TaxQCDataRep.TP_D250Row TP_D250;

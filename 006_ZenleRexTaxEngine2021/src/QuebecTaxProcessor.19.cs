@@ -7,7 +7,7 @@ namespace ZenleRex.TaxEngine2021
 	{
 		private const string AltChkCh = "ALT_CHECK_MARK";		// second check mark accepted in boxes 4 and 5
 
-		private void InternalDoTax()
+		private void AER()
 		{
 			// Quebec - schedule P
 			// ===================

@@ -8,7 +8,7 @@ namespace ZenleRex.TaxEngine2021
     {
         #region private E. - final calculation
         #region 1029.BF - Final Tax Calculation
-        private void CalculateTP1029BF()
+        private void BAR()
         {
             var bfRow = KF.TP1029_BF.Rows[0] as TaxQCDataRep.TP1029_BFRow;
             var c154 = KF.TP_D154.Rows[0] as TaxQCDataRep.TP_D154Row;
@@ -744,7 +744,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
 
         #region private E. - Automation Check
-        private void CheckTP1029BF(StringCollection messages)
+        private void NSR(StringCollection messages)
         {
             if (this.VF)
             {

@@ -7,7 +7,7 @@ namespace ZenleRex.TaxEngine2021
 {
     public partial class QuebecTaxProcessor : ProvincialTaxProcessor
     {
-        private void ProcessScheduleN()
+        private void VER()
         {
             TaxQCDataRep.TP_NRow tP_NRow = (TaxQCDataRep.TP_NRow)((DataTable)KF.TP_N).Rows[0];
             tP_NRow.Line12 = DF.Line231;

@@ -179,7 +179,7 @@ namespace ZenleRex.TaxEngine2021
 		/// Lines are computed in dependency order, such as Line11 before Line26 and Line30 before
 		/// Line34. Moving a line above its inputs uses stale values.
 		/// </summary>
-		private void CalculateScheduleG() {
+		private void FQR() {
 			TaxDataRep.UserSchedule3Row schedule3 = engMgr.DataCache.UserSchedule3.Rows[0] as TaxDataRep.UserSchedule3Row;
 			KF.TP_G[0].Line11 = KF.TP_G[0].Line11A - KF.TP_G[0].Line11B - KF.TP_G[0].Line11C;
 			KF.TP_G[0].Line36 = (engMgr.DataCache.T2017[rowId] as TaxDataRep.T2017Row).L6691 + (engMgr.DataCache.T2017[rowId] as TaxDataRep.T2017Row).L6696;

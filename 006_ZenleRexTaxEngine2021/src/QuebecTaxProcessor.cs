@@ -26,7 +26,7 @@ namespace ZenleRex.TaxEngine2021
         private TaxQCDataRep.TP_HRow XG;
         private TaxQCDataRep.TP776_42Row SG;
 
-        private DataTable m_T4Tb, QG, FG, GG, EG, m_RL1Tb, m_RL1Tb1, m_RL2Tb;
+        private DataTable m_T4Tb, QG, FG, GG, EG, KG, TG, WG;
 
         private bool VF;
         private int m_StateIndex;
@@ -70,9 +70,9 @@ namespace ZenleRex.TaxEngine2021
             this.EG = this.engMgr.DataCache.UserT4RIF;
             // Two RL1 sources are kept: one from the engine's data cache and one from the Quebec
             // data.
-            this.m_RL1Tb = this.engMgr.DataCache.RL1;
-            this.m_RL1Tb1 = this.KF.RL1O;
-            this.m_RL2Tb = this.KF.RL2;
+            this.KG = this.engMgr.DataCache.RL1;
+            this.TG = this.KF.RL1O;
+            this.WG = this.KF.RL2;
 
             this.PWS.Line5872_3M = 100000000;
             // Any exception from the two initialization calls is discarded. The processor is still
@@ -177,7 +177,7 @@ namespace ZenleRex.TaxEngine2021
         private static double selfEmplMaxRate = 2;
         private static double factorValue = 0.457627;
         private static double PercentFromIncomeEB = 0.03;
-        private static StringCollection DataQCRLs = null;
+        private static StringCollection BE = null;
         private static double tip_ComputLine1_Factor = 6042, tip_ComputLine1_Putterm_Factor = 3021;
         private static double maxForMaried = 4403;
         private static double tip_ComputLine31_Factor = 366.91;
@@ -290,7 +290,7 @@ private static double consultH304_HDBed1 = 60135;
                 poRow.Line52 = poRow.Line56 = poRow.Line58 = poRow.Line60 = 0;
             }
         }
-        private void CalculateTP1029Line463()
+        private void YSR()
         {
             TaxQCDataRep.TP1029_SARow TP1029_SARow = (TaxQCDataRep.TP1029_SARow)this.KF.TP1029_SA.Rows[0];
 
@@ -415,7 +415,7 @@ private static double consultH304_HDBed1 = 60135;
             if (TP752_HARow.IsL4_2Null() || TP752_HARow.L4_2.Length < 2 || !HasDigit(TP752_HARow.L4_2))
                 oList.Add(TaxEngineNLS.ErrorMessage(MSGID.HouseNumberInvalid));
         }
-        private void CalculateTP752_HA()
+        private void WSR()
         {
             TaxQCDataRep.TP752_HARow TP752_HARow = (TaxQCDataRep.TP752_HARow)this.KF.TP752_HA.Rows[0];
             TP752_HARow.Line35 = 750;
@@ -584,7 +584,7 @@ private static double consultH304_HDBed1 = 60135;
                 return 0;
             }
         }
-        private void ErrorCheck_TP1029TM(StringCollection oList)
+        private void KSR(StringCollection oList)
         {
             if (Nzero(GetValue(A.MU.R(17621), A.MU.R(16579))))
             {
