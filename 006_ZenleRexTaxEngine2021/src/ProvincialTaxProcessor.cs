@@ -25,7 +25,15 @@ namespace ZenleRex.TaxEngine2021
             public double line3Base, line4Base, line17Max;
         }
 
+        /// <summary>The province's Form 428 amounts: brackets (limits[i] is where rates[i+1] starts) and credit bases.</summary>
+        protected struct P428Values
+        {
+            public double[] limits, rates;
+            public double basic, spouseBase, spouseMax, age, ageBase, pensionMax, disability, medMax, donationRate, divElig, divOther;
+        }
+
         protected PoliticalContribValues politicalContib;
+        protected P428Values p428Value;
         protected S2Values s2Value;
         protected S11Values s11Value;
         protected double line5840Limit;
@@ -221,7 +229,7 @@ namespace ZenleRex.TaxEngine2021
             return b + (kids > 0 ? b / 2 + (kids - 1) * b / 4 : 0d);
         }
 
-        private int ChildrenUnder(int age)
+        protected int ChildrenUnder(int age)
         {
             int n = 0;
             foreach (TaxDataRep.DependantRow d in engMgr.DataCache.Dependant.Rows)
@@ -250,8 +258,8 @@ namespace ZenleRex.TaxEngine2021
             get { return s11Value.line17Max; }
         }
 
-        protected virtual double PWSLine5808_1 { get { return 0d; } }
-        protected virtual double PWSLine5808_3 { get { return 0d; } }
+        protected virtual double PWSLine5808_1 { get { return p428Value.age; } }
+        protected virtual double PWSLine5808_3 { get { return p428Value.ageBase; } }
         protected virtual double PWSLine5816_1 { get { return 0d; } }
         protected virtual double PWSLine5820_1 { get { return 0d; } }
         protected virtual double PWSLine5840_1 { get { return 0d; } }
@@ -284,6 +292,104 @@ namespace ZenleRex.TaxEngine2021
         }
 
         protected virtual void ComputeS11Education(TaxDataRep.PS11Row row)
+        {
+        }
+
+        /// <summary>
+        /// The lines of P428 shared by the provinces with p428Value set: tax on taxable income by the brackets
+        /// (Line40, the bracket lines of the one holding Line1), the credits at the lowest rate (Line39, donations
+        /// above 200 at donationRate), the dividend credit (Line44), and the tax left after them (Line48).
+        /// </summary>
+        protected void ComputeP428(TaxDataRep.P428Row row)
+        {
+            P428Values v = p428Value;
+            ProcessWorkSheet();
+            ClearTaxCalLines();
+            row.Line1 = userTaxableIncome.Line260;
+            double tax = 0d, low = 0d;
+            int i = 0;
+            for (; i < v.limits.Length && row.Line1 > v.limits[i]; i++)
+            {
+                tax += DolMultiply(v.limits[i] - low, v.rates[i]);
+                low = v.limits[i];
+            }
+            string n = i < 6 ? "Line" + (i + 2) : "L8";
+            row[n + "_2"] = row.Line1;
+            row[n + "_3"] = low;
+            row[n + "_4"] = row.Line1 - low;
+            row[n + "_6"] = DolMultiply(row.Line1 - low, v.rates[i]);
+            row[n + "_7"] = tax;
+            row.Line40 = (double)row[n + "_6"] + tax;
+
+            row.Line9 = v.basic;
+            row.Line10 = PWS.Line5808_7;
+            row.Line11 = IsMaried ? Math.Min(v.spouseMax, Sub(v.spouseBase, SpouseNetIncome)) : 0d;
+            row.Line12 = Nzero(userFederalTax.Line305) ? Math.Min(v.spouseMax, Sub(v.spouseBase, s1L300MaxAmnt - userFederalTax.Line305)) : 0d;
+            row.Line14 = userFederalTax.Line308;
+            row.Line15 = userFederalTax.Line310;
+            row.Line16 = userFederalTax.Line312;
+            row.L5833 = userFederalTax.Line313;
+            row.Line20 = Math.Min(userFederalTax.Line314, v.pensionMax);
+            row.Line22 = Nzero(userFederalTax.Line316) ? v.disability : 0d;
+            row.Line24 = userFederalTax.Line319;
+            row.Line25 = PS11.Line13;
+            row.Line27 = PS2.Line12;
+            row.Line28 = userFederalTax.Line330;
+            row.Line29 = Math.Min(DolMultiply(userNetIncome.Line236, 0.03), v.medMax);
+            row.Line30 = Sub(row.Line28, row.Line29);
+            row.Line31 = userFederalTax.Line331;
+            row.Line33 = row.Line9 + row.Line10 + row.Line11 + row.Line12 + row.Line14 + row.Line15 + row.Line16 + row.L5833
+                + row.Line20 + row.Line22 + row.Line24 + row.Line25 + row.L5860_1 + row.Line27 + row.Line30 + row.Line31;
+            row.Line35 = DolMultiply(row.Line33, v.rates[0]);
+            row.Line36 = DolMultiply(GetValue(Data.UserSchedule9, Data.UserSchedule9.Line16Column), v.rates[0]);
+            row.Line37 = DolMultiply(GetValue(Data.UserSchedule9, Data.UserSchedule9.Line17Column), v.donationRate);
+            row.Line38 = row.Line36 + row.Line37;
+            row.Line43 = row.Line39 = row.Line35 + row.Line38;
+            row.Line42 = row.Line40 + row.Line41;
+            row.Line44 = DoDividentTaxCredit(v.divElig, v.divOther, true);
+            row.Line47 = row.Line43 + row.Line44;
+            row.Line48 = Sub(row.Line42, row.Line47);
+        }
+
+        /// <summary>The provincial foreign tax credit (Line57) on the tax before it, and the net tax on Line60.</summary>
+        protected void ComputeNetTax(TaxDataRep.P428Row row, double tax)
+        {
+            row.Line57 = 0;
+            ProvincialForeignTax(tax);
+            row.Line57 = GetValue(Data.T2209, Data.T2209.LP5Column);
+            row.Line60 = Sub(tax, row.Line57);
+        }
+
+        /// <summary>A province without refundable credits of its own: nothing on line 479.</summary>
+        protected void NoP479()
+        {
+            userTaxResult.Line479 = 0d;
+            ProcessTaxResult();
+        }
+
+        protected override double T1206LineCol2 { get { return p428Value.rates[p428Value.rates.Length - 1]; } }
+        protected override double T1206LineCol3 { get { return p428Value.rates[0]; } }
+        protected override double T1206LineCol4 { set { P428.Line41 = value; } }
+        protected override double T1206LineCol5 { get { return p428Value.divElig; } }
+        protected override double T1206LineCol6 { get { return p428Value.divOther; } }
+        protected override double T1206LineCol7 { get { return P428.Line57; } }
+        protected override double T1206LineCol8 { get { return P428.Line60; } }
+        protected override double T1206LineCol9 { get { return PS2.Line6; } }
+        protected override double T1206LineCol10 { get { return PS11.Line7; } }
+        protected override double T1206L5844 { get { return P428.Line22; } }
+        protected override double T1206L5848 { get { return P428.Line23; } }
+
+        public override double Line5860
+        {
+            get { return P428.Line26; }
+            set { P428.Line26 = value; }
+        }
+
+        public override void ClaimCredits(bool claim)
+        {
+        }
+
+        public override void ClaimProvSpousalCredits(bool claim)
         {
         }
     }

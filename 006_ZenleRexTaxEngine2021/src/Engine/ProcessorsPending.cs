@@ -23,7 +23,6 @@ namespace ZenleRex.TaxEngine2021
         protected override double T1206L5844 => 0d;
         protected override double T1206L5848 => 0d;
     }
-    public class OntarioTaxProcessor : PendingProvinceTaxProcessor { public OntarioTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
     public class AlbertaTaxProcessor : PendingProvinceTaxProcessor { public AlbertaTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
     public class NewfoundlandTaxProcessor : PendingProvinceTaxProcessor { public NewfoundlandTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
     public class PEITaxProcessor : PendingProvinceTaxProcessor { public PEITaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
