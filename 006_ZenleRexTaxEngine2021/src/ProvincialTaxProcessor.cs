@@ -29,7 +29,7 @@ namespace ZenleRex.TaxEngine2021
         protected struct P428Values
         {
             public double[] limits, rates;
-            public double basic, spouseBase, spouseMax, age, ageBase, pensionMax, disability, medMax, donationRate, divElig, divOther;
+            public double basic, spouseBase, spouseMax, age, ageBase, pensionMax, disability, medMax, donationLowRate, donationRate, divElig, divOther;
         }
 
         protected PoliticalContribValues politicalContib;
@@ -297,8 +297,8 @@ namespace ZenleRex.TaxEngine2021
 
         /// <summary>
         /// The lines of P428 shared by the provinces with p428Value set: tax on taxable income by the brackets
-        /// (Line40, the bracket lines of the one holding Line1), the credits at the lowest rate (Line39, donations
-        /// above 200 at donationRate), the dividend credit (Line44), and the tax left after them (Line48).
+        /// (Line40, the bracket lines of the one holding Line1), the credits at the lowest rate (Line39; donations:
+        /// the first 200 at donationLowRate when set, the rest at donationRate), the dividend credit (Line44), and the tax left after them (Line48).
         /// </summary>
         protected void ComputeP428(TaxDataRep.P428Row row)
         {
@@ -341,7 +341,7 @@ namespace ZenleRex.TaxEngine2021
             row.Line33 = row.Line9 + row.Line10 + row.Line11 + row.Line12 + row.Line14 + row.Line15 + row.Line16 + row.L5833
                 + row.Line20 + row.Line22 + row.Line24 + row.Line25 + row.L5860_1 + row.Line27 + row.Line30 + row.Line31;
             row.Line35 = DolMultiply(row.Line33, v.rates[0]);
-            row.Line36 = DolMultiply(GetValue(Data.UserSchedule9, Data.UserSchedule9.Line16Column), v.rates[0]);
+            row.Line36 = DolMultiply(GetValue(Data.UserSchedule9, Data.UserSchedule9.Line16Column), v.donationLowRate > 0d ? v.donationLowRate : v.rates[0]);
             row.Line37 = DolMultiply(GetValue(Data.UserSchedule9, Data.UserSchedule9.Line17Column), v.donationRate);
             row.Line38 = row.Line36 + row.Line37;
             row.Line43 = row.Line39 = row.Line35 + row.Line38;
@@ -367,7 +367,7 @@ namespace ZenleRex.TaxEngine2021
             ProcessTaxResult();
         }
 
-        protected override double T1206LineCol2 { get { return p428Value.rates[p428Value.rates.Length - 1]; } }
+        protected override double T1206LineCol2 { get { return p428Value.rates == null ? base.T1206LineCol2 : p428Value.rates[p428Value.rates.Length - 1]; } }
         protected override double T1206LineCol3 { get { return p428Value.rates[0]; } }
         protected override double T1206LineCol4 { set { P428.Line41 = value; } }
         protected override double T1206LineCol5 { get { return p428Value.divElig; } }

@@ -1,9 +1,7 @@
-// TEMPORARY build scaffold, not part of the engine: TaxApplication.CreateProcessor names the
-// processor classes before their own files (TaxProcessor*.cs, TaxFormProcessor*.cs and the
-// provincial processors, helper 006proc) compile. Delete this file when those files join the build.
+// TaxApplication.CreateProcessor names QuebecTaxProcessor before its own files compile.
 namespace ZenleRex.TaxEngine2021
 {
-    /// <summary>TEMPORARY: the provinces whose processor is not written yet compute no provincial amounts.</summary>
+    /// <summary>A province whose processor computes no provincial amounts.</summary>
     public abstract class PendingProvinceTaxProcessor : ProvincialTaxProcessor
     {
         protected PendingProvinceTaxProcessor(TaxEngineManager m, int r) : base(m, r) { }
@@ -23,13 +21,5 @@ namespace ZenleRex.TaxEngine2021
         protected override double T1206L5844 => 0d;
         protected override double T1206L5848 => 0d;
     }
-    public class AlbertaTaxProcessor : PendingProvinceTaxProcessor { public AlbertaTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class NewfoundlandTaxProcessor : PendingProvinceTaxProcessor { public NewfoundlandTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class PEITaxProcessor : PendingProvinceTaxProcessor { public PEITaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class NovascotiaTaxProcessor : PendingProvinceTaxProcessor { public NovascotiaTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class NewBrunswickTaxProcessor : PendingProvinceTaxProcessor { public NewBrunswickTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
     public class QuebecTaxProcessor : PendingProvinceTaxProcessor { public QuebecTaxProcessor(TaxEngineManager m, int r, bool f) : base(m, r) { } }
-    public class SaskatchewanTaxProcessor : PendingProvinceTaxProcessor { public SaskatchewanTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class NWTTaxProcessor : PendingProvinceTaxProcessor { public NWTTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class NunavutTaxProcessor : PendingProvinceTaxProcessor { public NunavutTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
 }
