@@ -9,8 +9,8 @@ namespace App.Tipping
 			LocalizedText.GetString(1337),LocalizedText.GetString(1342),LocalizedText.GetString(1347),LocalizedText.GetString(1352),LocalizedText.GetString(1357),LocalizedText.GetString(1362),
 			LocalizedText.GetString(1367),LocalizedText.GetString(1372),LocalizedText.GetString(1377),LocalizedText.GetString(1382),LocalizedText.GetString(1387) };
 		private static SeriousBit.Licensing.SerialsManager signer = null;
-		// The licence server: the setting LicenseServerUrl, this machine by default (was LocalizedText.GetString(10839)).
-		private static string serviceUrl = System.Configuration.ConfigurationManager.AppSettings["LicenseServerUrl"] ?? "http://localhost:8731/";
+		// The licence server: the setting under the hidden name 10839, this machine by default.
+		private static string serviceUrl = System.Configuration.ConfigurationManager.AppSettings[LocalizedText.GetString(10839)] ?? "http://localhost:8731/";
 		private static int remoteValue = 0;
 		private static string OsProductCode
 		{

@@ -3,7 +3,7 @@ using System.IO;
 namespace App.Tipping
 {
 	/// <summary>
-	/// Reads the encrypted resources. Their decoder is withheld (DEVELOPERS.md), so every table
+	/// Reads the encrypted resources. Their decoder is not part of this build, so every table
 	/// is treated as absent: null, and LocalizedText then answers each id as its decimal text.
 	/// </summary>
 	internal class ResourceLoader

@@ -3,8 +3,8 @@ using System.IO;
 namespace App.Setup
 {
 	/// <summary>
-	/// Reader of the assembly's hidden resources. Their decoding is not part of this build
-	/// (DEVELOPERS.md), so every table reads as absent.
+	/// Reader of the assembly's hidden resources. Their decoding is not part of this build,
+	/// so every table reads as absent.
 	/// </summary>
 	internal static class ResourceReader
 	{

@@ -134,10 +134,12 @@ namespace ZenleRex.TaxEngine2021
             return GetProperty(ActKey).Length == 0;
         }
 
-        /// <summary>True only when a serial and its activation are both stored.</summary>
-        public static bool XZ(object serials, bool verify = true)
+        /// <summary>True only when the stored activation is valid for this machine; verify also asks the manager for the stored serial.</summary>
+        public static bool XZ(SeriousBit.Licensing.SerialsManager serials, bool verify = true)
         {
-            return GetProperty(LicKey).Length != 0 && !MZ();
+            string activation = GetProperty(ActKey);
+            return GetProperty(LicKey).Length != 0 && serials.IsValid(activation) && serials.GetInfo(activation).Equals(LZ())
+                && (!verify || serials.IsValid(GetProperty(LicKey)));
         }
 
         /// <summary>True when the serial id was already used on this machine.</summary>
