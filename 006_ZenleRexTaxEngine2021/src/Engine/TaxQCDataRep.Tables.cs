@@ -1371,6 +1371,69 @@ namespace ZenleRex.TaxEngine2021
         public partial class TP_BRow : TaxRow
         {
             public TP_BRow(DataRowBuilder rb) : base(rb) { }
+            public double L21_SIN { get => D(); set => Set(value); }
+            public bool IsL21_SINNull() => IsNull("L21_SIN");
+            public string L33_1 { get => S(); set => Set(value); }
+            public double L36_1 { get => D(); set => Set(value); }
+            public double L36_2 { get => D(); set => Set(value); }
+            public double L36_3 { get => D(); set => Set(value); }
+            public double L36_4 { get => D(); set => Set(value); }
+            public double Line10 { get => D(); set => Set(value); }
+            public double Line12 { get => D(); set => Set(value); }
+            public double Line16 { get => D(); set => Set(value); }
+            public double Line18 { get => D(); set => Set(value); }
+            public double Line1_1 { get => D(); set => Set(value); }
+            public double Line1_2 { get => D(); set => Set(value); }
+            public double Line1_5 { get => D(); set => Set(value); }
+            public double Line1_6 { get => D(); set => Set(value); }
+            public double Line1_7 { get => D(); set => Set(value); }
+            public double Line1_8 { get => D(); set => Set(value); }
+            public double Line1_9 { get => D(); set => Set(value); }
+            public double Line20 { get => D(); set => Set(value); }
+            public double Line21 { get => D(); set => Set(value); }
+            public bool IsLine21Null() => IsNull("Line21");
+            public double Line21_1 { get => D(); set => Set(value); }
+            public double Line22 { get => D(); set => Set(value); }
+            public double Line23 { get => D(); set => Set(value); }
+            public double Line27 { get => D(); set => Set(value); }
+            public double Line28 { get => D(); set => Set(value); }
+            public bool IsLine28Null() => IsNull("Line28");
+            public double Line2_1 { get => D(); set => Set(value); }
+            public double Line2_2 { get => D(); set => Set(value); }
+            public double Line2_3 { get => D(); set => Set(value); }
+            public double Line2_4 { get => D(); set => Set(value); }
+            public double Line2_5 { get => D(); set => Set(value); }
+            public double Line2_6 { get => D(); set => Set(value); }
+            public double Line2_7 { get => D(); set => Set(value); }
+            public double Line2_8 { get => D(); set => Set(value); }
+            public double Line2_9 { get => D(); set => Set(value); }
+            public double Line30 { get => D(); set => Set(value); }
+            public double Line31 { get => D(); set => Set(value); }
+            public double Line32 { get => D(); set => Set(value); }
+            public double Line33 { get => D(); set => Set(value); }
+            public double Line34 { get => D(); set => Set(value); }
+            public double Line36 { get => D(); set => Set(value); }
+            public double Line36N { get => D(); set => Set(value); }
+            public double Line37 { get => D(); set => Set(value); }
+            public double Line39 { get => D(); set => Set(value); }
+            public double Line40 { get => D(); set => Set(value); }
+            public double Line41 { get => D(); set => Set(value); }
+            public double Line41N { get => D(); set => Set(value); }
+            public double Line42 { get => D(); set => Set(value); }
+            public double Line42N { get => D(); set => Set(value); }
+            public double Line43 { get => D(); set => Set(value); }
+            public double Line44 { get => D(); set => Set(value); }
+            public double Line45 { get => D(); set => Set(value); }
+            public double Line46 { get => D(); set => Set(value); }
+            public double Line47 { get => D(); set => Set(value); }
+            public double Line48 { get => D(); set => Set(value); }
+            public double Line50 { get => D(); set => Set(value); }
+            public double Line60 { get => D(); set => Set(value); }
+            public double Line62 { get => D(); set => Set(value); }
+            public double Line64 { get => D(); set => Set(value); }
+            public double Line66 { get => D(); set => Set(value); }
+            public double Line67 { get => D(); set => Set(value); }
+            public double Line69 { get => D(); set => Set(value); }
             public double Line14 { get => D(); set => Set(value); }
             public bool IsLine14Null() => IsNull("Line14");
             public double Line1_3 { get => D(); set => Set(value); }
@@ -1419,6 +1482,108 @@ namespace ZenleRex.TaxEngine2021
         public partial class TP776_42Row : TaxRow
         {
             public TP776_42Row(DataRowBuilder rb) : base(rb) { }
+            public double L1 { get => D(); set => Set(value); }
+            public double L10 { get => D(); set => Set(value); }
+            public double L100 { get => D(); set => Set(value); }
+            public double L101 { get => D(); set => Set(value); }
+            public double L102 { get => D(); set => Set(value); }
+            public double L103 { get => D(); set => Set(value); }
+            public double L104 { get => D(); set => Set(value); }
+            public double L107 { get => D(); set => Set(value); }
+            public double L108 { get => D(); set => Set(value); }
+            public double L109 { get => D(); set => Set(value); }
+            public double L112 { get => D(); set => Set(value); }
+            public double L113 { get => D(); set => Set(value); }
+            public double L116 { get => D(); set => Set(value); }
+            public double L117 { get => D(); set => Set(value); }
+            public double L118 { get => D(); set => Set(value); }
+            public double L119 { get => D(); set => Set(value); }
+            public double L122 { get => D(); set => Set(value); }
+            public double L126 { get => D(); set => Set(value); }
+            public double L127 { get => D(); set => Set(value); }
+            public double L128 { get => D(); set => Set(value); }
+            public double L129 { get => D(); set => Set(value); }
+            public double L130 { get => D(); set => Set(value); }
+            public double L131 { get => D(); set => Set(value); }
+            public double L135 { get => D(); set => Set(value); }
+            public double L136 { get => D(); set => Set(value); }
+            public double L137 { get => D(); set => Set(value); }
+            public double L138 { get => D(); set => Set(value); }
+            public double L139 { get => D(); set => Set(value); }
+            public double L150 { get => D(); set => Set(value); }
+            public double L151 { get => D(); set => Set(value); }
+            public double L153 { get => D(); set => Set(value); }
+            public double L154 { get => D(); set => Set(value); }
+            public double L155 { get => D(); set => Set(value); }
+            public double L158 { get => D(); set => Set(value); }
+            public double L158_1 { get => D(); set => Set(value); }
+            public double L16 { get => D(); set => Set(value); }
+            public double L160 { get => D(); set => Set(value); }
+            public double L162 { get => D(); set => Set(value); }
+            public double L163_1 { get => D(); set => Set(value); }
+            public double L163_2 { get => D(); set => Set(value); }
+            public double L166 { get => D(); set => Set(value); }
+            public double L168 { get => D(); set => Set(value); }
+            public double L170 { get => D(); set => Set(value); }
+            public double L171 { get => D(); set => Set(value); }
+            public double L172 { get => D(); set => Set(value); }
+            public double L18 { get => D(); set => Set(value); }
+            public double L182 { get => D(); set => Set(value); }
+            public double L189 { get => D(); set => Set(value); }
+            public double L192 { get => D(); set => Set(value); }
+            public double L194 { get => D(); set => Set(value); }
+            public double L198 { get => D(); set => Set(value); }
+            public double L199 { get => D(); set => Set(value); }
+            public double L200 { get => D(); set => Set(value); }
+            public double L201 { get => D(); set => Set(value); }
+            public double L209 { get => D(); set => Set(value); }
+            public double L21 { get => D(); set => Set(value); }
+            public double L210 { get => D(); set => Set(value); }
+            public double L211 { get => D(); set => Set(value); }
+            public double L213 { get => D(); set => Set(value); }
+            public double L215 { get => D(); set => Set(value); }
+            public double L22 { get => D(); set => Set(value); }
+            public double L222 { get => D(); set => Set(value); }
+            public double L224 { get => D(); set => Set(value); }
+            public double L23 { get => D(); set => Set(value); }
+            public double L233 { get => D(); set => Set(value); }
+            public double L234 { get => D(); set => Set(value); }
+            public double L235 { get => D(); set => Set(value); }
+            public double L24 { get => D(); set => Set(value); }
+            public double L244 { get => D(); set => Set(value); }
+            public double L26 { get => D(); set => Set(value); }
+            public double L26_2 { get => D(); set => Set(value); }
+            public double L27 { get => D(); set => Set(value); }
+            public double L30 { get => D(); set => Set(value); }
+            public double L31 { get => D(); set => Set(value); }
+            public double L32 { get => D(); set => Set(value); }
+            public double L34 { get => D(); set => Set(value); }
+            public double L40 { get => D(); set => Set(value); }
+            public double L42 { get => D(); set => Set(value); }
+            public double L43 { get => D(); set => Set(value); }
+            public double L47 { get => D(); set => Set(value); }
+            public double L47_1 { get => D(); set => Set(value); }
+            public double L48 { get => D(); set => Set(value); }
+            public double L49 { get => D(); set => Set(value); }
+            public double L50 { get => D(); set => Set(value); }
+            public double L51 { get => D(); set => Set(value); }
+            public double L56 { get => D(); set => Set(value); }
+            public double L58 { get => D(); set => Set(value); }
+            public double L59 { get => D(); set => Set(value); }
+            public double L60 { get => D(); set => Set(value); }
+            public double L61 { get => D(); set => Set(value); }
+            public double L62 { get => D(); set => Set(value); }
+            public double L63 { get => D(); set => Set(value); }
+            public double L8 { get => D(); set => Set(value); }
+            public double L85 { get => D(); set => Set(value); }
+            public double L86 { get => D(); set => Set(value); }
+            public double L87 { get => D(); set => Set(value); }
+            public double L88 { get => D(); set => Set(value); }
+            public double L95 { get => D(); set => Set(value); }
+            public double L96 { get => D(); set => Set(value); }
+            public double L97 { get => D(); set => Set(value); }
+            public double L98 { get => D(); set => Set(value); }
+            public double L99 { get => D(); set => Set(value); }
         }
         #endregion
         #region MR69
@@ -2258,6 +2423,8 @@ namespace ZenleRex.TaxEngine2021
         public class TP_QDataTable : TaxTable<TP_QRow>
         {
             public TP_QDataTable() : base("TP_Q", true) { }
+            public DataColumn L15_1Column => Columns["L15_1"];
+            public DataColumn Line637Column => Columns["Line637"];
             public DataColumn Line22Column => Columns["Line22"];
             public DataColumn Line20Column => Columns["Line20"];
             public DataColumn Line10Column => Columns["Line10"];
@@ -2270,6 +2437,8 @@ namespace ZenleRex.TaxEngine2021
         public partial class TP_QRow : TaxRow
         {
             public TP_QRow(DataRowBuilder rb) : base(rb) { }
+            public double L15_1 { get => D(); set => Set(value); }
+            public double Line637 { get => D(); set => Set(value); }
             public double Line10_2 { get => D(); set => Set(value); }
             public double Line22 { get => D(); set => Set(value); }
             public double Line20 { get => D(); set => Set(value); }
