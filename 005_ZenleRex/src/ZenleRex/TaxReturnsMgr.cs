@@ -624,7 +624,7 @@ namespace ZenleRex
                         string spouseName = CurrentEngine.GetData(spouseId, A.GS.R(319), A.GS.R(5209))?.ToString() + A.GS.R(5228) +
                             CurrentEngine.GetData(spouseId, A.GS.R(319), A.GS.R(5231))?.ToString();
                         int spouseReturnSin = Convert.ToInt32(CurrentEngine.GetData(spouseId, A.GS.R(319), A.GS.R(4211)));
-                        CurrentReturnId = CurrentEngine.Activate(spouseReturnSin);
+                        CurrentReturnId = TaxApplication.Activate(spouseReturnSin);
                         if (Convert.ToInt32(CurrentEngine.GetData(A.GS.R(319), A.GS.R(3917))) != sin)
                         {
                             CurrentEngine.SetData(A.GS.R(319), A.GS.R(3917), sin);
@@ -636,7 +636,7 @@ namespace ZenleRex
                     }
                     // The primary is reactivated and its processor rebuilt, so taxProcessor
                     // belongs to the primary from here on.
-                    CurrentReturnId = CurrentEngine.Activate(sin);
+                    CurrentReturnId = TaxApplication.Activate(sin);
                     LoadTaxProcessor(false, false);
                     if (CurrentEngine.IsLinkedReturns)
                         CurrentEngine.RefreshTable(A.GS.R(5291));
@@ -735,7 +735,7 @@ namespace ZenleRex
                         string spouseName = CurrentEngine.GetData(spouseId, A.GS.R(319), A.GS.R(5209))?.ToString() + A.GS.R(5228) +
                             CurrentEngine.GetData(spouseId, A.GS.R(319), A.GS.R(5231))?.ToString();
                         int spouseReturnSin = Convert.ToInt32(CurrentEngine.GetData(spouseId, A.GS.R(319), A.GS.R(4211)));
-                        CurrentReturnId = CurrentEngine.Activate(spouseReturnSin);
+                        CurrentReturnId = TaxApplication.Activate(spouseReturnSin);
                         if (Convert.ToInt32(CurrentEngine.GetData(A.GS.R(319), A.GS.R(3917))) != sin)
                             CurrentEngine.SetData(A.GS.R(319), A.GS.R(3917), sin);
                         LoadTaxProcessor(false, false);
@@ -748,7 +748,7 @@ namespace ZenleRex
                 }
                 // The primary is activated last so it ends as the current return with its own
                 // processor.
-                CurrentReturnId = CurrentEngine.Activate(sin);
+                CurrentReturnId = TaxApplication.Activate(sin);
                 LoadTaxProcessor(false, false);
                 if (CurrentEngine.IsLinkedReturns)
                 {
