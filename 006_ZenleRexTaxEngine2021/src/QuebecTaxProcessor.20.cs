@@ -9,7 +9,7 @@ namespace ZenleRex.TaxEngine2021
 		/// <summary>
 		/// Static, so one value is shared by every processor instance.
 		/// </summary>
-		private static double YK;
+		// private static double YK; (declared with its value in QuebecTaxProcessor.cs)
 
 		// Processes the TP1 TP_DTC worksheet
 

@@ -294,7 +294,7 @@ namespace ZenleRex.TaxEngine2021
 			{
 				if (Zero(this.CF.Line31))
 				{
-					if (!DblEqual(this.DF.Line97, this.KQ))
+					if (!DblEqual(this.DF.Line97, KQ))
 					{
 						if (!IsChecked(this.CF, A.MU.R(23070)))
 						{
