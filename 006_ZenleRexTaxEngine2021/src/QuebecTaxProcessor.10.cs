@@ -294,7 +294,7 @@ namespace ZenleRex.TaxEngine2021
 			// true while the returns remain linked.
 			if (JF == null && engMgr.IsLinkedReturns)
 			{
-				JF = (engMgr.SpouseEngineMgr.VR as TaxQCDataRep);
+				JF = (engMgr.SpouseEngineMgr.QCDataRep as TaxQCDataRep);
 				if (JF != null)
 				{
 					YF = (JF.TP_D.Rows[rowId] as TaxQCDataRep.TP_DRow);

@@ -5,6 +5,26 @@ namespace ZenleRex.TaxEngine2021
     /// <summary>The Quebec schedule columns only the Quebec processor reads and writes.</summary>
     public partial class TaxQCDataRep
     {
+        public partial class TP_DDataTable
+        {
+            public DataColumn ZeroUCCColumn => Columns["ZeroUCC"];
+            public DataColumn NoO56Column => Columns["NoO56"];
+        }
+        public partial class TP_DRow
+        {
+            public string ZeroUCC { get => S(); set => Set(value); }
+            public string NoO56 { get => S(); set => Set(value); }
+        }
+        public partial class TP_QDataTable
+        {
+            public DataColumn L15_1Column => Columns["L15_1"];
+            public DataColumn Line637Column => Columns["Line637"];
+        }
+        public partial class TP_QRow
+        {
+            public double L15_1 { get => D(); set => Set(value); }
+            public double Line637 { get => D(); set => Set(value); }
+        }
         public partial class TP776_42Row
         {
         }
@@ -353,15 +373,15 @@ namespace ZenleRex.TaxEngine2021
             public double Line60 { get => D(); set => Set(value); }
             public double Line61 { get => D(); set => Set(value); }
             public double Line62 { get => D(); set => Set(value); }
-            public double Line64 { get => D(); set => Set(value); }
-            public double Line65 { get => D(); set => Set(value); }
-            public double Line66 { get => D(); set => Set(value); }
-            public double Line67 { get => D(); set => Set(value); }
-            public double Line68 { get => D(); set => Set(value); }
-            public double Line69 { get => D(); set => Set(value); }
-            public double Line70 { get => D(); set => Set(value); }
-            public double Line71 { get => D(); set => Set(value); }
-            public double Line72 { get => D(); set => Set(value); }
+            public string Line64 { get => S(); set => Set(value); }
+            public string Line65 { get => S(); set => Set(value); }
+            public string Line66 { get => S(); set => Set(value); }
+            public string Line67 { get => S(); set => Set(value); }
+            public string Line68 { get => S(); set => Set(value); }
+            public string Line69 { get => S(); set => Set(value); }
+            public string Line70 { get => S(); set => Set(value); }
+            public string Line71 { get => S(); set => Set(value); }
+            public string Line72 { get => S(); set => Set(value); }
             public string Line73 { get => S(); set => Set(value); }
             public double Line74 { get => D(); set => Set(value); }
             public double Line75 { get => D(); set => Set(value); }
@@ -473,7 +493,7 @@ namespace ZenleRex.TaxEngine2021
             public bool IsAdpElgNull() => IsNull("AdpElg");
             public string Line5 { get => S(); set => Set(value); }
             public bool IsLine5Null() => IsNull("Line5");
-            public double Line51 { get => D(); set => Set(value); }
+            public int Line51 { get => I(); set => Set(value); }
             public bool IsLine51Null() => IsNull("Line51");
         }
     }

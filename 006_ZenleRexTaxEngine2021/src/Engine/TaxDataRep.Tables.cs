@@ -84,7 +84,7 @@ namespace ZenleRex.TaxEngine2021
             public bool IsDateOfDeathNull() => IsNull("DateOfDeath");
             public string PhoneWork { get => S(); set => Set(value); }
             public bool IsPhoneWorkNull() => IsNull("PhoneWork");
-            public double PhExt { get => D(); set => Set(value); }
+            public string PhExt { get => S(); set => Set(value); }
             public bool IsPhExtNull() => IsNull("PhExt");
             public string SpouseDOD { get => S(); set => Set(value); }
             public bool IsSpouseDODNull() => IsNull("SpouseDOD");

@@ -568,7 +568,7 @@ namespace ZenleRex.TaxEngine2021
             public double L445_7 { get => D(); set => Set(value); }
             public double L445_8 { get => D(); set => Set(value); }
             public double L445_15 { get => D(); set => Set(value); }
-            public string L445_16 { get => S(); set => Set(value); }
+            public double L445_16 { get => D(); set => Set(value); }
             public double L445_17 { get => D(); set => Set(value); }
             public double L445_18 { get => D(); set => Set(value); }
             public double L445_19 { get => D(); set => Set(value); }
@@ -767,7 +767,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line44 { get => D(); set => Set(value); }
             public double Line38 { get => D(); set => Set(value); }
             public double Line32 { get => D(); set => Set(value); }
-            public string Line12 { get => S(); set => Set(value); }
+            public double Line12 { get => D(); set => Set(value); }
             public bool IsLine12Null() => IsNull("Line12");
             public double Line10 { get => D(); set => Set(value); }
             public bool IsLine10Null() => IsNull("Line10");
@@ -783,7 +783,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line40 { get => D(); set => Set(value); }
             public bool IsLine40Null() => IsNull("Line40");
             public double Line42 { get => D(); set => Set(value); }
-            public string Line11 { get => S(); set => Set(value); }
+            public double Line11 { get => D(); set => Set(value); }
             public double Line13 { get => D(); set => Set(value); }
             public bool IsLine13Null() => IsNull("Line13");
             public double Line14d { get => D(); set => Set(value); }
@@ -792,7 +792,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line18 { get => D(); set => Set(value); }
             public bool IsLine18Null() => IsNull("Line18");
             public double Line20 { get => D(); set => Set(value); }
-            public string Line22 { get => S(); set => Set(value); }
+            public double Line22 { get => D(); set => Set(value); }
             public double Line14 { get => D(); set => Set(value); }
             public bool IsLine14Null() => IsNull("Line14");
             public double PSLine64 { get => D(); set => Set(value); }
@@ -801,7 +801,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region TP_D
         public TP_DDataTable TP_D => (TP_DDataTable)Tables["TP_D"];
-        public class TP_DDataTable : TaxTable<TP_DRow>
+        public partial class TP_DDataTable : TaxTable<TP_DRow>
         {
             public TP_DDataTable() : base("TP_D", true) { }
             public DataColumn Line123Column => Columns["Line123"];
@@ -820,7 +820,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line13Column => Columns["Line13"];
             public DataColumn Line18Column => Columns["Line18"];
         }
-        public class TP_DRow : TaxRow
+        public partial class TP_DRow : TaxRow
         {
             public TP_DRow(DataRowBuilder rb) : base(rb) { }
             public double Line245 { get => D(); set => Set(value); }
@@ -841,7 +841,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line462 { get => D(); set => Set(value); }
             public double Line224 { get => D(); set => Set(value); }
             public string Lg { get => S(); set => Set(value); }
-            public double Line31 { get => D(); set => Set(value); }
+            public string Line31 { get => S(); set => Set(value); }
             public string SP { get => S(); set => Set(value); }
             public string SN { get => S(); set => Set(value); }
             public string AuthNum { get => S(); set => Set(value); }
@@ -860,13 +860,13 @@ namespace ZenleRex.TaxEngine2021
             public double Line107 { get => D(); set => Set(value); }
             public double Line105 { get => D(); set => Set(value); }
             public string Line95 { get => S(); set => Set(value); }
-            public string Line96_1 { get => S(); set => Set(value); }
+            public double Line96_1 { get => D(); set => Set(value); }
             public double Line98_1 { get => D(); set => Set(value); }
             public bool IsLine98_1Null() => IsNull("Line98_1");
             public double Line100 { get => D(); set => Set(value); }
             public bool IsLine100Null() => IsNull("Line100");
             public double Line101_1 { get => D(); set => Set(value); }
-            public double Line94 { get => D(); set => Set(value); }
+            public string Line94 { get => S(); set => Set(value); }
             public double Line101_2 { get => D(); set => Set(value); }
             public double Line102_1 { get => D(); set => Set(value); }
             public double Line102 { get => D(); set => Set(value); }
@@ -990,9 +990,9 @@ namespace ZenleRex.TaxEngine2021
             public double Line481 { get => D(); set => Set(value); }
             public double Line474 { get => D(); set => Set(value); }
             public double Line476 { get => D(); set => Set(value); }
-            public double Line37 { get => D(); set => Set(value); }
+            public string Line37 { get => S(); set => Set(value); }
             public bool IsLine37Null() => IsNull("Line37");
-            public double Line52 { get => D(); set => Set(value); }
+            public string Line52 { get => S(); set => Set(value); }
             public bool IsLine52Null() => IsNull("Line52");
             public double Line478 { get => D(); set => Set(value); }
             public double Line480 { get => D(); set => Set(value); }
@@ -1040,7 +1040,7 @@ namespace ZenleRex.TaxEngine2021
             public string Line444 { get => S(); set => Set(value); }
             public double Line19 { get => D(); set => Set(value); }
             public bool IsLine19Null() => IsNull("Line19");
-            public double Line13 { get => D(); set => Set(value); }
+            public string Line13 { get => S(); set => Set(value); }
             public bool IsLine13Null() => IsNull("Line13");
             public double Line449N { get => D(); set => Set(value); }
             public double Line393 { get => D(); set => Set(value); }
@@ -1053,11 +1053,11 @@ namespace ZenleRex.TaxEngine2021
             public double L551 { get => D(); set => Set(value); }
             public bool IsL551Null() => IsNull("L551");
             public string Line52N { get => S(); set => Set(value); }
-            public double Sex { get => D(); set => Set(value); }
+            public string Sex { get => S(); set => Set(value); }
             public bool IsSexNull() => IsNull("Sex");
             public double L4811 { get => D(); set => Set(value); }
             public double L4813 { get => D(); set => Set(value); }
-            public double Line18 { get => D(); set => Set(value); }
+            public string Line18 { get => S(); set => Set(value); }
             public bool IsLine18Null() => IsNull("Line18");
             public string Line437_1 { get => S(); set => Set(value); }
             public string StCpRR { get => S(); set => Set(value); }
@@ -1638,7 +1638,7 @@ namespace ZenleRex.TaxEngine2021
         public class MR69Row : TaxRow
         {
             public MR69Row(DataRowBuilder rb) : base(rb) { }
-            public double Auth { get => D(); set => Set(value); }
+            public string Auth { get => S(); set => Set(value); }
         }
         #endregion
         #region LM_3_M
@@ -1844,15 +1844,15 @@ namespace ZenleRex.TaxEngine2021
             public bool IsLine1Null() => IsNull("Line1");
             public double Line2 { get => D(); set => Set(value); }
             public bool IsLine2Null() => IsNull("Line2");
-            public string Line3 { get => S(); set => Set(value); }
+            public double Line3 { get => D(); set => Set(value); }
             public bool IsLine3Null() => IsNull("Line3");
             public double Line5 { get => D(); set => Set(value); }
             public bool IsLine5Null() => IsNull("Line5");
-            public string Line6 { get => S(); set => Set(value); }
-            public string Line7 { get => S(); set => Set(value); }
+            public double Line6 { get => D(); set => Set(value); }
+            public double Line7 { get => D(); set => Set(value); }
             public double Line8 { get => D(); set => Set(value); }
             public double Line9 { get => D(); set => Set(value); }
-            public string Line10 { get => S(); set => Set(value); }
+            public double Line10 { get => D(); set => Set(value); }
             public bool IsLine10Null() => IsNull("Line10");
             public double Line13 { get => D(); set => Set(value); }
             public bool IsLine13Null() => IsNull("Line13");
@@ -1869,10 +1869,10 @@ namespace ZenleRex.TaxEngine2021
             public double Line22 { get => D(); set => Set(value); }
             public double Line30 { get => D(); set => Set(value); }
             public double Line31 { get => D(); set => Set(value); }
-            public string Line32 { get => S(); set => Set(value); }
+            public double Line32 { get => D(); set => Set(value); }
             public double Line33 { get => D(); set => Set(value); }
             public bool IsLine33Null() => IsNull("Line33");
-            public string Line34 { get => S(); set => Set(value); }
+            public double Line34 { get => D(); set => Set(value); }
             public bool IsLine34Null() => IsNull("Line34");
             public double Line35 { get => D(); set => Set(value); }
             public bool IsLine35Null() => IsNull("Line35");
@@ -1913,7 +1913,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line62 { get => D(); set => Set(value); }
             public double Line63 { get => D(); set => Set(value); }
             public double Line64 { get => D(); set => Set(value); }
-            public string Line65 { get => S(); set => Set(value); }
+            public double Line65 { get => D(); set => Set(value); }
             public double Line66 { get => D(); set => Set(value); }
             public double Line67 { get => D(); set => Set(value); }
             public double Line68 { get => D(); set => Set(value); }
@@ -1933,13 +1933,13 @@ namespace ZenleRex.TaxEngine2021
             public double Line89 { get => D(); set => Set(value); }
             public double Line90 { get => D(); set => Set(value); }
             public double Line91 { get => D(); set => Set(value); }
-            public string Line92 { get => S(); set => Set(value); }
+            public double Line92 { get => D(); set => Set(value); }
             public double Line93 { get => D(); set => Set(value); }
             public double Line94 { get => D(); set => Set(value); }
-            public string Line95 { get => S(); set => Set(value); }
+            public double Line95 { get => D(); set => Set(value); }
             public double Line96 { get => D(); set => Set(value); }
             public bool IsLine96Null() => IsNull("Line96");
-            public string Line97 { get => S(); set => Set(value); }
+            public double Line97 { get => D(); set => Set(value); }
             public bool IsLine97Null() => IsNull("Line97");
             public double Line98 { get => D(); set => Set(value); }
             public bool IsLine98Null() => IsNull("Line98");
@@ -1982,7 +1982,7 @@ namespace ZenleRex.TaxEngine2021
             public TP_LRow(DataRowBuilder rb) : base(rb) { }
             public double Line27 { get => D(); set => Set(value); }
             public bool IsLine27Null() => IsNull("Line27");
-            public string Line40 { get => S(); set => Set(value); }
+            public double Line40 { get => D(); set => Set(value); }
             public bool IsLine40Null() => IsNull("Line40");
             public double Line22 { get => D(); set => Set(value); }
             public double Line23 { get => D(); set => Set(value); }
@@ -2466,7 +2466,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region TP_Q
         public TP_QDataTable TP_Q => (TP_QDataTable)Tables["TP_Q"];
-        public class TP_QDataTable : TaxTable<TP_QRow>
+        public partial class TP_QDataTable : TaxTable<TP_QRow>
         {
             public TP_QDataTable() : base("TP_Q", true) { }
             public DataColumn Line22Column => Columns["Line22"];
@@ -2478,7 +2478,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line14Column => Columns["Line14"];
             public DataColumn Line16Column => Columns["Line16"];
         }
-        public class TP_QRow : TaxRow
+        public partial class TP_QRow : TaxRow
         {
             public TP_QRow(DataRowBuilder rb) : base(rb) { }
             public double Line10_2 { get => D(); set => Set(value); }
@@ -2833,7 +2833,7 @@ namespace ZenleRex.TaxEngine2021
         public class LM53Row : TaxRow
         {
             public LM53Row(DataRowBuilder rb) : base(rb) { }
-            public string Line1 { get => S(); set => Set(value); }
+            public double Line1 { get => D(); set => Set(value); }
             public bool IsLine1Null() => IsNull("Line1");
             public double Line2 { get => D(); set => Set(value); }
             public bool IsLine2Null() => IsNull("Line2");
@@ -2842,8 +2842,8 @@ namespace ZenleRex.TaxEngine2021
             public double Line4 { get => D(); set => Set(value); }
             public double Line5 { get => D(); set => Set(value); }
             public bool IsLine5Null() => IsNull("Line5");
-            public string Line6 { get => S(); set => Set(value); }
-            public string Line8 { get => S(); set => Set(value); }
+            public double Line6 { get => D(); set => Set(value); }
+            public double Line8 { get => D(); set => Set(value); }
             public double Line7 { get => D(); set => Set(value); }
         }
         #endregion
@@ -3416,7 +3416,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line96 { get => D(); set => Set(value); }
             public bool IsLine96Null() => IsNull("Line96");
             public double Line96_2 { get => D(); set => Set(value); }
-            public string Line96_1 { get => S(); set => Set(value); }
+            public double Line96_1 { get => D(); set => Set(value); }
         }
         #endregion
         #region TP78_4
@@ -3711,8 +3711,8 @@ namespace ZenleRex.TaxEngine2021
         public class TP772Row : TaxRow
         {
             public TP772Row(DataRowBuilder rb) : base(rb) { }
-            public string Line90 { get => S(); set => Set(value); }
-            public string Line95 { get => S(); set => Set(value); }
+            public double Line90 { get => D(); set => Set(value); }
+            public double Line95 { get => D(); set => Set(value); }
             public double Line1 { get => D(); set => Set(value); }
             public bool IsLine1Null() => IsNull("Line1");
             public double Line2 { get => D(); set => Set(value); }
@@ -3725,7 +3725,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line6 { get => D(); set => Set(value); }
             public double Line7 { get => D(); set => Set(value); }
             public double Line8 { get => D(); set => Set(value); }
-            public string Line10 { get => S(); set => Set(value); }
+            public double Line10 { get => D(); set => Set(value); }
             public bool IsLine10Null() => IsNull("Line10");
             public double Line11 { get => D(); set => Set(value); }
             public double Line12 { get => D(); set => Set(value); }
@@ -3781,20 +3781,20 @@ namespace ZenleRex.TaxEngine2021
             public double Line64 { get => D(); set => Set(value); }
             public double Line65 { get => D(); set => Set(value); }
             public double Line66 { get => D(); set => Set(value); }
-            public string Line69 { get => S(); set => Set(value); }
-            public string Line60 { get => S(); set => Set(value); }
-            public string Line70 { get => S(); set => Set(value); }
+            public double Line69 { get => D(); set => Set(value); }
+            public double Line60 { get => D(); set => Set(value); }
+            public double Line70 { get => D(); set => Set(value); }
             public double Line73 { get => D(); set => Set(value); }
             public double Line71 { get => D(); set => Set(value); }
             public double Line72 { get => D(); set => Set(value); }
-            public string Line74 { get => S(); set => Set(value); }
+            public double Line74 { get => D(); set => Set(value); }
             public double Line82 { get => D(); set => Set(value); }
             public double Line80 { get => D(); set => Set(value); }
             public double Line81 { get => D(); set => Set(value); }
             public bool IsLine81Null() => IsNull("Line81");
-            public string Line84 { get => S(); set => Set(value); }
-            public string Line87 { get => S(); set => Set(value); }
-            public string Line88 { get => S(); set => Set(value); }
+            public double Line84 { get => D(); set => Set(value); }
+            public double Line87 { get => D(); set => Set(value); }
+            public double Line88 { get => D(); set => Set(value); }
             public double Line92 { get => D(); set => Set(value); }
             public double Line91 { get => D(); set => Set(value); }
         }

@@ -311,7 +311,7 @@ namespace ZenleRex.TaxEngine2021.MRQXML
         public string TP702 { get; set; }
         public string TP703 { get; set; }
         public string TP801 { get; set; }
-        public string TP802 { get; set; }
+        public codeProvince TP802 { get; set; }
         public string TP9 { get; set; }
         [XmlIgnore] public bool TP3Specified { get; set; }
         [XmlIgnore] public bool TP4992Specified { get; set; }
