@@ -702,7 +702,7 @@ namespace ZenleRex.TaxEngine2021
 			}
 		}
 
-		private static bool IsValidProvincialPostalCode(string postalCode)
+		private static bool JQR(string postalCode)
 		{
 			// The base format check runs first, so the fixed-position Substring calls below have
 			// characters to read.
@@ -744,7 +744,7 @@ namespace ZenleRex.TaxEngine2021
 			return true;
 		}
 
-		private static bool ContainsDigit(string text)
+		private static bool VQR(string text)
 		{
 			foreach (char c in text.ToCharArray())
 			{

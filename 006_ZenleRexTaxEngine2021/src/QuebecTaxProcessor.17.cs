@@ -366,7 +366,7 @@ namespace ZenleRex.TaxEngine2021
 			}
 		}
 
-		private void EAR()
+		private void YGR()
 		{
 			MG.Line23 = MG.Line21 + MG.Line22;
 			MG.Line24 = 0d;
@@ -770,7 +770,7 @@ namespace ZenleRex.TaxEngine2021
 			return 0;
 		}
 
-		private void CalculateResidencePeriods()
+		private void CGR()
 		{
 			int FirstPeriodDays = 0, SecondPeriodDays = 0, ThirdPeriodDays = 0, S2_2020 = 0, S2_2021 = 0, S2_2022 = 0;
 			bool areaFilled;

@@ -413,7 +413,7 @@ namespace ZenleRex.TaxEngine2021
 			}
 		}
 
-		private void ProcessTP_KTCBlank(XmlDocument doc)
+		private void XQR(XmlDocument doc)
 		{
 			if (RG.Line76 == 0)
 			{

@@ -218,7 +218,7 @@ namespace ZenleRex.TaxEngine2021
             }
         }
 
-        private void ProcessScheduleP()
+        private void IER()
         {
             TaxQCDataRep.TP_PRow tP_PRow = (TaxQCDataRep.TP_PRow)KF.TP_P.Rows[rowId];
             TaxQCDataRep.TP_LRow tP_LRow = (TaxQCDataRep.TP_LRow)KF.TP_L.Rows[rowId];

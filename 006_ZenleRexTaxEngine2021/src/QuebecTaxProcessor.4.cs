@@ -5,7 +5,7 @@ namespace ZenleRex.TaxEngine2021
 {
 	public partial class QuebecTaxProcessor : ProvincialTaxProcessor
 	{
-        void VEFEngine_Q29()
+        void QAR()
         {
             TaxQCDataRep.TP_VRow Row = ((TaxQCDataRep.TP_VRow)KF.TP_V.Rows[rowId]);
             TaxDataRep.UserSchedule9Row SRow = (TaxDataRep.UserSchedule9Row)engMgr.DataCache.UserSchedule9.Rows[rowId];
@@ -243,7 +243,7 @@ namespace ZenleRex.TaxEngine2021
             if (Zero(DF.Line395))
                 DF.Line393 = 0.0;
         }
-        void FEFEngine_Q29(StringCollection Messages)
+        void FAR(StringCollection Messages)
         {
             // The check reads row 0 only.
             TaxQCDataRep.TP_VRow Row = ((TaxQCDataRep.TP_VRow)KF.TP_V.Rows[0]);
@@ -414,7 +414,7 @@ namespace ZenleRex.TaxEngine2021
             }
         }
 
-        void FillTP776_42()
+        void EAR()
         {
 
             TaxQCDataRep.TP_GRow TP_GRow = ((TaxQCDataRep.TP_GRow)KF.TP_G.Rows[0]);

@@ -405,7 +405,7 @@ private static double QZ = 60135;
             }
             return false;
         }
-        private void ErrorCheck_TP752_HA(StringCollection oList)
+        private void ESR(StringCollection oList)
         {
             TaxQCDataRep.TP752_HARow TP752_HARow = (TaxQCDataRep.TP752_HARow)this.KF.TP752_HA.Rows[0];
             if (!RequireTP752_HA)
@@ -516,7 +516,7 @@ private static double QZ = 60135;
         protected override void DoQCTP274()
         {
         }
-        private void ErrorCheck_TP274(StringCollection oList)
+        private void TSR(StringCollection oList)
         {
             if (!RequireTP274)
                 return;
@@ -557,7 +557,7 @@ private static double QZ = 60135;
         /// <summary>
         /// Calculate Line for TP1029Tm Form
         /// </summary>
-        private double CalculateTP1029Line46()
+        private double ZSR()
         {
             TaxQCDataRep.TP1029_TMRow TP1029_TMRow = (TaxQCDataRep.TP1029_TMRow)this.KF.TP1029_TM.Rows[0];
             // Spouse fields are blanked when not married under the Quebec status, so they do not

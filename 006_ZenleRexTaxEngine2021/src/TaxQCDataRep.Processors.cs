@@ -9,11 +9,13 @@ namespace ZenleRex.TaxEngine2021
         {
             public DataColumn ZeroUCCColumn => Columns["ZeroUCC"];
             public DataColumn NoO56Column => Columns["NoO56"];
+            public DataColumn QcManOnlyColumn => Columns["QcManOnly"];
         }
         public partial class TP_DRow
         {
             public string ZeroUCC { get => S(); set => Set(value); }
             public string NoO56 { get => S(); set => Set(value); }
+            public string QcManOnly { get => S(); set => Set(value); }
         }
         public partial class TP_QDataTable
         {

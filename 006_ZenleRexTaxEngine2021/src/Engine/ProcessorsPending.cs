@@ -29,7 +29,6 @@ namespace ZenleRex.TaxEngine2021
     public class PEITaxProcessor : PendingProvinceTaxProcessor { public PEITaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
     public class NovascotiaTaxProcessor : PendingProvinceTaxProcessor { public NovascotiaTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
     public class NewBrunswickTaxProcessor : PendingProvinceTaxProcessor { public NewBrunswickTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
-    public class QuebecTaxProcessor : PendingProvinceTaxProcessor { public QuebecTaxProcessor(TaxEngineManager m, int r, bool f) : base(m, r) { } }
     public class SaskatchewanTaxProcessor : PendingProvinceTaxProcessor { public SaskatchewanTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
     public class NWTTaxProcessor : PendingProvinceTaxProcessor { public NWTTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }
     public class NunavutTaxProcessor : PendingProvinceTaxProcessor { public NunavutTaxProcessor(TaxEngineManager m, int r) : base(m, r) { } }

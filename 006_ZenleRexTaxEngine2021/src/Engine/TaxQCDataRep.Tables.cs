@@ -2977,25 +2977,25 @@ namespace ZenleRex.TaxEngine2021
             public bool IsLname1Null() => IsNull("Lname1");
             public string Fname1 { get => S(); set => Set(value); }
             public bool IsFname1Null() => IsNull("Fname1");
-            public double Rel1 { get => D(); set => Set(value); }
+            public string Rel1 { get => S(); set => Set(value); }
             public bool IsRel1Null() => IsNull("Rel1");
             public string Lname2 { get => S(); set => Set(value); }
             public bool IsLname2Null() => IsNull("Lname2");
             public string Fname2 { get => S(); set => Set(value); }
             public bool IsFname2Null() => IsNull("Fname2");
-            public double Rel2 { get => D(); set => Set(value); }
+            public string Rel2 { get => S(); set => Set(value); }
             public bool IsRel2Null() => IsNull("Rel2");
             public string Lname3 { get => S(); set => Set(value); }
             public bool IsLname3Null() => IsNull("Lname3");
             public string Fname3 { get => S(); set => Set(value); }
             public bool IsFname3Null() => IsNull("Fname3");
-            public double Rel3 { get => D(); set => Set(value); }
+            public string Rel3 { get => S(); set => Set(value); }
             public bool IsRel3Null() => IsNull("Rel3");
             public string Lname4 { get => S(); set => Set(value); }
             public bool IsLname4Null() => IsNull("Lname4");
             public string Fname4 { get => S(); set => Set(value); }
             public bool IsFname4Null() => IsNull("Fname4");
-            public double Rel4 { get => D(); set => Set(value); }
+            public string Rel4 { get => S(); set => Set(value); }
             public bool IsRel4Null() => IsNull("Rel4");
         }
         #endregion
