@@ -22,7 +22,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn NameChangedColumn => Columns["NameChanged"];
             public DataColumn DateOfBankruptColumn => Columns["DateOfBankrupt"];
         }
-        public class UserInfoRow : TaxRow
+        public partial class UserInfoRow : TaxRow
         {
             public UserInfoRow(DataRowBuilder rb) : base(rb) { }
             public string FirstName { get => S(); set => Set(value); }
@@ -121,7 +121,7 @@ namespace ZenleRex.TaxEngine2021
         #region CalculatedItems
         public CalculatedItemsDataTable CalculatedItems => (CalculatedItemsDataTable)Tables["CalculatedItems"];
         public class CalculatedItemsDataTable : TaxTable<CalculatedItemsRow> { public CalculatedItemsDataTable() : base("CalculatedItems", true) { } }
-        public class CalculatedItemsRow : TaxRow
+        public partial class CalculatedItemsRow : TaxRow
         {
             public CalculatedItemsRow(DataRowBuilder rb) : base(rb) { }
             public string ProvId { get => S(); set => Set(value); }
@@ -162,7 +162,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn medPColumn => Columns["medP"];
             public DataColumn AdpColumn => Columns["Adp"];
         }
-        public class DependantRow : TaxRow
+        public partial class DependantRow : TaxRow
         {
             public DependantRow(DataRowBuilder rb) : base(rb) { }
             public string fname { get => S(); set => Set(value); }
@@ -234,7 +234,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn exp_fedColumn => Columns["exp_fed"];
             public DataColumn dobColumn => Columns["dob"];
         }
-        public class DependExpRow : TaxRow
+        public partial class DependExpRow : TaxRow
         {
             public DependExpRow(DataRowBuilder rb) : base(rb) { }
             public string fname { get => S(); set => Set(value); }
@@ -261,7 +261,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn childColumn => Columns["child"];
             public DataColumn dobColumn => Columns["dob"];
         }
-        public class T778ListRow : TaxRow
+        public partial class T778ListRow : TaxRow
         {
             public T778ListRow(DataRowBuilder rb) : base(rb) { }
             public string child { get => S(); set => Set(value); }
@@ -312,7 +312,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line51Column => Columns["Line51"];
             public DataColumn Line31Column => Columns["Line31"];
         }
-        public class P428Row : TaxRow
+        public partial class P428Row : TaxRow
         {
             public P428Row(DataRowBuilder rb) : base(rb) { }
             public double Line30_1 { get => D(); set => Set(value); }
@@ -504,7 +504,7 @@ namespace ZenleRex.TaxEngine2021
         public T5013DataTable T5013 => (T5013DataTable)Tables["T5013"];
         public class T5013DataTable : TaxTable<T5013Row>
         {
-            public T5013DataTable() : base("T5013", false, "8744", "L5006", "MBAL", "box117Amount") { }
+            public T5013DataTable() : base("T5013", false, "16737", "8744", "L5006", "MBAL", "box117Amount") { }
             public DataColumn Line26Column => Columns["Line26"];
             public DataColumn Line23Column => Columns["Line23"];
             public DataColumn Line39Column => Columns["Line39"];
@@ -523,7 +523,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line51Column => Columns["Line51"];
             public DataColumn Line52Column => Columns["Line52"];
         }
-        public class T5013Row : TaxRow
+        public partial class T5013Row : TaxRow
         {
             public T5013Row(DataRowBuilder rb) : base(rb) { }
             public double Line34 { get => D(); set => Set(value); }
@@ -621,7 +621,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line27Column => Columns["Line27"];
             public DataColumn Line3Column => Columns["Line3"];
         }
-        public class P479Row : TaxRow
+        public partial class P479Row : TaxRow
         {
             public P479Row(DataRowBuilder rb) : base(rb) { }
             public double Line13 { get => D(); set => Set(value); }
@@ -764,7 +764,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line236Column => Columns["Line236"];
             public DataColumn Line205Column => Columns["Line205"];
         }
-        public class UserNetIncomeRow : TaxRow
+        public partial class UserNetIncomeRow : TaxRow
         {
             public UserNetIncomeRow(DataRowBuilder rb) : base(rb) { }
             public double Line236TOSI { get => D(); set => Set(value); }
@@ -835,7 +835,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line130Column => Columns["Line130"];
             public DataColumn Line103Column => Columns["Line103"];
         }
-        public class UserIncomeRow : TaxRow
+        public partial class UserIncomeRow : TaxRow
         {
             public UserIncomeRow(DataRowBuilder rb) : base(rb) { }
             public double Line127 { get => D(); set => Set(value); }
@@ -942,7 +942,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line20Column => Columns["Line20"];
             public PWSRow NewPWSRow() => (PWSRow)NewRow();
         }
-        public class PWSRow : TaxRow
+        public partial class PWSRow : TaxRow
         {
             public PWSRow(DataRowBuilder rb) : base(rb) { }
             public double Line5872_2M { get => D(); set => Set(value); }
@@ -983,7 +983,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line12Column => Columns["Line12"];
             public DataColumn Line11Column => Columns["Line11"];
         }
-        public class PS2Row : TaxRow
+        public partial class PS2Row : TaxRow
         {
             public PS2Row(DataRowBuilder rb) : base(rb) { }
             public double Line7 { get => D(); set => Set(value); }
@@ -1013,7 +1013,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line13Column => Columns["Line13"];
             public DataColumn Line3Column => Columns["Line3"];
         }
-        public class PS11Row : TaxRow
+        public partial class PS11Row : TaxRow
         {
             public PS11Row(DataRowBuilder rb) : base(rb) { }
             public double Line7 { get => D(); set => Set(value); }
@@ -1037,7 +1037,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line12Column => Columns["Line12"];
             public DataColumn Line13Column => Columns["Line13"];
         }
-        public class UserSchedule2Row : TaxRow
+        public partial class UserSchedule2Row : TaxRow
         {
             public UserSchedule2Row(DataRowBuilder rb) : base(rb) { }
             public double L361 { get => D(); set => Set(value); }
@@ -1067,7 +1067,7 @@ namespace ZenleRex.TaxEngine2021
         #region NETFILE
         public NETFILEDataTable NETFILE => (NETFILEDataTable)Tables["NETFILE"];
         public class NETFILEDataTable : TaxTable<NETFILERow> { public NETFILEDataTable() : base("NETFILE", true, "A5367", "Line260TOSI") { } }
-        public class NETFILERow : TaxRow
+        public partial class NETFILERow : TaxRow
         {
             public NETFILERow(DataRowBuilder rb) : base(rb) { }
             public double L5527 { get => D(); set => Set(value); }
@@ -1186,7 +1186,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line3Column => Columns["Line3"];
             public DataColumn WorkingIncome324Column => Columns["WorkingIncome324"];
         }
-        public class UserFedWorkSheetRow : TaxRow
+        public partial class UserFedWorkSheetRow : TaxRow
         {
             public UserFedWorkSheetRow(DataRowBuilder rb) : base(rb) { }
             public double L314_2 { get => D(); set => Set(value); }
@@ -1338,7 +1338,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line330_TFColumn => Columns["Line330_TF"];
             public DataColumn Line303OverColumn => Columns["Line303Over"];
         }
-        public class UserFederalTaxRow : TaxRow
+        public partial class UserFederalTaxRow : TaxRow
         {
             public UserFederalTaxRow(DataRowBuilder rb) : base(rb) { }
             public double Line362 { get => D(); set => Set(value); }
@@ -1462,7 +1462,7 @@ namespace ZenleRex.TaxEngine2021
         #region UserTaxableIncome
         public UserTaxableIncomeDataTable UserTaxableIncome => (UserTaxableIncomeDataTable)Tables["UserTaxableIncome"];
         public class UserTaxableIncomeDataTable : TaxTable<UserTaxableIncomeRow> { public UserTaxableIncomeDataTable() : base("UserTaxableIncome", true, "6771") { } }
-        public class UserTaxableIncomeRow : TaxRow
+        public partial class UserTaxableIncomeRow : TaxRow
         {
             public UserTaxableIncomeRow(DataRowBuilder rb) : base(rb) { }
             public double Line260 { get => D(); set => Set(value); }
@@ -1504,7 +1504,7 @@ namespace ZenleRex.TaxEngine2021
             public FilingsTabDataTable() : base("FilingsTab", false) { }
             public FilingsTabRow NewFilingsTabRow() => (FilingsTabRow)NewRow();
         }
-        public class FilingsTabRow : TaxRow
+        public partial class FilingsTabRow : TaxRow
         {
             public FilingsTabRow(DataRowBuilder rb) : base(rb) { }
             public int Seq { get => I(); set => Set(value); }
@@ -1520,7 +1520,7 @@ namespace ZenleRex.TaxEngine2021
             public FilingsValuesDataTable() : base("FilingsValues", false) { }
             public FilingsValuesRow NewFilingsValuesRow() => (FilingsValuesRow)NewRow();
         }
-        public class FilingsValuesRow : TaxRow
+        public partial class FilingsValuesRow : TaxRow
         {
             public FilingsValuesRow(DataRowBuilder rb) : base(rb) { }
             public double Seq { get => D(); set => Set(value); }
@@ -1533,7 +1533,7 @@ namespace ZenleRex.TaxEngine2021
         #region SequenceNumb
         public SequenceNumbDataTable SequenceNumb => (SequenceNumbDataTable)Tables["SequenceNumb"];
         public class SequenceNumbDataTable : TaxTable<SequenceNumbRow> { public SequenceNumbDataTable() : base("SequenceNumb", true, "10457", "10859", "10876", "10899") { } }
-        public class SequenceNumbRow : TaxRow
+        public partial class SequenceNumbRow : TaxRow
         {
             public SequenceNumbRow(DataRowBuilder rb) : base(rb) { }
             public int FillingsHistory { get => I(); set => Set(value); }
@@ -1545,7 +1545,7 @@ namespace ZenleRex.TaxEngine2021
         #region UserNetFederalTax
         public UserNetFederalTaxDataTable UserNetFederalTax => (UserNetFederalTaxDataTable)Tables["UserNetFederalTax"];
         public class UserNetFederalTaxDataTable : TaxTable<UserNetFederalTaxRow> { public UserNetFederalTaxDataTable() : base("UserNetFederalTax", true) { } }
-        public class UserNetFederalTaxRow : TaxRow
+        public partial class UserNetFederalTaxRow : TaxRow
         {
             public UserNetFederalTaxRow(DataRowBuilder rb) : base(rb) { }
             public double Line427 { get => D(); set => Set(value); }
@@ -1590,7 +1590,7 @@ namespace ZenleRex.TaxEngine2021
         #region UserTaxResult
         public UserTaxResultDataTable UserTaxResult => (UserTaxResultDataTable)Tables["UserTaxResult"];
         public class UserTaxResultDataTable : TaxTable<UserTaxResultRow> { public UserTaxResultDataTable() : base("UserTaxResult", true, "L453A") { } }
-        public class UserTaxResultRow : TaxRow
+        public partial class UserTaxResultRow : TaxRow
         {
             public UserTaxResultRow(DataRowBuilder rb) : base(rb) { }
             public double Line479 { get => D(); set => Set(value); }
@@ -1648,7 +1648,7 @@ namespace ZenleRex.TaxEngine2021
             public ForeignAddressDataTable() : base("ForeignAddress", true) { }
             public DataColumn CountryCodeColumn => Columns["CountryCode"];
         }
-        public class ForeignAddressRow : TaxRow
+        public partial class ForeignAddressRow : TaxRow
         {
             public ForeignAddressRow(DataRowBuilder rb) : base(rb) { }
             public double Indicator { get => D(); set => Set(value); }
@@ -1687,7 +1687,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line24Column => Columns["Line24"];
             public DataColumn Line25Column => Columns["Line25"];
         }
-        public class UserSchedule11Row : TaxRow
+        public partial class UserSchedule11Row : TaxRow
         {
             public UserSchedule11Row(DataRowBuilder rb) : base(rb) { }
             public double Line2 { get => D(); set => Set(value); }
@@ -1746,7 +1746,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1163P1
         public T1163P1DataTable T1163P1 => (T1163P1DataTable)Tables["T1163P1"];
         public class T1163P1DataTable : TaxTable<T1163P1Row> { public T1163P1DataTable() : base("T1163P1", true, "14541", "14567", "T1163L5A74", "T1A21", "T1A42") { } }
-        public class T1163P1Row : TaxRow
+        public partial class T1163P1Row : TaxRow
         {
             public T1163P1Row(DataRowBuilder rb) : base(rb) { }
             public double L_E { get => D(); set => Set(value); }
@@ -1809,7 +1809,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1163P2
         public T1163P2DataTable T1163P2 => (T1163P2DataTable)Tables["T1163P2"];
         public class T1163P2DataTable : TaxTable<T1163P2Row> { public T1163P2DataTable() : base("T1163P2", true, "pstats") { } }
-        public class T1163P2Row : TaxRow
+        public partial class T1163P2Row : TaxRow
         {
             public T1163P2Row(DataRowBuilder rb) : base(rb) { }
             public double Gross { get => D(); set => Set(value); }
@@ -1843,7 +1843,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn LineEColumn => Columns["LineE"];
             public DataColumn LineDColumn => Columns["LineD"];
         }
-        public class T1163P3Row : TaxRow
+        public partial class T1163P3Row : TaxRow
         {
             public T1163P3Row(DataRowBuilder rb) : base(rb) { }
             public double C21 { get => D(); set => Set(value); }
@@ -1918,7 +1918,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1175P1
         public T1175P1DataTable T1175P1 => (T1175P1DataTable)Tables["T1175P1"];
         public class T1175P1DataTable : TaxTable<T1175P1Row> { public T1175P1DataTable() : base("T1175P1", true, "Line_", "c176") { } }
-        public class T1175P1Row : TaxRow
+        public partial class T1175P1Row : TaxRow
         {
             public T1175P1Row(DataRowBuilder rb) : base(rb) { }
             public double E9i { get => D(); set => Set(value); }
@@ -1945,7 +1945,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1175P2
         public T1175P2DataTable T1175P2 => (T1175P2DataTable)Tables["T1175P2"];
         public class T1175P2DataTable : TaxTable<T1175P2Row> { public T1175P2DataTable() : base("T1175P2", true) { } }
-        public class T1175P2Row : TaxRow
+        public partial class T1175P2Row : TaxRow
         {
             public T1175P2Row(DataRowBuilder rb) : base(rb) { }
             public double A11 { get => D(); set => Set(value); }
@@ -2013,7 +2013,7 @@ namespace ZenleRex.TaxEngine2021
             public T2042P1DataTable() : base("T2042P1", true) { }
             public DataColumn L9659Column => Columns["L9659"];
         }
-        public class T2042P1Row : TaxRow
+        public partial class T2042P1Row : TaxRow
         {
             public T2042P1Row(DataRowBuilder rb) : base(rb) { }
             public double partperc { get => D(); set => Set(value); }
@@ -2087,7 +2087,7 @@ namespace ZenleRex.TaxEngine2021
         #region T2042P2
         public T2042P2DataTable T2042P2 => (T2042P2DataTable)Tables["T2042P2"];
         public class T2042P2DataTable : TaxTable<T2042P2Row> { public T2042P2DataTable() : base("T2042P2", true, "14541", "14567", "T1A21", "T1A42") { } }
-        public class T2042P2Row : TaxRow
+        public partial class T2042P2Row : TaxRow
         {
             public T2042P2Row(DataRowBuilder rb) : base(rb) { }
             public double L9898 { get => D(); set => Set(value); }
@@ -2170,7 +2170,7 @@ namespace ZenleRex.TaxEngine2021
         #region T2042P3
         public T2042P3DataTable T2042P3 => (T2042P3DataTable)Tables["T2042P3"];
         public class T2042P3DataTable : TaxTable<T2042P3Row> { public T2042P3DataTable() : base("T2042P3", true) { } }
-        public class T2042P3Row : TaxRow
+        public partial class T2042P3Row : TaxRow
         {
             public T2042P3Row(DataRowBuilder rb) : base(rb) { }
             public double B11 { get => D(); set => Set(value); }
@@ -2225,7 +2225,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn LineEColumn => Columns["LineE"];
             public DataColumn LineDColumn => Columns["LineD"];
         }
-        public class T2042P4Row : TaxRow
+        public partial class T2042P4Row : TaxRow
         {
             public T2042P4Row(DataRowBuilder rb) : base(rb) { }
             public string P1Name { get => S(); set => Set(value); }
@@ -2287,7 +2287,7 @@ namespace ZenleRex.TaxEngine2021
         #region T2042P5
         public T2042P5DataTable T2042P5 => (T2042P5DataTable)Tables["T2042P5"];
         public class T2042P5DataTable : TaxTable<T2042P5Row> { public T2042P5DataTable() : base("T2042P5", true) { } }
-        public class T2042P5Row : TaxRow
+        public partial class T2042P5Row : TaxRow
         {
             public T2042P5Row(DataRowBuilder rb) : base(rb) { }
             public double Lbb1 { get => D(); set => Set(value); }
@@ -2342,7 +2342,7 @@ namespace ZenleRex.TaxEngine2021
             public T2124P1DataTable() : base("T2124P1", false) { }
             public DataColumn L9368Column => Columns["L9368"];
         }
-        public class T2124P1Row : TaxRow
+        public partial class T2124P1Row : TaxRow
         {
             public T2124P1Row(DataRowBuilder rb) : base(rb) { }
             public double L9936 { get => D(); set => Set(value); }
@@ -2479,7 +2479,7 @@ namespace ZenleRex.TaxEngine2021
         #region T2124P2
         public T2124P2DataTable T2124P2 => (T2124P2DataTable)Tables["T2124P2"];
         public class T2124P2DataTable : TaxTable<T2124P2Row> { public T2124P2DataTable() : base("T2124P2", false) { } }
-        public class T2124P2Row : TaxRow
+        public partial class T2124P2Row : TaxRow
         {
             public T2124P2Row(DataRowBuilder rb) : base(rb) { }
             public double Lg { get => D(); set => Set(value); }
@@ -2535,7 +2535,7 @@ namespace ZenleRex.TaxEngine2021
         #region T2124P3
         public T2124P3DataTable T2124P3 => (T2124P3DataTable)Tables["T2124P3"];
         public class T2124P3DataTable : TaxTable<T2124P3Row> { public T2124P3DataTable() : base("T2124P3", false) { } }
-        public class T2124P3Row : TaxRow
+        public partial class T2124P3Row : TaxRow
         {
             public T2124P3Row(DataRowBuilder rb) : base(rb) { }
             public double A9T { get => D(); set => Set(value); }
@@ -2642,7 +2642,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn LineEColumn => Columns["LineE"];
             public DataColumn LineDColumn => Columns["LineD"];
         }
-        public class T2124P4Row : TaxRow
+        public partial class T2124P4Row : TaxRow
         {
             public T2124P4Row(DataRowBuilder rb) : base(rb) { }
             public double LineG { get => D(); set => Set(value); }
@@ -2724,7 +2724,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line42Column => Columns["Line42"];
             public DataColumn Line71Column => Columns["Line71"];
         }
-        public class FCCA1972Row : TaxRow
+        public partial class FCCA1972Row : TaxRow
         {
             public FCCA1972Row(DataRowBuilder rb) : base(rb) { }
             public double Line51 { get => D(); set => Set(value); }
@@ -2744,7 +2744,7 @@ namespace ZenleRex.TaxEngine2021
         #region T776P1
         public T776P1DataTable T776P1 => (T776P1DataTable)Tables["T776P1"];
         public class T776P1DataTable : TaxTable<T776P1Row> { public T776P1DataTable() : base("T776P1", true, "B9946", "L9898", "L9938", "P") { } }
-        public class T776P1Row : TaxRow
+        public partial class T776P1Row : TaxRow
         {
             public T776P1Row(DataRowBuilder rb) : base(rb) { }
             public double Perc { get => D(); set => Set(value); }
@@ -2832,7 +2832,7 @@ namespace ZenleRex.TaxEngine2021
         #region T776P2
         public T776P2DataTable T776P2 => (T776P2DataTable)Tables["T776P2"];
         public class T776P2DataTable : TaxTable<T776P2Row> { public T776P2DataTable() : base("T776P2", true) { } }
-        public class T776P2Row : TaxRow
+        public partial class T776P2Row : TaxRow
         {
             public T776P2Row(DataRowBuilder rb) : base(rb) { }
             public double B11 { get => D(); set => Set(value); }
@@ -2924,7 +2924,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line26Column => Columns["Line26"];
             public DataColumn L9368Column => Columns["L9368"];
         }
-        public class T777Row : TaxRow
+        public partial class T777Row : TaxRow
         {
             public T777Row(DataRowBuilder rb) : base(rb) { }
             public double A9_2 { get => D(); set => Set(value); }
@@ -3079,7 +3079,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line10Column => Columns["Line10"];
             public DataColumn LP5Column => Columns["LP5"];
         }
-        public class T2209Row : TaxRow
+        public partial class T2209Row : TaxRow
         {
             public T2209Row(DataRowBuilder rb) : base(rb) { }
             public double L1_1 { get => D(); set => Set(value); }
@@ -3219,7 +3219,7 @@ namespace ZenleRex.TaxEngine2021
         #region FS6
         public FS6DataTable FS6 => (FS6DataTable)Tables["FS6"];
         public class FS6DataTable : TaxTable<FS6Row> { public FS6DataTable() : base("FS6", true) { } }
-        public class FS6Row : TaxRow
+        public partial class FS6Row : TaxRow
         {
             public FS6Row(DataRowBuilder rb) : base(rb) { }
             public double L385 { get => D(); set => Set(value); }
@@ -3316,7 +3316,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line25Column => Columns["Line25"];
             public DataColumn Line26Column => Columns["Line26"];
         }
-        public class T1032Row : TaxRow
+        public partial class T1032Row : TaxRow
         {
             public T1032Row(DataRowBuilder rb) : base(rb) { }
             public double L6803 { get => D(); set => Set(value); }
@@ -3400,7 +3400,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line11Column => Columns["Line11"];
             public DataColumn L1Column => Columns["L1"];
         }
-        public class RRSPLimitRow : TaxRow
+        public partial class RRSPLimitRow : TaxRow
         {
             public RRSPLimitRow(DataRowBuilder rb) : base(rb) { }
             public double L4 { get => D(); set => Set(value); }
@@ -3461,7 +3461,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line11Column => Columns["Line11"];
             public DataColumn Line12Column => Columns["Line12"];
         }
-        public class MB428ARow : TaxRow
+        public partial class MB428ARow : TaxRow
         {
             public MB428ARow(DataRowBuilder rb) : base(rb) { }
             public double L6076 { get => D(); set => Set(value); }
@@ -3501,7 +3501,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line14Column => Columns["Line14"];
             public DataColumn Line15Column => Columns["Line15"];
         }
-        public class PWS_EXTRow : TaxRow
+        public partial class PWS_EXTRow : TaxRow
         {
             public PWS_EXTRow(DataRowBuilder rb) : base(rb) { }
             public double Line1 { get => D(); set => Set(value); }
@@ -3551,7 +3551,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line27Column => Columns["Line27"];
             public DataColumn Line31Column => Columns["Line31"];
         }
-        public class UserSchedule9Row : TaxRow
+        public partial class UserSchedule9Row : TaxRow
         {
             public UserSchedule9Row(DataRowBuilder rb) : base(rb) { }
             public double Line15 { get => D(); set => Set(value); }
@@ -3610,7 +3610,7 @@ namespace ZenleRex.TaxEngine2021
         #region BCT1014_1
         public BCT1014_1DataTable BCT1014_1 => (BCT1014_1DataTable)Tables["BCT1014_1"];
         public class BCT1014_1DataTable : TaxTable<BCT1014_1Row> { public BCT1014_1DataTable() : base("BCT1014_1", true) { } }
-        public class BCT1014_1Row : TaxRow
+        public partial class BCT1014_1Row : TaxRow
         {
             public BCT1014_1Row(DataRowBuilder rb) : base(rb) { }
             public double L6349 { get => D(); set => Set(value); }
@@ -3626,7 +3626,7 @@ namespace ZenleRex.TaxEngine2021
             public BCT1014_2DataTable() : base("BCT1014_2", true) { }
             public DataColumn Line3Column => Columns["Line3"];
         }
-        public class BCT1014_2Row : TaxRow
+        public partial class BCT1014_2Row : TaxRow
         {
             public BCT1014_2Row(DataRowBuilder rb) : base(rb) { }
             public double Line3 { get => D(); set => Set(value); }
@@ -3651,7 +3651,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line17Column => Columns["Line17"];
             public DataColumn Line18Column => Columns["Line18"];
         }
-        public class BCT1014Row : TaxRow
+        public partial class BCT1014Row : TaxRow
         {
             public BCT1014Row(DataRowBuilder rb) : base(rb) { }
             public double Line1 { get => D(); set => Set(value); }
@@ -3696,7 +3696,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line15Column => Columns["Line15"];
             public DataColumn Line17Column => Columns["Line17"];
         }
-        public class T1231Row : TaxRow
+        public partial class T1231Row : TaxRow
         {
             public T1231Row(DataRowBuilder rb) : base(rb) { }
             public double Line3 { get => D(); set => Set(value); }
@@ -3739,7 +3739,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn L304L5Column => Columns["L304L5"];
             public DataColumn L331TColumn => Columns["L331T"];
         }
-        public class FS5Row : TaxRow
+        public partial class FS5Row : TaxRow
         {
             public FS5Row(DataRowBuilder rb) : base(rb) { }
             public double L5109 { get => D(); set => Set(value); }
@@ -3784,7 +3784,7 @@ namespace ZenleRex.TaxEngine2021
             public MBT1256_1DataTable() : base("MBT1256_1", true) { }
             public DataColumn Line10Column => Columns["Line10"];
         }
-        public class MBT1256_1Row : TaxRow
+        public partial class MBT1256_1Row : TaxRow
         {
             public MBT1256_1Row(DataRowBuilder rb) : base(rb) { }
             public double L6091 { get => D(); set => Set(value); }
@@ -3804,7 +3804,7 @@ namespace ZenleRex.TaxEngine2021
         public T4DataTable T4 => (T4DataTable)Tables["T4"];
         public class T4DataTable : TaxTable<T4Row>
         {
-            public T4DataTable() : base("T4", false, "1135", "14174", "14420", "16656", "23612", "23930", "23971", "6895", "93127", "Block334", "Line057", "T4R8", "XIQPPXBS", "box14Amount", "box24Amount", "box26Amount", "box30Amount", "box54Amount", "box62Amount") { }
+            public T4DataTable() : base("T4", false, "1135", "CPD", "14174", "14420", "16656", "23612", "23930", "23971", "6895", "93127", "Block334", "Line057", "T4R8", "XIQPPXBS", "box14Amount", "box24Amount", "box26Amount", "box30Amount", "box54Amount", "box62Amount") { }
             public string Line18aTaxS1Cost => "Line18aTaxS1Cost";
             public DataColumn Line55Column => Columns["Line55"];
             public DataColumn Line10Column => Columns["Line10"];
@@ -3829,7 +3829,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line66Column => Columns["Line66"];
             public DataColumn Line67Column => Columns["Line67"];
         }
-        public class T4Row : TaxRow
+        public partial class T4Row : TaxRow
         {
             public T4Row(DataRowBuilder rb) : base(rb) { }
             public double Line55 { get => D(); set => Set(value); }
@@ -3895,7 +3895,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn LO8Column => Columns["LO8"];
             public DataColumn LO9Column => Columns["LO9"];
         }
-        public class RL1Row : TaxRow
+        public partial class RL1Row : TaxRow
         {
             public RL1Row(DataRowBuilder rb) : base(rb) { }
             public string LineG_1 { get => S(); set => Set(value); }
@@ -3946,8 +3946,8 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region UserSchedule4
         public UserSchedule4DataTable UserSchedule4 => (UserSchedule4DataTable)Tables["UserSchedule4"];
-        public class UserSchedule4DataTable : TaxTable<UserSchedule4Row> { public UserSchedule4DataTable() : base("UserSchedule4", false) { } }
-        public class UserSchedule4Row : TaxRow
+        public class UserSchedule4DataTable : TaxTable<UserSchedule4Row> { public UserSchedule4DataTable() : base("UserSchedule4", true) { } }
+        public partial class UserSchedule4Row : TaxRow
         {
             public UserSchedule4Row(DataRowBuilder rb) : base(rb) { }
             public double Line121_8 { get => D(); set => Set(value); }
@@ -3989,7 +3989,7 @@ namespace ZenleRex.TaxEngine2021
             public FS8QDataTable() : base("FS8Q", true) { }
             public DataColumn LineAColumn => Columns["LineA"];
         }
-        public class FS8QRow : TaxRow
+        public partial class FS8QRow : TaxRow
         {
             public FS8QRow(DataRowBuilder rb) : base(rb) { }
             public double Line2_4 { get => D(); set => Set(value); }
@@ -4061,7 +4061,7 @@ namespace ZenleRex.TaxEngine2021
             public RC381DataTable() : base("RC381", true) { }
             public DataColumn LineAColumn => Columns["LineA"];
         }
-        public class RC381Row : TaxRow
+        public partial class RC381Row : TaxRow
         {
             public RC381Row(DataRowBuilder rb) : base(rb) { }
             public double LineB { get => D(); set => Set(value); }
@@ -4229,7 +4229,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line16Column => Columns["Line16"];
             public DataColumn Line17Column => Columns["Line17"];
         }
-        public class T1MRow : TaxRow
+        public partial class T1MRow : TaxRow
         {
             public T1MRow(DataRowBuilder rb) : base(rb) { }
             public double Dst3 { get => D(); set => Set(value); }
@@ -4267,7 +4267,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line199Column => Columns["Line199"];
             public DataColumn Line192Column => Columns["Line192"];
         }
-        public class UserSchedule3Row : TaxRow
+        public partial class UserSchedule3Row : TaxRow
         {
             public UserSchedule3Row(DataRowBuilder rb) : base(rb) { }
             public double Line161 { get => D(); set => Set(value); }
@@ -4316,7 +4316,7 @@ namespace ZenleRex.TaxEngine2021
         #region T2017
         public T2017DataTable T2017 => (T2017DataTable)Tables["T2017"];
         public class T2017DataTable : TaxTable<T2017Row> { public T2017DataTable() : base("T2017", true, "15493", "15504", "L1794", "L6734", "L7810") { } }
-        public class T2017Row : TaxRow
+        public partial class T2017Row : TaxRow
         {
             public T2017Row(DataRowBuilder rb) : base(rb) { }
             public double L6696 { get => D(); set => Set(value); }
@@ -4348,7 +4348,7 @@ namespace ZenleRex.TaxEngine2021
         #region UserCapitalGain
         public UserCapitalGainDataTable UserCapitalGain => (UserCapitalGainDataTable)Tables["UserCapitalGain"];
         public class UserCapitalGainDataTable : TaxTable<UserCapitalGainRow> { public UserCapitalGainDataTable() : base("UserCapitalGain", false, "L8641") { } }
-        public class UserCapitalGainRow : TaxRow
+        public partial class UserCapitalGainRow : TaxRow
         {
             public UserCapitalGainRow(DataRowBuilder rb) : base(rb) { }
             public double Line132 { get => D(); set => Set(value); }
@@ -4362,7 +4362,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn LineAColumn => Columns["LineA"];
             public DataColumn L1Column => Columns["L1"];
         }
-        public class FS8Row : TaxRow
+        public partial class FS8Row : TaxRow
         {
             public FS8Row(DataRowBuilder rb) : base(rb) { }
             public string CPT30dt2 { get => S(); set => Set(value); }
@@ -4475,7 +4475,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line52Column => Columns["Line52"];
             public DataColumn Line55Column => Columns["Line55"];
         }
-        public class T2091Row : TaxRow
+        public partial class T2091Row : TaxRow
         {
             public T2091Row(DataRowBuilder rb) : base(rb) { }
             public string L9955 { get => S(); set => Set(value); }
@@ -4587,7 +4587,7 @@ namespace ZenleRex.TaxEngine2021
         #region T2043Att
         public T2043AttDataTable T2043Att => (T2043AttDataTable)Tables["T2043Att"];
         public class T2043AttDataTable : TaxTable<T2043AttRow> { public T2043AttDataTable() : base("T2043Att", true) { } }
-        public class T2043AttRow : TaxRow
+        public partial class T2043AttRow : TaxRow
         {
             public T2043AttRow(DataRowBuilder rb) : base(rb) { }
             public double CHA_6 { get => D(); set => Set(value); }
@@ -4604,7 +4604,7 @@ namespace ZenleRex.TaxEngine2021
         #region T2043
         public T2043DataTable T2043 => (T2043DataTable)Tables["T2043"];
         public class T2043DataTable : TaxTable<T2043Row> { public T2043DataTable() : base("T2043", true) { } }
-        public class T2043Row : TaxRow
+        public partial class T2043Row : TaxRow
         {
             public T2043Row(DataRowBuilder rb) : base(rb) { }
             public double L67061 { get => D(); set => Set(value); }
@@ -4639,7 +4639,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn L124Column => Columns["L124"];
             public DataColumn L117Column => Columns["L117"];
         }
-        public class T691Row : TaxRow
+        public partial class T691Row : TaxRow
         {
             public T691Row(DataRowBuilder rb) : base(rb) { }
             public double L11 { get => D(); set => Set(value); }
@@ -4680,7 +4680,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line17Column => Columns["Line17"];
             public DataColumn Line18Column => Columns["Line18"];
         }
-        public class T936Row : TaxRow
+        public partial class T936Row : TaxRow
         {
             public T936Row(DataRowBuilder rb) : base(rb) { }
             public double L6813 { get => D(); set => Set(value); }
@@ -4756,7 +4756,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line11Column => Columns["Line11"];
             public DataColumn Line12Column => Columns["Line12"];
         }
-        public class T777SRow : TaxRow
+        public partial class T777SRow : TaxRow
         {
             public T777SRow(DataRowBuilder rb) : base(rb) { }
             public double L9939 { get => D(); set => Set(value); }
@@ -4821,7 +4821,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line12Column => Columns["Line12"];
             public DataColumn Line3Column => Columns["Line3"];
         }
-        public class TL2Row : TaxRow
+        public partial class TL2Row : TaxRow
         {
             public TL2Row(DataRowBuilder rb) : base(rb) { }
             public double L8523 { get => D(); set => Set(value); }
@@ -4856,7 +4856,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1170
         public T1170DataTable T1170 => (T1170DataTable)Tables["T1170"];
         public class T1170DataTable : TaxTable<T1170Row> { public T1170DataTable() : base("T1170", true) { } }
-        public class T1170Row : TaxRow
+        public partial class T1170Row : TaxRow
         {
             public T1170Row(DataRowBuilder rb) : base(rb) { }
             public double L6822 { get => D(); set => Set(value); }
@@ -4925,7 +4925,7 @@ namespace ZenleRex.TaxEngine2021
             public T1135DataTable() : base("T1135", true, "CheckBox1", "CheckBox2", "CheckBox3", "CheckBox4", "CheckBox5", "CheckBox6", "CheckBox7") { }
             public DataColumn IncNilColumn => Columns["IncNil"];
         }
-        public class T1135Row : TaxRow
+        public partial class T1135Row : TaxRow
         {
             public T1135Row(DataRowBuilder rb) : base(rb) { }
             public string Cnt3 { get => S(); set => Set(value); }
@@ -5100,7 +5100,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1135_AT1
         public T1135_AT1DataTable T1135_AT1 => (T1135_AT1DataTable)Tables["T1135_AT1"];
         public class T1135_AT1DataTable : TaxTable<T1135_AT1Row> { public T1135_AT1DataTable() : base("T1135_AT1", false) { } }
-        public class T1135_AT1Row : TaxRow
+        public partial class T1135_AT1Row : TaxRow
         {
             public T1135_AT1Row(DataRowBuilder rb) : base(rb) { }
             public double Gen { get => D(); set => Set(value); }
@@ -5114,7 +5114,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1135_AT2
         public T1135_AT2DataTable T1135_AT2 => (T1135_AT2DataTable)Tables["T1135_AT2"];
         public class T1135_AT2DataTable : TaxTable<T1135_AT2Row> { public T1135_AT2DataTable() : base("T1135_AT2", false) { } }
-        public class T1135_AT2Row : TaxRow
+        public partial class T1135_AT2Row : TaxRow
         {
             public T1135_AT2Row(DataRowBuilder rb) : base(rb) { }
             public double Gen { get => D(); set => Set(value); }
@@ -5130,7 +5130,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1135_AT3
         public T1135_AT3DataTable T1135_AT3 => (T1135_AT3DataTable)Tables["T1135_AT3"];
         public class T1135_AT3DataTable : TaxTable<T1135_AT3Row> { public T1135_AT3DataTable() : base("T1135_AT3", false) { } }
-        public class T1135_AT3Row : TaxRow
+        public partial class T1135_AT3Row : TaxRow
         {
             public T1135_AT3Row(DataRowBuilder rb) : base(rb) { }
             public double Gen { get => D(); set => Set(value); }
@@ -5146,7 +5146,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1135_AT4
         public T1135_AT4DataTable T1135_AT4 => (T1135_AT4DataTable)Tables["T1135_AT4"];
         public class T1135_AT4DataTable : TaxTable<T1135_AT4Row> { public T1135_AT4DataTable() : base("T1135_AT4", false) { } }
-        public class T1135_AT4Row : TaxRow
+        public partial class T1135_AT4Row : TaxRow
         {
             public T1135_AT4Row(DataRowBuilder rb) : base(rb) { }
             public double Gen { get => D(); set => Set(value); }
@@ -5164,7 +5164,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1135_AT5
         public T1135_AT5DataTable T1135_AT5 => (T1135_AT5DataTable)Tables["T1135_AT5"];
         public class T1135_AT5DataTable : TaxTable<T1135_AT5Row> { public T1135_AT5DataTable() : base("T1135_AT5", false) { } }
-        public class T1135_AT5Row : TaxRow
+        public partial class T1135_AT5Row : TaxRow
         {
             public T1135_AT5Row(DataRowBuilder rb) : base(rb) { }
             public double Gen { get => D(); set => Set(value); }
@@ -5180,7 +5180,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1135_AT6
         public T1135_AT6DataTable T1135_AT6 => (T1135_AT6DataTable)Tables["T1135_AT6"];
         public class T1135_AT6DataTable : TaxTable<T1135_AT6Row> { public T1135_AT6DataTable() : base("T1135_AT6", false) { } }
-        public class T1135_AT6Row : TaxRow
+        public partial class T1135_AT6Row : TaxRow
         {
             public T1135_AT6Row(DataRowBuilder rb) : base(rb) { }
             public double Gen { get => D(); set => Set(value); }
@@ -5196,7 +5196,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1135_AT7
         public T1135_AT7DataTable T1135_AT7 => (T1135_AT7DataTable)Tables["T1135_AT7"];
         public class T1135_AT7DataTable : TaxTable<T1135_AT7Row> { public T1135_AT7DataTable() : base("T1135_AT7", false) { } }
-        public class T1135_AT7Row : TaxRow
+        public partial class T1135_AT7Row : TaxRow
         {
             public T1135_AT7Row(DataRowBuilder rb) : base(rb) { }
             public double Gen { get => D(); set => Set(value); }
@@ -5212,7 +5212,7 @@ namespace ZenleRex.TaxEngine2021
         #region RC267
         public RC267DataTable RC267 => (RC267DataTable)Tables["RC267"];
         public class RC267DataTable : TaxTable<RC267Row> { public RC267DataTable() : base("RC267", true) { } }
-        public class RC267Row : TaxRow
+        public partial class RC267Row : TaxRow
         {
             public RC267Row(DataRowBuilder rb) : base(rb) { }
             public double L5124 { get => D(); set => Set(value); }
@@ -5227,7 +5227,7 @@ namespace ZenleRex.TaxEngine2021
         #region RC268
         public RC268DataTable RC268 => (RC268DataTable)Tables["RC268"];
         public class RC268DataTable : TaxTable<RC268Row> { public RC268DataTable() : base("RC268", true) { } }
-        public class RC268Row : TaxRow
+        public partial class RC268Row : TaxRow
         {
             public RC268Row(DataRowBuilder rb) : base(rb) { }
             public double L5123 { get => D(); set => Set(value); }
@@ -5256,7 +5256,7 @@ namespace ZenleRex.TaxEngine2021
             public RC269DataTable() : base("RC269", true) { }
             public DataColumn L5120Column => Columns["L5120"];
         }
-        public class RC269Row : TaxRow
+        public partial class RC269Row : TaxRow
         {
             public RC269Row(DataRowBuilder rb) : base(rb) { }
             public double L5118 { get => D(); set => Set(value); }
@@ -5291,7 +5291,7 @@ namespace ZenleRex.TaxEngine2021
             public FS13DataTable() : base("FS13", true) { }
             public DataColumn Line10Column => Columns["Line10"];
         }
-        public class FS13Row : TaxRow
+        public partial class FS13Row : TaxRow
         {
             public FS13Row(DataRowBuilder rb) : base(rb) { }
             public double L5493 { get => D(); set => Set(value); }
@@ -5317,7 +5317,7 @@ namespace ZenleRex.TaxEngine2021
         #region T183
         public T183DataTable T183 => (T183DataTable)Tables["T183"];
         public class T183DataTable : TaxTable<T183Row> { public T183DataTable() : base("T183", true) { } }
-        public class T183Row : TaxRow
+        public partial class T183Row : TaxRow
         {
             public T183Row(DataRowBuilder rb) : base(rb) { }
             public string NOA { get => S(); set => Set(value); }
@@ -5343,16 +5343,16 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region OnBen
         public OnBenDataTable OnBen => (OnBenDataTable)Tables["OnBen"];
-        public class OnBenDataTable : TaxTable<OnBenRow> { public OnBenDataTable() : base("OnBen", false) { } }
-        public class OnBenRow : TaxRow
+        public class OnBenDataTable : TaxTable<OnBenRow> { public OnBenDataTable() : base("OnBen", true) { } }
+        public partial class OnBenRow : TaxRow
         {
             public OnBenRow(DataRowBuilder rb) : base(rb) { }
         }
         #endregion
         #region NL479
         public NL479DataTable NL479 => (NL479DataTable)Tables["NL479"];
-        public class NL479DataTable : TaxTable<NL479Row> { public NL479DataTable() : base("NL479", false) { } }
-        public class NL479Row : TaxRow
+        public class NL479DataTable : TaxTable<NL479Row> { public NL479DataTable() : base("NL479", true) { } }
+        public partial class NL479Row : TaxRow
         {
             public NL479Row(DataRowBuilder rb) : base(rb) { }
             public double Line5 { get => D(); set => Set(value); }
@@ -5362,7 +5362,7 @@ namespace ZenleRex.TaxEngine2021
         #region T2222Att
         public T2222AttDataTable T2222Att => (T2222AttDataTable)Tables["T2222Att"];
         public class T2222AttDataTable : TaxTable<T2222AttRow> { public T2222AttDataTable() : base("T2222Att", false) { } }
-        public class T2222AttRow : TaxRow
+        public partial class T2222AttRow : TaxRow
         {
             public T2222AttRow(DataRowBuilder rb) : base(rb) { }
             public double Col7 { get => D(); set => Set(value); }
@@ -5371,8 +5371,8 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region NST224
         public NST224DataTable NST224 => (NST224DataTable)Tables["NST224"];
-        public class NST224DataTable : TaxTable<NST224Row> { public NST224DataTable() : base("NST224", false) { } }
-        public class NST224Row : TaxRow
+        public class NST224DataTable : TaxTable<NST224Row> { public NST224DataTable() : base("NST224", true) { } }
+        public partial class NST224Row : TaxRow
         {
             public NST224Row(DataRowBuilder rb) : base(rb) { }
             public double L62300 { get => D(); set => Set(value); }
@@ -5380,8 +5380,8 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region NST225
         public NST225DataTable NST225 => (NST225DataTable)Tables["NST225"];
-        public class NST225DataTable : TaxTable<NST225Row> { public NST225DataTable() : base("NST225", false) { } }
-        public class NST225Row : TaxRow
+        public class NST225DataTable : TaxTable<NST225Row> { public NST225DataTable() : base("NST225", true) { } }
+        public partial class NST225Row : TaxRow
         {
             public NST225Row(DataRowBuilder rb) : base(rb) { }
             public double L62250 { get => D(); set => Set(value); }
@@ -5397,7 +5397,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line10Column => Columns["Line10"];
             public DataColumn Line12Column => Columns["Line12"];
         }
-        public class CPT20Row : TaxRow
+        public partial class CPT20Row : TaxRow
         {
             public CPT20Row(DataRowBuilder rb) : base(rb) { }
             public double Line11 { get => D(); set => Set(value); }
@@ -5446,7 +5446,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn L1Column => Columns["L1"];
             public DataColumn Line10Column => Columns["Line10"];
         }
-        public class FS10Row : TaxRow
+        public partial class FS10Row : TaxRow
         {
             public FS10Row(DataRowBuilder rb) : base(rb) { }
             public double L1 { get => D(); set => Set(value); }
@@ -5500,7 +5500,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line11Column => Columns["Line11"];
             public DataColumn Line10Column => Columns["Line10"];
         }
-        public class UserT2204Row : TaxRow
+        public partial class UserT2204Row : TaxRow
         {
             public UserT2204Row(DataRowBuilder rb) : base(rb) { }
             public double Ei5 { get => D(); set => Set(value); }
@@ -5531,7 +5531,7 @@ namespace ZenleRex.TaxEngine2021
             public FS12DataTable() : base("FS12", true) { }
             public DataColumn Line3Column => Columns["Line3"];
         }
-        public class FS12Row : TaxRow
+        public partial class FS12Row : TaxRow
         {
             public FS12Row(DataRowBuilder rb) : base(rb) { }
             public double LineT { get => D(); set => Set(value); }
@@ -5547,7 +5547,7 @@ namespace ZenleRex.TaxEngine2021
         #region FS12Att
         public FS12AttDataTable FS12Att => (FS12AttDataTable)Tables["FS12Att"];
         public class FS12AttDataTable : TaxTable<FS12AttRow> { public FS12AttDataTable() : base("FS12Att", false) { } }
-        public class FS12AttRow : TaxRow
+        public partial class FS12AttRow : TaxRow
         {
             public FS12AttRow(DataRowBuilder rb) : base(rb) { }
             public double Amount { get => D(); set => Set(value); }
@@ -5556,8 +5556,8 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region T1212
         public T1212DataTable T1212 => (T1212DataTable)Tables["T1212"];
-        public class T1212DataTable : TaxTable<T1212Row> { public T1212DataTable() : base("T1212", false, "4820", "box214Amount") { } }
-        public class T1212Row : TaxRow
+        public class T1212DataTable : TaxTable<T1212Row> { public T1212DataTable() : base("T1212", true, "4820", "box214Amount") { } }
+        public partial class T1212Row : TaxRow
         {
             public T1212Row(DataRowBuilder rb) : base(rb) { }
             public string Date { get => S(); set => Set(value); }
@@ -5572,12 +5572,12 @@ namespace ZenleRex.TaxEngine2021
         public T1223DataTable T1223 => (T1223DataTable)Tables["T1223"];
         public class T1223DataTable : TaxTable<T1223Row>
         {
-            public T1223DataTable() : base("T1223", false) { }
+            public T1223DataTable() : base("T1223", true) { }
             public DataColumn Line3Column => Columns["Line3"];
             public DataColumn Line10Column => Columns["Line10"];
             public DataColumn Line11Column => Columns["Line11"];
         }
-        public class T1223Row : TaxRow
+        public partial class T1223Row : TaxRow
         {
             public T1223Row(DataRowBuilder rb) : base(rb) { }
             public double Line2 { get => D(); set => Set(value); }
@@ -5603,10 +5603,10 @@ namespace ZenleRex.TaxEngine2021
         public BusLossDataTable BusLoss => (BusLossDataTable)Tables["BusLoss"];
         public class BusLossDataTable : TaxTable<BusLossRow>
         {
-            public BusLossDataTable() : base("BusLoss", false) { }
+            public BusLossDataTable() : base("BusLoss", true) { }
             public DataColumn L1Column => Columns["L1"];
         }
-        public class BusLossRow : TaxRow
+        public partial class BusLossRow : TaxRow
         {
             public BusLossRow(DataRowBuilder rb) : base(rb) { }
             public double L1 { get => D(); set => Set(value); }
@@ -5645,7 +5645,7 @@ namespace ZenleRex.TaxEngine2021
         #region TL2_1
         public TL2_1DataTable TL2_1 => (TL2_1DataTable)Tables["TL2_1"];
         public class TL2_1DataTable : TaxTable<TL2_1Row> { public TL2_1DataTable() : base("TL2_1", false) { } }
-        public class TL2_1Row : TaxRow
+        public partial class TL2_1Row : TaxRow
         {
             public TL2_1Row(DataRowBuilder rb) : base(rb) { }
             public double SIN { get => D(); set => Set(value); }
@@ -5665,7 +5665,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line14Column => Columns["Line14"];
             public DataColumn Line16Column => Columns["Line16"];
         }
-        public class T1172Row : TaxRow
+        public partial class T1172Row : TaxRow
         {
             public T1172Row(DataRowBuilder rb) : base(rb) { }
             public string Adress { get => S(); set => Set(value); }
@@ -5704,7 +5704,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn exp_qcTColumn => Columns["exp_qcT"];
             public DataColumn provColumn => Columns["prov"];
         }
-        public class DepExpDsplRow : TaxRow
+        public partial class DepExpDsplRow : TaxRow
         {
             public DepExpDsplRow(DataRowBuilder rb) : base(rb) { }
             public string fname { get => S(); set => Set(value); }
@@ -5728,7 +5728,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn LineDColumn => Columns["LineD"];
             public DataColumn LineEColumn => Columns["LineE"];
         }
-        public class RC72Row : TaxRow
+        public partial class RC72Row : TaxRow
         {
             public RC72Row(DataRowBuilder rb) : base(rb) { }
             public double LineA { get => D(); set => Set(value); }
@@ -5743,7 +5743,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1ADJ
         public T1ADJDataTable T1ADJ => (T1ADJDataTable)Tables["T1ADJ"];
         public class T1ADJDataTable : TaxTable<T1ADJRow> { public T1ADJDataTable() : base("T1ADJ", true) { } }
-        public class T1ADJRow : TaxRow
+        public partial class T1ADJRow : TaxRow
         {
             public T1ADJRow(DataRowBuilder rb) : base(rb) { }
             public string FullName { get => S(); set => Set(value); }
@@ -5752,7 +5752,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1ADJ_C
         public T1ADJ_CDataTable T1ADJ_C => (T1ADJ_CDataTable)Tables["T1ADJ_C"];
         public class T1ADJ_CDataTable : TaxTable<T1ADJ_CRow> { public T1ADJ_CDataTable() : base("T1ADJ_C", false) { } }
-        public class T1ADJ_CRow : TaxRow
+        public partial class T1ADJ_CRow : TaxRow
         {
             public T1ADJ_CRow(DataRowBuilder rb) : base(rb) { }
             public double AddMinus { get => D(); set => Set(value); }
@@ -5765,7 +5765,7 @@ namespace ZenleRex.TaxEngine2021
         #region RC71
         public RC71DataTable RC71 => (RC71DataTable)Tables["RC71"];
         public class RC71DataTable : TaxTable<RC71Row> { public RC71DataTable() : base("RC71", true) { } }
-        public class RC71Row : TaxRow
+        public partial class RC71Row : TaxRow
         {
             public RC71Row(DataRowBuilder rb) : base(rb) { }
             public double D1 { get => D(); set => Set(value); }
@@ -5813,7 +5813,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line11Column => Columns["Line11"];
             public DataColumn Line15Column => Columns["Line15"];
         }
-        public class T90Row : TaxRow
+        public partial class T90Row : TaxRow
         {
             public T90Row(DataRowBuilder rb) : base(rb) { }
             public double Line1 { get => D(); set => Set(value); }
@@ -5854,7 +5854,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line11Column => Columns["Line11"];
             public DataColumn Line24Column => Columns["Line24"];
         }
-        public class RC383Row : TaxRow
+        public partial class RC383Row : TaxRow
         {
             public RC383Row(DataRowBuilder rb) : base(rb) { }
             public double Line3 { get => D(); set => Set(value); }
@@ -5903,7 +5903,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line40Column => Columns["Line40"];
             public DataColumn Line46Column => Columns["Line46"];
         }
-        public class T1206Row : TaxRow
+        public partial class T1206Row : TaxRow
         {
             public T1206Row(DataRowBuilder rb) : base(rb) { }
             public double Line1 { get => D(); set => Set(value); }
@@ -6008,7 +6008,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line18Column => Columns["Line18"];
             public DataColumn Line20Column => Columns["Line20"];
         }
-        public class CCBRow : TaxRow
+        public partial class CCBRow : TaxRow
         {
             public CCBRow(DataRowBuilder rb) : base(rb) { }
             public double Line2_2 { get => D(); set => Set(value); }
@@ -6059,7 +6059,7 @@ namespace ZenleRex.TaxEngine2021
         #region Summery
         public SummeryDataTable Summery => (SummeryDataTable)Tables["Summery"];
         public class SummeryDataTable : TaxTable<SummeryRow> { public SummeryDataTable() : base("Summery", true, "GSTPay") { } }
-        public class SummeryRow : TaxRow
+        public partial class SummeryRow : TaxRow
         {
             public SummeryRow(DataRowBuilder rb) : base(rb) { }
             public double LCCTB { get => D(); set => Set(value); }
@@ -6090,7 +6090,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1A
         public T1ADataTable T1A => (T1ADataTable)Tables["T1A"];
         public class T1ADataTable : TaxTable<T1ARow> { public T1ADataTable() : base("T1A", true) { } }
-        public class T1ARow : TaxRow
+        public partial class T1ARow : TaxRow
         {
             public T1ARow(DataRowBuilder rb) : base(rb) { }
             public double Line260 { get => D(); set => Set(value); }
@@ -6105,7 +6105,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn L6821Column => Columns["L6821"];
             public DataColumn Line10Column => Columns["Line10"];
         }
-        public class RC359Row : TaxRow
+        public partial class RC359Row : TaxRow
         {
             public RC359Row(DataRowBuilder rb) : base(rb) { }
             public double Line2 { get => D(); set => Set(value); }
@@ -6168,7 +6168,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line198Column => Columns["Line198"];
             public DataColumn Line199Column => Columns["Line199"];
         }
-        public class UserT4ARow : TaxRow
+        public partial class UserT4ARow : TaxRow
         {
             public UserT4ARow(DataRowBuilder rb) : base(rb) { }
             public double Line28_1 { get => D(); set => Set(value); }
@@ -6238,7 +6238,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn L6811Column => Columns["L6811"];
             public DataColumn L6810Column => Columns["L6810"];
         }
-        public class UserT1Line130Row : TaxRow
+        public partial class UserT1Line130Row : TaxRow
         {
             public UserT1Line130Row(DataRowBuilder rb) : base(rb) { }
             public double Line05 { get => D(); set => Set(value); }
@@ -6253,7 +6253,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1Line13010
         public T1Line13010DataTable T1Line13010 => (T1Line13010DataTable)Tables["T1Line13010"];
         public class T1Line13010DataTable : TaxTable<T1Line13010Row> { public T1Line13010DataTable() : base("T1Line13010", true) { } }
-        public class T1Line13010Row : TaxRow
+        public partial class T1Line13010Row : TaxRow
         {
             public T1Line13010Row(DataRowBuilder rb) : base(rb) { }
             public double L105 { get => D(); set => Set(value); }
@@ -6273,7 +6273,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line16Column => Columns["Line16"];
             public DataColumn Line18Column => Columns["Line18"];
         }
-        public class UserT4RIFRow : TaxRow
+        public partial class UserT4RIFRow : TaxRow
         {
             public UserT4RIFRow(DataRowBuilder rb) : base(rb) { }
             public string Line22_1 { get => S(); set => Set(value); }
@@ -6296,7 +6296,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line16Column => Columns["Line16"];
             public DataColumn Line30Column => Columns["Line30"];
         }
-        public class UserT4RSPRow : TaxRow
+        public partial class UserT4RSPRow : TaxRow
         {
             public UserT4RSPRow(DataRowBuilder rb) : base(rb) { }
             public double Line16 { get => D(); set => Set(value); }
@@ -6317,7 +6317,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line18Column => Columns["Line18"];
             public DataColumn Line20Column => Columns["Line20"];
         }
-        public class T4ARCARow : TaxRow
+        public partial class T4ARCARow : TaxRow
         {
             public T4ARCARow(DataRowBuilder rb) : base(rb) { }
             public double Line17 { get => D(); set => Set(value); }
@@ -6345,7 +6345,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn GrantExpColumn => Columns["GrantExp"];
             public DataColumn WLPPExpColumn => Columns["WLPPExp"];
         }
-        public class UserT1Line104Row : TaxRow
+        public partial class UserT1Line104Row : TaxRow
         {
             public UserT1Line104Row(DataRowBuilder rb) : base(rb) { }
             public double Line05 { get => D(); set => Set(value); }
@@ -6366,7 +6366,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line13Column => Columns["Line13"];
             public DataColumn Line20Column => Columns["Line20"];
         }
-        public class T5008Row : TaxRow
+        public partial class T5008Row : TaxRow
         {
             public T5008Row(DataRowBuilder rb) : base(rb) { }
             public string Line13 { get => S(); set => Set(value); }
@@ -6392,7 +6392,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn L307FNColumn => Columns["L307FN"];
             public DataColumn L307LNColumn => Columns["L307LN"];
         }
-        public class FS5ListRow : TaxRow
+        public partial class FS5ListRow : TaxRow
         {
             public FS5ListRow(DataRowBuilder rb) : base(rb) { }
             public string L307FN { get => S(); set => Set(value); }
@@ -6426,7 +6426,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn MealLine5Column => Columns["MealLine5"];
             public DataColumn Line5TravelsColumn => Columns["Line5Travels"];
         }
-        public class UserSchedule7Row : TaxRow
+        public partial class UserSchedule7Row : TaxRow
         {
             public UserSchedule7Row(DataRowBuilder rb) : base(rb) { }
             public double Line11 { get => D(); set => Set(value); }
@@ -6481,7 +6481,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line16Column => Columns["Line16"];
             public DataColumn Line17Column => Columns["Line17"];
         }
-        public class GSTC2Row : TaxRow
+        public partial class GSTC2Row : TaxRow
         {
             public GSTC2Row(DataRowBuilder rb) : base(rb) { }
             public double Line1 { get => D(); set => Set(value); }
@@ -6520,7 +6520,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line13Column => Columns["Line13"];
             public DataColumn Line14Column => Columns["Line14"];
         }
-        public class GSTC3Row : TaxRow
+        public partial class GSTC3Row : TaxRow
         {
             public GSTC3Row(DataRowBuilder rb) : base(rb) { }
             public double Line1 { get => D(); set => Set(value); }
@@ -6551,7 +6551,7 @@ namespace ZenleRex.TaxEngine2021
             public ProfileIncY1DataTable() : base("ProfileIncY1", true) { }
             public DataColumn Line135Column => Columns["Line135"];
         }
-        public class ProfileIncY1Row : TaxRow
+        public partial class ProfileIncY1Row : TaxRow
         {
             public ProfileIncY1Row(DataRowBuilder rb) : base(rb) { }
             public double Prof { get => D(); set => Set(value); }
@@ -6569,7 +6569,7 @@ namespace ZenleRex.TaxEngine2021
         #region ProfileNetIncY1
         public ProfileNetIncY1DataTable ProfileNetIncY1 => (ProfileNetIncY1DataTable)Tables["ProfileNetIncY1"];
         public class ProfileNetIncY1DataTable : TaxTable<ProfileNetIncY1Row> { public ProfileNetIncY1DataTable() : base("ProfileNetIncY1", true) { } }
-        public class ProfileNetIncY1Row : TaxRow
+        public partial class ProfileNetIncY1Row : TaxRow
         {
             public ProfileNetIncY1Row(DataRowBuilder rb) : base(rb) { }
             public double Line233 { get => D(); set => Set(value); }
@@ -6588,7 +6588,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line3Column => Columns["Line3"];
             public DataColumn Line11Column => Columns["Line11"];
         }
-        public class GSTC1Row : TaxRow
+        public partial class GSTC1Row : TaxRow
         {
             public GSTC1Row(DataRowBuilder rb) : base(rb) { }
             public double Line12 { get => D(); set => Set(value); }
@@ -6621,7 +6621,7 @@ namespace ZenleRex.TaxEngine2021
             public UserT778DataTable() : base("UserT778", true) { }
             public DataColumn LineB1Column => Columns["LineB1"];
         }
-        public class UserT778Row : TaxRow
+        public partial class UserT778Row : TaxRow
         {
             public UserT778Row(DataRowBuilder rb) : base(rb) { }
             public DataColumn LineC16_2Column => Table.Columns["LineC16_2"];
@@ -6672,7 +6672,7 @@ namespace ZenleRex.TaxEngine2021
         #region T5004
         public T5004DataTable T5004 => (T5004DataTable)Tables["T5004"];
         public class T5004DataTable : TaxTable<T5004Row> { public T5004DataTable() : base("T5004", true) { } }
-        public class T5004Row : TaxRow
+        public partial class T5004Row : TaxRow
         {
             public T5004Row(DataRowBuilder rb) : base(rb) { }
             public string Year { get => S(); set => Set(value); }
@@ -6702,7 +6702,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn box18AmountColumn => Columns["box18Amount"];
             public DataColumn Line22Column => Columns["Line22"];
         }
-        public class UserT4APRow : TaxRow
+        public partial class UserT4APRow : TaxRow
         {
             public UserT4APRow(DataRowBuilder rb) : base(rb) { }
             public string Unlnk { get => S(); set => Set(value); }
@@ -6726,7 +6726,7 @@ namespace ZenleRex.TaxEngine2021
         #region T2038
         public T2038DataTable T2038 => (T2038DataTable)Tables["T2038"];
         public class T2038DataTable : TaxTable<T2038Row> { public T2038DataTable() : base("T2038", true) { } }
-        public class T2038Row : TaxRow
+        public partial class T2038Row : TaxRow
         {
             public T2038Row(DataRowBuilder rb) : base(rb) { }
             public double L6712_1 { get => D(); set => Set(value); }
@@ -6809,7 +6809,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line10Column => Columns["Line10"];
             public DataColumn Line11Column => Columns["Line11"];
         }
-        public class T929Row : TaxRow
+        public partial class T929Row : TaxRow
         {
             public T929Row(DataRowBuilder rb) : base(rb) { }
             public double amt1 { get => D(); set => Set(value); }
@@ -6858,7 +6858,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line16Column => Columns["Line16"];
             public DataColumn Line20Column => Columns["Line20"];
         }
-        public class YTS14Row : TaxRow
+        public partial class YTS14Row : TaxRow
         {
             public YTS14Row(DataRowBuilder rb) : base(rb) { }
             public double Line23 { get => D(); set => Set(value); }
@@ -6909,12 +6909,12 @@ namespace ZenleRex.TaxEngine2021
         public UserT3DataTable UserT3 => (UserT3DataTable)Tables["UserT3"];
         public class UserT3DataTable : TaxTable<UserT3Row>
         {
-            public UserT3DataTable() : base("UserT3", false, "3539", "box13", "box29") { }
+            public UserT3DataTable() : base("UserT3", false, "16737", "3539", "box13", "box29") { }
             public DataColumn Line22Column => Columns["Line22"];
             public DataColumn Line26Column => Columns["Line26"];
             public DataColumn Line31Column => Columns["Line31"];
         }
-        public class UserT3Row : TaxRow
+        public partial class UserT3Row : TaxRow
         {
             public UserT3Row(DataRowBuilder rb) : base(rb) { }
             public double Perc { get => D(); set => Set(value); }
@@ -6928,7 +6928,7 @@ namespace ZenleRex.TaxEngine2021
         #region MBDep
         public MBDepDataTable MBDep => (MBDepDataTable)Tables["MBDep"];
         public class MBDepDataTable : TaxTable<MBDepRow> { public MBDepDataTable() : base("MBDep", true) { } }
-        public class MBDepRow : TaxRow
+        public partial class MBDepRow : TaxRow
         {
             public MBDepRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -6943,7 +6943,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line52Column => Columns["Line52"];
             public DataColumn Line55Column => Columns["Line55"];
         }
-        public class MB479ARow : TaxRow
+        public partial class MB479ARow : TaxRow
         {
             public MB479ARow(DataRowBuilder rb) : base(rb) { }
             public double Line37 { get => D(); set => Set(value); }
@@ -6991,7 +6991,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line10Column => Columns["Line10"];
             public DataColumn Line11Column => Columns["Line11"];
         }
-        public class MBT1241Row : TaxRow
+        public partial class MBT1241Row : TaxRow
         {
             public MBT1241Row(DataRowBuilder rb) : base(rb) { }
             public double Line2 { get => D(); set => Set(value); }
@@ -7020,7 +7020,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line12Column => Columns["Line12"];
             public DataColumn Line15Column => Columns["Line15"];
         }
-        public class MBT1256_2Row : TaxRow
+        public partial class MBT1256_2Row : TaxRow
         {
             public MBT1256_2Row(DataRowBuilder rb) : base(rb) { }
             public double Line2 { get => D(); set => Set(value); }
@@ -7052,7 +7052,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line11Column => Columns["Line11"];
             public DataColumn Line12Column => Columns["Line12"];
         }
-        public class MBT1256Row : TaxRow
+        public partial class MBT1256Row : TaxRow
         {
             public MBT1256Row(DataRowBuilder rb) : base(rb) { }
             public double L6845 { get => D(); set => Set(value); }
@@ -7078,7 +7078,7 @@ namespace ZenleRex.TaxEngine2021
             public UserT5007DataTable() : base("UserT5007", false, "3576", "4076", "box28") { }
             public DataColumn Line10Column => Columns["Line10"];
         }
-        public class UserT5007Row : TaxRow
+        public partial class UserT5007Row : TaxRow
         {
             public UserT5007Row(DataRowBuilder rb) : base(rb) { }
             public double Line10 { get => D(); set => Set(value); }
@@ -7088,7 +7088,7 @@ namespace ZenleRex.TaxEngine2021
         #region Alimony
         public AlimonyDataTable Alimony => (AlimonyDataTable)Tables["Alimony"];
         public class AlimonyDataTable : TaxTable<AlimonyRow> { public AlimonyDataTable() : base("Alimony", false, "21303", "4842", "5884") { } }
-        public class AlimonyRow : TaxRow
+        public partial class AlimonyRow : TaxRow
         {
             public AlimonyRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7097,7 +7097,7 @@ namespace ZenleRex.TaxEngine2021
         public T5DataTable T5 => (T5DataTable)Tables["T5"];
         public class T5DataTable : TaxTable<T5Row>
         {
-            public T5DataTable() : base("T5", false, "14332", "3576", "4094", "Block001", "EmployerName", "Line10", "Line11", "Line12", "Line121", "Line13", "Line180", "Line220", "Line24", "Line25", "Line26", "NumT5") { }
+            public T5DataTable() : base("T5", false, "14332", "16737", "3576", "4094", "Block001", "EmployerName", "Line10", "Line11", "Line12", "Line121", "Line13", "Line180", "Line220", "Line24", "Line25", "Line26", "NumT5") { }
             public DataColumn Line27Column => Columns["Line27"];
             public DataColumn Line10Column => Columns["Line10"];
             public DataColumn Line11Column => Columns["Line11"];
@@ -7107,7 +7107,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line25Column => Columns["Line25"];
             public DataColumn Line26Column => Columns["Line26"];
         }
-        public class T5Row : TaxRow
+        public partial class T5Row : TaxRow
         {
             public T5Row(DataRowBuilder rb) : base(rb) { }
             public string Line27 { get => S(); set => Set(value); }
@@ -7131,7 +7131,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line24Column => Columns["Line24"];
             public DataColumn Line23Column => Columns["Line23"];
         }
-        public class UserT4ERow : TaxRow
+        public partial class UserT4ERow : TaxRow
         {
             public UserT4ERow(DataRowBuilder rb) : base(rb) { }
             public double Line14 { get => D(); set => Set(value); }
@@ -7151,12 +7151,12 @@ namespace ZenleRex.TaxEngine2021
         public UserT4PSDataTable UserT4PS => (UserT4PSDataTable)Tables["UserT4PS"];
         public class UserT4PSDataTable : TaxTable<UserT4PSRow>
         {
-            public UserT4PSDataTable() : base("UserT4PS", false, "T1_01_Ptrt") { }
+            public UserT4PSDataTable() : base("UserT4PS", false, "16737", "T1_01_Ptrt") { }
             public DataColumn Line36Column => Columns["Line36"];
             public DataColumn Line25Column => Columns["Line25"];
             public DataColumn Line31Column => Columns["Line31"];
         }
-        public class UserT4PSRow : TaxRow
+        public partial class UserT4PSRow : TaxRow
         {
             public UserT4PSRow(DataRowBuilder rb) : base(rb) { }
             public double Line36 { get => D(); set => Set(value); }
@@ -7177,7 +7177,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line22Column => Columns["Line22"];
             public DataColumn Line23Column => Columns["Line23"];
         }
-        public class UserT4AOASRow : TaxRow
+        public partial class UserT4AOASRow : TaxRow
         {
             public UserT4AOASRow(DataRowBuilder rb) : base(rb) { }
             public double Line18 { get => D(); set => Set(value); }
@@ -7200,7 +7200,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line07Column => Columns["Line07"];
             public DataColumn Line01Column => Columns["Line01"];
         }
-        public class UserT1Line115Row : TaxRow
+        public partial class UserT1Line115Row : TaxRow
         {
             public UserT1Line115Row(DataRowBuilder rb) : base(rb) { }
             public double Line05 { get => D(); set => Set(value); }
@@ -7218,7 +7218,7 @@ namespace ZenleRex.TaxEngine2021
             public string L5741 => "L5741";
             public string L5740 => "L5740";
         }
-        public class NetfileRow : TaxRow
+        public partial class NetfileRow : TaxRow
         {
             public NetfileRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7226,7 +7226,7 @@ namespace ZenleRex.TaxEngine2021
         #region FileHistory
         public FileHistoryDataTable FileHistory => (FileHistoryDataTable)Tables["FileHistory"];
         public class FileHistoryDataTable : TaxTable<FileHistoryRow> { public FileHistoryDataTable() : base("FileHistory", false) { } }
-        public class FileHistoryRow : TaxRow
+        public partial class FileHistoryRow : TaxRow
         {
             public FileHistoryRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7239,7 +7239,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line150Column => Columns["Line150"];
             public DataColumn Line236Column => Columns["Line236"];
         }
-        public class FedRetStatusRow : TaxRow
+        public partial class FedRetStatusRow : TaxRow
         {
             public FedRetStatusRow(DataRowBuilder rb) : base(rb) { }
             public double Line350 { get => D(); set => Set(value); }
@@ -7257,7 +7257,7 @@ namespace ZenleRex.TaxEngine2021
         #region History
         public HistoryDataTable History => (HistoryDataTable)Tables["History"];
         public class HistoryDataTable : TaxTable<HistoryRow> { public HistoryDataTable() : base("History", false, "10922", "7303") { } }
-        public class HistoryRow : TaxRow
+        public partial class HistoryRow : TaxRow
         {
             public HistoryRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7265,7 +7265,7 @@ namespace ZenleRex.TaxEngine2021
         #region HistoryValues
         public HistoryValuesDataTable HistoryValues => (HistoryValuesDataTable)Tables["HistoryValues"];
         public class HistoryValuesDataTable : TaxTable<HistoryValuesRow> { public HistoryValuesDataTable() : base("HistoryValues", false) { } }
-        public class HistoryValuesRow : TaxRow
+        public partial class HistoryValuesRow : TaxRow
         {
             public HistoryValuesRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7273,7 +7273,7 @@ namespace ZenleRex.TaxEngine2021
         #region HistoryTabs
         public HistoryTabsDataTable HistoryTabs => (HistoryTabsDataTable)Tables["HistoryTabs"];
         public class HistoryTabsDataTable : TaxTable<HistoryTabsRow> { public HistoryTabsDataTable() : base("HistoryTabs", false, "10939", "10946") { } }
-        public class HistoryTabsRow : TaxRow
+        public partial class HistoryTabsRow : TaxRow
         {
             public HistoryTabsRow(DataRowBuilder rb) : base(rb) { }
             public string Tname { get => S(); set => Set(value); }
@@ -7285,7 +7285,7 @@ namespace ZenleRex.TaxEngine2021
         #region EfileInfo
         public EfileInfoDataTable EfileInfo => (EfileInfoDataTable)Tables["EfileInfo"];
         public class EfileInfoDataTable : TaxTable<EfileInfoRow> { public EfileInfoDataTable() : base("EfileInfo", false) { } }
-        public class EfileInfoRow : TaxRow
+        public partial class EfileInfoRow : TaxRow
         {
             public EfileInfoRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7293,7 +7293,7 @@ namespace ZenleRex.TaxEngine2021
         #region S9Items
         public S9ItemsDataTable S9Items => (S9ItemsDataTable)Tables["S9Items"];
         public class S9ItemsDataTable : TaxTable<S9ItemsRow> { public S9ItemsDataTable() : base("S9Items", false) { } }
-        public class S9ItemsRow : TaxRow
+        public partial class S9ItemsRow : TaxRow
         {
             public S9ItemsRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7301,7 +7301,7 @@ namespace ZenleRex.TaxEngine2021
         #region T2202
         public T2202DataTable T2202 => (T2202DataTable)Tables["T2202"];
         public class T2202DataTable : TaxTable<T2202Row> { public T2202DataTable() : base("T2202", false) { } }
-        public class T2202Row : TaxRow
+        public partial class T2202Row : TaxRow
         {
             public T2202Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7316,7 +7316,7 @@ namespace ZenleRex.TaxEngine2021
             public string Box14DisOAF => "Box14DisOAF";
             public string Box15SurOAF => "Box15SurOAF";
         }
-        public class T4APRow : TaxRow
+        public partial class T4APRow : TaxRow
         {
             public T4APRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7331,7 +7331,7 @@ namespace ZenleRex.TaxEngine2021
             public string T3TaxPaidCР => "T3TaxPaidCР";
             public DataColumn Line66Column => Columns["Line66"];
         }
-        public class T3Row : TaxRow
+        public partial class T3Row : TaxRow
         {
             public T3Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7343,7 +7343,7 @@ namespace ZenleRex.TaxEngine2021
             public T657P1DataTable() : base("T657P1", false) { }
             public string Line343 => "Line343";
         }
-        public class T657P1Row : TaxRow
+        public partial class T657P1Row : TaxRow
         {
             public T657P1Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7356,7 +7356,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line11Column => Columns["Line11"];
             public DataColumn Line11_1Column => Columns["Line11_1"];
         }
-        public class UserT5006Row : TaxRow
+        public partial class UserT5006Row : TaxRow
         {
             public UserT5006Row(DataRowBuilder rb) : base(rb) { }
             public double Line11 { get => D(); set => Set(value); }
@@ -7366,7 +7366,7 @@ namespace ZenleRex.TaxEngine2021
         #region MedItems
         public MedItemsDataTable MedItems => (MedItemsDataTable)Tables["MedItems"];
         public class MedItemsDataTable : TaxTable<MedItemsRow> { public MedItemsDataTable() : base("MedItems", false) { } }
-        public class MedItemsRow : TaxRow
+        public partial class MedItemsRow : TaxRow
         {
             public MedItemsRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7374,7 +7374,7 @@ namespace ZenleRex.TaxEngine2021
         #region L476Items
         public L476ItemsDataTable L476Items => (L476ItemsDataTable)Tables["L476Items"];
         public class L476ItemsDataTable : TaxTable<L476ItemsRow> { public L476ItemsDataTable() : base("L476Items", false) { } }
-        public class L476ItemsRow : TaxRow
+        public partial class L476ItemsRow : TaxRow
         {
             public L476ItemsRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7382,7 +7382,7 @@ namespace ZenleRex.TaxEngine2021
         #region T2222
         public T2222DataTable T2222 => (T2222DataTable)Tables["T2222"];
         public class T2222DataTable : TaxTable<T2222Row> { public T2222DataTable() : base("T2222", false, "customPayLine31900") { } }
-        public class T2222Row : TaxRow
+        public partial class T2222Row : TaxRow
         {
             public T2222Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7390,7 +7390,7 @@ namespace ZenleRex.TaxEngine2021
         #region L232Items
         public L232ItemsDataTable L232Items => (L232ItemsDataTable)Tables["L232Items"];
         public class L232ItemsDataTable : TaxTable<L232ItemsRow> { public L232ItemsDataTable() : base("L232Items", false) { } }
-        public class L232ItemsRow : TaxRow
+        public partial class L232ItemsRow : TaxRow
         {
             public L232ItemsRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7398,7 +7398,7 @@ namespace ZenleRex.TaxEngine2021
         #region T1229
         public T1229DataTable T1229 => (T1229DataTable)Tables["T1229"];
         public class T1229DataTable : TaxTable<T1229Row> { public T1229DataTable() : base("T1229", false, "box450Amount") { } }
-        public class T1229Row : TaxRow
+        public partial class T1229Row : TaxRow
         {
             public T1229Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7406,7 +7406,7 @@ namespace ZenleRex.TaxEngine2021
         #region RC62
         public RC62DataTable RC62 => (RC62DataTable)Tables["RC62"];
         public class RC62DataTable : TaxTable<RC62Row> { public RC62DataTable() : base("RC62", false, "4076", "box47Amount") { } }
-        public class RC62Row : TaxRow
+        public partial class RC62Row : TaxRow
         {
             public RC62Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7414,7 +7414,7 @@ namespace ZenleRex.TaxEngine2021
         #region L130Items
         public L130ItemsDataTable L130Items => (L130ItemsDataTable)Tables["L130Items"];
         public class L130ItemsDataTable : TaxTable<L130ItemsRow> { public L130ItemsDataTable() : base("L130Items", false) { } }
-        public class L130ItemsRow : TaxRow
+        public partial class L130ItemsRow : TaxRow
         {
             public L130ItemsRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7422,7 +7422,7 @@ namespace ZenleRex.TaxEngine2021
         #region L104Items
         public L104ItemsDataTable L104Items => (L104ItemsDataTable)Tables["L104Items"];
         public class L104ItemsDataTable : TaxTable<L104ItemsRow> { public L104ItemsDataTable() : base("L104Items", false) { } }
-        public class L104ItemsRow : TaxRow
+        public partial class L104ItemsRow : TaxRow
         {
             public L104ItemsRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7430,7 +7430,7 @@ namespace ZenleRex.TaxEngine2021
         #region L221_2Items
         public L221_2ItemsDataTable L221_2Items => (L221_2ItemsDataTable)Tables["L221_2Items"];
         public class L221_2ItemsDataTable : TaxTable<L221_2ItemsRow> { public L221_2ItemsDataTable() : base("L221_2Items", false) { } }
-        public class L221_2ItemsRow : TaxRow
+        public partial class L221_2ItemsRow : TaxRow
         {
             public L221_2ItemsRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7438,7 +7438,7 @@ namespace ZenleRex.TaxEngine2021
         #region RRSP1Items
         public RRSP1ItemsDataTable RRSP1Items => (RRSP1ItemsDataTable)Tables["RRSP1Items"];
         public class RRSP1ItemsDataTable : TaxTable<RRSP1ItemsRow> { public RRSP1ItemsDataTable() : base("RRSP1Items", false) { } }
-        public class RRSP1ItemsRow : TaxRow
+        public partial class RRSP1ItemsRow : TaxRow
         {
             public RRSP1ItemsRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7446,7 +7446,7 @@ namespace ZenleRex.TaxEngine2021
         #region RRSP2Items
         public RRSP2ItemsDataTable RRSP2Items => (RRSP2ItemsDataTable)Tables["RRSP2Items"];
         public class RRSP2ItemsDataTable : TaxTable<RRSP2ItemsRow> { public RRSP2ItemsDataTable() : base("RRSP2Items", false) { } }
-        public class RRSP2ItemsRow : TaxRow
+        public partial class RRSP2ItemsRow : TaxRow
         {
             public RRSP2ItemsRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7454,7 +7454,7 @@ namespace ZenleRex.TaxEngine2021
         #region UserT5
         public UserT5DataTable UserT5 => (UserT5DataTable)Tables["UserT5"];
         public class UserT5DataTable : TaxTable<UserT5Row> { public UserT5DataTable() : base("UserT5", false) { } }
-        public class UserT5Row : TaxRow
+        public partial class UserT5Row : TaxRow
         {
             public UserT5Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7462,7 +7462,7 @@ namespace ZenleRex.TaxEngine2021
         #region UserApa
         public UserApaDataTable UserApa => (UserApaDataTable)Tables["UserApa"];
         public class UserApaDataTable : TaxTable<UserApaRow> { public UserApaDataTable() : base("UserApa", false, "15615_2203") { } }
-        public class UserApaRow : TaxRow
+        public partial class UserApaRow : TaxRow
         {
             public UserApaRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7475,21 +7475,21 @@ namespace ZenleRex.TaxEngine2021
             public string Colnum13 => "Colnum13";
             public string Colnum21 => "Colnum21";
         }
-        public class Sch14Row : TaxRow
+        public partial class Sch14Row : TaxRow
         {
             public Sch14Row(DataRowBuilder rb) : base(rb) { }
         }
         #endregion
         #region 29
         public class _29DataTable : TaxTable<_29Row> { public _29DataTable() : base("29", false, "3539") { } }
-        public class _29Row : TaxRow
+        public partial class _29Row : TaxRow
         {
             public _29Row(DataRowBuilder rb) : base(rb) { }
         }
         #endregion
         #region 40
         public class _40DataTable : TaxTable<_40Row> { public _40DataTable() : base("40", false, "3528", "440690", "445396") { } }
-        public class _40Row : TaxRow
+        public partial class _40Row : TaxRow
         {
             public _40Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7497,7 +7497,7 @@ namespace ZenleRex.TaxEngine2021
         #region A
         public ADataTable A => (ADataTable)Tables["A"];
         public class ADataTable : TaxTable<ARow> { public ADataTable() : base("A", false, "B4", "B5") { } }
-        public class ARow : TaxRow
+        public partial class ARow : TaxRow
         {
             public ARow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7505,7 +7505,7 @@ namespace ZenleRex.TaxEngine2021
         #region F
         public FDataTable F => (FDataTable)Tables["F"];
         public class FDataTable : TaxTable<FRow> { public FDataTable() : base("F", false, "449") { } }
-        public class FRow : TaxRow
+        public partial class FRow : TaxRow
         {
             public FRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7513,7 +7513,7 @@ namespace ZenleRex.TaxEngine2021
         #region L67061
         public L67061DataTable L67061 => (L67061DataTable)Tables["L67061"];
         public class L67061DataTable : TaxTable<L67061Row> { public L67061DataTable() : base("L67061", false, "L67065") { } }
-        public class L67061Row : TaxRow
+        public partial class L67061Row : TaxRow
         {
             public L67061Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7521,7 +7521,7 @@ namespace ZenleRex.TaxEngine2021
         #region Line201
         public Line201DataTable Line201 => (Line201DataTable)Tables["Line201"];
         public class Line201DataTable : TaxTable<Line201Row> { public Line201DataTable() : base("Line201", false, "LineX11") { } }
-        public class Line201Row : TaxRow
+        public partial class Line201Row : TaxRow
         {
             public Line201Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7529,7 +7529,7 @@ namespace ZenleRex.TaxEngine2021
         #region Q
         public QDataTable Q => (QDataTable)Tables["Q"];
         public class QDataTable : TaxTable<QRow> { public QDataTable() : base("Q", false, "449") { } }
-        public class QRow : TaxRow
+        public partial class QRow : TaxRow
         {
             public QRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7537,7 +7537,7 @@ namespace ZenleRex.TaxEngine2021
         #region T4A
         public T4ADataTable T4A => (T4ADataTable)Tables["T4A"];
         public class T4ADataTable : TaxTable<T4ARow> { public T4ADataTable() : base("T4A", false, "B11/B21", "RL16XYZ:B2", "RL16XYZ:Box14", "RL16XYZ:H") { } }
-        public class T4ARow : TaxRow
+        public partial class T4ARow : TaxRow
         {
             public T4ARow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7545,7 +7545,7 @@ namespace ZenleRex.TaxEngine2021
         #region T5007
         public T5007DataTable T5007 => (T5007DataTable)Tables["T5007"];
         public class T5007DataTable : TaxTable<T5007Row> { public T5007DataTable() : base("T5007", false, "Block173", "EmployerName") { } }
-        public class T5007Row : TaxRow
+        public partial class T5007Row : TaxRow
         {
             public T5007Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7553,7 +7553,7 @@ namespace ZenleRex.TaxEngine2021
         #region B11
         public B11DataTable B11 => (B11DataTable)Tables["B11"];
         public class B11DataTable : TaxTable<B11Row> { public B11DataTable() : base("B11", false) { } }
-        public class B11Row : TaxRow
+        public partial class B11Row : TaxRow
         {
             public B11Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7561,7 +7561,7 @@ namespace ZenleRex.TaxEngine2021
         #region B12
         public B12DataTable B12 => (B12DataTable)Tables["B12"];
         public class B12DataTable : TaxTable<B12Row> { public B12DataTable() : base("B12", false) { } }
-        public class B12Row : TaxRow
+        public partial class B12Row : TaxRow
         {
             public B12Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7569,7 +7569,7 @@ namespace ZenleRex.TaxEngine2021
         #region B14
         public B14DataTable B14 => (B14DataTable)Tables["B14"];
         public class B14DataTable : TaxTable<B14Row> { public B14DataTable() : base("B14", false) { } }
-        public class B14Row : TaxRow
+        public partial class B14Row : TaxRow
         {
             public B14Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7577,7 +7577,7 @@ namespace ZenleRex.TaxEngine2021
         #region B15
         public B15DataTable B15 => (B15DataTable)Tables["B15"];
         public class B15DataTable : TaxTable<B15Row> { public B15DataTable() : base("B15", false) { } }
-        public class B15Row : TaxRow
+        public partial class B15Row : TaxRow
         {
             public B15Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7585,7 +7585,7 @@ namespace ZenleRex.TaxEngine2021
         #region Day1
         public Day1DataTable Day1 => (Day1DataTable)Tables["Day1"];
         public class Day1DataTable : TaxTable<Day1Row> { public Day1DataTable() : base("Day1", false) { } }
-        public class Day1Row : TaxRow
+        public partial class Day1Row : TaxRow
         {
             public Day1Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7593,7 +7593,7 @@ namespace ZenleRex.TaxEngine2021
         #region Day2
         public Day2DataTable Day2 => (Day2DataTable)Tables["Day2"];
         public class Day2DataTable : TaxTable<Day2Row> { public Day2DataTable() : base("Day2", false) { } }
-        public class Day2Row : TaxRow
+        public partial class Day2Row : TaxRow
         {
             public Day2Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7601,7 +7601,7 @@ namespace ZenleRex.TaxEngine2021
         #region Day3
         public Day3DataTable Day3 => (Day3DataTable)Tables["Day3"];
         public class Day3DataTable : TaxTable<Day3Row> { public Day3DataTable() : base("Day3", false) { } }
-        public class Day3Row : TaxRow
+        public partial class Day3Row : TaxRow
         {
             public Day3Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7609,7 +7609,7 @@ namespace ZenleRex.TaxEngine2021
         #region FrmDay
         public FrmDayDataTable FrmDay => (FrmDayDataTable)Tables["FrmDay"];
         public class FrmDayDataTable : TaxTable<FrmDayRow> { public FrmDayDataTable() : base("FrmDay", false) { } }
-        public class FrmDayRow : TaxRow
+        public partial class FrmDayRow : TaxRow
         {
             public FrmDayRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7617,7 +7617,7 @@ namespace ZenleRex.TaxEngine2021
         #region FrmMon
         public FrmMonDataTable FrmMon => (FrmMonDataTable)Tables["FrmMon"];
         public class FrmMonDataTable : TaxTable<FrmMonRow> { public FrmMonDataTable() : base("FrmMon", false) { } }
-        public class FrmMonRow : TaxRow
+        public partial class FrmMonRow : TaxRow
         {
             public FrmMonRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7625,7 +7625,7 @@ namespace ZenleRex.TaxEngine2021
         #region IndCode
         public IndCodeDataTable IndCode => (IndCodeDataTable)Tables["IndCode"];
         public class IndCodeDataTable : TaxTable<IndCodeRow> { public IndCodeDataTable() : base("IndCode", false) { } }
-        public class IndCodeRow : TaxRow
+        public partial class IndCodeRow : TaxRow
         {
             public IndCodeRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7633,7 +7633,7 @@ namespace ZenleRex.TaxEngine2021
         #region L1
         public L1DataTable L1 => (L1DataTable)Tables["L1"];
         public class L1DataTable : TaxTable<L1Row> { public L1DataTable() : base("L1", false) { } }
-        public class L1Row : TaxRow
+        public partial class L1Row : TaxRow
         {
             public L1Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7641,7 +7641,7 @@ namespace ZenleRex.TaxEngine2021
         #region L11
         public L11DataTable L11 => (L11DataTable)Tables["L11"];
         public class L11DataTable : TaxTable<L11Row> { public L11DataTable() : base("L11", false) { } }
-        public class L11Row : TaxRow
+        public partial class L11Row : TaxRow
         {
             public L11Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7649,7 +7649,7 @@ namespace ZenleRex.TaxEngine2021
         #region L12
         public L12DataTable L12 => (L12DataTable)Tables["L12"];
         public class L12DataTable : TaxTable<L12Row> { public L12DataTable() : base("L12", false) { } }
-        public class L12Row : TaxRow
+        public partial class L12Row : TaxRow
         {
             public L12Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7657,7 +7657,7 @@ namespace ZenleRex.TaxEngine2021
         #region L21
         public L21DataTable L21 => (L21DataTable)Tables["L21"];
         public class L21DataTable : TaxTable<L21Row> { public L21DataTable() : base("L21", false) { } }
-        public class L21Row : TaxRow
+        public partial class L21Row : TaxRow
         {
             public L21Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7665,7 +7665,7 @@ namespace ZenleRex.TaxEngine2021
         #region L210
         public L210DataTable L210 => (L210DataTable)Tables["L210"];
         public class L210DataTable : TaxTable<L210Row> { public L210DataTable() : base("L210", false) { } }
-        public class L210Row : TaxRow
+        public partial class L210Row : TaxRow
         {
             public L210Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7673,7 +7673,7 @@ namespace ZenleRex.TaxEngine2021
         #region L211
         public L211DataTable L211 => (L211DataTable)Tables["L211"];
         public class L211DataTable : TaxTable<L211Row> { public L211DataTable() : base("L211", false) { } }
-        public class L211Row : TaxRow
+        public partial class L211Row : TaxRow
         {
             public L211Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7681,7 +7681,7 @@ namespace ZenleRex.TaxEngine2021
         #region L213
         public L213DataTable L213 => (L213DataTable)Tables["L213"];
         public class L213DataTable : TaxTable<L213Row> { public L213DataTable() : base("L213", false) { } }
-        public class L213Row : TaxRow
+        public partial class L213Row : TaxRow
         {
             public L213Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7689,7 +7689,7 @@ namespace ZenleRex.TaxEngine2021
         #region L215
         public L215DataTable L215 => (L215DataTable)Tables["L215"];
         public class L215DataTable : TaxTable<L215Row> { public L215DataTable() : base("L215", false) { } }
-        public class L215Row : TaxRow
+        public partial class L215Row : TaxRow
         {
             public L215Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7697,7 +7697,7 @@ namespace ZenleRex.TaxEngine2021
         #region L216
         public L216DataTable L216 => (L216DataTable)Tables["L216"];
         public class L216DataTable : TaxTable<L216Row> { public L216DataTable() : base("L216", false) { } }
-        public class L216Row : TaxRow
+        public partial class L216Row : TaxRow
         {
             public L216Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7705,7 +7705,7 @@ namespace ZenleRex.TaxEngine2021
         #region L217
         public L217DataTable L217 => (L217DataTable)Tables["L217"];
         public class L217DataTable : TaxTable<L217Row> { public L217DataTable() : base("L217", false) { } }
-        public class L217Row : TaxRow
+        public partial class L217Row : TaxRow
         {
             public L217Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7713,7 +7713,7 @@ namespace ZenleRex.TaxEngine2021
         #region L222
         public L222DataTable L222 => (L222DataTable)Tables["L222"];
         public class L222DataTable : TaxTable<L222Row> { public L222DataTable() : base("L222", false) { } }
-        public class L222Row : TaxRow
+        public partial class L222Row : TaxRow
         {
             public L222Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7721,7 +7721,7 @@ namespace ZenleRex.TaxEngine2021
         #region L5522_1
         public L5522_1DataTable L5522_1 => (L5522_1DataTable)Tables["L5522_1"];
         public class L5522_1DataTable : TaxTable<L5522_1Row> { public L5522_1DataTable() : base("L5522_1", false) { } }
-        public class L5522_1Row : TaxRow
+        public partial class L5522_1Row : TaxRow
         {
             public L5522_1Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7729,7 +7729,7 @@ namespace ZenleRex.TaxEngine2021
         #region L5840Over
         public L5840OverDataTable L5840Over => (L5840OverDataTable)Tables["L5840Over"];
         public class L5840OverDataTable : TaxTable<L5840OverRow> { public L5840OverDataTable() : base("L5840Over", false) { } }
-        public class L5840OverRow : TaxRow
+        public partial class L5840OverRow : TaxRow
         {
             public L5840OverRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7737,7 +7737,7 @@ namespace ZenleRex.TaxEngine2021
         #region L6070
         public L6070DataTable L6070 => (L6070DataTable)Tables["L6070"];
         public class L6070DataTable : TaxTable<L6070Row> { public L6070DataTable() : base("L6070", false) { } }
-        public class L6070Row : TaxRow
+        public partial class L6070Row : TaxRow
         {
             public L6070Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7745,7 +7745,7 @@ namespace ZenleRex.TaxEngine2021
         #region L6089
         public L6089DataTable L6089 => (L6089DataTable)Tables["L6089"];
         public class L6089DataTable : TaxTable<L6089Row> { public L6089DataTable() : base("L6089", false) { } }
-        public class L6089Row : TaxRow
+        public partial class L6089Row : TaxRow
         {
             public L6089Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7753,7 +7753,7 @@ namespace ZenleRex.TaxEngine2021
         #region L6145
         public L6145DataTable L6145 => (L6145DataTable)Tables["L6145"];
         public class L6145DataTable : TaxTable<L6145Row> { public L6145DataTable() : base("L6145", false) { } }
-        public class L6145Row : TaxRow
+        public partial class L6145Row : TaxRow
         {
             public L6145Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7761,7 +7761,7 @@ namespace ZenleRex.TaxEngine2021
         #region L96_1
         public L96_1DataTable L96_1 => (L96_1DataTable)Tables["L96_1"];
         public class L96_1DataTable : TaxTable<L96_1Row> { public L96_1DataTable() : base("L96_1", false) { } }
-        public class L96_1Row : TaxRow
+        public partial class L96_1Row : TaxRow
         {
             public L96_1Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7769,7 +7769,7 @@ namespace ZenleRex.TaxEngine2021
         #region Line01
         public Line01DataTable Line01 => (Line01DataTable)Tables["Line01"];
         public class Line01DataTable : TaxTable<Line01Row> { public Line01DataTable() : base("Line01", false) { } }
-        public class Line01Row : TaxRow
+        public partial class Line01Row : TaxRow
         {
             public Line01Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7777,7 +7777,7 @@ namespace ZenleRex.TaxEngine2021
         #region Line10
         public Line10DataTable Line10 => (Line10DataTable)Tables["Line10"];
         public class Line10DataTable : TaxTable<Line10Row> { public Line10DataTable() : base("Line10", false) { } }
-        public class Line10Row : TaxRow
+        public partial class Line10Row : TaxRow
         {
             public Line10Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7785,7 +7785,7 @@ namespace ZenleRex.TaxEngine2021
         #region Line100
         public Line100DataTable Line100 => (Line100DataTable)Tables["Line100"];
         public class Line100DataTable : TaxTable<Line100Row> { public Line100DataTable() : base("Line100", false) { } }
-        public class Line100Row : TaxRow
+        public partial class Line100Row : TaxRow
         {
             public Line100Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7793,7 +7793,7 @@ namespace ZenleRex.TaxEngine2021
         #region Line150
         public Line150DataTable Line150 => (Line150DataTable)Tables["Line150"];
         public class Line150DataTable : TaxTable<Line150Row> { public Line150DataTable() : base("Line150", false) { } }
-        public class Line150Row : TaxRow
+        public partial class Line150Row : TaxRow
         {
             public Line150Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7801,7 +7801,7 @@ namespace ZenleRex.TaxEngine2021
         #region Line24
         public Line24DataTable Line24 => (Line24DataTable)Tables["Line24"];
         public class Line24DataTable : TaxTable<Line24Row> { public Line24DataTable() : base("Line24", false) { } }
-        public class Line24Row : TaxRow
+        public partial class Line24Row : TaxRow
         {
             public Line24Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7809,7 +7809,7 @@ namespace ZenleRex.TaxEngine2021
         #region Line25
         public Line25DataTable Line25 => (Line25DataTable)Tables["Line25"];
         public class Line25DataTable : TaxTable<Line25Row> { public Line25DataTable() : base("Line25", false) { } }
-        public class Line25Row : TaxRow
+        public partial class Line25Row : TaxRow
         {
             public Line25Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7817,7 +7817,7 @@ namespace ZenleRex.TaxEngine2021
         #region Line27
         public Line27DataTable Line27 => (Line27DataTable)Tables["Line27"];
         public class Line27DataTable : TaxTable<Line27Row> { public Line27DataTable() : base("Line27", false) { } }
-        public class Line27Row : TaxRow
+        public partial class Line27Row : TaxRow
         {
             public Line27Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7825,7 +7825,7 @@ namespace ZenleRex.TaxEngine2021
         #region Line37
         public Line37DataTable Line37 => (Line37DataTable)Tables["Line37"];
         public class Line37DataTable : TaxTable<Line37Row> { public Line37DataTable() : base("Line37", false) { } }
-        public class Line37Row : TaxRow
+        public partial class Line37Row : TaxRow
         {
             public Line37Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7833,7 +7833,7 @@ namespace ZenleRex.TaxEngine2021
         #region Line38
         public Line38DataTable Line38 => (Line38DataTable)Tables["Line38"];
         public class Line38DataTable : TaxTable<Line38Row> { public Line38DataTable() : base("Line38", false) { } }
-        public class Line38Row : TaxRow
+        public partial class Line38Row : TaxRow
         {
             public Line38Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7841,7 +7841,7 @@ namespace ZenleRex.TaxEngine2021
         #region Line50
         public Line50DataTable Line50 => (Line50DataTable)Tables["Line50"];
         public class Line50DataTable : TaxTable<Line50Row> { public Line50DataTable() : base("Line50", false) { } }
-        public class Line50Row : TaxRow
+        public partial class Line50Row : TaxRow
         {
             public Line50Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7849,7 +7849,7 @@ namespace ZenleRex.TaxEngine2021
         #region Line70
         public Line70DataTable Line70 => (Line70DataTable)Tables["Line70"];
         public class Line70DataTable : TaxTable<Line70Row> { public Line70DataTable() : base("Line70", false) { } }
-        public class Line70Row : TaxRow
+        public partial class Line70Row : TaxRow
         {
             public Line70Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7857,7 +7857,7 @@ namespace ZenleRex.TaxEngine2021
         #region NEQ
         public NEQDataTable NEQ => (NEQDataTable)Tables["NEQ"];
         public class NEQDataTable : TaxTable<NEQRow> { public NEQDataTable() : base("NEQ", false) { } }
-        public class NEQRow : TaxRow
+        public partial class NEQRow : TaxRow
         {
             public NEQRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7865,7 +7865,7 @@ namespace ZenleRex.TaxEngine2021
         #region P
         public PDataTable P => (PDataTable)Tables["P"];
         public class PDataTable : TaxTable<PRow> { public PDataTable() : base("P", false) { } }
-        public class PRow : TaxRow
+        public partial class PRow : TaxRow
         {
             public PRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7873,7 +7873,7 @@ namespace ZenleRex.TaxEngine2021
         #region Part1
         public Part1DataTable Part1 => (Part1DataTable)Tables["Part1"];
         public class Part1DataTable : TaxTable<Part1Row> { public Part1DataTable() : base("Part1", false) { } }
-        public class Part1Row : TaxRow
+        public partial class Part1Row : TaxRow
         {
             public Part1Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7881,7 +7881,7 @@ namespace ZenleRex.TaxEngine2021
         #region Part2
         public Part2DataTable Part2 => (Part2DataTable)Tables["Part2"];
         public class Part2DataTable : TaxTable<Part2Row> { public Part2DataTable() : base("Part2", false) { } }
-        public class Part2Row : TaxRow
+        public partial class Part2Row : TaxRow
         {
             public Part2Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7889,7 +7889,7 @@ namespace ZenleRex.TaxEngine2021
         #region Prov
         public ProvDataTable Prov => (ProvDataTable)Tables["Prov"];
         public class ProvDataTable : TaxTable<ProvRow> { public ProvDataTable() : base("Prov", false) { } }
-        public class ProvRow : TaxRow
+        public partial class ProvRow : TaxRow
         {
             public ProvRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7897,7 +7897,7 @@ namespace ZenleRex.TaxEngine2021
         #region T
         public TDataTable T => (TDataTable)Tables["T"];
         public class TDataTable : TaxTable<TRow> { public TDataTable() : base("T", false) { } }
-        public class TRow : TaxRow
+        public partial class TRow : TaxRow
         {
             public TRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7905,7 +7905,7 @@ namespace ZenleRex.TaxEngine2021
         #region Text
         public TextDataTable Text => (TextDataTable)Tables["Text"];
         public class TextDataTable : TaxTable<TextRow> { public TextDataTable() : base("Text", false) { } }
-        public class TextRow : TaxRow
+        public partial class TextRow : TaxRow
         {
             public TextRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7913,7 +7913,7 @@ namespace ZenleRex.TaxEngine2021
         #region ToDay
         public ToDayDataTable ToDay => (ToDayDataTable)Tables["ToDay"];
         public class ToDayDataTable : TaxTable<ToDayRow> { public ToDayDataTable() : base("ToDay", false) { } }
-        public class ToDayRow : TaxRow
+        public partial class ToDayRow : TaxRow
         {
             public ToDayRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7921,7 +7921,7 @@ namespace ZenleRex.TaxEngine2021
         #region ToMon
         public ToMonDataTable ToMon => (ToMonDataTable)Tables["ToMon"];
         public class ToMonDataTable : TaxTable<ToMonRow> { public ToMonDataTable() : base("ToMon", false) { } }
-        public class ToMonRow : TaxRow
+        public partial class ToMonRow : TaxRow
         {
             public ToMonRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7929,7 +7929,7 @@ namespace ZenleRex.TaxEngine2021
         #region amount
         public amountDataTable amount => (amountDataTable)Tables["amount"];
         public class amountDataTable : TaxTable<amountRow> { public amountDataTable() : base("amount", false) { } }
-        public class amountRow : TaxRow
+        public partial class amountRow : TaxRow
         {
             public amountRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7937,7 +7937,7 @@ namespace ZenleRex.TaxEngine2021
         #region ck3
         public ck3DataTable ck3 => (ck3DataTable)Tables["ck3"];
         public class ck3DataTable : TaxTable<ck3Row> { public ck3DataTable() : base("ck3", false) { } }
-        public class ck3Row : TaxRow
+        public partial class ck3Row : TaxRow
         {
             public ck3Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7945,7 +7945,7 @@ namespace ZenleRex.TaxEngine2021
         #region ck6
         public ck6DataTable ck6 => (ck6DataTable)Tables["ck6"];
         public class ck6DataTable : TaxTable<ck6Row> { public ck6DataTable() : base("ck6", false) { } }
-        public class ck6Row : TaxRow
+        public partial class ck6Row : TaxRow
         {
             public ck6Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -7953,14 +7953,14 @@ namespace ZenleRex.TaxEngine2021
         #region from
         public fromDataTable from => (fromDataTable)Tables["from"];
         public class fromDataTable : TaxTable<fromRow> { public fromDataTable() : base("from", false) { } }
-        public class fromRow : TaxRow
+        public partial class fromRow : TaxRow
         {
             public fromRow(DataRowBuilder rb) : base(rb) { }
         }
         #endregion
         #region label4.Text
         public class label4_TextDataTable : TaxTable<label4_TextRow> { public label4_TextDataTable() : base("label4.Text", false) { } }
-        public class label4_TextRow : TaxRow
+        public partial class label4_TextRow : TaxRow
         {
             public label4_TextRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7968,7 +7968,7 @@ namespace ZenleRex.TaxEngine2021
         #region mstatus
         public mstatusDataTable mstatus => (mstatusDataTable)Tables["mstatus"];
         public class mstatusDataTable : TaxTable<mstatusRow> { public mstatusDataTable() : base("mstatus", false) { } }
-        public class mstatusRow : TaxRow
+        public partial class mstatusRow : TaxRow
         {
             public mstatusRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7976,7 +7976,7 @@ namespace ZenleRex.TaxEngine2021
         #region name
         public nameDataTable name => (nameDataTable)Tables["name"];
         public class nameDataTable : TaxTable<nameRow> { public nameDataTable() : base("name", false) { } }
-        public class nameRow : TaxRow
+        public partial class nameRow : TaxRow
         {
             public nameRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7984,7 +7984,7 @@ namespace ZenleRex.TaxEngine2021
         #region pst
         public pstDataTable pst => (pstDataTable)Tables["pst"];
         public class pstDataTable : TaxTable<pstRow> { public pstDataTable() : base("pst", false) { } }
-        public class pstRow : TaxRow
+        public partial class pstRow : TaxRow
         {
             public pstRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -7992,7 +7992,7 @@ namespace ZenleRex.TaxEngine2021
         #region to
         public toDataTable to => (toDataTable)Tables["to"];
         public class toDataTable : TaxTable<toRow> { public toDataTable() : base("to", false) { } }
-        public class toRow : TaxRow
+        public partial class toRow : TaxRow
         {
             public toRow(DataRowBuilder rb) : base(rb) { }
         }
@@ -8035,7 +8035,7 @@ namespace ZenleRex.TaxEngine2021
             "W;157;166,172;S|4973", "XYZA:Deceased|B2|C|D|F|H|I|J|RL16XYZ:B12|RL16XYZ:B2|RL16XYZ:H|RSP:R|XYZA:Deceased", "ZenleRexHelp|3769|3786", "_5007|T4_10",
             "_652|L2", "_8514_PEN|8514_PEN_L15|8514_PEN_L25|8514_PEN_L35|8514_PEN_L41|8514_PEN_L45", "1102", "1181",
             "1251", "1305", "1310", "1323",
-            "14433", "14556", "14608", "14679",
+            "14433", "14556", "+14608|14627", "14679",
             "14773", "15047", "15088", "15360",
             "16277", "17475", "17484", "17499",
             "17510", "17659", "17664", "1966",

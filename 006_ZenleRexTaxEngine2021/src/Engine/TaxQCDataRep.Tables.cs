@@ -11,7 +11,7 @@ namespace ZenleRex.TaxEngine2021
             public QC_NETFILEDataTable() : base("QC_NETFILE", true) { }
             public DataColumn Line101_3Column => Columns["Line101_3"];
         }
-        public class QC_NETFILERow : TaxRow
+        public partial class QC_NETFILERow : TaxRow
         {
             public QC_NETFILERow(DataRowBuilder rb) : base(rb) { }
             public string L981E { get => S(); set => Set(value); }
@@ -29,7 +29,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP_D250
         public TP_D250DataTable TP_D250 => (TP_D250DataTable)Tables["TP_D250"];
         public class TP_D250DataTable : TaxTable<TP_D250Row> { public TP_D250DataTable() : base("TP_D250", true) { } }
-        public class TP_D250Row : TaxRow
+        public partial class TP_D250Row : TaxRow
         {
             public TP_D250Row(DataRowBuilder rb) : base(rb) { }
             public double L03 { get => D(); set => Set(value); }
@@ -63,7 +63,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP_D462
         public TP_D462DataTable TP_D462 => (TP_D462DataTable)Tables["TP_D462"];
         public class TP_D462DataTable : TaxTable<TP_D462Row> { public TP_D462DataTable() : base("TP_D462", true) { } }
-        public class TP_D462Row : TaxRow
+        public partial class TP_D462Row : TaxRow
         {
             public TP_D462Row(DataRowBuilder rb) : base(rb) { }
             public double L28_1 { get => D(); set => Set(value); }
@@ -125,7 +125,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line36Column => Columns["Line36"];
             public DataColumn Line46Column => Columns["Line46"];
         }
-        public class TP_FRow : TaxRow
+        public partial class TP_FRow : TaxRow
         {
             public TP_FRow(DataRowBuilder rb) : base(rb) { }
             public double Line33 { get => D(); set => Set(value); }
@@ -212,7 +212,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line81Column => Columns["Line81"];
             public DataColumn Line87Column => Columns["Line87"];
         }
-        public class TP_JRow : TaxRow
+        public partial class TP_JRow : TaxRow
         {
             public TP_JRow(DataRowBuilder rb) : base(rb) { }
             public double Line89 { get => D(); set => Set(value); }
@@ -410,7 +410,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn LineJColumn => Columns["LineJ"];
             public DataColumn LineSColumn => Columns["LineS"];
         }
-        public class RL2Row : TaxRow
+        public partial class RL2Row : TaxRow
         {
             public RL2Row(DataRowBuilder rb) : base(rb) { }
             public double LineA { get => D(); set => Set(value); }
@@ -455,7 +455,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP_GR
         public TP_GRDataTable TP_GR => (TP_GRDataTable)Tables["TP_GR"];
         public class TP_GRDataTable : TaxTable<TP_GRRow> { public TP_GRDataTable() : base("TP_GR", true) { } }
-        public class TP_GRRow : TaxRow
+        public partial class TP_GRRow : TaxRow
         {
             public TP_GRRow(DataRowBuilder rb) : base(rb) { }
             public double L401_1 { get => D(); set => Set(value); }
@@ -673,7 +673,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line39Column => Columns["Line39"];
             public DataColumn Line42Column => Columns["Line42"];
         }
-        public class TP_TRow : TaxRow
+        public partial class TP_TRow : TaxRow
         {
             public TP_TRow(DataRowBuilder rb) : base(rb) { }
             public string T4061 { get => S(); set => Set(value); }
@@ -752,7 +752,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn PSLine64Column => Columns["PSLine64"];
             public DataColumn L64Column => Columns["L64"];
         }
-        public class TP_RRow : TaxRow
+        public partial class TP_RRow : TaxRow
         {
             public TP_RRow(DataRowBuilder rb) : base(rb) { }
             public double Line26 { get => D(); set => Set(value); }
@@ -1072,7 +1072,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn L211Column => Columns["L211"];
             public DataColumn L117Column => Columns["L117"];
         }
-        public class TP1029_AERow : TaxRow
+        public partial class TP1029_AERow : TaxRow
         {
             public TP1029_AERow(DataRowBuilder rb) : base(rb) { }
             public double Seq { get => D(); set => Set(value); }
@@ -1313,7 +1313,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line22Column => Columns["Line22"];
             public DataColumn Line12Column => Columns["Line12"];
         }
-        public class TP1029_SARow : TaxRow
+        public partial class TP1029_SARow : TaxRow
         {
             public TP1029_SARow(DataRowBuilder rb) : base(rb) { }
             public double Line30 { get => D(); set => Set(value); }
@@ -1367,24 +1367,6 @@ namespace ZenleRex.TaxEngine2021
         {
             public TP_BDataTable() : base("TP_B", true) { }
             public DataColumn Line14Column => Columns["Line14"];
-            public DataColumn Line66Column => Columns["Line66"];
-            public DataColumn Line36Column => Columns["Line36"];
-            public DataColumn Line30Column => Columns["Line30"];
-            public DataColumn Line22Column => Columns["Line22"];
-            public DataColumn Line10Column => Columns["Line10"];
-            public DataColumn Line12Column => Columns["Line12"];
-            public DataColumn Line16Column => Columns["Line16"];
-            public DataColumn Line18Column => Columns["Line18"];
-            public DataColumn Line20Column => Columns["Line20"];
-            public DataColumn Line23Column => Columns["Line23"];
-            public DataColumn Line27Column => Columns["Line27"];
-            public DataColumn Line28Column => Columns["Line28"];
-            public DataColumn Line31Column => Columns["Line31"];
-            public DataColumn Line39Column => Columns["Line39"];
-            public DataColumn Line40Column => Columns["Line40"];
-            public DataColumn Line46Column => Columns["Line46"];
-            public DataColumn Line42Column => Columns["Line42"];
-            public DataColumn Line67Column => Columns["Line67"];
         }
         public partial class TP_BRow : TaxRow
         {
@@ -1393,83 +1375,6 @@ namespace ZenleRex.TaxEngine2021
             public bool IsLine14Null() => IsNull("Line14");
             public double Line1_3 { get => D(); set => Set(value); }
             public double Line1_4 { get => D(); set => Set(value); }
-            public double Line60 { get => D(); set => Set(value); }
-            public double Line66 { get => D(); set => Set(value); }
-            public string L33_1 { get => S(); set => Set(value); }
-            public double Line50 { get => D(); set => Set(value); }
-            public bool IsLine50Null() => IsNull("Line50");
-            public double Line69 { get => D(); set => Set(value); }
-            public double Line33 { get => D(); set => Set(value); }
-            public bool IsLine33Null() => IsNull("Line33");
-            public double Line36 { get => D(); set => Set(value); }
-            public bool IsLine36Null() => IsNull("Line36");
-            public double Line30 { get => D(); set => Set(value); }
-            public double Line22 { get => D(); set => Set(value); }
-            public double Line10 { get => D(); set => Set(value); }
-            public bool IsLine10Null() => IsNull("Line10");
-            public double Line12 { get => D(); set => Set(value); }
-            public bool IsLine12Null() => IsNull("Line12");
-            public double Line16 { get => D(); set => Set(value); }
-            public bool IsLine16Null() => IsNull("Line16");
-            public double Line18 { get => D(); set => Set(value); }
-            public bool IsLine18Null() => IsNull("Line18");
-            public double Line21 { get => D(); set => Set(value); }
-            public bool IsLine21Null() => IsNull("Line21");
-            public double Line20 { get => D(); set => Set(value); }
-            public double Line21_1 { get => D(); set => Set(value); }
-            public double Line23 { get => D(); set => Set(value); }
-            public bool IsLine23Null() => IsNull("Line23");
-            public double Line1_1 { get => D(); set => Set(value); }
-            public double Line1_2 { get => D(); set => Set(value); }
-            public double Line1_5 { get => D(); set => Set(value); }
-            public double Line1_6 { get => D(); set => Set(value); }
-            public double Line1_7 { get => D(); set => Set(value); }
-            public double Line1_8 { get => D(); set => Set(value); }
-            public double Line1_9 { get => D(); set => Set(value); }
-            public double Line2_1 { get => D(); set => Set(value); }
-            public bool IsLine2_1Null() => IsNull("Line2_1");
-            public double Line2_2 { get => D(); set => Set(value); }
-            public double Line2_3 { get => D(); set => Set(value); }
-            public double Line2_4 { get => D(); set => Set(value); }
-            public double Line2_5 { get => D(); set => Set(value); }
-            public double Line2_6 { get => D(); set => Set(value); }
-            public double Line2_7 { get => D(); set => Set(value); }
-            public double Line2_8 { get => D(); set => Set(value); }
-            public double Line2_9 { get => D(); set => Set(value); }
-            public double Line27 { get => D(); set => Set(value); }
-            public bool IsLine27Null() => IsNull("Line27");
-            public double Line28 { get => D(); set => Set(value); }
-            public bool IsLine28Null() => IsNull("Line28");
-            public double Line31 { get => D(); set => Set(value); }
-            public double Line32 { get => D(); set => Set(value); }
-            public double Line34 { get => D(); set => Set(value); }
-            public bool IsLine34Null() => IsNull("Line34");
-            public double L36_2 { get => D(); set => Set(value); }
-            public double L36_1 { get => D(); set => Set(value); }
-            public double L36_3 { get => D(); set => Set(value); }
-            public double L36_4 { get => D(); set => Set(value); }
-            public double Line37 { get => D(); set => Set(value); }
-            public bool IsLine37Null() => IsNull("Line37");
-            public double Line39 { get => D(); set => Set(value); }
-            public double Line40 { get => D(); set => Set(value); }
-            public bool IsLine40Null() => IsNull("Line40");
-            public double Line36N { get => D(); set => Set(value); }
-            public double Line46 { get => D(); set => Set(value); }
-            public bool IsLine46Null() => IsNull("Line46");
-            public double Line41 { get => D(); set => Set(value); }
-            public double Line42 { get => D(); set => Set(value); }
-            public double Line43 { get => D(); set => Set(value); }
-            public double Line44 { get => D(); set => Set(value); }
-            public double Line45 { get => D(); set => Set(value); }
-            public double Line47 { get => D(); set => Set(value); }
-            public double Line48 { get => D(); set => Set(value); }
-            public double Line41N { get => D(); set => Set(value); }
-            public double Line42N { get => D(); set => Set(value); }
-            public double Line62 { get => D(); set => Set(value); }
-            public double Line64 { get => D(); set => Set(value); }
-            public double Line67 { get => D(); set => Set(value); }
-            public double L21_SIN { get => D(); set => Set(value); }
-            public bool IsL21_SINNull() => IsNull("L21_SIN");
         }
         #endregion
         #region TP_E
@@ -1510,132 +1415,16 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region TP776_42
         public TP776_42DataTable TP776_42 => (TP776_42DataTable)Tables["TP776_42"];
-        public class TP776_42DataTable : TaxTable<TP776_42Row>
-        {
-            public TP776_42DataTable() : base("TP776_42", true) { }
-            public DataColumn L95Column => Columns["L95"];
-            public DataColumn L117Column => Columns["L117"];
-            public DataColumn L211Column => Columns["L211"];
-            public DataColumn L1Column => Columns["L1"];
-        }
+        public class TP776_42DataTable : TaxTable<TP776_42Row> { public TP776_42DataTable() : base("TP776_42", true) { } }
         public partial class TP776_42Row : TaxRow
         {
             public TP776_42Row(DataRowBuilder rb) : base(rb) { }
-            public double L23 { get => D(); set => Set(value); }
-            public bool IsL23Null() => IsNull("L23");
-            public double L86 { get => D(); set => Set(value); }
-            public double L85 { get => D(); set => Set(value); }
-            public double L87 { get => D(); set => Set(value); }
-            public double L88 { get => D(); set => Set(value); }
-            public double L97 { get => D(); set => Set(value); }
-            public double L95 { get => D(); set => Set(value); }
-            public double L96 { get => D(); set => Set(value); }
-            public double L101 { get => D(); set => Set(value); }
-            public double L99 { get => D(); set => Set(value); }
-            public double L100 { get => D(); set => Set(value); }
-            public double L102 { get => D(); set => Set(value); }
-            public double L98 { get => D(); set => Set(value); }
-            public double L104 { get => D(); set => Set(value); }
-            public double L103 { get => D(); set => Set(value); }
-            public double L109 { get => D(); set => Set(value); }
-            public double L107 { get => D(); set => Set(value); }
-            public double L108 { get => D(); set => Set(value); }
-            public double L117 { get => D(); set => Set(value); }
-            public double L112 { get => D(); set => Set(value); }
-            public double L113 { get => D(); set => Set(value); }
-            public double L116 { get => D(); set => Set(value); }
-            public double L119 { get => D(); set => Set(value); }
-            public double L118 { get => D(); set => Set(value); }
-            public double L126 { get => D(); set => Set(value); }
-            public double L127 { get => D(); set => Set(value); }
-            public double L122 { get => D(); set => Set(value); }
-            public double L130 { get => D(); set => Set(value); }
-            public double L128 { get => D(); set => Set(value); }
-            public double L129 { get => D(); set => Set(value); }
-            public double L131 { get => D(); set => Set(value); }
-            public double L137 { get => D(); set => Set(value); }
-            public double L135 { get => D(); set => Set(value); }
-            public double L136 { get => D(); set => Set(value); }
-            public double L139 { get => D(); set => Set(value); }
-            public double L138 { get => D(); set => Set(value); }
-            public double L155 { get => D(); set => Set(value); }
-            public double L150 { get => D(); set => Set(value); }
-            public double L151 { get => D(); set => Set(value); }
-            public double L153 { get => D(); set => Set(value); }
-            public double L154 { get => D(); set => Set(value); }
-            public double L158 { get => D(); set => Set(value); }
-            public double L158_1 { get => D(); set => Set(value); }
-            public double L160 { get => D(); set => Set(value); }
-            public double L163_1 { get => D(); set => Set(value); }
-            public double L163_2 { get => D(); set => Set(value); }
-            public double L166 { get => D(); set => Set(value); }
-            public double L170 { get => D(); set => Set(value); }
-            public double L168 { get => D(); set => Set(value); }
-            public double L171 { get => D(); set => Set(value); }
-            public double L172 { get => D(); set => Set(value); }
-            public double L162 { get => D(); set => Set(value); }
-            public double L182 { get => D(); set => Set(value); }
-            public double L189 { get => D(); set => Set(value); }
-            public double L192 { get => D(); set => Set(value); }
-            public double L194 { get => D(); set => Set(value); }
-            public double L198 { get => D(); set => Set(value); }
-            public double L199 { get => D(); set => Set(value); }
-            public double L200 { get => D(); set => Set(value); }
-            public double L201 { get => D(); set => Set(value); }
-            public double L209 { get => D(); set => Set(value); }
-            public double L210 { get => D(); set => Set(value); }
-            public double L211 { get => D(); set => Set(value); }
-            public double L213 { get => D(); set => Set(value); }
-            public double L215 { get => D(); set => Set(value); }
-            public double L222 { get => D(); set => Set(value); }
-            public double L224 { get => D(); set => Set(value); }
-            public double L233 { get => D(); set => Set(value); }
-            public double L235 { get => D(); set => Set(value); }
-            public double L234 { get => D(); set => Set(value); }
-            public double L244 { get => D(); set => Set(value); }
-            public double L1 { get => D(); set => Set(value); }
-            public double L8 { get => D(); set => Set(value); }
-            public double L10 { get => D(); set => Set(value); }
-            public bool IsL10Null() => IsNull("L10");
-            public double L18 { get => D(); set => Set(value); }
-            public double L16 { get => D(); set => Set(value); }
-            public double L21 { get => D(); set => Set(value); }
-            public double L22 { get => D(); set => Set(value); }
-            public bool IsL22Null() => IsNull("L22");
-            public double L24 { get => D(); set => Set(value); }
-            public bool IsL24Null() => IsNull("L24");
-            public double L26 { get => D(); set => Set(value); }
-            public double L26_2 { get => D(); set => Set(value); }
-            public double L27 { get => D(); set => Set(value); }
-            public double L30 { get => D(); set => Set(value); }
-            public bool IsL30Null() => IsNull("L30");
-            public double L31 { get => D(); set => Set(value); }
-            public bool IsL31Null() => IsNull("L31");
-            public double L32 { get => D(); set => Set(value); }
-            public double L34 { get => D(); set => Set(value); }
-            public bool IsL34Null() => IsNull("L34");
-            public double L40 { get => D(); set => Set(value); }
-            public double L42 { get => D(); set => Set(value); }
-            public double L43 { get => D(); set => Set(value); }
-            public double L47 { get => D(); set => Set(value); }
-            public double L47_1 { get => D(); set => Set(value); }
-            public double L48 { get => D(); set => Set(value); }
-            public double L50 { get => D(); set => Set(value); }
-            public double L49 { get => D(); set => Set(value); }
-            public double L51 { get => D(); set => Set(value); }
-            public double L56 { get => D(); set => Set(value); }
-            public double L58 { get => D(); set => Set(value); }
-            public double L59 { get => D(); set => Set(value); }
-            public double L60 { get => D(); set => Set(value); }
-            public double L61 { get => D(); set => Set(value); }
-            public double L63 { get => D(); set => Set(value); }
-            public double L62 { get => D(); set => Set(value); }
         }
         #endregion
         #region MR69
         public MR69DataTable MR69 => (MR69DataTable)Tables["MR69"];
         public class MR69DataTable : TaxTable<MR69Row> { public MR69DataTable() : base("MR69", true) { } }
-        public class MR69Row : TaxRow
+        public partial class MR69Row : TaxRow
         {
             public MR69Row(DataRowBuilder rb) : base(rb) { }
             public string Auth { get => S(); set => Set(value); }
@@ -1644,7 +1433,7 @@ namespace ZenleRex.TaxEngine2021
         #region LM_3_M
         public LM_3_MDataTable LM_3_M => (LM_3_MDataTable)Tables["LM_3_M"];
         public class LM_3_MDataTable : TaxTable<LM_3_MRow> { public LM_3_MDataTable() : base("LM_3_M", true) { } }
-        public class LM_3_MRow : TaxRow
+        public partial class LM_3_MRow : TaxRow
         {
             public LM_3_MRow(DataRowBuilder rb) : base(rb) { }
             public string L516 { get => S(); set => Set(value); }
@@ -1658,7 +1447,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP_D107
         public TP_D107DataTable TP_D107 => (TP_D107DataTable)Tables["TP_D107"];
         public class TP_D107DataTable : TaxTable<TP_D107Row> { public TP_D107DataTable() : base("TP_D107", true) { } }
-        public class TP_D107Row : TaxRow
+        public partial class TP_D107Row : TaxRow
         {
             public TP_D107Row(DataRowBuilder rb) : base(rb) { }
             public double Line107_6 { get => D(); set => Set(value); }
@@ -1675,7 +1464,7 @@ namespace ZenleRex.TaxEngine2021
             public TP_D148DataTable() : base("TP_D148", true) { }
             public DataColumn Line3Column => Columns["Line3"];
         }
-        public class TP_D148Row : TaxRow
+        public partial class TP_D148Row : TaxRow
         {
             public TP_D148Row(DataRowBuilder rb) : base(rb) { }
             public double Line1 { get => D(); set => Set(value); }
@@ -1705,7 +1494,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line16Column => Columns["Line16"];
             public DataColumn Line14Column => Columns["Line14"];
         }
-        public class TP_D154Row : TaxRow
+        public partial class TP_D154Row : TaxRow
         {
             public TP_D154Row(DataRowBuilder rb) : base(rb) { }
             public double Line1 { get => D(); set => Set(value); }
@@ -1750,7 +1539,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line13Column => Columns["Line13"];
             public DataColumn Line18Column => Columns["Line18"];
         }
-        public class TP_D207Row : TaxRow
+        public partial class TP_D207Row : TaxRow
         {
             public TP_D207Row(DataRowBuilder rb) : base(rb) { }
             public double Line5 { get => D(); set => Set(value); }
@@ -1784,7 +1573,7 @@ namespace ZenleRex.TaxEngine2021
             public TP_D289DataTable() : base("TP_D289", false) { }
             public DataColumn Line3Column => Columns["Line3"];
         }
-        public class TP_D289Row : TaxRow
+        public partial class TP_D289Row : TaxRow
         {
             public TP_D289Row(DataRowBuilder rb) : base(rb) { }
             public double Line1 { get => D(); set => Set(value); }
@@ -1830,7 +1619,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line105Column => Columns["Line105"];
             public DataColumn Line106Column => Columns["Line106"];
         }
-        public class LE35Row : TaxRow
+        public partial class LE35Row : TaxRow
         {
             public LE35Row(DataRowBuilder rb) : base(rb) { }
             public double Line110 { get => D(); set => Set(value); }
@@ -1977,7 +1766,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line16Column => Columns["Line16"];
             public DataColumn Line28Column => Columns["Line28"];
         }
-        public class TP_LRow : TaxRow
+        public partial class TP_LRow : TaxRow
         {
             public TP_LRow(DataRowBuilder rb) : base(rb) { }
             public double Line27 { get => D(); set => Set(value); }
@@ -2043,7 +1832,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line14Column => Columns["Line14"];
             public DataColumn Line18Column => Columns["Line18"];
         }
-        public class TP_D297Row : TaxRow
+        public partial class TP_D297Row : TaxRow
         {
             public TP_D297Row(DataRowBuilder rb) : base(rb) { }
             public double Line17 { get => D(); set => Set(value); }
@@ -2094,7 +1883,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP_D246
         public TP_D246DataTable TP_D246 => (TP_D246DataTable)Tables["TP_D246"];
         public class TP_D246DataTable : TaxTable<TP_D246Row> { public TP_D246DataTable() : base("TP_D246", true) { } }
-        public class TP_D246Row : TaxRow
+        public partial class TP_D246Row : TaxRow
         {
             public TP_D246Row(DataRowBuilder rb) : base(rb) { }
             public double L011 { get => D(); set => Set(value); }
@@ -2124,7 +1913,7 @@ namespace ZenleRex.TaxEngine2021
             public TP_D276DataTable() : base("TP_D276", true) { }
             public DataColumn Line3Column => Columns["Line3"];
         }
-        public class TP_D276Row : TaxRow
+        public partial class TP_D276Row : TaxRow
         {
             public TP_D276Row(DataRowBuilder rb) : base(rb) { }
             public double Line4 { get => D(); set => Set(value); }
@@ -2149,7 +1938,7 @@ namespace ZenleRex.TaxEngine2021
             public RL10DataTable() : base("RL10", false) { }
             public DataColumn LineG1Column => Columns["LineG1"];
         }
-        public class RL10Row : TaxRow
+        public partial class RL10Row : TaxRow
         {
             public RL10Row(DataRowBuilder rb) : base(rb) { }
             public double LineG { get => D(); set => Set(value); }
@@ -2169,7 +1958,7 @@ namespace ZenleRex.TaxEngine2021
             public QCISDataTable() : base("QCIS", true) { }
             public DataColumn Line10Column => Columns["Line10"];
         }
-        public class QCISRow : TaxRow
+        public partial class QCISRow : TaxRow
         {
             public QCISRow(DataRowBuilder rb) : base(rb) { }
             public double Line32_1 { get => D(); set => Set(value); }
@@ -2271,7 +2060,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line16Column => Columns["Line16"];
             public DataColumn Line15Column => Columns["Line15"];
         }
-        public class TP_SDRow : TaxRow
+        public partial class TP_SDRow : TaxRow
         {
             public TP_SDRow(DataRowBuilder rb) : base(rb) { }
             public string Line40 { get => S(); set => Set(value); }
@@ -2325,7 +2114,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP_1_R_2
         public TP_1_R_2DataTable TP_1_R_2 => (TP_1_R_2DataTable)Tables["TP_1_R_2"];
         public class TP_1_R_2DataTable : TaxTable<TP_1_R_2Row> { public TP_1_R_2DataTable() : base("TP_1_R_2", true) { } }
-        public class TP_1_R_2Row : TaxRow
+        public partial class TP_1_R_2Row : TaxRow
         {
             public TP_1_R_2Row(DataRowBuilder rb) : base(rb) { }
             public double AddMinus { get => D(); set => Set(value); }
@@ -2338,7 +2127,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP_A
         public TP_ADataTable TP_A => (TP_ADataTable)Tables["TP_A"];
         public class TP_ADataTable : TaxTable<TP_ARow> { public TP_ADataTable() : base("TP_A", true) { } }
-        public class TP_ARow : TaxRow
+        public partial class TP_ARow : TaxRow
         {
             public TP_ARow(DataRowBuilder rb) : base(rb) { }
             public double L367_22 { get => D(); set => Set(value); }
@@ -2356,7 +2145,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line40Column => Columns["Line40"];
             public DataColumn Line42Column => Columns["Line42"];
         }
-        public class TP_A_CRow : TaxRow
+        public partial class TP_A_CRow : TaxRow
         {
             public TP_A_CRow(DataRowBuilder rb) : base(rb) { }
             public string Fname { get => S(); set => Set(value); }
@@ -2400,7 +2189,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line12Column => Columns["Line12"];
             public DataColumn Line16Column => Columns["Line16"];
         }
-        public class TP_A_ARow : TaxRow
+        public partial class TP_A_ARow : TaxRow
         {
             public TP_A_ARow(DataRowBuilder rb) : base(rb) { }
             public double Line7 { get => D(); set => Set(value); }
@@ -2432,7 +2221,7 @@ namespace ZenleRex.TaxEngine2021
             public TP_A_BDataTable() : base("TP_A_B", false) { }
             public DataColumn Line28Column => Columns["Line28"];
         }
-        public class TP_A_BRow : TaxRow
+        public partial class TP_A_BRow : TaxRow
         {
             public TP_A_BRow(DataRowBuilder rb) : base(rb) { }
             public string Dob { get => S(); set => Set(value); }
@@ -2448,7 +2237,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP_A_D
         public TP_A_DDataTable TP_A_D => (TP_A_DDataTable)Tables["TP_A_D"];
         public class TP_A_DDataTable : TaxTable<TP_A_DRow> { public TP_A_DDataTable() : base("TP_A_D", false) { } }
-        public class TP_A_DRow : TaxRow
+        public partial class TP_A_DRow : TaxRow
         {
             public TP_A_DRow(DataRowBuilder rb) : base(rb) { }
             public string Fname { get => S(); set => Set(value); }
@@ -2512,7 +2301,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP_C
         public TP_CDataTable TP_C => (TP_CDataTable)Tables["TP_C"];
         public class TP_CDataTable : TaxTable<TP_CRow> { public TP_CDataTable() : base("TP_C", true) { } }
-        public class TP_CRow : TaxRow
+        public partial class TP_CRow : TaxRow
         {
             public TP_CRow(DataRowBuilder rb) : base(rb) { }
             public double L39 { get => D(); set => Set(value); }
@@ -2549,7 +2338,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line16Column => Columns["Line16"];
             public DataColumn Line17Column => Columns["Line17"];
         }
-        public class TP1029_AN_ARow : TaxRow
+        public partial class TP1029_AN_ARow : TaxRow
         {
             public TP1029_AN_ARow(DataRowBuilder rb) : base(rb) { }
             public string Line15 { get => S(); set => Set(value); }
@@ -2570,7 +2359,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line16Column => Columns["Line16"];
             public DataColumn Line15Column => Columns["Line15"];
         }
-        public class TPZ1029MD5Row : TaxRow
+        public partial class TPZ1029MD5Row : TaxRow
         {
             public TPZ1029MD5Row(DataRowBuilder rb) : base(rb) { }
             public double Line19 { get => D(); set => Set(value); }
@@ -2625,7 +2414,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line28Column => Columns["Line28"];
             public DataColumn Line20Column => Columns["Line20"];
         }
-        public class TP1029_BFRow : TaxRow
+        public partial class TP1029_BFRow : TaxRow
         {
             public TP1029_BFRow(DataRowBuilder rb) : base(rb) { }
             public double Line41 { get => D(); set => Set(value); }
@@ -2755,7 +2544,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line12Column => Columns["Line12"];
             public DataColumn Line16Column => Columns["Line16"];
         }
-        public class TP1029_8_66_2Row : TaxRow
+        public partial class TP1029_8_66_2Row : TaxRow
         {
             public TP1029_8_66_2Row(DataRowBuilder rb) : base(rb) { }
             public double Line20 { get => D(); set => Set(value); }
@@ -2783,7 +2572,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP1029_AE1
         public TP1029_AE1DataTable TP1029_AE1 => (TP1029_AE1DataTable)Tables["TP1029_AE1"];
         public class TP1029_AE1DataTable : TaxTable<TP1029_AE1Row> { public TP1029_AE1DataTable() : base("TP1029_AE1", false) { } }
-        public class TP1029_AE1Row : TaxRow
+        public partial class TP1029_AE1Row : TaxRow
         {
             public TP1029_AE1Row(DataRowBuilder rb) : base(rb) { }
             public double Seq { get => D(); set => Set(value); }
@@ -2830,7 +2619,7 @@ namespace ZenleRex.TaxEngine2021
             public LM53DataTable() : base("LM53", true) { }
             public DataColumn Line3Column => Columns["Line3"];
         }
-        public class LM53Row : TaxRow
+        public partial class LM53Row : TaxRow
         {
             public LM53Row(DataRowBuilder rb) : base(rb) { }
             public double Line1 { get => D(); set => Set(value); }
@@ -2855,7 +2644,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line46Column => Columns["Line46"];
             public DataColumn Line52Column => Columns["Line52"];
         }
-        public class TP_MRow : TaxRow
+        public partial class TP_MRow : TaxRow
         {
             public TP_MRow(DataRowBuilder rb) : base(rb) { }
             public double Line48 { get => D(); set => Set(value); }
@@ -2889,7 +2678,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line52Column => Columns["Line52"];
             public DataColumn Line78Column => Columns["Line78"];
         }
-        public class TP_NRow : TaxRow
+        public partial class TP_NRow : TaxRow
         {
             public TP_NRow(DataRowBuilder rb) : base(rb) { }
             public double Line10 { get => D(); set => Set(value); }
@@ -2947,7 +2736,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line14Column => Columns["Line14"];
             public DataColumn Line16Column => Columns["Line16"];
         }
-        public class TP_SRow : TaxRow
+        public partial class TP_SRow : TaxRow
         {
             public TP_SRow(DataRowBuilder rb) : base(rb) { }
             public double Line20_1 { get => D(); set => Set(value); }
@@ -3017,7 +2806,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line18Column => Columns["Line18"];
             public DataColumn Line20Column => Columns["Line20"];
         }
-        public class TP776_1_NDRow : TaxRow
+        public partial class TP776_1_NDRow : TaxRow
         {
             public TP776_1_NDRow(DataRowBuilder rb) : base(rb) { }
             public double Line22 { get => D(); set => Set(value); }
@@ -3069,7 +2858,7 @@ namespace ZenleRex.TaxEngine2021
             public TP1029_9DataTable() : base("TP1029_9", true) { }
             public DataColumn L64Column => Columns["L64"];
         }
-        public class TP1029_9Row : TaxRow
+        public partial class TP1029_9Row : TaxRow
         {
             public TP1029_9Row(DataRowBuilder rb) : base(rb) { }
             public double L28 { get => D(); set => Set(value); }
@@ -3139,7 +2928,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line80Column => Columns["Line80"];
             public DataColumn Line17Column => Columns["Line17"];
         }
-        public class TP_VRow : TaxRow
+        public partial class TP_VRow : TaxRow
         {
             public TP_VRow(DataRowBuilder rb) : base(rb) { }
             public double Line63 { get => D(); set => Set(value); }
@@ -3246,7 +3035,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line39Column => Columns["Line39"];
             public DataColumn Line20Column => Columns["Line20"];
         }
-        public class TP232_1Row : TaxRow
+        public partial class TP232_1Row : TaxRow
         {
             public TP232_1Row(DataRowBuilder rb) : base(rb) { }
             public double Line3 { get => D(); set => Set(value); }
@@ -3317,7 +3106,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line20Column => Columns["Line20"];
             public DataColumn Line22Column => Columns["Line22"];
         }
-        public class TP348Row : TaxRow
+        public partial class TP348Row : TaxRow
         {
             public TP348Row(DataRowBuilder rb) : base(rb) { }
             public double Line24 { get => D(); set => Set(value); }
@@ -3360,7 +3149,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line46Column => Columns["Line46"];
             public DataColumn Line80Column => Columns["Line80"];
         }
-        public class TP_GRow : TaxRow
+        public partial class TP_GRow : TaxRow
         {
             public TP_GRow(DataRowBuilder rb) : base(rb) { }
             public double Line98 { get => D(); set => Set(value); }
@@ -3428,7 +3217,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line11Column => Columns["Line11"];
             public DataColumn Line10Column => Columns["Line10"];
         }
-        public class TP78_4Row : TaxRow
+        public partial class TP78_4Row : TaxRow
         {
             public TP78_4Row(DataRowBuilder rb) : base(rb) { }
             public double Line12 { get => D(); set => Set(value); }
@@ -3476,7 +3265,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line42Column => Columns["Line42"];
             public DataColumn Line40Column => Columns["Line40"];
         }
-        public class TP75_2Row : TaxRow
+        public partial class TP75_2Row : TaxRow
         {
             public TP75_2Row(DataRowBuilder rb) : base(rb) { }
             public string Id1 { get => S(); set => Set(value); }
@@ -3563,7 +3352,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line28Column => Columns["Line28"];
             public DataColumn Line27Column => Columns["Line27"];
         }
-        public class TP78Row : TaxRow
+        public partial class TP78Row : TaxRow
         {
             public TP78Row(DataRowBuilder rb) : base(rb) { }
             public double Line42 { get => D(); set => Set(value); }
@@ -3708,7 +3497,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line81Column => Columns["Line81"];
             public DataColumn Line87Column => Columns["Line87"];
         }
-        public class TP772Row : TaxRow
+        public partial class TP772Row : TaxRow
         {
             public TP772Row(DataRowBuilder rb) : base(rb) { }
             public double Line90 { get => D(); set => Set(value); }
@@ -3814,7 +3603,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line27Column => Columns["Line27"];
             public DataColumn Line28Column => Columns["Line28"];
         }
-        public class TP965_32Row : TaxRow
+        public partial class TP965_32Row : TaxRow
         {
             public TP965_32Row(DataRowBuilder rb) : base(rb) { }
             public double Line29 { get => D(); set => Set(value); }
@@ -3878,7 +3667,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line28Column => Columns["Line28"];
             public DataColumn Line31Column => Columns["Line31"];
         }
-        public class TP752_0_0_6Row : TaxRow
+        public partial class TP752_0_0_6Row : TaxRow
         {
             public TP752_0_0_6Row(DataRowBuilder rb) : base(rb) { }
             public double Line36 { get => D(); set => Set(value); }
@@ -3936,7 +3725,7 @@ namespace ZenleRex.TaxEngine2021
             public TP59SDataTable() : base("TP59S", true) { }
             public DataColumn L9939Column => Columns["L9939"];
         }
-        public class TP59SRow : TaxRow
+        public partial class TP59SRow : TaxRow
         {
             public TP59SRow(DataRowBuilder rb) : base(rb) { }
             public double L9939 { get => D(); set => Set(value); }
@@ -3945,7 +3734,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP64_3
         public TP64_3DataTable TP64_3 => (TP64_3DataTable)Tables["TP64_3"];
         public class TP64_3DataTable : TaxTable<TP64_3Row> { public TP64_3DataTable() : base("TP64_3", true) { } }
-        public class TP64_3Row : TaxRow
+        public partial class TP64_3Row : TaxRow
         {
             public TP64_3Row(DataRowBuilder rb) : base(rb) { }
             public string Gst2 { get => S(); set => Set(value); }
@@ -3957,7 +3746,7 @@ namespace ZenleRex.TaxEngine2021
         #region VD358
         public VD358DataTable VD358 => (VD358DataTable)Tables["VD358"];
         public class VD358DataTable : TaxTable<VD358Row> { public VD358DataTable() : base("VD358", true) { } }
-        public class VD358Row : TaxRow
+        public partial class VD358Row : TaxRow
         {
             public VD358Row(DataRowBuilder rb) : base(rb) { }
             public string Gst { get => S(); set => Set(value); }
@@ -3969,7 +3758,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP350_1
         public TP350_1DataTable TP350_1 => (TP350_1DataTable)Tables["TP350_1"];
         public class TP350_1DataTable : TaxTable<TP350_1Row> { public TP350_1DataTable() : base("TP350_1", true) { } }
-        public class TP350_1Row : TaxRow
+        public partial class TP350_1Row : TaxRow
         {
             public TP350_1Row(DataRowBuilder rb) : base(rb) { }
             public double L2363 { get => D(); set => Set(value); }
@@ -3988,7 +3777,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line28Column => Columns["Line28"];
             public DataColumn Line36Column => Columns["Line36"];
         }
-        public class TP752_HARow : TaxRow
+        public partial class TP752_HARow : TaxRow
         {
             public TP752_HARow(DataRowBuilder rb) : base(rb) { }
             public string L5A { get => S(); set => Set(value); }
@@ -4023,7 +3812,7 @@ namespace ZenleRex.TaxEngine2021
         #region TP_274
         public TP_274DataTable TP_274 => (TP_274DataTable)Tables["TP_274"];
         public class TP_274DataTable : TaxTable<TP_274Row> { public TP_274DataTable() : base("TP_274", true) { } }
-        public class TP_274Row : TaxRow
+        public partial class TP_274Row : TaxRow
         {
             public TP_274Row(DataRowBuilder rb) : base(rb) { }
             public string L9 { get => S(); set => Set(value); }
@@ -4051,7 +3840,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line25Column => Columns["Line25"];
             public DataColumn Line27Column => Columns["Line27"];
         }
-        public class TP1029_TMRow : TaxRow
+        public partial class TP1029_TMRow : TaxRow
         {
             public TP1029_TMRow(DataRowBuilder rb) : base(rb) { }
             public double Line46 { get => D(); set => Set(value); }
@@ -4089,7 +3878,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn LineHColumn => Columns["LineH"];
             public DataColumn LinePColumn => Columns["LineP"];
         }
-        public class RL5Row : TaxRow
+        public partial class RL5Row : TaxRow
         {
             public RL5Row(DataRowBuilder rb) : base(rb) { }
             public double LineH { get => D(); set => Set(value); }
@@ -4104,7 +3893,7 @@ namespace ZenleRex.TaxEngine2021
             public RL3DataTable() : base("RL3", false) { }
             public DataColumn LineJColumn => Columns["LineJ"];
         }
-        public class RL3Row : TaxRow
+        public partial class RL3Row : TaxRow
         {
             public RL3Row(DataRowBuilder rb) : base(rb) { }
             public double LineJ { get => D(); set => Set(value); }
@@ -4114,7 +3903,7 @@ namespace ZenleRex.TaxEngine2021
         #region RL22
         public RL22DataTable RL22 => (RL22DataTable)Tables["RL22"];
         public class RL22DataTable : TaxTable<RL22Row> { public RL22DataTable() : base("RL22", false) { } }
-        public class RL22Row : TaxRow
+        public partial class RL22Row : TaxRow
         {
             public RL22Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -4133,7 +3922,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn LineG1Column => Columns["LineG1"];
             public DataColumn LineDColumn => Columns["LineD"];
         }
-        public class RL6Row : TaxRow
+        public partial class RL6Row : TaxRow
         {
             public RL6Row(DataRowBuilder rb) : base(rb) { }
             public double LineA { get => D(); set => Set(value); }
@@ -4153,7 +3942,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn LineD2Column => Columns["LineD2"];
             public DataColumn Line66Column => Columns["Line66"];
         }
-        public class RL25Row : TaxRow
+        public partial class RL25Row : TaxRow
         {
             public RL25Row(DataRowBuilder rb) : base(rb) { }
             public double LineD { get => D(); set => Set(value); }
@@ -4170,7 +3959,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn LineG3Column => Columns["LineG3"];
             public DataColumn LineDColumn => Columns["LineD"];
         }
-        public class RL16Row : TaxRow
+        public partial class RL16Row : TaxRow
         {
             public RL16Row(DataRowBuilder rb) : base(rb) { }
             public double LineG3 { get => D(); set => Set(value); }
@@ -4200,7 +3989,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn LineRJColumn => Columns["LineRJ"];
             public DataColumn LineRYColumn => Columns["LineRY"];
         }
-        public class RL1ORow : TaxRow
+        public partial class RL1ORow : TaxRow
         {
             public RL1ORow(DataRowBuilder rb) : base(rb) { }
             public double LineRB { get => D(); set => Set(value); }
@@ -4224,7 +4013,7 @@ namespace ZenleRex.TaxEngine2021
         #region RL26
         public RL26DataTable RL26 => (RL26DataTable)Tables["RL26"];
         public class RL26DataTable : TaxTable<RL26Row> { public RL26DataTable() : base("RL26", false) { } }
-        public class RL26Row : TaxRow
+        public partial class RL26Row : TaxRow
         {
             public RL26Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -4232,7 +4021,7 @@ namespace ZenleRex.TaxEngine2021
         #region RL19
         public RL19DataTable RL19 => (RL19DataTable)Tables["RL19"];
         public class RL19DataTable : TaxTable<RL19Row> { public RL19DataTable() : base("RL19", false) { } }
-        public class RL19Row : TaxRow
+        public partial class RL19Row : TaxRow
         {
             public RL19Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -4240,7 +4029,7 @@ namespace ZenleRex.TaxEngine2021
         #region RL15
         public RL15DataTable RL15 => (RL15DataTable)Tables["RL15"];
         public class RL15DataTable : TaxTable<RL15Row> { public RL15DataTable() : base("RL15", false) { } }
-        public class RL15Row : TaxRow
+        public partial class RL15Row : TaxRow
         {
             public RL15Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -4248,7 +4037,7 @@ namespace ZenleRex.TaxEngine2021
         #region RL20
         public RL20DataTable RL20 => (RL20DataTable)Tables["RL20"];
         public class RL20DataTable : TaxTable<RL20Row> { public RL20DataTable() : base("RL20", false) { } }
-        public class RL20Row : TaxRow
+        public partial class RL20Row : TaxRow
         {
             public RL20Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -4263,7 +4052,7 @@ namespace ZenleRex.TaxEngine2021
             public DataColumn Line66Column => Columns["Line66"];
             public DataColumn Line71Column => Columns["Line71"];
         }
-        public class RL8Row : TaxRow
+        public partial class RL8Row : TaxRow
         {
             public RL8Row(DataRowBuilder rb) : base(rb) { }
         }
@@ -4271,7 +4060,7 @@ namespace ZenleRex.TaxEngine2021
         #region RL7
         public RL7DataTable RL7 => (RL7DataTable)Tables["RL7"];
         public class RL7DataTable : TaxTable<RL7Row> { public RL7DataTable() : base("RL7", false, "EmployerName", "RevDep") { } }
-        public class RL7Row : TaxRow
+        public partial class RL7Row : TaxRow
         {
             public RL7Row(DataRowBuilder rb) : base(rb) { }
         }
