@@ -17,16 +17,6 @@ namespace ZenleRex.TaxEngine2021
             public string NoO56 { get => S(); set => Set(value); }
             public string QcManOnly { get => S(); set => Set(value); }
         }
-        public partial class TP_QDataTable
-        {
-            public DataColumn L15_1Column => Columns["L15_1"];
-            public DataColumn Line637Column => Columns["Line637"];
-        }
-        public partial class TP_QRow
-        {
-            public double L15_1 { get => D(); set => Set(value); }
-            public double Line637 { get => D(); set => Set(value); }
-        }
         public partial class TP776_42Row
         {
         }
