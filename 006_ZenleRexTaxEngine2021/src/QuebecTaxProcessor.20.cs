@@ -9,7 +9,7 @@ namespace ZenleRex.TaxEngine2021
 		/// <summary>
 		/// Static, so one value is shared by every processor instance.
 		/// </summary>
-		private static double YK;
+		// private static double YK; (declared with its value in QuebecTaxProcessor.cs)
 
 		// Processes the TP1 TP_DTC worksheet
 
@@ -413,7 +413,7 @@ namespace ZenleRex.TaxEngine2021
 			}
 		}
 
-		private void ProcessTP_KTCBlank(XmlDocument doc)
+		private void XQR(XmlDocument doc)
 		{
 			if (RG.Line76 == 0)
 			{

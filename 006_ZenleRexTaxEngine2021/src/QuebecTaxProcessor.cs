@@ -12,7 +12,7 @@ namespace ZenleRex.TaxEngine2021
         private const double m_MaxQcCotisation = 500000;
 
         private bool m_ConsultUser = false;
-        private bool m_isAddByMe;
+        private bool UQ;
 
         private TaxQCDataRep JF;
         private bool m_IsStateChanged;
@@ -29,13 +29,13 @@ namespace ZenleRex.TaxEngine2021
         private DataTable m_T4Tb, QG, FG, GG, EG, KG, TG, WG;
 
         private bool VF;
-        private int m_StateIndex;
+        private int XT;
         private double CW;
         private const double c_Threshold1 = 14230;
         private const double c_Threshold2 = 10400;
         private const double c_Threshold3 = 5235;
-        private int m_StateCounter;
-        private bool m_StateFlag2;
+        private int UW;
+        private bool MW, HK;
 
         public QuebecTaxProcessor(TaxEngineManager currentEngineMgr, int rowNumber, bool newDb)
             : base(currentEngineMgr, rowNumber)
@@ -97,173 +97,175 @@ namespace ZenleRex.TaxEngine2021
         private static double admitAdultOver21_Min1 = 38340;
         private static double imposedMax3 = 400;
         private static double admitAdultOver21_Min2 = 23575;
-        private static double disabilityLimit1 = 4000;
-        private static double disabilityLimit2 = 4000;
-        private static double teachersDeductibleAmoundMax = 0.75;
-        private static double imposeDisponibleMin1 = 17006;
-        private static double imposeDisponibleMax1 = 23238;
-        private static double imposeDisponibleMin2 = 10982;
-        private static double imposeDisponibleMax2 = 15392;
-        private static double tuitionFeesQuotaMax1 = 300;
-        private static double tuitionFeesQuotaMax2 = 600;
-        private static double contribRegMax3 = 109755;
-        private static double imposeDisponibleMax3 = 1215;
-        private static double tuitionFeesQuotaMax3 = 500;
-        private static double imposeDisponibleMax4 = 1715;
+        private static double IU = 4000;
+        private static double HU = 4000;
+        private static double CU = 0.75;
+        private static double BU = 17006;
+        private static double LU = 23238;
+        private static double MQ = 10982;
+        private static double RQ = 15392;
+        private static double XQ = 300;
+        private static double SQ = 600;
+        private static double AQ = 109755;
+        private static double QQ = 1215;
+        private static double FQ = 500;
+        private static double GQ = 1715;
         private static int age1 = 0;
         private static string c_PlaceDeLeGouvernement = "";
         /// <summary>
         /// Carriage return, character code 13.
         /// </summary>
         static char chR = Convert.ToChar(13);
-        private static QCNetfileDS ds_QCNetfile = null;
-        private static double maxP1Amount1 = 412.49, bonificationMinimale = 1205, maxP2Amount2 = 14155.2, DQ = 15728;
-        private static double basicProvRateLowBracketR1 = 0.0495;
-        private static double provRate1LowBracketR1 = 0.054;
-        private static double provRate2LowBracketR1 = 0.108;
-        private static double contribRate1HighBracketR1 = 0.091743;
-        private static double contribRate2HighBracketR1 = 0.0545;
-        private static double provRate3HighBracketR1 = 0.059;
-        private static double prem1BasicRateR1 = 0.01;
-        private static double prem1RateHighBracketR1 = 0.084746;
+        private static QCNetfileDS ZQ = null;
+        private static double KQ = 412.49, JQ = 1205, VQ = 14155.2, DQ = 15728;
+        private static double YQ = 0.0495;
+        private static double NQ = 0.054;
+        private static double OQ = 0.108;
+        private static double IQ = 0.091743;
+        private static double HQ = 0.0545;
+        private static double CQ = 0.059;
+        private static double BQ = 0.01;
+        private static double LQ = 0.084746;
 
 
-        private static double prem2PensionableRateR1 = 0.005;
+        private static double MF = 0.005;
         public static double dividDeterm = 1.38;
         public static double dividOrdin = 1.15;
 
         private static double RF = 0.16146;
         private static double XF = 0.046115;
-        private static double disabilityAssistanceAmt = 3492;
-        private static double filialeAmount = 450;
-        private static double contributionsMinDonationAmount6 = 142685;
-        private static double contributionsMaxDonationAmount7 = 500;
-        private static double contributionsMaxDonationAmount8 = 1000;
-        private static double contributionsMaxDonationAmount13 = 125;
-        private static double contributionsMinDonationAmount14 = 43480;
-        private static double contributionsMaxAttempt15 = 40;
-        private static double contributionsMaxAttempt16 = 37;
-        private static double contributionsAmount17 = 15000;
-        private static double contributionsAmount18 = 30000;
-        private static double contributionsPercent19 = 0.5;
-        private static double cppAfrThreshold = 45105;
-        private static double cppNotAfrThreshold = 90200;
-        private static double cppAfrMaxPensionableEarnings = 109755;
-        private static double cppRateBefore1999 = 0.15;
-        private static double cppRateAfter1999_Under27 = 0.2;
-        private static double cppRateAfter1999_Over27 = 0.24;
-        private static double cppAfrMaxDeduction = 0.2575;
-        private static double cppNotAfrMaxDeduction = 6765.75;
-        private static double eiRateBefore2005 = 15784.75;
-        private static double eiRateAfter2005 = 20477.95;
-        private static double contribBasicAmount1 = 200;
-        private static double contribBasicAmount2 = 50;
-        private static double contribPercent = 0.85;
-        private static double contribPercent1 = 0.75;
-        private static double prem1PensionablePerWeek = 155;
-        private static double contribPercent2 = 0.6;
-        private static double contribPercentMax = 0.6;
-        private static double clergyMaxAmount = 40000;
-        private static double percentFromIncomeA = 0.15;
-        private static double populationPer = 16.949153;
-        private static double NonOrgExemptPensionMax1 = 3500;
+        private static double SF = 3492;
+        private static double AF = 450;
+        private static double UF = 142685;
+        private static double QF = 500;
+        private static double FF = 1000;
+        private static double GF = 125;
+        private static double WF = 43480;
+        private static double TF = 40;
+        private static double ZF = 37;
+        private static double JG = 15000;
+        private static double VG = 30000;
+        private static double DG = 0.5;
+        private static double YG = 45105;
+        private static double NG = 90200;
+        private static double PG = 109755;
+        private static double OG = 0.15;
+        private static double IG = 0.2;
+        private static double HG = 0.24;
+        private static double CG = 0.2575;
+        private static double BG = 6765.75;
+        private static double ME = 15784.75;
+        private static double RE = 20477.95;
+        private static double XE = 200;
+        private static double AE = 50;
+        private static double UE = 0.85;
+        private static double QE = 0.75;
+        private static double FE = 155;
+        private static double GE = 0.6;
+        private static double EE = 0.6;
+        private static double WE = 40000;
+        private static double TE = 0.15;
+        private static double ZE = 16.949153;
+        private static double KE = 3500;
         /// <summary>
         /// Read once, when the class is first initialized, from TaxProcessor.CppPensionableInc.
         /// </summary>
-        private static double NonOrgExemptPensionIncomeMax1 = TaxProcessor.CppPensionableInc;
-        private static double NonOrgExemptPensionMax2 = 3500;
-        private static double factorA = 0.118;
-        private static double selfEmplCons = 6855.8;
-        private static double selfEmplMaxRate = 2;
-        private static double factorValue = 0.457627;
-        private static double PercentFromIncomeEB = 0.03;
+        private static double JE = TaxProcessor.CppPensionableInc;
+        private static double VE = 3500;
+        private static double YE = 0.118;
+        private static double NE = 6855.8;
+        private static double IE = 2;
+        private static double HE = 0.457627;
+        private static double CE = 0.03;
         private static StringCollection BE = null;
-        private static double tip_ComputLine1_Factor = 6042, tip_ComputLine1_Putterm_Factor = 3021;
-        private static double maxForMaried = 4403;
-        private static double tip_ComputLine31_Factor = 366.91;
-        private static double tip_ComputLine1_Apply_Factor = 35650, partOfLoanLessTerming = 1802;
-        private static double maxForNonMariedPersonalResp = 2225;
-        private static double tip_ComputLine13_Factor = 185.41;
-        private static double tip_ComputLine14_Factor = 3308;
-        private static double maxDivLimitForMaried = 3308;
-        private static double divPercent1 = 0.1875;
-        private static double percentMarried = 1.25;
-        private static double maxValueMortageCred = 2939;
-        private static double amortizationMax = 0.03;
-        private static double maxForMarri = 48820;
-        private static double maxTXCredits1 = 3175;
-        private static double maxTXCredits3 = 0.25;
-        private static double maxValueMortageCred1 = 1241;
-        private static double maxTXDeductions1 = 24000;
-        private static double maxTXDeductions3 = 0.05;
-        private static double maxTXDeductions4 = 250;
-        private static int[,] tipLine123Values = { { 21000, 78 }, { 37030, 75 }, { 38400, 74 }, { 39780, 73 }, { 41135, 72 }, { 42515, 71 }, { 101490, 70 } };
-        private static double computLine51_AmountA_Premium1 = 15360, maxExipreP1P = 53410, computLine51_AmountB_Premium1 = 15360, maxExipreP1R = 53410;
-        private static double maxPremiumsExipreP1 = 150, maxPremiumsExipreP2 = 150;
-        private static double maxForAmour = 1000;
-        private static double consultH304_Factor1 = 2532;
-        private static double consultH304_BedFactor1 = 22460;
-        private static double consultH304_Percent = 0.16;
-        private static double consultH304_Fees2 = 1266;
-        private static double consultH304_Term3 = 1266;
-        private static double consultH304_BedFactor3 = 22460;
-        private static double consultH304_Percent3 = 0.16;
-        private static double consultH304_Fees4 = 5200;
-        private static double consultH304_Dep5 = 1266;
-        private static double consultH304_Dep1 = 0.65;
-        private static double consultH304_Dep2 = 0.75;
-        private static double consultH304_Dep3 = 0.7;
-        private static double consultH304_Dep4 = 0.8;
-        private static double consultH304_Dep6 = 0.05;
-private static double consultH304_HDBed1 = 60135;
-        private static double consultH304_HDBed2 = 0.35;
-        private static double consultH304_MinAmtA1 = 6825, consultH304_MaxAmtA1 = 8925;
-        private static double consultH304_MinAmtA2 = 13650, consultH304_MaxAmtA2 = 15750;
-        private static double consultH304_MinAmtA3 = 17850, consultH304_MaxAmtA3 = 17850;
-        private static double consultH304_FCurrentLine1 = 0.03;
-        private static double consultH304_FCurrentLine3 = 600;
-        private static double consultH304_LifeIncome = 10621;
-        private static double consultH304_PartLifeIncome = 6365;
-        private static double consultH304_SPartLifeIncome = 5874;
-        private static double consultH304_SPartLifeIncomeB = 9904;
-        private static double consultH304_FTFamilyIncome = 16940;
-        private static double consultH304_DFTProvDeduc = 27460;
-        private static double consultH304_MTFTProvDeduc = 27460;
-        private static double consultH304_DFTProvDeduc3 = 16940;
-        private static double consultH304_AmtA_21to22 = 3575;
-        private static double consultH304_AmtA_23to25 = 6875;
-        private static double consultH304_AmtA_26to30 = 10520;
-        private static double consultH304_AmtA_31andMore = 14095;
-        private static double consultA305_TMMaxDeath = 5000, consultA305_TMMaxDisp= 5000;
-        private static double consultA305_TMFactor1 = 0.0711, consultA305_TMFactor2Yes = 0.1068, consultA305_TMFactor2No = 0.0357, consultA305_TMFactor3Yes = 0.0535;
-        private static double consultA305_TMFactor1Deduc = 355.5, consultA305_TMFactor3Deduc = 178.5;
-        private static double computLine31_AmountA = 686, computLine31_AmountB = 55.17, computLine31_AmountC = 59.17, computLine31_AmountD = 686, computLine31_AmountE = 55.17, computLine31_AmountF = 59.17;
-        private static double maxAmountAssistSub = 5000, maxAmountAssistAmem = 710, maxAmountAssistMem = 0.5;
-        private static double maxAmountAddToFortune = 200;
-        private static double cppPersIncomeMinAFR = 17006, cppPersIncomeMaxAFR = 23238, cppPersIncomeMinNotAFR = 10982, cppPersIncomeMaxNotAFR = 15392, cppPersIncomeBirthYear2C = 3600, cppPersIncomeBirthYear2D = 1200, cppPersIncomeBirthYear3C = 2400, cppPersIncomeBirthYear3D = 1200;
-        private static double cppSelfIncomeMinAFR = 17006, cppSelfIncomeMaxAFR = 23238, cppSelfIncomeMinNotAFR = 10982, cppSelfIncomeMaxNotAFR = 15392, cppSelfIncomeBirthYear2C = 2400, cppSelfIncomeBirthYear2D = 3600;
-        private static double cppPersIncomeMin = 36728, cppPersIncomeMax = 50521, cppSelfIncomeMin = 50872, cppSelfIncomeMax = 67314;
-        private static double cppEarningsLessExemptMax = 2000;
-        private static double cppAFRThreshold = 83500;
-        private static double cppAFRThresholdRate1 = 0.00878;
-        private static double cppAFRThreshold_Factor2 = 733.13;
-        private static double cppAFRThreshold_Factor3 = 0.43736;
-        private static double cppAFRThresholdMax4 = 83500;
-        private static double cppAFRThresholdRate2 = 0.00494;
-        private static double maxCPPDeduction = 4754, cppMaxDeductionSelfEmployed = 6042, cppMaxDeductionSelfEmployed2 = 3021;
-        private static double computLine14_Factor1 = 6.66, computLine14_Factor2 = 396.16;
-        private static double tripleBoatRate1 = 0.08, tripleBoatRate2 = 0.2;
-        private static double rate1ForBoat = 0.15, rate2ForBoat = 0.05, rate3ForBoat = 0.15;
-        private static double totalAmountForBoatA = 5000, totalAmountForBoatB = 5000, totalAmountForBoatC = 5000;
-        private static double medicalDeductMax = 65650, insureDeductMax = 68650;
-        private static double maxMedicalPart = 11000;
-        private static double maxMedicalResid = 10000;
-        private static double maxMedicalResp = 10000;
-        private static double maxMedicalNonResp = 11000;
-        private static double maxMedicalLessResp = 600;
-        private static double PeninsuleAmount = 35650;
+        private static double RW = 6042, XW = 3021;
+        private static double SW = 4403;
+        private static double AW = 366.91;
+        private static double QW = 35650, FW = 1802;
+        private static double GW = 2225;
+        private static double EW = 185.41;
+        private static double WW = 3308;
+        private static double TW = 3308;
+        private static double ZW = 0.1875;
+        private static double KW = 1.25;
+        private static double JW = 2939;
+        private static double VW = 0.03;
+        private static double DW = 48820;
+        private static double YW = 3175;
+        private static double NW = 0.25;
+        private static double PW = 1241;
+        private static double OW = 24000;
+        private static double IW = 0.05;
+        private static double HW = 250;
+        private static int[,] RT = { { 21000, 78 }, { 37030, 75 }, { 38400, 74 }, { 39780, 73 }, { 41135, 72 }, { 42515, 71 }, { 101490, 70 } };
+        // Child care expense limits per child (TP_C): with an impairment, aged 6 or under, aged 7 to 16.
+        private static double BW = 13000, LW = 9500, MT = 4800;
+        private static double ST = 15360, QT = 53410, FT = 15360, GT = 53410;
+        private static double ET = 150, WT = 150;
+        private static double TT = 1000;
+        private static double ZT = 2532;
+        private static double KT = 22460;
+        private static double JT = 0.16;
+        private static double VT = 1266;
+        private static double DT = 1266;
+        private static double IT = 22460;
+        private static double HT = 0.16;
+        private static double LT = 5200;
+        private static double MZ = 1266;
+        private static double RZ = 0.65;
+        private static double XZ = 0.75;
+        private static double SZ = 0.7;
+        private static double AZ = 0.8;
+        private static double UZ = 0.05;
+private static double QZ = 60135;
+        private static double FZ = 0.35;
+        private static double GZ = 6825, EZ = 8925;
+        private static double WZ = 13650, TZ = 15750;
+        private static double KZ = 17850, JZ = 17850;
+        private static double VZ = 0.03;
+        private static double DZ = 600;
+        private static double YZ = 10621;
+        private static double PZ = 6365;
+        private static double OZ = 5874;
+        private static double IZ = 9904;
+        private static double HZ = 16940;
+        private static double CZ = 27460;
+        private static double BZ = 27460;
+        private static double LZ = 16940;
+        private static double MK = 3575;
+        private static double RK = 6875;
+        private static double XK = 10520;
+        private static double AK = 14095;
+        private static double UK = 5000, QK= 5000;
+        private static double FK = 0.0711, GK = 0.1068, EK = 0.0357, WK = 0.0535;
+        private static double TK = 355.5, ZK = 178.5;
+        private static double KK = 686, JK = 55.17, VK = 59.17, DK = 686, YK = 55.17, NK = 59.17;
+        private static double PK = 5000, IK = 710, CK = 0.5;
+        private static double BK = 200;
+        private static double MJ = 17006, RJ = 23238, XJ = 10982, SJ = 15392, AJ = 3600, UJ = 1200, QJ = 2400, FJ = 1200;
+        private static double GJ = 17006, EJ = 23238, WJ = 10982, TJ = 15392, ZJ = 2400, KJ = 3600;
+        private static double JJ = 36728, VJ = 50521, DJ = 50872, YJ = 67314;
+        private static double NJ = 2000;
+        private static double PJ = 83500;
+        private static double OJ = 0.00878;
+        private static double IJ = 733.13;
+        private static double HJ = 0.43736;
+        private static double CJ = 83500;
+        private static double BJ = 0.00494;
+        private static double MV = 4754, RV = 6042, XV = 3021;
+        private static double SV = 6.66, AV = 396.16;
+        private static double UV = 0.08, QV = 0.2;
+        private static double FV = 0.15, GV = 0.05, EV = 0.15;
+        private static double WV = 5000, TV = 5000, ZV = 5000;
+        private static double KV = 65650, JV = 68650;
+        private static double VV = 11000;
+        private static double DV = 10000;
+        private static double YV = 10000;
+        private static double NV = 11000;
+        private static double PV = 600;
+        private static double OV = 35650;
 
-        private static double maxSurvivingSpouseTerm = 1650;
+        private static double IV = 1650;
         public bool RequireTP1029_SA
         {
             get { return Nzero(this.DF.Line463); }
@@ -403,7 +405,7 @@ private static double consultH304_HDBed1 = 60135;
             }
             return false;
         }
-        private void ErrorCheck_TP752_HA(StringCollection oList)
+        private void ESR(StringCollection oList)
         {
             TaxQCDataRep.TP752_HARow TP752_HARow = (TaxQCDataRep.TP752_HARow)this.KF.TP752_HA.Rows[0];
             if (!RequireTP752_HA)
@@ -514,7 +516,7 @@ private static double consultH304_HDBed1 = 60135;
         protected override void DoQCTP274()
         {
         }
-        private void ErrorCheck_TP274(StringCollection oList)
+        private void TSR(StringCollection oList)
         {
             if (!RequireTP274)
                 return;
@@ -555,7 +557,7 @@ private static double consultH304_HDBed1 = 60135;
         /// <summary>
         /// Calculate Line for TP1029Tm Form
         /// </summary>
-        private double CalculateTP1029Line46()
+        private double ZSR()
         {
             TaxQCDataRep.TP1029_TMRow TP1029_TMRow = (TaxQCDataRep.TP1029_TMRow)this.KF.TP1029_TM.Rows[0];
             // Spouse fields are blanked when not married under the Quebec status, so they do not
