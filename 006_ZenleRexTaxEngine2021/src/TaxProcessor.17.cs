@@ -65,10 +65,10 @@ namespace ZenleRex.TaxEngine2021
             return;
          }
 
-         // The match is exact and case-sensitive. "if (GU) break;" leaves the switch and skips the
+         // The match ignores case. "if (GU) break;" leaves the switch and skips the
          // later steps. Cases that call their form handler before that check still recalculate the
          // form while GU is set. Cases with no check at all always run their steps.
-         switch (formName)
+         switch (formName.ToLower())
             {
                case "userinfo":
                   {  

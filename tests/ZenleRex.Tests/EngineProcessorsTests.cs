@@ -21,19 +21,20 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
-        public void EmploymentIncomeChangeRecomputesFederalTax()
+        public void IncomeSlipChangeRecomputesFederalTax()
         {
             TaxEngineManager mgr = TaxApplication.NewReturn(true);
             mgr.SetData("CalculatedItems", "ProvId", "bc");
             TaxApplication.CreateProcessor(mgr, mgr.ID);
 
+            // A T4 change recomputes the federal credits; a T5 change ("t5") the whole return.
             mgr.SetData("T4", "Line14", 50000d);
-            mgr.RefreshTable("frmIncomeMain", 0);
+            mgr.SetData("T5", "EmployerName", "Bank");
             // 2021: 15% of 49,020 plus 20.5% of 980, less 15% of the basic (13,808) and employment (1,257) amounts.
             Assert.Equal(5294.15, mgr.GetValue("UserTaxResult", "Line420"), 2);
 
             mgr.SetData("T4", "Line14", 60000d);
-            mgr.RefreshTable("frmIncomeMain", 0);
+            mgr.SetData("T5", "EmployerName", "Bank 2");
             Assert.Equal(60000d, mgr.GetValue("UserIncome", "Line101"));
             Assert.Equal(7344.15, mgr.GetValue("UserTaxResult", "Line420"), 2);
         }
