@@ -558,7 +558,7 @@ public class YF : Form
 		if (ZW.FA)
 		{
 			firstValue = taxData.GetString(KE.K(17181), KE.K(147817));
-			secondValue = PQM.PZ;
+			secondValue = PQM.QCPreparerNumber;
 		}
 		else
 		{
@@ -818,7 +818,7 @@ public class YF : Form
 			}
 			catch (Exception ex)
 			{
-				PQM.CurrentEngineManager.JX(LZM.V, NZM.Q, ex.Message);
+				PQM.CurrentEngineManager.ReportError1(LZM.Error, NZM.ErrorDetails, ex.Message);
 				return;
 			}
 		}
@@ -837,7 +837,7 @@ public class YF : Form
 			}
 			catch (Exception ex2)
 			{
-				PQM.CurrentEngineManager.JX(LZM.V, NZM.Q, ex2.Message);
+				PQM.CurrentEngineManager.ReportError1(LZM.Error, NZM.ErrorDetails, ex2.Message);
 			}
 		}
 		printDialog.Dispose();

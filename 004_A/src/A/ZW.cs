@@ -329,6 +329,8 @@ namespace A
 		} // End ProductUserControl(GLM parent)
 
 		public static int LayoutWidth = 1120;
+		/// <summary>The professional layout (menus, payment voucher); not set in this edition.</summary>
+		internal static bool FA;
 		internal static System.Windows.Forms.Control DefaultControl
 		{
 			get

@@ -4234,5 +4234,81 @@ namespace ZenleRex.TaxEngine2021
             public RL7Row(DataRowBuilder rb) : base(rb) { }
         }
         #endregion
+        #region 148983
+        /// <summary>The Quebec filing form read by 004's print check (YF); its row type keeps 004's name XAZ.</summary>
+        public class _148983DataTable : TaxTable<XAZ> { public _148983DataTable() : base("148983", true) { } }
+        public partial class XAZ : TaxRow
+        {
+            public XAZ(DataRowBuilder rb) : base(rb) { }
+            public string A { get => S(); set => Set(value); }
+            public bool AU() => IsNull("A");
+            public string M { get => S(); set => Set(value); }
+            public bool UU() => IsNull("M");
+            public string U { get => S(); set => Set(value); }
+            public bool XU() => IsNull("U");
+            public string N { get => S(); set => Set(value); }
+            public bool TU() => IsNull("N");
+            public string B { get => S(); set => Set(value); }
+            public bool YU() => IsNull("B");
+            public string W { get => S(); set => Set(value); }
+            public bool PU() => IsNull("W");
+            public string VZ { get => S(); set => Set(value); }
+            public bool WF() => IsNull("VZ");
+            public string KZ { get => S(); set => Set(value); }
+            public bool TF() => IsNull("KZ");
+            public string AZ { get => S(); set => Set(value); }
+            public bool YF() => IsNull("AZ");
+            public string FZ { get => S(); set => Set(value); }
+            public bool RF() => IsNull("FZ");
+            public string XZ { get => S(); set => Set(value); }
+            public bool ZX() => IsNull("XZ");
+            public string GZ { get => S(); set => Set(value); }
+            public bool AX() => IsNull("GZ");
+            public string QZ { get => S(); set => Set(value); }
+            public bool UX() => IsNull("QZ");
+            public string LZ { get => S(); set => Set(value); }
+            public bool XX() => IsNull("LZ");
+            public string BZ { get => S(); set => Set(value); }
+            public bool NX() => IsNull("BZ");
+            public string WZ { get => S(); set => Set(value); }
+            public bool BX() => IsNull("WZ");
+            public string DZ { get => S(); set => Set(value); }
+            public bool DX() => IsNull("DZ");
+            public string IZ { get => S(); set => Set(value); }
+            public bool OX() => IsNull("IZ");
+            public string PZ { get => S(); set => Set(value); }
+            public bool RX() => IsNull("PZ");
+            public string CZ { get => S(); set => Set(value); }
+            public bool KG() => IsNull("CZ");
+            public string SZ { get => S(); set => Set(value); }
+            public bool MG() => IsNull("SZ");
+            public string ZK { get => S(); set => Set(value); }
+            public bool TG() => IsNull("ZK");
+            public string HZ { get => S(); set => Set(value); }
+            public bool XG() => IsNull("HZ");
+            public string EZ { get => S(); set => Set(value); }
+            public bool QG() => IsNull("EZ");
+            public string RZ { get => S(); set => Set(value); }
+            public bool JG() => IsNull("RZ");
+            public string VK { get => S(); set => Set(value); }
+            public bool WG() => IsNull("VK");
+            public string EA { get => S(); set => Set(value); }
+            public bool FJ() => IsNull("EA");
+            public string KM { get => S(); set => Set(value); }
+            public bool DJ() => IsNull("KM");
+            public string YA { get => S(); set => Set(value); }
+            public bool CN() => IsNull("YA");
+            public string AM { get => S(); set => Set(value); }
+            public bool IJ() => IsNull("AM");
+            public string XM { get => S(); set => Set(value); }
+            public bool HJ() => IsNull("XM");
+            public string JM { get => S(); set => Set(value); }
+            public bool QB() => IsNull("JM");
+            public string BM { get => S(); set => Set(value); }
+            public bool BB() => IsNull("BM");
+            public string WM { get => S(); set => Set(value); }
+            public bool DB() => IsNull("WM");
+        }
+        #endregion
     }
 }

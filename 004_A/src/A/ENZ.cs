@@ -1,0 +1,7 @@
+namespace A;
+
+/// <summary>The tax engine's version text (printed on stamped forms beside ME.MGZ).</summary>
+internal static class ENZ
+{
+	public static string TQ => typeof(PQM).Assembly.GetName().Version.ToString();
+}
