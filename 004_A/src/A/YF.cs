@@ -873,7 +873,7 @@ public class YF : Form
 		{
 			bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
 			string numberLine = "";
-			string versionLine = (isFirstLanguage ? (KE.K(148888) + ENZ.TQ + KE.K(148919) + ME.MGZ) : (KE.K(148843) + ENZ.TQ + KE.K(148919) + ME.MGZ));
+			string versionLine = (isFirstLanguage ? (KE.K(148888) + ENZ.TQ + KE.K(148919) + TaxFormProcessor.CurrentVersion) : (KE.K(148843) + ENZ.TQ + KE.K(148919) + TaxFormProcessor.CurrentVersion));
 			PointF versionPoint = new PointF(20f, 1065f);
 			string number = PQM.CurrentEngineManager.GetData(KE.K(72), KE.K(54603)).ToString();
 			if (number.Length == 8)
