@@ -11,6 +11,16 @@ namespace ZenleRex.TaxEngine2021
     public interface NetfileEfileHandlerInterface
     {
         StringCollection ValidateT1135();
+        // The filing steps 004's wizard (QQ) and main window call, as TaxFormProcessor names them.
+        StringCollection ValidateForNetfile(bool forQC);
+        StringCollection EligibleForNetfile(bool forQC, bool forPrnt = false);
+        StringCollection GetNetfileWarnings();
+        System.Collections.ArrayList GetNetfilePrompts();
+        void ProcessNetfileOnlyLines();
+        void PostProcessNetfile();
+        string GenNetFile(NetfileProgress progress);
+        string GenRefile(NetfileProgress progress);
+        XmlDocument GenQCNetFile(NetfileProgress progress, bool forPrint, bool forRefile);
     }
 
     /// <summary>Counts the steps of a NETFILE build; a front end listens to Step to move its bar.</summary>
@@ -19,6 +29,11 @@ namespace ZenleRex.TaxEngine2021
         public int Steps;
 
         public event EventHandler Step;
+
+        public NetfileProgress() { }
+
+        /// <summary>A front end whose own progress is one call per step (004's QQ: WG).</summary>
+        public NetfileProgress(Action step) { Step += delegate { step(); }; }
 
         public void NewStep()
         {

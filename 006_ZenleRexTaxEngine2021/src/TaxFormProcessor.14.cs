@@ -310,7 +310,7 @@ namespace ZenleRex.TaxEngine2021
 			Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(assemblyName + FedNetfileResource);
 			using (DataSet ds = new DataSet()) {
 				ds.ReadXml(stream);
-				return ds.Tables[FedNetfileTableName];
+				return ds.Tables[FedNetfileTableName] ?? new DataTable(); // no part holds FedNetfile.xml: no field rules
 			}
 		}
 

@@ -868,6 +868,7 @@ namespace ZenleRex.TaxEngine2021
             taxEngine.RefreshReturn();
             taxEngine.RefreshTable(("CalcErrors"));
             processor.EndLoadingCallBack(taxEngine);
+            taxEngine.NetfileEfileHandler = processor;
             taxEngine.Loading = false;
             taxEngine.RefreshTable(("LinkedReturns"));
 

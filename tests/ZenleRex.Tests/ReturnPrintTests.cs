@@ -11,6 +11,10 @@ using Xunit;
 using ZenleRex.TaxEngine2021;
 using YF = prog::A.YF;
 
+// The engine's current return (TaxApplication.CurrentEngineManager) is one static that several
+// test classes set: they run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ZenleRex.Tests
 {
     public class ReturnPrintTests

@@ -3,7 +3,7 @@ namespace ZenleRex.TaxEngine2021
     /// <summary>Ids of the engine's messages; TaxEngineNLS gives their text.</summary>
     public enum MSGID
     {
-        A00D16, ErrorDetails, FolderNotFound, SaveFileTitle, OptionNotAvailable, ADDRESS_CITY_ERROR, ADDRESS_CP_ERROR, ADDRESS_INVALID, ADDRESS_INV_CHAR,
+        A00D16, ADDRESS_CITY_ERROR, ADDRESS_CP_ERROR, ADDRESS_INVALID, ADDRESS_INV_CHAR,
         ADDRESS_STNUMB_WARNING, ADDR_CITY, ADDR_CP, ADDR_CP_ONLY, ADDR_MISS, ADDR_STRNUM, AGENCY_INC_NO_CODE,
         AGE_ERROR, AGE_WARNING, ANNEXEC_ERROR1, ANNEXEC_ERROR2, ANNEXEC_ERROR3, ANNEXEC_ERROR4, ANN_D_NOT,
         ANN_D_WRN, ANN_D_WRN2, ANN_Q_RL2, ASK_EC_IMPLIED_ERROR, AccountMethodMissing, AddressMissing,
@@ -99,5 +99,7 @@ namespace ZenleRex.TaxEngine2021
         WARNING_2, WARNING_21, WARNING_22, WARNING_4, WARNING_6, WARNING_7, WARNING_8, WORK_PHONE_ERROR,
         WorldSPIncError, YT_S14_63855_NOSELFEMP, YT_S14_F63790, YukonFirstNationError,
         YukonFirstNationQuestion,
+        // 004's (YF, QQ).
+        ErrorDetails, FolderNotFound, SaveFileTitle, OptionNotAvailable,
     }
 }

@@ -42,6 +42,8 @@ namespace ZenleRex.TaxEngine2021
         public event ProcessLinkChangedHandler ProcessLinkChanged;
 
         public TaxDatabase DataCache;
+        /// <summary>The return's processor, for the filing steps (set by TaxApplication.CreateProcessor).</summary>
+        public NetfileEfileHandlerInterface NetfileEfileHandler;
         public int ID = -1;
         public bool Loading;
         public bool DisableNotification;

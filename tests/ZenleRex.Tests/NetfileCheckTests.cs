@@ -1,0 +1,28 @@
+using System.Linq;
+using Xunit;
+using ZenleRex.TaxEngine2021;
+
+namespace ZenleRex.Tests
+{
+    public class NetfileCheckTests
+    {
+        static string Message(MSGID id) { return TaxEngineNLS.ErrorMessage(id); }
+
+        [Fact]
+        public void ErrorCheckOfABCReturnAsksForTheTlichoAnswers()
+        {
+            TaxEngineManager mgr = TaxApplication.NewReturn(true);
+            mgr.SetData("CalculatedItems", "ProvId", "bc");
+            TaxApplication.CreateProcessor(mgr, mgr.ID);
+            // 004's error check (LQM.YR) is the return's handler's ValidateForNetfile.
+            NetfileEfileHandlerInterface checker = mgr.NetfileEfileHandler;
+            Assert.Contains(Message(MSGID.BC_NT_Tlicho_Empty), checker.ValidateForNetfile(false).Cast<string>());
+
+            mgr.SetData("A", "B4", "N");
+            mgr.SetData("A", "B5", "1");
+            var errors = checker.ValidateForNetfile(false).Cast<string>().ToList();
+            Assert.DoesNotContain(Message(MSGID.BC_NT_Tlicho_Empty), errors);
+            Assert.DoesNotContain(Message(MSGID.BC_Tlicho2_Error1), errors);
+        }
+    }
+}
