@@ -806,7 +806,7 @@ namespace ZenleRex.TaxEngine2021
 
             P428Row.Line9 = DolMultiply(FD, ratio1); //YM
 
-            P428Row.Line1 = GetValue("6510", "10500");
+            P428Row.Line1 = userTaxableIncome.Line260;
 
             // Exactly one bracket block runs, picked by taxable income against the Line3_3..L8_3
             // thresholds. Line37 is the income over the bracket floor times its rate, plus the

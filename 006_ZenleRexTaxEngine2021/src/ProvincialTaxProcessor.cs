@@ -155,10 +155,10 @@ namespace ZenleRex.TaxEngine2021
             return DolMultiply(userIncome.Line180, eligibleRate) + DolMultiply(Sub(userIncome.Line120, userIncome.Line180), otherRate);
         }
 
-        /// <summary>The family net income the provincial credits are based on.</summary>
+        /// <summary>Schedule 12, line 1: the home renovation expenses the filer claims (at most 10,000).</summary>
         protected double ProcessS12()
         {
-            return userNetIncome.Line236 + (IsMaried ? SpouseNetIncome : 0d);
+            return GetValue(engMgr.DataCache.FS12, "Line4");
         }
 
         protected void ValidateProvAdoptionExpenses(StringCollection errors)

@@ -69,13 +69,6 @@ namespace ZenleRex.TaxEngine2021
         /// </summary>
         static double XS => s1L300MaxAmnt + HR;
 
-        /// <summary>Line 398, the home accessibility expenses: at most 10,000 of them count.</summary>
-        private double GetLine398Amount()
-        {
-            var uft = (TaxDataRep.UserFederalTaxRow)engMgr.DataCache.UserFederalTax.Rows[rowId];
-            return uft.Line398 > 10000d ? 10000d : uft.Line398;
-        }
-
         /// <summary>The amount of one line of the return, read by its column id (the table where it is held).</summary>
         private double DMR(string column, string table)
         {

@@ -711,7 +711,7 @@ namespace ZenleRex.TaxEngine2021 {
 
       ProcessCreditAmount25 ();
 
-      uft.Line398 = GetLine398Amount ();
+      uft.Line398 = ProcessFS12 ();
 
       dTmp += uft.Line363;
       dTmp += uft.Line398;

@@ -21,7 +21,7 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
-        public void IncomeSlipChangeRecomputesFederalTax()
+        public void IncomeSlipChangeRecomputesFederalAndBCTax()
         {
             TaxEngineManager mgr = TaxApplication.NewReturn(true);
             mgr.SetData("CalculatedItems", "ProvId", "bc");
@@ -32,11 +32,15 @@ namespace ZenleRex.Tests
             mgr.SetData("T5", "EmployerName", "Bank");
             // 2021: 15% of 49,020 plus 20.5% of 980, less 15% of the basic (13,808) and employment (1,257) amounts.
             Assert.Equal(5294.15, mgr.GetValue("UserTaxResult", "Line420"), 2);
+            // BC: 2,134.51 plus 7.7% of the income over 42,184, less 5.06% of the basic amount (11,070); no sales tax credit.
+            Assert.Equal(2176.20, mgr.GetValue("UserTaxResult", "Line428"), 2);
+            Assert.Equal(0d, mgr.GetValue("UserTaxResult", "Line479"));
 
             mgr.SetData("T4", "Line14", 60000d);
             mgr.SetData("T5", "EmployerName", "Bank 2");
             Assert.Equal(60000d, mgr.GetValue("UserIncome", "Line101"));
             Assert.Equal(7344.15, mgr.GetValue("UserTaxResult", "Line420"), 2);
+            Assert.Equal(2946.20, mgr.GetValue("UserTaxResult", "Line428"), 2);
         }
     }
 }
