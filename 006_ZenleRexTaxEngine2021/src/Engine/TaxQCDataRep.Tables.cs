@@ -568,7 +568,7 @@ namespace ZenleRex.TaxEngine2021
             public double L445_7 { get => D(); set => Set(value); }
             public double L445_8 { get => D(); set => Set(value); }
             public double L445_15 { get => D(); set => Set(value); }
-            public string L445_16 { get => S(); set => Set(value); }
+            public double L445_16 { get => D(); set => Set(value); }
             public double L445_17 { get => D(); set => Set(value); }
             public double L445_18 { get => D(); set => Set(value); }
             public double L445_19 { get => D(); set => Set(value); }
@@ -767,7 +767,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line44 { get => D(); set => Set(value); }
             public double Line38 { get => D(); set => Set(value); }
             public double Line32 { get => D(); set => Set(value); }
-            public string Line12 { get => S(); set => Set(value); }
+            public double Line12 { get => D(); set => Set(value); }
             public bool IsLine12Null() => IsNull("Line12");
             public double Line10 { get => D(); set => Set(value); }
             public bool IsLine10Null() => IsNull("Line10");
@@ -783,7 +783,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line40 { get => D(); set => Set(value); }
             public bool IsLine40Null() => IsNull("Line40");
             public double Line42 { get => D(); set => Set(value); }
-            public string Line11 { get => S(); set => Set(value); }
+            public double Line11 { get => D(); set => Set(value); }
             public double Line13 { get => D(); set => Set(value); }
             public bool IsLine13Null() => IsNull("Line13");
             public double Line14d { get => D(); set => Set(value); }
@@ -792,7 +792,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line18 { get => D(); set => Set(value); }
             public bool IsLine18Null() => IsNull("Line18");
             public double Line20 { get => D(); set => Set(value); }
-            public string Line22 { get => S(); set => Set(value); }
+            public double Line22 { get => D(); set => Set(value); }
             public double Line14 { get => D(); set => Set(value); }
             public bool IsLine14Null() => IsNull("Line14");
             public double PSLine64 { get => D(); set => Set(value); }
@@ -801,7 +801,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region TP_D
         public TP_DDataTable TP_D => (TP_DDataTable)Tables["TP_D"];
-        public class TP_DDataTable : TaxTable<TP_DRow>
+        public partial class TP_DDataTable : TaxTable<TP_DRow>
         {
             public TP_DDataTable() : base("TP_D", true) { }
             public DataColumn Line123Column => Columns["Line123"];
@@ -841,7 +841,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line462 { get => D(); set => Set(value); }
             public double Line224 { get => D(); set => Set(value); }
             public string Lg { get => S(); set => Set(value); }
-            public double Line31 { get => D(); set => Set(value); }
+            public string Line31 { get => S(); set => Set(value); }
             public string SP { get => S(); set => Set(value); }
             public string SN { get => S(); set => Set(value); }
             public string AuthNum { get => S(); set => Set(value); }
@@ -860,13 +860,13 @@ namespace ZenleRex.TaxEngine2021
             public double Line107 { get => D(); set => Set(value); }
             public double Line105 { get => D(); set => Set(value); }
             public string Line95 { get => S(); set => Set(value); }
-            public string Line96_1 { get => S(); set => Set(value); }
+            public double Line96_1 { get => D(); set => Set(value); }
             public double Line98_1 { get => D(); set => Set(value); }
             public bool IsLine98_1Null() => IsNull("Line98_1");
             public double Line100 { get => D(); set => Set(value); }
             public bool IsLine100Null() => IsNull("Line100");
             public double Line101_1 { get => D(); set => Set(value); }
-            public double Line94 { get => D(); set => Set(value); }
+            public string Line94 { get => S(); set => Set(value); }
             public double Line101_2 { get => D(); set => Set(value); }
             public double Line102_1 { get => D(); set => Set(value); }
             public double Line102 { get => D(); set => Set(value); }
@@ -990,9 +990,9 @@ namespace ZenleRex.TaxEngine2021
             public double Line481 { get => D(); set => Set(value); }
             public double Line474 { get => D(); set => Set(value); }
             public double Line476 { get => D(); set => Set(value); }
-            public double Line37 { get => D(); set => Set(value); }
+            public string Line37 { get => S(); set => Set(value); }
             public bool IsLine37Null() => IsNull("Line37");
-            public double Line52 { get => D(); set => Set(value); }
+            public string Line52 { get => S(); set => Set(value); }
             public bool IsLine52Null() => IsNull("Line52");
             public double Line478 { get => D(); set => Set(value); }
             public double Line480 { get => D(); set => Set(value); }
@@ -1040,7 +1040,7 @@ namespace ZenleRex.TaxEngine2021
             public string Line444 { get => S(); set => Set(value); }
             public double Line19 { get => D(); set => Set(value); }
             public bool IsLine19Null() => IsNull("Line19");
-            public double Line13 { get => D(); set => Set(value); }
+            public string Line13 { get => S(); set => Set(value); }
             public bool IsLine13Null() => IsNull("Line13");
             public double Line449N { get => D(); set => Set(value); }
             public double Line393 { get => D(); set => Set(value); }
@@ -1053,11 +1053,11 @@ namespace ZenleRex.TaxEngine2021
             public double L551 { get => D(); set => Set(value); }
             public bool IsL551Null() => IsNull("L551");
             public string Line52N { get => S(); set => Set(value); }
-            public double Sex { get => D(); set => Set(value); }
+            public string Sex { get => S(); set => Set(value); }
             public bool IsSexNull() => IsNull("Sex");
             public double L4811 { get => D(); set => Set(value); }
             public double L4813 { get => D(); set => Set(value); }
-            public double Line18 { get => D(); set => Set(value); }
+            public string Line18 { get => S(); set => Set(value); }
             public bool IsLine18Null() => IsNull("Line18");
             public string Line437_1 { get => S(); set => Set(value); }
             public string StCpRR { get => S(); set => Set(value); }
@@ -1371,6 +1371,69 @@ namespace ZenleRex.TaxEngine2021
         public partial class TP_BRow : TaxRow
         {
             public TP_BRow(DataRowBuilder rb) : base(rb) { }
+            public double L21_SIN { get => D(); set => Set(value); }
+            public bool IsL21_SINNull() => IsNull("L21_SIN");
+            public string L33_1 { get => S(); set => Set(value); }
+            public double L36_1 { get => D(); set => Set(value); }
+            public double L36_2 { get => D(); set => Set(value); }
+            public double L36_3 { get => D(); set => Set(value); }
+            public double L36_4 { get => D(); set => Set(value); }
+            public double Line10 { get => D(); set => Set(value); }
+            public double Line12 { get => D(); set => Set(value); }
+            public double Line16 { get => D(); set => Set(value); }
+            public double Line18 { get => D(); set => Set(value); }
+            public double Line1_1 { get => D(); set => Set(value); }
+            public double Line1_2 { get => D(); set => Set(value); }
+            public double Line1_5 { get => D(); set => Set(value); }
+            public double Line1_6 { get => D(); set => Set(value); }
+            public double Line1_7 { get => D(); set => Set(value); }
+            public double Line1_8 { get => D(); set => Set(value); }
+            public double Line1_9 { get => D(); set => Set(value); }
+            public double Line20 { get => D(); set => Set(value); }
+            public double Line21 { get => D(); set => Set(value); }
+            public bool IsLine21Null() => IsNull("Line21");
+            public double Line21_1 { get => D(); set => Set(value); }
+            public double Line22 { get => D(); set => Set(value); }
+            public double Line23 { get => D(); set => Set(value); }
+            public double Line27 { get => D(); set => Set(value); }
+            public double Line28 { get => D(); set => Set(value); }
+            public bool IsLine28Null() => IsNull("Line28");
+            public double Line2_1 { get => D(); set => Set(value); }
+            public double Line2_2 { get => D(); set => Set(value); }
+            public double Line2_3 { get => D(); set => Set(value); }
+            public double Line2_4 { get => D(); set => Set(value); }
+            public double Line2_5 { get => D(); set => Set(value); }
+            public double Line2_6 { get => D(); set => Set(value); }
+            public double Line2_7 { get => D(); set => Set(value); }
+            public double Line2_8 { get => D(); set => Set(value); }
+            public double Line2_9 { get => D(); set => Set(value); }
+            public double Line30 { get => D(); set => Set(value); }
+            public double Line31 { get => D(); set => Set(value); }
+            public double Line32 { get => D(); set => Set(value); }
+            public double Line33 { get => D(); set => Set(value); }
+            public double Line34 { get => D(); set => Set(value); }
+            public double Line36 { get => D(); set => Set(value); }
+            public double Line36N { get => D(); set => Set(value); }
+            public double Line37 { get => D(); set => Set(value); }
+            public double Line39 { get => D(); set => Set(value); }
+            public double Line40 { get => D(); set => Set(value); }
+            public double Line41 { get => D(); set => Set(value); }
+            public double Line41N { get => D(); set => Set(value); }
+            public double Line42 { get => D(); set => Set(value); }
+            public double Line42N { get => D(); set => Set(value); }
+            public double Line43 { get => D(); set => Set(value); }
+            public double Line44 { get => D(); set => Set(value); }
+            public double Line45 { get => D(); set => Set(value); }
+            public double Line46 { get => D(); set => Set(value); }
+            public double Line47 { get => D(); set => Set(value); }
+            public double Line48 { get => D(); set => Set(value); }
+            public double Line50 { get => D(); set => Set(value); }
+            public double Line60 { get => D(); set => Set(value); }
+            public double Line62 { get => D(); set => Set(value); }
+            public double Line64 { get => D(); set => Set(value); }
+            public double Line66 { get => D(); set => Set(value); }
+            public double Line67 { get => D(); set => Set(value); }
+            public double Line69 { get => D(); set => Set(value); }
             public double Line14 { get => D(); set => Set(value); }
             public bool IsLine14Null() => IsNull("Line14");
             public double Line1_3 { get => D(); set => Set(value); }
@@ -1419,6 +1482,108 @@ namespace ZenleRex.TaxEngine2021
         public partial class TP776_42Row : TaxRow
         {
             public TP776_42Row(DataRowBuilder rb) : base(rb) { }
+            public double L1 { get => D(); set => Set(value); }
+            public double L10 { get => D(); set => Set(value); }
+            public double L100 { get => D(); set => Set(value); }
+            public double L101 { get => D(); set => Set(value); }
+            public double L102 { get => D(); set => Set(value); }
+            public double L103 { get => D(); set => Set(value); }
+            public double L104 { get => D(); set => Set(value); }
+            public double L107 { get => D(); set => Set(value); }
+            public double L108 { get => D(); set => Set(value); }
+            public double L109 { get => D(); set => Set(value); }
+            public double L112 { get => D(); set => Set(value); }
+            public double L113 { get => D(); set => Set(value); }
+            public double L116 { get => D(); set => Set(value); }
+            public double L117 { get => D(); set => Set(value); }
+            public double L118 { get => D(); set => Set(value); }
+            public double L119 { get => D(); set => Set(value); }
+            public double L122 { get => D(); set => Set(value); }
+            public double L126 { get => D(); set => Set(value); }
+            public double L127 { get => D(); set => Set(value); }
+            public double L128 { get => D(); set => Set(value); }
+            public double L129 { get => D(); set => Set(value); }
+            public double L130 { get => D(); set => Set(value); }
+            public double L131 { get => D(); set => Set(value); }
+            public double L135 { get => D(); set => Set(value); }
+            public double L136 { get => D(); set => Set(value); }
+            public double L137 { get => D(); set => Set(value); }
+            public double L138 { get => D(); set => Set(value); }
+            public double L139 { get => D(); set => Set(value); }
+            public double L150 { get => D(); set => Set(value); }
+            public double L151 { get => D(); set => Set(value); }
+            public double L153 { get => D(); set => Set(value); }
+            public double L154 { get => D(); set => Set(value); }
+            public double L155 { get => D(); set => Set(value); }
+            public double L158 { get => D(); set => Set(value); }
+            public double L158_1 { get => D(); set => Set(value); }
+            public double L16 { get => D(); set => Set(value); }
+            public double L160 { get => D(); set => Set(value); }
+            public double L162 { get => D(); set => Set(value); }
+            public double L163_1 { get => D(); set => Set(value); }
+            public double L163_2 { get => D(); set => Set(value); }
+            public double L166 { get => D(); set => Set(value); }
+            public double L168 { get => D(); set => Set(value); }
+            public double L170 { get => D(); set => Set(value); }
+            public double L171 { get => D(); set => Set(value); }
+            public double L172 { get => D(); set => Set(value); }
+            public double L18 { get => D(); set => Set(value); }
+            public double L182 { get => D(); set => Set(value); }
+            public double L189 { get => D(); set => Set(value); }
+            public double L192 { get => D(); set => Set(value); }
+            public double L194 { get => D(); set => Set(value); }
+            public double L198 { get => D(); set => Set(value); }
+            public double L199 { get => D(); set => Set(value); }
+            public double L200 { get => D(); set => Set(value); }
+            public double L201 { get => D(); set => Set(value); }
+            public double L209 { get => D(); set => Set(value); }
+            public double L21 { get => D(); set => Set(value); }
+            public double L210 { get => D(); set => Set(value); }
+            public double L211 { get => D(); set => Set(value); }
+            public double L213 { get => D(); set => Set(value); }
+            public double L215 { get => D(); set => Set(value); }
+            public double L22 { get => D(); set => Set(value); }
+            public double L222 { get => D(); set => Set(value); }
+            public double L224 { get => D(); set => Set(value); }
+            public double L23 { get => D(); set => Set(value); }
+            public double L233 { get => D(); set => Set(value); }
+            public double L234 { get => D(); set => Set(value); }
+            public double L235 { get => D(); set => Set(value); }
+            public double L24 { get => D(); set => Set(value); }
+            public double L244 { get => D(); set => Set(value); }
+            public double L26 { get => D(); set => Set(value); }
+            public double L26_2 { get => D(); set => Set(value); }
+            public double L27 { get => D(); set => Set(value); }
+            public double L30 { get => D(); set => Set(value); }
+            public double L31 { get => D(); set => Set(value); }
+            public double L32 { get => D(); set => Set(value); }
+            public double L34 { get => D(); set => Set(value); }
+            public double L40 { get => D(); set => Set(value); }
+            public double L42 { get => D(); set => Set(value); }
+            public double L43 { get => D(); set => Set(value); }
+            public double L47 { get => D(); set => Set(value); }
+            public double L47_1 { get => D(); set => Set(value); }
+            public double L48 { get => D(); set => Set(value); }
+            public double L49 { get => D(); set => Set(value); }
+            public double L50 { get => D(); set => Set(value); }
+            public double L51 { get => D(); set => Set(value); }
+            public double L56 { get => D(); set => Set(value); }
+            public double L58 { get => D(); set => Set(value); }
+            public double L59 { get => D(); set => Set(value); }
+            public double L60 { get => D(); set => Set(value); }
+            public double L61 { get => D(); set => Set(value); }
+            public double L62 { get => D(); set => Set(value); }
+            public double L63 { get => D(); set => Set(value); }
+            public double L8 { get => D(); set => Set(value); }
+            public double L85 { get => D(); set => Set(value); }
+            public double L86 { get => D(); set => Set(value); }
+            public double L87 { get => D(); set => Set(value); }
+            public double L88 { get => D(); set => Set(value); }
+            public double L95 { get => D(); set => Set(value); }
+            public double L96 { get => D(); set => Set(value); }
+            public double L97 { get => D(); set => Set(value); }
+            public double L98 { get => D(); set => Set(value); }
+            public double L99 { get => D(); set => Set(value); }
         }
         #endregion
         #region MR69
@@ -1427,7 +1592,7 @@ namespace ZenleRex.TaxEngine2021
         public partial class MR69Row : TaxRow
         {
             public MR69Row(DataRowBuilder rb) : base(rb) { }
-            public double Auth { get => D(); set => Set(value); }
+            public string Auth { get => S(); set => Set(value); }
         }
         #endregion
         #region LM_3_M
@@ -1633,15 +1798,15 @@ namespace ZenleRex.TaxEngine2021
             public bool IsLine1Null() => IsNull("Line1");
             public double Line2 { get => D(); set => Set(value); }
             public bool IsLine2Null() => IsNull("Line2");
-            public string Line3 { get => S(); set => Set(value); }
+            public double Line3 { get => D(); set => Set(value); }
             public bool IsLine3Null() => IsNull("Line3");
             public double Line5 { get => D(); set => Set(value); }
             public bool IsLine5Null() => IsNull("Line5");
-            public string Line6 { get => S(); set => Set(value); }
-            public string Line7 { get => S(); set => Set(value); }
+            public double Line6 { get => D(); set => Set(value); }
+            public double Line7 { get => D(); set => Set(value); }
             public double Line8 { get => D(); set => Set(value); }
             public double Line9 { get => D(); set => Set(value); }
-            public string Line10 { get => S(); set => Set(value); }
+            public double Line10 { get => D(); set => Set(value); }
             public bool IsLine10Null() => IsNull("Line10");
             public double Line13 { get => D(); set => Set(value); }
             public bool IsLine13Null() => IsNull("Line13");
@@ -1658,10 +1823,10 @@ namespace ZenleRex.TaxEngine2021
             public double Line22 { get => D(); set => Set(value); }
             public double Line30 { get => D(); set => Set(value); }
             public double Line31 { get => D(); set => Set(value); }
-            public string Line32 { get => S(); set => Set(value); }
+            public double Line32 { get => D(); set => Set(value); }
             public double Line33 { get => D(); set => Set(value); }
             public bool IsLine33Null() => IsNull("Line33");
-            public string Line34 { get => S(); set => Set(value); }
+            public double Line34 { get => D(); set => Set(value); }
             public bool IsLine34Null() => IsNull("Line34");
             public double Line35 { get => D(); set => Set(value); }
             public bool IsLine35Null() => IsNull("Line35");
@@ -1702,7 +1867,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line62 { get => D(); set => Set(value); }
             public double Line63 { get => D(); set => Set(value); }
             public double Line64 { get => D(); set => Set(value); }
-            public string Line65 { get => S(); set => Set(value); }
+            public double Line65 { get => D(); set => Set(value); }
             public double Line66 { get => D(); set => Set(value); }
             public double Line67 { get => D(); set => Set(value); }
             public double Line68 { get => D(); set => Set(value); }
@@ -1722,13 +1887,13 @@ namespace ZenleRex.TaxEngine2021
             public double Line89 { get => D(); set => Set(value); }
             public double Line90 { get => D(); set => Set(value); }
             public double Line91 { get => D(); set => Set(value); }
-            public string Line92 { get => S(); set => Set(value); }
+            public double Line92 { get => D(); set => Set(value); }
             public double Line93 { get => D(); set => Set(value); }
             public double Line94 { get => D(); set => Set(value); }
-            public string Line95 { get => S(); set => Set(value); }
+            public double Line95 { get => D(); set => Set(value); }
             public double Line96 { get => D(); set => Set(value); }
             public bool IsLine96Null() => IsNull("Line96");
-            public string Line97 { get => S(); set => Set(value); }
+            public double Line97 { get => D(); set => Set(value); }
             public bool IsLine97Null() => IsNull("Line97");
             public double Line98 { get => D(); set => Set(value); }
             public bool IsLine98Null() => IsNull("Line98");
@@ -1771,7 +1936,7 @@ namespace ZenleRex.TaxEngine2021
             public TP_LRow(DataRowBuilder rb) : base(rb) { }
             public double Line27 { get => D(); set => Set(value); }
             public bool IsLine27Null() => IsNull("Line27");
-            public string Line40 { get => S(); set => Set(value); }
+            public double Line40 { get => D(); set => Set(value); }
             public bool IsLine40Null() => IsNull("Line40");
             public double Line22 { get => D(); set => Set(value); }
             public double Line23 { get => D(); set => Set(value); }
@@ -2255,9 +2420,11 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region TP_Q
         public TP_QDataTable TP_Q => (TP_QDataTable)Tables["TP_Q"];
-        public class TP_QDataTable : TaxTable<TP_QRow>
+        public partial class TP_QDataTable : TaxTable<TP_QRow>
         {
             public TP_QDataTable() : base("TP_Q", true) { }
+            public DataColumn L15_1Column => Columns["L15_1"];
+            public DataColumn Line637Column => Columns["Line637"];
             public DataColumn Line22Column => Columns["Line22"];
             public DataColumn Line20Column => Columns["Line20"];
             public DataColumn Line10Column => Columns["Line10"];
@@ -2270,6 +2437,8 @@ namespace ZenleRex.TaxEngine2021
         public partial class TP_QRow : TaxRow
         {
             public TP_QRow(DataRowBuilder rb) : base(rb) { }
+            public double L15_1 { get => D(); set => Set(value); }
+            public double Line637 { get => D(); set => Set(value); }
             public double Line10_2 { get => D(); set => Set(value); }
             public double Line22 { get => D(); set => Set(value); }
             public double Line20 { get => D(); set => Set(value); }
@@ -2622,7 +2791,7 @@ namespace ZenleRex.TaxEngine2021
         public partial class LM53Row : TaxRow
         {
             public LM53Row(DataRowBuilder rb) : base(rb) { }
-            public string Line1 { get => S(); set => Set(value); }
+            public double Line1 { get => D(); set => Set(value); }
             public bool IsLine1Null() => IsNull("Line1");
             public double Line2 { get => D(); set => Set(value); }
             public bool IsLine2Null() => IsNull("Line2");
@@ -2631,8 +2800,8 @@ namespace ZenleRex.TaxEngine2021
             public double Line4 { get => D(); set => Set(value); }
             public double Line5 { get => D(); set => Set(value); }
             public bool IsLine5Null() => IsNull("Line5");
-            public string Line6 { get => S(); set => Set(value); }
-            public string Line8 { get => S(); set => Set(value); }
+            public double Line6 { get => D(); set => Set(value); }
+            public double Line8 { get => D(); set => Set(value); }
             public double Line7 { get => D(); set => Set(value); }
         }
         #endregion
@@ -2766,25 +2935,25 @@ namespace ZenleRex.TaxEngine2021
             public bool IsLname1Null() => IsNull("Lname1");
             public string Fname1 { get => S(); set => Set(value); }
             public bool IsFname1Null() => IsNull("Fname1");
-            public double Rel1 { get => D(); set => Set(value); }
+            public string Rel1 { get => S(); set => Set(value); }
             public bool IsRel1Null() => IsNull("Rel1");
             public string Lname2 { get => S(); set => Set(value); }
             public bool IsLname2Null() => IsNull("Lname2");
             public string Fname2 { get => S(); set => Set(value); }
             public bool IsFname2Null() => IsNull("Fname2");
-            public double Rel2 { get => D(); set => Set(value); }
+            public string Rel2 { get => S(); set => Set(value); }
             public bool IsRel2Null() => IsNull("Rel2");
             public string Lname3 { get => S(); set => Set(value); }
             public bool IsLname3Null() => IsNull("Lname3");
             public string Fname3 { get => S(); set => Set(value); }
             public bool IsFname3Null() => IsNull("Fname3");
-            public double Rel3 { get => D(); set => Set(value); }
+            public string Rel3 { get => S(); set => Set(value); }
             public bool IsRel3Null() => IsNull("Rel3");
             public string Lname4 { get => S(); set => Set(value); }
             public bool IsLname4Null() => IsNull("Lname4");
             public string Fname4 { get => S(); set => Set(value); }
             public bool IsFname4Null() => IsNull("Fname4");
-            public double Rel4 { get => D(); set => Set(value); }
+            public string Rel4 { get => S(); set => Set(value); }
             public bool IsRel4Null() => IsNull("Rel4");
         }
         #endregion
@@ -3205,7 +3374,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line96 { get => D(); set => Set(value); }
             public bool IsLine96Null() => IsNull("Line96");
             public double Line96_2 { get => D(); set => Set(value); }
-            public string Line96_1 { get => S(); set => Set(value); }
+            public double Line96_1 { get => D(); set => Set(value); }
         }
         #endregion
         #region TP78_4
@@ -3500,8 +3669,8 @@ namespace ZenleRex.TaxEngine2021
         public partial class TP772Row : TaxRow
         {
             public TP772Row(DataRowBuilder rb) : base(rb) { }
-            public string Line90 { get => S(); set => Set(value); }
-            public string Line95 { get => S(); set => Set(value); }
+            public double Line90 { get => D(); set => Set(value); }
+            public double Line95 { get => D(); set => Set(value); }
             public double Line1 { get => D(); set => Set(value); }
             public bool IsLine1Null() => IsNull("Line1");
             public double Line2 { get => D(); set => Set(value); }
@@ -3514,7 +3683,7 @@ namespace ZenleRex.TaxEngine2021
             public double Line6 { get => D(); set => Set(value); }
             public double Line7 { get => D(); set => Set(value); }
             public double Line8 { get => D(); set => Set(value); }
-            public string Line10 { get => S(); set => Set(value); }
+            public double Line10 { get => D(); set => Set(value); }
             public bool IsLine10Null() => IsNull("Line10");
             public double Line11 { get => D(); set => Set(value); }
             public double Line12 { get => D(); set => Set(value); }
@@ -3570,20 +3739,20 @@ namespace ZenleRex.TaxEngine2021
             public double Line64 { get => D(); set => Set(value); }
             public double Line65 { get => D(); set => Set(value); }
             public double Line66 { get => D(); set => Set(value); }
-            public string Line69 { get => S(); set => Set(value); }
-            public string Line60 { get => S(); set => Set(value); }
-            public string Line70 { get => S(); set => Set(value); }
+            public double Line69 { get => D(); set => Set(value); }
+            public double Line60 { get => D(); set => Set(value); }
+            public double Line70 { get => D(); set => Set(value); }
             public double Line73 { get => D(); set => Set(value); }
             public double Line71 { get => D(); set => Set(value); }
             public double Line72 { get => D(); set => Set(value); }
-            public string Line74 { get => S(); set => Set(value); }
+            public double Line74 { get => D(); set => Set(value); }
             public double Line82 { get => D(); set => Set(value); }
             public double Line80 { get => D(); set => Set(value); }
             public double Line81 { get => D(); set => Set(value); }
             public bool IsLine81Null() => IsNull("Line81");
-            public string Line84 { get => S(); set => Set(value); }
-            public string Line87 { get => S(); set => Set(value); }
-            public string Line88 { get => S(); set => Set(value); }
+            public double Line84 { get => D(); set => Set(value); }
+            public double Line87 { get => D(); set => Set(value); }
+            public double Line88 { get => D(); set => Set(value); }
             public double Line92 { get => D(); set => Set(value); }
             public double Line91 { get => D(); set => Set(value); }
         }
