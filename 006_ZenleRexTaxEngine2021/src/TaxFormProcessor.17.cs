@@ -192,8 +192,8 @@ namespace ZenleRex.TaxEngine2021
     public partial class TaxFormT2203Processor { public const string FORMNAMET2203 = "T2203"; }
 
     /// <summary>
-    /// Schedule 3's form processor (the obfuscated A.EXT repeats it on columns no readable table names).
-    /// The engine registers none for Schedule 3 yet, so TaxProcessor's lookup finds none; its calculation is issue 5's.
+    /// Schedule 3's form processor (the obfuscated A.EXT repeats it): the capital gains of each kind of property
+    /// add up to line 199, half of which, when positive, is the taxable capital gain on line 127.
     /// </summary>
     public class TaxFormS3Processor : TaxFormProcessor
     {
@@ -201,7 +201,18 @@ namespace ZenleRex.TaxEngine2021
 
         public override string ProcessForm() { return ProcessForm(false); }
 
-        public string ProcessForm(bool all) { return NO_ERROR; }
+        /// <summary>With skipCalculation the total already on line 199 is used.</summary>
+        public string ProcessForm(bool skipCalculation)
+        {
+            TaxDataRep.UserSchedule3Row s3 = engMgr.DataCache.UserSchedule3.Rows[0] as TaxDataRep.UserSchedule3Row;
+            if (s3 == null)
+                return NO_ERROR;
+            if (!skipCalculation)
+                s3.Line199 = s3.Line107 + s3.Line110 + s3.Line124 + s3.Line138 + s3.Line153 + s3.Line155 + s3.Line158 + s3.Line159 + s3.Line192;
+            double taxable = s3.Line199 * 0.5;
+            ((TaxDataRep.UserIncomeRow)engMgr.DataCache.UserIncome.Rows[0]).Line127 = taxable > 0 ? taxable : 0;
+            return NO_ERROR;
+        }
     }
 
     public partial class TaxEngineManager

@@ -97,7 +97,6 @@ namespace ZenleRex.TaxEngine2021
         private void DependFinalAdjustment() { }
         private void RecalcDependants() { }
         private void DivideM219(bool spouse) { }
-        private void FillCaregiverRow(int row, int dependant) { }
         private void DoDetail5(string table, int row, int dependant) { }
         private bool CheckRelation(string firstName) { return true; }
         private bool SL() { return false; }

@@ -233,7 +233,7 @@ namespace ZenleRex.TaxEngine2021
                                         if (!ContainsValue(dependExists, i))
                                         {
                                             dependExists[k++] = i;
-                                            FillCaregiverRow(r, i);
+                                            CopyDependantToForm(r, i);
                                             CP = true;
                                         }
                                     }

@@ -42,5 +42,16 @@ namespace ZenleRex.Tests
             Assert.Equal(7344.15, mgr.GetValue("UserTaxResult", "Line420"), 2);
             Assert.Equal(2946.20, mgr.GetValue("UserTaxResult", "Line428"), 2);
         }
+
+        [Fact]
+        public void ScheduleThreeTaxesHalfTheCapitalGains()
+        {
+            TaxEngineManager mgr = TaxApplication.NewReturn(true);
+            mgr.SetData("UserSchedule3", "Line138", 10000d);
+            mgr.SetData("UserSchedule3", "Line155", -2000d);
+            mgr.GetProcessor(global::A.MU.R(1330), 0).ProcessForm();
+            Assert.Equal(8000d, mgr.GetValue("UserSchedule3", "Line199"));
+            Assert.Equal(4000d, mgr.GetValue("UserIncome", "Line127"));
+        }
     }
 }

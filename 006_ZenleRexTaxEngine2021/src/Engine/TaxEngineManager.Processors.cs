@@ -33,6 +33,9 @@ namespace ZenleRex.TaxEngine2021
                 case "T777":
                     p = Has(DataCache.T777, index) ? new TaxFormT777Processor(this, index) : null;
                     break;
+                case "1330":
+                    p = index == 0 ? new TaxFormS3Processor(this) : null;
+                    break;
                 case "T1163":
                     p = index == 0 ? new TaxFormT1163Processor(this) : null;
                     break;
