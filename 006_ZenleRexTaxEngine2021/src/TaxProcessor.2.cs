@@ -45,7 +45,7 @@ namespace ZenleRex.TaxEngine2021
             // In this province EB() replaces the base amount; the past-two extra is still added.
             if (ProvSymbol.Equals(global::A.MU.R(3429)))
             {
-                amount = EB();
+                amount = B3BrtDay();
             }
             double extra = 0;
             if (childCount > 2)
@@ -192,7 +192,7 @@ namespace ZenleRex.TaxEngine2021
         double ComputeFamilyCredit(int childCount)
         {
             double credit = 0;
-            double earnedIncome = XXR + SXR;
+            double earnedIncome = EarnedIncome + SpouseEarnedIncome;
             double famInc = GetValue(engMgr.DataCache.UserNetIncome, global::A.MU.R(10518)) + GetValue(engMgr.DataCache.UserInfo, global::A.MU.R(13887));
 
             if (childCount > 0)

@@ -100,12 +100,9 @@ namespace ZenleRex.TaxEngine2021
         private void DoDetail5(string table, int row, int dependant) { }
         private bool CheckRelation(string firstName) { return true; }
         private bool SL() { return false; }
-        private double EB() { return 0d; }
         private double HMR(double t4Contributions, double months, bool deceased) { return 0d; }
         private double VMR() { return 0d; }
         private double SSR => 0d;
-        private double XXR => 0d;
-        private double SXR => 0d;
 
         // The per-form steps of ProcessChange and ProcessForm whose forms nothing describes.
         private void VB() { }
