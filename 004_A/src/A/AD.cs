@@ -80,7 +80,7 @@ public class AD : DataGridViewTextBoxCell {
             // Any one of the three conditions unlocks the amount.
             editAllowed = (definitions[0, 3].StartsWith(KE.K(214320)) && basket.GetString(KE.K(36372), KE.K(215438)).StartsWith(KE.K(19954)))
                 || lockedValue.StartsWith(KE.K(19954))
-                || (definitions[0, 3].Equals(KE.K(121413)) && !basket.BA.Equals(KE.K(2520)));
+                || (definitions[0, 3].Equals(KE.K(121413)) && !basket.ProvSymbol.Equals(KE.K(2520)));
         }
 
         // Grid row r maps to table row r + 1.
