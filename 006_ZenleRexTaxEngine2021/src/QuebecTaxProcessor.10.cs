@@ -877,7 +877,7 @@ namespace ZenleRex.TaxEngine2021
 			get
 			{
 				// The form is processed first so that the T691 value checked below is up to date.
-				string text = engMgr.GetProcessor(MU.R(6163), 0).ProcessForm();
+				string text = engMgr.GetProcessor(MU.R(6163), 0)?.ProcessForm();
 				if (Zero(GetValue(Data.T691, Data.T691.L95Column)))
 				{
 					return userTaxResult.Line440;

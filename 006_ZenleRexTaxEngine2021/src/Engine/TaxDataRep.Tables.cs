@@ -4347,7 +4347,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region UserCapitalGain
         public UserCapitalGainDataTable UserCapitalGain => (UserCapitalGainDataTable)Tables["UserCapitalGain"];
-        public class UserCapitalGainDataTable : TaxTable<UserCapitalGainRow> { public UserCapitalGainDataTable() : base("UserCapitalGain", false, "L8641") { } }
+        public class UserCapitalGainDataTable : TaxTable<UserCapitalGainRow> { public UserCapitalGainDataTable() : base("UserCapitalGain", true, "L8641") { } }
         public partial class UserCapitalGainRow : TaxRow
         {
             public UserCapitalGainRow(DataRowBuilder rb) : base(rb) { }

@@ -1735,7 +1735,7 @@ namespace ZenleRex.TaxEngine2021
         public TP_D289DataTable TP_D289 => (TP_D289DataTable)Tables["TP_D289"];
         public class TP_D289DataTable : TaxTable<TP_D289Row>
         {
-            public TP_D289DataTable() : base("TP_D289", false) { }
+            public TP_D289DataTable() : base("TP_D289", true) { }
             public DataColumn Line3Column => Columns["Line3"];
         }
         public partial class TP_D289Row : TaxRow
