@@ -14,15 +14,20 @@ namespace ZenleRex.Tests
         [Fact]
         public void LocalHTTPServer_catches_the_token_of_the_sign_in_redirect()
         {
-            LocalHTTPServer server = new LocalHTTPServer("http://localhost:18732/", true);
+            // A free port each run: a port just closed stays unusable for a while.
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string prefix = "http://localhost:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            LocalHTTPServer server = new LocalHTTPServer(prefix, true);
             try
             {
                 server.Run();
                 using (WebClient client = new WebClient())
                 {
-                    client.DownloadString("http://localhost:18732/callback");
+                    client.DownloadString(prefix + "callback");
                     Assert.Equal("", LocalHTTPServer.TokenString);
-                    client.DownloadString("http://localhost:18732/callback?token=AbC123");
+                    client.DownloadString(prefix + "callback?token=AbC123");
                 }
                 Assert.Equal("AbC123", LocalHTTPServer.TokenString);
             }
