@@ -69,13 +69,6 @@ namespace ZenleRex.TaxEngine2021
         /// </summary>
         static double XS => s1L300MaxAmnt + HR;
 
-        /// <summary>Line 398, the home accessibility expenses: at most 10,000 of them count.</summary>
-        private double GetLine398Amount()
-        {
-            var uft = (TaxDataRep.UserFederalTaxRow)engMgr.DataCache.UserFederalTax.Rows[rowId];
-            return uft.Line398 > 10000d ? 10000d : uft.Line398;
-        }
-
         /// <summary>The amount of one line of the return, read by its column id (the table where it is held).</summary>
         private double DMR(string column, string table)
         {
@@ -104,16 +97,12 @@ namespace ZenleRex.TaxEngine2021
         private void DependFinalAdjustment() { }
         private void RecalcDependants() { }
         private void DivideM219(bool spouse) { }
-        private void FillCaregiverRow(int row, int dependant) { }
         private void DoDetail5(string table, int row, int dependant) { }
         private bool CheckRelation(string firstName) { return true; }
         private bool SL() { return false; }
-        private double EB() { return 0d; }
         private double HMR(double t4Contributions, double months, bool deceased) { return 0d; }
         private double VMR() { return 0d; }
         private double SSR => 0d;
-        private double XXR => 0d;
-        private double SXR => 0d;
 
         // The per-form steps of ProcessChange and ProcessForm whose forms nothing describes.
         private void VB() { }
