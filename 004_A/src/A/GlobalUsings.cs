@@ -9,3 +9,6 @@ global using GQM = ZenleRex.TaxEngine2021.ProductVersionType;
 global using UQM = ZenleRex.TaxEngine2021.DbDriverInterface;
 global using FE = ZenleRex.TaxEngine2021.TaxProcessor;
 global using YZM = System.Collections.Specialized.StringCollection;
+global using IG = ZenleRex.ITaxReturnsMgr;
+global using GG = ZenleRex.IFormLinkDriver;
+global using TG = ZenleRex.ITaxExplorer;
