@@ -185,7 +185,7 @@ namespace A
 
 		public void  SU( XG V, String Z, String K, int A ) 		{
 
-			if ( V == global::A.XG.Z )
+			if ( V == global::ZenleRex.ListSelectionType.NAICS )
 			{
 				 UX messageDialog = new UX( Z, K, A );
 				 DialogResult messageResult = messageDialog.ShowDialog( this );

@@ -12,3 +12,4 @@ global using YZM = System.Collections.Specialized.StringCollection;
 global using IG = ZenleRex.ITaxReturnsMgr;
 global using GG = ZenleRex.IFormLinkDriver;
 global using TG = ZenleRex.ITaxExplorer;
+global using XG = ZenleRex.ListSelectionType;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Xml;
-using ZenleRex.TaxEngine2021.TaxDataRep;
+using static ZenleRex.TaxEngine2021.TaxDataRep;
 
 namespace A
 {
@@ -43,7 +43,7 @@ namespace A
 		{
 			try
 			{
-				GLM target = V.XA;
+				GLM target = V.SpouseEngineMgr;
 				// Rows[0] throws if either header table is empty, and then nothing is copied.
 				SQA sourceHeader = ((DataTable)V.DM.FS12).Rows[0] as SQA;
 				SQA targetHeader = ((DataTable)target.DM.FS12).Rows[0] as SQA;
@@ -62,7 +62,7 @@ namespace A
 						{
 							if (!((DataRow)currentDataRow).IsNull(dataColumn))
 							{
-								target.BU(KE.K(290474), dataColumn.ColumnName, rowId, ((DataRow)currentDataRow)[dataColumn]);
+								target.SetData(KE.K(290474), dataColumn.ColumnName, rowId, ((DataRow)currentDataRow)[dataColumn]);
 							}
 						}
 					}
@@ -83,7 +83,7 @@ namespace A
 		{
 			try
 			{
-				GLM target = V.XA;
+				GLM target = V.SpouseEngineMgr;
 				LJA sourceHeader = ((DataTable)V.DM.PS12).Rows[0] as LJA;
 				LJA targetHeader = ((DataTable)target.DM.PS12).Rows[0] as LJA;
 				foreach (NJA currentDataRow in ((DataTable)V.DM.PS12Att).Rows)
@@ -101,7 +101,7 @@ namespace A
 						}
 						if (!((DataRow)currentDataRow).IsNull(dataColumn))
 						{
-							target.BU(KE.K(290489), dataColumn.ColumnName, rowId, ((DataRow)currentDataRow)[dataColumn]);
+							target.SetData(KE.K(290489), dataColumn.ColumnName, rowId, ((DataRow)currentDataRow)[dataColumn]);
 						}
 					}
 				}
@@ -136,7 +136,7 @@ namespace A
 						}
 						if (!((DataRow)currentDataRow).IsNull(dataColumn))
 						{
-							V.BU(KE.K(290489), dataColumn.ColumnName, rowId, ((DataRow)currentDataRow)[dataColumn]);
+							V.SetData(KE.K(290489), dataColumn.ColumnName, rowId, ((DataRow)currentDataRow)[dataColumn]);
 						}
 					}
 				}
@@ -183,19 +183,19 @@ namespace A
 			string text2 = KE.K(290760);
 			if (K == KE.K(290986))
 			{
-				V.TM(0);
+				V.T1Page(0);
 			}
 			else if (K == KE.K(290995))
 			{
-				V.TM(1);
+				V.T1Page(1);
 			}
 			else if (K == KE.K(291004))
 			{
-				V.TM(2);
+				V.T1Page(2);
 			}
 			else if (K == KE.K(291013))
 			{
-				V.TM(3);
+				V.T1Page(3);
 			}
 			else if (K == KE.K(291022))
 			{
@@ -203,7 +203,7 @@ namespace A
 				{
 					// SF(false) sits in finally, so it runs even when the dialog or the copy
 					// throws. Without this, the page would stay stuck in the SF(true) state.
-					V.SF(true);
+					V.SetCursor(true);
 					SSX statement = Z as SSX;
 					if (statement != null)
 					{
@@ -216,70 +216,70 @@ namespace A
 						}
 						// The information text is shown only when IM returns true and TGK then
 						// reports true.
-						if (V.IM(KE.K(292128) + (index + 1).ToString() + KE.K(148309)))
+						if (V.ConfirmCopy(KE.K(292128) + (index + 1).ToString() + KE.K(148309)))
 						{
 							if (ZNM.TGK(ActiveReturn, index))
 							{
-								V.EU(text, text2, LZM.Information);
+								V.ShowError(text, text2, LZM.Information);
 							}
 						}
 					}
 				}
 				finally
 				{
-					V.SF(false);
+					V.SetCursor(false);
 				}
 			}
 			else if (K == KE.K(291039))
 			{
 				try
 				{
-					V.SF(true);
+					V.SetCursor(true);
 					SSX statement = Z as SSX;
 					if (statement != null)
 					{
-						if (V.IM(GetIncomeSectionName(statement)))
+						if (V.ConfirmCopy(GetIncomeSectionName(statement)))
 						{
 							if (SLM.TGK(ActiveReturn, statement.VD))
 							{
-								V.EU(text, text2, LZM.Information);
+								V.ShowError(text, text2, LZM.Information);
 							}
 						}
 					}
 				}
 				finally
 				{
-					V.SF(false);
+					V.SetCursor(false);
 				}
 			}
 			else if (K == KE.K(291058))
 			{
 				try
 				{
-					V.SF(true);
+					V.SetCursor(true);
 					SSX statement = Z as SSX;
 					if (statement != null)
 					{
 						int index = statement.VD;
-						if (V.IM(KE.K(292139) + (index + 1).ToString() + KE.K(148309)))
+						if (V.ConfirmCopy(KE.K(292139) + (index + 1).ToString() + KE.K(148309)))
 						{
 							if (CLM.TGK(ActiveReturn, index))
 							{
-								V.EU(text, text2, LZM.Information);
+								V.ShowError(text, text2, LZM.Information);
 							}
 						}
 					}
 				}
 				finally
 				{
-					V.SF(false);
+					V.SetCursor(false);
 				}
 			}
 			else if (K == KE.K(291077))
 			{
 				try
 				{
-					V.SF(true);
+					V.SetCursor(true);
 					string section = KE.K(292152);
 					// Quebec returns use a different section label. The copy done afterwards is
 					// the same.
@@ -287,53 +287,53 @@ namespace A
 					{
 						section = KE.K(292171);
 					}
-					if (V.IM(section))
+					if (V.ConfirmCopy(section))
 					{
 						QG.K(ActiveReturn);
 					}
 				}
 				finally
 				{
-					V.SF(false);
+					V.SetCursor(false);
 				}
 			}
 			else if (K == KE.K(291090))
 			{
 				try
 				{
-					V.SF(true);
+					V.SetCursor(true);
 					string section = KE.K(292152);
 					if (PQM.taxFormLanguage == XQM.Quebec)
 					{
 						section = KE.K(292171);
 					}
-					if (V.IM(section))
+					if (V.ConfirmCopy(section))
 					{
 						A(ActiveReturn);
 					}
 				}
 				finally
 				{
-					V.SF(false);
+					V.SetCursor(false);
 				}
 			}
 			else if (K == KE.K(291103))
 			{
 				try
 				{
-					V.SF(true);
+					V.SetCursor(true);
 					M(ActiveReturn);
 				}
 				finally
 				{
-					V.SF(false);
+					V.SetCursor(false);
 				}
 			}
 			else if (K == KE.K(291122))
 			{
 				try
 				{
-					V.SF(true);
+					V.SetCursor(true);
 					SSX statement = Z as SSX;
 					if (statement != null)
 					{
@@ -361,7 +361,7 @@ namespace A
 						{
 							section = KE.K(292255);
 						}
-						if (V.YM(section))
+						if (V.ConfirmClear(section))
 						{
 							statementType = statement.OL;
 							if (statementType == KE.K(292194))
@@ -390,204 +390,204 @@ namespace A
 				}
 				finally
 				{
-					V.SF(false);
+					V.SetCursor(false);
 				}
 			}
 			else if (K == KE.K(290474))
 			{
-				V.OM();
+				V.ShowFS12Att();
 			}
 			else if (K == KE.K(291133))
 			{
-				V.CM();
+				V.ShowFS3Att();
 			}
 			else if (K == KE.K(291152))
 			{
-				V.SM(KE.K(292266), KE.K(292285), KE.K(292332));
+				V.ShowDetailedAmount(KE.K(292266), KE.K(292285), KE.K(292332));
 			}
 			else if (K == KE.K(291161))
 			{
-				V.SM(KE.K(292407), KE.K(292430), KE.K(292465));
+				V.ShowDetailedAmount(KE.K(292407), KE.K(292430), KE.K(292465));
 			}
 			else if (K == KE.K(16992))
 			{
-				V.WM(0);
+				V.gotoTSlip(0);
 			}
 			else if (K == KE.K(190366))
 			{
-				V.WM(1);
+				V.gotoTSlip(1);
 			}
 			else if (K == KE.K(104728))
 			{
-				V.WM(2);
+				V.gotoTSlip(2);
 			}
 			else if (K == KE.K(104735))
 			{
-				V.WM(3);
+				V.gotoTSlip(3);
 			}
 			else if (K == KE.K(104742))
 			{
-				V.WM(4);
+				V.gotoTSlip(4);
 			}
 			else if (K == KE.K(104753))
 			{
-				V.WM(5);
+				V.gotoTSlip(5);
 			}
 			else if (K == KE.K(104764))
 			{
-				V.WM(6);
+				V.gotoTSlip(6);
 			}
 			else if (K == KE.K(104773))
 			{
-				V.WM(7);
+				V.gotoTSlip(7);
 			}
 			else if (K == KE.K(104790))
 			{
-				V.WM(8);
+				V.gotoTSlip(8);
 			}
 			else if (K == KE.K(190375))
 			{
-				V.WM(9);
+				V.gotoTSlip(9);
 			}
 			else if (K == KE.K(104803))
 			{
-				V.WM(10);
+				V.gotoTSlip(10);
 			}
 			else if (K == KE.K(190390))
 			{
-				V.WM(11);
+				V.gotoTSlip(11);
 			}
 			else if (K == KE.K(104808))
 			{
-				V.WM(12);
+				V.gotoTSlip(12);
 			}
 			else if (K == KE.K(104819))
 			{
-				V.WM(13);
+				V.gotoTSlip(13);
 			}
 			else if (K == KE.K(104723))
 			{
-				V.WM(14);
+				V.gotoTSlip(14);
 			}
 			else if (K == KE.K(13984))
 			{
-				V.WM(15);
+				V.gotoTSlip(15);
 			}
 			else if (K == KE.K(190401))
 			{
-				V.WM(16);
+				V.gotoTSlip(16);
 			}
 			else if (K == KE.K(117731))
 			{
-				V.WM(17);
+				V.gotoTSlip(17);
 			}
 			else if (K == KE.K(104912))
 			{
-				V.DM(0);
+				V.gotoRL(0);
 			}
 			else if (K == KE.K(121413))
 			{
-				V.DM(1);
+				V.gotoRL(1);
 			}
 			else if (K == KE.K(121420))
 			{
-				V.DM(2);
+				V.gotoRL(2);
 			}
 			else if (K == KE.K(121427))
 			{
-				V.DM(3);
+				V.gotoRL(3);
 			}
 			else if (K == KE.K(121434))
 			{
-				V.DM(4);
+				V.gotoRL(4);
 			}
 			else if (K == KE.K(121441))
 			{
-				V.DM(5);
+				V.gotoRL(5);
 			}
 			else if (K == KE.K(190425))
 			{
-				V.DM(6);
+				V.gotoRL(6);
 			}
 			else if (K == KE.K(190432))
 			{
-				V.DM(7);
+				V.gotoRL(7);
 			}
 			else if (K == KE.K(190439))
 			{
-				V.DM(8);
+				V.gotoRL(8);
 			}
 			else if (K == KE.K(121448))
 			{
-				V.DM(9);
+				V.gotoRL(9);
 			}
 			else if (K == KE.K(121457))
 			{
-				V.DM(10);
+				V.gotoRL(10);
 			}
 			else if (K == KE.K(190448))
 			{
-				V.DM(11);
+				V.gotoRL(11);
 			}
 			else if (K == KE.K(190457))
 			{
-				V.DM(12);
+				V.gotoRL(12);
 			}
 			else if (K == KE.K(121466))
 			{
-				V.DM(13);
+				V.gotoRL(13);
 			}
 			else if (K == KE.K(121475))
 			{
-				V.DM(15);
+				V.gotoRL(15);
 			}
 			else if (K == KE.K(190475))
 			{
-				V.DM(16);
+				V.gotoRL(16);
 			}
 			else if (K == KE.K(190466))
 			{
-				V.DM(97);
+				V.gotoRL(97);
 			}
 			else if (K == KE.K(190484))
 			{
-				V.DM(99);
+				V.gotoRL(99);
 			}
 			else if (K == KE.K(291174))
 			{
-				V.HM();
+				V.StartWizard();
 			}
 			else if (K == KE.K(291185))
 			{
-				V.EM();
+				V.ShowT1Line104();
 			}
 			else if (K == KE.K(192661))
 			{
-				V.RM(KE.K(192661));
+				V.ShowTslipForm(KE.K(192661));
 			}
 			else if (K == KE.K(291204))
 			{
-				V.VU();
+				V.ShowT1Line130();
 			}
 			else if (K == KE.K(291223))
 			{
-				V.ZU();
+				V.ShowT1Line115();
 			}
 			else if (K == KE.K(168921))
 			{
 				// Checks run in order: AU when KA passes, then the review notice when AA is set,
 				// and otherwise the fallback page.
-				if (ActiveReturn.KA(KE.K(168794), KE.K(19693)))
+				if (ActiveReturn.IsChecked(KE.K(168794), KE.K(19693)))
 				{
-					V.AU();
+					V.ShowT1Line6802();
 				}
-				else if (ActiveReturn.AA)
+				else if (ActiveReturn.IsLinkedReturns)
 				{
 					ShowReviewMessage(V, KE.K(168794), KE.K(168921));
 				}
 				else
 				{
-					V.KU(KE.K(292496));
+					V.AddTaxForm(KE.K(292496));
 				}
 			}
 			else if (K == KE.K(291242))
@@ -596,7 +596,7 @@ namespace A
 			}
 			else if (K == KE.K(172763))
 			{
-				V.JF();
+				V.ShowLRCodes();
 			}
 			else if (K == KE.K(291263))
 			{
@@ -609,36 +609,36 @@ namespace A
 			else if (K == KE.K(291285))
 			{
 				// AA is checked first, so "not available" wins over "missing information".
-				if (!ActiveReturn.AA)
+				if (!ActiveReturn.IsLinkedReturns)
 				{
-					V.EU(BZM.L(NZM.FeatureNotAvailable));
+					V.ShowError(BZM.L(NZM.FeatureNotAvailable));
 				}
-				else if (ActiveReturn.KA(KE.K(168794), KE.K(272649)))
+				else if (ActiveReturn.IsChecked(KE.K(168794), KE.K(272649)))
 				{
-					V.FF(true);
+					V.ShowPensionOptimizer(true);
 				}
 				else
 				{
-					V.EU(BZM.L(NZM.RequiredInformationMissing));
+					V.ShowError(BZM.L(NZM.RequiredInformationMissing));
 				}
 			}
 			else if (K == KE.K(291298))
 			{
-				V.KU(KE.K(292496));
+				V.AddTaxForm(KE.K(292496));
 			}
 			else if (K == KE.K(19684))
 			{
-				if (!ActiveReturn.AA)
+				if (!ActiveReturn.IsLinkedReturns)
 				{
-					V.EU(BZM.L(NZM.FeatureNotAvailable));
+					V.ShowError(BZM.L(NZM.FeatureNotAvailable));
 				}
-				else if (ActiveReturn.KA(KE.K(19684), KE.K(292501)) && ActiveReturn.AF(KE.K(19684), KE.K(271408)) > 0d)
+				else if (ActiveReturn.IsChecked(KE.K(19684), KE.K(292501)) && ActiveReturn.GetValue(KE.K(19684), KE.K(271408)) > 0d)
 				{
-					V.FF(false);
+					V.ShowPensionOptimizer(false);
 				}
 				else
 				{
-					V.EU(BZM.L(NZM.NoAmountEntered));
+					V.ShowError(BZM.L(NZM.NoAmountEntered));
 				}
 			}
 			else if (K == KE.K(291305))
@@ -651,11 +651,11 @@ namespace A
 			}
 			else if (K == KE.K(291343))
 			{
-				V.XU();
+				V.ShowMedicaExp();
 			}
 			else if (K == KE.K(189228))
 			{
-				V.GU();
+				V.ShowRRSP();
 			}
 			else if (K == KE.K(291350))
 			{
@@ -663,53 +663,53 @@ namespace A
 			}
 			else if (K == KE.K(291359))
 			{
-				V.LU();
+				V.ShowDEPS();
 			}
 			else if (K == KE.K(192681))
 			{
-				V.BU();
+				V.ShowMovingExpenses();
 			}
 			else if (K == KE.K(291368))
 			{
-				V.WU();
+				V.ShowFT777();
 			}
 			else if (K == KE.K(192725))
 			{
-				V.DU();
+				V.ShowFT776();
 			}
 			else if (K == KE.K(192736))
 			{
-				V.TU();
+				V.ShowTP128();
 			}
 			else if (K == KE.K(291379))
 			{
-				V.IU();
+				V.ShowFT2042();
 			}
 			else if (K == KE.K(15633))
 			{
 				// These offsets are the starts of the six-statement blocks used by
 				// GetIncomeSectionName. 24 lies past the fourth block.
-				V.YU(0);
+				V.ShowFT2124(0);
 			}
 			else if (K == KE.K(291392))
 			{
-				V.YU(24);
+				V.ShowFT2124(24);
 			}
 			else if (K == KE.K(15646))
 			{
-				V.YU(6);
+				V.ShowFT2124(6);
 			}
 			else if (K == KE.K(15661))
 			{
-				V.YU(12);
+				V.ShowFT2124(12);
 			}
 			else if (K == KE.K(15674))
 			{
-				V.YU(18);
+				V.ShowFT2124(18);
 			}
 			else if (K == KE.K(291405))
 			{
-				string fileName = V.PU();
+				string fileName = V.PickDependantName();
 				// A cancelled or empty choice ends the handler without any message.
 				if (string.IsNullOrEmpty(fileName))
 				{
@@ -736,7 +736,7 @@ namespace A
 				SSX statement = Z as SSX;
 				if (statement == null)
 				{
-					V.EU(KE.K(292512), KE.K(292599), LZM.Error);
+					V.ShowError(KE.K(292512), KE.K(292599), LZM.Error);
 				}
 				else
 				{
@@ -769,18 +769,18 @@ namespace A
 			}
 			else if (K == KE.K(291497))
 			{
-				V.CU();
+				V.ShowDonations();
 			}
 			else if (K == KE.K(291512))
 			{
 				// These two branches use statement without a null check, so Z must be an SSX here.
 				SSX statement = Z as SSX;
-				V.SU(XG.V, statement.OL, statement.PL, statement.ZD);
+				V.ListSelection(XG.TPS, statement.OL, statement.PL, statement.ZD);
 			}
 			else if (K == KE.K(291519))
 			{
 				SSX statement = Z as SSX;
-				V.SU(XG.Z, statement.OL, statement.PL, statement.VD);
+				V.ListSelection(XG.NAICS, statement.OL, statement.PL, statement.VD);
 			}
 			else if (K == KE.K(291530))
 			{
@@ -792,7 +792,7 @@ namespace A
 			}
 			else if (K == KE.K(291558))
 			{
-				V.VF();
+				V.ShowLogging();
 			}
 			else if (K == KE.K(291571))
 			{
@@ -827,7 +827,7 @@ namespace A
 					}
 					else
 					{
-						V.EU(BZM.L(NZM.StatementTypeNotSupported));
+						V.ShowError(BZM.L(NZM.StatementTypeNotSupported));
 					}
 				}
 			}
@@ -842,7 +842,7 @@ namespace A
 					}
 					else
 					{
-						V.EU(BZM.L(NZM.StatementTypeNotAllowed));
+						V.ShowError(BZM.L(NZM.StatementTypeNotAllowed));
 					}
 				}
 			}
@@ -891,7 +891,7 @@ namespace A
 				SSX statement = Z as SSX;
 				if (statement != null)
 				{
-					V.EU(BZM.N(NZM.StatementNumberInfo, Convert.ToString(statement.VD + 1)));
+					V.ShowError(BZM.N(NZM.StatementNumberInfo, Convert.ToString(statement.VD + 1)));
 				}
 			}
 			else if (K == KE.K(291719))
@@ -918,7 +918,7 @@ namespace A
 						number += statement.VD - 12;
 						kind = KE.K(292650);
 					}
-					V.EU(BZM.B(NZM.StatementTypeInfo, Convert.ToString(number), kind));
+					V.ShowError(BZM.B(NZM.StatementTypeInfo, Convert.ToString(number), kind));
 				}
 			}
 			else if (K == KE.K(291736))
@@ -963,21 +963,21 @@ namespace A
 			}
 			else if (K == KE.K(291845))
 			{
-				V.RU();
+				V.ShowNLInsert();
 			}
 			else if (K == KE.K(291862))
 			{
-				V.HU();
+				V.MaritalStatusChange();
 			}
 			else if (K == KE.K(291873))
 			{
 				bool flag = true;
-				string value = ActiveReturn.QF(KE.K(72), KE.K(89)).ToString();
+				string value = ActiveReturn.GetData(KE.K(72), KE.K(89)).ToString();
 				if (value.Equals(KE.K(21370)) || value.Equals(KE.K(21373)))
 				{
 					flag = false;
 				}
-				value = ActiveReturn.QF(KE.K(120653), KE.K(131)).ToString();
+				value = ActiveReturn.GetData(KE.K(120653), KE.K(131)).ToString();
 				// Both operands are bool, so & gives the same result as &&. It just evaluates both
 				// sides.
 				if (value.Equals(KE.K(27363)) & flag)
@@ -985,9 +985,9 @@ namespace A
 					ZenleRex.T1AdditionalInputManager.Show_SpouceInc();
 					// The dialog keeps reopening until the amount is non-zero or the field starts
 					// with the given prefix. There is no other way out of this loop.
-					while (IsZero(ActiveReturn.AF(KE.K(72), KE.K(117185))) && !ActiveReturn.QF(KE.K(72), KE.K(117386)).ToString().StartsWith(KE.K(19954)))
+					while (IsZero(ActiveReturn.GetValue(KE.K(72), KE.K(117185))) && !ActiveReturn.GetData(KE.K(72), KE.K(117386)).ToString().StartsWith(KE.K(19954)))
 					{
-						V.EU(BZM.L(NZM.SpouseIncomeRequired));
+						V.ShowError(BZM.L(NZM.SpouseIncomeRequired));
 						ZenleRex.T1AdditionalInputManager.Show_SpouceInc();
 					}
 				}
@@ -995,16 +995,16 @@ namespace A
 				// not the dialog was shown.
 				if (flag)
 				{
-					ActiveReturn.XU(KE.K(41306));
+					ActiveReturn.RefreshTable(KE.K(41306));
 				}
 			}
 			else if (K == KE.K(291886))
 			{
-				V.ZF();
+				V.ShowMBL6130();
 			}
 			else if (K == KE.K(291901))
 			{
-				V.KF();
+				V.ShowTP1Line128();
 			}
 			else if (K == KE.K(291922))
 			{
@@ -1055,8 +1055,8 @@ namespace A
 				}
 				if (statement.PL.Equals(KE.K(292657)))
 				{
-					ActiveReturn.BU(KE.K(292059), KE.K(292672), ActiveReturn.QF(KE.K(72), KE.K(116997)));
-					ActiveReturn.BU(KE.K(292059), KE.K(292683), ActiveReturn.QF(KE.K(72), KE.K(117016)));
+					ActiveReturn.SetData(KE.K(292059), KE.K(292672), ActiveReturn.GetData(KE.K(72), KE.K(116997)));
+					ActiveReturn.SetData(KE.K(292059), KE.K(292683), ActiveReturn.GetData(KE.K(72), KE.K(117016)));
 				}
 				else if (statement.PL.Equals(KE.K(292694)))
 				{
@@ -1087,7 +1087,7 @@ namespace A
 									// and the catch then also skips building the name below.
 									if (!dataTable.Rows[0].IsNull(dataColumn.ColumnName))
 									{
-										ActiveReturn.BU(KE.K(292059), dataColumn.ColumnName, dataTable.Rows[0][dataColumn.ColumnName]);
+										ActiveReturn.SetData(KE.K(292059), dataColumn.ColumnName, dataTable.Rows[0][dataColumn.ColumnName]);
 									}
 								}
 							}
@@ -1095,7 +1095,7 @@ namespace A
 						// The separator goes around the middle part only when that part exists.
 						// With separator s, "A", "M" and "B" join as A s M s B, and as A s B when
 						// there is no middle part.
-						string middle = ActiveReturn.XF(KE.K(72), KE.K(116512));
+						string middle = ActiveReturn.GetString(KE.K(72), KE.K(116512));
 						if (middle.Length == 0)
 						{
 							middle = KE.K(19719);
@@ -1104,100 +1104,100 @@ namespace A
 						{
 							middle = KE.K(19719) + middle + KE.K(19719);
 						}
-						ActiveReturn.BU(KE.K(292059), KE.K(292750), (object)(ActiveReturn.XF(KE.K(72), KE.K(19700)) + middle + ActiveReturn.XF(KE.K(72), KE.K(19722))));
+						ActiveReturn.SetData(KE.K(292059), KE.K(292750), (object)(ActiveReturn.GetString(KE.K(72), KE.K(19700)) + middle + ActiveReturn.GetString(KE.K(72), KE.K(19722))));
 					}
 					catch (Exception)
 					{
 					}
-					string first = ActiveReturn.XF(KE.K(292059), KE.K(292694));
-					string last = ActiveReturn.XF(KE.K(292059), KE.K(292774));
+					string first = ActiveReturn.GetString(KE.K(292059), KE.K(292694));
+					string last = ActiveReturn.GetString(KE.K(292059), KE.K(292774));
 					// The defaults apply only when both fields are still empty after the load.
 					// This runs even when the try block failed.
 					if (first.Length == 0 && last.Length == 0)
 					{
-						ActiveReturn.BU(KE.K(292059), KE.K(292694), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292789)));
-						ActiveReturn.BU(KE.K(292059), KE.K(292800), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292815)));
-						ActiveReturn.BU(KE.K(292059), KE.K(292832), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292847)));
-						ActiveReturn.BU(KE.K(292059), KE.K(292774), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292864)));
+						ActiveReturn.SetData(KE.K(292059), KE.K(292694), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292789)));
+						ActiveReturn.SetData(KE.K(292059), KE.K(292800), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292815)));
+						ActiveReturn.SetData(KE.K(292059), KE.K(292832), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292847)));
+						ActiveReturn.SetData(KE.K(292059), KE.K(292774), (object)ZenleRex.TaxEngine2021.ApplicationStorage.KZ(KE.K(292864)));
 					}
 				}
 				else if (statement.PL.Equals(KE.K(54603)))
 				{
-					V.AF();
+					V.FileT1013();
 				}
 			}
 			else if (K == KE.K(163496))
 			{
-				V.MF();
+				V.FileT1135();
 			}
 			else if (K == KE.K(292070))
 			{
-				V.QF();
+				V.ShowCPT30();
 			}
 			else if (K == KE.K(271264))
 			{
-				V.BF(Z);
+				V.HandleTSLIPButton(Z);
 			}
 			else if (K == KE.K(292081) || K == KE.K(172201))
 			{
 				// Either key lands here, and FE.IJZ decides which of the two pages opens.
 				if (FE.IJZ(ActiveReturn, (string)null))
 				{
-					V.KU(KE.K(292081));
+					V.AddTaxForm(KE.K(292081));
 				}
 				else
 				{
-					V.KU(KE.K(172201));
+					V.AddTaxForm(KE.K(172201));
 				}
 			}
 			else if (K == KE.K(292092))
 			{
-				V.XF();
+				V.ShowOntarioONBENHelp();
 			}
 			else if (K == KE.K(292101))
 			{
-				V.KU(KE.K(160421));
+				V.AddTaxForm(KE.K(160421));
 			}
 			else if (K == KE.K(292108))
 			{
 				WCX field = Z as WCX;
 				if (field != null)
 				{
-					V.GF(field.OL, field.PL);
+					V.PrintForm(field.OL, field.PL);
 				}
 			}
 			else if (K == KE.K(163812))
 			{
 				WCX field = Z as WCX;
 				// Z is used without a null check, so it must be a WCX here.
-				V.WF(field.PL);
+				V.ShowT1135_AT(field.PL);
 			}
 			else if (K == KE.K(158886))
 			{
 				// When BA matches, the extra page opens first and the usual page opens after it.
-				if (ActiveReturn.BA.Equals(KE.K(2520)))
+				if (ActiveReturn.ProvSymbol.Equals(KE.K(2520)))
 				{
-					V.KU(KE.K(292881));
+					V.AddTaxForm(KE.K(292881));
 				}
-				V.KU(KE.K(273479));
+				V.AddTaxForm(KE.K(273479));
 			}
 			else if (K == KE.K(273496))
 			{
-				if (ActiveReturn.BA.Equals(KE.K(2520)))
+				if (ActiveReturn.ProvSymbol.Equals(KE.K(2520)))
 				{
-					V.KU(KE.K(292898));
+					V.AddTaxForm(KE.K(292898));
 				}
-				V.KU(K);
+				V.AddTaxForm(K);
 			}
 			else if (K == KE.K(292117))
 			{
 				if (PQM.taxFormLanguage == XQM.Quebec)
 				{
-					V.UF(KE.K(292903));
+					V.ShowHTTPpage(KE.K(292903));
 				}
 				else
 				{
-					V.UF(KE.K(293349));
+					V.ShowHTTPpage(KE.K(293349));
 				}
 			}
 			else
@@ -1206,7 +1206,7 @@ namespace A
 				// a page only when it reports false.
 				if (!ZenleRex.T1AdditionalInputManager.ShowAdditionalInfo(K))
 				{
-					V.KU(K);
+					V.AddTaxForm(K);
 				}
 			}
 		}
@@ -1227,7 +1227,7 @@ namespace A
 				text = KE.K(295344);
 				text2 = KE.K(295373);
 			}
-			page.DF(text, text2);
+			page.ShowHelpMessage(text, text2);
 		}
 
 		private static void ShowSectionNotice(GG page)
@@ -1244,7 +1244,7 @@ namespace A
 				text = KE.K(297846);
 				text2 = KE.K(297867);
 			}
-			page.DF(text, text2);
+			page.ShowHelpMessage(text, text2);
 		}
 
 		private static void ShowScheduleNotice(GG page)
@@ -1261,7 +1261,7 @@ namespace A
 				text = KE.K(300836);
 				text2 = KE.K(300855);
 			}
-			page.DF(text, text2);
+			page.ShowHelpMessage(text, text2);
 		}
 
 		private static void ShowStatementNotice(GG page)
@@ -1278,7 +1278,7 @@ namespace A
 				text = KE.K(302154);
 				text2 = KE.K(302187);
 			}
-			page.DF(text, text2);
+			page.ShowHelpMessage(text, text2);
 		}
 
 		private static void ShowFormNotice(GG page)
@@ -1295,7 +1295,7 @@ namespace A
 				text = KE.K(303514);
 				text2 = KE.K(303573);
 			}
-			page.DF(text, text2);
+			page.ShowHelpMessage(text, text2);
 		}
 
 		private static void ShowClientNotice(GG page)
@@ -1312,7 +1312,7 @@ namespace A
 				text = KE.K(304486);
 				text2 = KE.K(304549);
 			}
-			page.DF(text, text2);
+			page.ShowHelpMessage(text, text2);
 		}
 
 		/// <summary>
