@@ -13,3 +13,4 @@ global using IG = ZenleRex.ITaxReturnsMgr;
 global using GG = ZenleRex.IFormLinkDriver;
 global using TG = ZenleRex.ITaxExplorer;
 global using XG = ZenleRex.ListSelectionType;
+global using TZ = App.Setup.DownloadManagerBase;

@@ -77,7 +77,7 @@ namespace A
             string installDir = ApplicationStorage.InstallDir + "Templates\\";
 
             LSX preview;
-            if (tp.BA.Equals("2007"))
+            if (tp.ProvSymbol.Equals("2007"))
             {
                 preview = new LSX(tp, -1, width / 3, (int)(height / 1.8), 0.0f,
                         installDir + "preview2007.xml", false);
@@ -160,7 +160,7 @@ namespace A
             // listed.
             int total = 1;
 
-            if (tp.BA.Equals("2007"))
+            if (tp.ProvSymbol.Equals("2007"))
             {
                 total = employerForm.Length;
             }
@@ -193,7 +193,7 @@ namespace A
         private GLM TaxPage
         {
             // This reads PQM.PK on every access rather than the tp passed to the constructor.
-            get { return PQM.PK; }
+            get { return PQM.CurrentEngineManager; }
         }
 
         #endregion GLM Interface
@@ -771,6 +771,13 @@ namespace A
         }
 
         // Return total sins being used
+        // PN is the explorer of 005's ITaxExplorer (TG) under its own names.
+        bool TG.SinExists(int sin) => SinAdded(sin);
+        void TG.AddReturn(string name, int sin, FE processor) => AddForm(name, sin, processor);
+        void TG.LinkReturn(string retname, string name, int sin, FE processor) => CreateForm(retname, name, sin, processor);
+        int TG.ReturnsCount => TotalSinNodes;
+        void TG.Select(int index) => SelectTreeSin(index);
+
         public int TotalSinNodes
         {
             // A folder counts as one entry, whatever it holds.
@@ -893,17 +900,17 @@ namespace A
             }
 
             // Add employee forms list
-            for (int i = 0; i < TI.FU.Length; i++)
+            for (int i = 0; i < TI.Items.Length; i++)
             {
                 // A null or failing entry in TI is skipped, and the remaining entries still load.
                 try
                 {
-                    if (TI.FU[i] != null)
+                    if (TI.Items[i] != null)
                     {
-                        if (TI.FU[i].DZ == true)
+                        if (TI.Items[i].IsActive == true)
                         {
-                            TreeNode record = new TreeNode(TI.FU[i].IZ);
-                            record.Tag = TI.FU[i].O;
+                            TreeNode record = new TreeNode(TI.Items[i].PrimaryPath);
+                            record.Tag = TI.Items[i].Name;
                             record.ImageIndex = 21;
                             record.SelectedImageIndex = 21;
                             record.ForeColor = SystemInformation.HighContrast ? Color.RoyalBlue : Color.Black;
@@ -915,12 +922,12 @@ namespace A
             }
 
             // Add employer forms list
-            for (int i = 0; i < MI.FU.Length; i++)
+            for (int i = 0; i < MI.Items.Length; i++)
             {
-                if (MI.FU[i].DZ == true)
+                if (MI.Items[i].IsActive == true)
                 {
-                    TreeNode record = new TreeNode(MI.FU[i].IZ);
-                    record.Tag = MI.FU[i].O;
+                    TreeNode record = new TreeNode(MI.Items[i].PrimaryPath);
+                    record.Tag = MI.Items[i].Name;
                     record.ImageIndex = 21;
                     record.SelectedImageIndex = 21;
                     record.ForeColor = SystemInformation.HighContrast ? Color.RoyalBlue : Color.Black;
