@@ -786,11 +786,11 @@ namespace A
         }
 
         /// <summary>
-        /// Forwards text raised on MK by OZ or YZ to WZ.SZ.
+        /// Forwards text raised on MK by OZ or YZ to WZ.resetTreeSelectedForm.
         /// </summary>
         private void EQ( object sender, string text )
         {
-            WZ.SZ(text);
+            WZ.resetTreeSelectedForm(text);
         }
     }
 }

@@ -419,9 +419,9 @@ namespace A
 
 					if (this.LX.LM() != 0 && WZ != null)
 					{
-						if (WZ.KZ > 0)
+						if (WZ.TotalSinNodes > 0)
 						{
-							WZ.AZ(0);
+							WZ.SelectTreeSin(0);
 						}
 					}
 				}
@@ -475,7 +475,7 @@ namespace A
 							this.LX.BU(KE.K(72), KE.K(116764), duration);
 						}
 
-						WZ.R(name, dur, this.UL(true, preState, false));
+						WZ.AddForm(name, dur, this.UL(true, preState, false));
 
 						prevClientage = this.LX.AF(KE.K(40846), KE.K(177045));
 
@@ -521,11 +521,11 @@ namespace A
 				if (this.LX.AA)
 				{
 					this.LX.XA.UK();
-					WZ.VZ(this.LX.FK, currDataStateName, duration, O);
+					WZ.CreateForm(this.LX.FK, currDataStateName, duration, O);
 				}
 				else
 				{
-					WZ.R(currDataStateName, duration, O);
+					WZ.AddForm(currDataStateName, duration, O);
 				}
 
 				if (!O.QLZ)
@@ -810,7 +810,7 @@ namespace A
 				if (LX.AA)
 				{
 					int prevstate = LX.KF(KE.K(72), KE.K(116764));
-					FE preFL = WZ.WZ(prevstate);
+					FE preFL = WZ.GetProcessor(prevstate);
 					if (preFL != null)
 					{
 						preFL.IWZ();
@@ -818,7 +818,7 @@ namespace A
 				}
 
 				LX.GM();
-				WZ.IZ();
+				WZ.DeleteSin();
 				O.IWZ();
 
 				if (JM != null)
@@ -830,7 +830,7 @@ namespace A
 					}
 				}
 
-				if (LX.LM() == 0 || WZ.KZ == 0)
+				if (LX.LM() == 0 || WZ.TotalSinNodes == 0)
 				{
 					Crownwood.Magic.Controls.TabControl.ThemeColor = Color.LightSkyBlue;
 
@@ -855,7 +855,7 @@ namespace A
 				}
 				else
 				{
-					WZ.AZ(0);
+					WZ.SelectTreeSin(0);
 				}
 			}
 			finally
@@ -1034,7 +1034,7 @@ namespace A
 
 			if (isFormulaChanged)
 			{
-				WZ.YZ(this.OZ, this.YZ);
+				WZ.PopulateWithNewNodes(this.OZ, this.YZ);
 			}
 		}
 

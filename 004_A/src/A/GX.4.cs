@@ -467,7 +467,7 @@ namespace A
 			dialog.Dispose();
 
 			if ( changed )
-					WZ.YZ(OZ, YZ);
+					WZ.PopulateWithNewNodes(OZ, YZ);
 			
 			
 			if ( lastAdded.Length != 0 )
@@ -537,7 +537,7 @@ namespace A
 					 if ( O.YWZ || O.PWZ)
 					 {						 
 						if ( LX.AA)
-							 secondaryInfo = WZ.WZ( LX.XA.EZ );
+							 secondaryInfo = WZ.GetProcessor( LX.XA.EZ );
 
 						 // VN is checked on our EZ unless the spouse record is itself flagged; a
 						 // match stops the save with an error logged.
@@ -609,7 +609,7 @@ namespace A
 							if (secondaryReturn.VK == null)
 							    secondaryReturn.VK = global::A.ZW.KA;
 							    
-							 FE linkedInfo = WZ.WZ( secondaryReturn.EZ );
+							 FE linkedInfo = WZ.GetProcessor( secondaryReturn.EZ );
 
 							if ( linkedInfo != null)
 							{
@@ -710,7 +710,7 @@ namespace A
 				counted = false;
 
 				if ( LX.AA)
-					secondaryInfo = WZ.WZ( LX.XA.EZ );
+					secondaryInfo = WZ.GetProcessor( LX.XA.EZ );
 
 
 				if ( O.YWZ )
@@ -939,7 +939,7 @@ namespace A
 
 
 		protected void  UN( Object V,  EventArgs Z) 		{
-			WZ.DZ();
+			WZ.DeleteLastForm();
 			LX.QA();
 			LX.XU( KE.K( 14489 ) );
 			GZ = "";
@@ -993,7 +993,7 @@ namespace A
 			LX.GA( linkedId );
 			linkedReturn.GA( LX.EZ );
 
-			WZ.VZ( linkedReturn.FK, linkedId );
+			WZ.CreateForm( linkedReturn.FK, linkedId );
 
 			linkedReturn.XU( KE.K( 14489 ) );
 			LX.XU( KE.K( 14489 ) );

@@ -167,7 +167,7 @@ namespace A
                 // forces it.
                 if (strStopReminder == null || !strStopReminder.Equals(KE.K(27363)) || QX)
                 {
-                    if (WZ != null && WZ.KZ != 0)
+                    if (WZ != null && WZ.TotalSinNodes != 0)
                     {
                         // && binds tighter than ||, so the spouse value is checked only for a
                         // joint return. Values shorter than 4 characters count as missing.
@@ -187,9 +187,9 @@ namespace A
             catch (Exception)
             {
             }
-            // IL() is called until WZ is null or WZ.KZ reaches 0. A false return cancels the close
+            // IL() is called until WZ is null or WZ.TotalSinNodes reaches 0. A false return cancels the close
             // before the use count is stored.
-            while (WZ != null && WZ.KZ != 0)
+            while (WZ != null && WZ.TotalSinNodes != 0)
             {
                 if (!IL()) return false;
             }

@@ -788,16 +788,16 @@ namespace A
                 // exchanges the two hashes in WZ.
                 if (newHash == sonHash)
                 {
-                    FE tmpData = WZ.WZ(sonHash);
+                    FE tmpData = WZ.GetProcessor(sonHash);
                     tmpData.YWZ = true;
                     tmpData.OWZ = sonHash;
-                    WZ.BZ(sonHash, options_hash);
+                    WZ.UpdateSin(sonHash, options_hash);
                 }
 
                 O.YWZ = true;
                 O.OWZ = options_hash;
 
-                WZ.TZ(newHash);
+                WZ.UpdateProcessor(newHash);
             }
 
             // IK changing from true to false clears these six fields.
@@ -835,7 +835,7 @@ namespace A
                     {
                         int absolute_son = LX.FA;
                         int absolute_son_hash = Convert.ToInt32((Object)LX.QF(absolute_son, KE.K(72), KE.K(54603)));
-                        FE theSon = WZ.WZ(absolute_son_hash);
+                        FE theSon = WZ.GetProcessor(absolute_son_hash);
                         if (theSon != null)
                         {
                             theSon.IWZ();
@@ -845,7 +845,7 @@ namespace A
                         LX.ZU = true;
                         LX.CA();
                         LX.ZU = false;
-                        WZ.JZ(absolute_son_hash, O);
+                        WZ.UpdateProcessorForSin(absolute_son_hash, O);
 
                         OB(this, absolute_son_hash, O);
 
@@ -894,7 +894,7 @@ namespace A
 			LX.CA();
 			LX.ZU = false;
 			int options_hash = Convert.ToInt32((Object)LX.QF(KE.K(72), KE.K(54603)));
-            WZ.LZ(options_hash, O);
+            WZ.UpdateProcessor(options_hash, O);
             OB(this, options_hash, O);
 		}
 
@@ -986,9 +986,9 @@ namespace A
 
             if (changed)
             {
-                WZ.YZ(OZ, YZ);
+                WZ.PopulateWithNewNodes(OZ, YZ);
                 KU(KE.K(160421));
-                WZ.SZ(KE.K(160421));
+                WZ.resetTreeSelectedForm(KE.K(160421));
             }
         }
 

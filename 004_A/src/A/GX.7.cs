@@ -61,7 +61,7 @@ namespace A
             if (WZ != null && this.OZ != null)
             {
                 if (this.YZ != null)
-                    WZ.YZ(OZ, YZ);
+                    WZ.PopulateWithNewNodes(OZ, YZ);
             }
 
             if (PQM.taxFormLanguage == XQM.French)
@@ -442,7 +442,7 @@ namespace A
 
             YB(b.Text);
 
-            WZ.SZ(b.Text);
+            WZ.resetTreeSelectedForm(b.Text);
         }
 
         /// <summary>
@@ -559,7 +559,7 @@ namespace A
 
             Cursor = System.Windows.Forms.Cursors.Default;
 
-            WZ.YZ(OZ, YZ);
+            WZ.PopulateWithNewNodes(OZ, YZ);
 
             BG(true);
 
@@ -606,7 +606,7 @@ namespace A
                 if (LX.T.StartsWith(KE.K(192676)))
                 {
                     KU(LX.T.Substring(2));
-                    WZ.SZ(LX.T.Substring(2));
+                    WZ.resetTreeSelectedForm(LX.T.Substring(2));
                 }
                 else if (LX.T.StartsWith(KE.K(191231)))
                 {
@@ -624,14 +624,14 @@ namespace A
                     SL(V, LX.T.Substring(2));
                 else
                 {
-                    WZ.SZ(KE.K(160421));
+                    WZ.resetTreeSelectedForm(KE.K(160421));
                 }
 
             }
             else
             {
                 KU(KE.K(160421));
-                WZ.SZ(KE.K(160421));
+                WZ.resetTreeSelectedForm(KE.K(160421));
             }
 
 
@@ -684,7 +684,7 @@ namespace A
             int i1 = LX.GF(KE.K(72), KE.K(54603));
             int i2 = LX.GF(KE.K(72), KE.K(116764));
 
-            FE nFITFK = WZ.WZ(i2);
+            FE nFITFK = WZ.GetProcessor(i2);
 
             if (nFITFK != null)
             {

@@ -79,7 +79,7 @@ namespace A
             {
                 this.GZ = null;
             }
-            this.WZ.SZ(KE.K(160421));
+            this.WZ.resetTreeSelectedForm(KE.K(160421));
         }
 
         public void MX(int index, FE item)

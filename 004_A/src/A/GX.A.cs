@@ -446,8 +446,8 @@ namespace A
                 return;
             }
             WZ = new PN(LX);
-            WZ.A += OB;
-            WZ.M += KW;
+            WZ.OnProcessorSelected += OB;
+            WZ.OnFormSelected += KW;
             QZ = new DockingManager(this, VisualStyle.IDE);
             QZ.InnerControl = AA;
             QZ.OuterControl = IK;

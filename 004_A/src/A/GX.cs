@@ -53,9 +53,9 @@ namespace A
                 {
                     int num4 = LX.NM(num3);
                     AZ = num2;
-                    if (LX.LM() != 0 && WZ != null && WZ.KZ > 0)
+                    if (LX.LM() != 0 && WZ != null && WZ.TotalSinNodes > 0)
                     {
-                        WZ.AZ(0);
+                        WZ.SelectTreeSin(0);
                     }
                 }
                 bF.Dispose();
@@ -93,7 +93,7 @@ namespace A
                     num6 = System.Convert.ToInt32((object)LX.QF(num8, "pgi", "##calculatedTaxYear"));
                     LX.NM(num6);
                     LX.VK = source;
-                    WZ.R(text4, num6, UL(true, num8, false));
+                    WZ.AddForm(text4, num6, UL(true, num8, false));
                     num7 = LX.AF("fCommon", "dateSaved");
                     O.QKZ(true);
                     O.PWZ = true;
@@ -127,11 +127,11 @@ namespace A
                 if (LX.AA)
                 {
                     LX.XA.UK();
-                    WZ.VZ(LX.FK, obj2, num5, O);
+                    WZ.CreateForm(LX.FK, obj2, num5, O);
                 }
                 else
                 {
-                    WZ.R(obj2, num5, O);
+                    WZ.AddForm(obj2, num5, O);
                 }
                 if (!O.QLZ)
                 {
@@ -257,7 +257,7 @@ namespace A
                 Cursor = Cursors.WaitCursor;
                 // Opening a return whose id already has a tab only shows a notice; the cursor is
                 // reset first because the return skips the rest.
-                if (null != WZ && WZ.E(entry.N))
+                if (null != WZ && WZ.SinAdded(entry.N))
                 {
                     Cursor = Cursors.Default;
                     LX.QX(LZM.Info, NZM.ReturnAlreadyOpen);
@@ -319,7 +319,7 @@ namespace A
                             LX.BU("pgi", "##parentId", num3);
                         }
                         ML(false, false);
-                        WZ.R(text, num4, O);
+                        WZ.AddForm(text, num4, O);
                         O.PWZ = false;
                     }
                     else
@@ -332,13 +332,13 @@ namespace A
                 if (LX.AA)
                 {
                     num3 = LX.EZ;
-                    WZ.VZ(LX.FK, obj, num3, O);
+                    WZ.CreateForm(LX.FK, obj, num3, O);
                     int num5 = PQM.AA(System.Convert.ToInt32(LX.QF("pgi", "##parentId")));
                     int num6 = PQM.AA(num3);
                 }
                 else
                 {
-                    WZ.R(obj, num3, O);
+                    WZ.AddForm(obj, num3, O);
                 }
                 O.PWZ = false;
                 IK.Enabled = true;
