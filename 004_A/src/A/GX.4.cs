@@ -258,7 +258,7 @@ namespace A
 		}
 
 	public void VF() {
-            if (((ME)O).TVZ.Equals(KE.K(2485)) || ((ME)O).TVZ.Equals(KE.K(2520)))
+            if (((ME)O).ProvSymbol.Equals(KE.K(2485)) || ((ME)O).ProvSymbol.Equals(KE.K(2520)))
                 ZenleRex.T1AdditionalInputManager.Show_LoggingInc();
 		}
 
@@ -692,7 +692,7 @@ namespace A
 					return  true;
 				}
 
-				LX.BU( KE.K( 116 ), KE.K( 193485 ), ME.MGZ );
+				LX.BU( KE.K( 116 ), KE.K( 193485 ), ME.CurrentVersion );
 
 				// A return never saved to a file goes through Save As, which does its own limit
 				// check and counting.
@@ -1355,20 +1355,20 @@ namespace A
 				// The text is chosen by matching substrings of the exception message; only the
 				// last branch shows ex.Message itself.
 				if ( ex.Message.Contains( KE.K( 181075 ) ) )
-					HF( this, KE.K( 197716 ) + targetPath  +  KE.K( 197745 ) + KE.K( 197787 ) + ME.MGZ + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
-								 KE.K( 197949 ) + targetPath  +  KE.K( 198027 ) + KE.K( 198070 ) + ME.MGZ + KE.K( 197867 ) + ME.Q , 
+					HF( this, KE.K( 197716 ) + targetPath  +  KE.K( 197745 ) + KE.K( 197787 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
+								 KE.K( 197949 ) + targetPath  +  KE.K( 198027 ) + KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q , 
 					LZM.Error );
 				else  if ( ex.Message.Contains( KE.K( 199244 ) ) )
-					HF( this, KE.K( 198715 ) + targetPath  +  KE.K( 198742 ) + KE.K( 198784 ) + ME.MGZ + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
-								 KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.MGZ + KE.K( 197867 ) + ME.Q , 
+					HF( this, KE.K( 198715 ) + targetPath  +  KE.K( 198742 ) + KE.K( 198784 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
+								 KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q , 
 					LZM.Error );
 				else  if ( ex.Message.Contains( KE.K( 199876 ) ) )
-					HF( this,  KE.K( 198715 ) + targetPath + KE.K( 198826 ) + KE.K( 199917 ) + ME.MGZ + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
+					HF( this,  KE.K( 198715 ) + targetPath + KE.K( 198826 ) + KE.K( 199917 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
 
-								KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.MGZ + KE.K( 197867 ) + ME.Q  , LZM.Error );
+								KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q  , LZM.Error );
 				else 
-					HF( this, KE.K( 197716 ) + targetPath  + KE.K( 199960 ) + ex.Message +  KE.K( 198070 ) + ME.MGZ + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
-								KE.K( 197949 ) + targetPath + KE.K( 200005 ) + ex.Message + KE.K( 198070 ) + ME.MGZ + KE.K( 197867 ) + ME.Q, LZM.Error );
+					HF( this, KE.K( 197716 ) + targetPath  + KE.K( 199960 ) + ex.Message +  KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
+								KE.K( 197949 ) + targetPath + KE.K( 200005 ) + ex.Message + KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q, LZM.Error );
 
 				return  false;
 			}

@@ -139,8 +139,8 @@ namespace A
 			}
 			catch(Exception X)
 			{
-				HF(this, KE.K(200245) + fname + KE.K(200191) + X.Message + KE.K(199203) + ME.MGZ + KE.K(199054) + ME.Q + KE.K(199071) + Environment.Version.ToString(),  
-					KE.K(199122) + fname + KE.K(200226) + X.Message + KE.K(199203) + ME.MGZ + KE.K(199054) + ME.Q + KE.K(199071) + Environment.Version.ToString(), LZM.XA );
+				HF(this, KE.K(200245) + fname + KE.K(200191) + X.Message + KE.K(199203) + ME.CurrentVersion + KE.K(199054) + ME.Q + KE.K(199071) + Environment.Version.ToString(),  
+					KE.K(199122) + fname + KE.K(200226) + X.Message + KE.K(199203) + ME.CurrentVersion + KE.K(199054) + ME.Q + KE.K(199071) + Environment.Version.ToString(), LZM.XA );
             }
 		}
 

@@ -204,7 +204,7 @@ namespace A
                 LX.ZU = true;
                 checker.UVZ();
                 checking = true;
-                errors = checker.YR(((ME)O).TVZ.Equals(KE.K(2520)));
+                errors = checker.YR(((ME)O).ProvSymbol.Equals(KE.K(2520)));
                 checker.WVZ();
                 checking = false;
                 LX.ZU = false;

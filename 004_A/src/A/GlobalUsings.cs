@@ -14,3 +14,4 @@ global using GG = ZenleRex.IFormLinkDriver;
 global using TG = ZenleRex.ITaxExplorer;
 global using XG = ZenleRex.ListSelectionType;
 global using TZ = App.Setup.DownloadManagerBase;
+global using ME = ZenleRex.TaxEngine2021.TaxFormProcessor;

@@ -943,8 +943,8 @@ namespace A
         {
             int image = 5;
 
-            // processor must be an ME, or the cast throws. Any TVZ not listed keeps image 5.
-            string r = ((ME)processor).TVZ;
+            // processor must be an ME, or the cast throws. Any ProvSymbol not listed keeps image 5.
+            string r = ((ME)processor).ProvSymbol;
             switch (r)
             {
                 case "990":
@@ -978,7 +978,7 @@ namespace A
             // The icon of the second node reflects the kind of the selected form.
             formsTreeView.Nodes[0].Nodes[1].ImageIndex = image;
 
-            this.LoadPreview(((ME)processor).TVZ);
+            this.LoadPreview(((ME)processor).ProvSymbol);
         }
 
         private void LoadPreview(string xmlFile)

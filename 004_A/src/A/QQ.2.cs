@@ -317,9 +317,9 @@ namespace A
           T = JG ? LM.HVZ(this) : LM.SVZ(this);
           if (FX.Checked)
           {
-            // The text form is written with the encoding named by ME.Z. FileMode.Create replaces
+            // The text form is written with the encoding named by ME.ENCODING. FileMode.Create replaces
             // any existing file.
-            StreamWriter streamWriter = new StreamWriter((Stream)new FileStream(XK.Text, FileMode.Create, FileAccess.Write, FileShare.ReadWrite), Encoding.GetEncoding(ME.Z));
+            StreamWriter streamWriter = new StreamWriter((Stream)new FileStream(XK.Text, FileMode.Create, FileAccess.Write, FileShare.ReadWrite), Encoding.GetEncoding(ME.ENCODING));
             streamWriter.Write(T);
             streamWriter.Flush();
             streamWriter.Close();
