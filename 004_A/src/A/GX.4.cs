@@ -185,7 +185,7 @@ namespace A
 
 		public void  SU( XG V, String Z, String K, int A ) 		{
 
-			if ( V == global::A.XG.Z )
+			if ( V == global::ZenleRex.ListSelectionType.NAICS )
 			{
 				 UX messageDialog = new UX( Z, K, A );
 				 DialogResult messageResult = messageDialog.ShowDialog( this );
@@ -258,7 +258,7 @@ namespace A
 		}
 
 	public void VF() {
-            if (((ME)O).TVZ.Equals(KE.K(2485)) || ((ME)O).TVZ.Equals(KE.K(2520)))
+            if (((ME)O).ProvSymbol.Equals(KE.K(2485)) || ((ME)O).ProvSymbol.Equals(KE.K(2520)))
                 ZenleRex.T1AdditionalInputManager.Show_LoggingInc();
 		}
 
@@ -467,7 +467,7 @@ namespace A
 			dialog.Dispose();
 
 			if ( changed )
-					WZ.YZ(OZ, YZ);
+					WZ.PopulateWithNewNodes(OZ, YZ);
 			
 			
 			if ( lastAdded.Length != 0 )
@@ -537,7 +537,7 @@ namespace A
 					 if ( O.YWZ || O.PWZ)
 					 {						 
 						if ( LX.AA)
-							 secondaryInfo = WZ.WZ( LX.XA.EZ );
+							 secondaryInfo = WZ.GetProcessor( LX.XA.EZ );
 
 						 // VN is checked on our EZ unless the spouse record is itself flagged; a
 						 // match stops the save with an error logged.
@@ -609,7 +609,7 @@ namespace A
 							if (secondaryReturn.VK == null)
 							    secondaryReturn.VK = global::A.ZW.KA;
 							    
-							 FE linkedInfo = WZ.WZ( secondaryReturn.EZ );
+							 FE linkedInfo = WZ.GetProcessor( secondaryReturn.EZ );
 
 							if ( linkedInfo != null)
 							{
@@ -692,7 +692,7 @@ namespace A
 					return  true;
 				}
 
-				LX.BU( KE.K( 116 ), KE.K( 193485 ), ME.MGZ );
+				LX.BU( KE.K( 116 ), KE.K( 193485 ), ME.CurrentVersion );
 
 				// A return never saved to a file goes through Save As, which does its own limit
 				// check and counting.
@@ -710,7 +710,7 @@ namespace A
 				counted = false;
 
 				if ( LX.AA)
-					secondaryInfo = WZ.WZ( LX.XA.EZ );
+					secondaryInfo = WZ.GetProcessor( LX.XA.EZ );
 
 
 				if ( O.YWZ )
@@ -939,7 +939,7 @@ namespace A
 
 
 		protected void  UN( Object V,  EventArgs Z) 		{
-			WZ.DZ();
+			WZ.DeleteLastForm();
 			LX.QA();
 			LX.XU( KE.K( 14489 ) );
 			GZ = "";
@@ -993,7 +993,7 @@ namespace A
 			LX.GA( linkedId );
 			linkedReturn.GA( LX.EZ );
 
-			WZ.VZ( linkedReturn.FK, linkedId );
+			WZ.CreateForm( linkedReturn.FK, linkedId );
 
 			linkedReturn.XU( KE.K( 14489 ) );
 			LX.XU( KE.K( 14489 ) );
@@ -1355,20 +1355,20 @@ namespace A
 				// The text is chosen by matching substrings of the exception message; only the
 				// last branch shows ex.Message itself.
 				if ( ex.Message.Contains( KE.K( 181075 ) ) )
-					HF( this, KE.K( 197716 ) + targetPath  +  KE.K( 197745 ) + KE.K( 197787 ) + ME.MGZ + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
-								 KE.K( 197949 ) + targetPath  +  KE.K( 198027 ) + KE.K( 198070 ) + ME.MGZ + KE.K( 197867 ) + ME.Q , 
+					HF( this, KE.K( 197716 ) + targetPath  +  KE.K( 197745 ) + KE.K( 197787 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
+								 KE.K( 197949 ) + targetPath  +  KE.K( 198027 ) + KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q , 
 					LZM.Error );
 				else  if ( ex.Message.Contains( KE.K( 199244 ) ) )
-					HF( this, KE.K( 198715 ) + targetPath  +  KE.K( 198742 ) + KE.K( 198784 ) + ME.MGZ + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
-								 KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.MGZ + KE.K( 197867 ) + ME.Q , 
+					HF( this, KE.K( 198715 ) + targetPath  +  KE.K( 198742 ) + KE.K( 198784 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
+								 KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q , 
 					LZM.Error );
 				else  if ( ex.Message.Contains( KE.K( 199876 ) ) )
-					HF( this,  KE.K( 198715 ) + targetPath + KE.K( 198826 ) + KE.K( 199917 ) + ME.MGZ + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
+					HF( this,  KE.K( 198715 ) + targetPath + KE.K( 198826 ) + KE.K( 199917 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
 
-								KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.MGZ + KE.K( 197867 ) + ME.Q  , LZM.Error );
+								KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q  , LZM.Error );
 				else 
-					HF( this, KE.K( 197716 ) + targetPath  + KE.K( 199960 ) + ex.Message +  KE.K( 198070 ) + ME.MGZ + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
-								KE.K( 197949 ) + targetPath + KE.K( 200005 ) + ex.Message + KE.K( 198070 ) + ME.MGZ + KE.K( 197867 ) + ME.Q, LZM.Error );
+					HF( this, KE.K( 197716 ) + targetPath  + KE.K( 199960 ) + ex.Message +  KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
+								KE.K( 197949 ) + targetPath + KE.K( 200005 ) + ex.Message + KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q, LZM.Error );
 
 				return  false;
 			}
