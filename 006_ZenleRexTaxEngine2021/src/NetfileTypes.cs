@@ -11,6 +11,7 @@ namespace ZenleRex.TaxEngine2021
     public interface NetfileEfileHandlerInterface
     {
         StringCollection ValidateT1135();
+        string GenT1135XMLNetFile();
         // The filing steps 004's wizard (QQ) and main window call, as TaxFormProcessor names them.
         StringCollection ValidateForNetfile(bool forQC);
         StringCollection EligibleForNetfile(bool forQC, bool forPrnt = false);
