@@ -32,6 +32,9 @@ namespace App.Setup
 		public static InstallMode VK = InstallMode.Primary;
 
 		public static bool IsExtendedMode;
+
+		/// <summary>Drops five forms from the federal list (SetupManifest.Items) and keeps its pro forma ones.</summary>
+		public static bool QK;
 	}
 
 	public static class RuntimeSettings

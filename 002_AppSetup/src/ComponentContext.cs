@@ -22,6 +22,9 @@ namespace App.Setup
 
 		public string VersionCode = "";
 
+		/// <summary>Chooses the other naming of the first three 11373 copies in the federal forms list.</summary>
+		public bool ML;
+
 		private ComponentContext(TaxEngineManager engine)
 		{
 			this.Engine = engine;

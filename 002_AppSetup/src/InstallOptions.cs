@@ -7,6 +7,8 @@ namespace App.Setup
 	/// </summary>
 	public class InstallOptions
 	{
+		/// <summary>Lets the left-side list take the 11117 block in place of 8951.</summary>
+		public bool AIK;
 	}
 
 	/// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.IO;
+using ZenleRex.TaxEngine2021;
 
 namespace App.Setup
 {
@@ -1465,7 +1466,7 @@ namespace App.Setup
                 stackerHeaders.Add(StringLookup.ReadString(8282));
             }
 
-            FileEntryInfo entryInfo;
+            TaxFormProcessor entryInfo;
 
             // The numbered names are 1-based: group 0 yields the 11577 prefix, then 1, then the
             // 1218 suffix. Groups 1 and 2 give 2 and 3.
@@ -1487,9 +1488,9 @@ namespace App.Setup
             {
                 // FT may return null. A null occurrence is skipped just like one whose FDK is
                 // false.
-                entryInfo = Session.FT(StringLookup.ReadString(11627), formIndex);
+                entryInfo = Session.Engine.GetProcessor(StringLookup.ReadString(11627), formIndex);
 
-                if (entryInfo != null && entryInfo.FDK)
+                if (entryInfo != null && entryInfo.ShouldPrint)
                 {
                     stackerHeaders.Add(StringLookup.ReadString(11636) + Convert.ToString(formIndex + 1) + StringLookup.ReadString(1218));
                 }
@@ -1497,11 +1498,11 @@ namespace App.Setup
 
             // 3679 requires that occurrence 0 of 11649 exists and has FDK set. 11700 is checked
             // only inside that case. Items drops 3679 for most nationalities.
-            entryInfo = Session.FT(StringLookup.ReadString(11649), 0);
+            entryInfo = Session.Engine.GetProcessor(StringLookup.ReadString(11649), 0);
 
             if (entryInfo != null)
             {
-                if (entryInfo.FDK)
+                if (entryInfo.ShouldPrint)
                 {
                     stackerHeaders.Add(StringLookup.ReadString(3679));
 
@@ -1517,14 +1518,14 @@ namespace App.Setup
             // Twelve occurrences, named 1 to 12. Null occurrences are skipped.
             for (int scheduleIndex = 0; scheduleIndex < 12; ++scheduleIndex)
             {
-                entryInfo = Session.FT(StringLookup.ReadString(11713), scheduleIndex);
+                entryInfo = Session.Engine.GetProcessor(StringLookup.ReadString(11713), scheduleIndex);
 
                 if (entryInfo == null)
                 {
                     continue;
                 }
 
-                if (entryInfo.FDK)
+                if (entryInfo.ShouldPrint)
                 {
                     stackerHeaders.Add(StringLookup.ReadString(11726) + Convert.ToString(scheduleIndex + 1) + StringLookup.ReadString(1218));
                 }
@@ -1533,9 +1534,9 @@ namespace App.Setup
             // Six occurrences, named 1 to 6.
             for (int partnerIndex = 0; partnerIndex < 6; ++partnerIndex)
             {
-                entryInfo = Session.FT(StringLookup.ReadString(11739), partnerIndex);
+                entryInfo = Session.Engine.GetProcessor(StringLookup.ReadString(11739), partnerIndex);
 
-                if (entryInfo != null && entryInfo.FDK)
+                if (entryInfo != null && entryInfo.ShouldPrint)
                 {
                     stackerHeaders.Add(StringLookup.ReadString(11754) + Convert.ToString(partnerIndex + 1) + StringLookup.ReadString(1218));
                 }
@@ -1552,14 +1553,14 @@ namespace App.Setup
             // with the number 3.
             for (int lineIndex = 0; lineIndex < 6; ++lineIndex)
             {
-                entryInfo = Session.FT(StringLookup.ReadString(11793), 6 + lineIndex);
+                entryInfo = Session.Engine.GetProcessor(StringLookup.ReadString(11793), 6 + lineIndex);
 
                 if (entryInfo == null)
                 {
                     continue;
                 }
 
-                if (entryInfo.FDK)
+                if (entryInfo.ShouldPrint)
                 {
                     stackerHeaders.Add(StringLookup.ReadString(11808) + Convert.ToString(lineIndex + 1) + StringLookup.ReadString(1218));
                 }
@@ -1567,14 +1568,14 @@ namespace App.Setup
 
             for (int lineIndex = 0; lineIndex < 6; ++lineIndex)
             {
-                entryInfo = Session.FT(StringLookup.ReadString(11793), 12 + lineIndex);
+                entryInfo = Session.Engine.GetProcessor(StringLookup.ReadString(11793), 12 + lineIndex);
 
                 if (entryInfo == null)
                 {
                     continue;
                 }
 
-                if (entryInfo.FDK)
+                if (entryInfo.ShouldPrint)
                 {
                     stackerHeaders.Add(StringLookup.ReadString(11825) + Convert.ToString(lineIndex + 1) + StringLookup.ReadString(1218));
                 }
@@ -1582,14 +1583,14 @@ namespace App.Setup
 
             for (int lineIndex = 0; lineIndex < 6; ++lineIndex)
             {
-                entryInfo = Session.FT(StringLookup.ReadString(11793), 18 + lineIndex);
+                entryInfo = Session.Engine.GetProcessor(StringLookup.ReadString(11793), 18 + lineIndex);
 
                 if (entryInfo == null)
                 {
                     continue;
                 }
 
-                if (entryInfo.FDK)
+                if (entryInfo.ShouldPrint)
                 {
                     stackerHeaders.Add(StringLookup.ReadString(11840) + Convert.ToString(lineIndex + 1) + StringLookup.ReadString(1218));
                 }
@@ -1599,14 +1600,14 @@ namespace App.Setup
             // later in the list, even though their data comes first.
             for (int lineIndex = 0; lineIndex < 6; ++lineIndex)
             {
-                entryInfo = Session.FT(StringLookup.ReadString(11793), lineIndex);
+                entryInfo = Session.Engine.GetProcessor(StringLookup.ReadString(11793), lineIndex);
 
                 if (entryInfo == null)
                 {
                     continue;
                 }
 
-                if (entryInfo.FDK)
+                if (entryInfo.ShouldPrint)
                 {
                     stackerHeaders.Add(StringLookup.ReadString(11855) + Convert.ToString(lineIndex + 1) + StringLookup.ReadString(1218));
                 }
@@ -1614,14 +1615,14 @@ namespace App.Setup
 
             for (int lineIndex = 0; lineIndex < 6; ++lineIndex)
             {
-                entryInfo = Session.FT(StringLookup.ReadString(11793), 24 + lineIndex);
+                entryInfo = Session.Engine.GetProcessor(StringLookup.ReadString(11793), 24 + lineIndex);
 
                 if (entryInfo == null)
                 {
                     continue;
                 }
 
-                if (entryInfo.FDK)
+                if (entryInfo.ShouldPrint)
                 {
                     stackerHeaders.Add(StringLookup.ReadString(11870) + Convert.ToString(lineIndex + 1) + StringLookup.ReadString(1218));
                 }
