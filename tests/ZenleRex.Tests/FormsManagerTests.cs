@@ -145,6 +145,18 @@ namespace ZenleRex.Tests
         }
     
         [Fact]
+        public void FederalFormsFollowTheAmounts()
+        {
+            TaxEngineManager engine = Return("9126", "5006", 250.0, "4805", "9217", 0.005);
+            SetupManifest view = new SetupManifest(engine, new Tabs(), 850, 1100);
+            var files = view.GetUpdateFiles(new InstallOptions());
+            Assert.Equal("4928", files[0]);
+            Assert.True(files.Contains("8935"));
+            Assert.False(files.Contains("4805"));
+            Assert.False(view.GetItemFiles(new InstallOptions()).Contains("8935"));
+        }
+
+        [Fact]
         public void PageViewDrawsItsSavedPage()
         {
             string path = Path.Combine(Path.GetTempPath(), "formsmanager-page.drw");
