@@ -732,66 +732,66 @@ namespace A
 				this.RecalculateAmounts(sender, e);
 				// Opens the batch of writes that the AU call closes; the catch block also calls AU
 				// so the batch is never left open after an exception.
-				this.document.KU(true);
+				this.document.SuspendProcessing(true);
 				if (this.amount2TextBox.Text.Length != 0)
 				{
 					amount = JD.N(this.amount2TextBox.Text);
-					this.document.BU(KE.K(437785), KE.K(437812), 0, amount);
+					this.document.SetData(KE.K(437785), KE.K(437812), 0, amount);
 				}
 				if (this.amount1TextBox.Text.Length != 0)
 				{
 					amount = JD.N(this.amount1TextBox.Text);
-					this.document.BU(KE.K(437785), KE.K(437825), 0, amount);
+					this.document.SetData(KE.K(437785), KE.K(437825), 0, amount);
 				}
 				if (this.amount3TextBox.Text.Length != 0)
 				{
 					amount = JD.N(this.amount3TextBox.Text);
-					this.document.BU(KE.K(437785), KE.K(437838), 0, amount);
+					this.document.SetData(KE.K(437785), KE.K(437838), 0, amount);
 				}
 				if (this.amount4TextBox.Text.Length != 0)
 				{
 					amount = JD.N(this.amount4TextBox.Text);
-					this.document.BU(KE.K(437785), KE.K(437851), 0, amount);
+					this.document.SetData(KE.K(437785), KE.K(437851), 0, amount);
 				}
 				if (this.amount7TextBox.Text.Length != 0)
 				{
 					amount = JD.N(this.amount7TextBox.Text);
-					this.document.BU(KE.K(437785), KE.K(437864), 0, amount);
+					this.document.SetData(KE.K(437785), KE.K(437864), 0, amount);
 				}
 				if (this.amount5TextBox.Text.Length != 0)
 				{
 					amount = JD.N(this.amount5TextBox.Text);
-					this.document.BU(KE.K(437785), KE.K(437877), 0, amount);
+					this.document.SetData(KE.K(437785), KE.K(437877), 0, amount);
 				}
 				// The reductions are stored rather than the net amounts; the nets are derived
 				// again from the bases whenever the dialog loads.
 				if (this.firstReductionTextBox.Text.Length != 0)
 				{
 					amount = JD.N(this.firstReductionTextBox.Text);
-					this.document.BU(KE.K(437785), KE.K(437890), 0, amount);
+					this.document.SetData(KE.K(437785), KE.K(437890), 0, amount);
 				}
 				if (this.secondReductionTextBox.Text.Length != 0)
 				{
 					amount = JD.N(this.secondReductionTextBox.Text);
-					this.document.BU(KE.K(437785), KE.K(437907), 0, amount);
+					this.document.SetData(KE.K(437785), KE.K(437907), 0, amount);
 				}
 				if (this.amount6TextBox.Text.Length != 0)
 				{
 					amount = JD.N(this.amount6TextBox.Text);
-					this.document.BU(KE.K(437785), KE.K(437922), 0, amount);
+					this.document.SetData(KE.K(437785), KE.K(437922), 0, amount);
 				}
 				// The total is written after the batch closes and under a different group than the
 				// entered amounts.
-				this.document.AU();
+				this.document.ResumeProcessing();
 				if (this.totalTextBox.Text.Length != 0)
 				{
 					amount = JD.N(this.totalTextBox.Text);
-					this.document.BU(KE.K(14489), KE.K(437937), 0, amount);
+					this.document.SetData(KE.K(14489), KE.K(437937), 0, amount);
 				}
 			}
 			catch (Exception)
 			{
-				this.document.AU();
+				this.document.ResumeProcessing();
 			}
 			this.Hide();
 		}
@@ -853,17 +853,17 @@ namespace A
 				this.ApplyLocalizedTexts();
 			}
 			JD.A(this.amount7Button);
-			this.amount2TextBox.Text = this.document.QF(KE.K(437785), KE.K(437812)).ToString();
-			this.amount1TextBox.Text = this.document.QF(KE.K(437785), KE.K(437825)).ToString();
-			this.amount3TextBox.Text = this.document.QF(KE.K(437785), KE.K(437838)).ToString();
-			this.amount4TextBox.Text = this.document.QF(KE.K(437785), KE.K(437851)).ToString();
-			this.amount7TextBox.Text = this.document.QF(KE.K(437785), KE.K(437864)).ToString();
-			this.firstReductionTextBox.Text = this.document.QF(KE.K(437785), KE.K(437890)).ToString();
-			this.secondReductionTextBox.Text = this.document.QF(KE.K(437785), KE.K(437907)).ToString();
-			this.firstBaseTextBox.Text = this.document.SF(KE.K(17010), KE.K(437937)).ToString();
-			this.secondBaseTextBox.Text = this.document.SF(KE.K(17010), KE.K(437952)).ToString();
-			this.amount5TextBox.Text = this.document.QF(KE.K(437785), KE.K(437877)).ToString();
-			this.amount6TextBox.Text = this.document.QF(KE.K(437785), KE.K(437922)).ToString();
+			this.amount2TextBox.Text = this.document.GetData(KE.K(437785), KE.K(437812)).ToString();
+			this.amount1TextBox.Text = this.document.GetData(KE.K(437785), KE.K(437825)).ToString();
+			this.amount3TextBox.Text = this.document.GetData(KE.K(437785), KE.K(437838)).ToString();
+			this.amount4TextBox.Text = this.document.GetData(KE.K(437785), KE.K(437851)).ToString();
+			this.amount7TextBox.Text = this.document.GetData(KE.K(437785), KE.K(437864)).ToString();
+			this.firstReductionTextBox.Text = this.document.GetData(KE.K(437785), KE.K(437890)).ToString();
+			this.secondReductionTextBox.Text = this.document.GetData(KE.K(437785), KE.K(437907)).ToString();
+			this.firstBaseTextBox.Text = this.document.GetMultiValue(KE.K(17010), KE.K(437937)).ToString();
+			this.secondBaseTextBox.Text = this.document.GetMultiValue(KE.K(17010), KE.K(437952)).ToString();
+			this.amount5TextBox.Text = this.document.GetData(KE.K(437785), KE.K(437877)).ToString();
+			this.amount6TextBox.Text = this.document.GetData(KE.K(437785), KE.K(437922)).ToString();
 			this.RecalculateAmounts(null, null);
 		}
 

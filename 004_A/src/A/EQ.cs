@@ -5,10 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Crownwood.Magic.Controls;
 
-using AppUICtrl;
-using MagicLibray;
-using FormsMng;
-using MagicLocalLib;
 
 #pragma warning disable 1591
 
@@ -277,13 +273,13 @@ namespace A
         {
             double amount;
 
-            if (PQM.taxFormLanguage == XQM.AZ)
+            if (PQM.taxFormLanguage == XQM.French)
                 LocalizeTexts();
-            amount = dataManager.SF(KE.K(16992), KE.K(177165));
-            amount += dataManager.SF(KE.K(17010), KE.K(441262));
+            amount = dataManager.GetMultiValue(KE.K(16992), KE.K(177165));
+            amount += dataManager.GetMultiValue(KE.K(17010), KE.K(441262));
             line1TextBox.Text = Convert.ToString(amount);
 
-            line2TextBox.Text = ((object)dataManager.QF(KE.K(40846), KE.K(441275))).ToString();
+            line2TextBox.Text = ((object)dataManager.GetData(KE.K(40846), KE.K(441275))).ToString();
         } // end Form_Load
 
         private void OkClicked(object sender, EventArgs e)
@@ -293,23 +289,23 @@ namespace A
             {
                 // Recalculate first so the saved total matches the current boxes.
                 RecalculateTotal(sender, e);
-                dataManager.KU(true);
+                dataManager.SuspendProcessing(true);
                 if (line2TextBox.Text.Length != 0)
                 {
                     amount = JD.N(line2TextBox.Text);
-                    dataManager.BU(KE.K(40846), KE.K(441275), 0, amount);
+                    dataManager.SetData(KE.K(40846), KE.K(441275), 0, amount);
                 }
                 // The total is written after AU; the catch also calls AU.
-                dataManager.AU();
+                dataManager.ResumeProcessing();
                 if (totalTextBox.Text.Length != 0)
                 {
                     amount = JD.N(totalTextBox.Text);
-                    dataManager.BU(KE.K(40846), KE.K(441294), 0, amount);
+                    dataManager.SetData(KE.K(40846), KE.K(441294), 0, amount);
                 }
             }
             catch
             {
-                dataManager.AU();
+                dataManager.ResumeProcessing();
             }
             // Hidden, not closed: Load does not run again, so a reshown dialog keeps its values.
             Hide();

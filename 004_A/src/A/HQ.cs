@@ -5,10 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Crownwood.Magic.Controls;
 
-using AppUICtrl;
-using MagicLibray;
-using FormsMng;
-using MagicLocalLib;
 
 #pragma warning disable 1591
 namespace A
@@ -452,46 +448,46 @@ namespace A
                 // Recalculate first so the total saved below matches the boxes as they are now.
                 RecalculateTotal(sender, e);
                 amount = 0;
-                dataManager.KU(true);
+                dataManager.SuspendProcessing(true);
                 if (line1TextBox.Text.Length != 0)
                 {
                     amount = JD.N(line1TextBox.Text);
-                    dataManager.BU(KE.K(440788), KE.K(437812), 0, amount);
+                    dataManager.SetData(KE.K(440788), KE.K(437812), 0, amount);
                 }
                 if (line2TextBox.Text.Length != 0)
                 {
                     amount = JD.N(line2TextBox.Text);
-                    dataManager.BU(KE.K(440788), KE.K(437825), 0, amount);
+                    dataManager.SetData(KE.K(440788), KE.K(437825), 0, amount);
                 }
                 if (line3TextBox.Text.Length != 0)
                 {
                     amount = JD.N(line3TextBox.Text);
 
-                    dataManager.BU(KE.K(440788), KE.K(437838), 0, amount);
+                    dataManager.SetData(KE.K(440788), KE.K(437838), 0, amount);
 
                 }
-                dataManager.AU();
+                dataManager.ResumeProcessing();
 
                 amount = 0;
                 if (line4TextBox.Text.Length != 0)
                     amount = JD.N(line4TextBox.Text);
-                dataManager.BU(KE.K(440788), KE.K(440815), 0, amount);
+                dataManager.SetData(KE.K(440788), KE.K(440815), 0, amount);
 
                 amount = 0;
                 if (line5TextBox.Text.Length != 0)
                     amount = JD.N(line5TextBox.Text);
-                dataManager.BU(KE.K(440788), KE.K(440826), 0, amount);
+                dataManager.SetData(KE.K(440788), KE.K(440826), 0, amount);
                 // The calculated amount is never written on its own and reaches the return only
                 // inside this total, stored under a different first key from the lines.
                 if (totalTextBox.Text.Length != 0)
                 {
                     amount = JD.N(totalTextBox.Text);
-                    dataManager.BU(KE.K(14489), KE.K(440837), 0, amount);
+                    dataManager.SetData(KE.K(14489), KE.K(440837), 0, amount);
                 }
             }
             catch
             {
-                dataManager.AU();
+                dataManager.ResumeProcessing();
             }
             // Hide keeps the instance, and Load runs only on first show, so a reshown dialog keeps
             // its boxes instead of rereading the return.
@@ -524,20 +520,20 @@ namespace A
 
         private void Form_Load(object sender, EventArgs e)
         {
-            if (PQM.taxFormLanguage == XQM.AZ)
+            if (PQM.taxFormLanguage == XQM.French)
                 LocalizeTexts();
 
             JD.A(calculateButton);
 
-            line1TextBox.Text = JD.U(dataManager.AF(KE.K(440788), KE.K(437812)) - dataManager.AF(KE.K(440788), KE.K(440852)));
+            line1TextBox.Text = JD.U(dataManager.GetValue(KE.K(440788), KE.K(437812)) - dataManager.GetValue(KE.K(440788), KE.K(440852)));
 
             // Each assignment that changes a box fires TextChanged, so the total refreshes without
             // an explicit call.
-            line2TextBox.Text = ((object)dataManager.QF(KE.K(440788), KE.K(437825))).ToString();
-            line3TextBox.Text = ((object)dataManager.QF(KE.K(440788), KE.K(437838))).ToString();
-            line4TextBox.Text = ((object)dataManager.QF(KE.K(440788), KE.K(440815))).ToString();
-            line5TextBox.Text = ((object)dataManager.QF(KE.K(440788), KE.K(440826))).ToString();
-            calculatedTextBox.Text = ((object)dataManager.QF(KE.K(440788), KE.K(437851))).ToString();
+            line2TextBox.Text = ((object)dataManager.GetData(KE.K(440788), KE.K(437825))).ToString();
+            line3TextBox.Text = ((object)dataManager.GetData(KE.K(440788), KE.K(437838))).ToString();
+            line4TextBox.Text = ((object)dataManager.GetData(KE.K(440788), KE.K(440815))).ToString();
+            line5TextBox.Text = ((object)dataManager.GetData(KE.K(440788), KE.K(440826))).ToString();
+            calculatedTextBox.Text = ((object)dataManager.GetData(KE.K(440788), KE.K(437851))).ToString();
         } // end Form_Load
 
         private void CalculateButton_Click(object sender, EventArgs e)

@@ -171,7 +171,7 @@ namespace A
 				double ratio = JD.N(ratioTextBox.Text);
 				if (ratio < 0 || ratio > 1)
 				{
-					this.returnData.BX((LZM)2, (NZM)32, KE.K(116584), KE.K(488529));
+					this.returnData.ReportError2((LZM)2, (NZM)32, KE.K(116584), KE.K(488529));
 					ratioTextBox.Focus();
 					ratioTextBox.SelectAll();
 					return;
@@ -180,28 +180,28 @@ namespace A
 			
 			// This field is set first; the last branch clears it again when neither a choice nor a
 			// ratio was given.
-			this.returnData.BU(KE.K(41980), KE.K(488536), (object)KE.K(19954));
+			this.returnData.SetData(KE.K(41980), KE.K(488536), (object)KE.K(19954));
 			if (allRadioButton.Checked)
 			{
-				this.returnData.BU(KE.K(41980), KE.K(488555), (object)KE.K(21370));
-				this.returnData.BU(KE.K(41980), KE.K(488574), (object)1d);
+				this.returnData.SetData(KE.K(41980), KE.K(488555), (object)KE.K(21370));
+				this.returnData.SetData(KE.K(41980), KE.K(488574), (object)1d);
 			}
 			else if (noneRadioButton.Checked)
 			{
-				this.returnData.BU(KE.K(41980), KE.K(488555), (object)KE.K(21373));
-				this.returnData.BU(KE.K(41980), KE.K(488574), (object)0d);
+				this.returnData.SetData(KE.K(41980), KE.K(488555), (object)KE.K(21373));
+				this.returnData.SetData(KE.K(41980), KE.K(488574), (object)0d);
 			}
 			else if (ratioTextBox.Text.Length != 0)
 			{
-				this.returnData.BU(KE.K(41980), KE.K(488555), (object)"");
-				this.returnData.BU(KE.K(41980), KE.K(488574), (object)JD.N(ratioTextBox.Text));
+				this.returnData.SetData(KE.K(41980), KE.K(488555), (object)"");
+				this.returnData.SetData(KE.K(41980), KE.K(488574), (object)JD.N(ratioTextBox.Text));
 			}
 			else
 			{
 				// With no choice and no ratio, the stored ratio defaults to 1.
-				this.returnData.BU(KE.K(41980), KE.K(488555), (object)"");
-				this.returnData.BU(KE.K(41980), KE.K(488574), (object)1d);
-				this.returnData.BU(KE.K(41980), KE.K(488536), (object)"");
+				this.returnData.SetData(KE.K(41980), KE.K(488555), (object)"");
+				this.returnData.SetData(KE.K(41980), KE.K(488574), (object)1d);
+				this.returnData.SetData(KE.K(41980), KE.K(488536), (object)"");
 			}
 			// Hide leaves the form undisposed, so the caller can still use it.
 			Hide();
@@ -254,8 +254,8 @@ namespace A
 
 		private void OnFormLoad(object sender, EventArgs e)
 		{
-			string mode = returnData.QF(KE.K(41980), KE.K(488555)).ToString();
-			string ratio = returnData.QF(KE.K(41980), KE.K(488574)).ToString();
+			string mode = returnData.GetData(KE.K(41980), KE.K(488555)).ToString();
+			string ratio = returnData.GetData(KE.K(41980), KE.K(488574)).ToString();
 			ratioTextBox.Text = "";
 			if (mode.Equals(KE.K(21370)))
 			{

@@ -422,23 +422,23 @@ namespace A
             }
             // Option 5's box shows the sum of two fields read from the same form, so it is the
             // only read-only amount that combines values.
-            option5TextBox.Text = JD.U(taxData.AF(KE.K(117694), KE.K(443676)) + taxData.AF(KE.K(117694), KE.K(443687)));
-            option1TextBox.Text = JD.U(taxData.AF(KE.K(443698), KE.K(443705)));
+            option5TextBox.Text = JD.U(taxData.GetValue(KE.K(117694), KE.K(443676)) + taxData.GetValue(KE.K(117694), KE.K(443687)));
+            option1TextBox.Text = JD.U(taxData.GetValue(KE.K(443698), KE.K(443705)));
             // Options 2 to 4 read the same form and field at indexes 0, 1 and 2, one box per
             // entry.
-            option2TextBox.Text = JD.U(taxData.AF(KE.K(292207), KE.K(443687), 0));
-            option3TextBox.Text = JD.U(taxData.AF(KE.K(292207), KE.K(443687), 1));
-            option4TextBox.Text = JD.U(taxData.AF(KE.K(292207), KE.K(443687), 2));
-            lowerFirstTextBox.Text = JD.U(taxData.SF(KE.K(117795), KE.K(443718)));
-            lowerSecondTextBox.Text = JD.U(taxData.SF(KE.K(16992), KE.K(443731)));
-            editableAmountTextBox.Text = JD.U(taxData.AF(KE.K(40846), KE.K(443744)));
+            option2TextBox.Text = JD.U(taxData.GetValue(KE.K(292207), KE.K(443687), 0));
+            option3TextBox.Text = JD.U(taxData.GetValue(KE.K(292207), KE.K(443687), 1));
+            option4TextBox.Text = JD.U(taxData.GetValue(KE.K(292207), KE.K(443687), 2));
+            lowerFirstTextBox.Text = JD.U(taxData.GetMultiValue(KE.K(117795), KE.K(443718)));
+            lowerSecondTextBox.Text = JD.U(taxData.GetMultiValue(KE.K(16992), KE.K(443731)));
+            editableAmountTextBox.Text = JD.U(taxData.GetValue(KE.K(40846), KE.K(443744)));
         }
 
         private void OnOkClicked(object sender, EventArgs e)
         {
             // Only the editable amount is written back, to the same form and field it was loaded
             // from in OnFormLoad. The read-only boxes and the chosen option are not stored here.
-            taxData.BU(KE.K(40846), KE.K(443744), JD.N(editableAmountTextBox.Text));
+            taxData.SetData(KE.K(40846), KE.K(443744), JD.N(editableAmountTextBox.Text));
             DialogResult = DialogResult.OK;
             // The form is hidden rather than closed, so the caller can still read IZ after the
             // dialog returns OK.

@@ -427,36 +427,36 @@ namespace A
                 UpdateTotal(sender, e);
                 // KU(true) comes before the writes and AU() after them, and AU() also runs in the
                 // catch, so each KU(true) is matched by an AU() on both paths.
-                this.taxData.KU(true);
+                this.taxData.SuspendProcessing(true);
                 value = JD.N(line1TextBox.Text);
-                this.taxData.BU(KE.K(439642), KE.K(437812), 0, value);
+                this.taxData.SetData(KE.K(439642), KE.K(437812), 0, value);
                 value = JD.N(line3TextBox.Text);
-                this.taxData.BU(KE.K(439642), KE.K(437825), 0, value);
+                this.taxData.SetData(KE.K(439642), KE.K(437825), 0, value);
                 value = JD.N(line2TextBox.Text);
-                this.taxData.BU(KE.K(439642), KE.K(437838), 0, value);
+                this.taxData.SetData(KE.K(439642), KE.K(437838), 0, value);
                 value = JD.N(line4TextBox.Text);
-                this.taxData.BU(KE.K(439642), KE.K(437851), 0, value);
+                this.taxData.SetData(KE.K(439642), KE.K(437851), 0, value);
                 value = JD.N(line6TextBox.Text);
-                this.taxData.BU(KE.K(439642), KE.K(437864), 0, value);
+                this.taxData.SetData(KE.K(439642), KE.K(437864), 0, value);
                 value = JD.N(this.line5TextBox.Text);
-                this.taxData.BU(KE.K(439642), KE.K(439669), 0, value);
+                this.taxData.SetData(KE.K(439642), KE.K(439669), 0, value);
                 value = JD.N(line8TextBox.Text);
-                this.taxData.BU(KE.K(439642), KE.K(437877), 0, value);
+                this.taxData.SetData(KE.K(439642), KE.K(437877), 0, value);
                 value = JD.N(line7TextBox.Text);
-                this.taxData.BU(KE.K(439642), KE.K(439686), 0, value);
-                this.taxData.AU();
+                this.taxData.SetData(KE.K(439642), KE.K(439686), 0, value);
+                this.taxData.ResumeProcessing();
                 // An empty total is skipped, so a blank box never overwrites the stored total with
                 // a parse result.
                 if (totalTextBox.Text.Length != 0)
                 {
                     // The total goes under a different first key from the eight line amounts.
                     value = JD.N(totalTextBox.Text);
-                    this.taxData.BU(KE.K(14489), KE.K(439699), 0, value);
+                    this.taxData.SetData(KE.K(14489), KE.K(439699), 0, value);
                 }
             }
             catch (System.Exception)
             {
-                this.taxData.AU();
+                this.taxData.ResumeProcessing();
             }
             Hide();
         }
@@ -501,14 +501,14 @@ namespace A
             if (PQM.taxFormLanguage == XQM.French) { ApplyLocalizedText(); }
             // Each assignment fires UpdateTotal, so the total is rebuilt line by line while
             // loading; the keys must match the ones SaveAndClose writes.
-            line1TextBox.Text = this.taxData.QF(KE.K(439642), KE.K(437812)).ToString();
-            line3TextBox.Text = this.taxData.QF(KE.K(439642), KE.K(437825)).ToString();
-            line2TextBox.Text = this.taxData.QF(KE.K(439642), KE.K(437838)).ToString();
-            line4TextBox.Text = this.taxData.QF(KE.K(439642), KE.K(437851)).ToString();
-            line6TextBox.Text = this.taxData.QF(KE.K(439642), KE.K(437864)).ToString();
-            line5TextBox.Text = this.taxData.QF(KE.K(439642), KE.K(439669)).ToString();
-            line7TextBox.Text = this.taxData.QF(KE.K(439642), KE.K(439686)).ToString();
-            line8TextBox.Text = this.taxData.QF(KE.K(439642), KE.K(437877)).ToString();
+            line1TextBox.Text = this.taxData.GetData(KE.K(439642), KE.K(437812)).ToString();
+            line3TextBox.Text = this.taxData.GetData(KE.K(439642), KE.K(437825)).ToString();
+            line2TextBox.Text = this.taxData.GetData(KE.K(439642), KE.K(437838)).ToString();
+            line4TextBox.Text = this.taxData.GetData(KE.K(439642), KE.K(437851)).ToString();
+            line6TextBox.Text = this.taxData.GetData(KE.K(439642), KE.K(437864)).ToString();
+            line5TextBox.Text = this.taxData.GetData(KE.K(439642), KE.K(439669)).ToString();
+            line7TextBox.Text = this.taxData.GetData(KE.K(439642), KE.K(439686)).ToString();
+            line8TextBox.Text = this.taxData.GetData(KE.K(439642), KE.K(437877)).ToString();
         }
 
         private void Line1Label_Click(object sender, System.EventArgs e) { }

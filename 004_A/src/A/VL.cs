@@ -385,30 +385,30 @@ namespace A {
                 // The call with true comes before the field writes and AU is called after the
                 // seven line writes, both on success and in the catch block, so any change to the
                 // order must keep each KU paired with an AU even when a parse or write throws.
-                taxReturn.KU(true);
+                taxReturn.SuspendProcessing(true);
                 value = JD.N(line1TextBox.Text);
-                taxReturn.BU(KE.K(40892), KE.K(445231), 0, value);
+                taxReturn.SetData(KE.K(40892), KE.K(445231), 0, value);
                 value = JD.N(line2TextBox.Text);
-                taxReturn.BU(KE.K(40892), KE.K(445250), 0, value);
+                taxReturn.SetData(KE.K(40892), KE.K(445250), 0, value);
                 value = JD.N(line4TextBox.Text);
-                taxReturn.BU(KE.K(40892), KE.K(445269), 0, value);
+                taxReturn.SetData(KE.K(40892), KE.K(445269), 0, value);
                 value = JD.N(line5TextBox.Text);
-                taxReturn.BU(KE.K(40892), KE.K(445288), 0, value);
+                taxReturn.SetData(KE.K(40892), KE.K(445288), 0, value);
                 value = JD.N(line6TextBox.Text);
-                taxReturn.BU(KE.K(40892), KE.K(445307), 0, value);
+                taxReturn.SetData(KE.K(40892), KE.K(445307), 0, value);
                 value = JD.N(line7TextBox.Text);
-                taxReturn.BU(KE.K(40892), KE.K(445326), 0, value);
+                taxReturn.SetData(KE.K(40892), KE.K(445326), 0, value);
                 value = JD.N(line3TextBox.Text);
-                taxReturn.BU(KE.K(40892), KE.K(445345), 0, value);
-                taxReturn.AU();
+                taxReturn.SetData(KE.K(40892), KE.K(445345), 0, value);
+                taxReturn.ResumeProcessing();
                 // The total is written only after AU, so it is stored as a separate step from the
                 // line fields; it is read back from the total box, so it reflects the
                 // recalculation run just above.
                 value = JD.N(totalTextBox.Text);
-                taxReturn.BU(KE.K(40892), KE.K(445364), 0, value);
+                taxReturn.SetData(KE.K(40892), KE.K(445364), 0, value);
             }
             catch (System.Exception) {
-                taxReturn.AU();
+                taxReturn.ResumeProcessing();
             }
             // The dialog is hidden rather than closed, both after a save and after a failure, so
             // the instance and its values remain.
@@ -452,14 +452,14 @@ namespace A {
             // Line 2 is worked out here as 15% of another figure on the return, not read from a
             // stored worksheet field; for example 2000 becomes 300. It is shown read-only, so the
             // user cannot override it.
-            double computed = JD.N(taxReturn.QF(KE.K(439642), KE.K(437864))) * 0.15;
-            line1TextBox.Text = (taxReturn.QF(KE.K(117742), KE.K(445379))).ToString();
+            double computed = JD.N(taxReturn.GetData(KE.K(439642), KE.K(437864))) * 0.15;
+            line1TextBox.Text = (taxReturn.GetData(KE.K(117742), KE.K(445379))).ToString();
             line2TextBox.Text = System.Convert.ToString(computed);
-            line4TextBox.Text = (taxReturn.QF(KE.K(40892), KE.K(445269))).ToString();
-            line5TextBox.Text = (taxReturn.QF(KE.K(40892), KE.K(445288))).ToString();
-            line6TextBox.Text = (taxReturn.QF(KE.K(40892), KE.K(445307))).ToString();
-            line7TextBox.Text = (taxReturn.QF(KE.K(40892), KE.K(445326))).ToString();
-            line3TextBox.Text = (taxReturn.QF(KE.K(40892), KE.K(445345))).ToString();
+            line4TextBox.Text = (taxReturn.GetData(KE.K(40892), KE.K(445269))).ToString();
+            line5TextBox.Text = (taxReturn.GetData(KE.K(40892), KE.K(445288))).ToString();
+            line6TextBox.Text = (taxReturn.GetData(KE.K(40892), KE.K(445307))).ToString();
+            line7TextBox.Text = (taxReturn.GetData(KE.K(40892), KE.K(445326))).ToString();
+            line3TextBox.Text = (taxReturn.GetData(KE.K(40892), KE.K(445345))).ToString();
         }
     }
 }

@@ -362,14 +362,14 @@ namespace A
 		/// </summary>
 		private void Form_Load(object sender, EventArgs e)
 		{
-			if (!PQM.PK.KA(KE.K(168794), KE.K(272649)))
+			if (!PQM.CurrentEngineManager.IsChecked(KE.K(168794), KE.K(272649)))
 			{
 				return;
 			}
-			bool flag = !PQM.PK.KA(KE.K(168794), KE.K(19693));
+			bool flag = !PQM.CurrentEngineManager.IsChecked(KE.K(168794), KE.K(19693));
 			// Fields are locked when the return's AA flag is set or the second check fails; the
 			// original yellow background is swapped for the plain window colour to signal this.
-			if (this.taxReturn.AA || flag)
+			if (this.taxReturn.IsLinkedReturns || flag)
 			{
 				this.totalTextBox.ReadOnly = true;
 				this.totalTextBox.BackColor = System.Drawing.SystemColors.Window;
@@ -389,13 +389,13 @@ namespace A
 			{
 				this.ApplyAlternateLanguageText();
 			}
-			this.totalTextBox.Text = this.taxReturn.QF(KE.K(168794), KE.K(168921)).ToString();
-			this.line1TextBox.Text = this.taxReturn.QF(KE.K(168794), KE.K(448176)).ToString();
-			this.line2TextBox.Text = this.taxReturn.QF(KE.K(168794), KE.K(448191)).ToString();
-			this.line3TextBox.Text = this.taxReturn.QF(KE.K(168794), KE.K(448206)).ToString();
-			this.line4TextBox.Text = this.taxReturn.QF(KE.K(168794), KE.K(448221)).ToString();
-			this.line5TextBox.Text = this.taxReturn.QF(KE.K(168794), KE.K(448236)).ToString();
-			this.line6TextBox.Text = this.taxReturn.QF(KE.K(168794), KE.K(448251)).ToString();
+			this.totalTextBox.Text = this.taxReturn.GetData(KE.K(168794), KE.K(168921)).ToString();
+			this.line1TextBox.Text = this.taxReturn.GetData(KE.K(168794), KE.K(448176)).ToString();
+			this.line2TextBox.Text = this.taxReturn.GetData(KE.K(168794), KE.K(448191)).ToString();
+			this.line3TextBox.Text = this.taxReturn.GetData(KE.K(168794), KE.K(448206)).ToString();
+			this.line4TextBox.Text = this.taxReturn.GetData(KE.K(168794), KE.K(448221)).ToString();
+			this.line5TextBox.Text = this.taxReturn.GetData(KE.K(168794), KE.K(448236)).ToString();
+			this.line6TextBox.Text = this.taxReturn.GetData(KE.K(168794), KE.K(448251)).ToString();
 		}
 
 		/// <summary>
@@ -407,20 +407,20 @@ namespace A
 			try
 			{
 				// Runs before any BU write.
-				this.taxReturn.KU(true);
-				this.taxReturn.BU(KE.K(168794), KE.K(168921), 0, JD.N(this.totalTextBox.Text));
-				this.taxReturn.BU(KE.K(168794), KE.K(448176), 0, JD.N(this.line1TextBox.Text));
-				this.taxReturn.BU(KE.K(168794), KE.K(448191), 0, JD.N(this.line2TextBox.Text));
-				this.taxReturn.BU(KE.K(168794), KE.K(448206), 0, JD.N(this.line3TextBox.Text));
-				this.taxReturn.BU(KE.K(168794), KE.K(448221), 0, JD.N(this.line4TextBox.Text));
-				this.taxReturn.BU(KE.K(168794), KE.K(448236), 0, JD.N(this.line5TextBox.Text));
-				this.taxReturn.BU(KE.K(168794), KE.K(448251), 0, JD.N(this.line6TextBox.Text));
-				this.taxReturn.AU();
-				this.taxReturn.XU(KE.K(168794));
+				this.taxReturn.SuspendProcessing(true);
+				this.taxReturn.SetData(KE.K(168794), KE.K(168921), 0, JD.N(this.totalTextBox.Text));
+				this.taxReturn.SetData(KE.K(168794), KE.K(448176), 0, JD.N(this.line1TextBox.Text));
+				this.taxReturn.SetData(KE.K(168794), KE.K(448191), 0, JD.N(this.line2TextBox.Text));
+				this.taxReturn.SetData(KE.K(168794), KE.K(448206), 0, JD.N(this.line3TextBox.Text));
+				this.taxReturn.SetData(KE.K(168794), KE.K(448221), 0, JD.N(this.line4TextBox.Text));
+				this.taxReturn.SetData(KE.K(168794), KE.K(448236), 0, JD.N(this.line5TextBox.Text));
+				this.taxReturn.SetData(KE.K(168794), KE.K(448251), 0, JD.N(this.line6TextBox.Text));
+				this.taxReturn.ResumeProcessing();
+				this.taxReturn.RefreshTable(KE.K(168794));
 			}
 			catch (Exception)
 			{
-				this.taxReturn.AU();
+				this.taxReturn.ResumeProcessing();
 			}
 			// The form is hidden rather than closed, so it is not disposed here.
 			base.Hide();
