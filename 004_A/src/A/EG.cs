@@ -99,7 +99,7 @@ namespace A
             {
                 // KU(true) is paired with AU() in the finally block, so AU runs even if saving
                 // stops partway.
-                this.Data.KU(true);
+                this.Data.SuspendProcessing(true);
                 foreach (TaxDataRep.HQA hQA in this.Data.DM.FS12Att.Rows)
                 {
                     if (hQA.K > 15)
@@ -152,7 +152,7 @@ namespace A
             }
             finally
             {
-                this.Data.AU();
+                this.Data.ResumeProcessing();
                 // The total is taken from the text box, not recomputed from the stored rows.
                 this.Data.SetData(KE.K(313992), KE.K(314001), JD.N(this.totalTextBox.Text));
                 this.Data.RefreshTable(this.sectionKey);

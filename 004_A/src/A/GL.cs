@@ -23,14 +23,14 @@ namespace A
         {
             // This only ever checks the box. Any stored value without the prefix leaves the
             // designer default, which is unchecked.
-            if (dataManager.QF(KE.K(72), KE.K(453529)).ToString().StartsWith(KE.K(19954)))
+            if (dataManager.GetData(KE.K(72), KE.K(453529)).ToString().StartsWith(KE.K(19954)))
                 this.answerCheckBox.Checked = true;
         }
         public void FZ()
         {
             // Always writes one of two values, so an untouched box is saved as the unchecked
             // value.
-            dataManager.BU(KE.K(72), KE.K(453529), (Object)(this.answerCheckBox.Checked ? KE.K(27363) : KE.K(33599)));
+            dataManager.SetData(KE.K(72), KE.K(453529), (Object)(this.answerCheckBox.Checked ? KE.K(27363) : KE.K(33599)));
         }
         public void GZ()
         {

@@ -43,41 +43,41 @@ namespace A
         public void FZ()
         {
             // When neither button of the pair is checked, the answer is saved as the third value.
-            dataManager.BU(KE.K(72), KE.K(453529), (Object)(question1YesRadioButton.Checked ?
+            dataManager.SetData(KE.K(72), KE.K(453529), (Object)(question1YesRadioButton.Checked ?
                     KE.K(27363) : question1NoRadioButton.Checked ? KE.K(33599) : KE.K(19662)));
 
-            dataManager.BU(KE.K(72), KE.K(454346), (Object)(
+            dataManager.SetData(KE.K(72), KE.K(454346), (Object)(
                     this.question2YesRadioButton.Checked ? KE.K(27363) :
                     this.question2NoRadioButton.Checked ? KE.K(33599) : KE.K(19662)));
 
             // Questions 3 and 4 are stored under a different section key than questions 1 and 2.
-            dataManager.BU(KE.K(116), KE.K(456210), (Object)(
+            dataManager.SetData(KE.K(116), KE.K(456210), (Object)(
                     question3YesRadioButton.Checked ? KE.K(27363) :
                     question3NoRadioButton.Checked ? KE.K(33599) : KE.K(19662)));
 
-            dataManager.BU(KE.K(116), KE.K(456219), (Object)(
+            dataManager.SetData(KE.K(116), KE.K(456219), (Object)(
                     question4YesRadioButton.Checked ? KE.K(27363) :
                     question4NoRadioButton.Checked ? KE.K(33599) : KE.K(19662)));
         }
         public void XZ()
         {
-            string tmp = dataManager.QF(KE.K(72), KE.K(453529)).ToString();
+            string tmp = dataManager.GetData(KE.K(72), KE.K(453529)).ToString();
             // Question 2 is read only when question 1 is yes. Both of its buttons are assigned, so
             // a stored value matching neither prefix leaves the pair unanswered.
             if (tmp.StartsWith(KE.K(19954)))
             {
                 question1YesRadioButton.Checked = true;
-                tmp = dataManager.QF(KE.K(72), KE.K(454346)).ToString();
+                tmp = dataManager.GetData(KE.K(72), KE.K(454346)).ToString();
                 this.question2YesRadioButton.Checked = tmp.StartsWith(KE.K(19954));
                 this.question2NoRadioButton.Checked = tmp.StartsWith(KE.K(116140));
             }
             else
                 question1NoRadioButton.Checked = tmp.StartsWith(KE.K(116140));
-            tmp = dataManager.QF(KE.K(116), KE.K(456210)).ToString();
+            tmp = dataManager.GetData(KE.K(116), KE.K(456210)).ToString();
             if (tmp.StartsWith(KE.K(19954)))
             {
                 question3YesRadioButton.Checked = true;
-                tmp = dataManager.QF(KE.K(116), KE.K(456219)).ToString();
+                tmp = dataManager.GetData(KE.K(116), KE.K(456219)).ToString();
                 question4YesRadioButton.Checked = tmp.StartsWith(KE.K(19954));
                 question4NoRadioButton.Checked = tmp.StartsWith(KE.K(116140));
             }

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Drawing.Drawing2D;
 
-using TaxFormGraphics;
-using TaxEngine;
-using PrintEngine;
 
 namespace A
 {
@@ -131,7 +128,7 @@ namespace A
         {
             get
             {
-                return PQM.PK;
+                return PQM.CurrentEngineManager;
             }
         }
 
@@ -491,9 +488,9 @@ namespace A
             // The context fields on PQM.PK name the table, column and slip being written so the
             // engine can see which box triggered the change; they are reset to "", "" and -1 at
             // the end of this handler.
-            PQM.PK.OM = definition[(e.RowIndex + 1), 3];
-            PQM.PK.PM = definition[0, 3];
-            PQM.PK.CM = index;
+            PQM.CurrentEngineManager.OM = definition[(e.RowIndex + 1), 3];
+            PQM.CurrentEngineManager.EntryTableName = definition[0, 3];
+            PQM.CurrentEngineManager.CM = index;
             string kind;
             // Grid row r shows definition row r + 1, because definition row 0 describes the slip
             // itself: column 0 and 1 hold its two names, 2 the label used in headers, 3 the engine
@@ -510,7 +507,7 @@ namespace A
                     text = JD.L(((string)(value)).Replace('$', ' ')).Replace(KE.K(655), "");
                     double amount = 0;
                     double.TryParse(text, out amount);
-                    Engine.BU(definition[0, 3], definition[(e.RowIndex + 1), 3], index, amount);
+                    Engine.SetData(definition[0, 3], definition[(e.RowIndex + 1), 3], index, amount);
                     double total = 0;
                     if (definition[0, 3].Equals(KE.K(104803)) || definition[0, 3].Equals(KE.K(117850)) || definition[0, 3].Equals(KE.K(104819)))
                     {
@@ -520,12 +517,12 @@ namespace A
                             // For this table and column, a fixed value is also written to the box
                             // three rows above the edited one. The grid cell is updated too, so
                             // the screen matches the engine.
-                            Engine.BU(definition[0, 3], definition[(e.RowIndex - 2), 3], index, KE.K(525728));
+                            Engine.SetData(definition[0, 3], definition[(e.RowIndex - 2), 3], index, KE.K(525728));
                             valueGrid.Rows[(e.RowIndex - 2)].Cells[0].Value = IZ(KE.K(525728));
                         }
                         if (definition[0, 3].Equals(KE.K(117850)) && definition[(e.RowIndex + 1), 3].Equals(KE.K(461366)))
                         {
-                            Engine.BU(definition[0, 3], KE.K(525855), index, KE.K(525735));
+                            Engine.SetData(definition[0, 3], KE.K(525855), index, KE.K(525735));
                             // Fixed grid row numbers here and below assume the exact box layout of
                             // that slip's definition. If rows are reordered in the definition,
                             // these writes land on the wrong box.
@@ -536,7 +533,7 @@ namespace A
                     {
                         if (definition[(e.RowIndex + 1), 3].Equals(KE.K(14441)))
                         {
-                            Engine.BU(definition[0, 3], KE.K(525855), index, KE.K(525728));
+                            Engine.SetData(definition[0, 3], KE.K(525855), index, KE.K(525728));
                             valueGrid.Rows[8].Cells[0].Value = IZ(KE.K(525728));
                         }
                     }
@@ -544,30 +541,30 @@ namespace A
                     {
                         if (definition[(e.RowIndex + 1), 3].Equals(KE.K(525866)))
                         {
-                            Engine.BU(definition[0, 3], KE.K(525855), index, KE.K(525728));
+                            Engine.SetData(definition[0, 3], KE.K(525855), index, KE.K(525728));
                             valueGrid.Rows[34].Cells[0].Value = IZ(KE.K(525728));
                         }
                     }
                     else
                     {
-                        total = Engine.SF(definition[0, 3], definition[(e.RowIndex + 1), 3]);
+                        total = Engine.GetMultiValue(definition[0, 3], definition[(e.RowIndex + 1), 3]);
                     }
                     // The missing-link warning is skipped while a slip is being cleared; otherwise
                     // each blanked box would raise it.
                     if (definition[0, 3].Equals(KE.K(16992)) && !clearing)
                     {
-                        if (Engine.XF(KE.K(16992), KE.K(271408), index).Length == 0)
+                        if (Engine.GetString(KE.K(16992), KE.K(271408), index).Length == 0)
                         {
                             MessageBox.Show(this, BZM.N(NZM.LinkedSlipMissing, System.Convert.ToString(index + 1)), KE.K(34970), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                     }
                     totalGrid.Rows[e.RowIndex].Cells[0].Value = PZ(KE.K(12845), total);
-                    if (definition[0, 3].Equals(KE.K(117833)) && !Engine.XF(KE.K(117833), KE.K(271319), index).StartsWith(KE.K(19954)))
+                    if (definition[0, 3].Equals(KE.K(117833)) && !Engine.GetString(KE.K(117833), KE.K(271319), index).StartsWith(KE.K(19954)))
                     {
                         // This sum of six boxes is stored into another box and shown in grid row 6
                         // whenever the flag column does not start with the given prefix.
-                        total = Engine.AF(KE.K(117833), KE.K(271330), index) + Engine.AF(KE.K(117833), KE.K(271343), index) + Engine.AF(KE.K(117833), KE.K(271356), index) + Engine.AF(KE.K(117833), KE.K(271369), index) + Engine.AF(KE.K(117833), KE.K(271382), index) + Engine.AF(KE.K(117833), KE.K(271395), index);
-                        Engine.BU(KE.K(117833), KE.K(177165), index, total);
+                        total = Engine.GetValue(KE.K(117833), KE.K(271330), index) + Engine.GetValue(KE.K(117833), KE.K(271343), index) + Engine.GetValue(KE.K(117833), KE.K(271356), index) + Engine.GetValue(KE.K(117833), KE.K(271369), index) + Engine.GetValue(KE.K(117833), KE.K(271382), index) + Engine.GetValue(KE.K(117833), KE.K(271395), index);
+                        Engine.SetData(KE.K(117833), KE.K(177165), index, total);
                         valueGrid.Rows[6].Cells[0].Value = PZ(KE.K(12845), total);
                     }
                 }
@@ -578,7 +575,7 @@ namespace A
                 {
                     double number;
                     double.TryParse(JD.L((string)(value)).Replace(KE.K(655), ""), out number);
-                    Engine.BU(definition[0, 3], definition[(e.RowIndex + 1), 3], index, number);
+                    Engine.SetData(definition[0, 3], definition[(e.RowIndex + 1), 3], index, number);
                     if (definition[(e.RowIndex + 1), 3].Equals(KE.K(525842)))
                     {
                         // A multiplier change alters every weighted total, so all amount rows are
@@ -601,7 +598,7 @@ namespace A
                 {
                     double percent;
                     double.TryParse(JD.L(((string)(value)).Replace('%', ' ')).Replace(KE.K(655), ""), out percent);
-                    Engine.BU(definition[0, 3], definition[(e.RowIndex + 1), 3], index, percent);
+                    Engine.SetData(definition[0, 3], definition[(e.RowIndex + 1), 3], index, percent);
                     // The same applies to a share change, but only for the tables whose totals are
                     // weighted.
                     if (definition[(e.RowIndex + 1), 3].Equals(KE.K(525833)) 
@@ -627,16 +624,16 @@ namespace A
                 {
                     int number;
                     int.TryParse(JD.L((string)(value)).Replace(KE.K(655), ""), out number);
-                    Engine.BU(definition[0, 3], definition[(e.RowIndex + 1), 3], index, number);
+                    Engine.SetData(definition[0, 3], definition[(e.RowIndex + 1), 3], index, number);
                 }
                 else if ((value is int))
                 {
-                    Engine.BU(definition[0, 3], definition[(e.RowIndex + 1), 3], index, value);
+                    Engine.SetData(definition[0, 3], definition[(e.RowIndex + 1), 3], index, value);
                 }
                 else if ((value is double))
                 {
                     // A double value is truncated toward zero before it is stored as an integer.
-                    Engine.BU(definition[0, 3], definition[(e.RowIndex + 1), 3], index, ((int)((double)(value))));
+                    Engine.SetData(definition[0, 3], definition[(e.RowIndex + 1), 3], index, ((int)((double)(value))));
                 }
             }
             else if (kind == KE.K(157650))
@@ -650,11 +647,11 @@ namespace A
                     bool secondSpecial = code.Equals(KE.K(33599)) || code.Equals(KE.K(36349));
                     if (firstSpecial || secondSpecial)
                     {
-                        Engine.BU(definition[0, 3], definition[(e.RowIndex + 1), 3], index, (firstSpecial ? KE.K(19954) : KE.K(116140)));
+                        Engine.SetData(definition[0, 3], definition[(e.RowIndex + 1), 3], index, (firstSpecial ? KE.K(19954) : KE.K(116140)));
                     }
                     else
                     {
-                        Engine.BU(definition[0, 3], definition[(e.RowIndex + 1), 3], index, code);
+                        Engine.SetData(definition[0, 3], definition[(e.RowIndex + 1), 3], index, code);
                     }
                     // For these tables a code change can alter stored amounts, so every amount
                     // cell is reloaded from the engine.
@@ -665,15 +662,15 @@ namespace A
                         {
                             if (definition[(row + 1), 4].Equals(KE.K(12845)))
                             {
-                                double amount = Engine.AF(definition[0, 3], definition[(row + 1), 3], index);
+                                double amount = Engine.GetValue(definition[0, 3], definition[(row + 1), 3], index);
                                 valueGrid.Rows[row].Cells[0].Value = PZ(KE.K(12845), amount);
                             }
                         }
                     }
-                    if (definition[0, 3].Equals(KE.K(117833)) && !Engine.XF(KE.K(117833), KE.K(271319), index).StartsWith(KE.K(19954)))
+                    if (definition[0, 3].Equals(KE.K(117833)) && !Engine.GetString(KE.K(117833), KE.K(271319), index).StartsWith(KE.K(19954)))
                     {
-                        double total = Engine.AF(KE.K(117833), KE.K(271330), index) + Engine.AF(KE.K(117833), KE.K(271343), index) + Engine.AF(KE.K(117833), KE.K(271356), index) + Engine.AF(KE.K(117833), KE.K(271369), index) + Engine.AF(KE.K(117833), KE.K(271382), index) + Engine.AF(KE.K(117833), KE.K(271395), index);
-                        Engine.BU(KE.K(117833), KE.K(177165), index, total);
+                        double total = Engine.GetValue(KE.K(117833), KE.K(271330), index) + Engine.GetValue(KE.K(117833), KE.K(271343), index) + Engine.GetValue(KE.K(117833), KE.K(271356), index) + Engine.GetValue(KE.K(117833), KE.K(271369), index) + Engine.GetValue(KE.K(117833), KE.K(271382), index) + Engine.GetValue(KE.K(117833), KE.K(271395), index);
+                        Engine.SetData(KE.K(117833), KE.K(177165), index, total);
                         valueGrid.Rows[6].Cells[0].Value = PZ(KE.K(12845), total);
                     }
                 }
@@ -682,7 +679,7 @@ namespace A
             {
                 if ((value is string))
                 {
-                    Engine.BU(definition[0, 3], definition[(e.RowIndex + 1), 3], index, ((string)(value)));
+                    Engine.SetData(definition[0, 3], definition[(e.RowIndex + 1), 3], index, ((string)(value)));
                 }
                 totalGrid.Rows[e.RowIndex].Cells[0].Style.BackColor = Color.LightGray;
             }
@@ -690,7 +687,7 @@ namespace A
             {
                 if ((value is string))
                 {
-                    Engine.BU(definition[0, 3], definition[(e.RowIndex + 1), 3], index, YZ(((string)(value))));
+                    Engine.SetData(definition[0, 3], definition[(e.RowIndex + 1), 3], index, YZ(((string)(value))));
                 }
                 totalGrid.Rows[e.RowIndex].Cells[0].Style.BackColor = Color.LightGray;
             }
@@ -704,7 +701,7 @@ namespace A
                     G = value.ToString().Replace(KE.K(271299), "");
                     if ((G.Length == 8))
                     {
-                        Engine.BU(definition[0, 3], definition[(e.RowIndex + 1), 3], index, G);
+                        Engine.SetData(definition[0, 3], definition[(e.RowIndex + 1), 3], index, G);
                     }
                     valueGrid.Rows[e.RowIndex].Cells[0].Value = value.ToString();
                 }
@@ -725,7 +722,7 @@ namespace A
                             }
                         }
                     }
-                    Engine.BU(definition[0, 3], definition[(e.RowIndex + 1), 3], index, F);
+                    Engine.SetData(definition[0, 3], definition[(e.RowIndex + 1), 3], index, F);
                     valueGrid.Rows[e.RowIndex].Cells[0].Value = ((F != "") 
                                     ? Y.ToString(KE.K(271444))
                                     : "");
@@ -735,13 +732,13 @@ namespace A
             {
                 // Calculated rows are not stored; only their total is recomputed.
                 double calculated = 0;
-                calculated = Engine.SF(definition[0, 3], definition[(e.RowIndex + 1), 3]);
+                calculated = Engine.GetMultiValue(definition[0, 3], definition[(e.RowIndex + 1), 3]);
                 totalGrid.Rows[e.RowIndex].Cells[0].Value = PZ(KE.K(12845), calculated);
             }
             // The engine context is reset so later engine writes are not tied to this box.
-            PQM.PK.OM = "";
-            PQM.PK.PM = "";
-            PQM.PK.CM = -1;
+            PQM.CurrentEngineManager.OM = "";
+            PQM.CurrentEngineManager.EntryTableName = "";
+            PQM.CurrentEngineManager.CM = -1;
         }
 
         public string VK
@@ -838,7 +835,7 @@ namespace A
                     }
                     else
                     {
-                        H = Engine.SF(rows[0, 3], rows[(q + 1), 3]);
+                        H = Engine.GetMultiValue(rows[0, 3], rows[(q + 1), 3]);
                     }
 
                     totalGrid.Rows[q].Cells[0].Value = PZ(KE.K(12845), H);
@@ -896,7 +893,7 @@ namespace A
                 valueGrid.ShowCellToolTips = false;
                 // Linked-slip tooltips are built only when the engine's mode matches this value.
                 // Otherwise the value column shows no tooltip.
-                if (Engine.BA.Equals(KE.K(2520)))
+                if (Engine.ProvSymbol.Equals(KE.K(2520)))
                 {
                     if (definition[0, 3].StartsWith(KE.K(214320)))
                     {
@@ -905,12 +902,12 @@ namespace A
                         // GF returns a one-based slip number, so subtracting 1 gives an index. A
                         // result below 0 means the slip is not linked to any other slip.
                         N = (Engine.GF(definition[0, 3], KE.K(526289), (CurrentSlipNumber - 1)) - 1);
-                        M = Engine.XF(definition[0, 3], KE.K(526298), (CurrentSlipNumber - 1));
+                        M = Engine.GetString(definition[0, 3], KE.K(526298), (CurrentSlipNumber - 1));
                         if ((N >= 0))
                         {
-                            if (!Engine.XF(definition[0, 3], KE.K(271319), (CurrentSlipNumber - 1)).StartsWith(KE.K(19954)))
+                            if (!Engine.GetString(definition[0, 3], KE.K(271319), (CurrentSlipNumber - 1)).StartsWith(KE.K(19954)))
                             {
-                                if ((!(Engine.XF(KE.K(36372), KE.K(215438)).StartsWith(KE.K(19954)))))
+                                if ((!(Engine.GetString(KE.K(36372), KE.K(215438)).StartsWith(KE.K(19954)))))
                                 {
                                     valueGrid.Columns[0].ToolTipText = ((ZD.Z 
                                                     ? KE.K(526332)
@@ -941,7 +938,7 @@ namespace A
                             // The link points to the first table only when that table's slip
                             // refers back to this table and this slip number; otherwise the other
                             // table is used.
-                            if (Engine.XF(KE.K(104912), KE.K(526298), N).Equals(definition[0, 3]) 
+                            if (Engine.GetString(KE.K(104912), KE.K(526298), N).Equals(definition[0, 3]) 
                                         && Engine.GF(KE.K(104912), KE.K(526289), N).Equals(CurrentSlipNumber))
                             {
                                 linkedTable = KE.K(104912);
@@ -995,7 +992,7 @@ namespace A
                         cell.CurrentID = CurrentSlipNumber;
                         // Values are read for the index argument, while the header and tooltips
                         // use CurrentSlipNumber.
-                        cell.Value = PZ(definition[(R + 1), 4], Engine.QF(definition[0, 3], definition[(R + 1), 3], index));
+                        cell.Value = PZ(definition[(R + 1), 4], Engine.GetData(definition[0, 3], definition[(R + 1), 3], index));
                     }
                     R = (R + 1);
                 }
@@ -1013,9 +1010,9 @@ namespace A
             if (((index >= 0) 
                         && (tableName.Length > 0)))
             {
-                if (!Engine.XF(tableName, KE.K(271319), index).StartsWith(KE.K(19954)))
+                if (!Engine.GetString(tableName, KE.K(271319), index).StartsWith(KE.K(19954)))
                 {
-                    if ((!(Engine.XF(KE.K(36372), KE.K(215438)).StartsWith(KE.K(19954)))))
+                    if ((!(Engine.GetString(KE.K(36372), KE.K(215438)).StartsWith(KE.K(19954)))))
                     {
                         valueGrid.Columns[0].ToolTipText = (((ZD.Z) 
                                     ? KE.K(526332) 
@@ -1342,7 +1339,7 @@ namespace A
             // that uses links.
             if (table.TableName.Equals(KE.K(104912)))
             {
-                if (Engine.BA.Equals(KE.K(2520)))
+                if (Engine.ProvSymbol.Equals(KE.K(2520)))
                 {
                     ClearLinkedTable(index);
                 }
@@ -1363,7 +1360,7 @@ namespace A
                                 {
                                     if ((!(column.ColumnName.Equals(KE.K(271319)))))
                                     {
-                                        Engine.BU(table, column.ColumnName, index, "");
+                                        Engine.SetData(table, column.ColumnName, index, "");
                                     }
                                 }
                             }
@@ -1390,7 +1387,7 @@ namespace A
                     {
                         if (!(column.ColumnName.Equals(KE.K(271319))))
                         {
-                            Engine.BU(table, column.ColumnName, index, "");
+                            Engine.SetData(table, column.ColumnName, index, "");
                         }
                     }
                 }
