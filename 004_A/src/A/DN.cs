@@ -33,7 +33,7 @@ namespace A
         {
             this.baseAmount = 0.0;
             this.InitializeComponent();
-            if (PQM.taxFormLanguage == XQM.В)
+            if (PQM.taxFormLanguage == XQM.French)
             {
                 this.amountColumn.HeaderText = KE.K(0x734ED);
             }
@@ -46,7 +46,7 @@ namespace A
             this.baseAmount = 0.0;
             this.InitializeComponent();
             this.hasExtraColumn = false;
-            if (PQM.taxFormLanguage == XQM.В)
+            if (PQM.taxFormLanguage == XQM.French)
             {
                 this.amountColumn.HeaderText = KE.K(0x734ED);
             }
@@ -113,7 +113,7 @@ namespace A
         {
             try
             {
-                this.ReturnData.UU();
+                this.ReturnData.SuspendProcessing();
                 // The counter is saved before any rows are written, so ids handed out in this
                 // session are not reused after reload.
                 this.ReturnData.SetData(KE.K(0x73487), this.tableName, this.nextId);
@@ -160,7 +160,7 @@ namespace A
             }
             finally
             {
-                this.ReturnData.FU();
+                this.ReturnData.ResumeProcessing();
             }
             this.ReturnData.RefreshTable(this.tableName);
         }
@@ -176,7 +176,7 @@ namespace A
             this.grid.Rows.Clear();
             // Adding 10 to the stored counter leaves a gap, so new ids stay above any id written
             // since the counter was last saved.
-            this.nextId = this.ReturnData.KF(KE.K(0x73487), this.tableName) + 10;
+            this.nextId = this.ReturnData.GetInt(KE.K(0x73487), this.tableName) + 10;
             DataGridViewTextBoxColumn textBoxColumn = new DataGridViewTextBoxColumn();
             textBoxColumn.DefaultCellStyle = this.descriptionColumn.DefaultCellStyle;
             textBoxColumn.HeaderText = KE.K(0x2301A);
@@ -192,7 +192,7 @@ namespace A
                 "",
                 ""
             };
-            DataTable data = this.ReturnData.YM(this.tableName);
+            DataTable data = this.ReturnData.GetTable(this.tableName);
             // A copy of the rows as loaded lets ClearRemovedRows find entries the user deleted
             // from the grid.
             this.loadedRows = data.Copy();

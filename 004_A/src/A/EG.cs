@@ -100,11 +100,11 @@ namespace A
                 // KU(true) is paired with AU() in the finally block, so AU runs even if saving
                 // stops partway.
                 this.Data.SuspendProcessing(true);
-                foreach (TaxDataRep.HQA hQA in this.Data.DM.FS12Att.Rows)
+                foreach (TaxDataRep.FS12AttRow hQA in this.Data.DataCache.FS12Att.Rows)
                 {
-                    if (hQA.K > 15)
+                    if ((int)hQA.Seq > 15)
                     {
-                        int k = hQA.K;
+                        int k = (int)hQA.Seq;
                         this.Data.SetData(this.sectionKey, KE.K(313967), k, "");
                         this.Data.SetData(this.sectionKey, KE.K(313972), k, "");
                         this.Data.SetData(this.sectionKey, KE.K(313983), k, "");
@@ -171,11 +171,11 @@ namespace A
                 "",
                 ""
             };
-            foreach (TaxDataRep.HQA hQA in this.Data.DM.FS12Att.Rows)
+            foreach (TaxDataRep.FS12AttRow hQA in this.Data.DataCache.FS12Att.Rows)
             {
-                if (hQA.K > 15)
+                if ((int)hQA.Seq > 15)
                 {
-                    int k = hQA.K;
+                    int k = (int)hQA.Seq;
                     array[0] = this.Data.GetString(this.sectionKey, KE.K(313967), k);
                     array[1] = this.Data.GetString(this.sectionKey, KE.K(313972), k);
                     array[2] = this.Data.GetString(this.sectionKey, KE.K(313983), k);

@@ -200,7 +200,7 @@ namespace A
         void FillRows()
         {
             string TN = columnDefinitions[0, 3];
-            DataTable dt = dataStore.YM(TN);
+            DataTable dt = dataStore.GetTable(TN);
 
             // RN starts at 0, so one row is added even when the table is empty. Example: stored
             // row indexes 0, 2 and 5 give RN = 5 and add six rows, 0 to 5, so every stored index

@@ -400,7 +400,7 @@ namespace A
             share = 1;
             multiplier = 1;
             System.Data.DataTable table;
-            table = Engine.YM(tableName);
+            table = Engine.GetTable(tableName);
             // With no table in the engine, the total is 0 rather than an error.
             if ((table == null))
             {
@@ -1314,7 +1314,7 @@ namespace A
         private void OnClearClick(object sender, System.EventArgs e)
         {
             System.Data.DataTable table;
-            table = Engine.YM(definition[0, 3]);
+            table = Engine.GetTable(definition[0, 3]);
             if ((table == null))
             {
                 return;
@@ -1376,7 +1376,7 @@ namespace A
         private void ClearLinkedTable(int index)
         {
             System.Data.DataTable table;
-            table = Engine.YM(KE.K(525879));
+            table = Engine.GetTable(KE.K(525879));
             // Blanks the linked table's row at the same index, leaving its key and flag columns in
             // place.
             foreach (System.Data.DataColumn column in table.Columns)
