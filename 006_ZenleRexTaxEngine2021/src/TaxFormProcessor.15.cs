@@ -201,6 +201,15 @@ namespace ZenleRex.TaxEngine2021
             }
             return false;
         }
+
+        /// <summary>Whether the line the federal netfile fields give the table's column may be negative.</summary>
+        public bool CanBeNegative(string table, string column)
+        {
+            foreach (DataRow r in GetFedNetFileTable().Rows)
+                if (r[MU.R(3730)].ToString() == table && r[MU.R(3674)].ToString() == column)
+                    return CanBeNegative(r[MU.R(3741)].ToString());
+            return false;
+        }
         /// <summary>
         /// Returns the table built by the last InitSnapShot. A caller holding an earlier reference
         /// keeps the old table after another InitSnapShot.

@@ -71,5 +71,26 @@ namespace ZenleRex.Tests
             Assert.Equal(220d, first.Frame.Y);
             Assert.Equal(0d, second.Frame.Y);
         }
+
+        [Fact]
+        public void EditAmountListCommitsIntoTheReturnsDetailTableInOneTransaction()
+        {
+            TaxEngineManager ret = TaxApplication.NewReturn(true);
+            ret.SetData("L104Items", TaxConstants.Description, 0, "tips"); ret.SetData("L104Items", TaxConstants.Value, 0, 10.5);
+            ret.SetData("L104Items", TaxConstants.Description, 1, "cleared"); ret.SetData("L104Items", TaxConstants.Value, 1, 0d);
+            ret.SetData("L104Items", TaxConstants.Description, 2, "tools"); ret.SetData("L104Items", TaxConstants.Value, 2, 20d);
+            int changes = 0, refreshes = 0;
+            ret.ProcessColumnChanged += (s, e) => changes++;
+            ret.ProcessTableRefresh += (s, t, r) => { if (t == "L104Items") refreshes++; };
+            EditAmountList list = new EditAmountList("L104Items", true);
+            Assert.False(list.ShowModal(new NSWindow()));
+            Click(list, "OKClick:");
+            Assert.Equal(30.5, list.Total);
+            Assert.Equal(30.5, ret.GetDetailedAmount("L104Items"));
+            Assert.Equal("tools", ret.GetString("L104Items", TaxConstants.Description, 2));
+            Assert.Equal("", ret.GetString("L104Items", TaxConstants.Description, 1));
+            Assert.Equal(0, changes);
+            Assert.True(refreshes > 0);
+        }
     }
 }

@@ -7292,7 +7292,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region S9Items
         public S9ItemsDataTable S9Items => (S9ItemsDataTable)Tables["S9Items"];
-        public class S9ItemsDataTable : TaxTable<S9ItemsRow> { public S9ItemsDataTable() : base("S9Items", false) { } }
+        public class S9ItemsDataTable : DetailTable<S9ItemsRow> { public S9ItemsDataTable() : base("S9Items") { } }
         public partial class S9ItemsRow : TaxRow
         {
             public S9ItemsRow(DataRowBuilder rb) : base(rb) { }
@@ -7363,9 +7363,17 @@ namespace ZenleRex.TaxEngine2021
             public double Line11_1 { get => D(); set => Set(value); }
         }
         #endregion
+        #region AscStart
+        public AscStartDataTable AscStart => (AscStartDataTable)Tables["AscStart"];
+        public class AscStartDataTable : TaxTable<AscStartRow> { public AscStartDataTable() : base("AscStart", "S9Items:i MedItems:i L476Items:i L232Items:i L130Items:i L104Items:i L221_2Items:i RRSP1Items:i RRSP2Items:i", true) { } }
+        public partial class AscStartRow : TaxRow
+        {
+            public AscStartRow(DataRowBuilder rb) : base(rb) { }
+        }
+        #endregion
         #region MedItems
         public MedItemsDataTable MedItems => (MedItemsDataTable)Tables["MedItems"];
-        public class MedItemsDataTable : TaxTable<MedItemsRow> { public MedItemsDataTable() : base("MedItems", false) { } }
+        public class MedItemsDataTable : DetailTable<MedItemsRow> { public MedItemsDataTable() : base("MedItems") { } }
         public partial class MedItemsRow : TaxRow
         {
             public MedItemsRow(DataRowBuilder rb) : base(rb) { }
@@ -7373,7 +7381,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region L476Items
         public L476ItemsDataTable L476Items => (L476ItemsDataTable)Tables["L476Items"];
-        public class L476ItemsDataTable : TaxTable<L476ItemsRow> { public L476ItemsDataTable() : base("L476Items", false) { } }
+        public class L476ItemsDataTable : DetailTable<L476ItemsRow> { public L476ItemsDataTable() : base("L476Items") { } }
         public partial class L476ItemsRow : TaxRow
         {
             public L476ItemsRow(DataRowBuilder rb) : base(rb) { }
@@ -7389,7 +7397,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region L232Items
         public L232ItemsDataTable L232Items => (L232ItemsDataTable)Tables["L232Items"];
-        public class L232ItemsDataTable : TaxTable<L232ItemsRow> { public L232ItemsDataTable() : base("L232Items", false) { } }
+        public class L232ItemsDataTable : DetailTable<L232ItemsRow> { public L232ItemsDataTable() : base("L232Items") { } }
         public partial class L232ItemsRow : TaxRow
         {
             public L232ItemsRow(DataRowBuilder rb) : base(rb) { }
@@ -7413,7 +7421,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region L130Items
         public L130ItemsDataTable L130Items => (L130ItemsDataTable)Tables["L130Items"];
-        public class L130ItemsDataTable : TaxTable<L130ItemsRow> { public L130ItemsDataTable() : base("L130Items", false) { } }
+        public class L130ItemsDataTable : DetailTable<L130ItemsRow> { public L130ItemsDataTable() : base("L130Items") { } }
         public partial class L130ItemsRow : TaxRow
         {
             public L130ItemsRow(DataRowBuilder rb) : base(rb) { }
@@ -7421,7 +7429,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region L104Items
         public L104ItemsDataTable L104Items => (L104ItemsDataTable)Tables["L104Items"];
-        public class L104ItemsDataTable : TaxTable<L104ItemsRow> { public L104ItemsDataTable() : base("L104Items", false) { } }
+        public class L104ItemsDataTable : DetailTable<L104ItemsRow> { public L104ItemsDataTable() : base("L104Items") { } }
         public partial class L104ItemsRow : TaxRow
         {
             public L104ItemsRow(DataRowBuilder rb) : base(rb) { }
@@ -7429,7 +7437,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region L221_2Items
         public L221_2ItemsDataTable L221_2Items => (L221_2ItemsDataTable)Tables["L221_2Items"];
-        public class L221_2ItemsDataTable : TaxTable<L221_2ItemsRow> { public L221_2ItemsDataTable() : base("L221_2Items", false) { } }
+        public class L221_2ItemsDataTable : DetailTable<L221_2ItemsRow> { public L221_2ItemsDataTable() : base("L221_2Items") { } }
         public partial class L221_2ItemsRow : TaxRow
         {
             public L221_2ItemsRow(DataRowBuilder rb) : base(rb) { }
@@ -7437,7 +7445,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region RRSP1Items
         public RRSP1ItemsDataTable RRSP1Items => (RRSP1ItemsDataTable)Tables["RRSP1Items"];
-        public class RRSP1ItemsDataTable : TaxTable<RRSP1ItemsRow> { public RRSP1ItemsDataTable() : base("RRSP1Items", false) { } }
+        public class RRSP1ItemsDataTable : DetailTable<RRSP1ItemsRow> { public RRSP1ItemsDataTable() : base("RRSP1Items") { } }
         public partial class RRSP1ItemsRow : TaxRow
         {
             public RRSP1ItemsRow(DataRowBuilder rb) : base(rb) { }
@@ -7445,7 +7453,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         #region RRSP2Items
         public RRSP2ItemsDataTable RRSP2Items => (RRSP2ItemsDataTable)Tables["RRSP2Items"];
-        public class RRSP2ItemsDataTable : TaxTable<RRSP2ItemsRow> { public RRSP2ItemsDataTable() : base("RRSP2Items", false) { } }
+        public class RRSP2ItemsDataTable : DetailTable<RRSP2ItemsRow> { public RRSP2ItemsDataTable() : base("RRSP2Items") { } }
         public partial class RRSP2ItemsRow : TaxRow
         {
             public RRSP2ItemsRow(DataRowBuilder rb) : base(rb) { }

@@ -50,6 +50,13 @@ namespace ZenleRex.TaxEngine2021
             return GetProcessor(form, 0);
         }
 
+        /// <summary>Whether the return's processor lets the amount of the table's column be negative.</summary>
+        public bool CanBeNegative(string tableName, string columnName)
+        {
+            TaxFormProcessor p = NetfileEfileHandler as TaxFormProcessor;
+            return p != null && p.CanBeNegative(tableName, columnName);
+        }
+
         private static bool Has(DataTable table, int index)
         {
             return index >= 0 && index < table.Rows.Count;

@@ -62,6 +62,11 @@ namespace ZenleRex.TaxEngine2021
         private int _suspend;
         private readonly StringCollection _suspended = new StringCollection();
         private readonly StringCollection _excluded = new StringCollection();
+        private int _transaction;
+        private readonly StringCollection _changed = new StringCollection();
+
+        /// <summary>The table whose column named after a detail-amount table holds the base of that table's new SortIndex values.</summary>
+        public const string AscStart = "AscStart";
 
         /// <summary>A disconnected manager holds no return (SIN -1); otherwise a new, empty return.</summary>
         public TaxEngineManager(bool disconnected)
@@ -124,6 +129,12 @@ namespace ZenleRex.TaxEngine2021
             DataCache.NeedsSave = true;
             if (Loading || DisableNotification || _suspend > 0 || _suspended.Contains(table) || _excluded.Contains(table))
                 return;
+            if (_transaction > 0)
+            {
+                if (!_changed.Contains(table))
+                    _changed.Add(table);
+                return;
+            }
             if (ProcessColumnChanged != null)
                 ProcessColumnChanged(this, new ProcessColumnChangedEventArgs(table, column, row, value));
         }
@@ -296,6 +307,23 @@ namespace ZenleRex.TaxEngine2021
             while (_suspended.Contains(tableName))
                 _suspended.Remove(tableName);
             RefreshTable(tableName);
+        }
+
+        /// <summary>Changes up to CommitTransaction reach the processors at the commit, as one refresh of each changed table.</summary>
+        public void StartTransaction()
+        {
+            _transaction++;
+        }
+
+        public void CommitTransaction()
+        {
+            if (_transaction == 0 || --_transaction > 0)
+                return;
+            string[] tables = new string[_changed.Count];
+            _changed.CopyTo(tables, 0);
+            _changed.Clear();
+            foreach (string t in tables)
+                RefreshTable(t);
         }
 
         public void ExcludeTable(string tableName)

@@ -82,6 +82,17 @@ namespace ZenleRex.TaxEngine2021
         }
     }
 
+    /// <summary>A detail-amount table: itemised amounts, each row numbered by its SortIndex (its place in the table).</summary>
+    public class DetailTable<TRow> : TaxTable<TRow> where TRow : DataRow
+    {
+        public DetailTable(string name) : base(name, "SortIndex:i Description:s Value:d", false)
+        {
+            Columns["SortIndex"].AutoIncrement = true;
+        }
+
+        public DetailTable() { }
+    }
+
     /// <summary>A typed row: a null value reads as 0, "" or false.</summary>
     public class TaxRow : DataRow
     {
