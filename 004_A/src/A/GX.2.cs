@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using ZenleRex;
 using ZenleRex.TaxEngine2021;
-using ZenleRex.TaxFormGraphics;
 using Crownwood.Magic.Controls;
 
 namespace A

@@ -4,12 +4,11 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Specialized;
 using ZenleRex;
-using AppUICtrl;
-using FormsManager;
+using App.Tipping;
+using App.Setup;
 using Crownwood.Magic.Controls;
 using Crownwood.Magic.Docking;
 using ZenleRex.TaxEngine2021;
-using MagicLocalLibrary;
 using SeriousBit.Licensing;
 
 namespace A

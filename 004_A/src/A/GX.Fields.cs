@@ -41,7 +41,7 @@ namespace A
 		private DockingManager QZ;
 		private JZ OZ;
 		private TZ YZ;
-		private XZ XZ;
+		private XZC XZ = new XZC();
 		private int AZ;
 		private string GZ;
 		private StringCollection JM;

@@ -15,3 +15,4 @@ global using TG = ZenleRex.ITaxExplorer;
 global using XG = ZenleRex.ListSelectionType;
 global using TZ = App.Setup.DownloadManagerBase;
 global using ME = ZenleRex.TaxEngine2021.TaxFormProcessor;
+global using JZ = App.Setup.SetupManifest;
