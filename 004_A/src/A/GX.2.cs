@@ -641,7 +641,7 @@ namespace A
             top += rowHeight;
             int i1 = JQ(KE.K(121413), new Point(left, top));
             top += rowHeight;
-            if( LX.BA.Equals(KE.K(2520)) )
+            if( LX.ProvSymbol.Equals(KE.K(2520)) )
             {
                 int i2 = JQ(KE.K(121420), new Point(left, top));
                 top += rowHeight;

@@ -22,7 +22,7 @@ namespace A
 		/// </summary>
 		protected void RQ()
 		{
-			string stateTag = this.LX.QF(KE.K(72), KE.K(117046)).ToString();
+			string stateTag = this.LX.GetData(KE.K(72), KE.K(117046)).ToString();
 
 			FN leaf = new FN(NK.RootSequence[0] as TabGroupLeaf);
 
@@ -207,7 +207,7 @@ namespace A
 		private void ML(bool finProtected, bool resetSkin)
 		{
 			O = this.UL(finProtected, AZ, resetSkin);
-			this.LX.IF = O.VNZ();
+			this.LX.PrintMappingTable = O.VNZ();
 		}
 
 		/// <summary>
@@ -218,9 +218,9 @@ namespace A
 		/// </summary>
 		private FE UL(bool finProtected, int newStateIndex, bool requireInitialize)
 		{
-			string stateTag = this.LX.QF(newStateIndex, KE.K(72), KE.K(117046)).ToString();
+			string stateTag = this.LX.GetData(newStateIndex, KE.K(72), KE.K(117046)).ToString();
 
-			this.LX.WM = true;
+			this.LX.Loading = true;
 
 			FE state = null;
 
@@ -286,7 +286,7 @@ namespace A
 				state.BKZ();
 			}
 
-			PQM.QA(this.LX);
+			PQM.InitListOfdependants(this.LX);
 
 			if (finProtected)
 			{
@@ -295,33 +295,33 @@ namespace A
 				CLM.NGK(this.LX);
 			}
 
-			this.LX.XU(KE.K(14489));
-			this.LX.GU();
-			this.LX.XU(KE.K(116));
+			this.LX.RefreshTable(KE.K(14489));
+			this.LX.RefreshReturn();
+			this.LX.RefreshTable(KE.K(116));
 
 			// The 0.0001 threshold treats tiny floating-point residue as zero, so the field is
 			// rewritten only when it really holds a value.
-			if (this.LX.AF(KE.K(16992), KE.K(190971)) > 0.0001)
+			if (this.LX.GetValue(KE.K(16992), KE.K(190971)) > 0.0001)
 			{
-				this.LX.XU(KE.K(16992), KE.K(190971), 0, "");
+				this.LX.RefreshTable(KE.K(16992), KE.K(190971), 0, "");
 			}
 
-			this.LX.XU(KE.K(72));
+			this.LX.RefreshTable(KE.K(72));
 
-			this.LX.WM = false;
+			this.LX.Loading = false;
 
 			try
 			{
 				// PM names the section being recalculated by each XU call. Failures are ignored,
 				// and the finally block always clears PM so no later call sees a stale section.
-				if (this.LX.AA && finProtected)
+				if (this.LX.IsLinkedReturns && finProtected)
 				{
-					this.LX.PM = KE.K(104803);
-					this.LX.XU(KE.K(104803));
-					this.LX.PM = KE.K(117850);
-					this.LX.XU(KE.K(117850));
-					this.LX.PM = KE.K(104819);
-					this.LX.XU(KE.K(104819));
+					this.LX.EntryTableName = KE.K(104803);
+					this.LX.RefreshTable(KE.K(104803));
+					this.LX.EntryTableName = KE.K(117850);
+					this.LX.RefreshTable(KE.K(117850));
+					this.LX.EntryTableName = KE.K(104819);
+					this.LX.RefreshTable(KE.K(104819));
 				}
 			}
 			catch (Exception)
@@ -329,7 +329,7 @@ namespace A
 			}
 			finally
 			{
-				this.LX.PM = "";
+				this.LX.EntryTableName = "";
 			}
 
 			return state;
@@ -388,10 +388,10 @@ namespace A
 			if (this.LX.LM() != 0)
 			{
 				incompletedState = AZ;
-				prevstate = Convert.ToInt32(this.LX.QF(KE.K(72), KE.K(54603)));
+				prevstate = Convert.ToInt32(this.LX.GetData(KE.K(72), KE.K(54603)));
 			}
 
-			AZ = PQM.YK(true).RZ;
+			AZ = PQM.NewReturn(true).RZ;
 
 			BF frmLayout = new BF(true);
 
@@ -412,7 +412,7 @@ namespace A
 				PQM.EK(AZ);
 				if (prevstate != 0 && incompletedState != -1)
 				{
-					this.LX.NM(prevstate);
+					this.LX.Activate(prevstate);
 
 					AZ = incompletedState;
 
@@ -434,12 +434,12 @@ namespace A
 			frmLayout.Dispose();
 			System.GC.Collect();
 
-			int duration = Convert.ToInt32(this.LX.QF(KE.K(72), KE.K(54603)));
+			int duration = Convert.ToInt32(this.LX.GetData(KE.K(72), KE.K(54603)));
 
 			// A new return needs both the name field and the ID field plus a non-zero duration.
 			// Otherwise nothing is built, and no message is shown.
-			if (this.LX.QF(KE.K(72), KE.K(19700)).ToString().Length == 0
-					|| this.LX.QF(KE.K(72), KE.K(19722)).ToString().Length == 0
+			if (this.LX.GetData(KE.K(72), KE.K(19700)).ToString().Length == 0
+					|| this.LX.GetData(KE.K(72), KE.K(19722)).ToString().Length == 0
 					|| duration == 0)
 			{
 				return;
@@ -456,27 +456,27 @@ namespace A
 				// With AA set, the previous state FA is reloaded and rebuilt without
 				// re-initialisation first. Its figure read at 441 then seeds the new return at
 				// 470.
-				if (this.LX.AA)
+				if (this.LX.IsLinkedReturns)
 				{
-					int preState = this.LX.FA;
+					int preState = this.LX.SpouseReturnId;
 					if (preState != -1)
 					{
-						string name = this.LX.QF(preState, KE.K(72), KE.K(19700))?.ToString() + KE.K(19719) + this.LX.QF(preState, KE.K(72), KE.K(19722))?.ToString();
+						string name = this.LX.GetData(preState, KE.K(72), KE.K(19700))?.ToString() + KE.K(19719) + this.LX.GetData(preState, KE.K(72), KE.K(19722))?.ToString();
 
-						int dur = Convert.ToInt32(this.LX.QF(preState, KE.K(72), KE.K(54603)));
+						int dur = Convert.ToInt32(this.LX.GetData(preState, KE.K(72), KE.K(54603)));
 
-						this.LX.NM(dur);
+						this.LX.Activate(dur);
 
 						// The link field is filled only when it is still zero, so an existing
 						// value is never overwritten.
-						if (Convert.ToInt32(this.LX.QF(KE.K(72), KE.K(116764))) == 0)
+						if (Convert.ToInt32(this.LX.GetData(KE.K(72), KE.K(116764))) == 0)
 						{
-							this.LX.BU(KE.K(72), KE.K(116764), duration);
+							this.LX.SetData(KE.K(72), KE.K(116764), duration);
 						}
 
 						WZ.AddForm(name, dur, this.UL(true, preState, false));
 
-						prevClientage = this.LX.AF(KE.K(40846), KE.K(177045));
+						prevClientage = this.LX.GetValue(KE.K(40846), KE.K(177045));
 
 						O.QKZ(true);
 
@@ -484,7 +484,7 @@ namespace A
 						{
 							foreach (string key in variableList)
 							{
-								this.LX.XU(key);
+								this.LX.RefreshTable(key);
 							}
 						}
 
@@ -501,26 +501,26 @@ namespace A
 					}
 				}
 
-				this.LX.NM(duration);
+				this.LX.Activate(duration);
 
-				if (this.LX.AA)
+				if (this.LX.IsLinkedReturns)
 				{
-					this.LX.BU(KE.K(72), KE.K(117185), prevClientage);
+					this.LX.SetData(KE.K(72), KE.K(117185), prevClientage);
 				}
 
 				this.ML(true, false);
 
-				string currDataStateName = this.LX.QF(KE.K(72), KE.K(19700))?.ToString() + KE.K(19719) + this.LX.QF(KE.K(72), KE.K(19722))?.ToString();
+				string currDataStateName = this.LX.GetData(KE.K(72), KE.K(19700))?.ToString() + KE.K(19719) + this.LX.GetData(KE.K(72), KE.K(19722))?.ToString();
 				// Because of operator precedence, in FA mode the title is the fixed text alone,
 				// without the return's name.
 				this.Text = global::A.ZW.FA ? KE.K(177108) : KE.K(177073) + currDataStateName;
 
 				this.LX.UK();
 
-				if (this.LX.AA)
+				if (this.LX.IsLinkedReturns)
 				{
-					this.LX.XA.UK();
-					WZ.CreateForm(this.LX.FK, currDataStateName, duration, O);
+					this.LX.SpouseEngineMgr.UK();
+					WZ.CreateForm(this.LX.ReturnName, currDataStateName, duration, O);
 				}
 				else
 				{
@@ -536,7 +536,7 @@ namespace A
 				{
 					foreach (string key in variableList)
 					{
-						this.LX.XU(key);
+						this.LX.RefreshTable(key);
 					}
 				}
 
@@ -553,12 +553,12 @@ namespace A
 
 				this.GZ = null;
 
-				if (this.LX.AA)
+				if (this.LX.IsLinkedReturns)
 				{
-					double defCliNum = this.LX.AF(KE.K(40846), KE.K(177045));
+					double defCliNum = this.LX.GetValue(KE.K(40846), KE.K(177045));
 					// The earlier figure is written back to state FA. When the new return's figure
 					// is larger, O is flagged through QKZ.
-					this.LX.BU(this.LX.FA, KE.K(72), KE.K(117185), prevClientage);
+					this.LX.SetData(this.LX.SpouseReturnId, KE.K(72), KE.K(117185), prevClientage);
 					if (defCliNum > prevClientage)
 					{
 						O.QKZ(true);
@@ -570,7 +570,7 @@ namespace A
 						|| this.LX.SF(KE.K(17010), KE.K(177191)) > 0
 						|| this.LX.SF(KE.K(117850), KE.K(177206)) > 0)
 				{
-					this.LX.XU(KE.K(17010));
+					this.LX.RefreshTable(KE.K(17010));
 				}
 
 				if (global::A.ZW.FA)
@@ -597,8 +597,8 @@ namespace A
 		{
 			if (!this.LX.KK)
 			{
-				string currDataStateName = this.LX.QF(KE.K(72), KE.K(19700)).ToString();
-				string currDataStateID = this.LX.QF(KE.K(72), KE.K(19722)).ToString();
+				string currDataStateName = this.LX.GetData(KE.K(72), KE.K(19700)).ToString();
+				string currDataStateID = this.LX.GetData(KE.K(72), KE.K(19722)).ToString();
 
 				if (currDataStateName.Equals(KE.K(116584)) || currDataStateID.Equals(KE.K(116584)))
 				{
@@ -639,8 +639,8 @@ namespace A
 
 			if (!this.LX.KK)
 			{
-				string currDataStateName = this.LX.QF(KE.K(72), KE.K(19700)).ToString();
-				string currDataStateID = this.LX.QF(KE.K(72), KE.K(19722)).ToString();
+				string currDataStateName = this.LX.GetData(KE.K(72), KE.K(19700)).ToString();
+				string currDataStateID = this.LX.GetData(KE.K(72), KE.K(19722)).ToString();
 
 				if (currDataStateName.Equals(KE.K(116584)) || currDataStateID.Equals(KE.K(116584)))
 				{
@@ -716,7 +716,7 @@ namespace A
 			{
 				if (step)
 				{
-					VQM pen = LX.IA?.Length > 0 ? new VQM(GZ, LX.IA) : new VQM(GZ);
+					VQM pen = LX.Password?.Length > 0 ? new VQM(GZ, LX.Password) : new VQM(GZ);
 					pen.C();
 					pen.E();
 					pen = null;
@@ -803,10 +803,10 @@ namespace A
 
 				if (!global::A.ZW.FA && !global::A.ZW.XA)
 				{
-					LX.RA();
+					LX.CloseDb();
 				}
 
-				if (LX.AA)
+				if (LX.IsLinkedReturns)
 				{
 					int prevstate = LX.KF(KE.K(72), KE.K(116764));
 					FE preFL = WZ.GetProcessor(prevstate);
@@ -816,7 +816,7 @@ namespace A
 					}
 				}
 
-				LX.GM();
+				LX.Close();
 				WZ.DeleteSin();
 				O.IWZ();
 
@@ -930,7 +930,7 @@ namespace A
 		/// </summary>
 		public bool IM(string id)
 		{
-			if (!this.LX.AA)
+			if (!this.LX.IsLinkedReturns)
 			{
 				return false;
 			}
@@ -1103,7 +1103,7 @@ namespace A
 			{
 				// When BA equals the K(2520) value, KU runs twice: first with the id after the
 				// substitution, then with the original id.
-				if (this.LX.BA.Equals(KE.K(2520)))
+				if (this.LX.ProvSymbol.Equals(KE.K(2520)))
 				{
 					this.KU(frm.B.Replace(KE.K(192681), KE.K(192690)));
 				}

@@ -22,7 +22,7 @@ namespace A
 				{
 					// When BA matches, KU runs twice: first on the text with one part replaced,
 					// then on the text as returned.
-					if (  this.LX.BA.Equals( KE.K( 2520 ) ) )
+					if (  this.LX.ProvSymbol.Equals( KE.K( 2520 ) ) )
 					{
 					    KU( dialog.IZ.Replace( KE.K( 192701 ), KE.K( 192714 ) ) );
 					}
@@ -49,7 +49,7 @@ namespace A
 				}
 				else  if ( !dialog.NK.Equals( KE.K( 15602 ) ) )
 				{
-					if (  this.LX.BA.Equals( KE.K( 2520 ) ) )
+					if (  this.LX.ProvSymbol.Equals( KE.K( 2520 ) ) )
 					{
 						 String replaced = dialog.NK.Replace( KE.K( 192725 ), KE.K( 192736 ) );
 						 KU( replaced );
@@ -125,7 +125,7 @@ namespace A
 					// A V of 18 skips the replaced call, so KU runs only once.
 					if ( V != 18 )
 					{
-						 if (  this.LX.BA.Equals( KE.K( 2520 ) ) )
+						 if (  this.LX.ProvSymbol.Equals( KE.K( 2520 ) ) )
 						{
 							 String replaced = dialog.WK.Replace( KE.K( 15633 ), KE.K( 192747 ) );
 							 KU( replaced );
@@ -203,7 +203,7 @@ namespace A
 	public void HU() {
 			 IL dialog = new IL();
 
-			 String status =  (  this.LX.QF( KE.K( 72 ), KE.K( 89 ) ) ).ToString();
+			 String status =  (  this.LX.GetData( KE.K( 72 ), KE.K( 89 ) ) ).ToString();
 			// Two status values give 'M', a third gives 'W', and any other gives 'S'.
 			if ( status.Equals( KE.K( 21370 ) ) | status.Equals( KE.K( 21373 ) ) ) 
 			{
@@ -224,13 +224,13 @@ namespace A
 			// KZ is read after the dialog closes, so a change made in the dialog counts.
 			if ( dialog.KZ == 'S' )
 			{
-				if (  LX.KA( KE.K( 116 ), KE.K( 131 ) ) ) 
+				if (  LX.IsChecked( KE.K( 116 ), KE.K( 131 ) ) ) 
 				{
 					ZenleRex.T1AdditionalInputManager.Show_SpouceInc();
 
 					// The prompt repeats until the value is non-zero or the other field starts
 					// with the prefix; closing it with the value still zero reopens it.
-					while ( EL(  (  LX.AF( KE.K( 72 ), KE.K( 117185 ) ) ) ) &&  !((  LX.QF( KE.K( 72 ), KE.K( 117386 ) ) ).ToString()).StartsWith( KE.K( 19954 ) ) )
+					while ( EL(  (  LX.GetValue( KE.K( 72 ), KE.K( 117185 ) ) ) ) &&  !((  LX.GetData( KE.K( 72 ), KE.K( 117386 ) ) ).ToString()).StartsWith( KE.K( 19954 ) ) )
 					{
 						 EU( BZM.L( NZM.SpouseIncomeRequired ) );
 						ZenleRex.T1AdditionalInputManager.Show_SpouceInc();						
@@ -428,7 +428,7 @@ namespace A
 							// Removing this particular item also resets a value in LX.
 							if (  items[index].O.Equals( KE.K( 192701 ) ) )
 							{
-								LX.BU( KE.K( 117694 ), KE.K( 117705 ), KE.K( 130888 ) );
+								LX.SetData( KE.K( 117694 ), KE.K( 117705 ), KE.K( 130888 ) );
 							}
 
 						}
@@ -536,14 +536,14 @@ namespace A
 					 
 					 if ( O.YWZ || O.PWZ)
 					 {						 
-						if ( LX.AA)
-							 secondaryInfo = WZ.GetProcessor( LX.XA.EZ );
+						if ( LX.IsLinkedReturns)
+							 secondaryInfo = WZ.GetProcessor( LX.SpouseEngineMgr.SIN );
 
 						 // VN is checked on our EZ unless the spouse record is itself flagged; a
 						 // match stops the save with an error logged.
 						 if ( (secondaryInfo == null) || (secondaryInfo.YWZ != true ) )
 						 {
-							if ( VN(  LX.EZ ) ) return false ;
+							if ( VN(  LX.SIN ) ) return false ;
 						 }							 
 
 
@@ -598,24 +598,24 @@ namespace A
 						LX.UM();
 					}
 
-					if ( LX.AA)
+					if ( LX.IsLinkedReturns)
 					{
-						 int secondaryId = LX.FA;
+						 int secondaryId = LX.SpouseReturnId;
 
 						 if ( secondaryId != -1 )
 						 {
-							 GLM secondaryReturn = PQM.ZA( secondaryId );
+							 GLM secondaryReturn = PQM.EngineForId( secondaryId );
 							 
 							if (secondaryReturn.VK == null)
 							    secondaryReturn.VK = global::A.ZW.KA;
 							    
-							 FE linkedInfo = WZ.GetProcessor( secondaryReturn.EZ );
+							 FE linkedInfo = WZ.GetProcessor( secondaryReturn.SIN );
 
 							if ( linkedInfo != null)
 							{
 							  if ( linkedInfo.YWZ || linkedInfo.PWZ)
 							  {
-								if ( VN(  secondaryReturn.EZ ) ) return false ;
+								if ( VN(  secondaryReturn.SIN ) ) return false ;
 							  }
 							}
 
@@ -692,7 +692,7 @@ namespace A
 					return  true;
 				}
 
-				LX.BU( KE.K( 116 ), KE.K( 193485 ), ME.CurrentVersion );
+				LX.SetData( KE.K( 116 ), KE.K( 193485 ), ME.CurrentVersion );
 
 				// A return never saved to a file goes through Save As, which does its own limit
 				// check and counting.
@@ -709,8 +709,8 @@ namespace A
 
 				counted = false;
 
-				if ( LX.AA)
-					secondaryInfo = WZ.GetProcessor( LX.XA.EZ );
+				if ( LX.IsLinkedReturns)
+					secondaryInfo = WZ.GetProcessor( LX.SpouseEngineMgr.SIN );
 
 
 				if ( O.YWZ )
@@ -766,7 +766,7 @@ namespace A
 				}
 				else
 				{
-					bool noSecondary = BM && string.IsNullOrEmpty( LX.XF( KE.K( 72 ), KE.K( 41886 ) ) ) && string.IsNullOrEmpty( LX.XF( KE.K( 41928 ), KE.K( 41886 ) ) );
+					bool noSecondary = BM && string.IsNullOrEmpty( LX.GetString( KE.K( 72 ), KE.K( 41886 ) ) ) && string.IsNullOrEmpty( LX.GetString( KE.K( 41928 ), KE.K( 41886 ) ) );
 
 					if ( O.YWZ | noSecondary )
 					{
@@ -792,14 +792,14 @@ namespace A
 						O.OWZ = -1;
 					}
 
-					if ( LX.AA && !noSecondary ) //No Secondary Saving with No Query on AmbiguousResolution
+					if ( LX.IsLinkedReturns && !noSecondary ) //No Secondary Saving with No Query on AmbiguousResolution
 					{
-						 int secondaryId = LX.FA;
+						 int secondaryId = LX.SpouseReturnId;
 
 
 						 if ( secondaryId != -1 )
 						{
-							PQM.ZA( secondaryId ).UM();
+							PQM.EngineForId( secondaryId ).UM();
 						}
 
 					}
@@ -871,26 +871,26 @@ namespace A
 			 String backupPath = GZ + KE.K( 195539 );
 			try 
 			{
-				LX.RA();
+				LX.CloseDb();
 
 
 				// The backup has to exist before the delete, since the catch restores from it.
 				File.Copy( GZ, backupPath, true );
 				File.Delete( GZ );
 
-				VQM storage = new VQM( GZ, LX.IA );
+				VQM storage = new VQM( GZ, LX.Password );
 				storage.WZ();
 				LX.AM( storage );
 
-				if ( LX.AA)
+				if ( LX.IsLinkedReturns)
 				{
-						 int secondaryId = LX.FA;
+						 int secondaryId = LX.SpouseReturnId;
 
 						 if ( secondaryId != -1 )
 						 {
-						 GLM secondaryReturn = PQM.ZA( secondaryId );
+						 GLM secondaryReturn = PQM.EngineForId( secondaryId );
 						 secondaryReturn.AM( storage );
-						 secondaryReturn.IA = LX.IA;
+						 secondaryReturn.Password = LX.Password;
 							}					
 				}
 
@@ -941,7 +941,7 @@ namespace A
 		protected void  UN( Object V,  EventArgs Z) 		{
 			WZ.DeleteLastForm();
 			LX.QA();
-			LX.XU( KE.K( 14489 ) );
+			LX.RefreshTable( KE.K( 14489 ) );
 			GZ = "";
 		}
 
@@ -955,7 +955,7 @@ namespace A
 				return;
 
 
-			 int linkedId = System.Convert.ToInt32(  (  LX.QF( KE.K( 72 ), KE.K( 116764 ) ) ) );
+			 int linkedId = System.Convert.ToInt32(  (  LX.GetData( KE.K( 72 ), KE.K( 116764 ) ) ) );
 			if ( linkedId == 0 )
 			{
 				return;
@@ -963,7 +963,7 @@ namespace A
 
 
 
-			 GLM linkedReturn = PQM.KA( linkedId );
+			 GLM linkedReturn = PQM.Engine( linkedId );
 
 			if ( linkedReturn == null || linkedReturn.RZ == -1 )
 			{
@@ -972,7 +972,7 @@ namespace A
 			}
 
 
-			if ( !LX.BA.Equals( linkedReturn.BA ) )
+			if ( !LX.ProvSymbol.Equals( linkedReturn.ProvSymbol ) )
 			{
 				HF( this, BZM.L( NZM.LinkedReturnLanguageMismatch ), LZM.Error );
 				return;
@@ -982,7 +982,7 @@ namespace A
 
 			 int linkedBack = linkedReturn.GF( KE.K( 72 ), KE.K( 116764 ) );
 
-			if ( !linkedReturn.IK ||  linkedBack != LX.EZ )
+			if ( !linkedReturn.IK ||  linkedBack != LX.SIN )
 			{
 				HF( this, BZM.L( NZM.LinkedReturnNotMatching ), LZM.Error );
 				return;
@@ -990,13 +990,13 @@ namespace A
 
 
 			// Both sides are linked before either is marked, so they always refer to each other.
-			LX.GA( linkedId );
-			linkedReturn.GA( LX.EZ );
+			LX.LinkReturns( linkedId );
+			linkedReturn.LinkReturns( LX.SIN );
 
-			WZ.CreateForm( linkedReturn.FK, linkedId );
+			WZ.CreateForm( linkedReturn.ReturnName, linkedId );
 
-			linkedReturn.XU( KE.K( 14489 ) );
-			LX.XU( KE.K( 14489 ) );
+			linkedReturn.RefreshTable( KE.K( 14489 ) );
+			LX.RefreshTable( KE.K( 14489 ) );
 			// Clearing GZ makes the next save go through Save As, since KN sends an empty GZ to
 			// WN.
 			GZ = "";
@@ -1024,11 +1024,11 @@ namespace A
 	 	private String  GN 
 	{
 		get {
-			 String firstPart = (  LX.QF( KE.K( 72 ), KE.K( 19700 ) ) ).ToString();
-			 String secondPart = (  LX.QF( KE.K( 72 ), KE.K( 19722 ) ) ).ToString();
+			 String firstPart = (  LX.GetData( KE.K( 72 ), KE.K( 19700 ) ) ).ToString();
+			 String secondPart = (  LX.GetData( KE.K( 72 ), KE.K( 19722 ) ) ).ToString();
 
-			if ( LX.AA )
-				secondPart = LX.XF( KE.K( 72 ), KE.K( 116783 ) );
+			if ( LX.IsLinkedReturns )
+				secondPart = LX.GetString( KE.K( 72 ), KE.K( 116783 ) );
 
 
 
@@ -1253,7 +1253,7 @@ namespace A
 							// SF(true) marks the write in progress; the finally block clears it on
 							// every exit, failures included.
 							SF( true );
-							 VQM storage = new VQM( path, LX.IA );
+							 VQM storage = new VQM( path, LX.Password );
 							storage.WZ();
 							LX.AM( storage );
 
@@ -1268,7 +1268,7 @@ namespace A
 								{
 									TZ++;
 
-									if (LX.AA)
+									if (LX.IsLinkedReturns)
 										TZ++;
 
 									R = true;
@@ -1286,15 +1286,15 @@ namespace A
 							// Save As keeps the earlier file name.
 							GZ = path;
 
-                            if (LX.AA)
+                            if (LX.IsLinkedReturns)
                             {
-                                int secondaryId = LX.FA;
+                                int secondaryId = LX.SpouseReturnId;
 
                                 if (secondaryId != -1)
                                 {
                                    // The spouse return shares the same storage, so both are
                                    // written to one file.
-                                   PQM.ZA(secondaryId).AM(storage);
+                                   PQM.EngineForId(secondaryId).AM(storage);
                                 }
 
                             }
@@ -1312,8 +1312,8 @@ namespace A
 							// everything before the last separator, with no separator at its end.
 							ZenleRex.TaxEngine2021.ApplicationStorage.TaxFileSaveDir = GZ.Substring( 0, GZ.LastIndexOf( System.IO.Path.DirectorySeparatorChar ));
 
-							 String firstPart =  (  LX.QF( KE.K( 72 ), KE.K( 19700 ) ) ).ToString();
-							 String secondPart =  (  LX.QF( KE.K( 72 ), KE.K( 19722 ) ) ).ToString();
+							 String firstPart =  (  LX.GetData( KE.K( 72 ), KE.K( 19700 ) ) ).ToString();
+							 String secondPart =  (  LX.GetData( KE.K( 72 ), KE.K( 19722 ) ) ).ToString();
 
 
 

@@ -95,8 +95,8 @@ namespace A
 
 						// The second write happens only when LX.AA is set and LX.FA is not -1.
 						// Both writes go between x.C() and x.E().
-						if (LX.AA && LX.FA != -1)
-							PQM.ZA(LX.FA).EA(x);
+						if (LX.IsLinkedReturns && LX.SpouseReturnId != -1)
+							PQM.EngineForId(LX.SpouseReturnId).EA(x);
 						x.E();
 
 						if (GZ == null || O.YWZ)			//if local file or override
@@ -109,7 +109,7 @@ namespace A
 								TZ++;
 								// Counts twice when LX.AA is set, the same flag that allows the
 								// second write above. For example, TZ of 5 becomes 7.
-								if (LX.AA)
+								if (LX.IsLinkedReturns)
 									TZ++;
 								R = true;
 								bDisplayMessage = true;
@@ -155,13 +155,13 @@ namespace A
             try
             {
                 string strStopReminder = ApplicationStorage.KZ(KE.K(200328));
-                string strPrefParter = LX.XF(KE.K(72), KE.K(41886));
+                string strPrefParter = LX.GetString(KE.K(72), KE.K(41886));
                 bool bJoint = false;
                 string strSpousePref = "";
-                if (LX.BA.Equals(KE.K(2520)))
+                if (LX.ProvSymbol.Equals(KE.K(2520)))
                 {
                     bJoint = true;
-                    strSpousePref = LX.XF(KE.K(41928), KE.K(200365));
+                    strSpousePref = LX.GetString(KE.K(41928), KE.K(200365));
                 }
                 // The reminder is skipped once the stored value equals KE.K(27363), unless QX
                 // forces it.

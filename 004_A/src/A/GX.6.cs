@@ -125,14 +125,14 @@ namespace A
             // then added. Example: limit 40000, so this path stops once the combined amount passes
             // 40199.
             double limit = 20000;
-			double taxpriceleft = LX.AF(KE.K(14489), KE.K(203614)) - LX.AF(KE.K(14489), KE.K(203629)) - LX.AF(KE.K(14489), KE.K(203644));
-			if (LX.AA)
+			double taxpriceleft = LX.GetValue(KE.K(14489), KE.K(203614)) - LX.GetValue(KE.K(14489), KE.K(203629)) - LX.GetValue(KE.K(14489), KE.K(203644));
+			if (LX.IsLinkedReturns)
 			{
 				limit *= 2;
-				taxpriceleft += LX.XA.AF(KE.K(14489), KE.K(203614)) - LX.XA.AF(KE.K(14489), KE.K(203629)) - LX.XA.AF(KE.K(14489), KE.K(203644));
+				taxpriceleft += LX.SpouseEngineMgr.GetValue(KE.K(14489), KE.K(203614)) - LX.SpouseEngineMgr.GetValue(KE.K(14489), KE.K(203629)) - LX.SpouseEngineMgr.GetValue(KE.K(14489), KE.K(203644));
 			}
 
-            string form = LX.BA;
+            string form = LX.ProvSymbol;
 
             // Forms listed in this text skip the licence-limit check.
             if (!KE.K(203659).Contains(form))
@@ -279,7 +279,7 @@ namespace A
             }
 
             // An empty value in this field needs a yes before the training run continues.
-            if (LX.XF(KE.K(41928), KE.K(200365)).Length == 0)
+            if (LX.GetString(KE.K(41928), KE.K(200365)).Length == 0)
             {
                 string emsg = "";
                 string capt = "";
@@ -333,19 +333,19 @@ namespace A
             bool development = PQM.taxFormLanguage == XQM.Development;
             StringCollection items = new StringCollection();
             // This field counts only when it is longer than ten characters.
-            if (LX.XF(KE.K(17181), KE.K(207623)).Length > 10)
+            if (LX.GetString(KE.K(17181), KE.K(207623)).Length > 10)
             {
                 items.Add(development ? KE.K(207671) : KE.K(207634));
             }
-            if (LX.AF(KE.K(17181), KE.K(207706)) > 0.01)
+            if (LX.GetValue(KE.K(17181), KE.K(207706)) > 0.01)
             {
                 items.Add(development ? KE.K(207824) : KE.K(207721));
             }
-            if (LX.AF(KE.K(17181), KE.K(207913)) > 0.01)
+            if (LX.GetValue(KE.K(17181), KE.K(207913)) > 0.01)
             {
                 items.Add(development ? KE.K(208021) : KE.K(207928));
             }
-            if (LX.AF(KE.K(17181), KE.K(208110)) > 0.01)
+            if (LX.GetValue(KE.K(17181), KE.K(208110)) > 0.01)
             {
                 items.Add(development ? KE.K(208218) : KE.K(208125));
             }
@@ -412,33 +412,33 @@ namespace A
             // it stays false.
             bool overLimit = false;
             double limit = 20000;
-            double taxpriceleft = LX.AF(KE.K(14489), KE.K(203614)) - LX.AF(KE.K(14489), KE.K(203629)) - LX.AF(KE.K(14489), KE.K(203644));
-            if (LX.AA)
+            double taxpriceleft = LX.GetValue(KE.K(14489), KE.K(203614)) - LX.GetValue(KE.K(14489), KE.K(203629)) - LX.GetValue(KE.K(14489), KE.K(203644));
+            if (LX.IsLinkedReturns)
             {
                 limit *= 2;
-                taxpriceleft += LX.XA.AF(KE.K(14489), KE.K(203614)) - LX.XA.AF(KE.K(14489), KE.K(203629)) - LX.XA.AF(KE.K(14489), KE.K(203644));
+                taxpriceleft += LX.SpouseEngineMgr.GetValue(KE.K(14489), KE.K(203614)) - LX.SpouseEngineMgr.GetValue(KE.K(14489), KE.K(203629)) - LX.SpouseEngineMgr.GetValue(KE.K(14489), KE.K(203644));
             }
 
-            string refundBank = LX.XF(KE.K(72), KE.K(41886));
-            string refundBranch = LX.XF(KE.K(72), KE.K(41911));
+            string refundBank = LX.GetString(KE.K(72), KE.K(41886));
+            string refundBranch = LX.GetString(KE.K(72), KE.K(41911));
             string altBank = "";
             string altBranch = "";
             // Only the form matching KE.K(2520) reads the alternate bank fields and can have
             // bankKnown set. Every other form counts as a single account with bankKnown false.
             bool singleAccount = true;
             bool bankKnown = false;
-            if (LX.BA.Equals(KE.K(2520)))
+            if (LX.ProvSymbol.Equals(KE.K(2520)))
             {
                 singleAccount = false;
-                altBank = LX.XF(KE.K(41928), KE.K(200365));
-                altBranch = LX.XF(KE.K(41928), KE.K(209369));
+                altBank = LX.GetString(KE.K(41928), KE.K(200365));
+                altBranch = LX.GetString(KE.K(41928), KE.K(209369));
                 bankKnown = refundBank.Length > 4;
             }
             // Saved before the wizard so that a refund bank changed inside it can be detected
             // afterwards.
             string previousBank = refundBank;
 
-            string form = LX.BA;
+            string form = LX.ProvSymbol;
             if (!KE.K(203659).Contains(form))
             {
                 if (ApplicationStorage.MZ())
@@ -553,7 +553,7 @@ namespace A
 
             // Re-read after the wizard. A changed refund bank calls KZ when over the limit, and MZ
             // otherwise.
-            refundBank = LX.XF(KE.K(72), KE.K(41886));
+            refundBank = LX.GetString(KE.K(72), KE.K(41886));
             if (!trainOnly)
             {
                 if (!refundBank.Equals(previousBank))
@@ -570,13 +570,13 @@ namespace A
 
             // When the linked return has no refund bank of its own, the message shows the bank
             // details of both returns side by side.
-            if (LX.AA && refundBank.Length > 4)
+            if (LX.IsLinkedReturns && refundBank.Length > 4)
             {
-                refundBank = LX.XF(LX.FA, KE.K(72), KE.K(41886));
+                refundBank = LX.GetString(LX.SpouseReturnId, KE.K(72), KE.K(41886));
                 if (refundBank.Length < 4)
                 {
-                    string bank = LX.XF(KE.K(72), KE.K(19700)) + KE.K(19719) + LX.XF(KE.K(72), KE.K(19722));
-                    string bank2 = LX.XA.XF(KE.K(72), KE.K(19700)) + KE.K(19719) + LX.XA.XF(KE.K(72), KE.K(19722));
+                    string bank = LX.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + LX.GetString(KE.K(72), KE.K(19722));
+                    string bank2 = LX.SpouseEngineMgr.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + LX.SpouseEngineMgr.GetString(KE.K(72), KE.K(19722));
                     DialogResult drule = MessageBox.Show(this, BZM.B((NZM)692, bank, bank2), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
@@ -625,10 +625,10 @@ namespace A
                 return;
             }
 
-            string refundbank = LX.XF(KE.K(72), KE.K(41886));
+            string refundbank = LX.GetString(KE.K(72), KE.K(41886));
             if (global::A.ZW.FA)
             {
-                refundbank = LX.XF(KE.K(41928), KE.K(41886));
+                refundbank = LX.GetString(KE.K(41928), KE.K(41886));
             }
 
             if (refundbank.Length == 0)
@@ -691,7 +691,7 @@ namespace A
             }
 
             // A value of four or more characters in this field blocks the review.
-            if (LX.XF(KE.K(72), KE.K(121136)).Length >= 4)
+            if (LX.GetString(KE.K(72), KE.K(121136)).Length >= 4)
             {
                 HF(this, KE.K(212067), KE.K(212166), LZM.Error);
                 return;
@@ -765,15 +765,15 @@ namespace A
         {
             // The form, options hash and IK are captured before BF runs, so changes made in the
             // dialog can be detected.
-            String myform = ((Object)LX.QF(KE.K(72), KE.K(117046))).ToString();
-            int options_hash = Convert.ToInt32((Object)LX.QF(KE.K(72), KE.K(54603)));
+            String myform = ((Object)LX.GetData(KE.K(72), KE.K(117046))).ToString();
+            int options_hash = Convert.ToInt32((Object)LX.GetData(KE.K(72), KE.K(54603)));
             bool @bool = LX.IK;
 
             // -1 when LX.AA is false.
             int sonHash = -1;
-            if (LX.AA)
+            if (LX.IsLinkedReturns)
             {
-                sonHash = Convert.ToInt32((Object)LX.QF(LX.FA, KE.K(72), KE.K(54603)));
+                sonHash = Convert.ToInt32((Object)LX.GetData(LX.SpouseReturnId, KE.K(72), KE.K(54603)));
             }
 
             BF tw = new BF(false);
@@ -781,7 +781,7 @@ namespace A
             tw.ShowDialog(this);
             StringCollection ssDelete = tw.JS;
 
-            int newHash = Convert.ToInt32((Object)LX.QF(KE.K(72), KE.K(54603)));
+            int newHash = Convert.ToInt32((Object)LX.GetData(KE.K(72), KE.K(54603)));
             if (options_hash != newHash)
             {
                 // When the new hash is the one the son used, the son's data is flagged and BZ
@@ -805,13 +805,13 @@ namespace A
             {
                 if (!LX.IK)
                 {
-                    LX.BU(KE.K(72), KE.K(117185), (object)(double)0);
-                    LX.BU(KE.K(72), KE.K(117216), (object)(double)0);
-                    LX.BU(KE.K(72), KE.K(117237), (object)(double)0);
-                    LX.BU(KE.K(72), KE.K(116783), (object)"");
+                    LX.SetData(KE.K(72), KE.K(117185), (object)(double)0);
+                    LX.SetData(KE.K(72), KE.K(117216), (object)(double)0);
+                    LX.SetData(KE.K(72), KE.K(117237), (object)(double)0);
+                    LX.SetData(KE.K(72), KE.K(116783), (object)"");
 
-                    LX.BU(KE.K(72), KE.K(116814), (object)"");
-                    LX.BU(KE.K(72), KE.K(116764), (object)"");
+                    LX.SetData(KE.K(72), KE.K(116814), (object)"");
+                    LX.SetData(KE.K(72), KE.K(116764), (object)"");
                 }
             }
 
@@ -820,27 +820,27 @@ namespace A
                 // BF is disposed before the file is reloaded.
                 tw.Dispose();
                 GC.Collect();
-                LX.XU(KE.K(212314));
+                LX.RefreshTable(KE.K(212314));
                 // A different form that is not its pair needs a full rebuild. O is released and
                 // the linked return is reloaded, then KB rebuilds the main one. A matching form
                 // only reloads one section.
-                if (!VB(myform, ((Object)LX.QF(KE.K(72), KE.K(117046))).ToString()))
+                if (!VB(myform, ((Object)LX.GetData(KE.K(72), KE.K(117046))).ToString()))
                 {
                     DialogResult dr = MessageBox.Show(this, BZM.L((NZM)52), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     O.IWZ();
                     LX.LX();
 					O = null;
 
-                    if (LX.AA)
+                    if (LX.IsLinkedReturns)
                     {
-                        int absolute_son = LX.FA;
-                        int absolute_son_hash = Convert.ToInt32((Object)LX.QF(absolute_son, KE.K(72), KE.K(54603)));
+                        int absolute_son = LX.SpouseReturnId;
+                        int absolute_son_hash = Convert.ToInt32((Object)LX.GetData(absolute_son, KE.K(72), KE.K(54603)));
                         FE theSon = WZ.GetProcessor(absolute_son_hash);
                         if (theSon != null)
                         {
                             theSon.IWZ();
                         }
-                        int nextSon = LX.NM(absolute_son_hash);
+                        int nextSon = LX.Activate(absolute_son_hash);
                         O = UL(true, absolute_son, true);
                         LX.ZU = true;
                         LX.CA();
@@ -851,15 +851,15 @@ namespace A
 
                         // The sum read from the linked return is written into the main return's
                         // first cleared field.
-                        double prevhis_sum = LX.AF(KE.K(40846), KE.K(177045));
-                        int mNextSon = LX.NM(newHash);
-                        LX.BU(KE.K(72), KE.K(117185), (object)prevhis_sum);
+                        double prevhis_sum = LX.GetValue(KE.K(40846), KE.K(177045));
+                        int mNextSon = LX.Activate(newHash);
+                        LX.SetData(KE.K(72), KE.K(117185), (object)prevhis_sum);
                     }
 
 					KB();
 				}
                 else {
-                    LX.XU(KE.K(14489));
+                    LX.RefreshTable(KE.K(14489));
                 }
             }
             else {
@@ -873,7 +873,7 @@ namespace A
             {
                 foreach (string s in ssDelete)
                 {
-                    LX.XU(s);
+                    LX.RefreshTable(s);
                 }
             }
 
@@ -893,7 +893,7 @@ namespace A
 			LX.ZU = true;
 			LX.CA();
 			LX.ZU = false;
-			int options_hash = Convert.ToInt32((Object)LX.QF(KE.K(72), KE.K(54603)));
+			int options_hash = Convert.ToInt32((Object)LX.GetData(KE.K(72), KE.K(54603)));
             WZ.UpdateProcessor(options_hash, O);
             OB(this, options_hash, O);
 		}
@@ -1002,7 +1002,7 @@ namespace A
             string Bb = GZ + KE.K(195539);
             try
             {
-                string ratelasthis = LX.IA;
+                string ratelasthis = LX.Password;
                 EN ovf = new EN();
                 if (ovf.ShowDialog(this) != DialogResult.OK)
                 {
@@ -1014,14 +1014,14 @@ namespace A
                 // only when it is non-empty and differs from the old one.
                 if (ovf.C && ratelasthis.Length != 0)
                 {
-                    LX.IA = "";
+                    LX.Password = "";
                     mod = true;
                 }
                 else if (ovf.P.Length != 0)
                 {
                     if (!ovf.P.Equals(ratelasthis))
                     {
-                        LX.IA = ovf.P;
+                        LX.Password = ovf.P;
                         mod = true;
                     }
                 }
@@ -1034,21 +1034,21 @@ namespace A
                             if (File.Exists(GZ))
                             {
                                 LX.UM();
-                                LX.RA();
+                                LX.CloseDb();
                                 File.Copy(GZ, Bb, true);
                                 File.Delete(GZ);
-                                VQM vz = new VQM(GZ, LX.IA);
+                                VQM vz = new VQM(GZ, LX.Password);
                                 vz.WZ();
                                 LX.AM(vz);
                                 // The linked return gets the same storage and password.
-                                if (LX.AA)
+                                if (LX.IsLinkedReturns)
                                 {
-                                    int alwaysMother = LX.FA;
+                                    int alwaysMother = LX.SpouseReturnId;
                                     if (alwaysMother != -1)
                                     {
-                                        GLM di = PQM.ZA(alwaysMother);
+                                        GLM di = PQM.EngineForId(alwaysMother);
                                         di.AM(vz);
-                                        di.IA = ovf.P;
+                                        di.Password = ovf.P;
                                     }
                                 }
                             }

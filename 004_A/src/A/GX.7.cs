@@ -510,7 +510,7 @@ namespace A
             IQ();
 
             O = K;
-            AZ = LX.NM(Z);
+            AZ = LX.Activate(Z);
 
             // Without IK, both items are disabled. With IK, exactly one of VK and ZK is enabled,
             // chosen by AA.
@@ -521,7 +521,7 @@ namespace A
             }
             else
             {
-                bool b = LX.AA;
+                bool b = LX.IsLinkedReturns;
 
                 if (VK != null)
                     VK.Enabled = b;
@@ -532,11 +532,11 @@ namespace A
 
             TQ();
 
-            LX.XU(KE.K(72));
+            LX.RefreshTable(KE.K(72));
 
-            string d = LX.QF(KE.K(72), KE.K(19700)).ToString();
-            string f = LX.QF(KE.K(72), KE.K(19722)).ToString();
-            string g = LX.FK;
+            string d = LX.GetData(KE.K(72), KE.K(19700)).ToString();
+            string f = LX.GetData(KE.K(72), KE.K(19722)).ToString();
+            string g = LX.ReturnName;
 
             // When FA and XA are both set, GZ is not recomputed and keeps its previous value, and
             // the title leaves it out.
@@ -637,7 +637,7 @@ namespace A
 
 
 
-            IA.Visible = LX.BA.Equals(KE.K(2520));
+            IA.Visible = LX.ProvSymbol.Equals(KE.K(2520));
 
             // Any exception from the forced collection is ignored.
             try
@@ -689,15 +689,15 @@ namespace A
             if (nFITFK != null)
             {
                 O = nFITFK;
-                AZ = LX.NM(i2);
-                LX.XU(KE.K(14489));
+                AZ = LX.Activate(i2);
+                LX.RefreshTable(KE.K(14489));
             }
 
             if (oldFITFK != null)
             {
                 O = oldFITFK;
-                AZ = LX.NM(i1);
-                LX.XU(KE.K(14489));
+                AZ = LX.Activate(i1);
+                LX.RefreshTable(KE.K(14489));
             }
         }
 
@@ -731,18 +731,18 @@ namespace A
             // the status bar still repaints with whatever text was built so far.
             try
             {
-                string d = LX.XF(KE.K(72), KE.K(41886));
-                string b = LX.XF(KE.K(72), KE.K(41911));
+                string d = LX.GetString(KE.K(72), KE.K(41886));
+                string b = LX.GetString(KE.K(72), KE.K(41911));
 
                 if (global::A.ZW.FA)
                 {
                     // In FA mode both values come from section 41928, and the second uses a
                     // different key. A first value of exactly eight characters is replaced by
                     // KE.K(160421).
-                    d = LX.XF(KE.K(41928), KE.K(41886));
+                    d = LX.GetString(KE.K(41928), KE.K(41886));
                     if (d.Length == 8)
                         d = KE.K(160421);
-                    b = LX.XF(KE.K(41928), KE.K(41947));
+                    b = LX.GetString(KE.K(41928), KE.K(41947));
                 }
 
                 if (this.LZ)
@@ -789,10 +789,10 @@ namespace A
 
                 // Spouse fields are added only when BA matches. Their own short-value check sets h
                 // instead of c.
-                if (LX.BA.Equals(KE.K(2520)))
+                if (LX.ProvSymbol.Equals(KE.K(2520)))
                 {
-                    string p = LX.XF(KE.K(41928), KE.K(200365));
-                    string q = LX.XF(KE.K(41928), KE.K(209369));
+                    string p = LX.GetString(KE.K(41928), KE.K(200365));
+                    string q = LX.GetString(KE.K(41928), KE.K(209369));
                     if (p.Length < 4)
                     {
                         if (PQM.taxFormLanguage == XQM.French)
@@ -831,7 +831,7 @@ namespace A
 
                 if (global::A.ZW.FA)
                 {
-                    string p = LX.XF(KE.K(41928), KE.K(215212));
+                    string p = LX.GetString(KE.K(41928), KE.K(215212));
                     if (p.Length > 1)
                     {
                         if (PQM.taxFormLanguage == XQM.French)
@@ -930,8 +930,8 @@ namespace A
         void EPDF(object/*!*/ V, EventArgs/*!*/ Z)
         {
             WK.Filter = KE.K(148956);
-            string p = LX.XF(KE.K(72), KE.K(19700));
-            string f = LX.XF(KE.K(72), KE.K(19722));
+            string p = LX.GetString(KE.K(72), KE.K(19700));
+            string f = LX.GetString(KE.K(72), KE.K(19722));
 
             // TaxFileSaveDir is joined without a separator, so it must already end with one.
             WK.FileName = ZenleRex.TaxEngine2021.ApplicationStorage.TaxFileSaveDir

@@ -92,7 +92,7 @@ namespace A
             if (global::A.ZW.FA)
             {
                 global::A.ZW.BM();
-                if (this.LX.BA.Equals(KE.K(2520)))
+                if (this.LX.ProvSymbol.Equals(KE.K(2520)))
                 {
                     if (PQM.taxFormLanguage == XQM.French)
                     {
@@ -150,10 +150,10 @@ namespace A
         {
             this.XZ.T();
             bool isEditor = false;
-            if (this.LX.BA.Equals(KE.K(2520)))
+            if (this.LX.ProvSymbol.Equals(KE.K(2520)))
             {
                 isEditor = true;
-                NA.Checked = this.LX.XF(KE.K(36372), KE.K(215438)).StartsWith(KE.K(19954));
+                NA.Checked = this.LX.GetString(KE.K(36372), KE.K(215438)).StartsWith(KE.K(19954));
                 this.NA.Visible = this.RK.Checked;
             }
             if (this.RK.Checked)
@@ -172,7 +172,7 @@ namespace A
 
         private void JW(object sender, EventArgs e)
         {
-            this.LX.BU(KE.K(36372), KE.K(215438), this.NA.Checked ? KE.K(27363) : KE.K(33599));
+            this.LX.SetData(KE.K(36372), KE.K(215438), this.NA.Checked ? KE.K(27363) : KE.K(33599));
         }
 
         private void BW(object sender, EventArgs e)

@@ -35,7 +35,7 @@ namespace A
 		private DataGridViewTextBoxColumn XA;
 
 		// The return, its processor and views.
-		private GLM LX { get { return PQM.PK; } }
+		private GLM LX { get { return PQM.CurrentEngineManager; } }
 		private FE O;
 		private PN WZ;
 		private DockingManager QZ;

@@ -37,21 +37,21 @@ namespace A
             if (LX.LM() != 0)
             {
                 num2 = AZ;
-                num3 = System.Convert.ToInt32((object)LX.QF("pgi", "##calculatedTaxYear"));
+                num3 = System.Convert.ToInt32((object)LX.GetData("pgi", "##calculatedTaxYear"));
             }
             // AZ is switched to a fresh context before the wizard runs; the previous value saved
             // above is restored if the wizard is cancelled.
-            AZ = PQM.YK(true).RZ;
+            AZ = PQM.NewReturn(true).RZ;
             BF bF = new BF(true);
             bF.ShowDialog(this);
             // BP set means the wizard ended without a new return. The previous return, if any, is
             // reselected and the first tab activated.
             if (bF.BP)
             {
-                LX.GM();
+                LX.Close();
                 if (num3 != 0 && num2 != -1)
                 {
-                    int num4 = LX.NM(num3);
+                    int num4 = LX.Activate(num3);
                     AZ = num2;
                     if (LX.LM() != 0 && WZ != null && WZ.TotalSinNodes > 0)
                     {
@@ -65,11 +65,11 @@ namespace A
             StringCollection jS = bF.JS;
             bF.Dispose();
             GC.Collect();
-            int num5 = System.Convert.ToInt32((object)LX.QF("pgi", "##calculatedTaxYear"));
+            int num5 = System.Convert.ToInt32((object)LX.GetData("pgi", "##calculatedTaxYear"));
             // The wizard may close without filling the return's identifying numbers or tax year;
             // any of them empty or zero leaves the form untouched. The finally block below is not
             // reached on this path, so the cursor was never changed.
-            if (((object)LX.QF("pgi", "psiOrigNumber")).ToString().Length == 0 || ((object)LX.QF("pgi", "psiFirmNumber")).ToString().Length == 0 || num5 == 0)
+            if (((object)LX.GetData("pgi", "psiOrigNumber")).ToString().Length == 0 || ((object)LX.GetData("pgi", "psiFirmNumber")).ToString().Length == 0 || num5 == 0)
             {
                 return;
             }
@@ -86,15 +86,15 @@ namespace A
                 // For a linked return the linked member (LX.FA) gets its own tab first, with its
                 // saved date recorded so a later change can be detected, before the main return is
                 // selected again with NM.
-                if (LX.AA)
+                if (LX.IsLinkedReturns)
                 {
-                    num8 = LX.FA;
-                    text4 = ((object)LX.QF(num8, "pgi", "psiOrigNumber"))?.ToString() + " - " + ((object)LX.QF(num8, "pgi", "psiFirmNumber"))?.ToString();
-                    num6 = System.Convert.ToInt32((object)LX.QF(num8, "pgi", "##calculatedTaxYear"));
-                    LX.NM(num6);
+                    num8 = LX.SpouseReturnId;
+                    text4 = ((object)LX.GetData(num8, "pgi", "psiOrigNumber"))?.ToString() + " - " + ((object)LX.GetData(num8, "pgi", "psiFirmNumber"))?.ToString();
+                    num6 = System.Convert.ToInt32((object)LX.GetData(num8, "pgi", "##calculatedTaxYear"));
+                    LX.Activate(num6);
                     LX.VK = source;
                     WZ.AddForm(text4, num6, UL(true, num8, false));
-                    num7 = LX.AF("fCommon", "dateSaved");
+                    num7 = LX.GetValue("fCommon", "dateSaved");
                     O.QKZ(true);
                     O.PWZ = true;
                     if (global::A.ZW.FA && OZ != null)
@@ -109,25 +109,25 @@ namespace A
                         while (enumerator.MoveNext())
                         {
                             string current = enumerator.Current;
-                            LX.XU(current);
+                            LX.RefreshTable(current);
                         }
                     }
                 }
                 // Reselects the new return by its tax year after any linked-return setup changed
                 // the current selection.
-                num9 = LX.NM(num5);
-                if (LX.AA)
+                num9 = LX.Activate(num5);
+                if (LX.IsLinkedReturns)
                 {
-                    LX.BU("pgi", "##selectedFileNumber", num7);
+                    LX.SetData("pgi", "##selectedFileNumber", num7);
                 }
                 ML(true, false);
-                obj2 = ((object)LX.QF("pgi", "psiOrigNumber"))?.ToString() + " - " + ((object)LX.QF("pgi", "psiFirmNumber"))?.ToString();
+                obj2 = ((object)LX.GetData("pgi", "psiOrigNumber"))?.ToString() + " - " + ((object)LX.GetData("pgi", "psiFirmNumber"))?.ToString();
                 Text = (global::A.ZW.FA ? "ZenleRex Client Edition - " : ("ZenleRex Client Edition - " + obj2));
                 LX.UK();
-                if (LX.AA)
+                if (LX.IsLinkedReturns)
                 {
-                    LX.XA.UK();
-                    WZ.CreateForm(LX.FK, obj2, num5, O);
+                    LX.SpouseEngineMgr.UK();
+                    WZ.CreateForm(LX.ReturnName, obj2, num5, O);
                 }
                 else
                 {
@@ -143,17 +143,17 @@ namespace A
                     while (enumerator.MoveNext())
                     {
                         string current2 = enumerator.Current;
-                        LX.XU(current2);
+                        LX.RefreshTable(current2);
                     }
                 }
                 O.PWZ = true;
                 IK.Enabled = true;
                 BG(true);
                 GZ = null;
-                if (LX.AA)
+                if (LX.IsLinkedReturns)
                 {
-                    double num10 = LX.AF("fCommon", "dateSaved");
-                    LX.BU(LX.FA, "pgi", "##selectedFileNumber", num7);
+                    double num10 = LX.GetValue("fCommon", "dateSaved");
+                    LX.SetData(LX.SpouseReturnId, "pgi", "##selectedFileNumber", num7);
                     // A later saved date than the one captured before loading means the linked
                     // return was written during setup, so it is marked through QKZ.
                     if (num10 > num7)
@@ -165,7 +165,7 @@ namespace A
                 // the refund follow-up is present in the new return.
                 if (LX.SF("fedcomp", "RefundYouRec") > 0.0 || LX.SF("fedcomp", "RefundSpo") > 0.0 || LX.SF("fedcomp", "FedRefNotChecked") > 0.0 || LX.SF("IN", "RefundNotReceived") > 0.0)
                 {
-                    LX.XU("fedcomp");
+                    LX.RefreshTable("fedcomp");
                 }
                 if (global::A.ZW.FA && OZ != null)
                 {
@@ -196,7 +196,7 @@ namespace A
         {
             // The notice applies only on 32-bit Windows with release code "99"; every other
             // combination returns without a prompt.
-            if (Environment.Is64BitOperatingSystem || !LX.BA.Equals("99"))
+            if (Environment.Is64BitOperatingSystem || !LX.ProvSymbol.Equals("99"))
             {
                 return;
             }
@@ -214,7 +214,7 @@ namespace A
 
         private void MG()
         {
-            string text = LX.BA;
+            string text = LX.ProvSymbol;
             // The announcement is shown once: the flag is stored after the first display and any
             // non-empty value skips it afterwards.
             if (string.IsNullOrEmpty(STun.KZ("firstCellProNagged")))
@@ -238,7 +238,7 @@ namespace A
             string text = STun.KZ(nameof(PU));
             if (!(text != null) || !text.Equals("yes"))
             {
-                if (LX.BA.Equals("99"))
+                if (LX.ProvSymbol.Equals("99"))
                 {
                     PU pU = new PU();
                     if (pU.ShowDialog(this) == DialogResult.Cancel)
@@ -260,19 +260,19 @@ namespace A
                 if (null != WZ && WZ.SinAdded(entry.N))
                 {
                     Cursor = Cursors.Default;
-                    LX.QX(LZM.Info, NZM.ReturnAlreadyOpen);
+                    LX.ReportError(LZM.Info, NZM.ReturnAlreadyOpen);
                     return;
                 }
                 global::A.JZ.QF();
-                AZ = PQM.XA(source, entry);
-                GLM gLM = PQM.KA(entry.N);
+                AZ = PQM.Load(source, entry);
+                GLM gLM = PQM.Engine(entry.N);
                 // A return flagged with "##k2Id" is linked to the parent listed under
                 // "##parentId". When that parent is found both returns exchange EZ; when it is
                 // missing the link flag is cleared in memory and in the stored field so it is not
                 // looked up again.
-                if (gLM.XF("pgi", "##k2Id").Equals("yes"))
+                if (gLM.GetString("pgi", "##k2Id").Equals("yes"))
                 {
-                    int num = System.Convert.ToInt32((object)gLM.QF("pgi", "##parentId"));
+                    int num = System.Convert.ToInt32((object)gLM.GetData("pgi", "##parentId"));
                     KQM kQM = null;
                     List<KQM>.Enumerator enumerator = source.R((string)null).GetEnumerator();
                     while (enumerator.MoveNext())
@@ -286,37 +286,37 @@ namespace A
                     }
                     if (kQM != null)
                     {
-                        GLM gLM2 = PQM.ZA(PQM.XA(source, kQM));
-                        gLM2.GA(gLM.EZ);
-                        gLM.GA(gLM2.EZ);
+                        GLM gLM2 = PQM.EngineForId(PQM.Load(source, kQM));
+                        gLM2.LinkReturns(gLM.SIN);
+                        gLM.LinkReturns(gLM2.SIN);
                     }
                     else
                     {
-                        gLM.AA = false;
-                        gLM.BU("pgi", "##k2Id", "no");
+                        gLM.IsLinkedReturns = false;
+                        gLM.SetData("pgi", "##k2Id", "no");
                     }
                 }
-                int num2 = PQM.AA(entry.N);
+                int num2 = PQM.Activate(entry.N);
                 GG();
-                string obj = ((object)LX.QF("pgi", "psiOrigNumber"))?.ToString() + " - " + ((object)LX.QF("pgi", "psiFirmNumber"))?.ToString();
+                string obj = ((object)LX.GetData("pgi", "psiOrigNumber"))?.ToString() + " - " + ((object)LX.GetData("pgi", "psiFirmNumber"))?.ToString();
                 Text = "ZenleRex Client Edition - " + obj;
-                int num3 = System.Convert.ToInt32((object)LX.QF("pgi", "##calculatedTaxYear"));
+                int num3 = System.Convert.ToInt32((object)LX.GetData("pgi", "##calculatedTaxYear"));
                 // The linked member is loaded into its own tab before the main return; FA of -1
                 // means no member exists, so the linked flag is dropped and only the main return
                 // opens.
-                if (LX.AA)
+                if (LX.IsLinkedReturns)
                 {
-                    int fA = LX.FA;
+                    int fA = LX.SpouseReturnId;
                     if (fA != -1)
                     {
-                        string text = ((object)LX.QF(fA, "pgi", "psiOrigNumber"))?.ToString() + " - " + ((object)LX.QF(fA, "pgi", "psiFirmNumber"))?.ToString();
-                        int num4 = System.Convert.ToInt32((object)LX.QF(fA, "pgi", "##calculatedTaxYear"));
-                        AZ = LX.NM(num4);
+                        string text = ((object)LX.GetData(fA, "pgi", "psiOrigNumber"))?.ToString() + " - " + ((object)LX.GetData(fA, "pgi", "psiFirmNumber"))?.ToString();
+                        int num4 = System.Convert.ToInt32((object)LX.GetData(fA, "pgi", "##calculatedTaxYear"));
+                        AZ = LX.Activate(num4);
                         // Keeps the stored parent id equal to the main return's tax year when they
                         // differ.
-                        if (System.Convert.ToInt32(LX.QF("pgi", "##parentId")) != num3)
+                        if (System.Convert.ToInt32(LX.GetData("pgi", "##parentId")) != num3)
                         {
-                            LX.BU("pgi", "##parentId", num3);
+                            LX.SetData("pgi", "##parentId", num3);
                         }
                         ML(false, false);
                         WZ.AddForm(text, num4, O);
@@ -324,17 +324,17 @@ namespace A
                     }
                     else
                     {
-                        LX.AA = false;
+                        LX.IsLinkedReturns = false;
                     }
                 }
-                AZ = LX.NM(num3);
+                AZ = LX.Activate(num3);
                 ML(false, false);
-                if (LX.AA)
+                if (LX.IsLinkedReturns)
                 {
-                    num3 = LX.EZ;
-                    WZ.CreateForm(LX.FK, obj, num3, O);
-                    int num5 = PQM.AA(System.Convert.ToInt32(LX.QF("pgi", "##parentId")));
-                    int num6 = PQM.AA(num3);
+                    num3 = LX.SIN;
+                    WZ.CreateForm(LX.ReturnName, obj, num3, O);
+                    int num5 = PQM.Activate(System.Convert.ToInt32(LX.GetData("pgi", "##parentId")));
+                    int num6 = PQM.Activate(num3);
                 }
                 else
                 {
@@ -441,7 +441,7 @@ namespace A
 
         private void QG(object sender, EventArgs e)
         {
-            _ = PQM.PK.T;
+            _ = PQM.CurrentEngineManager.T;
         }
 
         /// <summary>
@@ -626,7 +626,7 @@ namespace A
             // Each PQM.DK entry is "display|path"; an entry without "|" makes IndexOf return -1
             // and Substring throw. Only entries whose path exists become export targets, carrying
             // the path in Tag for KL.
-            foreach (string item in PQM.DK)
+            foreach (string item in PQM.RecentReturns)
             {
                 string text2 = item.Substring(0, item.IndexOf("|"));
                 if (PQM.taxFormLanguage == XQM.Accountant)
