@@ -207,7 +207,7 @@ namespace A
 		private void ML(bool finProtected, bool resetSkin)
 		{
 			O = this.UL(finProtected, AZ, resetSkin);
-			this.LX.PrintMappingTable = O.VNZ();
+			this.LX.PrintMappingTable = O.GetProvNetFileTable();
 		}
 
 		/// <summary>
@@ -226,55 +226,55 @@ namespace A
 
 			if (stateTag == KE.K(2540))
 			{
-				state = new XKM(this.LX, newStateIndex);
+				state = new OntarioTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(2555))
 			{
-				state = new RZM(this.LX, newStateIndex);
+				state = new AlbertaTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(161) || stateTag == KE.K(409))
 			{
-				state = new VKM(this.LX, newStateIndex);
+				state = new BCTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(202) || stateTag == KE.K(442))
 			{
-				state = new AKM(this.LX, newStateIndex);
+				state = new NewfoundlandTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(249) || stateTag == KE.K(493))
 			{
-				state = new GKM(this.LX, newStateIndex);
+				state = new PEITaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(292) || stateTag == KE.K(534))
 			{
-				state = new MKM(this.LX, newStateIndex);
+				state = new NovascotiaTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(323) || stateTag == KE.K(557))
 			{
-				state = new KKM(this.LX, newStateIndex);
+				state = new NewBrunswickTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(358) || stateTag == KE.K(584))
 			{
-				state = new FKM(this.LX, newStateIndex);
+				state = new NWTTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(2570))
 			{
-				state = new ZKM(this.LX, newStateIndex);
+				state = new ManitobaTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(2587))
 			{
-				state = new UKM(this.LX, newStateIndex);
+				state = new NunavutTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(2602))
 			{
-				state = new ENZ(this.LX, newStateIndex, finProtected);
+				state = new QuebecTaxProcessor(this.LX, newStateIndex, finProtected);
 			}
 			else if (stateTag == KE.K(2615))
 			{
-				state = new CGM(this.LX, newStateIndex);
+				state = new YukonTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(2626))
 			{
-				state = new PGM(this.LX, newStateIndex);
+				state = new SaskatchewanTaxProcessor(this.LX, newStateIndex);
 			}
 			else
 			{
@@ -283,7 +283,7 @@ namespace A
 
 			if (requireInitialize)
 			{
-				state.BKZ();
+				state.ClearInputFields();
 			}
 
 			PQM.InitListOfdependants(this.LX);
@@ -478,7 +478,7 @@ namespace A
 
 						prevClientage = this.LX.GetValue(KE.K(40846), KE.K(177045));
 
-						O.QKZ(true);
+						O.ClaimCredits(true);
 
 						if (variableList != null)
 						{
@@ -527,9 +527,9 @@ namespace A
 					WZ.AddForm(currDataStateName, duration, O);
 				}
 
-				if (!O.QLZ)
+				if (!O.IsMaried)
 				{
-					O.GKZ(true);
+					O.ClaimProvincialCredits(true);
 				}
 
 				if (variableList != null)
@@ -561,7 +561,7 @@ namespace A
 					this.LX.SetData(this.LX.SpouseReturnId, KE.K(72), KE.K(117185), prevClientage);
 					if (defCliNum > prevClientage)
 					{
-						O.QKZ(true);
+						O.ClaimCredits(true);
 					}
 				}
 
@@ -812,13 +812,13 @@ namespace A
 					FE preFL = WZ.GetProcessor(prevstate);
 					if (preFL != null)
 					{
-						preFL.IWZ();
+						preFL.Deactivate();
 					}
 				}
 
 				LX.Close();
 				WZ.DeleteSin();
-				O.IWZ();
+				O.Deactivate();
 
 				if (JM != null)
 				{

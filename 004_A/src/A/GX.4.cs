@@ -534,37 +534,37 @@ namespace A
 					}
 
 					 
-					 if ( O.YWZ || O.PWZ)
+					 if ( O.SinChanged || O.NewReturn)
 					 {						 
 						if ( LX.IsLinkedReturns)
 							 secondaryInfo = WZ.GetProcessor( LX.SpouseEngineMgr.SIN );
 
 						 // VN is checked on our EZ unless the spouse record is itself flagged; a
 						 // match stops the save with an error logged.
-						 if ( (secondaryInfo == null) || (secondaryInfo.YWZ != true ) )
+						 if ( (secondaryInfo == null) || (secondaryInfo.SinChanged != true ) )
 						 {
 							if ( VN(  LX.SIN ) ) return false ;
 						 }							 
 
 
-						 if ( O.YWZ )
+						 if ( O.SinChanged )
 						 {
-							global::A.ZW.KA.JZ( O.OWZ );
+							global::A.ZW.KA.JZ( O.OldSIN );
 
 							// secondaryKeyUsed keeps the spouse key from being passed to JZ a
 							// second time further down.
 							if ( secondaryInfo != null)
 							{
-							  if ( secondaryInfo.YWZ )
+							  if ( secondaryInfo.SinChanged )
 							  {
-								global::A.ZW.KA.JZ( secondaryInfo.OWZ );
+								global::A.ZW.KA.JZ( secondaryInfo.OldSIN );
 								secondaryKeyUsed = true;
 							  }
 							}
 						 }
 					 }
 
-					if ( (O.PWZ) || (O.YWZ) )
+					if ( (O.NewReturn) || (O.SinChanged) )
 					{
 						 int limit = HL();
 
@@ -589,7 +589,7 @@ namespace A
 							}
 						}
 					}
-					if ( O.YWZ )
+					if ( O.SinChanged )
 					{
 						LX.AM( global::A.ZW.KA );
 					}
@@ -613,18 +613,18 @@ namespace A
 
 							if ( linkedInfo != null)
 							{
-							  if ( linkedInfo.YWZ || linkedInfo.PWZ)
+							  if ( linkedInfo.SinChanged || linkedInfo.NewReturn)
 							  {
 								if ( VN(  secondaryReturn.SIN ) ) return false ;
 							  }
 							}
 
 
-							 if ( (linkedInfo != null) && ( linkedInfo.YWZ) )
+							 if ( (linkedInfo != null) && ( linkedInfo.SinChanged) )
 							 {
 								if (  !secondaryKeyUsed )
 								{
-									global::A.ZW.KA.JZ( linkedInfo.OWZ );
+									global::A.ZW.KA.JZ( linkedInfo.OldSIN );
 								}
 
 								secondaryReturn.AM( global::A.ZW.KA );
@@ -637,7 +637,7 @@ namespace A
 
 							 // The spouse return is counted separately, under the same FA/MZ()
 							 // condition as our own.
-							 if ( linkedInfo != null && ( ( linkedInfo.PWZ ) || ( linkedInfo.YWZ ) ) )
+							 if ( linkedInfo != null && ( ( linkedInfo.NewReturn ) || ( linkedInfo.SinChanged ) ) )
 							 {
 								 if ( ( !global::A.ZW.FA ) || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() ))
 									 TZ++;
@@ -647,22 +647,22 @@ namespace A
 							// counted again.
 							if ( linkedInfo != null)
 							{
-							 linkedInfo.PWZ = false;
-							 linkedInfo.YWZ = false;
-							 linkedInfo.OWZ = -1;
+							 linkedInfo.NewReturn = false;
+							 linkedInfo.SinChanged = false;
+							 linkedInfo.OldSIN = -1;
 							}
 						 }
 					}
-					if (O.YWZ || O.PWZ ) {
+					if (O.SinChanged || O.NewReturn ) {
 						if ( ( !global::A.ZW.FA ) || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() )) {
 							TZ++;
 							counted = true;
 						}
 					}
 
-					O.PWZ = false;
-					O.YWZ = false;
-					O.OWZ = -1;
+					O.NewReturn = false;
+					O.SinChanged = false;
+					O.OldSIN = -1;
 
 
 					 if ( restoreKeys )
@@ -713,12 +713,12 @@ namespace A
 					secondaryInfo = WZ.GetProcessor( LX.SpouseEngineMgr.SIN );
 
 
-				if ( O.YWZ )
+				if ( O.SinChanged )
 				{
 
 					 // The limit is checked only when the spouse is not flagged too; when both
 					 // are, the file already exists and MN rewrites it.
-					 if ( secondaryInfo == null || secondaryInfo.YWZ != true ) 
+					 if ( secondaryInfo == null || secondaryInfo.SinChanged != true ) 
 					{
 						if ( LZ )
 						{
@@ -750,17 +750,17 @@ namespace A
 					}
 				}
 
-				if ( O.YWZ && secondaryInfo != null && secondaryInfo.YWZ == true)
+				if ( O.SinChanged && secondaryInfo != null && secondaryInfo.SinChanged == true)
 				{
                     if (!MN())
                     {
                         return false;
                     }										
 
-					O.YWZ = false;
-					O.OWZ = -1;
-					secondaryInfo.YWZ = false;
-					secondaryInfo.OWZ = -1;
+					O.SinChanged = false;
+					O.OldSIN = -1;
+					secondaryInfo.SinChanged = false;
+					secondaryInfo.OldSIN = -1;
 
 
 				}
@@ -768,7 +768,7 @@ namespace A
 				{
 					bool noSecondary = BM && string.IsNullOrEmpty( LX.GetString( KE.K( 72 ), KE.K( 41886 ) ) ) && string.IsNullOrEmpty( LX.GetString( KE.K( 41928 ), KE.K( 41886 ) ) );
 
-					if ( O.YWZ | noSecondary )
+					if ( O.SinChanged | noSecondary )
 					{
 						if ( !MN() ) {
 							return false;
@@ -779,7 +779,7 @@ namespace A
 						LX.UM();
 					}
 
-					 if ( O.YWZ)
+					 if ( O.SinChanged)
 					{
 						if ( !global::A.ZW.FA || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() ))
 						{
@@ -788,8 +788,8 @@ namespace A
 							counted = true;
 						}
 
-						O.YWZ = false;
-						O.OWZ = -1;
+						O.SinChanged = false;
+						O.OldSIN = -1;
 					}
 
 					if ( LX.IsLinkedReturns && !noSecondary ) //No Secondary Saving with No Query on AmbiguousResolution
@@ -1205,7 +1205,7 @@ namespace A
 							if ( LZ )
 							{
 
-								if (  GZ == null || O.YWZ ) 
+								if (  GZ == null || O.SinChanged ) 
 								{
 								 int limit = HL();
 								 int used = 0;
@@ -1262,7 +1262,7 @@ namespace A
 							// return adds a second count because the spouse return goes into the
 							// same file; with a limit of 20 and TZ at 16, saving a couple leaves
 							// 2.
-							if ( GZ == null || O.YWZ ) 
+							if ( GZ == null || O.SinChanged ) 
 							{
 								if ( !global::A.ZW.FA || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() ))
 								{
@@ -1277,8 +1277,8 @@ namespace A
 
 
 
-								O.YWZ = false;
-								O.OWZ = -1;
+								O.SinChanged = false;
+								O.OldSIN = -1;
 
 							}
 
@@ -1355,20 +1355,20 @@ namespace A
 				// The text is chosen by matching substrings of the exception message; only the
 				// last branch shows ex.Message itself.
 				if ( ex.Message.Contains( KE.K( 181075 ) ) )
-					HF( this, KE.K( 197716 ) + targetPath  +  KE.K( 197745 ) + KE.K( 197787 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
-								 KE.K( 197949 ) + targetPath  +  KE.K( 198027 ) + KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q , 
+					HF( this, KE.K( 197716 ) + targetPath  +  KE.K( 197745 ) + KE.K( 197787 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
+								 KE.K( 197949 ) + targetPath  +  KE.K( 198027 ) + KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber , 
 					LZM.Error );
 				else  if ( ex.Message.Contains( KE.K( 199244 ) ) )
-					HF( this, KE.K( 198715 ) + targetPath  +  KE.K( 198742 ) + KE.K( 198784 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
-								 KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q , 
+					HF( this, KE.K( 198715 ) + targetPath  +  KE.K( 198742 ) + KE.K( 198784 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
+								 KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber , 
 					LZM.Error );
 				else  if ( ex.Message.Contains( KE.K( 199876 ) ) )
-					HF( this,  KE.K( 198715 ) + targetPath + KE.K( 198826 ) + KE.K( 199917 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
+					HF( this,  KE.K( 198715 ) + targetPath + KE.K( 198826 ) + KE.K( 199917 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
 
-								KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q  , LZM.Error );
+								KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber  , LZM.Error );
 				else 
-					HF( this, KE.K( 197716 ) + targetPath  + KE.K( 199960 ) + ex.Message +  KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
-								KE.K( 197949 ) + targetPath + KE.K( 200005 ) + ex.Message + KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q, LZM.Error );
+					HF( this, KE.K( 197716 ) + targetPath  + KE.K( 199960 ) + ex.Message +  KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
+								KE.K( 197949 ) + targetPath + KE.K( 200005 ) + ex.Message + KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber, LZM.Error );
 
 				return  false;
 			}

@@ -58,7 +58,7 @@ namespace A
 
 						bool bDisplayMessage = false;
 						if (LZ)					//Check max users against file history
-							if (GZ == null || O.YWZ)			//if local file or override
+							if (GZ == null || O.SinChanged)			//if local file or override
 							{
 								int nMax = HL();
 								// The limit is checked before any file is touched, so a refused
@@ -99,7 +99,7 @@ namespace A
 							PQM.EngineForId(LX.SpouseReturnId).EA(x);
 						x.E();
 
-						if (GZ == null || O.YWZ)			//if local file or override
+						if (GZ == null || O.SinChanged)			//if local file or override
 						{
 							if (global::A.ZW.FA == false || ApplicationStorage.MZ())
 							{
@@ -139,8 +139,8 @@ namespace A
 			}
 			catch(Exception X)
 			{
-				HF(this, KE.K(200245) + fname + KE.K(200191) + X.Message + KE.K(199203) + ME.CurrentVersion + KE.K(199054) + ME.Q + KE.K(199071) + Environment.Version.ToString(),  
-					KE.K(199122) + fname + KE.K(200226) + X.Message + KE.K(199203) + ME.CurrentVersion + KE.K(199054) + ME.Q + KE.K(199071) + Environment.Version.ToString(), LZM.XA );
+				HF(this, KE.K(200245) + fname + KE.K(200191) + X.Message + KE.K(199203) + ME.CurrentVersion + KE.K(199054) + ME.BuildNumber + KE.K(199071) + Environment.Version.ToString(),  
+					KE.K(199122) + fname + KE.K(200226) + X.Message + KE.K(199203) + ME.CurrentVersion + KE.K(199054) + ME.BuildNumber + KE.K(199071) + Environment.Version.ToString(), LZM.XA );
             }
 		}
 

@@ -213,7 +213,7 @@ namespace A
                     this.WX(errors, true);
                     return;
                 }
-                YZM warnings = ((ME)O).ZVZ();
+                YZM warnings = ((ME)O).GetNetfileWarnings();
                 if (warnings.Count != 0)
                 {
                     this.WX(warnings, false);
@@ -789,13 +789,13 @@ namespace A
                 if (newHash == sonHash)
                 {
                     FE tmpData = WZ.GetProcessor(sonHash);
-                    tmpData.YWZ = true;
-                    tmpData.OWZ = sonHash;
+                    tmpData.SinChanged = true;
+                    tmpData.OldSIN = sonHash;
                     WZ.UpdateSin(sonHash, options_hash);
                 }
 
-                O.YWZ = true;
-                O.OWZ = options_hash;
+                O.SinChanged = true;
+                O.OldSIN = options_hash;
 
                 WZ.UpdateProcessor(newHash);
             }
@@ -827,7 +827,7 @@ namespace A
                 if (!VB(myform, ((Object)LX.GetData(KE.K(72), KE.K(117046))).ToString()))
                 {
                     DialogResult dr = MessageBox.Show(this, BZM.L((NZM)52), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    O.IWZ();
+                    O.Deactivate();
                     LX.LX();
 					O = null;
 
@@ -838,7 +838,7 @@ namespace A
                         FE theSon = WZ.GetProcessor(absolute_son_hash);
                         if (theSon != null)
                         {
-                            theSon.IWZ();
+                            theSon.Deactivate();
                         }
                         int nextSon = LX.Activate(absolute_son_hash);
                         O = UL(true, absolute_son, true);

@@ -95,8 +95,8 @@ namespace A
                     LX.VK = source;
                     WZ.AddForm(text4, num6, UL(true, num8, false));
                     num7 = LX.GetValue("fCommon", "dateSaved");
-                    O.QKZ(true);
-                    O.PWZ = true;
+                    O.ClaimCredits(true);
+                    O.NewReturn = true;
                     if (global::A.ZW.FA && OZ != null)
                     {
                         OZ.CF("Setting tab info in tab panel...");
@@ -133,9 +133,9 @@ namespace A
                 {
                     WZ.AddForm(obj2, num5, O);
                 }
-                if (!O.QLZ)
+                if (!O.IsMaried)
                 {
-                    O.GKZ(true);
+                    O.ClaimProvincialCredits(true);
                 }
                 if ((object)jS != null)
                 {
@@ -146,7 +146,7 @@ namespace A
                         LX.RefreshTable(current2);
                     }
                 }
-                O.PWZ = true;
+                O.NewReturn = true;
                 IK.Enabled = true;
                 BG(true);
                 GZ = null;
@@ -158,7 +158,7 @@ namespace A
                     // return was written during setup, so it is marked through QKZ.
                     if (num10 > num7)
                     {
-                        O.QKZ(true);
+                        O.ClaimCredits(true);
                     }
                 }
                 // Any nonzero refund-not-received amount forces the fedcomp form to be added, so
@@ -320,7 +320,7 @@ namespace A
                         }
                         ML(false, false);
                         WZ.AddForm(text, num4, O);
-                        O.PWZ = false;
+                        O.NewReturn = false;
                     }
                     else
                     {
@@ -340,7 +340,7 @@ namespace A
                 {
                     WZ.AddForm(obj, num3, O);
                 }
-                O.PWZ = false;
+                O.NewReturn = false;
                 IK.Enabled = true;
                 BG(true);
             }
