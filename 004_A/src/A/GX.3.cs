@@ -337,7 +337,7 @@ namespace A
 
 		protected void FL(object V, EventArgs Z)
 		{
-			if (global::A.ZW.XA)
+			if (global::A.ZW.IsEnabled)
 			{
 				global::A.ZW.UM();
 				return;
@@ -656,7 +656,7 @@ namespace A
 
 				if (dr == DialogResult.Yes)
 				{
-					if ((this.GZ != null && this.GZ.Length != 0) || (global::A.ZW.FA && global::A.ZW.XA))
+					if ((this.GZ != null && this.GZ.Length != 0) || (global::A.ZW.FA && global::A.ZW.IsEnabled))
 					{
 						if (!KN(null, null))
 						{
@@ -741,7 +741,7 @@ namespace A
 		{
 			if (global::A.ZW.FA)
 			{
-				if (global::A.ZW.XA)
+				if (global::A.ZW.IsEnabled)
 				{
 					global::A.ZW.AM();
 					return;
@@ -801,7 +801,7 @@ namespace A
 			{
 				Cursor = Cursors.WaitCursor;
 
-				if (!global::A.ZW.FA && !global::A.ZW.XA)
+				if (!global::A.ZW.FA && !global::A.ZW.IsEnabled)
 				{
 					LX.CloseDb();
 				}

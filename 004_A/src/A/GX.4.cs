@@ -483,10 +483,10 @@ namespace A
 		private bool  VN( int V)
 		{
 
-			if ( global::A.ZW.KA == null )
+			if ( global::A.ZW.DefaultManager == null )
 				return false;
 				
-		foreach( KQM entry in global::A.ZW.KA.R( null ))
+		foreach( KQM entry in global::A.ZW.DefaultManager.ListUsers( null ))
 			{
 				if ( entry.N == V )
 				{
@@ -503,7 +503,7 @@ namespace A
 
 		/// <summary>
 		/// Saves the current return. With XA set, the data goes through LX.AM or UM with keys from
-		/// global::A.ZW.KA. Otherwise it is a file save, and a return with no file name is sent to WN.
+		/// global::A.ZW.DefaultManager. Otherwise it is a file save, and a return with no file name is sent to WN.
 		/// </summary>
 		protected bool  KN( Object V,  EventArgs Z) 		{
 			 bool counted = false;
@@ -513,7 +513,7 @@ namespace A
 				SF( true );
 
 
-				if ( global::A.ZW.XA )
+				if ( global::A.ZW.IsEnabled )
 				{
 					 bool restoreKeys = false;
 					 bool secondaryKeyUsed = false;
@@ -522,7 +522,7 @@ namespace A
 					// makes ZW.AA() run at the end.
 					if ( LX.VK == null )
 					{
-						if ( global::A.ZW.KA == null )
+						if ( global::A.ZW.DefaultManager == null )
 						{
 							HF( this, KE.K(193137), KE.K( 193283 ), LZM.Error );
 							return  false;
@@ -530,7 +530,7 @@ namespace A
 						}
 
 						restoreKeys = true;
-						LX.VK = global::A.ZW.KA;
+						LX.VK = global::A.ZW.DefaultManager;
 					}
 
 					 
@@ -549,7 +549,7 @@ namespace A
 
 						 if ( O.SinChanged )
 						 {
-							global::A.ZW.KA.JZ( O.OldSIN );
+							global::A.ZW.DefaultManager.JZ( O.OldSIN );
 
 							// secondaryKeyUsed keeps the spouse key from being passed to JZ a
 							// second time further down.
@@ -557,7 +557,7 @@ namespace A
 							{
 							  if ( secondaryInfo.SinChanged )
 							  {
-								global::A.ZW.KA.JZ( secondaryInfo.OldSIN );
+								global::A.ZW.DefaultManager.JZ( secondaryInfo.OldSIN );
 								secondaryKeyUsed = true;
 							  }
 							}
@@ -591,7 +591,7 @@ namespace A
 					}
 					if ( O.SinChanged )
 					{
-						LX.AM( global::A.ZW.KA );
+						LX.AM( global::A.ZW.DefaultManager );
 					}
 					else 
 					{
@@ -607,7 +607,7 @@ namespace A
 							 GLM secondaryReturn = PQM.EngineForId( secondaryId );
 							 
 							if (secondaryReturn.VK == null)
-							    secondaryReturn.VK = global::A.ZW.KA;
+							    secondaryReturn.VK = global::A.ZW.DefaultManager;
 							    
 							 FE linkedInfo = WZ.GetProcessor( secondaryReturn.SIN );
 
@@ -624,10 +624,10 @@ namespace A
 							 {
 								if (  !secondaryKeyUsed )
 								{
-									global::A.ZW.KA.JZ( linkedInfo.OldSIN );
+									global::A.ZW.DefaultManager.JZ( linkedInfo.OldSIN );
 								}
 
-								secondaryReturn.AM( global::A.ZW.KA );
+								secondaryReturn.AM( global::A.ZW.DefaultManager );
 							 }								 
 							 else 
 							 {
@@ -1095,7 +1095,7 @@ namespace A
 		{
 			SF( false );
 
-			 if ( global::A.ZW.XA )
+			 if ( global::A.ZW.IsEnabled )
 			{
 				DN();
 				return  true;

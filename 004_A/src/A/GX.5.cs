@@ -18,8 +18,8 @@ namespace A
 		/// </summary>
 		protected void DN()
 		{
-			// Does nothing unless both global::A.ZW.FA and global::A.ZW.XA are true.
-			if (!global::A.ZW.FA || !global::A.ZW.XA) return;
+			// Does nothing unless both global::A.ZW.FA and global::A.ZW.IsEnabled are true.
+			if (!global::A.ZW.FA || !global::A.ZW.IsEnabled) return;
 			string fname = KE.K(196140);
 			try
 			{

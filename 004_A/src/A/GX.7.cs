@@ -543,7 +543,7 @@ namespace A
             if (global::A.ZW.FA)
             {
                 global::A.ZW.BM();
-                if (global::A.ZW.XA)
+                if (global::A.ZW.IsEnabled)
                     this.Text = KE.K(177108) + d + KE.K(19719) + f;
                 else
                 {

@@ -13,7 +13,7 @@ namespace A
 
         public bool IF => global::A.ZW.FA;
 
-        public bool YF => global::A.ZW.XA;
+        public bool YF => global::A.ZW.IsEnabled;
 
         public bool OF => true;
 

@@ -64,7 +64,7 @@ namespace A
 			toolStripMenuItem7.Tag = new b(KE.K(182434), KE.K(184245));
 			// XA is tested before FA, so XA's layout wins when both are set. Each array length
 			// must match its number of entries, including separators.
-			if (global::A.ZW.XA)
+			if (global::A.ZW.IsEnabled)
 			{
 				toolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[27]
 				{

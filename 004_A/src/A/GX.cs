@@ -528,7 +528,7 @@ namespace A
             // The index base depends on which item array DG used: DA lacks the archived entry, so
             // every item sits one slot earlier than in TA. Keep these offsets in step with the DA
             // and TA layouts, or the wrong items get toggled and the casts yield null.
-            int first = global::A.ZW.XA ? 2 : 3;
+            int first = global::A.ZW.IsEnabled ? 2 : 3;
             // With TA (first = 3) these resolve to Start New, Save As, Start Prior Year,
             // Re-import, Import and Document Manager; with DA (first = 2) to the same items.
             // Separators sit at the skipped offsets, which is why the cast targets jump by more
@@ -546,7 +546,7 @@ namespace A
             obj2.Enabled = enabled;
             if (global::A.ZW.FA)
             {
-                if (global::A.ZW.XA)
+                if (global::A.ZW.IsEnabled)
                 {
                     obj3.Tag = new b(string.Format("&Import Individual...\t{0}+O", WG), string.Format("Import a {0}-Federal tax return + State business tax returns.", WG));
                 }
@@ -609,7 +609,7 @@ namespace A
             toolStripMenuItem4.Tag = new b("Start &New", "Start a new tax return.");
             toolStripMenuItem5.Tag = new b("Start &CA Doc", "Start a new CA document.");
             toolStripMenuItem12.Tag = new b("Save &As...", "Save a copy of the tax return.");
-            if (global::A.ZW.XA)
+            if (global::A.ZW.IsEnabled)
             {
                 toolStripMenuItem6.Text = $"Start &Prior Year...\t{WG}+O";
                 toolStripMenuItem6.Tag = new b($"Start &Prior Year...\t{WG}+O", $"Import a prior year {WG} tax return.");
@@ -653,9 +653,9 @@ namespace A
             {
                 toolStripMenuItem2, toolStripMenuItem3, toolStripMenuItem4, toolStripMenuItem5, new System.Windows.Forms.ToolStripSeparator(), toolStripMenuItem12, toolStripMenuItem6, new System.Windows.Forms.ToolStripSeparator(), toolStripMenuItem7, toolStripMenuItem8, toolStripMenuItem9, new System.Windows.Forms.ToolStripSeparator(), toolStripMenuItem10, new System.Windows.Forms.ToolStripSeparator(), toolStripMenuItem11
             };
-            if (global::A.ZW.XA)
+            if (global::A.ZW.IsEnabled)
             {
-                // With global::A.ZW.XA the file menu is built from DA (no archived item, no export submenu),
+                // With global::A.ZW.IsEnabled the file menu is built from DA (no archived item, no export submenu),
                 // so the indices BG uses into this drop-down shift by one; BG compensates by
                 // starting at 2 instead of 3.
                 toolStripMenuItem.DropDownItems.AddRange(DA);

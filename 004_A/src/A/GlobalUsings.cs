@@ -16,3 +16,4 @@ global using XG = ZenleRex.ListSelectionType;
 global using TZ = App.Setup.DownloadManagerBase;
 global using ME = ZenleRex.TaxEngine2021.TaxFormProcessor;
 global using JZ = App.Setup.SetupManifest;
+global using VQM = ZenleRex.TaxEngine2021.SQLiteDbDriver;
