@@ -95,7 +95,7 @@ namespace A
 			}
 			else
 			{
-				this.HF(this, KE.K(190493), KE.K(190643), LZM.A);
+				this.HF(this, KE.K(190493), KE.K(190643), LZM.Error);
 			}
 
 			if (this.YZ != null)
@@ -278,7 +278,7 @@ namespace A
 			}
 			else
 			{
-				this.HF(this, KE.K(190817) + stateTag + KE.K(190862), KE.K(190899) + stateTag + KE.K(190946), LZM.A);
+				this.HF(this, KE.K(190817) + stateTag + KE.K(190862), KE.K(190899) + stateTag + KE.K(190946), LZM.Error);
 			}
 
 			if (requireInitialize)
@@ -368,7 +368,7 @@ namespace A
 			if (LZ && TZ >= usageOfDSID)
 			{
 				string usage = Convert.ToString(usageOfDSID);
-				this.HF(this, KE.K(176845) + usage + KE.K(176922), KE.K(176947) + usage + KE.K(177018), LZM.A);
+				this.HF(this, KE.K(176845) + usage + KE.K(176922), KE.K(176947) + usage + KE.K(177018), LZM.Error);
 				return;
 			}
 
@@ -733,7 +733,7 @@ namespace A
 			}
 			catch (Exception exc)
 			{
-				if (step) HF(this, KE.K(190999) + exc.Message, KE.K(190999) + exc.Message, LZM.A);
+				if (step) HF(this, KE.K(190999) + exc.Message, KE.K(190999) + exc.Message, LZM.Error);
 			}
 		}
 

@@ -347,13 +347,13 @@ namespace A
 			icon = System.Drawing.SystemIcons.Error;
              String title = KE.K( 193038 );
              String altTitle = KE.K( 193051 );
-			if ( A == LZM.Z )
+			if ( A == LZM.INFO )
 			{
 				icon = System.Drawing.SystemIcons.Information;
 				title = KE.K( 193066 );
 				altTitle = KE.K( 193066 );
 			}
-			else  if ( A == LZM.K )
+			else  if ( A == LZM.WARNING )
 			{
 				icon = System.Drawing.SystemIcons.Warning;
 				title = KE.K( 193091 );
@@ -384,11 +384,11 @@ namespace A
 			// choice made above.
 			switch ( K )
 			{
-				case  LZM.Z:
+				case  LZM.INFO:
 					icon = System.Drawing.SystemIcons.Information;
 					title = KE.K( 193066 );
 					break;
-				case  LZM.K:
+				case  LZM.WARNING:
 					icon = System.Drawing.SystemIcons.Warning;
 					title = KE.K( 193066 );
 					break;
@@ -488,7 +488,7 @@ namespace A
 				
 		foreach( KQM entry in global::A.ZW.DefaultManager.ListUsers( null ))
 			{
-				if ( entry.N == V )
+				if ( entry.SIN == V )
 				{
 					this.LX.JX(LZM.Error, NZM.B, Convert.ToString(V));
 					return true;
@@ -684,7 +684,7 @@ namespace A
 
 						if ( LZ & remaining < total )
 						{
-							HF( this, summary, altSummary, LZM.Z );
+							HF( this, summary, altSummary, LZM.INFO );
 						}
 					}
 					ZW();
@@ -817,7 +817,7 @@ namespace A
 							leftMessage = "";
 						}					 
 
-						HF( this, leftMessage, altLeftMessage, LZM.Z );
+						HF( this, leftMessage, altLeftMessage, LZM.INFO );
 
 						ZW();
 
@@ -1336,7 +1336,7 @@ namespace A
 
 								if ( LZ )
 								{
-									HF( this, remainingMessage, altRemainingMessage, LZM.Z );
+									HF( this, remainingMessage, altRemainingMessage, LZM.INFO );
 									this.ZW();
 								}
 

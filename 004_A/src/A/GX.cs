@@ -257,7 +257,7 @@ namespace A
                 Cursor = Cursors.WaitCursor;
                 // Opening a return whose id already has a tab only shows a notice; the cursor is
                 // reset first because the return skips the rest.
-                if (null != WZ && WZ.SinAdded(entry.N))
+                if (null != WZ && WZ.SinAdded(entry.SIN))
                 {
                     Cursor = Cursors.Default;
                     LX.ReportError(LZM.Info, NZM.ReturnAlreadyOpen);
@@ -265,7 +265,7 @@ namespace A
                 }
                 global::A.JZ.QF();
                 AZ = PQM.Load(source, entry);
-                GLM gLM = PQM.Engine(entry.N);
+                GLM gLM = PQM.Engine(entry.SIN);
                 // A return flagged with "##k2Id" is linked to the parent listed under
                 // "##parentId". When that parent is found both returns exchange EZ; when it is
                 // missing the link flag is cleared in memory and in the stored field so it is not
@@ -278,7 +278,7 @@ namespace A
                     while (enumerator.MoveNext())
                     {
                         KQM current = enumerator.Current;
-                        if (current.N == num)
+                        if (current.SIN == num)
                         {
                             kQM = current;
                             break;
@@ -296,7 +296,7 @@ namespace A
                         gLM.SetData("pgi", "##k2Id", "no");
                     }
                 }
-                int num2 = PQM.Activate(entry.N);
+                int num2 = PQM.Activate(entry.SIN);
                 GG();
                 string obj = ((object)LX.GetData("pgi", "psiOrigNumber"))?.ToString() + " - " + ((object)LX.GetData("pgi", "psiFirmNumber"))?.ToString();
                 Text = "ZenleRex Client Edition - " + obj;
