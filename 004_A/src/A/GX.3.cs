@@ -717,8 +717,8 @@ namespace A
 				if (step)
 				{
 					VQM pen = LX.Password?.Length > 0 ? new VQM(GZ, LX.Password) : new VQM(GZ);
-					pen.C();
-					pen.E();
+					pen.Open();
+					pen.Close();
 					pen = null;
 					GC.Collect();
 				}

@@ -73,7 +73,7 @@ namespace A
 									// and nothing is shown.
 									if (PQM.taxFormLanguage == (XQM)Edition.OnLine)
 										{ strLogMsg = strMsg; strMsg = ""; }
-									HF(this, strMsg, strLogMsg, LZM.XA);
+									HF(this, strMsg, strLogMsg, LZM.Error);
 									// The return skips the Dispose further down, so the dialog is
 									// released here as well.
 									WK.Dispose();
@@ -90,14 +90,14 @@ namespace A
 							File.Delete(fn);
 						VQM x = new VQM(fn);
 						x.WZ(true);
-						x.C();
+						x.Open();
 						LX.EA(x);
 
 						// The second write happens only when LX.AA is set and LX.FA is not -1.
 						// Both writes go between x.C() and x.E().
 						if (LX.IsLinkedReturns && LX.SpouseReturnId != -1)
 							PQM.EngineForId(LX.SpouseReturnId).EA(x);
-						x.E();
+						x.Close();
 
 						if (GZ == null || O.SinChanged)			//if local file or override
 						{
@@ -140,7 +140,7 @@ namespace A
 			catch(Exception X)
 			{
 				HF(this, KE.K(200245) + fname + KE.K(200191) + X.Message + KE.K(199203) + ME.CurrentVersion + KE.K(199054) + ME.BuildNumber + KE.K(199071) + Environment.Version.ToString(),  
-					KE.K(199122) + fname + KE.K(200226) + X.Message + KE.K(199203) + ME.CurrentVersion + KE.K(199054) + ME.BuildNumber + KE.K(199071) + Environment.Version.ToString(), LZM.XA );
+					KE.K(199122) + fname + KE.K(200226) + X.Message + KE.K(199203) + ME.CurrentVersion + KE.K(199054) + ME.BuildNumber + KE.K(199071) + Environment.Version.ToString(), LZM.Error );
             }
 		}
 

@@ -24,7 +24,7 @@ namespace A
                 if (TZ >= num)
                 {
                     obj = System.Convert.ToString(num);
-                    HF(this, "You can't add more than " + obj + " returns, you currently have maximum number of tax returns opened.", "Close one of the " + obj + " opened returns, then click File, Import...\nor Select from File, Open... to open existing tax return.", LZM.Info);
+                    HF(this, "You can't add more than " + obj + " returns, you currently have maximum number of tax returns opened.", "Close one of the " + obj + " opened returns, then click File, Import...\nor Select from File, Open... to open existing tax return.", LZM.INFO);
                     return;
                 }
             }
@@ -260,7 +260,7 @@ namespace A
                 if (null != WZ && WZ.SinAdded(entry.SIN))
                 {
                     Cursor = Cursors.Default;
-                    LX.ReportError(LZM.Info, NZM.ReturnAlreadyOpen);
+                    LX.ReportError(LZM.INFO, NZM.ReturnAlreadyOpen);
                     return;
                 }
                 global::A.JZ.QF();
