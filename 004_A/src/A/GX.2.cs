@@ -727,11 +727,11 @@ namespace A
         {
             if( OZ != null )
             {
-                OZ.KX();
+                OZ.DisposeItems();
             }
 
             OZ = null;
-            global::A.JZ.QF();
+            App.Setup.SetupManifest.ResetCache();
 
             ( QK.RootSequence[0] as TabGroupLeaf ).TabPages.Clear();
         }
@@ -743,7 +743,7 @@ namespace A
         {
             if( YZ != null )
             {
-                YZ.KX();
+                YZ.DisposeItems();
             }
 
             YZ = null;
@@ -765,22 +765,22 @@ namespace A
 
             // LayoutLock is set before OZ is built and is still set when this method returns.
             QK.LayoutLock = true;
-            OZ = new global::A.JZ(LX, layout, S, E);
+            OZ = new JZ(LX, layout, S, E);
 
-            OZ.YF();
-            global::A.GZ[] items = OZ.FU;
+            OZ.ResetItems();
+            GZ[] items = OZ.Items;
             if( YZ != null )
             {
                 YZ.XU(OZ);
             }
-            OZ.IU();
-            OZ.MK += EQ;
+            OZ.DownloadAll();
+            OZ.ItemChanged += EQ;
 
             // Each call adds another EQ handler to YZ.MK, and YZ itself is not replaced here.
             // Running HQ twice without CQ in between forwards every YZ message twice.
             if( YZ != null )
             {
-                YZ.MK += EQ;
+                YZ.ItemChanged += EQ;
             }
         }
 

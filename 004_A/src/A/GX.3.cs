@@ -100,8 +100,8 @@ namespace A
 
 			if (this.YZ != null)
 			{
-				this.YZ.YF();
-				this.YZ.IU();
+				this.YZ.ResetItems();
+				this.YZ.DownloadAll();
 			}
 		}
 
@@ -377,7 +377,7 @@ namespace A
 				return;
 			}
 
-			global::A.JZ.QF();
+			App.Setup.SetupManifest.ResetCache();
 
 			int incompletedState = -1;
 
@@ -490,7 +490,7 @@ namespace A
 
 						if (global::A.ZW.FA && this.OZ != null)
 						{
-							this.OZ.CF(KE.K(177060));
+							this.OZ.DownloadByName(KE.K(177060));
 						}
 
 						this.FB(null, null);
@@ -542,7 +542,7 @@ namespace A
 
 				if (global::A.ZW.FA && this.OZ != null)
 				{
-					this.OZ.CF(KE.K(177060));
+					this.OZ.DownloadByName(KE.K(177060));
 				}
 
 				this.FB(null, null);
@@ -842,13 +842,13 @@ namespace A
 
 					if (this.OZ != null)
 					{
-						this.OZ.KX();
+						this.OZ.DisposeItems();
 					}
 					this.OZ = null;
 
 					if (this.YZ != null)
 					{
-						this.YZ.KX();
+						this.YZ.DisposeItems();
 					}
 					this.YZ = null;
 				}
@@ -1020,12 +1020,12 @@ namespace A
 		{
 			bool isFormulaChanged = false;
 
-			if (this.OZ.PU(id, out isFormulaChanged))
+			if (this.OZ.TryActivate(id, out isFormulaChanged))
 			{
 				this.UK.Selected = true;
 				this.LX.T = KE.K(192676) + id;
 			}
-			else if (this.YZ.PU(id, out isFormulaChanged))
+			else if (this.YZ.TryActivate(id, out isFormulaChanged))
 			{
 				this.FK.Selected = true;
 				this.LX.T = KE.K(192676) + id;

@@ -411,22 +411,22 @@ namespace A
 			 XW dialog = new XW( OZ, YZ );
 			if ( dialog.ShowDialog( this ) == System.Windows.Forms.DialogResult.OK )
 			{
-				 GZ[] items = OZ.FU;
+				 GZ[] items = OZ.Items;
 				int index = 0;
 				 while ( index < items.Length )
 				{
 					if ( items[index].C )
 					{
-						if (  !items[index].DZ )
+						if (  !items[index].IsActive )
 						{
-							OZ.CF( items[index].O );
-							lastAdded = items[index].O;
+							OZ.DownloadByName( items[index].Name );
+							lastAdded = items[index].Name;
 						}
 						else 
 						{
-							OZ.SF( items[index].O );
+							OZ.ClearItem( items[index].Name );
 							// Removing this particular item also resets a value in LX.
-							if (  items[index].O.Equals( KE.K( 192701 ) ) )
+							if (  items[index].Name.Equals( KE.K( 192701 ) ) )
 							{
 								LX.SetData( KE.K( 117694 ), KE.K( 117705 ), KE.K( 130888 ) );
 							}
@@ -440,20 +440,20 @@ namespace A
 					index++;
 				}
 
-				items = ((TZ)YZ).FU;
+				items = ((TZ)YZ).Items;
 				index = 0;
 				while ( index < items.Length ) 
 				{
 					if ( items[index].C )
 					{
-						if (  !items[index].DZ )
+						if (  !items[index].IsActive )
 						{
-							((TZ)YZ).CF( items[index].O );
-							lastAdded = items[index].O;
+							((TZ)YZ).DownloadByName( items[index].Name );
+							lastAdded = items[index].Name;
 						}
 						else 
 						{
-							((TZ)YZ).SF( items[index].O );
+							((TZ)YZ).ClearItem( items[index].Name );
 						}
 
 						items[index].C = false;

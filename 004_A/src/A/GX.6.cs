@@ -888,7 +888,7 @@ namespace A
 		/// </summary>
 		private void KB()
 		{
-			global::A.JZ.QF();
+			App.Setup.SetupManifest.ResetCache();
 			ML(true, true);
 			LX.ZU = true;
 			LX.CA();
@@ -945,19 +945,19 @@ namespace A
         {
             bool changed = false;
 
-            GZ[] dt = OZ.FU;
+            GZ[] dt = OZ.Items;
             for (int i = 0; i < dt.Length; i++)
             {
                 if (dt[i].C)
                 {
-                    bool exist = OZ.HF(dt[i].O) != null;
-                    if (dt[i].DZ && !exist)
+                    bool exist = OZ.FindItem(dt[i].Name) != null;
+                    if (dt[i].IsActive && !exist)
                     {
-                        OZ.CF(dt[i].O);
+                        OZ.DownloadByName(dt[i].Name);
                     }
-                    else if (!dt[i].DZ & exist)
+                    else if (!dt[i].IsActive & exist)
                     {
-                        OZ.SF(dt[i].O);
+                        OZ.ClearItem(dt[i].Name);
                     }
                     dt[i].C = false;
                     changed = true;
@@ -965,19 +965,19 @@ namespace A
             }
 
             TZ ieData = (TZ)YZ;
-            dt = ieData.FU;
+            dt = ieData.Items;
             for (int i = 0; i < dt.Length; i++)
             {
                 if (dt[i].C)
                 {
-                    bool exist = ieData.HF(dt[i].O) != null;
-                    if (dt[i].DZ && !exist)
+                    bool exist = ieData.FindItem(dt[i].Name) != null;
+                    if (dt[i].IsActive && !exist)
                     {
-                        ieData.CF(dt[i].O);
+                        ieData.DownloadByName(dt[i].Name);
                     }
-                    else if (!dt[i].DZ & exist)
+                    else if (!dt[i].IsActive & exist)
                     {
-                        ieData.SF(dt[i].O);
+                        ieData.ClearItem(dt[i].Name);
                     }
                     dt[i].C = false;
                     changed = true;

@@ -204,10 +204,10 @@ namespace A
                 NA.Text = KE.K(214053);
 
                 if (this.OZ != null)
-                    this.OZ.CU(true);
+                    this.OZ.SetPaused(true);
 
                 if (this.YZ != null)
-                    ((A.TZ)this.YZ).CU(true);
+                    ((TZ)this.YZ).SetPaused(true);
 
                 // If the first control of HK is a ZJ, it loads a page under InstallDir for the
                 // chosen language.
@@ -343,10 +343,10 @@ namespace A
                 EK.Title = KE.K(201297);
 
                 if (this.OZ != null)
-                    this.OZ.CU(false);
+                    this.OZ.SetPaused(false);
 
                 if (this.YZ != null)
-                    ((A.TZ)this.YZ).CU(false);
+                    ((TZ)this.YZ).SetPaused(false);
 
                 if (HK.Controls.Count >= 1)
                 {
@@ -482,7 +482,7 @@ namespace A
             // Each switch starts at the top of the page with GZ.T reset to -1.
             PK.VerticalScroll.Value = 0;
 
-            global::A.GZ.T = -1;
+            App.Setup.FileEntry.SharedCounter = -1;
         }
 
         public void BF(object V)
@@ -668,7 +668,7 @@ namespace A
             if (JL() == System.Windows.Forms.DialogResult.Cancel)
                 return;
 
-            global::A.JZ.QF();
+            App.Setup.SetupManifest.ResetCache();
 
             BL(Z);
         }

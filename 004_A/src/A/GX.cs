@@ -28,7 +28,7 @@ namespace A
                     return;
                 }
             }
-            global::A.JZ.QF();
+            App.Setup.SetupManifest.ResetCache();
             int num2 = -1;
             int num3 = 0;
             // Only when a return is already loaded is its context and tax year remembered, so
@@ -99,7 +99,7 @@ namespace A
                     O.NewReturn = true;
                     if (global::A.ZW.FA && OZ != null)
                     {
-                        OZ.CF("Setting tab info in tab panel...");
+                        OZ.DownloadByName("Setting tab info in tab panel...");
                     }
                     // The wizard's list is applied twice, once while the linked return is selected
                     // and again after switching to the main one, so both receive the same entries.
@@ -169,7 +169,7 @@ namespace A
                 }
                 if (global::A.ZW.FA && OZ != null)
                 {
-                    OZ.CF("Setting tab info in tab panel...");
+                    OZ.DownloadByName("Setting tab info in tab panel...");
                 }
                 // Only a Yes opens the review through KN; either way the finally block resets the
                 // cursor, refreshes and runs FB and AG.
@@ -263,7 +263,7 @@ namespace A
                     LX.ReportError(LZM.INFO, NZM.ReturnAlreadyOpen);
                     return;
                 }
-                global::A.JZ.QF();
+                App.Setup.SetupManifest.ResetCache();
                 AZ = PQM.Load(source, entry);
                 GLM gLM = PQM.Engine(entry.SIN);
                 // A return flagged with "##k2Id" is linked to the parent listed under
@@ -454,11 +454,11 @@ namespace A
             DZ = true;
             if (null != OZ)
             {
-                OZ.KX();
+                OZ.DisposeItems();
             }
             if (null != YZ)
             {
-                YZ.KX();
+                YZ.DisposeItems();
             }
             IQ();
             AK.TabPages.Clear();

@@ -17,3 +17,4 @@ global using TZ = App.Setup.DownloadManagerBase;
 global using ME = ZenleRex.TaxEngine2021.TaxFormProcessor;
 global using JZ = App.Setup.SetupManifest;
 global using VQM = ZenleRex.TaxEngine2021.SQLiteDbDriver;
+global using GZ = App.Setup.FileEntry;
