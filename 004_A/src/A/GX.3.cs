@@ -4,12 +4,11 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Specialized;
 using ZenleRex;
-using AppUICtrl;
-using FormsManager;
+using App.Tipping;
+using App.Setup;
 using Crownwood.Magic.Controls;
 using Crownwood.Magic.Docking;
 using ZenleRex.TaxEngine2021;
-using MagicLocalLibrary;
 using SeriousBit.Licensing;
 
 namespace A
@@ -23,7 +22,7 @@ namespace A
 		/// </summary>
 		protected void RQ()
 		{
-			string stateTag = this.LX.QF(KE.K(72), KE.K(117046)).ToString();
+			string stateTag = this.LX.GetData(KE.K(72), KE.K(117046)).ToString();
 
 			FN leaf = new FN(NK.RootSequence[0] as TabGroupLeaf);
 
@@ -96,13 +95,13 @@ namespace A
 			}
 			else
 			{
-				this.HF(this, KE.K(190493), KE.K(190643), LZM.A);
+				this.HF(this, KE.K(190493), KE.K(190643), LZM.Error);
 			}
 
 			if (this.YZ != null)
 			{
-				this.YZ.YF();
-				this.YZ.IU();
+				this.YZ.ResetItems();
+				this.YZ.DownloadAll();
 			}
 		}
 
@@ -208,7 +207,7 @@ namespace A
 		private void ML(bool finProtected, bool resetSkin)
 		{
 			O = this.UL(finProtected, AZ, resetSkin);
-			this.LX.IF = O.VNZ();
+			this.LX.PrintMappingTable = O.GetProvNetFileTable();
 		}
 
 		/// <summary>
@@ -219,75 +218,75 @@ namespace A
 		/// </summary>
 		private FE UL(bool finProtected, int newStateIndex, bool requireInitialize)
 		{
-			string stateTag = this.LX.QF(newStateIndex, KE.K(72), KE.K(117046)).ToString();
+			string stateTag = this.LX.GetData(newStateIndex, KE.K(72), KE.K(117046)).ToString();
 
-			this.LX.WM = true;
+			this.LX.Loading = true;
 
 			FE state = null;
 
 			if (stateTag == KE.K(2540))
 			{
-				state = new XKM(this.LX, newStateIndex);
+				state = new OntarioTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(2555))
 			{
-				state = new RZM(this.LX, newStateIndex);
+				state = new AlbertaTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(161) || stateTag == KE.K(409))
 			{
-				state = new VKM(this.LX, newStateIndex);
+				state = new BCTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(202) || stateTag == KE.K(442))
 			{
-				state = new AKM(this.LX, newStateIndex);
+				state = new NewfoundlandTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(249) || stateTag == KE.K(493))
 			{
-				state = new GKM(this.LX, newStateIndex);
+				state = new PEITaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(292) || stateTag == KE.K(534))
 			{
-				state = new MKM(this.LX, newStateIndex);
+				state = new NovascotiaTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(323) || stateTag == KE.K(557))
 			{
-				state = new KKM(this.LX, newStateIndex);
+				state = new NewBrunswickTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(358) || stateTag == KE.K(584))
 			{
-				state = new FKM(this.LX, newStateIndex);
+				state = new NWTTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(2570))
 			{
-				state = new ZKM(this.LX, newStateIndex);
+				state = new ManitobaTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(2587))
 			{
-				state = new UKM(this.LX, newStateIndex);
+				state = new NunavutTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(2602))
 			{
-				state = new ENZ(this.LX, newStateIndex, finProtected);
+				state = new QuebecTaxProcessor(this.LX, newStateIndex, finProtected);
 			}
 			else if (stateTag == KE.K(2615))
 			{
-				state = new CGM(this.LX, newStateIndex);
+				state = new YukonTaxProcessor(this.LX, newStateIndex);
 			}
 			else if (stateTag == KE.K(2626))
 			{
-				state = new PGM(this.LX, newStateIndex);
+				state = new SaskatchewanTaxProcessor(this.LX, newStateIndex);
 			}
 			else
 			{
-				this.HF(this, KE.K(190817) + stateTag + KE.K(190862), KE.K(190899) + stateTag + KE.K(190946), LZM.A);
+				this.HF(this, KE.K(190817) + stateTag + KE.K(190862), KE.K(190899) + stateTag + KE.K(190946), LZM.Error);
 			}
 
 			if (requireInitialize)
 			{
-				state.BKZ();
+				state.ClearInputFields();
 			}
 
-			PQM.QA(this.LX);
+			PQM.InitListOfdependants(this.LX);
 
 			if (finProtected)
 			{
@@ -296,33 +295,33 @@ namespace A
 				CLM.NGK(this.LX);
 			}
 
-			this.LX.XU(KE.K(14489));
-			this.LX.GU();
-			this.LX.XU(KE.K(116));
+			this.LX.RefreshTable(KE.K(14489));
+			this.LX.RefreshReturn();
+			this.LX.RefreshTable(KE.K(116));
 
 			// The 0.0001 threshold treats tiny floating-point residue as zero, so the field is
 			// rewritten only when it really holds a value.
-			if (this.LX.AF(KE.K(16992), KE.K(190971)) > 0.0001)
+			if (this.LX.GetValue(KE.K(16992), KE.K(190971)) > 0.0001)
 			{
-				this.LX.XU(KE.K(16992), KE.K(190971), 0, "");
+				this.LX.RefreshTable(KE.K(16992), KE.K(190971), 0, "");
 			}
 
-			this.LX.XU(KE.K(72));
+			this.LX.RefreshTable(KE.K(72));
 
-			this.LX.WM = false;
+			this.LX.Loading = false;
 
 			try
 			{
 				// PM names the section being recalculated by each XU call. Failures are ignored,
 				// and the finally block always clears PM so no later call sees a stale section.
-				if (this.LX.AA && finProtected)
+				if (this.LX.IsLinkedReturns && finProtected)
 				{
-					this.LX.PM = KE.K(104803);
-					this.LX.XU(KE.K(104803));
-					this.LX.PM = KE.K(117850);
-					this.LX.XU(KE.K(117850));
-					this.LX.PM = KE.K(104819);
-					this.LX.XU(KE.K(104819));
+					this.LX.EntryTableName = KE.K(104803);
+					this.LX.RefreshTable(KE.K(104803));
+					this.LX.EntryTableName = KE.K(117850);
+					this.LX.RefreshTable(KE.K(117850));
+					this.LX.EntryTableName = KE.K(104819);
+					this.LX.RefreshTable(KE.K(104819));
 				}
 			}
 			catch (Exception)
@@ -330,7 +329,7 @@ namespace A
 			}
 			finally
 			{
-				this.LX.PM = "";
+				this.LX.EntryTableName = "";
 			}
 
 			return state;
@@ -338,7 +337,7 @@ namespace A
 
 		protected void FL(object V, EventArgs Z)
 		{
-			if (global::A.ZW.XA)
+			if (global::A.ZW.IsEnabled)
 			{
 				global::A.ZW.UM();
 				return;
@@ -369,7 +368,7 @@ namespace A
 			if (LZ && TZ >= usageOfDSID)
 			{
 				string usage = Convert.ToString(usageOfDSID);
-				this.HF(this, KE.K(176845) + usage + KE.K(176922), KE.K(176947) + usage + KE.K(177018), LZM.A);
+				this.HF(this, KE.K(176845) + usage + KE.K(176922), KE.K(176947) + usage + KE.K(177018), LZM.Error);
 				return;
 			}
 
@@ -378,7 +377,7 @@ namespace A
 				return;
 			}
 
-			global::A.JZ.QF();
+			App.Setup.SetupManifest.ResetCache();
 
 			int incompletedState = -1;
 
@@ -389,10 +388,10 @@ namespace A
 			if (this.LX.LM() != 0)
 			{
 				incompletedState = AZ;
-				prevstate = Convert.ToInt32(this.LX.QF(KE.K(72), KE.K(54603)));
+				prevstate = Convert.ToInt32(this.LX.GetData(KE.K(72), KE.K(54603)));
 			}
 
-			AZ = PQM.YK(true).RZ;
+			AZ = PQM.NewReturn(true).RZ;
 
 			BF frmLayout = new BF(true);
 
@@ -413,7 +412,7 @@ namespace A
 				PQM.EK(AZ);
 				if (prevstate != 0 && incompletedState != -1)
 				{
-					this.LX.NM(prevstate);
+					this.LX.Activate(prevstate);
 
 					AZ = incompletedState;
 
@@ -435,12 +434,12 @@ namespace A
 			frmLayout.Dispose();
 			System.GC.Collect();
 
-			int duration = Convert.ToInt32(this.LX.QF(KE.K(72), KE.K(54603)));
+			int duration = Convert.ToInt32(this.LX.GetData(KE.K(72), KE.K(54603)));
 
 			// A new return needs both the name field and the ID field plus a non-zero duration.
 			// Otherwise nothing is built, and no message is shown.
-			if (this.LX.QF(KE.K(72), KE.K(19700)).ToString().Length == 0
-					|| this.LX.QF(KE.K(72), KE.K(19722)).ToString().Length == 0
+			if (this.LX.GetData(KE.K(72), KE.K(19700)).ToString().Length == 0
+					|| this.LX.GetData(KE.K(72), KE.K(19722)).ToString().Length == 0
 					|| duration == 0)
 			{
 				return;
@@ -457,41 +456,41 @@ namespace A
 				// With AA set, the previous state FA is reloaded and rebuilt without
 				// re-initialisation first. Its figure read at 441 then seeds the new return at
 				// 470.
-				if (this.LX.AA)
+				if (this.LX.IsLinkedReturns)
 				{
-					int preState = this.LX.FA;
+					int preState = this.LX.SpouseReturnId;
 					if (preState != -1)
 					{
-						string name = this.LX.QF(preState, KE.K(72), KE.K(19700))?.ToString() + KE.K(19719) + this.LX.QF(preState, KE.K(72), KE.K(19722))?.ToString();
+						string name = this.LX.GetData(preState, KE.K(72), KE.K(19700))?.ToString() + KE.K(19719) + this.LX.GetData(preState, KE.K(72), KE.K(19722))?.ToString();
 
-						int dur = Convert.ToInt32(this.LX.QF(preState, KE.K(72), KE.K(54603)));
+						int dur = Convert.ToInt32(this.LX.GetData(preState, KE.K(72), KE.K(54603)));
 
-						this.LX.NM(dur);
+						this.LX.Activate(dur);
 
 						// The link field is filled only when it is still zero, so an existing
 						// value is never overwritten.
-						if (Convert.ToInt32(this.LX.QF(KE.K(72), KE.K(116764))) == 0)
+						if (Convert.ToInt32(this.LX.GetData(KE.K(72), KE.K(116764))) == 0)
 						{
-							this.LX.BU(KE.K(72), KE.K(116764), duration);
+							this.LX.SetData(KE.K(72), KE.K(116764), duration);
 						}
 
 						WZ.AddForm(name, dur, this.UL(true, preState, false));
 
-						prevClientage = this.LX.AF(KE.K(40846), KE.K(177045));
+						prevClientage = this.LX.GetValue(KE.K(40846), KE.K(177045));
 
-						O.QKZ(true);
+						O.ClaimCredits(true);
 
 						if (variableList != null)
 						{
 							foreach (string key in variableList)
 							{
-								this.LX.XU(key);
+								this.LX.RefreshTable(key);
 							}
 						}
 
 						if (global::A.ZW.FA && this.OZ != null)
 						{
-							this.OZ.CF(KE.K(177060));
+							this.OZ.DownloadByName(KE.K(177060));
 						}
 
 						this.FB(null, null);
@@ -502,48 +501,48 @@ namespace A
 					}
 				}
 
-				this.LX.NM(duration);
+				this.LX.Activate(duration);
 
-				if (this.LX.AA)
+				if (this.LX.IsLinkedReturns)
 				{
-					this.LX.BU(KE.K(72), KE.K(117185), prevClientage);
+					this.LX.SetData(KE.K(72), KE.K(117185), prevClientage);
 				}
 
 				this.ML(true, false);
 
-				string currDataStateName = this.LX.QF(KE.K(72), KE.K(19700))?.ToString() + KE.K(19719) + this.LX.QF(KE.K(72), KE.K(19722))?.ToString();
+				string currDataStateName = this.LX.GetData(KE.K(72), KE.K(19700))?.ToString() + KE.K(19719) + this.LX.GetData(KE.K(72), KE.K(19722))?.ToString();
 				// Because of operator precedence, in FA mode the title is the fixed text alone,
 				// without the return's name.
 				this.Text = global::A.ZW.FA ? KE.K(177108) : KE.K(177073) + currDataStateName;
 
 				this.LX.UK();
 
-				if (this.LX.AA)
+				if (this.LX.IsLinkedReturns)
 				{
-					this.LX.XA.UK();
-					WZ.CreateForm(this.LX.FK, currDataStateName, duration, O);
+					this.LX.SpouseEngineMgr.UK();
+					WZ.CreateForm(this.LX.ReturnName, currDataStateName, duration, O);
 				}
 				else
 				{
 					WZ.AddForm(currDataStateName, duration, O);
 				}
 
-				if (!O.QLZ)
+				if (!O.IsMaried)
 				{
-					O.GKZ(true);
+					O.ClaimProvincialCredits(true);
 				}
 
 				if (variableList != null)
 				{
 					foreach (string key in variableList)
 					{
-						this.LX.XU(key);
+						this.LX.RefreshTable(key);
 					}
 				}
 
 				if (global::A.ZW.FA && this.OZ != null)
 				{
-					this.OZ.CF(KE.K(177060));
+					this.OZ.DownloadByName(KE.K(177060));
 				}
 
 				this.FB(null, null);
@@ -554,15 +553,15 @@ namespace A
 
 				this.GZ = null;
 
-				if (this.LX.AA)
+				if (this.LX.IsLinkedReturns)
 				{
-					double defCliNum = this.LX.AF(KE.K(40846), KE.K(177045));
+					double defCliNum = this.LX.GetValue(KE.K(40846), KE.K(177045));
 					// The earlier figure is written back to state FA. When the new return's figure
 					// is larger, O is flagged through QKZ.
-					this.LX.BU(this.LX.FA, KE.K(72), KE.K(117185), prevClientage);
+					this.LX.SetData(this.LX.SpouseReturnId, KE.K(72), KE.K(117185), prevClientage);
 					if (defCliNum > prevClientage)
 					{
-						O.QKZ(true);
+						O.ClaimCredits(true);
 					}
 				}
 
@@ -571,7 +570,7 @@ namespace A
 						|| this.LX.SF(KE.K(17010), KE.K(177191)) > 0
 						|| this.LX.SF(KE.K(117850), KE.K(177206)) > 0)
 				{
-					this.LX.XU(KE.K(17010));
+					this.LX.RefreshTable(KE.K(17010));
 				}
 
 				if (global::A.ZW.FA)
@@ -598,8 +597,8 @@ namespace A
 		{
 			if (!this.LX.KK)
 			{
-				string currDataStateName = this.LX.QF(KE.K(72), KE.K(19700)).ToString();
-				string currDataStateID = this.LX.QF(KE.K(72), KE.K(19722)).ToString();
+				string currDataStateName = this.LX.GetData(KE.K(72), KE.K(19700)).ToString();
+				string currDataStateID = this.LX.GetData(KE.K(72), KE.K(19722)).ToString();
 
 				if (currDataStateName.Equals(KE.K(116584)) || currDataStateID.Equals(KE.K(116584)))
 				{
@@ -640,8 +639,8 @@ namespace A
 
 			if (!this.LX.KK)
 			{
-				string currDataStateName = this.LX.QF(KE.K(72), KE.K(19700)).ToString();
-				string currDataStateID = this.LX.QF(KE.K(72), KE.K(19722)).ToString();
+				string currDataStateName = this.LX.GetData(KE.K(72), KE.K(19700)).ToString();
+				string currDataStateID = this.LX.GetData(KE.K(72), KE.K(19722)).ToString();
 
 				if (currDataStateName.Equals(KE.K(116584)) || currDataStateID.Equals(KE.K(116584)))
 				{
@@ -657,7 +656,7 @@ namespace A
 
 				if (dr == DialogResult.Yes)
 				{
-					if ((this.GZ != null && this.GZ.Length != 0) || (global::A.ZW.FA && global::A.ZW.XA))
+					if ((this.GZ != null && this.GZ.Length != 0) || (global::A.ZW.FA && global::A.ZW.IsEnabled))
 					{
 						if (!KN(null, null))
 						{
@@ -717,9 +716,9 @@ namespace A
 			{
 				if (step)
 				{
-					VQM pen = LX.IA?.Length > 0 ? new VQM(GZ, LX.IA) : new VQM(GZ);
-					pen.C();
-					pen.E();
+					VQM pen = LX.Password?.Length > 0 ? new VQM(GZ, LX.Password) : new VQM(GZ);
+					pen.Open();
+					pen.Close();
 					pen = null;
 					GC.Collect();
 				}
@@ -734,7 +733,7 @@ namespace A
 			}
 			catch (Exception exc)
 			{
-				if (step) HF(this, KE.K(190999) + exc.Message, KE.K(190999) + exc.Message, LZM.A);
+				if (step) HF(this, KE.K(190999) + exc.Message, KE.K(190999) + exc.Message, LZM.Error);
 			}
 		}
 
@@ -742,7 +741,7 @@ namespace A
 		{
 			if (global::A.ZW.FA)
 			{
-				if (global::A.ZW.XA)
+				if (global::A.ZW.IsEnabled)
 				{
 					global::A.ZW.AM();
 					return;
@@ -802,24 +801,24 @@ namespace A
 			{
 				Cursor = Cursors.WaitCursor;
 
-				if (!global::A.ZW.FA && !global::A.ZW.XA)
+				if (!global::A.ZW.FA && !global::A.ZW.IsEnabled)
 				{
-					LX.RA();
+					LX.CloseDb();
 				}
 
-				if (LX.AA)
+				if (LX.IsLinkedReturns)
 				{
 					int prevstate = LX.KF(KE.K(72), KE.K(116764));
 					FE preFL = WZ.GetProcessor(prevstate);
 					if (preFL != null)
 					{
-						preFL.IWZ();
+						preFL.Deactivate();
 					}
 				}
 
-				LX.GM();
+				LX.Close();
 				WZ.DeleteSin();
-				O.IWZ();
+				O.Deactivate();
 
 				if (JM != null)
 				{
@@ -843,13 +842,13 @@ namespace A
 
 					if (this.OZ != null)
 					{
-						this.OZ.KX();
+						this.OZ.DisposeItems();
 					}
 					this.OZ = null;
 
 					if (this.YZ != null)
 					{
-						this.YZ.KX();
+						this.YZ.DisposeItems();
 					}
 					this.YZ = null;
 				}
@@ -931,7 +930,7 @@ namespace A
 		/// </summary>
 		public bool IM(string id)
 		{
-			if (!this.LX.AA)
+			if (!this.LX.IsLinkedReturns)
 			{
 				return false;
 			}
@@ -1021,12 +1020,12 @@ namespace A
 		{
 			bool isFormulaChanged = false;
 
-			if (this.OZ.PU(id, out isFormulaChanged))
+			if (this.OZ.TryActivate(id, out isFormulaChanged))
 			{
 				this.UK.Selected = true;
 				this.LX.T = KE.K(192676) + id;
 			}
-			else if (this.YZ.PU(id, out isFormulaChanged))
+			else if (this.YZ.TryActivate(id, out isFormulaChanged))
 			{
 				this.FK.Selected = true;
 				this.LX.T = KE.K(192676) + id;
@@ -1104,7 +1103,7 @@ namespace A
 			{
 				// When BA equals the K(2520) value, KU runs twice: first with the id after the
 				// substitution, then with the original id.
-				if (this.LX.BA.Equals(KE.K(2520)))
+				if (this.LX.ProvSymbol.Equals(KE.K(2520)))
 				{
 					this.KU(frm.B.Replace(KE.K(192681), KE.K(192690)));
 				}

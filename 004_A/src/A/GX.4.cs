@@ -22,7 +22,7 @@ namespace A
 				{
 					// When BA matches, KU runs twice: first on the text with one part replaced,
 					// then on the text as returned.
-					if (  this.LX.BA.Equals( KE.K( 2520 ) ) )
+					if (  this.LX.ProvSymbol.Equals( KE.K( 2520 ) ) )
 					{
 					    KU( dialog.IZ.Replace( KE.K( 192701 ), KE.K( 192714 ) ) );
 					}
@@ -49,7 +49,7 @@ namespace A
 				}
 				else  if ( !dialog.NK.Equals( KE.K( 15602 ) ) )
 				{
-					if (  this.LX.BA.Equals( KE.K( 2520 ) ) )
+					if (  this.LX.ProvSymbol.Equals( KE.K( 2520 ) ) )
 					{
 						 String replaced = dialog.NK.Replace( KE.K( 192725 ), KE.K( 192736 ) );
 						 KU( replaced );
@@ -125,7 +125,7 @@ namespace A
 					// A V of 18 skips the replaced call, so KU runs only once.
 					if ( V != 18 )
 					{
-						 if (  this.LX.BA.Equals( KE.K( 2520 ) ) )
+						 if (  this.LX.ProvSymbol.Equals( KE.K( 2520 ) ) )
 						{
 							 String replaced = dialog.WK.Replace( KE.K( 15633 ), KE.K( 192747 ) );
 							 KU( replaced );
@@ -203,7 +203,7 @@ namespace A
 	public void HU() {
 			 IL dialog = new IL();
 
-			 String status =  (  this.LX.QF( KE.K( 72 ), KE.K( 89 ) ) ).ToString();
+			 String status =  (  this.LX.GetData( KE.K( 72 ), KE.K( 89 ) ) ).ToString();
 			// Two status values give 'M', a third gives 'W', and any other gives 'S'.
 			if ( status.Equals( KE.K( 21370 ) ) | status.Equals( KE.K( 21373 ) ) ) 
 			{
@@ -224,13 +224,13 @@ namespace A
 			// KZ is read after the dialog closes, so a change made in the dialog counts.
 			if ( dialog.KZ == 'S' )
 			{
-				if (  LX.KA( KE.K( 116 ), KE.K( 131 ) ) ) 
+				if (  LX.IsChecked( KE.K( 116 ), KE.K( 131 ) ) ) 
 				{
 					ZenleRex.T1AdditionalInputManager.Show_SpouceInc();
 
 					// The prompt repeats until the value is non-zero or the other field starts
 					// with the prefix; closing it with the value still zero reopens it.
-					while ( EL(  (  LX.AF( KE.K( 72 ), KE.K( 117185 ) ) ) ) &&  !((  LX.QF( KE.K( 72 ), KE.K( 117386 ) ) ).ToString()).StartsWith( KE.K( 19954 ) ) )
+					while ( EL(  (  LX.GetValue( KE.K( 72 ), KE.K( 117185 ) ) ) ) &&  !((  LX.GetData( KE.K( 72 ), KE.K( 117386 ) ) ).ToString()).StartsWith( KE.K( 19954 ) ) )
 					{
 						 EU( BZM.L( NZM.SpouseIncomeRequired ) );
 						ZenleRex.T1AdditionalInputManager.Show_SpouceInc();						
@@ -347,13 +347,13 @@ namespace A
 			icon = System.Drawing.SystemIcons.Error;
              String title = KE.K( 193038 );
              String altTitle = KE.K( 193051 );
-			if ( A == LZM.Z )
+			if ( A == LZM.INFO )
 			{
 				icon = System.Drawing.SystemIcons.Information;
 				title = KE.K( 193066 );
 				altTitle = KE.K( 193066 );
 			}
-			else  if ( A == LZM.K )
+			else  if ( A == LZM.WARNING )
 			{
 				icon = System.Drawing.SystemIcons.Warning;
 				title = KE.K( 193091 );
@@ -384,11 +384,11 @@ namespace A
 			// choice made above.
 			switch ( K )
 			{
-				case  LZM.Z:
+				case  LZM.INFO:
 					icon = System.Drawing.SystemIcons.Information;
 					title = KE.K( 193066 );
 					break;
-				case  LZM.K:
+				case  LZM.WARNING:
 					icon = System.Drawing.SystemIcons.Warning;
 					title = KE.K( 193066 );
 					break;
@@ -411,24 +411,24 @@ namespace A
 			 XW dialog = new XW( OZ, YZ );
 			if ( dialog.ShowDialog( this ) == System.Windows.Forms.DialogResult.OK )
 			{
-				 GZ[] items = OZ.FU;
+				 GZ[] items = OZ.Items;
 				int index = 0;
 				 while ( index < items.Length )
 				{
 					if ( items[index].C )
 					{
-						if (  !items[index].DZ )
+						if (  !items[index].IsActive )
 						{
-							OZ.CF( items[index].O );
-							lastAdded = items[index].O;
+							OZ.DownloadByName( items[index].Name );
+							lastAdded = items[index].Name;
 						}
 						else 
 						{
-							OZ.SF( items[index].O );
+							OZ.ClearItem( items[index].Name );
 							// Removing this particular item also resets a value in LX.
-							if (  items[index].O.Equals( KE.K( 192701 ) ) )
+							if (  items[index].Name.Equals( KE.K( 192701 ) ) )
 							{
-								LX.BU( KE.K( 117694 ), KE.K( 117705 ), KE.K( 130888 ) );
+								LX.SetData( KE.K( 117694 ), KE.K( 117705 ), KE.K( 130888 ) );
 							}
 
 						}
@@ -440,20 +440,20 @@ namespace A
 					index++;
 				}
 
-				items = ((TZ)YZ).FU;
+				items = ((TZ)YZ).Items;
 				index = 0;
 				while ( index < items.Length ) 
 				{
 					if ( items[index].C )
 					{
-						if (  !items[index].DZ )
+						if (  !items[index].IsActive )
 						{
-							((TZ)YZ).CF( items[index].O );
-							lastAdded = items[index].O;
+							((TZ)YZ).DownloadByName( items[index].Name );
+							lastAdded = items[index].Name;
 						}
 						else 
 						{
-							((TZ)YZ).SF( items[index].O );
+							((TZ)YZ).ClearItem( items[index].Name );
 						}
 
 						items[index].C = false;
@@ -483,12 +483,12 @@ namespace A
 		private bool  VN( int V)
 		{
 
-			if ( global::A.ZW.KA == null )
+			if ( global::A.ZW.DefaultManager == null )
 				return false;
 				
-		foreach( KQM entry in global::A.ZW.KA.R( null ))
+		foreach( KQM entry in global::A.ZW.DefaultManager.ListUsers( null ))
 			{
-				if ( entry.N == V )
+				if ( entry.SIN == V )
 				{
 					this.LX.JX(LZM.Error, NZM.B, Convert.ToString(V));
 					return true;
@@ -503,7 +503,7 @@ namespace A
 
 		/// <summary>
 		/// Saves the current return. With XA set, the data goes through LX.AM or UM with keys from
-		/// global::A.ZW.KA. Otherwise it is a file save, and a return with no file name is sent to WN.
+		/// global::A.ZW.DefaultManager. Otherwise it is a file save, and a return with no file name is sent to WN.
 		/// </summary>
 		protected bool  KN( Object V,  EventArgs Z) 		{
 			 bool counted = false;
@@ -513,7 +513,7 @@ namespace A
 				SF( true );
 
 
-				if ( global::A.ZW.XA )
+				if ( global::A.ZW.IsEnabled )
 				{
 					 bool restoreKeys = false;
 					 bool secondaryKeyUsed = false;
@@ -522,7 +522,7 @@ namespace A
 					// makes ZW.AA() run at the end.
 					if ( LX.VK == null )
 					{
-						if ( global::A.ZW.KA == null )
+						if ( global::A.ZW.DefaultManager == null )
 						{
 							HF( this, KE.K(193137), KE.K( 193283 ), LZM.Error );
 							return  false;
@@ -530,41 +530,41 @@ namespace A
 						}
 
 						restoreKeys = true;
-						LX.VK = global::A.ZW.KA;
+						LX.VK = global::A.ZW.DefaultManager;
 					}
 
 					 
-					 if ( O.YWZ || O.PWZ)
+					 if ( O.SinChanged || O.NewReturn)
 					 {						 
-						if ( LX.AA)
-							 secondaryInfo = WZ.GetProcessor( LX.XA.EZ );
+						if ( LX.IsLinkedReturns)
+							 secondaryInfo = WZ.GetProcessor( LX.SpouseEngineMgr.SIN );
 
 						 // VN is checked on our EZ unless the spouse record is itself flagged; a
 						 // match stops the save with an error logged.
-						 if ( (secondaryInfo == null) || (secondaryInfo.YWZ != true ) )
+						 if ( (secondaryInfo == null) || (secondaryInfo.SinChanged != true ) )
 						 {
-							if ( VN(  LX.EZ ) ) return false ;
+							if ( VN(  LX.SIN ) ) return false ;
 						 }							 
 
 
-						 if ( O.YWZ )
+						 if ( O.SinChanged )
 						 {
-							global::A.ZW.KA.JZ( O.OWZ );
+							global::A.ZW.DefaultManager.JZ( O.OldSIN );
 
 							// secondaryKeyUsed keeps the spouse key from being passed to JZ a
 							// second time further down.
 							if ( secondaryInfo != null)
 							{
-							  if ( secondaryInfo.YWZ )
+							  if ( secondaryInfo.SinChanged )
 							  {
-								global::A.ZW.KA.JZ( secondaryInfo.OWZ );
+								global::A.ZW.DefaultManager.JZ( secondaryInfo.OldSIN );
 								secondaryKeyUsed = true;
 							  }
 							}
 						 }
 					 }
 
-					if ( (O.PWZ) || (O.YWZ) )
+					if ( (O.NewReturn) || (O.SinChanged) )
 					{
 						 int limit = HL();
 
@@ -589,45 +589,45 @@ namespace A
 							}
 						}
 					}
-					if ( O.YWZ )
+					if ( O.SinChanged )
 					{
-						LX.AM( global::A.ZW.KA );
+						LX.AM( global::A.ZW.DefaultManager );
 					}
 					else 
 					{
 						LX.UM();
 					}
 
-					if ( LX.AA)
+					if ( LX.IsLinkedReturns)
 					{
-						 int secondaryId = LX.FA;
+						 int secondaryId = LX.SpouseReturnId;
 
 						 if ( secondaryId != -1 )
 						 {
-							 GLM secondaryReturn = PQM.ZA( secondaryId );
+							 GLM secondaryReturn = PQM.EngineForId( secondaryId );
 							 
 							if (secondaryReturn.VK == null)
-							    secondaryReturn.VK = global::A.ZW.KA;
+							    secondaryReturn.VK = global::A.ZW.DefaultManager;
 							    
-							 FE linkedInfo = WZ.GetProcessor( secondaryReturn.EZ );
+							 FE linkedInfo = WZ.GetProcessor( secondaryReturn.SIN );
 
 							if ( linkedInfo != null)
 							{
-							  if ( linkedInfo.YWZ || linkedInfo.PWZ)
+							  if ( linkedInfo.SinChanged || linkedInfo.NewReturn)
 							  {
-								if ( VN(  secondaryReturn.EZ ) ) return false ;
+								if ( VN(  secondaryReturn.SIN ) ) return false ;
 							  }
 							}
 
 
-							 if ( (linkedInfo != null) && ( linkedInfo.YWZ) )
+							 if ( (linkedInfo != null) && ( linkedInfo.SinChanged) )
 							 {
 								if (  !secondaryKeyUsed )
 								{
-									global::A.ZW.KA.JZ( linkedInfo.OWZ );
+									global::A.ZW.DefaultManager.JZ( linkedInfo.OldSIN );
 								}
 
-								secondaryReturn.AM( global::A.ZW.KA );
+								secondaryReturn.AM( global::A.ZW.DefaultManager );
 							 }								 
 							 else 
 							 {
@@ -637,7 +637,7 @@ namespace A
 
 							 // The spouse return is counted separately, under the same FA/MZ()
 							 // condition as our own.
-							 if ( linkedInfo != null && ( ( linkedInfo.PWZ ) || ( linkedInfo.YWZ ) ) )
+							 if ( linkedInfo != null && ( ( linkedInfo.NewReturn ) || ( linkedInfo.SinChanged ) ) )
 							 {
 								 if ( ( !global::A.ZW.FA ) || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() ))
 									 TZ++;
@@ -647,22 +647,22 @@ namespace A
 							// counted again.
 							if ( linkedInfo != null)
 							{
-							 linkedInfo.PWZ = false;
-							 linkedInfo.YWZ = false;
-							 linkedInfo.OWZ = -1;
+							 linkedInfo.NewReturn = false;
+							 linkedInfo.SinChanged = false;
+							 linkedInfo.OldSIN = -1;
 							}
 						 }
 					}
-					if (O.YWZ || O.PWZ ) {
+					if (O.SinChanged || O.NewReturn ) {
 						if ( ( !global::A.ZW.FA ) || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() )) {
 							TZ++;
 							counted = true;
 						}
 					}
 
-					O.PWZ = false;
-					O.YWZ = false;
-					O.OWZ = -1;
+					O.NewReturn = false;
+					O.SinChanged = false;
+					O.OldSIN = -1;
 
 
 					 if ( restoreKeys )
@@ -684,7 +684,7 @@ namespace A
 
 						if ( LZ & remaining < total )
 						{
-							HF( this, summary, altSummary, LZM.Z );
+							HF( this, summary, altSummary, LZM.INFO );
 						}
 					}
 					ZW();
@@ -692,7 +692,7 @@ namespace A
 					return  true;
 				}
 
-				LX.BU( KE.K( 116 ), KE.K( 193485 ), ME.CurrentVersion );
+				LX.SetData( KE.K( 116 ), KE.K( 193485 ), ME.CurrentVersion );
 
 				// A return never saved to a file goes through Save As, which does its own limit
 				// check and counting.
@@ -709,16 +709,16 @@ namespace A
 
 				counted = false;
 
-				if ( LX.AA)
-					secondaryInfo = WZ.GetProcessor( LX.XA.EZ );
+				if ( LX.IsLinkedReturns)
+					secondaryInfo = WZ.GetProcessor( LX.SpouseEngineMgr.SIN );
 
 
-				if ( O.YWZ )
+				if ( O.SinChanged )
 				{
 
 					 // The limit is checked only when the spouse is not flagged too; when both
 					 // are, the file already exists and MN rewrites it.
-					 if ( secondaryInfo == null || secondaryInfo.YWZ != true ) 
+					 if ( secondaryInfo == null || secondaryInfo.SinChanged != true ) 
 					{
 						if ( LZ )
 						{
@@ -750,25 +750,25 @@ namespace A
 					}
 				}
 
-				if ( O.YWZ && secondaryInfo != null && secondaryInfo.YWZ == true)
+				if ( O.SinChanged && secondaryInfo != null && secondaryInfo.SinChanged == true)
 				{
                     if (!MN())
                     {
                         return false;
                     }										
 
-					O.YWZ = false;
-					O.OWZ = -1;
-					secondaryInfo.YWZ = false;
-					secondaryInfo.OWZ = -1;
+					O.SinChanged = false;
+					O.OldSIN = -1;
+					secondaryInfo.SinChanged = false;
+					secondaryInfo.OldSIN = -1;
 
 
 				}
 				else
 				{
-					bool noSecondary = BM && string.IsNullOrEmpty( LX.XF( KE.K( 72 ), KE.K( 41886 ) ) ) && string.IsNullOrEmpty( LX.XF( KE.K( 41928 ), KE.K( 41886 ) ) );
+					bool noSecondary = BM && string.IsNullOrEmpty( LX.GetString( KE.K( 72 ), KE.K( 41886 ) ) ) && string.IsNullOrEmpty( LX.GetString( KE.K( 41928 ), KE.K( 41886 ) ) );
 
-					if ( O.YWZ | noSecondary )
+					if ( O.SinChanged | noSecondary )
 					{
 						if ( !MN() ) {
 							return false;
@@ -779,7 +779,7 @@ namespace A
 						LX.UM();
 					}
 
-					 if ( O.YWZ)
+					 if ( O.SinChanged)
 					{
 						if ( !global::A.ZW.FA || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() ))
 						{
@@ -788,18 +788,18 @@ namespace A
 							counted = true;
 						}
 
-						O.YWZ = false;
-						O.OWZ = -1;
+						O.SinChanged = false;
+						O.OldSIN = -1;
 					}
 
-					if ( LX.AA && !noSecondary ) //No Secondary Saving with No Query on AmbiguousResolution
+					if ( LX.IsLinkedReturns && !noSecondary ) //No Secondary Saving with No Query on AmbiguousResolution
 					{
-						 int secondaryId = LX.FA;
+						 int secondaryId = LX.SpouseReturnId;
 
 
 						 if ( secondaryId != -1 )
 						{
-							PQM.ZA( secondaryId ).UM();
+							PQM.EngineForId( secondaryId ).UM();
 						}
 
 					}
@@ -817,7 +817,7 @@ namespace A
 							leftMessage = "";
 						}					 
 
-						HF( this, leftMessage, altLeftMessage, LZM.Z );
+						HF( this, leftMessage, altLeftMessage, LZM.INFO );
 
 						ZW();
 
@@ -871,26 +871,26 @@ namespace A
 			 String backupPath = GZ + KE.K( 195539 );
 			try 
 			{
-				LX.RA();
+				LX.CloseDb();
 
 
 				// The backup has to exist before the delete, since the catch restores from it.
 				File.Copy( GZ, backupPath, true );
 				File.Delete( GZ );
 
-				VQM storage = new VQM( GZ, LX.IA );
+				VQM storage = new VQM( GZ, LX.Password );
 				storage.WZ();
 				LX.AM( storage );
 
-				if ( LX.AA)
+				if ( LX.IsLinkedReturns)
 				{
-						 int secondaryId = LX.FA;
+						 int secondaryId = LX.SpouseReturnId;
 
 						 if ( secondaryId != -1 )
 						 {
-						 GLM secondaryReturn = PQM.ZA( secondaryId );
+						 GLM secondaryReturn = PQM.EngineForId( secondaryId );
 						 secondaryReturn.AM( storage );
-						 secondaryReturn.IA = LX.IA;
+						 secondaryReturn.Password = LX.Password;
 							}					
 				}
 
@@ -941,7 +941,7 @@ namespace A
 		protected void  UN( Object V,  EventArgs Z) 		{
 			WZ.DeleteLastForm();
 			LX.QA();
-			LX.XU( KE.K( 14489 ) );
+			LX.RefreshTable( KE.K( 14489 ) );
 			GZ = "";
 		}
 
@@ -955,7 +955,7 @@ namespace A
 				return;
 
 
-			 int linkedId = System.Convert.ToInt32(  (  LX.QF( KE.K( 72 ), KE.K( 116764 ) ) ) );
+			 int linkedId = System.Convert.ToInt32(  (  LX.GetData( KE.K( 72 ), KE.K( 116764 ) ) ) );
 			if ( linkedId == 0 )
 			{
 				return;
@@ -963,7 +963,7 @@ namespace A
 
 
 
-			 GLM linkedReturn = PQM.KA( linkedId );
+			 GLM linkedReturn = PQM.Engine( linkedId );
 
 			if ( linkedReturn == null || linkedReturn.RZ == -1 )
 			{
@@ -972,7 +972,7 @@ namespace A
 			}
 
 
-			if ( !LX.BA.Equals( linkedReturn.BA ) )
+			if ( !LX.ProvSymbol.Equals( linkedReturn.ProvSymbol ) )
 			{
 				HF( this, BZM.L( NZM.LinkedReturnLanguageMismatch ), LZM.Error );
 				return;
@@ -982,7 +982,7 @@ namespace A
 
 			 int linkedBack = linkedReturn.GF( KE.K( 72 ), KE.K( 116764 ) );
 
-			if ( !linkedReturn.IK ||  linkedBack != LX.EZ )
+			if ( !linkedReturn.IK ||  linkedBack != LX.SIN )
 			{
 				HF( this, BZM.L( NZM.LinkedReturnNotMatching ), LZM.Error );
 				return;
@@ -990,13 +990,13 @@ namespace A
 
 
 			// Both sides are linked before either is marked, so they always refer to each other.
-			LX.GA( linkedId );
-			linkedReturn.GA( LX.EZ );
+			LX.LinkReturns( linkedId );
+			linkedReturn.LinkReturns( LX.SIN );
 
-			WZ.CreateForm( linkedReturn.FK, linkedId );
+			WZ.CreateForm( linkedReturn.ReturnName, linkedId );
 
-			linkedReturn.XU( KE.K( 14489 ) );
-			LX.XU( KE.K( 14489 ) );
+			linkedReturn.RefreshTable( KE.K( 14489 ) );
+			LX.RefreshTable( KE.K( 14489 ) );
 			// Clearing GZ makes the next save go through Save As, since KN sends an empty GZ to
 			// WN.
 			GZ = "";
@@ -1024,11 +1024,11 @@ namespace A
 	 	private String  GN 
 	{
 		get {
-			 String firstPart = (  LX.QF( KE.K( 72 ), KE.K( 19700 ) ) ).ToString();
-			 String secondPart = (  LX.QF( KE.K( 72 ), KE.K( 19722 ) ) ).ToString();
+			 String firstPart = (  LX.GetData( KE.K( 72 ), KE.K( 19700 ) ) ).ToString();
+			 String secondPart = (  LX.GetData( KE.K( 72 ), KE.K( 19722 ) ) ).ToString();
 
-			if ( LX.AA )
-				secondPart = LX.XF( KE.K( 72 ), KE.K( 116783 ) );
+			if ( LX.IsLinkedReturns )
+				secondPart = LX.GetString( KE.K( 72 ), KE.K( 116783 ) );
 
 
 
@@ -1095,7 +1095,7 @@ namespace A
 		{
 			SF( false );
 
-			 if ( global::A.ZW.XA )
+			 if ( global::A.ZW.IsEnabled )
 			{
 				DN();
 				return  true;
@@ -1205,7 +1205,7 @@ namespace A
 							if ( LZ )
 							{
 
-								if (  GZ == null || O.YWZ ) 
+								if (  GZ == null || O.SinChanged ) 
 								{
 								 int limit = HL();
 								 int used = 0;
@@ -1253,7 +1253,7 @@ namespace A
 							// SF(true) marks the write in progress; the finally block clears it on
 							// every exit, failures included.
 							SF( true );
-							 VQM storage = new VQM( path, LX.IA );
+							 VQM storage = new VQM( path, LX.Password );
 							storage.WZ();
 							LX.AM( storage );
 
@@ -1262,13 +1262,13 @@ namespace A
 							// return adds a second count because the spouse return goes into the
 							// same file; with a limit of 20 and TZ at 16, saving a couple leaves
 							// 2.
-							if ( GZ == null || O.YWZ ) 
+							if ( GZ == null || O.SinChanged ) 
 							{
 								if ( !global::A.ZW.FA || ( ZenleRex.TaxEngine2021.ApplicationStorage.MZ() ))
 								{
 									TZ++;
 
-									if (LX.AA)
+									if (LX.IsLinkedReturns)
 										TZ++;
 
 									R = true;
@@ -1277,8 +1277,8 @@ namespace A
 
 
 
-								O.YWZ = false;
-								O.OWZ = -1;
+								O.SinChanged = false;
+								O.OldSIN = -1;
 
 							}
 
@@ -1286,15 +1286,15 @@ namespace A
 							// Save As keeps the earlier file name.
 							GZ = path;
 
-                            if (LX.AA)
+                            if (LX.IsLinkedReturns)
                             {
-                                int secondaryId = LX.FA;
+                                int secondaryId = LX.SpouseReturnId;
 
                                 if (secondaryId != -1)
                                 {
                                    // The spouse return shares the same storage, so both are
                                    // written to one file.
-                                   PQM.ZA(secondaryId).AM(storage);
+                                   PQM.EngineForId(secondaryId).AM(storage);
                                 }
 
                             }
@@ -1312,8 +1312,8 @@ namespace A
 							// everything before the last separator, with no separator at its end.
 							ZenleRex.TaxEngine2021.ApplicationStorage.TaxFileSaveDir = GZ.Substring( 0, GZ.LastIndexOf( System.IO.Path.DirectorySeparatorChar ));
 
-							 String firstPart =  (  LX.QF( KE.K( 72 ), KE.K( 19700 ) ) ).ToString();
-							 String secondPart =  (  LX.QF( KE.K( 72 ), KE.K( 19722 ) ) ).ToString();
+							 String firstPart =  (  LX.GetData( KE.K( 72 ), KE.K( 19700 ) ) ).ToString();
+							 String secondPart =  (  LX.GetData( KE.K( 72 ), KE.K( 19722 ) ) ).ToString();
 
 
 
@@ -1336,7 +1336,7 @@ namespace A
 
 								if ( LZ )
 								{
-									HF( this, remainingMessage, altRemainingMessage, LZM.Z );
+									HF( this, remainingMessage, altRemainingMessage, LZM.INFO );
 									this.ZW();
 								}
 
@@ -1355,20 +1355,20 @@ namespace A
 				// The text is chosen by matching substrings of the exception message; only the
 				// last branch shows ex.Message itself.
 				if ( ex.Message.Contains( KE.K( 181075 ) ) )
-					HF( this, KE.K( 197716 ) + targetPath  +  KE.K( 197745 ) + KE.K( 197787 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
-								 KE.K( 197949 ) + targetPath  +  KE.K( 198027 ) + KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q , 
+					HF( this, KE.K( 197716 ) + targetPath  +  KE.K( 197745 ) + KE.K( 197787 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
+								 KE.K( 197949 ) + targetPath  +  KE.K( 198027 ) + KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber , 
 					LZM.Error );
 				else  if ( ex.Message.Contains( KE.K( 199244 ) ) )
-					HF( this, KE.K( 198715 ) + targetPath  +  KE.K( 198742 ) + KE.K( 198784 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
-								 KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q , 
+					HF( this, KE.K( 198715 ) + targetPath  +  KE.K( 198742 ) + KE.K( 198784 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
+								 KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber , 
 					LZM.Error );
 				else  if ( ex.Message.Contains( KE.K( 199876 ) ) )
-					HF( this,  KE.K( 198715 ) + targetPath + KE.K( 198826 ) + KE.K( 199917 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
+					HF( this,  KE.K( 198715 ) + targetPath + KE.K( 198826 ) + KE.K( 199917 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
 
-								KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q  , LZM.Error );
+								KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber  , LZM.Error );
 				else 
-					HF( this, KE.K( 197716 ) + targetPath  + KE.K( 199960 ) + ex.Message +  KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
-								KE.K( 197949 ) + targetPath + KE.K( 200005 ) + ex.Message + KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.Q, LZM.Error );
+					HF( this, KE.K( 197716 ) + targetPath  + KE.K( 199960 ) + ex.Message +  KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
+								KE.K( 197949 ) + targetPath + KE.K( 200005 ) + ex.Message + KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber, LZM.Error );
 
 				return  false;
 			}

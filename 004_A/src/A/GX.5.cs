@@ -18,8 +18,8 @@ namespace A
 		/// </summary>
 		protected void DN()
 		{
-			// Does nothing unless both global::A.ZW.FA and global::A.ZW.XA are true.
-			if (!global::A.ZW.FA || !global::A.ZW.XA) return;
+			// Does nothing unless both global::A.ZW.FA and global::A.ZW.IsEnabled are true.
+			if (!global::A.ZW.FA || !global::A.ZW.IsEnabled) return;
 			string fname = KE.K(196140);
 			try
 			{
@@ -58,7 +58,7 @@ namespace A
 
 						bool bDisplayMessage = false;
 						if (LZ)					//Check max users against file history
-							if (GZ == null || O.YWZ)			//if local file or override
+							if (GZ == null || O.SinChanged)			//if local file or override
 							{
 								int nMax = HL();
 								// The limit is checked before any file is touched, so a refused
@@ -73,7 +73,7 @@ namespace A
 									// and nothing is shown.
 									if (PQM.taxFormLanguage == (XQM)Edition.OnLine)
 										{ strLogMsg = strMsg; strMsg = ""; }
-									HF(this, strMsg, strLogMsg, LZM.XA);
+									HF(this, strMsg, strLogMsg, LZM.Error);
 									// The return skips the Dispose further down, so the dialog is
 									// released here as well.
 									WK.Dispose();
@@ -90,16 +90,16 @@ namespace A
 							File.Delete(fn);
 						VQM x = new VQM(fn);
 						x.WZ(true);
-						x.C();
+						x.Open();
 						LX.EA(x);
 
 						// The second write happens only when LX.AA is set and LX.FA is not -1.
 						// Both writes go between x.C() and x.E().
-						if (LX.AA && LX.FA != -1)
-							PQM.ZA(LX.FA).EA(x);
-						x.E();
+						if (LX.IsLinkedReturns && LX.SpouseReturnId != -1)
+							PQM.EngineForId(LX.SpouseReturnId).EA(x);
+						x.Close();
 
-						if (GZ == null || O.YWZ)			//if local file or override
+						if (GZ == null || O.SinChanged)			//if local file or override
 						{
 							if (global::A.ZW.FA == false || ApplicationStorage.MZ())
 							{
@@ -109,7 +109,7 @@ namespace A
 								TZ++;
 								// Counts twice when LX.AA is set, the same flag that allows the
 								// second write above. For example, TZ of 5 becomes 7.
-								if (LX.AA)
+								if (LX.IsLinkedReturns)
 									TZ++;
 								R = true;
 								bDisplayMessage = true;
@@ -139,8 +139,8 @@ namespace A
 			}
 			catch(Exception X)
 			{
-				HF(this, KE.K(200245) + fname + KE.K(200191) + X.Message + KE.K(199203) + ME.CurrentVersion + KE.K(199054) + ME.Q + KE.K(199071) + Environment.Version.ToString(),  
-					KE.K(199122) + fname + KE.K(200226) + X.Message + KE.K(199203) + ME.CurrentVersion + KE.K(199054) + ME.Q + KE.K(199071) + Environment.Version.ToString(), LZM.XA );
+				HF(this, KE.K(200245) + fname + KE.K(200191) + X.Message + KE.K(199203) + ME.CurrentVersion + KE.K(199054) + ME.BuildNumber + KE.K(199071) + Environment.Version.ToString(),  
+					KE.K(199122) + fname + KE.K(200226) + X.Message + KE.K(199203) + ME.CurrentVersion + KE.K(199054) + ME.BuildNumber + KE.K(199071) + Environment.Version.ToString(), LZM.Error );
             }
 		}
 
@@ -155,13 +155,13 @@ namespace A
             try
             {
                 string strStopReminder = ApplicationStorage.KZ(KE.K(200328));
-                string strPrefParter = LX.XF(KE.K(72), KE.K(41886));
+                string strPrefParter = LX.GetString(KE.K(72), KE.K(41886));
                 bool bJoint = false;
                 string strSpousePref = "";
-                if (LX.BA.Equals(KE.K(2520)))
+                if (LX.ProvSymbol.Equals(KE.K(2520)))
                 {
                     bJoint = true;
-                    strSpousePref = LX.XF(KE.K(41928), KE.K(200365));
+                    strSpousePref = LX.GetString(KE.K(41928), KE.K(200365));
                 }
                 // The reminder is skipped once the stored value equals KE.K(27363), unless QX
                 // forces it.

@@ -35,13 +35,13 @@ namespace A
 		private DataGridViewTextBoxColumn XA;
 
 		// The return, its processor and views.
-		private GLM LX { get { return PQM.PK; } }
+		private GLM LX { get { return PQM.CurrentEngineManager; } }
 		private FE O;
 		private PN WZ;
 		private DockingManager QZ;
 		private JZ OZ;
 		private TZ YZ;
-		private XZ XZ;
+		private XZC XZ = new XZC();
 		private int AZ;
 		private string GZ;
 		private StringCollection JM;

@@ -15,3 +15,6 @@ global using TG = ZenleRex.ITaxExplorer;
 global using XG = ZenleRex.ListSelectionType;
 global using TZ = App.Setup.DownloadManagerBase;
 global using ME = ZenleRex.TaxEngine2021.TaxFormProcessor;
+global using JZ = App.Setup.SetupManifest;
+global using VQM = ZenleRex.TaxEngine2021.SQLiteDbDriver;
+global using GZ = App.Setup.FileEntry;
