@@ -118,11 +118,11 @@ namespace A
 
 					if (this.rowIndex == -1)
 					{
-						PQM.CurrentEngineManager.BU(this.formName, this.fieldName, s);
+						PQM.CurrentEngineManager.SetData(this.formName, this.fieldName, s);
 					}
 					else
 					{
-						PQM.CurrentEngineManager.BU(this.formName, this.fieldName, this.rowIndex, s);
+						PQM.CurrentEngineManager.SetData(this.formName, this.fieldName, this.rowIndex, s);
 					}
 					break;
 				case XG.NAICS:
@@ -132,7 +132,7 @@ namespace A
 					if (s2.Contains(KE.K(232375)))
 					{
 						var s3 = s2.Trim().Split(':')[0];
-						PQM.CurrentEngineManager.BU(this.formName, this.fieldName, this.rowIndex, s3);
+						PQM.CurrentEngineManager.SetData(this.formName, this.fieldName, this.rowIndex, s3);
 					}
 					break;
 			}
