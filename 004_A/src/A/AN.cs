@@ -40,12 +40,13 @@ namespace A
 			double value;
 			if (!double.TryParse(JD.L(amountTextBox.Text), out value))
 			{
+				// The button bar has set OK already: None keeps the dialog open.
+				DialogResult = DialogResult.None;
 				amountTextBox.Focus();
 				amountTextBox.SelectAll();
 				return;
 			}
 			A = value;
-			DialogResult = DialogResult.OK;
 		}
 	}
 }

@@ -1,0 +1,80 @@
+extern alias prog;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using App.Tipping;
+using Xunit;
+using ZenleRex.TaxEngine2021;
+using AN = prog::A.AN;
+using MJ = prog::A.MJ;
+
+namespace ZenleRex.Tests
+{
+	public class DialogTests
+	{
+		private static IEnumerable<Control> All(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				yield return c;
+				foreach (Control d in All(c)) yield return d;
+			}
+		}
+
+		private static void ClickOk(Form form)
+		{
+			ActionBar bar = All(form).OfType<ActionBar>().Single();
+			bar.Controls[0].Controls.OfType<ColorButton>().Single(b => b.TabIndex == 0).PerformClick();
+		}
+
+		[Fact]
+		public void AN_returns_the_amount_typed_and_stays_open_on_text_that_is_not_a_number()
+		{
+			using (AN dialog = new AN("title") { M = "Amount" })
+			{
+				dialog.Show();
+				TextBox box = All(dialog).OfType<TextBox>().Single();
+				box.Text = "abc";
+				ClickOk(dialog);
+				Assert.Equal(DialogResult.None, dialog.DialogResult);
+				box.Text = "1250.5";
+				ClickOk(dialog);
+				Assert.Equal(DialogResult.OK, dialog.DialogResult);
+				Assert.Equal(1250.5, dialog.A);
+			}
+		}
+
+		[Fact]
+		public void MJ_saves_the_ratio_into_the_return_and_refuses_one_above_1()
+		{
+			// The table and column names are hidden-string ids (KE.K gives them as decimal text).
+			TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
+			DataColumnCollection columns = data.DataCache.Tables.Add("41980").Columns;
+			columns.Add("488536"); columns.Add("488555"); columns.Add("488574", typeof(double));
+			data.SetData("41980", "488555", 0, "");
+			data.SetData("41980", "488574", 0, 1d);
+			List<string> errors = new List<string>();
+			TaxApplication.ProcessErrorEventHandler onError = (s, msg, sev) => errors.Add(msg);
+			TaxApplication.ProcessError += onError;
+			try
+			{
+				using (MJ dialog = new MJ(data))
+				{
+					dialog.Show();
+					TextBox ratio = All(dialog).OfType<TextBox>().Single();
+					ratio.Text = "1.5";
+					ClickOk(dialog);
+					Assert.Single(errors);
+					Assert.True(dialog.Visible);
+					Assert.Equal(1d, data.GetValue("41980", "488574", 0));
+					ratio.Text = "0.25";
+					ClickOk(dialog);
+					Assert.False(dialog.Visible);
+					Assert.Equal(0.25, data.GetValue("41980", "488574", 0));
+				}
+			}
+			finally { TaxApplication.ProcessError -= onError; }
+		}
+	}
+}
