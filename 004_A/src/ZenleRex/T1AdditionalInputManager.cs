@@ -1,11 +1,9 @@
-using ZenleRex.Controls;
 using System;
 using System.Collections.Specialized;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
-using UIFunctions;
 
 namespace ZenleRex
 {
