@@ -7,6 +7,7 @@ using App.Tipping;
 using Xunit;
 using ZenleRex.TaxEngine2021;
 using AN = prog::A.AN;
+using EG = prog::A.EG;
 using MJ = prog::A.MJ;
 
 namespace ZenleRex.Tests
@@ -75,6 +76,37 @@ namespace ZenleRex.Tests
 				}
 			}
 			finally { TaxApplication.ProcessError -= onError; }
+		}
+
+		[Fact]
+		public void EG_saves_the_itemised_rows_back_and_clears_an_amount_that_is_not_a_number()
+		{
+			TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
+			DataColumnCollection columns = data.DataCache.Tables.Add("290474").Columns;
+			foreach (string c in new[] { "313967", "313972", "313983", "143393" }) columns.Add(c);
+			columns.Add("145737", typeof(double));
+			data.DataCache.Tables.Add("313992").Columns.Add("314001", typeof(double));
+			// The attachment rows numbered above 15 are the ones the dialog lists.
+			data.DataCache.FS12Att.Rows.Add(data.DataCache.FS12Att.NewRow());
+			data.DataCache.FS12Att.Rows.Add(data.DataCache.FS12Att.NewRow());
+			data.DataCache.FS12Att[0].Seq = 16;
+			data.DataCache.FS12Att[1].Seq = 17;
+			data.SetData("290474", "313967", 16, "Receipt");
+			data.SetData("290474", "145737", 16, 120d);
+			data.SetData("290474", "145737", 17, 30d);
+			TaxApplication.CurrentEngineManager = data;
+			try
+			{
+				using (EG dialog = new EG())
+				{
+					dialog.VZ(0);
+					All(dialog).OfType<DataGridView>().Single().Rows[1].Cells[4].Value = "abc";
+					dialog.R();
+					Assert.Equal("Receipt", data.GetString("290474", "313967", 16));
+					Assert.Equal(0d, data.GetValue("290474", "145737", 17));
+				}
+			}
+			finally { TaxApplication.CurrentEngineManager = null; }
 		}
 	}
 }
