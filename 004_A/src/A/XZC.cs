@@ -7,7 +7,7 @@ namespace A
 	/// </summary>
 	public class XZC
 	{
-		public static bool D;
+		public bool D;
 		public string Q = "";
 		public bool V;
 
