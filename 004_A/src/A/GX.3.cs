@@ -565,10 +565,10 @@ namespace A
 					}
 				}
 
-				if (this.LX.SF(KE.K(17010), KE.K(177165)) > 0
-						|| this.LX.SF(KE.K(17010), KE.K(177178)) > 0
-						|| this.LX.SF(KE.K(17010), KE.K(177191)) > 0
-						|| this.LX.SF(KE.K(117850), KE.K(177206)) > 0)
+				if (this.LX.GetMultiValue(KE.K(17010), KE.K(177165)) > 0
+						|| this.LX.GetMultiValue(KE.K(17010), KE.K(177178)) > 0
+						|| this.LX.GetMultiValue(KE.K(17010), KE.K(177191)) > 0
+						|| this.LX.GetMultiValue(KE.K(117850), KE.K(177206)) > 0)
 				{
 					this.LX.RefreshTable(KE.K(17010));
 				}
@@ -808,7 +808,7 @@ namespace A
 
 				if (LX.IsLinkedReturns)
 				{
-					int prevstate = LX.KF(KE.K(72), KE.K(116764));
+					int prevstate = LX.GetInt(KE.K(72), KE.K(116764));
 					FE preFL = WZ.GetProcessor(prevstate);
 					if (preFL != null)
 					{

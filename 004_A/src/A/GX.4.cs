@@ -980,7 +980,7 @@ namespace A
 
 
 
-			 int linkedBack = linkedReturn.GF( KE.K( 72 ), KE.K( 116764 ) );
+			 int linkedBack = linkedReturn.GetInt( KE.K( 72 ), KE.K( 116764 ) );
 
 			if ( !linkedReturn.IK ||  linkedBack != LX.SIN )
 			{

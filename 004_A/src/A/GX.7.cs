@@ -563,7 +563,7 @@ namespace A
 
             BG(true);
 
-            int c = LX.GF(KE.K(72), KE.K(120638));
+            int c = LX.GetInt(KE.K(72), KE.K(120638));
 
             // A stored colour of 0 means none was saved. Color.FromArgb(0) would be fully
             // transparent, so LightSkyBlue is used instead.
@@ -681,8 +681,8 @@ namespace A
         void HB()
         {
             FE oldFITFK = O;
-            int i1 = LX.GF(KE.K(72), KE.K(54603));
-            int i2 = LX.GF(KE.K(72), KE.K(116764));
+            int i1 = LX.GetInt(KE.K(72), KE.K(54603));
+            int i2 = LX.GetInt(KE.K(72), KE.K(116764));
 
             FE nFITFK = WZ.GetProcessor(i2);
 

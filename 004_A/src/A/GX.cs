@@ -163,7 +163,7 @@ namespace A
                 }
                 // Any nonzero refund-not-received amount forces the fedcomp form to be added, so
                 // the refund follow-up is present in the new return.
-                if (LX.SF("fedcomp", "RefundYouRec") > 0.0 || LX.SF("fedcomp", "RefundSpo") > 0.0 || LX.SF("fedcomp", "FedRefNotChecked") > 0.0 || LX.SF("IN", "RefundNotReceived") > 0.0)
+                if (LX.GetMultiValue("fedcomp", "RefundYouRec") > 0.0 || LX.GetMultiValue("fedcomp", "RefundSpo") > 0.0 || LX.GetMultiValue("fedcomp", "FedRefNotChecked") > 0.0 || LX.GetMultiValue("IN", "RefundNotReceived") > 0.0)
                 {
                     LX.RefreshTable("fedcomp");
                 }
