@@ -515,11 +515,11 @@ namespace A
 				// without the return's name.
 				this.Text = global::A.ZW.FA ? KE.K(177108) : KE.K(177073) + currDataStateName;
 
-				this.LX.UK();
+				this.LX.RemoveFileFromHistory();
 
 				if (this.LX.IsLinkedReturns)
 				{
-					this.LX.SpouseEngineMgr.UK();
+					this.LX.SpouseEngineMgr.RemoveFileFromHistory();
 					WZ.CreateForm(this.LX.ReturnName, currDataStateName, duration, O);
 				}
 				else

@@ -1318,7 +1318,7 @@ namespace A
 
 
 							Text =  global::A.ZW.FA ? (KE.K( 116615 ) + KE.K( 198910 ) + firstPart + KE.K( 19719 ) + secondPart + KE.K( 198925 ) + GZ) :    (KE.K( 116594 ) + KE.K( 198910 ) + firstPart + KE.K( 19719 ) + secondPart + KE.K( 198925 ) + GZ);
-							LX.MK( GZ );
+							LX.AddFileToHistory( GZ );
 
 							if ( counted )
 							{

@@ -123,10 +123,10 @@ namespace A
                 ML(true, false);
                 obj2 = ((object)LX.GetData("pgi", "psiOrigNumber"))?.ToString() + " - " + ((object)LX.GetData("pgi", "psiFirmNumber"))?.ToString();
                 Text = (global::A.ZW.FA ? "ZenleRex Client Edition - " : ("ZenleRex Client Edition - " + obj2));
-                LX.UK();
+                LX.RemoveFileFromHistory();
                 if (LX.IsLinkedReturns)
                 {
-                    LX.SpouseEngineMgr.UK();
+                    LX.SpouseEngineMgr.RemoveFileFromHistory();
                     WZ.CreateForm(LX.ReturnName, obj2, num5, O);
                 }
                 else
