@@ -325,7 +325,7 @@ namespace ZenleRex.TaxEngine2021
 			Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(assemblyName + "." + ProvNetfile);
 			using (DataSet ds = new DataSet()) {
 				ds.ReadXml(stream);
-				return ds.Tables[ProvNetfileTableName];
+				return ds.Tables[ProvNetfileTableName] ?? new DataTable(); // no part holds the provincial netfile tables
 			}
 		}
 

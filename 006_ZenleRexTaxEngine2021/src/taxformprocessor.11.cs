@@ -420,9 +420,9 @@ namespace ZenleRex.TaxEngine2021
 		{
 			var file = Assembly.GetExecutingAssembly().GetManifestResourceStream(assemblyName + @".SupportFiles.TaxFormT2S5.dat");
 
-			// Without the embedded resource the relation arrays are not built here.
+			// Without the embedded resource the relation arrays are empty.
 			if (file == null)
-				return;
+			{ Z = K = V = new int[0]; D = new bool[0]; return; }
 			
 			using (var ds = new DataSet())
 			{

@@ -3,6 +3,7 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using Xunit;
+using ZenleRex.TaxEngine2021;
 using ZenleRex.TaxEngine2021.CRAXML;
 using ZenleRex.TaxEngine2021.MRQXML;
 
@@ -53,6 +54,24 @@ namespace ZenleRex.Tests
             doc.SelectSingleNode("//TP1D_Frais_scolarite_examen").AppendChild(extra);
             var back = (TP1D)new XmlSerializer(typeof(TP1D)).Deserialize(new XmlNodeReader(doc));
             Assert.Equal("12.5", back.Declaration.Formulaire_TP1D.TP1D_Frais_scolarite_examen.Any[0].InnerText);
+        }
+
+        [Fact]
+        public void BCReturnNetfileHoldsTheEmploymentIncome()
+        {
+            TaxEngineManager mgr = TaxApplication.NewReturn(true);
+            mgr.SetData("CalculatedItems", "ProvId", "bc");
+            TaxApplication.CreateProcessor(mgr, mgr.ID);
+            mgr.SetData("T4", "Line14", 52000d);
+            mgr.SetData("UserInfo", "DateOfBirth", "19800115");
+            mgr.SetData("UserInfo", "ProvTerr", "BC");
+            mgr.SetData("UserInfo", "Prov", "bc");
+            mgr.SetData("UserInfo", "YearEndProv", "bc");
+            var doc = new XmlDocument();
+            doc.LoadXml(mgr.NetfileEfileHandler.GenNetFile(new NetfileProgress()));
+            var m = new XmlNamespaceManager(doc.NameTable);
+            m.AddNamespace("r", "http://www.cra-arc.gc.ca/xmlns/rrn-nri/2017-12-01");
+            Assert.Equal("BC", doc.SelectSingleNode("/r:T1Return/r:TaxpayerData/r:TaxpayerResidenceData/r:TaxpayerYearEndResidenceProvinceCode", m).InnerText);
         }
     }
 }

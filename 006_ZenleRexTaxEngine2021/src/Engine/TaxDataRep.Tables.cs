@@ -8,7 +8,7 @@ namespace ZenleRex.TaxEngine2021
         public UserInfoDataTable UserInfo => (UserInfoDataTable)Tables["UserInfo"];
         public class UserInfoDataTable : TaxTable<UserInfoRow>
         {
-            public UserInfoDataTable() : base("UserInfo", true, "13887", "14453", "14474", "14495", "14518", "15386", "IsNetIncome", "LinkWithSelfEmployment", "MarriageSupport", "MiddleName", "MyNold", "NoSign", "UserAddress") { }
+            public UserInfoDataTable() : base("UserInfo", true, "13887", "14453", "14474", "14495", "14518", "15386", "IsNetIncome", "LinkWithSelfEmployment", "MarriageSupport", "MiddleName", "MyNold", "NoSign", "UserAddress", "Prov", "YearEndProv") { }
             public string Fs1120180826DtDateOfDeath => "Fs1120180826DtDateOfDeath";
             public string Fs1120180826OasCppCalculation => "Fs1120180826OasCppCalculation";
             public DataColumn SpouceUCCRColumn => Columns["SpouceUCCR"];
