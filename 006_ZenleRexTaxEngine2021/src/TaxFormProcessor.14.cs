@@ -310,7 +310,9 @@ namespace ZenleRex.TaxEngine2021
 			Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(assemblyName + FedNetfileResource);
 			using (DataSet ds = new DataSet()) {
 				ds.ReadXml(stream);
-				return ds.Tables[FedNetfileTableName] ?? new DataTable(); // no part holds FedNetfile.xml: no field rules
+				var t = new TaxTable<TaxRow>(FedNetfileTableName, false); // its rows read a column named by a hidden id as null
+				t.Merge(ds.Tables[FedNetfileTableName] ?? t);
+				return t;
 			}
 		}
 

@@ -215,7 +215,7 @@ namespace ZenleRex.TaxEngine2021
                 list.Add (TaxEngineNLS.ErrorMessage2 (MSGID.F5013L24, global::A.MU.R(3634), global::A.MU.R(3669)));
             }
 
-            foreach (DataRow row in GetFedNetFileTable().Rows) {
+            foreach (TaxRow row in GetFedNetFileTable().Rows) {
                 if (row[global::A.MU.R(3674)].ToString().Length != 0) {
                     double fValue;
                     string checkType = row[global::A.MU.R(3681)].ToString();

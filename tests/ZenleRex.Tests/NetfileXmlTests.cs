@@ -63,6 +63,7 @@ namespace ZenleRex.Tests
             mgr.SetData("CalculatedItems", "ProvId", "bc");
             TaxApplication.CreateProcessor(mgr, mgr.ID);
             mgr.SetData("T4", "Line14", 52000d);
+            mgr.SetData("T5", "EmployerName", "Bank"); // a T5 change recomputes the whole return
             mgr.SetData("UserInfo", "DateOfBirth", "19800115");
             mgr.SetData("UserInfo", "ProvTerr", "BC");
             mgr.SetData("UserInfo", "Prov", "bc");
@@ -72,6 +73,7 @@ namespace ZenleRex.Tests
             var m = new XmlNamespaceManager(doc.NameTable);
             m.AddNamespace("r", "http://www.cra-arc.gc.ca/xmlns/rrn-nri/2017-12-01");
             Assert.Equal("BC", doc.SelectSingleNode("/r:T1Return/r:TaxpayerData/r:TaxpayerResidenceData/r:TaxpayerYearEndResidenceProvinceCode", m).InnerText);
+            Assert.Equal("52000", doc.SelectSingleNode("/r:T1Return/r:ReturnLine[r:FieldCode='10100']/r:FieldValue", m).InnerText);
         }
     }
 }
