@@ -316,6 +316,7 @@ namespace ZenleRex.TaxEngine2021
 		{
 			// Returns true as soon as one of RType1, RType2 or RType3 is checked. A null flag
 			// counts as unchecked.
+			if (row == null) return false; // no such row: the form is not required
 			if (row.IsRType1Null() || !IsChecked(row.RType1))
 			{
 				if (row.IsRType2Null() || !IsChecked(row.RType2))

@@ -146,7 +146,7 @@ namespace ZenleRex.TaxEngine2021
 			// The search uses the name as given, while a new element is created under the ElemName
 			// form. A name starting with a digit is therefore created with a leading underscore,
 			// and a later call searches for the bare name instead.
-			XmlNode child = root.SelectSingleNode("//" + root.Name + "//" + name);
+			XmlNode child = root.SelectSingleNode("//" + root.Name + "//" + ElemName(name)); // a bare digit name is no XPath
 			if (child != null)
 			{
 				child.InnerText = value;

@@ -75,5 +75,16 @@ namespace ZenleRex.Tests
             Assert.Equal("BC", doc.SelectSingleNode("/r:T1Return/r:TaxpayerData/r:TaxpayerResidenceData/r:TaxpayerYearEndResidenceProvinceCode", m).InnerText);
             Assert.Equal("52000", doc.SelectSingleNode("/r:T1Return/r:ReturnLine[r:FieldCode='10100']/r:FieldValue", m).InnerText);
         }
+
+        [Fact]
+        public void QuebecReturnBuildsItsTP1D()
+        {
+            TaxEngineManager mgr = TaxApplication.NewReturn(true);
+            mgr.SetData("CalculatedItems", "ProvId", "que");
+            TaxApplication.CreateProcessor(mgr, mgr.ID);
+            mgr.SetData("UserInfo", "DateOfBirth", "19800115");
+            XmlDocument doc = mgr.NetfileEfileHandler.GenQCNetFile(new NetfileProgress(), false, false);
+            Assert.Equal("1980-01-15", doc.SelectSingleNode("/TP1D/Declaration/Formulaire_TP1D/TP1D_Particulier/TP6").InnerText);
+        }
     }
 }
