@@ -8,7 +8,7 @@ namespace ZenleRex.TaxEngine2021
         public UserInfoDataTable UserInfo => (UserInfoDataTable)Tables["UserInfo"];
         public class UserInfoDataTable : TaxTable<UserInfoRow>
         {
-            public UserInfoDataTable() : base("UserInfo", true, "13887", "14453", "14474", "14495", "14518", "15386", "IsNetIncome", "LinkWithSelfEmployment", "MarriageSupport", "MiddleName", "MyNold", "NoSign", "UserAddress") { }
+            public UserInfoDataTable() : base("UserInfo", true, "13887", "14453", "14474", "14495", "14518", "15386", "IsNetIncome", "LinkWithSelfEmployment", "MarriageSupport", "MiddleName", "MyNold", "NoSign", "UserAddress", "Prov", "YearEndProv") { }
             public string Fs1120180826DtDateOfDeath => "Fs1120180826DtDateOfDeath";
             public string Fs1120180826OasCppCalculation => "Fs1120180826OasCppCalculation";
             public DataColumn SpouceUCCRColumn => Columns["SpouceUCCR"];
@@ -8028,7 +8028,7 @@ namespace ZenleRex.TaxEngine2021
             "6163|1878|1902|6888|7274|8809", "6510|10500", "65260|65440|65450", "68301|42220|62630",
             "68888|42215|42220", "7105|7132", "7226|7241|7254", "7910|1863|1873|23893|7919",
             "817|438488|438507|5191|7303|8913", "8235|401|8563|8578|8949|8994|9005", "84852|83070|91697", "87925|93107|93129",
-            "87926|87927|93125|93126", "8864|3515|3795", "88721|88811", "8900|3888",
+            "87926|87927|93125|93126", "+8864|3515|3795|8883", "88721|88811", "8900|3888",
             "90163|91629", "90701|92642", "9089|23255|25220|9098", "93109|93110|93519",
             "94259|22030|2204|22410|63104", "94260|93122|93124", "94264|42220|62280", "A5895|F2S4_2|F5319|FS2_9",
             "CashBalance|ExcsAmtPy|ProceedSold", "Chapter 4|m26|m27|n94", "Chapter 5|m34", "D479SP|L5583|L6145",
