@@ -123,10 +123,10 @@ namespace A
                 ML(true, false);
                 obj2 = ((object)LX.GetData("pgi", "psiOrigNumber"))?.ToString() + " - " + ((object)LX.GetData("pgi", "psiFirmNumber"))?.ToString();
                 Text = (global::A.ZW.FA ? "ZenleRex Client Edition - " : ("ZenleRex Client Edition - " + obj2));
-                LX.UK();
+                LX.RemoveFileFromHistory();
                 if (LX.IsLinkedReturns)
                 {
-                    LX.SpouseEngineMgr.UK();
+                    LX.SpouseEngineMgr.RemoveFileFromHistory();
                     WZ.CreateForm(LX.ReturnName, obj2, num5, O);
                 }
                 else
@@ -163,7 +163,7 @@ namespace A
                 }
                 // Any nonzero refund-not-received amount forces the fedcomp form to be added, so
                 // the refund follow-up is present in the new return.
-                if (LX.SF("fedcomp", "RefundYouRec") > 0.0 || LX.SF("fedcomp", "RefundSpo") > 0.0 || LX.SF("fedcomp", "FedRefNotChecked") > 0.0 || LX.SF("IN", "RefundNotReceived") > 0.0)
+                if (LX.GetMultiValue("fedcomp", "RefundYouRec") > 0.0 || LX.GetMultiValue("fedcomp", "RefundSpo") > 0.0 || LX.GetMultiValue("fedcomp", "FedRefNotChecked") > 0.0 || LX.GetMultiValue("IN", "RefundNotReceived") > 0.0)
                 {
                     LX.RefreshTable("fedcomp");
                 }
