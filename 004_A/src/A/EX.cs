@@ -407,8 +407,8 @@ namespace A
             var isEmpty = cellValue == null || cellValue.ToString().Trim().Length == 0;
             // The table, field and row are set on PQM.PK before any value is written.
             PQM.CurrentEngineManager.EntryTableName = columnDefinitions[0, 3];
-            PQM.CurrentEngineManager.OM = columnDefinitions[e.ColumnIndex, 3];
-            PQM.CurrentEngineManager.CM = e.RowIndex;
+            PQM.CurrentEngineManager.EntryColumnName = columnDefinitions[e.ColumnIndex, 3];
+            PQM.CurrentEngineManager.EntryColIndex = e.RowIndex;
 
             string type = columnDefinitions[e.ColumnIndex, 4];
             uint hash = VE.K(type);

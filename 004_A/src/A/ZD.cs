@@ -488,9 +488,9 @@ namespace A
             // The context fields on PQM.PK name the table, column and slip being written so the
             // engine can see which box triggered the change; they are reset to "", "" and -1 at
             // the end of this handler.
-            PQM.CurrentEngineManager.OM = definition[(e.RowIndex + 1), 3];
+            PQM.CurrentEngineManager.EntryColumnName = definition[(e.RowIndex + 1), 3];
             PQM.CurrentEngineManager.EntryTableName = definition[0, 3];
-            PQM.CurrentEngineManager.CM = index;
+            PQM.CurrentEngineManager.EntryColIndex = index;
             string kind;
             // Grid row r shows definition row r + 1, because definition row 0 describes the slip
             // itself: column 0 and 1 hold its two names, 2 the label used in headers, 3 the engine
@@ -736,9 +736,9 @@ namespace A
                 totalGrid.Rows[e.RowIndex].Cells[0].Value = PZ(KE.K(12845), calculated);
             }
             // The engine context is reset so later engine writes are not tied to this box.
-            PQM.CurrentEngineManager.OM = "";
+            PQM.CurrentEngineManager.EntryColumnName = "";
             PQM.CurrentEngineManager.EntryTableName = "";
-            PQM.CurrentEngineManager.CM = -1;
+            PQM.CurrentEngineManager.EntryColIndex = -1;
         }
 
         public string VK
@@ -901,7 +901,7 @@ namespace A
                         string M;
                         // GF returns a one-based slip number, so subtracting 1 gives an index. A
                         // result below 0 means the slip is not linked to any other slip.
-                        N = (Engine.GF(definition[0, 3], KE.K(526289), (CurrentSlipNumber - 1)) - 1);
+                        N = (Engine.GetInt(definition[0, 3], KE.K(526289), (CurrentSlipNumber - 1)) - 1);
                         M = Engine.GetString(definition[0, 3], KE.K(526298), (CurrentSlipNumber - 1));
                         if ((N >= 0))
                         {
@@ -928,18 +928,18 @@ namespace A
                         M = definition[0, 3];
                         if (M == KE.K(16992))
                         {
-                            N = (Engine.GF(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
+                            N = (Engine.GetInt(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
                             ShowLinkedToolTip(N, KE.K(104912));
                         }
                         else if (M == KE.K(17010))
                         {
-                            N = (Engine.GF(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
+                            N = (Engine.GetInt(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
                             string linkedTable = KE.K(121413);
                             // The link points to the first table only when that table's slip
                             // refers back to this table and this slip number; otherwise the other
                             // table is used.
                             if (Engine.GetString(KE.K(104912), KE.K(526298), N).Equals(definition[0, 3]) 
-                                        && Engine.GF(KE.K(104912), KE.K(526289), N).Equals(CurrentSlipNumber))
+                                        && Engine.GetInt(KE.K(104912), KE.K(526289), N).Equals(CurrentSlipNumber))
                             {
                                 linkedTable = KE.K(104912);
                             }
@@ -947,32 +947,32 @@ namespace A
                         }
                         else if ((M == KE.K(117833)) || (M == KE.K(117742)) || (M == KE.K(117776)) || (M == KE.K(117757)))
                         {
-                            N = (Engine.GF(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
+                            N = (Engine.GetInt(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
                             ShowLinkedToolTip(N, KE.K(121413));
                         }
                         else if (M == KE.K(117795))
                         {
-                            N = (Engine.GF(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
+                            N = (Engine.GetInt(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
                             ShowLinkedToolTip(N, KE.K(121475));
                         }
                         else if (M == KE.K(104723))
                         {
-                            N = (Engine.GF(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
+                            N = (Engine.GetInt(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
                             ShowLinkedToolTip(N, KE.K(121448));
                         }
                         else if (M == KE.K(104803))
                         {
-                            N = (Engine.GF(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
+                            N = (Engine.GetInt(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
                             ShowLinkedToolTip(N, KE.K(121420));
                         }
                         else if (M == KE.K(117712))
                         {
-                            N = (Engine.GF(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
+                            N = (Engine.GetInt(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
                             ShowLinkedToolTip(N, KE.K(121434));
                         }
                         else if (M == KE.K(104819))
                         {
-                            N = (Engine.GF(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
+                            N = (Engine.GetInt(definition[0, 3], KE.K(526359), (CurrentSlipNumber - 1)) - 1);
                             ShowLinkedToolTip(N, KE.K(121457));
                         }
                     }
@@ -1267,7 +1267,7 @@ namespace A
             filledSlipsComboBox.Items.Clear();
             try
             {
-                VG tsFilledInfoList = ZenleRex.TSlipDefinitions.TslipFilledInfoList(definition[0, 2]);
+                ZenleRex.CP_TslipInfo tsFilledInfoList = ZenleRex.TSlipDefinitions.TslipFilledInfoList(definition[0, 2]);
                 // A null list or an empty list leaves the drop-down cleared and in its current
                 // enabled state.
                 if (tsFilledInfoList == null)
