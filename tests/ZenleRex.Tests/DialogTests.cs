@@ -2,12 +2,15 @@ extern alias prog;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using App.Tipping;
 using Xunit;
 using ZenleRex.TaxEngine2021;
 using AN = prog::A.AN;
 using EG = prog::A.EG;
+using HU = prog::A.HU;
+using XJ = prog::A.XJ;
 using MJ = prog::A.MJ;
 
 namespace ZenleRex.Tests
@@ -107,6 +110,22 @@ namespace ZenleRex.Tests
 				}
 			}
 			finally { TaxApplication.CurrentEngineManager = null; }
+		}
+
+		[Fact]
+		public void XJ_reports_its_questions_complete_once_the_first_is_answered_no()
+		{
+			using (XJ list = new XJ())
+			{
+				HU question = new HU(null);
+				list.K(new System.Collections.ArrayList { question });
+				int completed = 0;
+				list.V += delegate { completed++; };
+				Assert.False(list.A());
+				((RadioButton)typeof(HU).GetField("firstNoRadio", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(question)).Checked = true;
+				Assert.True(list.A());
+				Assert.Equal(1, completed);
+			}
 		}
 	}
 }
