@@ -877,7 +877,7 @@ namespace A
 
 			if (tabIndex < this.VA.Controls.Count)
 			{
-				this.LX.T = KE.K(191231) + tabIndex.ToString();
+				this.LX.CurrentView = KE.K(191231) + tabIndex.ToString();
 				this.IB(this.VA.Controls[tabIndex], null);
 			}
 		}
@@ -902,7 +902,7 @@ namespace A
 
 			if (tabIndex < this.VA.Controls.Count)
 			{
-				this.LX.T = KE.K(191236) + tabIndex.ToString();
+				this.LX.CurrentView = KE.K(191236) + tabIndex.ToString();
 				this.IB(this.VA.Controls[tabIndex], null);
 			}
 		}
@@ -1023,12 +1023,12 @@ namespace A
 			if (this.OZ.TryActivate(id, out isFormulaChanged))
 			{
 				this.UK.Selected = true;
-				this.LX.T = KE.K(192676) + id;
+				this.LX.CurrentView = KE.K(192676) + id;
 			}
 			else if (this.YZ.TryActivate(id, out isFormulaChanged))
 			{
 				this.FK.Selected = true;
-				this.LX.T = KE.K(192676) + id;
+				this.LX.CurrentView = KE.K(192676) + id;
 			}
 
 			if (isFormulaChanged)

@@ -549,7 +549,7 @@ namespace A
 
 						 if ( O.SinChanged )
 						 {
-							global::A.ZW.DefaultManager.JZ( O.OldSIN );
+							global::A.ZW.DefaultManager.DeleteUser( O.OldSIN );
 
 							// secondaryKeyUsed keeps the spouse key from being passed to JZ a
 							// second time further down.
@@ -557,7 +557,7 @@ namespace A
 							{
 							  if ( secondaryInfo.SinChanged )
 							  {
-								global::A.ZW.DefaultManager.JZ( secondaryInfo.OldSIN );
+								global::A.ZW.DefaultManager.DeleteUser( secondaryInfo.OldSIN );
 								secondaryKeyUsed = true;
 							  }
 							}
@@ -591,7 +591,7 @@ namespace A
 					}
 					if ( O.SinChanged )
 					{
-						LX.AM( global::A.ZW.DefaultManager );
+						LX.SaveAs( global::A.ZW.DefaultManager );
 					}
 					else 
 					{
@@ -624,10 +624,10 @@ namespace A
 							 {
 								if (  !secondaryKeyUsed )
 								{
-									global::A.ZW.DefaultManager.JZ( linkedInfo.OldSIN );
+									global::A.ZW.DefaultManager.DeleteUser( linkedInfo.OldSIN );
 								}
 
-								secondaryReturn.AM( global::A.ZW.DefaultManager );
+								secondaryReturn.SaveAs( global::A.ZW.DefaultManager );
 							 }								 
 							 else 
 							 {
@@ -732,7 +732,7 @@ namespace A
 
 							if (( usedFiles >= maxFiles) || ( TZ >= maxFiles))
 							{
-								 String limitMessage = BZM.N(NZM.E, Convert.ToString(maxFiles));
+								 String limitMessage = BZM.N((NZM)220, Convert.ToString(maxFiles));
 								 String altLimitMessage = "";
 								if ( PQM.taxFormLanguage == XQM.French )
 								{
@@ -809,7 +809,7 @@ namespace A
 					if ( counted && LZ )
 					{
 						 int left = HL() - TZ;
-						 String leftMessage = BZM.N(NZM.T, Convert.ToString(left));
+						 String leftMessage = BZM.N((NZM)218, Convert.ToString(left));
 						 String altLeftMessage = "";
 						if ( PQM.taxFormLanguage == XQM.French )
 						{
@@ -879,8 +879,8 @@ namespace A
 				File.Delete( GZ );
 
 				VQM storage = new VQM( GZ, LX.Password );
-				storage.WZ();
-				LX.AM( storage );
+				storage.Open();
+				LX.SaveAs( storage );
 
 				if ( LX.IsLinkedReturns)
 				{
@@ -889,7 +889,7 @@ namespace A
 						 if ( secondaryId != -1 )
 						 {
 						 GLM secondaryReturn = PQM.EngineForId( secondaryId );
-						 secondaryReturn.AM( storage );
+						 secondaryReturn.SaveAs( storage );
 						 secondaryReturn.Password = LX.Password;
 							}					
 				}
@@ -1223,7 +1223,7 @@ namespace A
 									{
 										TZ = limit;
 										ZW();
-										 String limitMessage = BZM.N(NZM.E, Convert.ToString(limit));
+										 String limitMessage = BZM.N((NZM)220, Convert.ToString(limit));
 										 String altLimitMessage = "";
 										if ( PQM.taxFormLanguage == XQM.French )
 										{
@@ -1254,8 +1254,8 @@ namespace A
 							// every exit, failures included.
 							SF( true );
 							 VQM storage = new VQM( path, LX.Password );
-							storage.WZ();
-							LX.AM( storage );
+							storage.Open();
+							LX.SaveAs( storage );
 
 							// The counter moves only for a return never saved before or one
 							// flagged by O.YWZ, and only when FA is off or MZ() is true. A linked
@@ -1325,7 +1325,7 @@ namespace A
 
 								 int remaining = HL() - TZ;
 
-								 String remainingMessage = BZM.N(NZM.T, Convert.ToString(remaining));
+								 String remainingMessage = BZM.N((NZM)218, Convert.ToString(remaining));
 								 String altRemainingMessage = ""; 
 								if ( PQM.taxFormLanguage == XQM.French )
 								{

@@ -89,14 +89,14 @@ namespace A
 						if (File.Exists(fn))
 							File.Delete(fn);
 						VQM x = new VQM(fn);
-						x.WZ(true);
 						x.Open();
-						LX.EA(x);
+						x.Open();
+						LX.SaveCopy(x);
 
 						// The second write happens only when LX.AA is set and LX.FA is not -1.
 						// Both writes go between x.C() and x.E().
 						if (LX.IsLinkedReturns && LX.SpouseReturnId != -1)
-							PQM.EngineForId(LX.SpouseReturnId).EA(x);
+							PQM.EngineForId(LX.SpouseReturnId).SaveCopy(x);
 						x.Close();
 
 						if (GZ == null || O.SinChanged)			//if local file or override

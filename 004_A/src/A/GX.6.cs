@@ -201,13 +201,13 @@ namespace A
             {
                 // ZU stays set only while the check runs. The finally block clears it if an
                 // exception skips the reset below.
-                LX.ZU = true;
+                LX.ErrorChecking = true;
                 checker.UVZ();
                 checking = true;
                 errors = checker.YR(((ME)O).ProvSymbol.Equals(KE.K(2520)));
                 checker.WVZ();
                 checking = false;
-                LX.ZU = false;
+                LX.ErrorChecking = false;
                 if (errors.Count != 0)
                 {
                     this.WX(errors, true);
@@ -226,9 +226,9 @@ namespace A
                 {
                     checker.WVZ();
                 }
-                if (LX.ZU)
+                if (LX.ErrorChecking)
                 {
-                    LX.ZU = false;
+                    LX.ErrorChecking = false;
                 }
             }
             this.WX(errors, false);
@@ -677,11 +677,11 @@ namespace A
                 HF(this, KE.K(208967), KE.K(209169), LZM.Error);
             }
 
-            LX.ZU = true;
+            LX.ErrorChecking = true;
             checker.UVZ();
             StringCollection ss = checker.YR(false);
             checker.WVZ();
-            LX.ZU = false;
+            LX.ErrorChecking = false;
             // On errors, the message comes first, then BJ lists them in detail.
             if (ss.Count != 0)
             {
@@ -842,9 +842,9 @@ namespace A
                         }
                         int nextSon = LX.Activate(absolute_son_hash);
                         O = UL(true, absolute_son, true);
-                        LX.ZU = true;
+                        LX.ErrorChecking = true;
                         LX.CA();
-                        LX.ZU = false;
+                        LX.ErrorChecking = false;
                         WZ.UpdateProcessorForSin(absolute_son_hash, O);
 
                         OB(this, absolute_son_hash, O);
@@ -890,9 +890,9 @@ namespace A
 		{
 			App.Setup.SetupManifest.ResetCache();
 			ML(true, true);
-			LX.ZU = true;
+			LX.ErrorChecking = true;
 			LX.CA();
-			LX.ZU = false;
+			LX.ErrorChecking = false;
 			int options_hash = Convert.ToInt32((Object)LX.GetData(KE.K(72), KE.K(54603)));
             WZ.UpdateProcessor(options_hash, O);
             OB(this, options_hash, O);
@@ -1038,8 +1038,8 @@ namespace A
                                 File.Copy(GZ, Bb, true);
                                 File.Delete(GZ);
                                 VQM vz = new VQM(GZ, LX.Password);
-                                vz.WZ();
-                                LX.AM(vz);
+                                vz.Open();
+                                LX.SaveAs(vz);
                                 // The linked return gets the same storage and password.
                                 if (LX.IsLinkedReturns)
                                 {
@@ -1047,7 +1047,7 @@ namespace A
                                     if (alwaysMother != -1)
                                     {
                                         GLM di = PQM.EngineForId(alwaysMother);
-                                        di.AM(vz);
+                                        di.SaveAs(vz);
                                         di.Password = ovf.P;
                                     }
                                 }

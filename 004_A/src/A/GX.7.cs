@@ -438,7 +438,7 @@ namespace A
 
             // OB recognizes this prefix when the return is reopened and drops the first two
             // characters to get back the button text.
-            LX.T = KE.K(214315) + b.Text;
+            LX.CurrentView = KE.K(214315) + b.Text;
 
             YB(b.Text);
 
@@ -598,30 +598,30 @@ namespace A
             ZW();
 
 
-            // LX.T holds a two-character prefix followed by a value. Only strings longer than two
+            // LX.CurrentView holds a two-character prefix followed by a value. Only strings longer than two
             // characters are parsed, and every branch strips exactly two characters, so each
             // prefix written elsewhere must be two characters long.
-            if (LX.T.Length > 2)
+            if (LX.CurrentView.Length > 2)
             {
-                if (LX.T.StartsWith(KE.K(192676)))
+                if (LX.CurrentView.StartsWith(KE.K(192676)))
                 {
-                    KU(LX.T.Substring(2));
-                    WZ.resetTreeSelectedForm(LX.T.Substring(2));
+                    KU(LX.CurrentView.Substring(2));
+                    WZ.resetTreeSelectedForm(LX.CurrentView.Substring(2));
                 }
-                else if (LX.T.StartsWith(KE.K(191231)))
+                else if (LX.CurrentView.StartsWith(KE.K(191231)))
                 {
                     int m = -1;
-                    if (int.TryParse(LX.T.Substring(2), out m))
+                    if (int.TryParse(LX.CurrentView.Substring(2), out m))
                         WM(m);
                 }
-                else if (LX.T.StartsWith(KE.K(191236)))
+                else if (LX.CurrentView.StartsWith(KE.K(191236)))
                 {
                     int m = -1;
-                    if (int.TryParse(LX.T.Substring(2), out m))
+                    if (int.TryParse(LX.CurrentView.Substring(2), out m))
                         DM(m);
                 }
-                else if (LX.T.StartsWith(KE.K(214315)))
-                    SL(V, LX.T.Substring(2));
+                else if (LX.CurrentView.StartsWith(KE.K(214315)))
+                    SL(V, LX.CurrentView.Substring(2));
                 else
                 {
                     WZ.resetTreeSelectedForm(KE.K(160421));

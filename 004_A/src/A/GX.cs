@@ -441,7 +441,7 @@ namespace A
 
         private void QG(object sender, EventArgs e)
         {
-            _ = PQM.CurrentEngineManager.T;
+            _ = PQM.CurrentEngineManager.CurrentView;
         }
 
         /// <summary>

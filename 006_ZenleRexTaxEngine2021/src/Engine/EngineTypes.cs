@@ -46,5 +46,6 @@ namespace ZenleRex.TaxEngine2021
         List<UserId> ListUsers(string filter);
         void Load(DataSet data, UserId user);
         void Save(DataSet data, UserId user);
+        void DeleteUser(int sin);
     }
 }

@@ -205,5 +205,22 @@ namespace ZenleRex.TaxEngine2021
                 tr.Commit();
             }
         }
+
+        /// <summary>Removes the return kept under the SIN and its rows.</summary>
+        public void DeleteUser(int sin)
+        {
+            Open();
+            List<string> tables = new List<string>();
+            using (SqliteDataReader r = Command("SELECT name FROM sqlite_master WHERE type = 'table' AND name NOT IN ('Info', 'Users')").ExecuteReader())
+                while (r.Read())
+                    tables.Add(r.GetString(0));
+            using (SqliteTransaction tr = _conn.BeginTransaction())
+            {
+                Command("DELETE FROM Users WHERE SIN = @p0", sin).ExecuteNonQuery();
+                foreach (string t in tables)
+                    Command("DELETE FROM [" + t + "] WHERE _SIN = @p0", sin).ExecuteNonQuery();
+                tr.Commit();
+            }
+        }
     }
 }

@@ -57,6 +57,10 @@ namespace ZenleRex.TaxEngine2021
         public int EntryColIndex = -1;
         public int SpouseReturnId = -1;
         public DataTable PrintMappingTable;
+        /// <summary>The view shown for the return (view prefix + its id), shown again after a reload.</summary>
+        public string CurrentView = "";
+        /// <summary>Set while the error check runs.</summary>
+        public bool ErrorChecking;
 
         private bool _isLinked;
         private int _suspend;
@@ -430,9 +434,9 @@ namespace ZenleRex.TaxEngine2021
                 ProcessLinkChanged(this);
         }
 
-        public void Activate(int sin)
+        public int Activate(int sin)
         {
-            TaxApplication.Activate(sin);
+            return TaxApplication.Activate(sin);
         }
 
         // Tells the linked returns' views to refresh once the return is active.
@@ -456,6 +460,21 @@ namespace ZenleRex.TaxEngine2021
                 DBDriver.Save(QCDataRep, User);
             DataCache.AcceptChanges();
             DataCache.NeedsSave = false;
+        }
+
+        /// <summary>Writes the return into the driver and keeps it as the return's file.</summary>
+        public void SaveAs(DbDriverInterface driver)
+        {
+            DBDriver = driver;
+            Save();
+        }
+
+        /// <summary>Writes a copy of the return into the driver; the return keeps its own file.</summary>
+        public void SaveCopy(DbDriverInterface driver)
+        {
+            DbDriverInterface own = DBDriver;
+            try { SaveAs(driver); }
+            finally { DBDriver = own; }
         }
 
         public void CloseDb()
