@@ -391,7 +391,7 @@ namespace A
 				prevstate = Convert.ToInt32(this.LX.GetData(KE.K(72), KE.K(54603)));
 			}
 
-			AZ = PQM.NewReturn(true).RZ;
+			AZ = PQM.NewReturn(true).ID;
 
 			BF frmLayout = new BF(true);
 
@@ -409,7 +409,7 @@ namespace A
 			// previously open state is reloaded.
 			if (frmLayout.BP)
 			{
-				PQM.EK(AZ);
+				PQM.RemoveReturnById(AZ);
 				if (prevstate != 0 && incompletedState != -1)
 				{
 					this.LX.Activate(prevstate);

@@ -490,7 +490,7 @@ namespace A
 			{
 				if ( entry.SIN == V )
 				{
-					this.LX.JX(LZM.Error, NZM.B, Convert.ToString(V));
+					this.LX.ReportError1(LZM.Error, NZM.ERROR_RETURN_EXISTS_ALREADY, Convert.ToString(V));
 					return true;
 				}
 			}
@@ -520,7 +520,7 @@ namespace A
 
 					// When LX has no VK, the shared KA is lent for this save, and restoreKeys
 					// makes ZW.AA() run at the end.
-					if ( LX.VK == null )
+					if ( LX.DBDriver == null )
 					{
 						if ( global::A.ZW.DefaultManager == null )
 						{
@@ -530,7 +530,7 @@ namespace A
 						}
 
 						restoreKeys = true;
-						LX.VK = global::A.ZW.DefaultManager;
+						LX.DBDriver = global::A.ZW.DefaultManager;
 					}
 
 					 
@@ -595,7 +595,7 @@ namespace A
 					}
 					else 
 					{
-						LX.UM();
+						LX.Save();
 					}
 
 					if ( LX.IsLinkedReturns)
@@ -606,8 +606,8 @@ namespace A
 						 {
 							 GLM secondaryReturn = PQM.EngineForId( secondaryId );
 							 
-							if (secondaryReturn.VK == null)
-							    secondaryReturn.VK = global::A.ZW.DefaultManager;
+							if (secondaryReturn.DBDriver == null)
+							    secondaryReturn.DBDriver = global::A.ZW.DefaultManager;
 							    
 							 FE linkedInfo = WZ.GetProcessor( secondaryReturn.SIN );
 
@@ -631,7 +631,7 @@ namespace A
 							 }								 
 							 else 
 							 {
-								secondaryReturn.UM();
+								secondaryReturn.Save();
 							 }
 
 
@@ -776,7 +776,7 @@ namespace A
 					}
 					else 
 					{
-						LX.UM();
+						LX.Save();
 					}
 
 					 if ( O.SinChanged)
@@ -799,7 +799,7 @@ namespace A
 
 						 if ( secondaryId != -1 )
 						{
-							PQM.EngineForId( secondaryId ).UM();
+							PQM.EngineForId( secondaryId ).Save();
 						}
 
 					}
@@ -965,7 +965,7 @@ namespace A
 
 			 GLM linkedReturn = PQM.Engine( linkedId );
 
-			if ( linkedReturn == null || linkedReturn.RZ == -1 )
+			if ( linkedReturn == null || linkedReturn.ID == -1 )
 			{
 				HF( this, BZM.L( NZM.LinkedReturnNotFound ), LZM.Error );
 				return;
@@ -1294,7 +1294,7 @@ namespace A
                                 {
                                    // The spouse return shares the same storage, so both are
                                    // written to one file.
-                                   PQM.EngineForId(secondaryId).AM(storage);
+                                   PQM.EngineForId(secondaryId).SaveAs(storage);
                                 }
 
                             }

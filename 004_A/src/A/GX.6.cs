@@ -1033,7 +1033,7 @@ namespace A
                         {
                             if (File.Exists(GZ))
                             {
-                                LX.UM();
+                                LX.Save();
                                 LX.CloseDb();
                                 File.Copy(GZ, Bb, true);
                                 File.Delete(GZ);

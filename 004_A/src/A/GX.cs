@@ -41,7 +41,7 @@ namespace A
             }
             // AZ is switched to a fresh context before the wizard runs; the previous value saved
             // above is restored if the wizard is cancelled.
-            AZ = PQM.NewReturn(true).RZ;
+            AZ = PQM.NewReturn(true).ID;
             BF bF = new BF(true);
             bF.ShowDialog(this);
             // BP set means the wizard ended without a new return. The previous return, if any, is
@@ -73,7 +73,7 @@ namespace A
             {
                 return;
             }
-            LX.VK = source;
+            LX.DBDriver = source;
             Cursor = Cursors.WaitCursor;
             try
             {
@@ -92,7 +92,7 @@ namespace A
                     text4 = ((object)LX.GetData(num8, "pgi", "psiOrigNumber"))?.ToString() + " - " + ((object)LX.GetData(num8, "pgi", "psiFirmNumber"))?.ToString();
                     num6 = System.Convert.ToInt32((object)LX.GetData(num8, "pgi", "##calculatedTaxYear"));
                     LX.Activate(num6);
-                    LX.VK = source;
+                    LX.DBDriver = source;
                     WZ.AddForm(text4, num6, UL(true, num8, false));
                     num7 = LX.GetValue("fCommon", "dateSaved");
                     O.ClaimCredits(true);
@@ -274,7 +274,7 @@ namespace A
                 {
                     int num = System.Convert.ToInt32((object)gLM.GetData("pgi", "##parentId"));
                     KQM kQM = null;
-                    List<KQM>.Enumerator enumerator = source.R((string)null).GetEnumerator();
+                    List<KQM>.Enumerator enumerator = source.ListUsers((string)null).GetEnumerator();
                     while (enumerator.MoveNext())
                     {
                         KQM current = enumerator.Current;

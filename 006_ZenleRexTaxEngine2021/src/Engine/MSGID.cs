@@ -101,5 +101,8 @@ namespace ZenleRex.TaxEngine2021
         YukonFirstNationQuestion,
         // 004's (YF, QQ).
         ErrorDetails, FolderNotFound, SaveFileTitle, OptionNotAvailable,
+        // 004's (GX).
+        FeatureUnavailable, LinkedReturnLanguageMismatch, LinkedReturnNotFound, LinkedReturnNotMatching,
+        ReturnAlreadyOpen, ReviewNewReturn, SpouseIncomeRequired,
     }
 }
