@@ -14,7 +14,7 @@ namespace App.Setup
 	/// </summary>
 	public class DocumentWriter : Control
 	{
-		private class FormPage : ICX
+		public class FormPage : ICX
 		{
 			protected override MCX MZ() { return new WSX(); }
 			protected override FCX UZ() { return new FCX(); }

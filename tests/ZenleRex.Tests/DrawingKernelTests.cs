@@ -5,6 +5,7 @@ using System.Text;
 using A;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
+using App.Setup;
 using Xunit;
 using ZenleRex.TaxEngine2021;
 
@@ -12,26 +13,10 @@ namespace ZenleRex.Tests
 {
     public class DrawingKernelTests
     {
-        // A page that makes the kernel's own element types, as the program's page does.
-        class Page : ICX
+        // The program's page (002's DocumentWriter.FormPage), with a frame and a comb field.
+        static ICX MakePage()
         {
-            protected override MCX MZ() { return new WSX(); }
-            protected override FCX UZ() { return new FCX(); }
-            protected override NCX FZ() { return new NCX(); }
-            protected override JCX XZ() { return new JCX(); }
-            protected override GCX GZ() { return new GCX(); }
-            protected override ACX QZ() { return new ACX(); }
-            protected override XCX LZ() { return new XCX(); }
-            protected override QCX JZ() { return new QCX(); }
-            protected override DCX BZ() { return new DCX(); }
-            protected override UCX WZ() { return new UCX(); }
-            protected override BCX DZ() { return new BCX(); }
-            protected override WCX TZ() { return new WCX(); }
-        }
-
-        static Page MakePage()
-        {
-            Page page = new Page();
+            ICX page = new DocumentWriter.FormPage();
             page.Add(new WSX(new ESX(10, 10), new ESX(190, 90), 1.0f));
             page.Add(new TSX(new ESX(20, 40), new ESX(130, 60), "SIN"));
             return page;
@@ -76,13 +61,13 @@ namespace ZenleRex.Tests
             string dir = Path.Combine(Path.GetTempPath(), "drawkernel-" + Guid.NewGuid().ToString("N").Substring(0, 6).Replace("3", "x"));
             Directory.CreateDirectory(dir);
             string path = Path.Combine(dir, "page.drw");
-            Page page = MakePage();
+            ICX page = MakePage();
             page.Add(new DSX(new HSX(5, 95), "Line 101", 9f, true, "times", TaxFormLanguage.FRENCH));
             page.Save(path);
             page.Save(path);   // over the first copy: the backup goes once the write is done
             Assert.False(File.Exists(path + "2880"));
 
-            Page loaded = new Page();
+            ICX loaded = new DocumentWriter.FormPage();
             loaded.Load(path, null, 1);
             Assert.Equal(3, loaded.Count);
             WSX frame = Assert.IsType<WSX>(loaded[0]);
@@ -101,7 +86,7 @@ namespace ZenleRex.Tests
 
             using (BinaryWriter w = new BinaryWriter(File.Create(path)))
                 w.Write("older version");
-            Assert.ThrowsAny<Exception>(() => new Page().Load(path, null, 1));
+            Assert.ThrowsAny<Exception>(() => new DocumentWriter.FormPage().Load(path, null, 1));
             Directory.Delete(dir, true);
         }
 
@@ -111,7 +96,7 @@ namespace ZenleRex.Tests
             TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
             data.DataCache.Tables.Add("T1Test").Columns.Add("L150", typeof(double));
             data.SetData("T1Test", "L150", 0, 1234.5);
-            Page page = MakePage();
+            ICX page = MakePage();
             TSX comb = (TSX)page[1];
             comb.OL = "T1Test";
             comb.PL = "L150";

@@ -4,6 +4,7 @@ using System.Text;
 using A;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
+using App.Setup;
 using Xunit;
 using ZenleRex.TaxEngine2021;
 using LSX = prog::A.LSX;
@@ -12,21 +13,6 @@ namespace ZenleRex.Tests
 {
     public class FormPagePdfTests
     {
-        class Page : ICX
-        {
-            protected override MCX MZ() { return new WSX(); }
-            protected override FCX UZ() { return new FCX(); }
-            protected override NCX FZ() { return new NCX(); }
-            protected override JCX XZ() { return new JCX(); }
-            protected override GCX GZ() { return new GCX(); }
-            protected override ACX QZ() { return new ACX(); }
-            protected override XCX LZ() { return new XCX(); }
-            protected override QCX JZ() { return new QCX(); }
-            protected override DCX BZ() { return new DCX(); }
-            protected override UCX WZ() { return new UCX(); }
-            protected override BCX DZ() { return new BCX(); }
-            protected override WCX TZ() { return new WCX(); }
-        }
 
         [Fact]
         public void A_form_page_goes_into_the_PDF_with_the_return_amount()
@@ -34,7 +20,7 @@ namespace ZenleRex.Tests
             TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
             data.DataCache.Tables.Add("T1Test").Columns.Add("L150", typeof(double));
             data.SetData("T1Test", "L150", 0, 52345.0);
-            Page page = new Page();
+            ICX page = new DocumentWriter.FormPage();
             page.Add(new TSX(new ESX(20, 40), new ESX(400, 70), "L150") { OL = "T1Test" });
 
             PdfDocument doc = new PdfDocument();

@@ -40,21 +40,6 @@ namespace ZenleRex.Tests
             public bool Contains(string key) { return Items.Exists(i => i.Label == key); }
         }
 
-        private class Page : ICX
-        {
-            protected override MCX MZ() { return new WSX(); }
-            protected override FCX UZ() { return new FCX(); }
-            protected override NCX FZ() { return new NCX(); }
-            protected override JCX XZ() { return new JCX(); }
-            protected override GCX GZ() { return new GCX(); }
-            protected override ACX QZ() { return new ACX(); }
-            protected override XCX LZ() { return new XCX(); }
-            protected override QCX JZ() { return new QCX(); }
-            protected override DCX BZ() { return new DCX(); }
-            protected override UCX WZ() { return new UCX(); }
-            protected override BCX DZ() { return new BCX(); }
-            protected override WCX TZ() { return new WCX(); }
-        }
 
         private class View : DocumentWriter
         {
@@ -160,7 +145,7 @@ namespace ZenleRex.Tests
         public void PageViewDrawsItsSavedPage()
         {
             string path = Path.Combine(Path.GetTempPath(), "formsmanager-page.drw");
-            Page page = new Page();
+            ICX page = new DocumentWriter.FormPage();
             page.Landscape = true;
             page.Add(new WSX(new ESX(10, 10), new ESX(190, 90), 1.0f));
             page.Save(path);

@@ -19,21 +19,6 @@ namespace ZenleRex.Tests
 {
     public class ReturnPrintTests
     {
-        class Page : ICX
-        {
-            protected override MCX MZ() { return new WSX(); }
-            protected override FCX UZ() { return new FCX(); }
-            protected override NCX FZ() { return new NCX(); }
-            protected override JCX XZ() { return new JCX(); }
-            protected override GCX GZ() { return new GCX(); }
-            protected override ACX QZ() { return new ACX(); }
-            protected override XCX LZ() { return new XCX(); }
-            protected override QCX JZ() { return new QCX(); }
-            protected override DCX BZ() { return new DCX(); }
-            protected override UCX WZ() { return new UCX(); }
-            protected override BCX DZ() { return new BCX(); }
-            protected override WCX TZ() { return new WCX(); }
-        }
 
         [Fact]
         public void YF_saves_the_return_pages_to_PDF_with_their_amounts()
@@ -41,7 +26,7 @@ namespace ZenleRex.Tests
             TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
             data.DataCache.Tables.Add("T1Print").Columns.Add("L150", typeof(double));
             data.SetData("T1Print", "L150", 0, 61234.0);
-            Page page = new Page();
+            ICX page = new DocumentWriter.FormPage();
             page.Add(new TSX(new ESX(20, 40), new ESX(400, 70), "L150") { OL = "T1Print" });
             // YF reads each page from the install folder, under its hidden prefix (KE.K(161711)).
             page.Save(ApplicationStorage.InstallDir + prog::A.KE.K(161711) + "yfpage.drw");
