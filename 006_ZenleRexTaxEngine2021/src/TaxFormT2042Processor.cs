@@ -1643,6 +1643,12 @@ namespace ZenleRex.TaxEngine2021
             t2042.Informations_financieres = DeserializeObject(doc, new XmlSerializer(typeof(TP1DDeclarationFormulaire_TP1DFederalesInformations_financieres))) as TP1DDeclarationFormulaire_TP1DFederalesInformations_financieres;
         }
 
+        /// <summary>Rebinds the processors of the forms a freshly loaded return holds.</summary>
+        public static void RefreshLoadedForms(TaxEngineManager engMgr)
+        {
+            engMgr.RefreshProcessors("T2042", engMgr.DataCache.T2042P1);
+        }
+
         /// <summary>
         /// Copies the statement to the same row of the linked spouse return. It first finds which
         /// partner slot, 1 to 3, matches the spouse text S. A match is either a case-insensitive

@@ -2689,6 +2689,12 @@ namespace ZenleRex.TaxEngine2021
 			t2121.Informations_financieres = (DeserializeObject(xmlDocument, new XmlSerializer(typeof(ZenleRex.TaxEngine2021.MRQXML.TP1DDeclarationFormulaire_TP1DFederalesInformations_financieres))) as ZenleRex.TaxEngine2021.MRQXML.TP1DDeclarationFormulaire_TP1DFederalesInformations_financieres);
 		}
 
+		/// <summary>Rebinds the processors of the forms a freshly loaded return holds.</summary>
+		public static void RefreshLoadedForms(TaxEngineManager engMgr)
+		{
+			engMgr.RefreshProcessors("T2124", engMgr.DataCache.T2124P1);
+		}
+
 		/// <summary>
 		/// This copies this form into the spouse's linked return for the same row. The spouse must
 		/// appear as partner 1, 2 or 3. Each party then shows the other as the partner, and the

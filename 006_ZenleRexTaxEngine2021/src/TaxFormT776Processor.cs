@@ -93,6 +93,12 @@ namespace ZenleRex.TaxEngine2021
 
 		#region form clear & copy & compute
 
+		/// <summary>Rebinds the processors of the forms a freshly loaded return holds.</summary>
+		public static void RefreshLoadedForms(TaxEngineManager engMgr)
+		{
+			engMgr.RefreshProcessors("T776", engMgr.DataCache.T776P1);
+		}
+
 		/// <summary>
 		/// Copy the rental statement of this row to the spouse's return. The spouse must be
 		/// listed as one of the co-owners of the property.

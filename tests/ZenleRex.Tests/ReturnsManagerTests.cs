@@ -3,7 +3,10 @@ using System.IO;
 using System.Net;
 using System.Xml.Serialization;
 using System.Threading;
+using System.Collections.Generic;
+using System.Linq;
 using Xunit;
+using ZenleRex.TaxEngine2021;
 using ZenleRex.TDD;
 using ZenleRex.TDD_SOAP;
 
@@ -66,6 +69,39 @@ namespace ZenleRex.Tests
             Assert.Equal(52000.50m, payers[0].data_rep.T4.Rows[0]["Box14"]);
             Assert.Equal(9100m, payers[0].data_rep.T4.Rows[0]["Box22"]);
             Assert.Equal("Beta", payers[0].data_rep.T4.Rows[1]["IssuerName"]);
+        }
+
+        private class Host : ITaxReturnsMgr
+        {
+            public List<string> Errors = new List<string>();
+            public ITaxExplorer TaxFileExplorer => null;
+            public bool Enterprise => false;
+            public bool DBServicesEnabled => false;
+            public bool SupportsGetPassword => false;
+            public string Password => "";
+            public bool OpeningBackupFile { get; set; }
+            public void SetCursor(bool busy) { }
+            public void ReportError(string msgE, string msgF, TaxEngineSeverity sev) { Errors.Add(msgE); }
+            public bool ShowMessage(string title, string message) { return true; }
+            public string GetPassword(string errMsg, string backupLink, out int ret) { ret = 0; return ""; }
+            public void CreateReturnUI() { }
+            public void SetTitle(string title) { }
+            public void ReturnLoaded(bool isNewRet) { }
+            public void ReturnSelected(int sin, TaxProcessor proc) { }
+            public void InitT183() { }
+        }
+
+        [Fact]
+        public void OpenFile_reports_a_damaged_return_file_and_leaves_it_openable_again()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "damaged-005.tax");
+            File.WriteAllText(path, "not a return file");
+            Host host = new Host();
+            TaxReturnsMgr mgr = new TaxReturnsMgr(host);
+            Assert.False(mgr.OpenFile(path));
+            Assert.Single(host.Errors);
+            Assert.Contains(path, host.Errors[0]);
+            Assert.DoesNotContain(path, mgr.LoadedFiles.Cast<string>());
         }
     }
 }

@@ -50,6 +50,16 @@ namespace ZenleRex.TaxEngine2021
             return GetProcessor(form, 0);
         }
 
+        /// <summary>Drops the kept processors of a form and makes one for each copy the return now holds.</summary>
+        public void RefreshProcessors(string form, DataTable table)
+        {
+            foreach (string key in new List<string>(_processors.Keys))
+                if (key.StartsWith(form + "#"))
+                    _processors.Remove(key);
+            for (int i = 0; i < table.Rows.Count; i++)
+                GetProcessor(form, i);
+        }
+
         private static bool Has(DataTable table, int index)
         {
             return index >= 0 && index < table.Rows.Count;

@@ -185,5 +185,26 @@ namespace ZenleRex.TaxEngine2021
             rep.AddFirstRows();
             rep.AcceptChanges();
         }
+
+        /// <summary>Puts the opened file first in the recent returns ("name|path"; 004's list shows four).</summary>
+        public void AddFileToHistory(string fileName)
+        {
+            System.Collections.Specialized.StringCollection list = TaxApplication.RecentReturns;
+            for (int i = list.Count - 1; i >= 0; i--)
+                if (list[i].Substring(list[i].IndexOf('|') + 1) == fileName)
+                    list.RemoveAt(i);
+            list.Insert(0, ReturnName + "|" + fileName);
+            while (list.Count > 4)
+                list.RemoveAt(4);
+        }
+
+        /// <summary>A return started anew takes the place of a recent return of the same name.</summary>
+        public void RemoveFileFromHistory()
+        {
+            System.Collections.Specialized.StringCollection list = TaxApplication.RecentReturns;
+            for (int i = list.Count - 1; i >= 0; i--)
+                if (list[i].StartsWith(ReturnName + "|"))
+                    list.RemoveAt(i);
+        }
     }
 }
