@@ -73,8 +73,8 @@ namespace A
         private static string decUserName3 = GS.R(82278);
         private static string decUserName4 = GS.R(82287);
         private static string decUserName5 = GS.R(82296);
-        private static string taxDataServiceUri = ZenleRex.Properties.Settings.Default.TaxDataServiceUri;
-        private static string noaServiceUri = ZenleRex.Properties.Settings.Default.NoaServiceUri;
+        private static string taxDataServiceUri = (string)ZenleRex.Properties.Settings.Default[GS.R(82305)];
+        private static string noaServiceUri = (string)ZenleRex.Properties.Settings.Default[GS.R(82449)];
         private static string taxDataStartRequest = GS.R(82599);
         private static string taxDataStartForYearRequest = GS.R(83007);
         private static string noaStartRequest = GS.R(83421);
@@ -90,7 +90,7 @@ namespace A
         public static string NOASTR = "";
         private static String noaFooterFormat = GS.R(85043);
         private static String noaPrintFormat = GS.R(85875);
-        private static String mservice = ZenleRex.Properties.Settings.Default.TimeServer;
+        private static String mservice = (string)ZenleRex.Properties.Settings.Default[GS.R(87319)];
         private static int _timeOffset = 0;
         private static bool IOTimeOffsetExtracted = false;
 
@@ -228,7 +228,7 @@ namespace A
                     localHTTPServer.Stop();
                     localHTTPServer = null;
                 }
-                localHTTPServer = new LocalHTTPServer(ZenleRex.Properties.Settings.Default.RedirectPrefix, true);
+                localHTTPServer = new LocalHTTPServer((string)ZenleRex.Properties.Settings.Default[GS.R(228066)], true);
                 localHTTPServer.Run();
             }
             catch (Exception)
@@ -360,7 +360,7 @@ namespace A
                     localHTTPServer.Stop();
                     localHTTPServer = null;
                 }
-                localHTTPServer = new LocalHTTPServer(ZenleRex.Properties.Settings.Default.RedirectPrefix, true);
+                localHTTPServer = new LocalHTTPServer((string)ZenleRex.Properties.Settings.Default[GS.R(228066)], true);
                 localHTTPServer.Run();
             }
             catch (Exception)
@@ -727,7 +727,7 @@ namespace A
                 }
                 catch (Exception)
                 {
-                    mservice = ZenleRex.Properties.Settings.Default.TimeServer;
+                    mservice = (string)ZenleRex.Properties.Settings.Default[GS.R(78810)];
                     try
                     {
                         NTPClient ntpc = new NTPClient(mservice);
@@ -736,7 +736,7 @@ namespace A
                     }
                     catch (Exception)
                     {
-                        mservice = ZenleRex.Properties.Settings.Default.TimeServer;
+                        mservice = (string)ZenleRex.Properties.Settings.Default[GS.R(78853)];
                         try
                         {
                             NTPClient ntpc = new NTPClient(mservice);
