@@ -103,5 +103,27 @@ namespace ZenleRex.Tests
             Assert.Contains(path, host.Errors[0]);
             Assert.DoesNotContain(path, mgr.LoadedFiles.Cast<string>());
         }
+
+        [Fact]
+        public void OpenFile_loads_a_saved_return_and_puts_it_first_in_the_recent_returns()
+        {
+            string path = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".tax");
+            TaxEngineManager saved = TaxApplication.NewReturn(true);
+            saved.SetData("UserInfo", "SIN", 46454287);
+            saved.SetData("319", "4211", 46454287);   // the table and columns OpenFile reads, under their GS ids
+            saved.SetData("319", "5209", "Ann");
+            saved.SetData("CalculatedItems", "ProvId", "ont");
+            saved.DBDriver = new SQLiteDbDriver(path);
+            saved.Save();
+            saved.CloseDb();
+            saved.Close();
+
+            Host host = new Host();
+            TaxReturnsMgr mgr = new TaxReturnsMgr(host);
+            Assert.True(mgr.OpenFile(path), string.Join("; ", host.Errors));
+            Assert.Equal("Ann", TaxApplication.CurrentEngineManager.GetString("319", "5209"));
+            Assert.EndsWith("|" + path, TaxApplication.RecentReturns[0]);
+            Assert.False(mgr.OpenFile(path));   // already open
+        }
     }
 }
