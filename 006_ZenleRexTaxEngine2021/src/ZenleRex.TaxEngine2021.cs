@@ -547,6 +547,9 @@ namespace ZenleRex.TaxEngine2021
             }
         }
 
+        /// <summary>A named text of the current language: the string table is absent, so the name itself.</summary>
+        public static string GetCurrentStringResource(string name) => name;
+
         public static StringCollection RecentReturns
         {
             // The list is loaded from storage once and then cached; later changes are held in

@@ -3,6 +3,9 @@ using System.Text;
 using ZenleRex.TaxEngine2021;
 using ZenleRex;
 using static ZenleRex.TaxEngine2021.TaxDataRep;
+using UserTaxSumRow = ZenleRex.TaxEngine2021.TaxDataRep.T4Row;
+using Schedule12Row = ZenleRex.TaxEngine2021.TaxDataRep.T5013Row;
+using Schedule9Row = ZenleRex.TaxEngine2021.TaxDataRep.S9ItemsRow;
 
 namespace ZenleRex.Optimizers
 {

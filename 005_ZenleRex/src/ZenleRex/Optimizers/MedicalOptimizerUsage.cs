@@ -2,6 +2,7 @@ using System;
 using ZenleRex;
 using ZenleRex.TaxEngine2021;
 using static ZenleRex.TaxEngine2021.TaxDataRep;
+using UserTaxSumRow = ZenleRex.TaxEngine2021.TaxDataRep.T4Row;
 
 namespace ZenleRex.Optimizers
 {
