@@ -50,6 +50,16 @@ namespace ZenleRex.TaxEngine2021
             return GetProcessor(form, 0);
         }
 
+        /// <summary>Drops the kept processors of a form and makes one for each copy the return now holds.</summary>
+        public void RefreshProcessors(string form, DataTable table)
+        {
+            foreach (string key in new List<string>(_processors.Keys))
+                if (key.StartsWith(form + "#"))
+                    _processors.Remove(key);
+            for (int i = 0; i < table.Rows.Count; i++)
+                GetProcessor(form, i);
+        }
+
         /// <summary>Whether the return's processor lets the amount of the table's column be negative.</summary>
         public bool CanBeNegative(string tableName, string columnName)
         {
