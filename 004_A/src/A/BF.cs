@@ -5,12 +5,16 @@ using System.Windows.Forms;
 namespace A
 {
 	/// <summary>
-	/// The return options (GX opens it with true for a new return, false from the options link).
-	/// After it closes: BP is set when it was abandoned, JP when the options were accepted, JS holds
-	/// the sections to drop (GX refreshes each), null when none.
+	/// The return options and province (GX opens it with true for a new return, false from the options
+	/// link). OK writes the chosen province's engine code into the current return. After it closes: BP is
+	/// set when it was abandoned, JP when the options were accepted, JS holds the sections to drop (GX
+	/// refreshes each), null when none.
 	/// </summary>
 	public class BF : Form
 	{
+		// The engine's province codes (TaxApplication.CreateProcessor picks the processor by them).
+		private static readonly string[] provinceCodes = { "ab", "bc", "man", "nb", "nf", "nwt", "ns", "nun", "ont", "pei", "que", "sask", "yuk" };
+		private ComboBox provinceComboBox = new ComboBox();
 		private L buttonBar = new L();
 		private bool newReturn;
 		public bool BP = true;
@@ -23,6 +27,15 @@ namespace A
 			ShowInTaskbar = false;
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			ClientSize = new System.Drawing.Size(512, 264);
+			GLM returnData = PQM.CurrentEngineManager;
+			provinceComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+			provinceComboBox.SetBounds(16, 16, 120, 21);
+			foreach (string code in provinceCodes)
+			{
+				provinceComboBox.Items.Add(returnData.ProvicialSymbol(code));
+			}
+			provinceComboBox.SelectedItem = returnData.ProvSymbol;
+			Controls.Add(provinceComboBox);
 			buttonBar.Dock = DockStyle.Bottom;
 			buttonBar.Height = 46;
 			buttonBar.C += new EventHandler(OnOkClick);
@@ -37,6 +50,14 @@ namespace A
 
 		private void OnOkClick(object sender, EventArgs e)
 		{
+			if (provinceComboBox.SelectedIndex < 0)
+			{
+				// No province chosen: None keeps the dialog open (the button bar has set OK already).
+				DialogResult = DialogResult.None;
+				provinceComboBox.Focus();
+				return;
+			}
+			PQM.CurrentEngineManager.SetData("CalculatedItems", "ProvId", (object)provinceCodes[provinceComboBox.SelectedIndex]);
 			BP = false;
 			JP = true;
 		}
