@@ -12,6 +12,8 @@ using EG = prog::A.EG;
 using HU = prog::A.HU;
 using XJ = prog::A.XJ;
 using MJ = prog::A.MJ;
+using BF = prog::A.BF;
+using KQ = prog::A.KQ;
 
 namespace ZenleRex.Tests
 {
@@ -46,6 +48,56 @@ namespace ZenleRex.Tests
 				ClickOk(dialog);
 				Assert.Equal(DialogResult.OK, dialog.DialogResult);
 				Assert.Equal(1250.5, dialog.A);
+			}
+		}
+
+		[Fact]
+		public void BF_writes_the_chosen_province_and_stays_open_without_one()
+		{
+			TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
+			data.SetData("CalculatedItems", "ProvId", (object)"ont");
+			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
+			TaxApplication.CurrentEngineManager = data;
+			try
+			{
+				using (BF dialog = new BF(false))
+				{
+					dialog.Show();
+					ComboBox province = All(dialog).OfType<ComboBox>().Single();
+					Assert.Equal("ON", province.SelectedItem);
+					province.SelectedIndex = -1;
+					ClickOk(dialog);
+					Assert.Equal(DialogResult.None, dialog.DialogResult);
+					Assert.True(dialog.BP);
+					province.SelectedItem = "QC";
+					ClickOk(dialog);
+					Assert.Equal(DialogResult.OK, dialog.DialogResult);
+					Assert.False(dialog.BP);
+					Assert.Equal("QC", data.ProvSymbol);
+				}
+			}
+			finally
+			{
+				TaxApplication.CurrentEngineManager = previous;
+			}
+		}
+
+		[Fact]
+		public void KQ_returns_the_dependant_picked_and_stays_open_without_one()
+		{
+			TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
+			data.DataCache.Dependant.Rows.Add("Ann", "Lee");
+			data.DataCache.Dependant.Rows.Add("Tom", "Lee");
+			using (KQ dialog = new KQ(data))
+			{
+				dialog.Show();
+				ClickOk(dialog);
+				Assert.Equal(DialogResult.None, dialog.DialogResult);
+				All(dialog).OfType<ListBox>().Single().SelectedIndex = 1;
+				ClickOk(dialog);
+				Assert.Equal(DialogResult.OK, dialog.DialogResult);
+				Assert.Equal(1, dialog.N);
+				Assert.Equal("Tom Lee", dialog.B);
 			}
 		}
 
