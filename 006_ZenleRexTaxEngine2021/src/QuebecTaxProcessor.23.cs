@@ -5,7 +5,7 @@ using MRQXML = ZenleRex.TaxEngine2021.MRQXML;
 namespace ZenleRex.TaxEngine2021
 {
     // Members the Quebec pieces call and no piece declares. Where nothing tells what a step
-    // computes, the smallest body its callers accept (listed in NOTES-quebec.md).
+    // computes, the smallest body its callers accept.
     public partial class QuebecTaxProcessor : ProvincialTaxProcessor
     {
         private static class Localization
