@@ -20,6 +20,8 @@ namespace App.Setup
 		public string[] Paths;
 		public int DefaultValue;
 		public DocumentWriter[] Sources;
+		// Set by 004's add/remove dialog (XW) when the entry's tick was changed; 004 clears it after adding or removing.
+		public bool C;
 		private int index;
 		private float weight;
 

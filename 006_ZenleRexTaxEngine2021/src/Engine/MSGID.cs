@@ -104,5 +104,7 @@ namespace ZenleRex.TaxEngine2021
         // 004's (GX).
         FeatureUnavailable, LinkedReturnLanguageMismatch, LinkedReturnNotFound, LinkedReturnNotMatching,
         ReturnAlreadyOpen, ReviewNewReturn, SpouseIncomeRequired,
+        // 004's (UX).
+        DropDownSelectionWarning,
     }
 }
