@@ -683,15 +683,15 @@ namespace A
 				// YG works on copies of AZ, O, GZ and JM, which are copied back only after B
 				// returns. If B throws, the fields keep their old values and the message is shown.
 				YG tfr = new YG(this);
-				tfr.V = AZ;
-				tfr.K = O;
-				tfr.Z = GZ;
-				tfr.A = JM;
-				bool succeeded = tfr.B(newDatafilePath);
-				AZ = tfr.V;
-				O = tfr.K;
-				GZ = tfr.Z;
-				JM = tfr.A;
+				tfr.CurrentReturnId = AZ;
+				tfr.taxProcessor = O;
+				tfr.FileName = GZ;
+				tfr.LoadedFiles = JM;
+				bool succeeded = tfr.OpenFile(newDatafilePath);
+				AZ = tfr.CurrentReturnId;
+				O = tfr.taxProcessor;
+				GZ = tfr.FileName;
+				JM = tfr.LoadedFiles;
 				ZW();
 				MG();
 			}

@@ -434,7 +434,7 @@ namespace A
                 // exception is swallowed and leaves the tabs partly set up.
                 if (ex13.Message.Contains("Zero row"))
                 {
-                    DialogResult dialogResult = MessageBox.Show(this, (PQM.taxFormLanguage == XQM.Accountant) ? "Contact Contoso Support to ensure the files were properly uploaded into the system." : ("The process has failed. Contact your accountant to verify the message displayed below." + global::A.YG.W(ex13)), "Please Check...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    DialogResult dialogResult = MessageBox.Show(this, (PQM.taxFormLanguage == XQM.Accountant) ? "Contact Contoso Support to ensure the files were properly uploaded into the system." : ("The process has failed. Contact your accountant to verify the message displayed below." + ZenleRex.TaxReturnsMgr.DescribeOpenError(ex13)), "Please Check...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
         }

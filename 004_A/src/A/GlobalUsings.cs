@@ -18,3 +18,5 @@ global using ME = ZenleRex.TaxEngine2021.TaxFormProcessor;
 global using JZ = App.Setup.SetupManifest;
 global using VQM = ZenleRex.TaxEngine2021.SQLiteDbDriver;
 global using GZ = App.Setup.FileEntry;
+global using YG = ZenleRex.TaxReturnsMgr;
+global using UX = ZenleRex.UX;

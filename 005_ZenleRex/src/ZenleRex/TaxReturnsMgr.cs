@@ -780,7 +780,7 @@ namespace ZenleRex
         /// The prefix is chosen by form language. Any language other than English gets the
         /// non-English text.
         /// </summary>
-        internal static string DescribeOpenError(Exception error)
+        public static string DescribeOpenError(Exception error)
         {
             if (TaxApplication.taxFormLanguage != TaxFormLanguage.English)
                 return A.GS.R(5359) + error.Message;
