@@ -20,3 +20,4 @@ global using VQM = ZenleRex.TaxEngine2021.SQLiteDbDriver;
 global using GZ = App.Setup.FileEntry;
 global using YG = ZenleRex.TaxReturnsMgr;
 global using UX = ZenleRex.UX;
+global using OG = A.OutputForm;
