@@ -12,6 +12,7 @@ using EG = prog::A.EG;
 using HU = prog::A.HU;
 using XJ = prog::A.XJ;
 using MJ = prog::A.MJ;
+using XN = prog::A.XN;
 
 namespace ZenleRex.Tests
 {
@@ -125,6 +126,23 @@ namespace ZenleRex.Tests
 				((RadioButton)typeof(HU).GetField("firstNoRadio", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(question)).Checked = true;
 				Assert.True(list.A());
 				Assert.Equal(1, completed);
+			}
+		}
+
+		[Fact]
+		public void XN_returns_the_form_typed_and_stays_open_on_empty_text()
+		{
+			using (XN dialog = new XN())
+			{
+				dialog.Show();
+				TextBox box = All(dialog).OfType<TextBox>().Single();
+				box.Text = "  ";
+				ClickOk(dialog);
+				Assert.Equal(DialogResult.None, dialog.DialogResult);
+				box.Text = " T1-M ";
+				ClickOk(dialog);
+				Assert.Equal(DialogResult.OK, dialog.DialogResult);
+				Assert.Equal("T1-M", dialog.B);
 			}
 		}
 	}
