@@ -771,7 +771,7 @@ namespace A
             GZ[] items = OZ.Items;
             if( YZ != null )
             {
-                YZ.XU(OZ);
+                YZ.ConfigureTemplates(OZ);
             }
             OZ.DownloadAll();
             OZ.ItemChanged += EQ;

@@ -18,6 +18,8 @@ namespace A
 		private StatusBar KK;
 		private Crownwood.Magic.Controls.TabControl AK;
 		private ImageList BK;
+		// The menus' images (JD.B); IZ as a type is the view (GlobalUsings).
+		private JD IZ = new JD();
 		private Crownwood.Magic.Controls.TabPage UK, FK, XK, CK, MK, HK, EK;
 		private Crownwood.Magic.Controls.TabbedGroups QK, NK, GK;
 		private System.Windows.Forms.Label QA;
@@ -40,7 +42,7 @@ namespace A
 		private PN WZ;
 		private DockingManager QZ;
 		private JZ OZ;
-		private TZ YZ;
+		private App.Setup.DocumentExportBase YZ;
 		private XZC XZ = new XZC();
 		private int AZ;
 		private string GZ;

@@ -18,3 +18,16 @@ global using ME = ZenleRex.TaxEngine2021.TaxFormProcessor;
 global using JZ = App.Setup.SetupManifest;
 global using VQM = ZenleRex.TaxEngine2021.SQLiteDbDriver;
 global using GZ = App.Setup.FileEntry;
+// GX.3 RQ's 13 views (one per province, in UL's order) are 002's DocumentExportBase views.
+global using HZ = App.Setup.ClientInstallStep;
+global using QZ = App.Setup.MinimalSetupStep;
+global using LZ = App.Setup.BasicSetupStep;
+global using OZ = App.Setup.LiteSetupStep;
+global using EZ = App.Setup.FullSetupStep;
+global using PZ = App.Setup.ExtendedSetupStep;
+global using YZ = App.Setup.ComplexSetupStep;
+global using SZ = App.Setup.ServerInstallStep;
+global using IZ = App.Setup.StandardProvider;
+global using CZ = App.Setup.ExtendedProvider;
+global using KK = App.Setup.CoreDownloads;
+global using MK = App.Setup.ReportDownloads;
