@@ -21,3 +21,16 @@ global using GZ = App.Setup.FileEntry;
 global using YG = ZenleRex.TaxReturnsMgr;
 global using UX = ZenleRex.UX;
 global using OG = A.OutputForm;
+// GX.3 RQ's 13 views (one per province, in UL's order) are 002's DocumentExportBase views.
+global using HZ = App.Setup.ClientInstallStep;
+global using QZ = App.Setup.MinimalSetupStep;
+global using LZ = App.Setup.BasicSetupStep;
+global using OZ = App.Setup.LiteSetupStep;
+global using EZ = App.Setup.FullSetupStep;
+global using PZ = App.Setup.ExtendedSetupStep;
+global using YZ = App.Setup.ComplexSetupStep;
+global using SZ = App.Setup.ServerInstallStep;
+global using IZ = App.Setup.StandardProvider;
+global using CZ = App.Setup.ExtendedProvider;
+global using KK = App.Setup.CoreDownloads;
+global using MK = App.Setup.ReportDownloads;
