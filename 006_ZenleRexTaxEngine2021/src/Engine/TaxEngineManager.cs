@@ -47,7 +47,7 @@ namespace ZenleRex.TaxEngine2021
         public int ID = -1;
         public bool Loading;
         public bool DisableNotification;
-        public bool EnableInMemDbNotification = true;
+        public bool EnableInMemDbNotification;
         public DbDriverInterface DBDriver;
         public UserId User;
         public string Password = "";
