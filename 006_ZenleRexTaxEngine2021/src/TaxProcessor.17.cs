@@ -113,6 +113,7 @@ namespace ZenleRex.TaxEngine2021
                   return;
                }
             case "t4":
+            case "userfederaltax":   // the medical optimizers' trial claims (RefreshTable of the table)
                   {
                      if (GU) break;
                   ProcessFederalTax();
