@@ -92,5 +92,22 @@ namespace ZenleRex.Tests
             Assert.Equal(0, changes);
             Assert.True(refreshes > 0);
         }
+
+        [Fact]
+        public void File1035PrintsAT1135ThatPassesValidation()
+        {
+            // Transmit is not tested: GenT1135XMLNetFile validates against the T1135 schemas, which 006 does not embed yet.
+            TaxEngineManager ret = TaxApplication.NewReturn(true);
+            ret.SetData("CalculatedItems", "ProvId", "ont");
+            TaxApplication.CreateProcessor(ret, ret.ID);
+            ret.SetData("T1135", "id_code", TaxConst.S_YES); ret.SetData("T1135", "AorB", TaxConst.S_YES); ret.SetData("T1135", "AorB2", TaxConst.S_YES);
+            ret.SetData("T1135", "Revenu", 100d); ret.SetData("T1135", "GorP", 50d); ret.SetData("T1135", "A1", TaxConst.S_YES);
+            ret.SetData("T1135", "Cnt1", "USA"); ret.SetData("T1135", "c_pname", "Ann Lee");
+            File1035 f = new File1035 { _printHelperView = new PrintHelperView() };
+            f.ShowModal(new NSWindow());
+            Click(f, "PrintPress:");
+            NSTextView errors = (NSTextView)typeof(File1035).GetProperty("_webErrorMsg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
+            Assert.True(string.IsNullOrEmpty(errors.Value));
+        }
     }
 }

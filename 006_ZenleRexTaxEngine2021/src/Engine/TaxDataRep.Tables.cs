@@ -4930,7 +4930,7 @@ namespace ZenleRex.TaxEngine2021
             public T1135Row(DataRowBuilder rb) : base(rb) { }
             public string Cnt3 { get => S(); set => Set(value); }
             public bool IsCnt3Null() => IsNull("Cnt3");
-            public double AorB2 { get => D(); set => Set(value); }
+            public string AorB2 { get => S(); set => Set(value); }
             public bool IsAorB2Null() => IsNull("AorB2");
             public double L1_4_5 { get => D(); set => Set(value); }
             public double L2_4_5 { get => D(); set => Set(value); }
@@ -4952,9 +4952,9 @@ namespace ZenleRex.TaxEngine2021
             public bool IsGorPNull() => IsNull("GorP");
             public string c_pname { get => S(); set => Set(value); }
             public bool Isc_pnameNull() => IsNull("c_pname");
-            public double id_code { get => D(); set => Set(value); }
+            public string id_code { get => S(); set => Set(value); }
             public bool Isid_codeNull() => IsNull("id_code");
-            public double AorB { get => D(); set => Set(value); }
+            public string AorB { get => S(); set => Set(value); }
             public bool IsAorBNull() => IsNull("AorB");
             public string IncNil { get => S(); set => Set(value); }
             public bool IsIncNilNull() => IsNull("IncNil");
