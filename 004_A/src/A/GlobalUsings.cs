@@ -2,6 +2,7 @@
 global using GLM = ZenleRex.TaxEngine2021.TaxEngineManager;
 global using PQM = ZenleRex.TaxEngine2021.TaxApplication;
 global using XQM = ZenleRex.TaxEngine2021.TaxFormLanguage;
+global using Edition = ZenleRex.TaxEngine2021.Edition;
 global using LZM = ZenleRex.TaxEngine2021.TaxEngineSeverity;
 global using NZM = ZenleRex.TaxEngine2021.MSGID;
 global using KQM = ZenleRex.TaxEngine2021.UserId;

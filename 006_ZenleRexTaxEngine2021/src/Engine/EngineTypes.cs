@@ -5,7 +5,12 @@ namespace ZenleRex.TaxEngine2021
 {
     public enum TaxEngineSeverity { INFO, WARNING, ERROR, Error = ERROR }
 
-    public enum TaxFormLanguage { ENGLISH, FRENCH, BothFormLanguages, English = ENGLISH, French = FRENCH, TaxFormLanguageEnglish = ENGLISH }
+    public enum TaxFormLanguage { ENGLISH, FRENCH, BothFormLanguages, English = ENGLISH, French = FRENCH, TaxFormLanguageEnglish = ENGLISH,
+        // 004 (GX) compares taxFormLanguage with its builds/editions too; the language setters never give these.
+        Development, Production, Accountant, Client, A }
+
+    // GX.5 casts these to TaxFormLanguage (XQM) to compare with taxFormLanguage.
+    public enum Edition { StandAlone = 8, OnLine }
 
     // SchemaVersion compares the last character of the stored product type with the value.
     public enum ProductVersionType { NETFILE = 0, Enterprise = 1, EFILE = 2, self = 3, EnterpriseClient = 4, EnterpriseService = 5 }
