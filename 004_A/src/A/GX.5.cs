@@ -129,7 +129,7 @@ namespace A
 							// ZW() depend on LZ.
 							if (LZ)
 							{
-								HF(this, strMsg, strLogMsg, LZM.NA);
+								HF(this, strMsg, strLogMsg, LZM.INFO);
 								ZW();
 							}
 						}

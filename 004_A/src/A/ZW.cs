@@ -373,6 +373,13 @@ namespace A
 		internal static void Reset()
 		{
 		}
+		// GX's hooks of the professional and online layouts (FA, IsEnabled), neither in this edition: empty like Reset.
+		internal static void QA() { }
+		internal static void WM() { }
+		internal static void UM() { }
+		internal static void AM() { }
+		internal static void BM() { }
+		internal static void AA() { }
 
 		/// <summary>
 		/// Update captions of this.onlineBtn

@@ -154,6 +154,14 @@ namespace ZenleRex.TaxEngine2021
             SetProperty("Uses", uses.ToString());
         }
 
+        /// <summary>The count of returns started, as AK stored it (0 before any).</summary>
+        public static int EZ()
+        {
+            int uses;
+            int.TryParse(GetProperty("Uses"), out uses);
+            return uses;
+        }
+
         /// <summary>The number of files in the folder.</summary>
         public static int KK(string folder)
         {

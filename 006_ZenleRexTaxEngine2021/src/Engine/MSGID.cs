@@ -106,5 +106,7 @@ namespace ZenleRex.TaxEngine2021
         ReturnAlreadyOpen, ReviewNewReturn, SpouseIncomeRequired,
         // 004's (UX).
         DropDownSelectionWarning,
+        // 004's (GX), under GX's own names: the questions and limit messages it shows through BZM.
+        A, B, C, D, F, V, EF,
     }
 }
