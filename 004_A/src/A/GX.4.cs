@@ -1001,8 +1001,8 @@ namespace A
 			// WN.
 			GZ = "";
 
-			 int linkedAmount = linkedReturn.DU( KE.K( 196094 ) );
-			 int ownAmount = LX.DU( KE.K( 196094 ) );
+			 int linkedAmount = linkedReturn.RowCount( KE.K( 196094 ) );
+			 int ownAmount = LX.RowCount( KE.K( 196094 ) );
 			if ( linkedAmount != 0 || ownAmount != 0 )
 			{
 				DialogResult result = MessageBox.Show( BZM.L( NZM.EF ) );

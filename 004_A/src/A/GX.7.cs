@@ -48,7 +48,7 @@ namespace A
             {
                 ZW tslip = CK.Controls[h] as ZW;
                 if (tslip != null)
-                    tslip.RA(false);
+                    tslip.UpdateLinkButtons(false);
             }
 
             // This is rebuilt last so the status bar and P[7] follow the new language.
