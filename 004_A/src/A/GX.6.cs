@@ -843,7 +843,7 @@ namespace A
                         int nextSon = LX.Activate(absolute_son_hash);
                         O = UL(true, absolute_son, true);
                         LX.ErrorChecking = true;
-                        LX.CA();
+                        LX.RefreshReturn();
                         LX.ErrorChecking = false;
                         WZ.UpdateProcessorForSin(absolute_son_hash, O);
 
@@ -891,7 +891,7 @@ namespace A
 			App.Setup.SetupManifest.ResetCache();
 			ML(true, true);
 			LX.ErrorChecking = true;
-			LX.CA();
+			LX.RefreshReturn();
 			LX.ErrorChecking = false;
 			int options_hash = Convert.ToInt32((Object)LX.GetData(KE.K(72), KE.K(54603)));
             WZ.UpdateProcessor(options_hash, O);

@@ -71,7 +71,7 @@ namespace A
 
 		// State flags.
 		public static bool QX;
-		private bool DZ = true, A, Q, U, M, Z, BM;
+		private bool DZ = true, A, Q, U, M, Z, BM, V;
 		private float BZ;
 		private int bj = 100;
 
