@@ -497,7 +497,7 @@ namespace A
 					}
 					else
 					{
-						this.LX.QA();
+						this.LX.UnlinkReturns();
 					}
 				}
 
@@ -595,7 +595,7 @@ namespace A
 		/// </summary>
 		public void QL()
 		{
-			if (!this.LX.KK)
+			if (!this.LX.IsSaved)
 			{
 				string currDataStateName = this.LX.GetData(KE.K(72), KE.K(19700)).ToString();
 				string currDataStateID = this.LX.GetData(KE.K(72), KE.K(19722)).ToString();
@@ -637,7 +637,7 @@ namespace A
 		{
 			DialogResult dr = DialogResult.Yes;
 
-			if (!this.LX.KK)
+			if (!this.LX.IsSaved)
 			{
 				string currDataStateName = this.LX.GetData(KE.K(72), KE.K(19700)).ToString();
 				string currDataStateID = this.LX.GetData(KE.K(72), KE.K(19722)).ToString();

@@ -940,7 +940,7 @@ namespace A
 
 		protected void  UN( Object V,  EventArgs Z) 		{
 			WZ.DeleteLastForm();
-			LX.QA();
+			LX.UnlinkReturns();
 			LX.RefreshTable( KE.K( 14489 ) );
 			GZ = "";
 		}

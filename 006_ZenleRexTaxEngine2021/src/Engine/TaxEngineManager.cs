@@ -156,6 +156,12 @@ namespace ZenleRex.TaxEngine2021
             }
         }
 
+        /// <summary>No change since the return was loaded or saved (GX asks to save otherwise).</summary>
+        public bool IsSaved
+        {
+            get { return DataCache == null || !DataCache.NeedsSave; }
+        }
+
         public string ReturnName
         {
             get { return GetString("UserInfo", "FirstName") + " " + GetString("UserInfo", "LastName"); }
