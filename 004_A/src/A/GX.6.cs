@@ -193,7 +193,7 @@ namespace A
         private void BJ(object sender, System.EventArgs e)
         {
             YZM errors = new YZM();
-            LQM checker = LX.ZK;
+            LQM checker = LX.NetfileEfileHandler;
             // checking is true only between UVZ and WVZ. An exception in YR therefore still gets
             // exactly one WVZ in the finally block.
             bool checking = false;
@@ -202,10 +202,10 @@ namespace A
                 // ZU stays set only while the check runs. The finally block clears it if an
                 // exception skips the reset below.
                 LX.ErrorChecking = true;
-                checker.UVZ();
+                checker.ProcessNetfileOnlyLines();
                 checking = true;
-                errors = checker.YR(((ME)O).ProvSymbol.Equals(KE.K(2520)));
-                checker.WVZ();
+                errors = checker.ValidateForNetfile(((ME)O).ProvSymbol.Equals(KE.K(2520)));
+                checker.PostProcessNetfile();
                 checking = false;
                 LX.ErrorChecking = false;
                 if (errors.Count != 0)
@@ -224,7 +224,7 @@ namespace A
             {
                 if (checking)
                 {
-                    checker.WVZ();
+                    checker.PostProcessNetfile();
                 }
                 if (LX.ErrorChecking)
                 {
@@ -663,7 +663,7 @@ namespace A
                 return;
             }
 
-            LQM checker = LX.ZK;
+            LQM checker = LX.NetfileEfileHandler;
 
             try
             {
@@ -678,9 +678,9 @@ namespace A
             }
 
             LX.ErrorChecking = true;
-            checker.UVZ();
-            StringCollection ss = checker.YR(false);
-            checker.WVZ();
+            checker.ProcessNetfileOnlyLines();
+            StringCollection ss = checker.ValidateForNetfile(false);
+            checker.PostProcessNetfile();
             LX.ErrorChecking = false;
             // On errors, the message comes first, then BJ lists them in detail.
             if (ss.Count != 0)
