@@ -940,7 +940,7 @@ namespace A
 
 		protected void  UN( Object V,  EventArgs Z) 		{
 			WZ.DeleteLastForm();
-			LX.QA();
+			LX.UnlinkReturns();
 			LX.RefreshTable( KE.K( 14489 ) );
 			GZ = "";
 		}
@@ -1001,8 +1001,8 @@ namespace A
 			// WN.
 			GZ = "";
 
-			 int linkedAmount = linkedReturn.DU( KE.K( 196094 ) );
-			 int ownAmount = LX.DU( KE.K( 196094 ) );
+			 int linkedAmount = linkedReturn.RowCount( KE.K( 196094 ) );
+			 int ownAmount = LX.RowCount( KE.K( 196094 ) );
 			if ( linkedAmount != 0 || ownAmount != 0 )
 			{
 				DialogResult result = MessageBox.Show( BZM.L( NZM.EF ) );

@@ -2,12 +2,14 @@
 global using GLM = ZenleRex.TaxEngine2021.TaxEngineManager;
 global using PQM = ZenleRex.TaxEngine2021.TaxApplication;
 global using XQM = ZenleRex.TaxEngine2021.TaxFormLanguage;
+global using Edition = ZenleRex.TaxEngine2021.Edition;
 global using LZM = ZenleRex.TaxEngine2021.TaxEngineSeverity;
 global using NZM = ZenleRex.TaxEngine2021.MSGID;
 global using KQM = ZenleRex.TaxEngine2021.UserId;
 global using GQM = ZenleRex.TaxEngine2021.ProductVersionType;
 global using UQM = ZenleRex.TaxEngine2021.DbDriverInterface;
 global using FE = ZenleRex.TaxEngine2021.TaxProcessor;
+global using LQM = ZenleRex.TaxEngine2021.NetfileEfileHandlerInterface;
 global using YZM = System.Collections.Specialized.StringCollection;
 global using IG = ZenleRex.ITaxReturnsMgr;
 global using GG = ZenleRex.IFormLinkDriver;
