@@ -19,7 +19,6 @@ namespace ZenleRex.Tests
             TaxEngineManager mgr = TaxApplication.NewReturn(true);
             mgr.SetData("UserInfo", "SIN", sin);
             mgr.SetData("CalculatedItems", "ProvId", "ont");
-            TaxApplication.CreateProcessor(mgr, mgr.ID);
             mgr.SetData("T4", "Line14", employment);
             return mgr;
         }
@@ -29,8 +28,13 @@ namespace ZenleRex.Tests
         {
             TaxEngineManager sp = Return(46454295, 40000d);
             TaxEngineManager tp = Return(46454303, 100000d);
-            tp.LinkReturns(46454295);
-            sp.LinkReturns(46454303);
+            // Linked before the processors are made, which take their spouse from the link.
+            tp.SpouseReturnId = sp.ID;
+            tp.IsLinkedReturns = true;
+            sp.SpouseReturnId = tp.ID;
+            sp.IsLinkedReturns = true;
+            TaxApplication.CreateProcessor(tp, tp.ID);
+            TaxApplication.CreateProcessor(sp, sp.ID);
             tp.SetData("UserFederalTax", "Line330_A", 5000d);
             tp.RefreshTable("frmIncomeMain", 0);
             sp.RefreshTable("frmIncomeMain", 0);
