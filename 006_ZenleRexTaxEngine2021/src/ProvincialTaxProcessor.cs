@@ -79,9 +79,25 @@ namespace ZenleRex.TaxEngine2021
             return false;
         }
 
-        protected abstract void ProcessP428();
+        /// <summary>Form 428 from the province's brackets and credits, then its net tax; a province with more lines overrides it.</summary>
+        protected virtual void ProcessP428()
+        {
+            TaxDataRep.P428Row row = engMgr.DataCache.P428.Rows[rowId] as TaxDataRep.P428Row;
+            if (row == null)
+            {
+                return;
+            }
+            ComputeP428(row);
+            ComputeNetTax(row, row.Line48);
+            ProcessT1206();
+            ProcessP479();
+        }
 
-        protected abstract void ProcessP479();
+        /// <summary>No refundable provincial credits unless the province overrides it.</summary>
+        protected virtual void ProcessP479()
+        {
+            NoP479();
+        }
 
         /// <summary>
         /// The provincial age amount: from 65, the province's amount less PWS.Line5808_5 of the net income

@@ -30,23 +30,5 @@ namespace ZenleRex.TaxEngine2021
         {
             get { return "ProvNetfileSK"; }
         }
-
-        protected override void ProcessP428()
-        {
-            TaxDataRep.P428Row row = engMgr.DataCache.P428.Rows[rowId] as TaxDataRep.P428Row;
-            if (row == null)
-            {
-                return;
-            }
-            ComputeP428(row);
-            ComputeNetTax(row, row.Line48);
-            ProcessT1206();
-            ProcessP479();
-        }
-
-        protected override void ProcessP479()
-        {
-            NoP479();
-        }
     }
 }
