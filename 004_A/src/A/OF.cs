@@ -1,0 +1,7 @@
+namespace A
+{
+	/// <summary>The T1135 filing dialog of a licensed copy (GX.8 SW, the form links' FileT1135; no result is read).</summary>
+	public class OF : MN
+	{
+	}
+}
