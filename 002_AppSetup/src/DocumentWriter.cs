@@ -74,6 +74,12 @@ namespace App.Setup
 			this.page = page;
 		}
 
+		/// <summary>The page drawn (004's print set VZ prints it).</summary>
+		public ICX Page
+		{
+			get { return this.page; }
+		}
+
 		public bool EK
 		{
 			get { return this.page.Landscape; }

@@ -75,6 +75,13 @@ namespace App.Setup
         }
 
         /// <summary>
+        /// Reads the shared entries only (004's print set VZ): no view, no session events.
+        /// </summary>
+        public SetupManifest()
+        {
+        }
+
+        /// <summary>
         /// This runs once, before the type is first used. InstallDirectory and the looked-up
         /// strings are read at that moment, so every path built here stays fixed for the life of
         /// the process even if InstallDirectory changes later. BaseDirectory, by contrast, reads

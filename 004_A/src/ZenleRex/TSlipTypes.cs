@@ -35,6 +35,7 @@ namespace ZenleRex
     {
         readonly GLM engine;
         public CP_EngineMgr(GLM engine) { this.engine = engine; }
+        public static implicit operator CP_EngineMgr(GLM engine) { return new CP_EngineMgr(engine); }
         public string Province { get { return engine.ProvSymbol; } }
         public bool IsProvinceEnabled(P_ProvinceType province, bool spouse = true) { return Province == province.ToString(); }
         // The program is the 2021 one: the 2008 slip layouts never apply.
