@@ -1,9 +1,12 @@
 namespace A
 {
-	/// <summary>The pension optimizer the form links open (GX.4 FF, ShowPensionOptimizer; true from form T1032; no result is read).</summary>
+	/// <summary>
+	/// The couple's pension optimizer (GX.4 FF; the form links' ShowPensionOptimizer, for linked returns only, true from
+	/// one form and false from the other: QG); no result is read.
+	/// </summary>
 	public class PF : MN
 	{
-		public PF(bool isT1032)
+		public PF(bool isT10132)
 		{
 		}
 	}

@@ -1,8 +1,8 @@
 namespace A
 {
 	/// <summary>
-	/// Chooses a form of the TP-128 link to go to (GX.4 TU opens the one read from QK after OK; KE.K(15602) means none,
-	/// KE.K(13984) the first page).
+	/// Chooses a form to go to from the TP-128 link, Quebec's twin of MW (GX.4 TU opens the one read from QK after OK;
+	/// KE.K(15602) means none, KE.K(13984) the first page).
 	/// </summary>
 	public class TL : MN
 	{
