@@ -114,6 +114,7 @@ namespace ZenleRex.TaxEngine2021
                }
             case "t4":
             case "userfederaltax":   // the medical optimizers' trial claims (RefreshTable of the table)
+            case "userschedule9":    // the donation optimizer's trial transfers
                   {
                      if (GU) break;
                   ProcessFederalTax();

@@ -739,6 +739,7 @@ namespace ZenleRex.TaxEngine2021 {
       uft.Line335 = uft.Tot4 + dTmp;
       // The credits total is converted at 15%. For example, 20,000 gives 3,000.
       uft.Line338 = DolMultiply (uft.Line335, 0.15);
+      ProcessScheduleOntario358 ();   // Schedule 9: the donations credit, Line349
       uft.Line350 = uft.Line338 + uft.Line349;
 
       ComputeNetFederalTax ();
