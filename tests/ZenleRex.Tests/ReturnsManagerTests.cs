@@ -47,7 +47,12 @@ namespace ZenleRex.Tests
             int percent = -1;
             ManualResetEvent reported = new ManualResetEvent(false);
             worker.ProgressChanged += (s, e) => { percent = e.ProgressPercentage; reported.Set(); };
-            A.TX.GetTaxData(worker, 2021).Wait();
+            // The signed start request takes its clock offset from the NTP host of the settings (this machine):
+            // the first answer is taken (TX's only call: it keeps the offset), no second host is tried.
+            NtpService.NtpServer ntp = new NtpService.NtpServer();
+            ntp.Start();
+            try { A.TX.GetTaxData(worker, 2021).Wait(); } finally { ntp.Stop(); }
+            Assert.Equal(1, ntp.Asked);
             Assert.True(reported.WaitOne(5000));
             Assert.Equal(10, percent);
             Assert.Null(A.TX.taxpayerDataArray);
