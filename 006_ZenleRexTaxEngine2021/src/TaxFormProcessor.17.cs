@@ -46,7 +46,7 @@ namespace ZenleRex.TaxEngine2021
             NetNotesDate = "20201019", NetNotesDateMobile = "20201019", TaxEngineRevisionDate = "20201019";
 
         /// <summary>What ProcessForm returns: no message, or the row missing.</summary>
-        protected const string NO_ERROR = "", VALUE_NULL = "VALUE_NULL";
+        public const string NO_ERROR = "", VALUE_NULL = "VALUE_NULL";
 
         /// <summary>Who prepared a NETFILE return: the filer himself, neither accountant nor tax agent.</summary>
         protected const double netfileAccountant = 0d, netfileTaxAgent = 0d;

@@ -290,9 +290,9 @@ namespace A
 
 			if (finProtected)
 			{
-				SLM.NGK(this.LX);
-				ZNM.NGK(this.LX);
-				CLM.NGK(this.LX);
+				SLM.RefreshLoadedForms(this.LX);
+				ZNM.RefreshLoadedForms(this.LX);
+				CLM.RefreshLoadedForms(this.LX);
 			}
 
 			this.LX.RefreshTable(KE.K(14489));
@@ -385,7 +385,7 @@ namespace A
 
 			// Remembers the open state and its duration so they can be restored if the layout
 			// dialog is abandoned.
-			if (this.LX.LM() != 0)
+			if (PQM.NumberOfReturns() != 0)
 			{
 				incompletedState = AZ;
 				prevstate = Convert.ToInt32(this.LX.GetData(KE.K(72), KE.K(54603)));
@@ -416,7 +416,7 @@ namespace A
 
 					AZ = incompletedState;
 
-					if (this.LX.LM() != 0 && WZ != null)
+					if (PQM.NumberOfReturns() != 0 && WZ != null)
 					{
 						if (WZ.TotalSinNodes > 0)
 						{
@@ -829,7 +829,7 @@ namespace A
 					}
 				}
 
-				if (LX.LM() == 0 || WZ.TotalSinNodes == 0)
+				if (PQM.NumberOfReturns() == 0 || WZ.TotalSinNodes == 0)
 				{
 					Crownwood.Magic.Controls.TabControl.ThemeColor = Color.LightSkyBlue;
 

@@ -581,7 +581,7 @@ namespace A
 								if ( PQM.taxFormLanguage == XQM.French )
 								{
 									altMessage = message;
-									message = ME.KF; 
+									message = ME.NO_ERROR; 
 								}
 
 								HF( this, message, altMessage, LZM.Error );
@@ -679,7 +679,7 @@ namespace A
 						if ( PQM.taxFormLanguage == XQM.French )
 						{
 							altSummary = summary;
-							summary = ME.KF;
+							summary = ME.NO_ERROR;
 						}
 
 						if ( LZ & remaining < total )
@@ -737,7 +737,7 @@ namespace A
 								if ( PQM.taxFormLanguage == XQM.French )
 								{
 									altLimitMessage = limitMessage;
-									limitMessage = ME.KF;
+									limitMessage = ME.NO_ERROR;
 								}
 
 								HF( this, limitMessage, altLimitMessage, LZM.Error );
@@ -951,7 +951,7 @@ namespace A
 		/// </summary>
 		protected void  FN( Object V,  EventArgs Z) 		{
 
-			if (!LX.IK) 
+			if (!LX.HasSpouse) 
 				return;
 
 
@@ -982,7 +982,7 @@ namespace A
 
 			 int linkedBack = linkedReturn.GetInt( KE.K( 72 ), KE.K( 116764 ) );
 
-			if ( !linkedReturn.IK ||  linkedBack != LX.SIN )
+			if ( !linkedReturn.HasSpouse ||  linkedBack != LX.SIN )
 			{
 				HF( this, BZM.L( NZM.LinkedReturnNotMatching ), LZM.Error );
 				return;
@@ -1228,7 +1228,7 @@ namespace A
 										if ( PQM.taxFormLanguage == XQM.French )
 										{
 											altLimitMessage = limitMessage;
-											limitMessage = ME.KF;
+											limitMessage = ME.NO_ERROR;
 										}
 
 										HF( this, limitMessage, altLimitMessage, LZM.Error );
@@ -1330,7 +1330,7 @@ namespace A
 								if ( PQM.taxFormLanguage == XQM.French )
 								{
 									altRemainingMessage = remainingMessage;
-									remainingMessage = ME.KF;
+									remainingMessage = ME.NO_ERROR;
 								}
 
 

@@ -382,7 +382,7 @@ namespace A
         /// </summary>
         private void SJ(bool completeData, bool trainOnly)
         {
-            if (PQM.ZK())
+            if (PQM.IsWinVista())
             {
                 SG(this);
                 return;
@@ -767,7 +767,7 @@ namespace A
             // dialog can be detected.
             String myform = ((Object)LX.GetData(KE.K(72), KE.K(117046))).ToString();
             int options_hash = Convert.ToInt32((Object)LX.GetData(KE.K(72), KE.K(54603)));
-            bool @bool = LX.IK;
+            bool @bool = LX.HasSpouse;
 
             // -1 when LX.AA is false.
             int sonHash = -1;
@@ -803,7 +803,7 @@ namespace A
             // IK changing from true to false clears these six fields.
             if (@bool)
             {
-                if (!LX.IK)
+                if (!LX.HasSpouse)
                 {
                     LX.SetData(KE.K(72), KE.K(117185), (object)(double)0);
                     LX.SetData(KE.K(72), KE.K(117216), (object)(double)0);
@@ -828,7 +828,7 @@ namespace A
                 {
                     DialogResult dr = MessageBox.Show(this, BZM.L((NZM)52), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     O.Deactivate();
-                    LX.LX();
+                    LX.ReleaseProcessor();
 					O = null;
 
                     if (LX.IsLinkedReturns)

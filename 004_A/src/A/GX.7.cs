@@ -514,7 +514,7 @@ namespace A
 
             // Without IK, both items are disabled. With IK, exactly one of VK and ZK is enabled,
             // chosen by AA.
-            if (!LX.IK)
+            if (!LX.HasSpouse)
             {
                 ZK.Enabled = false;
                 VK.Enabled = false;
@@ -547,13 +547,13 @@ namespace A
                     this.Text = KE.K(177108) + d + KE.K(19719) + f;
                 else
                 {
-                    GZ = LX.GK(g);
+                    GZ = LX.FileFromHistory(g);
                     this.Text = KE.K(177108) + d + KE.K(19719) + f + KE.K(198925) + GZ;
                 }
             }
             else
             {
-                GZ = LX.GK(g);
+                GZ = LX.FileFromHistory(g);
                 this.Text = KE.K(177073) + d + KE.K(19719) + f + KE.K(198925) + GZ;
             }
 

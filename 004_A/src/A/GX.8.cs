@@ -295,7 +295,7 @@ namespace A
                 using (HttpContent content = response.Content)
                 {
                     string reply = await content.ReadAsStringAsync();
-                    if (reply != null && reply.Length > 4 && reply.Contains(ME.UGZ))
+                    if (reply != null && reply.Length > 4 && reply.Contains(ME.BuildDate))
                     {
                         Thread worker = new Thread(new ThreadStart(VD));
                         worker.Start();

@@ -302,7 +302,7 @@ namespace A
         private void HG(object sender, EventArgs e)
         {
             // When PQM.ZK() is true the warning is shown instead and the dialog is never created.
-            if (PQM.ZK())
+            if (PQM.IsWinVista())
             {
                 SG(this);
                 return;
@@ -329,7 +329,7 @@ namespace A
                 JJ(KE.K(187643), KE.K(187700));
                 return;
             }
-            if (PQM.ZK())
+            if (PQM.IsWinVista())
             {
                 SG(this);
                 return;

@@ -34,7 +34,7 @@ namespace A
             // Only when a return is already loaded is its context and tax year remembered, so
             // cancelling the wizard can reselect it; num2 = -1 and num3 = 0 mean nothing to
             // restore.
-            if (LX.LM() != 0)
+            if (PQM.NumberOfReturns() != 0)
             {
                 num2 = AZ;
                 num3 = System.Convert.ToInt32((object)LX.GetData("pgi", "##calculatedTaxYear"));
@@ -53,7 +53,7 @@ namespace A
                 {
                     int num4 = LX.Activate(num3);
                     AZ = num2;
-                    if (LX.LM() != 0 && WZ != null && WZ.TotalSinNodes > 0)
+                    if (PQM.NumberOfReturns() != 0 && WZ != null && WZ.TotalSinNodes > 0)
                     {
                         WZ.SelectTreeSin(0);
                     }
@@ -405,7 +405,7 @@ namespace A
                     AK.TabPages.AddRange(new Crownwood.Magic.Controls.TabPage[3] { UK, FK, XK });
                 }
                 AA.Panel2Collapsed = false;
-                JX();
+                CheckRemoteStatus();
                 AK.SelectionChanged += new EventHandler(QG);
                 AQ();
                 TQ();

@@ -23,6 +23,10 @@ global using GZ = App.Setup.FileEntry;
 global using YG = ZenleRex.TaxReturnsMgr;
 global using UX = ZenleRex.UX;
 global using OG = A.OutputForm;
+// The form processors whose loaded forms GX refreshes for a new return (as 005's TaxReturnsMgr does), and QG copies or clears.
+global using SLM = ZenleRex.TaxEngine2021.TaxFormT2124Processor;
+global using ZNM = ZenleRex.TaxEngine2021.TaxFormT776Processor;
+global using CLM = ZenleRex.TaxEngine2021.TaxFormT2042Processor;
 // GX.3 RQ's 13 views (one per province, in UL's order) are 002's DocumentExportBase views.
 global using HZ = App.Setup.ClientInstallStep;
 global using QZ = App.Setup.MinimalSetupStep;

@@ -110,11 +110,11 @@ namespace ZenleRex
                 //Clone the node
                 newNode = node.CloneNode(true);
                 
-                Common c = Common.Instance;
+                GLM c = PQM.CurrentEngineManager;
 
-                bool qc_belongto = c.BA.Equals("QC");
-                bool non_resident = c.KA(ControlFlowMap.PG_D165, ControlFlowMap.PG_NJ);
-                bool non_resident_mode = c.KA(ControlFlowMap.PG_D165, ControlFlowMap.PG_NM);
+                bool qc_belongto = c.ProvSymbol.Equals("QC");
+                bool non_resident = c.IsChecked(ControlFlowMap.PG_D165, ControlFlowMap.PG_NJ);
+                bool non_resident_mode = c.IsChecked(ControlFlowMap.PG_D165, ControlFlowMap.PG_NM);
                 if (qc_belongto)
                 {
                     removeLines.Add("17400");
@@ -188,7 +188,7 @@ namespace ZenleRex
         }
         public static void Show_S9Line1()
         {
-            bool Bill_C208_TaxAmnesty = Common.Instance.IsBillC208;
+            bool Bill_C208_TaxAmnesty = PQM.CurrentEngineManager.IsBillC208;
             if (Bill_C208_TaxAmnesty)
                 DoProcessShowInfo("Line_248_S9");
             else
@@ -222,7 +222,7 @@ namespace ZenleRex
         }
         public static void Show_Line212()
         {
-            bool qc_belongto = Common.Instance.BA.Equals("QC");
+            bool qc_belongto = PQM.CurrentEngineManager.ProvSymbol.Equals("QC");
             if(qc_belongto)
                 DoProcessShowInfo("Line_212");
             else
@@ -332,8 +332,8 @@ namespace ZenleRex
         }
         public static  void Show_T1032LineM()
         {
-            bool non_resident = Common.Instance.KA(ControlFlowMap.PG_D165, ControlFlowMap.PG_NJ);
-            bool non_resident_mode = Common.Instance.KA(ControlFlowMap.PG_D165, ControlFlowMap.PG_NM);
+            bool non_resident = PQM.CurrentEngineManager.IsChecked(ControlFlowMap.PG_D165, ControlFlowMap.PG_NJ);
+            bool non_resident_mode = PQM.CurrentEngineManager.IsChecked(ControlFlowMap.PG_D165, ControlFlowMap.PG_NM);
             // This shows nothing unless the PG_NJ flag is set.
             if(! non_resident)
             {
@@ -344,7 +344,7 @@ namespace ZenleRex
                 string messageKey = "Line_131";
                 // Line_132 is used under Bill C-208 or when the PG_NM flag is clear. Otherwise
                 // Line_131 is used.
-                if (Common.Instance.IsBillC208 || !non_resident_mode)
+                if (PQM.CurrentEngineManager.IsBillC208 || !non_resident_mode)
                     messageKey = "Line_132";
 
                 DoProcessShowInfo(messageKey);
@@ -355,7 +355,7 @@ namespace ZenleRex
 
         public static bool Show_L5532()
         {
-            if (Common.Instance.KA(ControlFlowMap.DCPG_D30, "Q"))
+            if (PQM.CurrentEngineManager.IsChecked(ControlFlowMap.DCPG_D30, "Q"))
                 DoProcessShowInfo("Line_5532");
             // This returns true whether or not the grid was shown.
             return true;            

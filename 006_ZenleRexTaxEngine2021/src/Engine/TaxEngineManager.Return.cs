@@ -198,6 +198,35 @@ namespace ZenleRex.TaxEngine2021
                 list.RemoveAt(4);
         }
 
+        /// <summary>The file of the recent return of that name, "" when the list holds none.</summary>
+        public string FileFromHistory(string returnName)
+        {
+            foreach (string item in TaxApplication.RecentReturns)
+                if (item.StartsWith(returnName + "|"))
+                    return item.Substring(returnName.Length + 1);
+            return "";
+        }
+
+        /// <summary>Married or living common-law (the CRA codes 1 and 2): a spouse's return can be linked.</summary>
+        public bool HasSpouse
+        {
+            get { string s = GetString("UserInfo", "MaritalStatus"); return s == "1" || s == "2"; }
+        }
+
+        /// <summary>Bill C-208 (intergenerational transfers) is in force from the 2021 tax year that the processors set.</summary>
+        public bool IsBillC208
+        {
+            get { return GetInt("UserInfo", "TaxYear") >= 2021; }
+        }
+
+        /// <summary>Drops what the released processor left here: its refresh handlers (Deactivate detaches the others).</summary>
+        public void ReleaseProcessor()
+        {
+            StartRefreshReturn = null;
+            EndRefreshReturn = null;
+            NetfileEfileHandler = null;
+        }
+
         /// <summary>A return started anew takes the place of a recent return of the same name.</summary>
         public void RemoveFileFromHistory()
         {
