@@ -6,6 +6,8 @@ namespace App.Setup
 
 	public enum InstallMode { Primary, Secondary, Full, WORKING_COPY }
 
+	public enum ProfileMode { STANDARD }
+
 	/// <summary>
 	/// The running session: the return on screen (the engine's current one) and the form
 	/// language (Standard: English, Agent: French).
@@ -35,6 +37,9 @@ namespace App.Setup
 
 		/// <summary>Drops five forms from the federal list (SetupManifest.Items) and keeps its pro forma ones.</summary>
 		public static bool QK;
+
+		/// <summary>Outside the standard mode the Saskatchewan forms view lists all its forms (ProfileSettings.Items).</summary>
+		public static ProfileMode MK;
 	}
 
 	public static class RuntimeSettings

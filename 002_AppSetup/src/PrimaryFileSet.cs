@@ -1,5 +1,6 @@
 using System.Collections.Specialized;
 using System.IO;
+using FeatureCheck = ZenleRex.TaxEngine2021.TaxFormT2124Processor;
 
 namespace App.Setup
 {

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Specialized;
 using System.IO;
+using ZenleRex.TaxEngine2021;
+using FeatureGate = ZenleRex.TaxEngine2021.TaxFormT776Processor;
+using FeatureCheck = ZenleRex.TaxEngine2021.TaxFormT2124Processor;
 
 namespace App.Setup
 {
@@ -564,19 +567,19 @@ namespace App.Setup
       // reached only when both are false.
       if (hasPrimary && !hasSecondary)
       {
-        SystemInfo.DB(StringLookup.ReadString(62582), StringLookup.ReadString(62603), StringLookup.ReadString(62616));
+        Session.Engine.SetData(StringLookup.ReadString(62582), StringLookup.ReadString(62603), StringLookup.ReadString(62616));
       }
       else if (hasPrimary == false && hasSecondary == true)
       {
-        SystemInfo.DB(StringLookup.ReadString(62582), StringLookup.ReadString(62603), StringLookup.ReadString(12301));
+        Session.Engine.SetData(StringLookup.ReadString(62582), StringLookup.ReadString(62603), StringLookup.ReadString(12301));
       }
       else if (hasPrimary == true && hasSecondary == true)
       {
-        SystemInfo.DB(StringLookup.ReadString(62582), StringLookup.ReadString(62603), StringLookup.ReadString(12323));
+        Session.Engine.SetData(StringLookup.ReadString(62582), StringLookup.ReadString(62603), StringLookup.ReadString(12323));
       }
       else
       {
-        SystemInfo.DB(StringLookup.ReadString(62582), StringLookup.ReadString(62603), StringLookup.ReadString(41411));
+        Session.Engine.SetData(StringLookup.ReadString(62582), StringLookup.ReadString(62603), StringLookup.ReadString(41411));
       }
       // counter numbers only the gates that pass, starting at 1. Null gates and gates without UYK
       // do not consume a number.
@@ -584,13 +587,13 @@ namespace App.Setup
 
       // Runs once, before any gate is renumbered through MBL.
       FeatureGate.SBL();
-      for (int index = 0; index < UDP.EO; index++)
+      for (int index = 0; index < FeatureGate.T776COUNT; index++)
       {
-        FeatureGate gate = SystemInfo.FT(StringLookup.ReadString(62619), index) as FeatureGate;
+        FeatureGate gate = Session.Engine.GetProcessor(StringLookup.ReadString(62619), index) as FeatureGate;
 
         if (gate != null)
         {
-          if (!gate.UYK) { continue; }
+          if (!gate.ShouldPrint) { continue; }
           else
           {
             // MBL gets the zero-based compact position. The item name carries the one-based
@@ -627,11 +630,11 @@ namespace App.Setup
           text = StringLookup.ReadString(62678);
         }
 
-        FeatureCheck check = SystemInfo.FT(StringLookup.ReadString(11793), index) as FeatureCheck;
+        FeatureCheck check = Session.Engine.GetProcessor(StringLookup.ReadString(11793), index) as FeatureCheck;
 
         if (check != null)
         {
-          if (!check.UYK) { continue; }
+          if (!check.ShouldPrint) { continue; }
           else
           {
             check.MBL(counter - 1);
@@ -664,15 +667,15 @@ namespace App.Setup
         result.Add(current);
       }
 
-      if (SystemInfo.TU(StringLookup.ReadString(62582), StringLookup.ReadString(62721)).Equals(StringLookup.ReadString(62736)))
+      if (Session.GetString(StringLookup.ReadString(62582), StringLookup.ReadString(62721)).Equals(StringLookup.ReadString(62736)))
       {
         result.Add(StringLookup.ReadString(62743));
       }
 
       for (int i = 0; i < 6; i++)
       {
-        FileEntryInfo info = SystemInfo.FT(StringLookup.ReadString(11739), i);
-        if (info != null && info.FDK)
+        TaxFormProcessor info = Session.Engine.GetProcessor(StringLookup.ReadString(11739), i);
+        if (info != null && info.ShouldPrint)
         {
           result.Add(StringLookup.ReadString(11754) + Convert.ToString(i + 1) + StringLookup.ReadString(1218));
         }
@@ -681,8 +684,8 @@ namespace App.Setup
       // 1–6 under their own prefix.
       for (int i = 0; i < 6; i++)
       {
-        FileEntryInfo info = SystemInfo.FT(StringLookup.ReadString(11793), 18 + i);
-        if (info != null && info.FDK)
+        TaxFormProcessor info = Session.Engine.GetProcessor(StringLookup.ReadString(11793), 18 + i);
+        if (info != null && info.ShouldPrint)
         {
           result.Add(StringLookup.ReadString(11840) + Convert.ToString(i + 1) + StringLookup.ReadString(1218));
         }
@@ -698,13 +701,13 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(62768));
+        Session.XB(StringLookup.ReadString(62768));
 
-        SystemInfo.RU(StringLookup.ReadString(62781));
+        Session.XB(StringLookup.ReadString(62781));
 
-        SystemInfo.RU(StringLookup.ReadString(62794));
+        Session.XB(StringLookup.ReadString(62794));
 
-        SystemInfo.RU(StringLookup.ReadString(62807));
+        Session.XB(StringLookup.ReadString(62807));
       }
 
       if (snapshot.CYL)
@@ -713,7 +716,7 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(62825));
+        Session.XB(StringLookup.ReadString(62825));
       }
 
       if (snapshot.LKL)
@@ -722,9 +725,9 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(62839));
-        SystemInfo.RU(StringLookup.ReadString(62848));
-        SystemInfo.RU(StringLookup.ReadString(62865));
+        Session.XB(StringLookup.ReadString(62839));
+        Session.XB(StringLookup.ReadString(62848));
+        Session.XB(StringLookup.ReadString(62865));
       }
 
       if (snapshot.SQK)
@@ -733,7 +736,7 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(62889));
+        Session.XB(StringLookup.ReadString(62889));
       }
 
       if (snapshot.BKL)
@@ -747,7 +750,7 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(62918));
+        Session.XB(StringLookup.ReadString(62918));
       }
 
       if (snapshot.IKL)
@@ -756,7 +759,7 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(62932));
+        Session.XB(StringLookup.ReadString(62932));
       }
 
       if (snapshot.CMK)
@@ -765,7 +768,7 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(62946));
+        Session.XB(StringLookup.ReadString(62946));
       }
 
       if (snapshot.RKL)
@@ -774,7 +777,7 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(62960));
+        Session.XB(StringLookup.ReadString(62960));
       }
 
       if (snapshot.YLL)
@@ -783,7 +786,7 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(62974));
+        Session.XB(StringLookup.ReadString(62974));
       }
 
       if (snapshot.WLL)
@@ -792,7 +795,7 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(62983));
+        Session.XB(StringLookup.ReadString(62983));
       }
 
       // One shared item covers JLL and RLL. It is added if either flag is set, while each flag's
@@ -804,12 +807,12 @@ namespace App.Setup
 
       if (!snapshot.JLL)
       {
-        SystemInfo.RU(StringLookup.ReadString(62999));
+        Session.XB(StringLookup.ReadString(62999));
       }
 
       if (!snapshot.RLL)
       {
-        SystemInfo.RU(StringLookup.ReadString(63008));
+        Session.XB(StringLookup.ReadString(63008));
       }
 
       if (snapshot.NLL)
@@ -818,7 +821,7 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(63022));
+        Session.XB(StringLookup.ReadString(63022));
       }
 
       if (snapshot.SLL)
@@ -827,8 +830,8 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(63036));
-        SystemInfo.RU(StringLookup.ReadString(63045));
+        Session.XB(StringLookup.ReadString(63036));
+        Session.XB(StringLookup.ReadString(63045));
       }
 
       if (snapshot.LHL)
@@ -837,7 +840,7 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(63061));
+        Session.XB(StringLookup.ReadString(63061));
       }
 
       if (snapshot.THL)
@@ -846,7 +849,7 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(63075));
+        Session.XB(StringLookup.ReadString(63075));
       }
 
       if (snapshot.DHL)
@@ -855,7 +858,7 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(63089));
+        Session.XB(StringLookup.ReadString(63089));
       }
 
       if (snapshot.VHL)
@@ -864,7 +867,7 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(63103));
+        Session.XB(StringLookup.ReadString(63103));
       }
 
       if (snapshot.YQK)
@@ -873,7 +876,7 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(63117));
+        Session.XB(StringLookup.ReadString(63117));
       }
 
       if (snapshot.GCK)
@@ -882,7 +885,7 @@ namespace App.Setup
       }
       else
       {
-        SystemInfo.RU(StringLookup.ReadString(63131));
+        Session.XB(StringLookup.ReadString(63131));
       }
 
       // From FLL onward, a clear flag calls nothing; the item is just left out.

@@ -1,5 +1,6 @@
 using System.Collections.Specialized;
 using System.IO;
+using FeatureGate = ZenleRex.TaxEngine2021.TaxFormT776Processor;
 
 namespace App.Setup
 {

@@ -7,7 +7,7 @@ using MU = global::A.MU;
 
 namespace ZenleRex.TaxEngine2021
 {
-	public class TaxFormT2124Processor : T5013ProcessorBase
+	public partial class TaxFormT2124Processor : T5013ProcessorBase
 	{
 		public const int BUSINESS = 0;
 		public const int COMMISSION = 6;

@@ -8,7 +8,7 @@ namespace ZenleRex.TaxEngine2021
 	/// <summary>
     /// Processor for Statement of Real Estate rentals T776 form.
     /// </summary>
-    public class TaxFormT776Processor: T5013ProcessorBase
+    public partial class TaxFormT776Processor: T5013ProcessorBase
     {
 		#region fields
 

@@ -40,3 +40,4 @@ global using IZ = App.Setup.StandardProvider;
 global using CZ = App.Setup.ExtendedProvider;
 global using KK = App.Setup.CoreDownloads;
 global using MK = App.Setup.ReportDownloads;
+global using AK = App.Setup.ProfileSettings;
