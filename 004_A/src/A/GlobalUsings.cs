@@ -36,3 +36,6 @@ global using IZ = App.Setup.StandardProvider;
 global using CZ = App.Setup.ExtendedProvider;
 global using KK = App.Setup.CoreDownloads;
 global using MK = App.Setup.ReportDownloads;
+global using GIA = ZenleRex.TaxEngine2021.TaxDataRep.UserSchedule7Row;
+global using VIA = ZenleRex.TaxEngine2021.TaxDataRep.UserNetIncomeRow;
+global using SJA = ZenleRex.TaxEngine2021.TaxDataRep.RC383Row;
