@@ -87,7 +87,7 @@ namespace A
 			{
 				foreach (TaxPayerData taxPayer in taxPayers ?? new TaxPayerData[0])
 				{
-					if (taxPayer.data_rep == null || taxPayer.user_id != Convert.ToString(returnData.SIN)) continue;
+					if (taxPayer.data_rep == null || Convert.ToString(taxPayer.user_id).TrimStart('0') != Convert.ToString(returnData.SIN)) continue;
 					TaxDataImporter importer = new TaxDataImporter(returnData);
 					foreach (KeyValuePair<int, OO> item in CO.U(taxPayer.data_rep))
 					{

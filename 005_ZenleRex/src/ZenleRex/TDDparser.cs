@@ -8,7 +8,7 @@ namespace ZenleRex
 {
     /// <summary>
     /// Turns a tax-data reply into one TaxPayerData per taxpayer item, its slips and carry-over
-    /// amounts entered in a TDDDataRep.
+    /// amounts entered in a TDDDataRep, each slip marked loaded.
     /// </summary>
     public class TDDparser
     {
@@ -40,6 +40,8 @@ namespace ZenleRex
         {
             DataRow row = table.NewRow();
             row["IssuerName"] = slip.IssuerName;
+            // The load marker CO lists a slip by: A, or M in T5013.
+            row[table.TableName == "T5013" ? "M" : "A"] = 1;
             foreach (SlipAmountType amount in slip.Amount ?? new SlipAmountType[0])
             {
                 if (!table.Columns.Contains(amount.code))
