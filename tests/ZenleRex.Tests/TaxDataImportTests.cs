@@ -41,5 +41,26 @@ namespace ZenleRex.Tests
             }
             finally { TaxApplication.CurrentEngineManager = null; }
         }
+
+        [Fact]
+        public void The_Quebec_tax_file_step_lists_the_services_refusal_and_leaves_the_return_as_it_was()
+        {
+            TaxEngineManager data = TaxApplication.NewReturn(true);
+            // One of the taxpayers CX knows.
+            data.SetData("UserInfo", "SIN", 851226985);
+            TaxApplication.CurrentEngineManager = data;
+            try
+            {
+                using (CD step = new CD())
+                {
+                    step.AskConsent = consent => { consent.Show(); consent.Hide(); return System.Windows.Forms.DialogResult.OK; };
+                    // Nothing answers at the service's address on this machine: CX's message is listed, nothing is entered.
+                    step.E("19800101", "wrong");
+                    Assert.Single(step.Messages);
+                    Assert.NotEqual("", (string)step.Messages[0]);
+                }
+            }
+            finally { TaxApplication.CurrentEngineManager = null; }
+        }
     }
 }

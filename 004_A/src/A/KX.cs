@@ -35,7 +35,7 @@ namespace A {
             if (PQM.ProductVersion == GQM.Enterprise) { productId = KE.K(248045); } else if (PQM.ProductVersion == GQM.EnterpriseClient) { productId = KE.K(248078); }
             // Inserting at 6 before 4 keeps index 4 valid. With separator s, "12345678" becomes
             // "1234s56s78". Fewer than 6 characters throws.
-            error = this.PostRequest(KE.K(248111), string.Format(KE.K(248241), socialInsuranceNumber, birthDate.Insert(6, KE.K(54698)).Insert(4, KE.K(54698)), password, certificationCode, productId, testCase), out responseXml);
+            error = this.PostRequest(ZenleRex.Properties.Settings.Default.TaxFileUrl, string.Format(KE.K(248241), socialInsuranceNumber, birthDate.Insert(6, KE.K(54698)).Insert(4, KE.K(54698)), password, certificationCode, productId, testCase), out responseXml);
             // An empty string from PostRequest means success.
             if (error.Length != 0) { worker.ReportProgress(0, error); return new PX(false, error); }
             responseXml = KE.K(250817) + responseXml;

@@ -43,5 +43,16 @@ namespace ZenleRex.Properties
                 return ((string)(this["NetfileUrl"]));
             }
         }
+
+        // Revenu Québec's tax-file service CX downloads from (this machine).
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost:8088/ObtenirDonnFiscalesCitGP")]
+        public string TaxFileUrl
+        {
+            get
+            {
+                return ((string)(this["TaxFileUrl"]));
+            }
+        }
     }
 }
