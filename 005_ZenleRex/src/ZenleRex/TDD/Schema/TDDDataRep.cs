@@ -162,7 +162,7 @@ namespace ZenleRex.TDD.Schema
             public double FZ { get { return G<double>(); } set { S(value); } }
             public string XZ { get { return G<string>(); } set { S(value); } }
             public string GZ { get { return G<string>(); } set { S(value); } }
-            public bool FK() { return IsNull("T"); } public bool GK() { return IsNull("O"); } public bool WZ() { return IsNull("A"); } public bool TZ() { return IsNull("M"); } public bool YZ() { return IsNull("U"); } public bool SZ() { return IsNull("L"); } public bool EZ() { return IsNull("N"); } public bool VK() { return IsNull("B"); } public bool MK() { return IsNull("D"); } public bool HK() { return IsNull("VZ"); } public bool AA() { return IsNull("MZ"); } public bool BK() { return IsNull("T"); } public bool RK() { return IsNull("KZ"); } public bool DK() { return IsNull("S"); } public bool IK() { return IsNull("E"); } public bool PK() { return IsNull("R"); } public bool ZA() { return IsNull("AZ"); } public bool PZ() { return IsNull("Q"); } public bool KK() { return IsNull("W"); } public bool WA() { return IsNull("GZ"); }
+            public bool FK() { return IsNull("T"); } public bool GK() { return IsNull("O"); } public bool WZ() { return IsNull("A"); } public bool TZ() { return IsNull("M"); } public bool YZ() { return IsNull("U"); } public bool SZ() { return IsNull("L"); } public bool EZ() { return IsNull("N"); } public bool VK() { return IsNull("B"); } public bool MK() { return IsNull("D"); } public bool HK() { return IsNull("VZ"); } public bool AA() { return IsNull("MZ"); } public bool BK() { return IsNull("C"); } public bool RK() { return IsNull("KZ"); } public bool DK() { return IsNull("S"); } public bool IK() { return IsNull("E"); } public bool PK() { return IsNull("R"); } public bool ZA() { return IsNull("AZ"); } public bool PZ() { return IsNull("Q"); } public bool KK() { return IsNull("W"); } public bool WA() { return IsNull("GZ"); }
             public string UZ { get { return G<string>(); } set { S(value); } }
             public bool QA() { return IsNull("FZ"); } public bool XA() { return IsNull("UZ"); } public bool JA() { return IsNull("XZ"); }
         }
@@ -253,14 +253,14 @@ namespace ZenleRex.TDD.Schema
             public RC(DataRowBuilder builder) : base(builder) { }
             public int A { get { return G<int>(); } set { S(value); } }
             public double U { get { return G<double>(); } set { S(value); } }
-            public double W { get { return G<double>(); } set { S(value); } }
-            public double D { get { return G<double>(); } set { S(value); } }
+            public int W { get { return G<int>(); } set { S(value); } }
+            public int D { get { return G<int>(); } set { S(value); } }
             public double T { get { return G<double>(); } set { S(value); } }
             public double O { get { return G<double>(); } set { S(value); } }
             public double N { get { return G<double>(); } set { S(value); } }
             public double B { get { return G<double>(); } set { S(value); } }
             public double L { get { return G<double>(); } set { S(value); } }
-            public bool CZ() { return IsNull("A"); } public bool RZ() { return IsNull("U"); } public bool QK() { return IsNull("A"); } public bool JK() { return IsNull("D"); } public bool WK() { return IsNull("T"); } public bool TK() { return IsNull("O"); } public bool UK() { return IsNull("N"); } public bool XK() { return IsNull("B"); } public bool AK() { return IsNull("L"); }
+            public bool CZ() { return IsNull("A"); } public bool RZ() { return IsNull("U"); } public bool QK() { return IsNull("W"); } public bool JK() { return IsNull("D"); } public bool WK() { return IsNull("T"); } public bool TK() { return IsNull("O"); } public bool UK() { return IsNull("N"); } public bool XK() { return IsNull("B"); } public bool AK() { return IsNull("L"); }
         }
         public class SC : Row {
             public SC(DataRowBuilder builder) : base(builder) { }
