@@ -41,3 +41,6 @@ global using CZ = App.Setup.ExtendedProvider;
 global using KK = App.Setup.CoreDownloads;
 global using MK = App.Setup.ReportDownloads;
 global using AK = App.Setup.ProfileSettings;
+global using GIA = ZenleRex.TaxEngine2021.TaxDataRep.UserSchedule7Row;
+global using VIA = ZenleRex.TaxEngine2021.TaxDataRep.UserNetIncomeRow;
+global using SJA = ZenleRex.TaxEngine2021.TaxDataRep.RC383Row;
