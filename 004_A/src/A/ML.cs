@@ -11,9 +11,9 @@ namespace A
     /// </summary>
     public class ML : Form
     {
-        private ZenleRex.TaxEngine2021.TaxDataRep.KYA primaryData;
+        private KYA primaryData;
 
-        private ZenleRex.TaxEngine2021.TaxDataRep.KYA partnerData;
+        private KYA partnerData;
 
         private double primaryInitialAmount;
 
@@ -152,40 +152,40 @@ namespace A
         {
             get
             {
-                GLM primaryReturn = PQM.PK;
+                GLM primaryReturn = PQM.CurrentEngineManager;
                 // If the current return fails the AA check, the partner's return is never looked
                 // up and nothing is offered.
-                if (!primaryReturn.AA)
+                if (!primaryReturn.IsLinkedReturns)
                 {
                     return false;
                 }
-                GLM partnerReturn = PQM.ZA(primaryReturn.FA);
+                GLM partnerReturn = PQM.EngineForId(primaryReturn.SpouseReturnId);
                 // Nonzero means at least one optimization has something to work on. The amounts
                 // from both returns are summed, so a positive amount on either spouse's return is
                 // enough. Any negative term lowers the sum, so a total of zero or less falls
                 // through to the next checks.
-                if (primaryReturn.SF(KE.K(16992), KE.K(16997)) + primaryReturn.SF(KE.K(17010), KE.K(16997)) + primaryReturn.SF(KE.K(13984), KE.K(17025)) + primaryReturn.SF(KE.K(16977), KE.K(145737)) + primaryReturn.AF(KE.K(17057), KE.K(17097)) + (partnerReturn.SF(KE.K(16992), KE.K(16997)) + partnerReturn.SF(KE.K(17010), KE.K(16997)) + partnerReturn.SF(KE.K(13984), KE.K(17025))) + partnerReturn.SF(KE.K(16977), KE.K(145737)) + partnerReturn.AF(KE.K(17057), KE.K(17097)) > 0.0)
+                if (primaryReturn.GetMultiValue(KE.K(16992), KE.K(16997)) + primaryReturn.GetMultiValue(KE.K(17010), KE.K(16997)) + primaryReturn.GetMultiValue(KE.K(13984), KE.K(17025)) + primaryReturn.GetMultiValue(KE.K(16977), KE.K(145737)) + primaryReturn.GetValue(KE.K(17057), KE.K(17097)) + (partnerReturn.GetMultiValue(KE.K(16992), KE.K(16997)) + partnerReturn.GetMultiValue(KE.K(17010), KE.K(16997)) + partnerReturn.GetMultiValue(KE.K(13984), KE.K(17025))) + partnerReturn.GetMultiValue(KE.K(16977), KE.K(145737)) + partnerReturn.GetValue(KE.K(17057), KE.K(17097)) > 0.0)
                 {
                     return true;
                 }
-                if (primaryReturn.AF(KE.K(40992), KE.K(449825)) + partnerReturn.AF(KE.K(40992), KE.K(449825)) > 0.0)
+                if (primaryReturn.GetValue(KE.K(40992), KE.K(449825)) + partnerReturn.GetValue(KE.K(40992), KE.K(449825)) > 0.0)
                 {
                     return true;
                 }
-                return primaryReturn.KA(KE.K(168794), KE.K(272649));
+                return primaryReturn.IsChecked(KE.K(168794), KE.K(272649));
             }
         }
 
         private void OnFormLoad(object sender, EventArgs e)
         {
-            GLM primaryReturn = PQM.PK;
-            GLM partnerReturn = PQM.ZA(primaryReturn.FA);
+            GLM primaryReturn = PQM.CurrentEngineManager;
+            GLM partnerReturn = PQM.EngineForId(primaryReturn.SpouseReturnId);
             // Each return is expected to hold at least one row in this table. Only the first row
             // is used, as the source of the refund (HZ) and balance owing (SZ).
-            this.primaryData = (primaryReturn.TM[KE.K(40946)].Rows[0] as ZenleRex.TaxEngine2021.TaxDataRep.KYA);
-            this.partnerData = (partnerReturn.TM[KE.K(40946)].Rows[0] as ZenleRex.TaxEngine2021.TaxDataRep.KYA);
-            this.primaryGroupBox.Text = primaryReturn.XF(KE.K(72), KE.K(19700)) + KE.K(19719) + primaryReturn.XF(KE.K(72), KE.K(19722));
-            this.partnerGroupBox.Text = partnerReturn.XF(KE.K(72), KE.K(19700)) + KE.K(19719) + partnerReturn.XF(KE.K(72), KE.K(19722));
+            this.primaryData = (primaryReturn.FedTables[KE.K(40946)].Rows[0] as KYA);
+            this.partnerData = (partnerReturn.FedTables[KE.K(40946)].Rows[0] as KYA);
+            this.primaryGroupBox.Text = primaryReturn.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + primaryReturn.GetString(KE.K(72), KE.K(19722));
+            this.partnerGroupBox.Text = partnerReturn.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + partnerReturn.GetString(KE.K(72), KE.K(19722));
             this.bottomBar.P = true;
             this.firstOptimizer = new UQ();
             this.firstOptimizer.V += new UW(this.OnFirstOptimizerProgress);
@@ -212,11 +212,11 @@ namespace A
             // The baseline is taken once, before any optimizer runs. The change boxes show the
             // later net amount minus this value. For example, refund 500 and balance 0 give a
             // baseline of 500, and a later net of 650 shows a change of 150.
-            this.primaryInitialAmount = this.primaryData.HZ;
-            this.primaryInitialAmount -= this.primaryData.SZ;
+            this.primaryInitialAmount = this.primaryData.Line484;
+            this.primaryInitialAmount -= this.primaryData.Line485;
 
-            this.partnerInitialAmount = this.partnerData.HZ;
-            this.partnerInitialAmount -= this.partnerData.SZ;
+            this.partnerInitialAmount = this.partnerData.Line484;
+            this.partnerInitialAmount -= this.partnerData.Line485;
 
             this.ShowOriginalResults();
 
@@ -266,10 +266,10 @@ namespace A
             }
             this.originalTotalTextBox.Text = this.FormatAmount(total);
 
-            this.primaryOriginalRefundTextBox.Text = this.FormatAmount(this.primaryData.HZ);
-            this.primaryOriginalBalanceTextBox.Text = this.FormatAmount(this.primaryData.SZ);
-            this.partnerOriginalRefundTextBox.Text = this.FormatAmount(this.partnerData.HZ);
-            this.partnerOriginalBalanceTextBox.Text = this.FormatAmount(this.partnerData.SZ);
+            this.primaryOriginalRefundTextBox.Text = this.FormatAmount(this.primaryData.Line484);
+            this.primaryOriginalBalanceTextBox.Text = this.FormatAmount(this.primaryData.Line485);
+            this.partnerOriginalRefundTextBox.Text = this.FormatAmount(this.partnerData.Line484);
+            this.partnerOriginalBalanceTextBox.Text = this.FormatAmount(this.partnerData.Line485);
 
             // The "after" boxes stay empty until a run finishes, so stale results are never shown
             // next to the original amounts.
@@ -325,13 +325,13 @@ namespace A
             get
             {
                 double result = 0.0;
-                if (this.primaryData.HZ > this.primaryData.SZ)
+                if (this.primaryData.Line484 > this.primaryData.Line485)
                 {
-                    result += this.primaryData.HZ;
+                    result += this.primaryData.Line484;
                 }
                 else
                 {
-                    result -= this.primaryData.SZ;
+                    result -= this.primaryData.Line485;
                 }
                 return result;
             }
@@ -342,13 +342,13 @@ namespace A
             get
             {
                 double result = 0.0;
-                if (this.partnerData.HZ > this.partnerData.SZ)
+                if (this.partnerData.Line484 > this.partnerData.Line485)
                 {
-                    result += this.partnerData.HZ;
+                    result += this.partnerData.Line484;
                 }
                 else
                 {
-                    result -= this.partnerData.SZ;
+                    result -= this.partnerData.Line485;
                 }
                 return result;
             }
@@ -367,14 +367,14 @@ namespace A
                 }
                 // The first optimizer needs this value on the current return to be at least 1
                 // before it may run. If it isn't, the whole run stops before anything is changed.
-                if (this.firstOptimizer != null && this.firstOptimizer.WA && !(PQM.PK.AF(KE.K(168794), KE.K(168921)) >= 1.0))
+                if (this.firstOptimizer != null && this.firstOptimizer.WA && !(PQM.CurrentEngineManager.GetValue(KE.K(168794), KE.K(168921)) >= 1.0))
                 {
                     DialogResult dialogResult = MessageBox.Show((PQM.taxFormLanguage == XQM.English) ? KE.K(169138) : KE.K(168932));
                     return;
                 }
                 // DZ stays true for the whole run. It is set back to false only in the finally
                 // block.
-                PQM.DZ = true;
+                PQM.SuspendUI = true;
                 this.progressBar.Value = 0;
                 if (this.firstOptimizer != null && this.firstOptimizer.WA)
                 {
@@ -406,10 +406,10 @@ namespace A
                 this.restoreButton.Enabled = true;
                 this.closeButton.Enabled = true;
 
-                this.primaryNewRefundTextBox.Text = this.FormatAmount(this.primaryData.HZ);
-                this.primaryNewBalanceTextBox.Text = this.FormatAmount(this.primaryData.SZ);
-                this.partnerNewRefundTextBox.Text = this.FormatAmount(this.partnerData.HZ);
-                this.partnerNewBalanceTextBox.Text = this.FormatAmount(this.partnerData.SZ);
+                this.primaryNewRefundTextBox.Text = this.FormatAmount(this.primaryData.Line484);
+                this.primaryNewBalanceTextBox.Text = this.FormatAmount(this.primaryData.Line485);
+                this.partnerNewRefundTextBox.Text = this.FormatAmount(this.partnerData.Line484);
+                this.partnerNewBalanceTextBox.Text = this.FormatAmount(this.partnerData.Line485);
                 // Each spouse's change is their new signed net minus their baseline, so a positive
                 // number means more money back or less owing.
                 this.primaryChangeTextBox.Text = this.FormatAmount(this.PrimaryNetAmount - this.primaryInitialAmount);
@@ -455,7 +455,7 @@ namespace A
                 // its end, as shown by the restore button being enabled.
                 if (this.restoreButton.Enabled)
                 {
-                    PQM.DZ = false;
+                    PQM.SuspendUI = false;
                     this.progressBar.Value = this.progressBar.Maximum;
                     this.progressGroupBox.Text = (this.alternateLanguage ? KE.K(450781) : KE.K(450772));
                 }
@@ -514,15 +514,15 @@ namespace A
         {
             if (this.firstOptimizer != null && this.firstOptimizer.WA)
             {
-                PQM.PK.XU(KE.K(168794));
+                PQM.CurrentEngineManager.RefreshTable(KE.K(168794));
             }
             if (this.secondOptimizer != null && this.secondOptimizer.WA)
             {
-                PQM.PK.XU(KE.K(17057));
+                PQM.CurrentEngineManager.RefreshTable(KE.K(17057));
             }
             if (this.thirdOptimizer != null && this.thirdOptimizer.WA)
             {
-                PQM.PK.XU(KE.K(14489));
+                PQM.CurrentEngineManager.RefreshTable(KE.K(14489));
             }
             base.Hide();
         }

@@ -1,9 +1,9 @@
-using ZenleRex.TaxEngine2021.TaxDataRep;
+using static ZenleRex.TaxEngine2021.TaxDataRep;
 
 namespace A
 {
     /// <summary>
-    /// Searches for the ratio of PrimarySplit.RK, between 0 and 0.5, that gives the largest
+    /// Searches for the ratio of PrimarySplit.L_C, between 0 and 0.5, that gives the largest
     /// combined refund. Each pass narrows the step, and the search finishes with 0.1 and 0.01 steps
     /// on the amount itself.
     /// </summary>
@@ -16,16 +16,16 @@ namespace A
         }
 
         /// <summary>
-        /// Replaced by FE.XA, with the maximum by FE.QA, in Initialize when WA() of that return
+        /// Replaced by FE.OAS_CLAWBACK_MAX, with the maximum by (FE.OAS_CLAWBACK_MAX - FE.OAS_CLAWBACK_MIN), in Initialize when WA() of that return
         /// reaches 75.
         /// </summary>
-        private double transferorClawbackLimit = FE.FA;
+        private double transferorClawbackLimit = FE.OAS_CLAWBACK_MAX;
 
-        private double transfereeClawbackLimit = FE.FA;
+        private double transfereeClawbackLimit = FE.OAS_CLAWBACK_MAX;
 
-        public double TransferorClawbackMaximum = FE.GA;
+        public double TransferorClawbackMaximum = (FE.OAS_CLAWBACK_MAX - FE.OAS_CLAWBACK_MIN);
 
-        public double TransfereeClawbackMaximum = FE.GA;
+        public double TransfereeClawbackMaximum = (FE.OAS_CLAWBACK_MAX - FE.OAS_CLAWBACK_MIN);
 
         public bool ClawbackApplies = true;
 
@@ -86,18 +86,18 @@ namespace A
 
         public void Initialize()
         {
-            GLM primary = PQM.PK;
-            GLM spouse = PQM.ZA(primary.FA);
+            GLM primary = PQM.CurrentEngineManager;
+            GLM spouse = PQM.EngineForId(primary.SpouseReturnId);
             primaryReturn = primary;
             spouseReturn = spouse;
-            PrimarySplit = primary.TM[KE.K(168794)].Rows[0] as BBA;
-            SpouseSplit = spouse.TM[KE.K(168794)].Rows[0] as BBA;
+            PrimarySplit = primary.FedTables[KE.K(168794)].Rows[0] as BBA;
+            SpouseSplit = spouse.FedTables[KE.K(168794)].Rows[0] as BBA;
             // Optimize lowers Steps to 10. Initialize must run again before each Optimize for the
             // first pass to use 20 steps.
             this.Steps = 20;
             // When the primary return has this flag set, the spouse becomes the transferor.
             // Otherwise the primary is the transferor.
-            if (primary.KA(KE.K(168794), KE.K(19693)))
+            if (primary.IsChecked(KE.K(168794), KE.K(19693)))
             {
                 transferorReturn = spouse;
                 transfereeReturn = primary;
@@ -107,42 +107,42 @@ namespace A
                 transferorReturn = primary;
                 transfereeReturn = spouse;
             }
-            TransferorIncome = transferorReturn.TM[KE.K(40846)].Rows[0] as VIA;
-            TransfereeIncome = transfereeReturn.TM[KE.K(40846)].Rows[0] as VIA;
-            transferorClawbackLimit = FE.FA;
-            if (transferorReturn.WA() >= 75)
+            TransferorIncome = transferorReturn.FedTables[KE.K(40846)].Rows[0] as VIA;
+            TransfereeIncome = transfereeReturn.FedTables[KE.K(40846)].Rows[0] as VIA;
+            transferorClawbackLimit = FE.OAS_CLAWBACK_MAX;
+            if (transferorReturn.UserAge >= 75)
             {
-                transferorClawbackLimit = FE.XA;
-                TransferorClawbackMaximum = FE.QA;
+                transferorClawbackLimit = FE.OAS_CLAWBACK_MAX;
+                TransferorClawbackMaximum = (FE.OAS_CLAWBACK_MAX - FE.OAS_CLAWBACK_MIN);
             }
-            if (transfereeReturn.WA() >= 75)
+            if (transfereeReturn.UserAge >= 75)
             {
-                transfereeClawbackLimit = FE.XA;
-                TransfereeClawbackMaximum = FE.QA;
+                transfereeClawbackLimit = FE.OAS_CLAWBACK_MAX;
+                TransfereeClawbackMaximum = (FE.OAS_CLAWBACK_MAX - FE.OAS_CLAWBACK_MIN);
             }
-            // True when either side has WA() of at least 65 and its GK plus PrimarySplit.IZ
-            // reaches FE.AA.
-            ClawbackApplies = (transfereeReturn.WA() >= 65 && TransfereeIncome.GK + PrimarySplit.IZ >= FE.AA)
-                || (transferorReturn.WA() >= 65 && TransferorIncome.GK + PrimarySplit.IZ >= FE.AA);
-            TransfereeAdjustment = TransfereeIncome.P + TransfereeIncome.EZ - transfereeReturn.AF(KE.K(14489), KE.K(304965)) - transfereeReturn.AF(KE.K(14489), KE.K(304980));
-            transferorAdjustment = TransferorIncome.P + TransferorIncome.EZ - transferorReturn.AF(KE.K(14489), KE.K(304965)) - transferorReturn.AF(KE.K(14489), KE.K(304980));
-            PrimaryResult = primaryReturn.TM[KE.K(40946)].Rows[0] as KYA;
-            SpouseResult = spouseReturn.TM[KE.K(40946)].Rows[0] as KYA;
-            PrimaryName = primaryReturn.XF(KE.K(72), KE.K(19700)) + KE.K(19719) + primaryReturn.XF(KE.K(72), KE.K(19722));
-            SpouseName = spouseReturn.XF(KE.K(72), KE.K(19700)) + KE.K(19719) + spouseReturn.XF(KE.K(72), KE.K(19722));
-            // Stays empty when PrimarySplit.WF() is true, and RestoreOriginal then writes that
+            // True when either side has WA() of at least 65 and its GK plus PrimarySplit.L_D
+            // reaches FE.OAS_CLAWBACK_MIN.
+            ClawbackApplies = (transfereeReturn.UserAge >= 65 && TransfereeIncome.Line236 + PrimarySplit.L_D >= FE.OAS_CLAWBACK_MIN)
+                || (transferorReturn.UserAge >= 65 && TransferorIncome.Line236 + PrimarySplit.L_D >= FE.OAS_CLAWBACK_MIN);
+            TransfereeAdjustment = TransfereeIncome.Line213 + TransfereeIncome.Line232 - transfereeReturn.GetValue(KE.K(14489), KE.K(304965)) - transfereeReturn.GetValue(KE.K(14489), KE.K(304980));
+            transferorAdjustment = TransferorIncome.Line213 + TransferorIncome.Line232 - transferorReturn.GetValue(KE.K(14489), KE.K(304965)) - transferorReturn.GetValue(KE.K(14489), KE.K(304980));
+            PrimaryResult = primaryReturn.FedTables[KE.K(40946)].Rows[0] as KYA;
+            SpouseResult = spouseReturn.FedTables[KE.K(40946)].Rows[0] as KYA;
+            PrimaryName = primaryReturn.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + primaryReturn.GetString(KE.K(72), KE.K(19722));
+            SpouseName = spouseReturn.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + spouseReturn.GetString(KE.K(72), KE.K(19722));
+            // Stays empty when PrimarySplit.IsL_E_1Null() is true, and RestoreOriginal then writes that
             // empty election back.
             OriginalElection = "";
-            if (!PrimarySplit.WF())
+            if (!PrimarySplit.IsL_E_1Null())
             {
-                OriginalElection = PrimarySplit.OZ;
+                OriginalElection = PrimarySplit.L_E_1;
             }
-            OptimizedAmount = (OriginalAmount = PrimarySplit.YZ);
-            Elected = primaryReturn.KA(KE.K(168794), KE.K(272649));
-            PrimaryNetRefund = PrimaryResult.HZ;
-            PrimaryNetRefund -= PrimaryResult.SZ;
-            SpouseNetRefund = SpouseResult.HZ;
-            SpouseNetRefund -= SpouseResult.SZ;
+            OptimizedAmount = (OriginalAmount = PrimarySplit.L_E);
+            Elected = primaryReturn.IsChecked(KE.K(168794), KE.K(272649));
+            PrimaryNetRefund = PrimaryResult.Line484;
+            PrimaryNetRefund -= PrimaryResult.Line485;
+            SpouseNetRefund = SpouseResult.Line484;
+            SpouseNetRefund -= SpouseResult.Line485;
         }
 
         public double PrimaryRefund
@@ -150,13 +150,13 @@ namespace A
             get
             {
                 double refund = 0d;
-                if (PrimaryResult.HZ > PrimaryResult.SZ)
+                if (PrimaryResult.Line484 > PrimaryResult.Line485)
                 {
-                    refund += PrimaryResult.HZ;
+                    refund += PrimaryResult.Line484;
                 }
                 else
                 {
-                    refund -= PrimaryResult.SZ;
+                    refund -= PrimaryResult.Line485;
                 }
                 return refund;
             }
@@ -167,13 +167,13 @@ namespace A
             get
             {
                 double refund = 0d;
-                if (SpouseResult.HZ > SpouseResult.SZ)
+                if (SpouseResult.Line484 > SpouseResult.Line485)
                 {
-                    refund += SpouseResult.HZ;
+                    refund += SpouseResult.Line484;
                 }
                 else
                 {
-                    refund -= SpouseResult.SZ;
+                    refund -= SpouseResult.Line485;
                 }
                 return refund;
             }
@@ -187,10 +187,10 @@ namespace A
         {
             get
             {
-                primaryReturn.XU(KE.K(168794));
-                spouseReturn.XU(KE.K(168794));
-                primaryReturn.XU(KE.K(14489));
-                spouseReturn.XU(KE.K(14489));
+                primaryReturn.RefreshTable(KE.K(168794));
+                spouseReturn.RefreshTable(KE.K(168794));
+                primaryReturn.RefreshTable(KE.K(14489));
+                spouseReturn.RefreshTable(KE.K(14489));
                 return CombinedRefund;
             }
         }
@@ -205,35 +205,35 @@ namespace A
 
         /// <summary>
         /// Adds each return the way PrimaryRefund and SpouseRefund do. It then subtracts 15 percent
-        /// of income over FE.AA for each side whose clawback is included. The excess is capped at
+        /// of income over FE.OAS_CLAWBACK_MIN for each side whose clawback is included. The excess is capped at
         /// that side's maximum, and is set to the maximum outright once income passes that side's
-        /// limit. Income 1000 over FE.AA costs 150.
+        /// limit. Income 1000 over FE.OAS_CLAWBACK_MIN costs 150.
         /// </summary>
         public double CombinedRefund
         {
             get
             {
                 double refund = 0d;
-                if (PrimaryResult.HZ > PrimaryResult.SZ)
+                if (PrimaryResult.Line484 > PrimaryResult.Line485)
                 {
-                    refund += PrimaryResult.HZ;
+                    refund += PrimaryResult.Line484;
                 }
                 else
                 {
-                    refund -= PrimaryResult.SZ;
+                    refund -= PrimaryResult.Line485;
                 }
-                if (SpouseResult.HZ > SpouseResult.SZ)
+                if (SpouseResult.Line484 > SpouseResult.Line485)
                 {
-                    refund += SpouseResult.HZ;
+                    refund += SpouseResult.Line484;
                 }
                 else
                 {
-                    refund -= SpouseResult.SZ;
+                    refund -= SpouseResult.Line485;
                 }
-                double income = TransfereeIncome.FK + TransfereeAdjustment;
-                if (IncludeTransfereeClawback && income > FE.AA)
+                double income = TransfereeIncome.Line234 + TransfereeAdjustment;
+                if (IncludeTransfereeClawback && income > FE.OAS_CLAWBACK_MIN)
                 {
-                    double excess = income - FE.AA;
+                    double excess = income - FE.OAS_CLAWBACK_MIN;
                     if (income > transfereeClawbackLimit)
                     {
                         excess = TransfereeClawbackMaximum;
@@ -244,10 +244,10 @@ namespace A
                     }
                     refund -= excess * 0.15;
                 }
-                income = TransferorIncome.FK - transferorAdjustment;
-                if (IncludeTransferorClawback && income > FE.AA)
+                income = TransferorIncome.Line234 - transferorAdjustment;
+                if (IncludeTransferorClawback && income > FE.OAS_CLAWBACK_MIN)
                 {
-                    double excess = income - FE.AA;
+                    double excess = income - FE.OAS_CLAWBACK_MIN;
                     if (income > transferorClawbackLimit)
                     {
                         excess = TransferorClawbackMaximum;
@@ -274,9 +274,9 @@ namespace A
             {
                 // Clawback is counted only for a side whose WA() is at least 65, and never when
                 // ignoreClawback is set.
-                IncludeTransferorClawback = (transferorReturn.WA() >= 65 && !ignoreClawback);
+                IncludeTransferorClawback = (transferorReturn.UserAge >= 65 && !ignoreClawback);
                 bool includeTransfereeClawback;
-                if (transfereeReturn.WA() >= 65)
+                if (transfereeReturn.UserAge >= 65)
                 {
                     includeTransfereeClawback = !ignoreClawback;
                 }
@@ -285,25 +285,25 @@ namespace A
                     includeTransfereeClawback = false;
                 }
                 IncludeTransfereeClawback = includeTransfereeClawback;
-                primaryReturn.KU();
-                spouseReturn.KU();
+                primaryReturn.SuspendProcessing();
+                spouseReturn.SuspendProcessing();
                 int progressStep = 0;
                 // Read before the election changes, so it is the refund of the split as it stood
                 // on entry.
                 double initialRefund = CurrentRefund;
-                double initialAmount = PrimarySplit.YZ;
-                string initialElection = (!PrimarySplit.WF()) ? PrimarySplit.OZ : "";
-                PrimarySplit.OZ = KE.K(19954);
-                PrimarySplit.YZ = PrimarySplit.RK * ratio;
+                double initialAmount = PrimarySplit.L_E;
+                string initialElection = (!PrimarySplit.IsL_E_1Null()) ? PrimarySplit.L_E_1 : "";
+                PrimarySplit.L_E_1 = KE.K(19954);
+                PrimarySplit.L_E = PrimarySplit.L_C * ratio;
                 double bestRefund = RecalculatedRefund;
                 OptimizedRatio = ratio;
-                progress.FA(progressStep++);
+                progress.UpdateProgress(progressStep++);
                 // First pass with Steps 20: 21 ratios from 0.5 down to 0 in steps of 0.025.
                 double increment = ratio / Steps;
                 for (int i = 0; i <= Steps; i++)
                 {
                     double candidate = ratio - increment * i;
-                    PrimarySplit.YZ = PrimarySplit.RK * candidate;
+                    PrimarySplit.L_E = PrimarySplit.L_C * candidate;
                     // Only a strictly higher refund wins, so among equal refunds the first one
                     // tried, which is the larger ratio, is kept.
                     if (bestRefund < RecalculatedRefund)
@@ -311,7 +311,7 @@ namespace A
                         bestRefund = CombinedRefund;
                         OptimizedRatio = candidate;
                     }
-                    progress.FA(progressStep++);
+                    progress.UpdateProgress(progressStep++);
                 }
                 // Each later pass covers a window ten times its step, starting half a window above
                 // the best ratio and capped at 0.5. For a best ratio of 0.2, the second pass tries
@@ -331,13 +331,13 @@ namespace A
                     {
                         break;
                     }
-                    PrimarySplit.YZ = PrimarySplit.RK * candidate;
+                    PrimarySplit.L_E = PrimarySplit.L_C * candidate;
                     if (bestRefund < RecalculatedRefund)
                     {
                         bestRefund = CombinedRefund;
                         OptimizedRatio = candidate;
                     }
-                    progress.FA(progressStep++);
+                    progress.UpdateProgress(progressStep++);
                 }
                 int steps = Steps;
                 ratio = OptimizedRatio + 0.005;
@@ -353,13 +353,13 @@ namespace A
                     {
                         break;
                     }
-                    PrimarySplit.YZ = PrimarySplit.RK * candidate;
+                    PrimarySplit.L_E = PrimarySplit.L_C * candidate;
                     if (bestRefund < RecalculatedRefund)
                     {
                         bestRefund = CombinedRefund;
                         OptimizedRatio = candidate;
                     }
-                    progress.FA(progressStep++);
+                    progress.UpdateProgress(progressStep++);
                 }
                 steps = Steps;
                 ratio = OptimizedRatio + 0.0005;
@@ -375,13 +375,13 @@ namespace A
                     {
                         break;
                     }
-                    PrimarySplit.YZ = PrimarySplit.RK * candidate;
+                    PrimarySplit.L_E = PrimarySplit.L_C * candidate;
                     if (bestRefund < RecalculatedRefund)
                     {
                         bestRefund = CombinedRefund;
                         OptimizedRatio = candidate;
                     }
-                    progress.FA(progressStep++);
+                    progress.UpdateProgress(progressStep++);
                 }
                 steps = Steps;
                 ratio = OptimizedRatio + 5E-05;
@@ -397,13 +397,13 @@ namespace A
                     {
                         break;
                     }
-                    PrimarySplit.YZ = PrimarySplit.RK * candidate;
+                    PrimarySplit.L_E = PrimarySplit.L_C * candidate;
                     if (bestRefund < RecalculatedRefund)
                     {
                         bestRefund = CombinedRefund;
                         OptimizedRatio = candidate;
                     }
-                    progress.FA(progressStep++);
+                    progress.UpdateProgress(progressStep++);
                 }
                 steps = Steps;
                 ratio = OptimizedRatio + 5E-06;
@@ -419,47 +419,47 @@ namespace A
                     {
                         break;
                     }
-                    PrimarySplit.YZ = PrimarySplit.RK * candidate;
+                    PrimarySplit.L_E = PrimarySplit.L_C * candidate;
                     if (bestRefund < RecalculatedRefund)
                     {
                         bestRefund = CombinedRefund;
                         OptimizedRatio = candidate;
                     }
-                    progress.FA(progressStep++);
+                    progress.UpdateProgress(progressStep++);
                 }
-                double bestAmount = PrimarySplit.YZ;
+                double bestAmount = PrimarySplit.L_E;
                 // Drops the fraction, then tries the whole amount plus 0.1 through plus 1.1. For
                 // 1234.56 the trials run from 1234.1 to 1235.1.
-                PrimarySplit.YZ = (int)PrimarySplit.YZ;
+                PrimarySplit.L_E = (int)PrimarySplit.L_E;
                 for (int i = 0; i <= steps; i++)
                 {
-                    PrimarySplit.YZ += 0.1;
+                    PrimarySplit.L_E += 0.1;
                     if (bestRefund < RecalculatedRefund)
                     {
                         bestRefund = CombinedRefund;
-                        bestAmount = PrimarySplit.YZ;
+                        bestAmount = PrimarySplit.L_E;
                     }
-                    progress.FA(progressStep++);
+                    progress.UpdateProgress(progressStep++);
                 }
-                PrimarySplit.YZ = bestAmount;
-                bestAmount = PrimarySplit.YZ;
+                PrimarySplit.L_E = bestAmount;
+                bestAmount = PrimarySplit.L_E;
                 // Steps back 0.1 and tries 21 steps of 0.01, from 0.09 below to 0.11 above the
                 // best amount.
-                PrimarySplit.YZ -= 0.1;
+                PrimarySplit.L_E -= 0.1;
                 for (int i = 0; i <= steps * 2; i++)
                 {
-                    PrimarySplit.YZ += 0.01;
+                    PrimarySplit.L_E += 0.01;
                     if (bestRefund < RecalculatedRefund)
                     {
                         bestRefund = CombinedRefund;
-                        bestAmount = PrimarySplit.YZ;
+                        bestAmount = PrimarySplit.L_E;
                     }
-                    progress.FA(progressStep++);
+                    progress.UpdateProgress(progressStep++);
                 }
-                PrimarySplit.YZ = bestAmount;
+                PrimarySplit.L_E = bestAmount;
                 // Recomputed from the amount so that the ratio matches the result of the 0.1 and
                 // 0.01 passes.
-                OptimizedRatio = bestAmount / PrimarySplit.RK;
+                OptimizedRatio = bestAmount / PrimarySplit.L_C;
                 bestRefund = CurrentRefund;
                 OptimizationResult outcome;
                 // An amount of 2 or less is reported as NoSplit.
@@ -476,16 +476,16 @@ namespace A
                 // least 0.05.
                 if (initialRefund > bestRefund - 0.05)
                 {
-                    PrimarySplit.YZ = initialAmount;
-                    PrimarySplit.OZ = initialElection;
-                    OptimizedRatio = initialAmount / PrimarySplit.RK;
+                    PrimarySplit.L_E = initialAmount;
+                    PrimarySplit.L_E_1 = initialElection;
+                    OptimizedRatio = initialAmount / PrimarySplit.L_C;
                     bestAmount = initialAmount;
                 }
                 // A negative amount is clamped to zero on both splits.
-                if (PrimarySplit.YZ < 0d)
+                if (PrimarySplit.L_E < 0d)
                 {
-                    PrimarySplit.YZ = 0d;
-                    SpouseSplit.YZ = 0d;
+                    PrimarySplit.L_E = 0d;
+                    SpouseSplit.L_E = 0d;
                     bestAmount = 0d;
                 }
                 OptimizedAmount = bestAmount;
@@ -493,8 +493,8 @@ namespace A
             }
             finally
             {
-                primaryReturn.AU();
-                spouseReturn.AU();
+                primaryReturn.ResumeProcessing();
+                spouseReturn.ResumeProcessing();
             }
             return result;
         }
@@ -504,22 +504,22 @@ namespace A
         /// </summary>
         public void ApplyOptimizedAmount()
         {
-            PrimarySplit.OZ = KE.K(19954);
-            SpouseSplit.OZ = KE.K(19954);
-            PrimarySplit.YZ = OptimizedAmount;
-            SpouseSplit.YZ = OptimizedAmount;
-            primaryReturn.EM(KE.K(168794), KE.K(304995), -1, KE.K(19954));
-            spouseReturn.EM(KE.K(168794), KE.K(304995), -1, KE.K(19954));
-            primaryReturn.EM(KE.K(168794), KE.K(305006), -1, OptimizedAmount);
-            spouseReturn.EM(KE.K(168794), KE.K(305006), -1, OptimizedAmount);
+            PrimarySplit.L_E_1 = KE.K(19954);
+            SpouseSplit.L_E_1 = KE.K(19954);
+            PrimarySplit.L_E = OptimizedAmount;
+            SpouseSplit.L_E = OptimizedAmount;
+            primaryReturn.ForceColumnChange(KE.K(168794), KE.K(304995), -1, KE.K(19954));
+            spouseReturn.ForceColumnChange(KE.K(168794), KE.K(304995), -1, KE.K(19954));
+            primaryReturn.ForceColumnChange(KE.K(168794), KE.K(305006), -1, OptimizedAmount);
+            spouseReturn.ForceColumnChange(KE.K(168794), KE.K(305006), -1, OptimizedAmount);
         }
 
         public void RestoreOriginal()
         {
-            PrimarySplit.OZ = OriginalElection;
-            PrimarySplit.YZ = OriginalAmount;
-            SpouseSplit.OZ = OriginalElection;
-            SpouseSplit.YZ = OriginalAmount;
+            PrimarySplit.L_E_1 = OriginalElection;
+            PrimarySplit.L_E = OriginalAmount;
+            SpouseSplit.L_E_1 = OriginalElection;
+            SpouseSplit.L_E = OriginalAmount;
         }
 
         /// <summary>

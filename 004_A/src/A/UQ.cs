@@ -3,13 +3,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ZenleRex.TaxEngine2021;
-using ZenleRex.TaxEngine2021.TaxDataRep;
+using static ZenleRex.TaxEngine2021.TaxDataRep;
 
 namespace A
 {
     public class UQ : UserControl, FW, BG
     {
-        private DG calculator;
+        private PensionSplitOptimizer calculator;
 
         private IContainer components;
 
@@ -108,7 +108,7 @@ namespace A
             this.InitializeComponent();
             // The calculator receives this control, so it must be created after
             // InitializeComponent, once the controls exist.
-            this.calculator = new DG(this);
+            this.calculator = new PensionSplitOptimizer(this);
         }
 
         private void LocalizeTexts()
@@ -138,37 +138,37 @@ namespace A
             {
                 // FE.KA stays true only while OZ runs and the result is shown. The finally block
                 // clears it even if the calculation or the dialog throws.
-                FE.KA = true;
-                DG.WG result = this.calculator.OZ(this.optionCheckBox.Checked);
+                FE.OptimizerIsOn = true;
+                PensionSplitOptimizer.OptimizationResult result = this.calculator.Optimize(this.optionCheckBox.Checked);
                 this.ShowOptimalValues();
                 // QZ is a fraction; for QZ = 0.35 the trackbar shows 35. The cast truncates, so
                 // 0.357 shows as 35 while the label beside it shows the formatted 35.7.
-                this.optimalSplitTrackBar.Value = (int)(this.calculator.QZ * 100.0);
-                this.optimalPercentLabel.Text = this.FormatAmount(this.calculator.QZ * 100.0) + KE.K(19739);
+                this.optimalSplitTrackBar.Value = (int)(this.calculator.OptimizedRatio * 100.0);
+                this.optimalPercentLabel.Text = this.FormatAmount(this.calculator.OptimizedRatio * 100.0) + KE.K(19739);
                 // The prompt appears only when OZ returns WG.Z. Answering Yes writes into the
                 // first row of the named table, so that table must have at least one row, or
                 // Rows[0] throws.
-                if (result == DG.WG.Z && MessageBox.Show(BZM.L((NZM)535), KE.K(325245), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (result == PensionSplitOptimizer.OptimizationResult.NoSplit && MessageBox.Show(BZM.L((NZM)535), KE.K(325245), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    ZenleRex.TaxEngine2021.TaxDataRep.BBA row = PQM.PK.TM[KE.K(168794)].Rows[0] as ZenleRex.TaxEngine2021.TaxDataRep.BBA;
-                    row.T = KE.K(325302);
-                    row.O = KE.K(325302);
+                    BBA row = PQM.CurrentEngineManager.FedTables[KE.K(168794)].Rows[0] as BBA;
+                    row.LSplit = KE.K(325302);
+                    row.LSp = KE.K(325302);
                 }
             }
             finally
             {
-                FE.KA = false;
+                FE.OptimizerIsOn = false;
             }
         }
 
         public void NA()
         {
-            this.calculator.PZ();
+            this.calculator.ApplyOptimizedAmount();
         }
 
         public void JA()
         {
-            this.calculator.CZ();
+            this.calculator.CommitOptimizedAmount();
         }
 
         /// <summary>
@@ -177,10 +177,10 @@ namespace A
         /// </summary>
         private void ControlLoad(object sender, EventArgs e)
         {
-            this.calculator.BZ();
-            this.optionCheckBox.Visible = this.calculator.UZ;
-            this.taxpayerGroupBox.Text = this.calculator.FZ;
-            this.spouseGroupBox.Text = this.calculator.XZ;
+            this.calculator.Initialize();
+            this.optionCheckBox.Visible = this.calculator.ClawbackApplies;
+            this.taxpayerGroupBox.Text = this.calculator.PrimaryName;
+            this.spouseGroupBox.Text = this.calculator.SpouseName;
             this.enableSplitCheckBox.Enabled = true;
             this.optimalSplitTrackBar.Enabled = this.enableSplitCheckBox.Checked;
             this.taxpayerGroupBox.Enabled = this.enableSplitCheckBox.Checked;
@@ -194,19 +194,19 @@ namespace A
 
         private void ShowCurrentValues()
         {
-            this.taxpayerCurrentAmountTextBox.Text = this.FormatAmount(this.calculator.V.YZ);
-            this.taxpayerCurrentFirstTaxTextBox.Text = this.FormatAmount(this.calculator.K.HZ);
-            this.taxpayerCurrentSecondTaxTextBox.Text = this.FormatAmount(this.calculator.K.SZ);
-            this.spouseCurrentAmountTextBox.Text = this.FormatAmount(this.calculator.Z.YZ);
-            this.spouseCurrentFirstTaxTextBox.Text = this.FormatAmount(this.calculator.A.HZ);
-            this.spouseCurrentSecondTaxTextBox.Text = this.FormatAmount(this.calculator.A.SZ);
+            this.taxpayerCurrentAmountTextBox.Text = this.FormatAmount(this.calculator.PrimarySplit.L_E);
+            this.taxpayerCurrentFirstTaxTextBox.Text = this.FormatAmount(this.calculator.PrimaryResult.Line484);
+            this.taxpayerCurrentSecondTaxTextBox.Text = this.FormatAmount(this.calculator.PrimaryResult.Line485);
+            this.spouseCurrentAmountTextBox.Text = this.FormatAmount(this.calculator.SpouseSplit.L_E);
+            this.spouseCurrentFirstTaxTextBox.Text = this.FormatAmount(this.calculator.SpouseResult.Line484);
+            this.spouseCurrentSecondTaxTextBox.Text = this.FormatAmount(this.calculator.SpouseResult.Line485);
             double percent = 0.0;
-            if (this.calculator.V.RK != 0.0)
+            if (this.calculator.PrimarySplit.L_C != 0.0)
             {
                 // Share of the taxpayer's amount in the base, as a percent. With YZ = 30,000 and
                 // RK = 100,000 this gives 30. When RK is zero the share stays 0 to avoid dividing
                 // by zero.
-                percent = this.calculator.V.YZ / this.calculator.V.RK * 100.0;
+                percent = this.calculator.PrimarySplit.L_E / this.calculator.PrimarySplit.L_C * 100.0;
             }
             if (percent > 50.0)
             {
@@ -217,7 +217,7 @@ namespace A
             // would still throw, as Minimum is 0.
             this.currentSplitTrackBar.Value = (int)percent;
             this.currentPercentLabel.Text = this.FormatAmount(percent) + KE.K(19739);
-            double total = this.calculator.WZ + this.calculator.DZ;
+            double total = this.calculator.PrimaryRefund + this.calculator.SpouseRefund;
             bool isAlternateLanguage = PQM.taxFormLanguage == XQM.French;
             // A negative total is shown as a positive number, and the label text changes instead.
             // The sign is carried by the label, not by the amount.
@@ -247,14 +247,14 @@ namespace A
         {
             // N keeps the taxpayer amount in force before it is replaced below. The savings and
             // difference figures read M and U, not N.
-            this.calculator.N = this.calculator.V.YZ;
-            this.taxpayerOptimalAmountTextBox.Text = this.FormatAmount(this.calculator.V.YZ);
-            this.taxpayerOptimalFirstTaxTextBox.Text = this.FormatAmount(this.calculator.K.HZ);
-            this.taxpayerOptimalSecondTaxTextBox.Text = this.FormatAmount(this.calculator.K.SZ);
-            this.spouseOptimalAmountTextBox.Text = this.FormatAmount(this.calculator.Z.YZ);
-            this.spouseOptimalFirstTaxTextBox.Text = this.FormatAmount(this.calculator.A.HZ);
-            this.spouseOptimalSecondTaxTextBox.Text = this.FormatAmount(this.calculator.A.SZ);
-            double total = this.calculator.WZ + this.calculator.DZ;
+            this.calculator.OptimizedAmount = this.calculator.PrimarySplit.L_E;
+            this.taxpayerOptimalAmountTextBox.Text = this.FormatAmount(this.calculator.PrimarySplit.L_E);
+            this.taxpayerOptimalFirstTaxTextBox.Text = this.FormatAmount(this.calculator.PrimaryResult.Line484);
+            this.taxpayerOptimalSecondTaxTextBox.Text = this.FormatAmount(this.calculator.PrimaryResult.Line485);
+            this.spouseOptimalAmountTextBox.Text = this.FormatAmount(this.calculator.SpouseSplit.L_E);
+            this.spouseOptimalFirstTaxTextBox.Text = this.FormatAmount(this.calculator.SpouseResult.Line484);
+            this.spouseOptimalSecondTaxTextBox.Text = this.FormatAmount(this.calculator.SpouseResult.Line485);
+            double total = this.calculator.PrimaryRefund + this.calculator.SpouseRefund;
             if (total < 0.0)
             {
                 this.optimalTotalLabel.Text = KE.K(19886);
@@ -267,20 +267,20 @@ namespace A
             this.optimalTotalTextBox.Text = this.FormatAmount(total);
             // Savings are the old total (M + U) minus the new total (WZ + DZ), with the sign
             // flipped by the -1.0. For M + U = 10,000 and WZ + DZ = 9,200 this shows -800.
-            this.savingsTextBox.Text = this.FormatAmount(-1.0 * (this.calculator.M + this.calculator.U - (this.calculator.WZ + this.calculator.DZ)));
-            this.taxpayerDifferenceTextBox.Text = this.FormatAmount(this.calculator.WZ - this.calculator.M);
-            this.spouseDifferenceTextBox.Text = this.FormatAmount(this.calculator.DZ - this.calculator.U);
+            this.savingsTextBox.Text = this.FormatAmount(-1.0 * (this.calculator.PrimaryNetRefund + this.calculator.SpouseNetRefund - (this.calculator.PrimaryRefund + this.calculator.SpouseRefund)));
+            this.taxpayerDifferenceTextBox.Text = this.FormatAmount(this.calculator.PrimaryRefund - this.calculator.PrimaryNetRefund);
+            this.spouseDifferenceTextBox.Text = this.FormatAmount(this.calculator.SpouseRefund - this.calculator.SpouseNetRefund);
             // After the optimized figures are shown, V is put back to Q and L. The next
             // calculation therefore starts from those values and not from the trial split.
-            this.calculator.V.OZ = this.calculator.Q;
-            this.calculator.V.YZ = this.calculator.L;
+            this.calculator.PrimarySplit.L_E_1 = this.calculator.OriginalElection;
+            this.calculator.PrimarySplit.L_E = this.calculator.OriginalAmount;
         }
 
         public int BA
         {
             get
             {
-                return this.calculator.LZ;
+                return this.calculator.Steps;
             }
         }
 
@@ -299,7 +299,7 @@ namespace A
             }
         }
 
-        public void FA(int value)
+        public void UpdateProgress(int value)
         {
             this.V?.Invoke(this, value);
         }
@@ -310,7 +310,7 @@ namespace A
         /// </summary>
         public void DA()
         {
-            this.calculator.SZ();
+            this.calculator.RestoreOriginal();
             this.ShowCurrentValues();
         }
 
@@ -331,12 +331,12 @@ namespace A
             this.spouseGroupBox.Enabled = this.enableSplitCheckBox.Checked;
             // Splitting can stay on only if the named table passes the KA check. Otherwise the box
             // is cleared again, which raises this handler a second time with Checked false.
-            if (this.enableSplitCheckBox.Checked && !PQM.PK.KA(KE.K(168794), KE.K(272649)))
+            if (this.enableSplitCheckBox.Checked && !PQM.CurrentEngineManager.IsChecked(KE.K(168794), KE.K(272649)))
             {
                 MessageBox.Show(BZM.L((NZM)509));
                 this.enableSplitCheckBox.Checked = false;
             }
-            else if (this.enableSplitCheckBox.Checked && (double.IsNaN(this.calculator.V.VK) || this.calculator.V.VK == 0.0))
+            else if (this.enableSplitCheckBox.Checked && (double.IsNaN(this.calculator.PrimarySplit.L6802) || this.calculator.PrimarySplit.L6802 == 0.0))
             {
                 MessageBox.Show(BZM.L((NZM)508), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -353,10 +353,10 @@ namespace A
                 base.Cursor = Cursors.WaitCursor;
                 this.optimalPercentLabel.Text = Convert.ToString(this.optimalSplitTrackBar.Value) + KE.K(19739);
                 // This marks V's amount as set from the slider and not from the optimizer.
-                this.calculator.V.OZ = KE.K(19954);
+                this.calculator.PrimarySplit.L_E_1 = KE.K(19954);
                 // The slider value is a percent of RK. Value 40 with RK = 80,000 sets YZ to
                 // 32,000, and ShowOptimalValues then shows the result.
-                this.calculator.V.YZ = this.calculator.V.RK * ((double)this.optimalSplitTrackBar.Value / 100.0);
+                this.calculator.PrimarySplit.L_E = this.calculator.PrimarySplit.L_C * ((double)this.optimalSplitTrackBar.Value / 100.0);
                 this.ShowOptimalValues();
             }
             finally

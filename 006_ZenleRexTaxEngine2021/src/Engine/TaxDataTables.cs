@@ -26,5 +26,6 @@ namespace ZenleRex.TaxEngine2021
     public partial class TaxEngineManager
     {
         public DataTableCollection FedTables => DataCache.GetFedTables();
+        public int UserAge => NetfileEfileHandler is TaxFormProcessor p ? p.UserAge() : 0;
     }
 }

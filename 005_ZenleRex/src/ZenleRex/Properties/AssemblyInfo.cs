@@ -1,3 +1,4 @@
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("ZenleRex.Tests")]
+[assembly: InternalsVisibleTo("A")]
