@@ -1,0 +1,57 @@
+extern alias prog;
+using System.Data;
+using Xunit;
+using ZenleRex.TaxEngine2021;
+using PensionSplitOptimizer = prog::A.PensionSplitOptimizer;
+
+namespace ZenleRex.Tests
+{
+	public class CoupleOptimizerTests
+	{
+		private class Host : IPensionOptimizerManager
+		{
+			public int Steps;
+			public void UpdateProgress(int progress) { Steps++; }
+		}
+
+		// The optimizer reaches the rows by hidden-string ids (KE.K gives them as decimal text): the
+		// T1032, net income and result tables of each return are held under those names.
+		private static TaxEngineManager Return(double refund)
+		{
+			TaxEngineManager mgr = TaxApplication.NewReturn(true);
+			foreach (DataTable t in new DataTable[] { new TaxDataRep.T1032DataTable { TableName = "168794" },
+				new TaxDataRep.UserNetIncomeDataTable { TableName = "40846" }, new TaxDataRep.UserTaxResultDataTable { TableName = "40946" } })
+			{
+				mgr.DataCache.Tables.Add(t);
+				t.Rows.Add(t.NewRow());
+			}
+			mgr.SetData("40946", "Line484", refund);
+			return mgr;
+		}
+
+		[Fact]
+		public void A_split_that_does_not_raise_the_couples_refund_leaves_the_election_as_it_was()
+		{
+			TaxEngineManager tp = Return(500d);
+			TaxEngineManager sp = Return(0d);
+			tp.SpouseReturnId = sp.ID;
+			tp.IsLinkedReturns = true;
+			sp.SpouseReturnId = tp.ID;
+			sp.IsLinkedReturns = true;
+			tp.SetData("168794", "L_C", 20000d);
+			tp.SetData("168794", "L_E", 3000d);
+			tp.SetData("168794", "L_E_1", "YES");
+			TaxApplication.CurrentEngineManager = tp;
+
+			Host host = new Host();
+			PensionSplitOptimizer opt = new PensionSplitOptimizer(host);
+			opt.Initialize();
+			opt.Optimize(false);
+			// Every trial from 0 to half of 20,000 gives the same 500: the split and its election come back.
+			Assert.True(host.Steps > 50);
+			Assert.Equal(3000d, tp.GetValue("168794", "L_E"));
+			Assert.Equal("YES", tp.GetString("168794", "L_E_1"));
+			Assert.Equal(3000d, opt.OptimizedAmount);
+		}
+	}
+}
