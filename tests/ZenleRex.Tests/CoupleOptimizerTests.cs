@@ -3,6 +3,7 @@ using System.Data;
 using Xunit;
 using ZenleRex.TaxEngine2021;
 using PensionSplitOptimizer = prog::A.PensionSplitOptimizer;
+using ML = prog::A.ML;
 
 namespace ZenleRex.Tests
 {
@@ -52,6 +53,21 @@ namespace ZenleRex.Tests
 			Assert.Equal(3000d, tp.GetValue("168794", "L_E"));
 			Assert.Equal("YES", tp.GetString("168794", "L_E_1"));
 			Assert.Equal(3000d, opt.OptimizedAmount);
+		}
+
+		[Fact]
+		public void The_optimizer_screen_is_offered_only_to_linked_returns_with_something_to_optimize()
+		{
+			TaxEngineManager tp = Return(0d);
+			TaxEngineManager sp = Return(0d);
+			TaxApplication.CurrentEngineManager = tp;
+			Assert.False(ML.XK);
+			tp.SpouseReturnId = sp.ID;
+			tp.IsLinkedReturns = true;
+			tp.DataCache.Tables["168794"].Columns.Add("272649");
+			Assert.False(ML.XK);
+			tp.SetData("168794", "272649", "YES");
+			Assert.True(ML.XK);
 		}
 	}
 }
