@@ -1,4 +1,4 @@
-using static ZenleRex.TaxEngine2021.TaxDataRep;
+using ZenleRex.TaxEngine2021.TaxDataRep;
 using System.Data;
 using System.Runtime.CompilerServices;
 
@@ -61,10 +61,10 @@ namespace A
         /// </summary>
         public double GetMaximumClaim(PTA claim, GLM taxReturn)
         {
-            double firstLimit = ANM.MedicalExpAtt;
-            double secondLimit = ANM.MedicalExpVan;
-            double thirdLimit = ANM.MedicalExpMov;
-            return (claim.Line330_A > firstLimit ? firstLimit : claim.Line330_A) + (claim.Line330_A2 > firstLimit ? firstLimit : claim.Line330_A2) + (claim.Line330_V > secondLimit ? secondLimit : claim.Line330_V) + (claim.Line330_V2 > secondLimit ? secondLimit : claim.Line330_V2) + (claim.Line330_M > thirdLimit ? thirdLimit : claim.Line330_M) + (claim.Line330_M2 > thirdLimit ? thirdLimit : claim.Line330_M2) + claim.Line330_O + claim.Line330QC + claim.Line330_D + (taxReturn.GetMultiValue(KE.K(16992), KE.K(304910)) + taxReturn.GetMultiValue((DataTable)taxReturn.DataCache.UserT4A, KE.K(15687))) - claim.Line330_TF;
+            double firstLimit = ANM.N;
+            double secondLimit = ANM.B;
+            double thirdLimit = ANM.W;
+            return (claim.CA > firstLimit ? firstLimit : claim.CA) + (claim.RA > firstLimit ? firstLimit : claim.RA) + (claim.HA > secondLimit ? secondLimit : claim.HA) + (claim.VM > secondLimit ? secondLimit : claim.VM) + (claim.EA > thirdLimit ? thirdLimit : claim.EA) + (claim.ZM > thirdLimit ? thirdLimit : claim.ZM) + claim.JM + claim.KM + claim.BM + (taxReturn.SF(KE.K(16992), KE.K(304910)) + taxReturn.SF((DataTable)taxReturn.DM.UserT4A, KE.K(15687))) - claim.GM;
         }
 
         /// <summary>
@@ -73,12 +73,12 @@ namespace A
         /// </summary>
         public void Initialize()
         {
-            this.PrimaryReturn = PQM.CurrentEngineManager;
-            this.SpouseReturn = PQM.EngineForId(this.PrimaryReturn.SpouseReturnId);
-            PrimaryClaim = this.PrimaryReturn.FedTables[KE.K(40992)].Rows[0] as PTA;
-            SpouseClaim = this.SpouseReturn.FedTables[KE.K(40992)].Rows[0] as PTA;
-            PrimaryResult = this.PrimaryReturn.FedTables[KE.K(40946)].Rows[0] as KYA;
-            SpouseResult = this.SpouseReturn.FedTables[KE.K(40946)].Rows[0] as KYA;
+            this.PrimaryReturn = PQM.PK;
+            this.SpouseReturn = PQM.ZA(this.PrimaryReturn.FA);
+            PrimaryClaim = this.PrimaryReturn.TM[KE.K(40992)].Rows[0] as PTA;
+            SpouseClaim = this.SpouseReturn.TM[KE.K(40992)].Rows[0] as PTA;
+            PrimaryResult = this.PrimaryReturn.TM[KE.K(40946)].Rows[0] as KYA;
+            SpouseResult = this.SpouseReturn.TM[KE.K(40946)].Rows[0] as KYA;
             PrimaryMaximum = GetMaximumClaim(PrimaryClaim, this.PrimaryReturn);
             SpouseMaximum = GetMaximumClaim(SpouseClaim, this.SpouseReturn);
             SaveOriginalValues();
@@ -88,15 +88,15 @@ namespace A
         {
             // Optimized amounts start equal to the originals, so calling ApplyOptimizedValues
             // before any Optimize writes the starting GM back.
-            OptimizedPrimaryAmount = OriginalPrimaryAmount = PrimaryClaim.Line330_TF;
-            OriginalPrimaryClaimed = PrimaryClaim.Line330_TP;
-            OptimizedSpouseAmount = OriginalSpouseAmount = SpouseClaim.Line330_TF;
-            OriginalSpouseClaimed = SpouseClaim.Line330_TP;
-            PrimaryNetRefund = PrimaryResult.Line484;
-            PrimaryNetRefund -= PrimaryResult.Line485;
-            SpouseNetRefund = SpouseResult.Line484;
-            SpouseNetRefund -= SpouseResult.Line485;
-            progress.InitBefore();
+            OptimizedPrimaryAmount = OriginalPrimaryAmount = PrimaryClaim.GM;
+            OriginalPrimaryClaimed = PrimaryClaim.QM;
+            OptimizedSpouseAmount = OriginalSpouseAmount = SpouseClaim.GM;
+            OriginalSpouseClaimed = SpouseClaim.QM;
+            PrimaryNetRefund = PrimaryResult.HZ;
+            PrimaryNetRefund -= PrimaryResult.SZ;
+            SpouseNetRefund = SpouseResult.HZ;
+            SpouseNetRefund -= SpouseResult.SZ;
+            progress.XA();
             OriginalCombinedRefund = CombinedRefund;
         }
 
@@ -107,13 +107,13 @@ namespace A
         /// </summary>
         private void RestoreAfterOptimization()
         {
-            OptimizedPrimaryAmount = PrimaryClaim.Line330_TF;
-            OptimizedSpouseAmount = SpouseClaim.Line330_TF;
-            progress.InitAfter();
-            PrimaryClaim.Line330_TF = OriginalPrimaryAmount;
-            PrimaryClaim.Line330_TP = OriginalPrimaryClaimed;
-            SpouseClaim.Line330_TF = OriginalSpouseAmount;
-            SpouseClaim.Line330_TP = OriginalSpouseClaimed;
+            OptimizedPrimaryAmount = PrimaryClaim.GM;
+            OptimizedSpouseAmount = SpouseClaim.GM;
+            progress.GA();
+            PrimaryClaim.GM = OriginalPrimaryAmount;
+            PrimaryClaim.QM = OriginalPrimaryClaimed;
+            SpouseClaim.GM = OriginalSpouseAmount;
+            SpouseClaim.QM = OriginalSpouseClaimed;
         }
 
         public static int StepCount
@@ -133,21 +133,21 @@ namespace A
             get
             {
                 double refund = 0d;
-                if (PrimaryResult.Line484 > PrimaryResult.Line485)
+                if (PrimaryResult.HZ > PrimaryResult.SZ)
                 {
-                    refund += PrimaryResult.Line484;
+                    refund += PrimaryResult.HZ;
                 }
                 else
                 {
-                    refund -= PrimaryResult.Line485;
+                    refund -= PrimaryResult.SZ;
                 }
-                if (SpouseResult.Line484 > SpouseResult.Line485)
+                if (SpouseResult.HZ > SpouseResult.SZ)
                 {
-                    refund += SpouseResult.Line484;
+                    refund += SpouseResult.HZ;
                 }
                 else
                 {
-                    refund -= SpouseResult.Line485;
+                    refund -= SpouseResult.SZ;
                 }
                 return refund;
             }
@@ -157,7 +157,7 @@ namespace A
         {
             if (this.progress != null)
             {
-                this.progress.UpdateProgress(step);
+                this.progress.FA(step);
             }
         }
 
@@ -207,15 +207,15 @@ namespace A
                 double bestPrimaryAmount = 0d;
                 int bestOption = 0;
                 // Both claims start from zero so that each sweep measures one side alone.
-                PrimaryClaim.Line330_TF = 0d;
-                PrimaryClaim.Line330_TP = 0d;
-                SpouseClaim.Line330_TF = 0d;
-                SpouseClaim.Line330_TP = 0d;
+                PrimaryClaim.GM = 0d;
+                PrimaryClaim.QM = 0d;
+                SpouseClaim.GM = 0d;
+                SpouseClaim.QM = 0d;
                 double refund;
                 double bestRefund = CombinedRefund;
                 ReportProgress(1);
-                PrimaryReturn.SuspendProcessing();
-                SpouseReturn.SuspendProcessing();
+                PrimaryReturn.KU();
+                SpouseReturn.KU();
                 if (IsGreater(SpouseMaximum, 0d))
                 {
                     // With SpouseMaximum 2000 and 20 steps, the spouse claim tries 100, 200, up to
@@ -223,65 +223,65 @@ namespace A
                     double spouseStep = SpouseMaximum / stepCount;
                     for (int i = 0; i < stepCount; i++)
                     {
-                        SpouseClaim.Line330_TF += spouseStep;
-                        SpouseClaim.Line330_TP = SpouseClaim.Line330_TF;
+                        SpouseClaim.GM += spouseStep;
+                        SpouseClaim.QM = SpouseClaim.GM;
                         // Both returns are recalculated after every change, since the refund of
                         // either one can move.
-                        SpouseReturn.RefreshTable(KE.K(40992));
-                        PrimaryReturn.RefreshTable(KE.K(40992));
+                        SpouseReturn.XU(KE.K(40992));
+                        PrimaryReturn.XU(KE.K(40992));
                         ReportProgress(i);
                         refund = CombinedRefund;
                         if (IsBetter(refund, bestRefund))
                         {
                             bestRefund = refund;
-                            bestSpouseAmount = PrimaryClaim.Line330_FS;
+                            bestSpouseAmount = PrimaryClaim.LM;
                             bestOption = 1;
                         }
                     }
                 }
                 // Clearing both sides again keeps the second sweep from starting on top of the
                 // first sweep's last amount.
-                PrimaryClaim.Line330_TF = 0d;
-                PrimaryClaim.Line330_TP = 0d;
-                SpouseClaim.Line330_TF = 0d;
-                SpouseClaim.Line330_TP = 0d;
+                PrimaryClaim.GM = 0d;
+                PrimaryClaim.QM = 0d;
+                SpouseClaim.GM = 0d;
+                SpouseClaim.QM = 0d;
                 if (IsGreater(PrimaryMaximum, 0d))
                 {
                     double primaryStep = PrimaryMaximum / stepCount;
                     for (int i = 0; i < stepCount; i++)
                     {
-                        PrimaryClaim.Line330_TF += primaryStep;
-                        PrimaryClaim.Line330_TP = PrimaryClaim.Line330_TF;
-                        PrimaryReturn.RefreshTable(KE.K(40992));
-                        SpouseReturn.RefreshTable(KE.K(40992));
+                        PrimaryClaim.GM += primaryStep;
+                        PrimaryClaim.QM = PrimaryClaim.GM;
+                        PrimaryReturn.XU(KE.K(40992));
+                        SpouseReturn.XU(KE.K(40992));
                         ReportProgress(i);
                         refund = CombinedRefund;
                         if (IsBetter(refund, bestRefund))
                         {
                             bestRefund = refund;
-                            bestPrimaryAmount = SpouseClaim.Line330_FS;
+                            bestPrimaryAmount = SpouseClaim.LM;
                             bestOption = 2;
                         }
                     }
                 }
-                PrimaryClaim.Line330_TF = 0d;
-                PrimaryClaim.Line330_TP = 0d;
-                SpouseClaim.Line330_TF = 0d;
-                SpouseClaim.Line330_TP = 0d;
+                PrimaryClaim.GM = 0d;
+                PrimaryClaim.QM = 0d;
+                SpouseClaim.GM = 0d;
+                SpouseClaim.QM = 0d;
                 // Option 0 means no trial beat the baseline, so the starting values come back.
                 switch (bestOption)
                 {
                     case 1:
-                        SpouseClaim.Line330_TF = bestSpouseAmount;
-                        SpouseClaim.Line330_TP = bestSpouseAmount;
-                        SpouseReturn.RefreshTable(KE.K(40992));
-                        PrimaryReturn.RefreshTable(KE.K(40992));
+                        SpouseClaim.GM = bestSpouseAmount;
+                        SpouseClaim.QM = bestSpouseAmount;
+                        SpouseReturn.XU(KE.K(40992));
+                        PrimaryReturn.XU(KE.K(40992));
                         break;
                     case 2:
-                        PrimaryClaim.Line330_TF = bestPrimaryAmount;
-                        PrimaryClaim.Line330_TP = bestPrimaryAmount;
-                        PrimaryReturn.RefreshTable(KE.K(40992));
-                        SpouseReturn.RefreshTable(KE.K(40992));
+                        PrimaryClaim.GM = bestPrimaryAmount;
+                        PrimaryClaim.QM = bestPrimaryAmount;
+                        PrimaryReturn.XU(KE.K(40992));
+                        SpouseReturn.XU(KE.K(40992));
                         break;
                     default:
                         RestoreOriginalValues();
@@ -301,8 +301,8 @@ namespace A
             }
             finally
             {
-                SpouseReturn.ResumeProcessing();
-                PrimaryReturn.ResumeProcessing();
+                SpouseReturn.AU();
+                PrimaryReturn.AU();
             }
         }
 
@@ -311,13 +311,13 @@ namespace A
             get
             {
                 double refund = 0d;
-                if (PrimaryResult.Line484 > PrimaryResult.Line485)
+                if (PrimaryResult.HZ > PrimaryResult.SZ)
                 {
-                    refund += PrimaryResult.Line484;
+                    refund += PrimaryResult.HZ;
                 }
                 else
                 {
-                    refund -= PrimaryResult.Line485;
+                    refund -= PrimaryResult.SZ;
                 }
                 return refund;
             }
@@ -328,13 +328,13 @@ namespace A
             get
             {
                 double refund = 0d;
-                if (SpouseResult.Line484 > SpouseResult.Line485)
+                if (SpouseResult.HZ > SpouseResult.SZ)
                 {
-                    refund += SpouseResult.Line484;
+                    refund += SpouseResult.HZ;
                 }
                 else
                 {
-                    refund -= SpouseResult.Line485;
+                    refund -= SpouseResult.SZ;
                 }
                 return refund;
             }
@@ -342,20 +342,20 @@ namespace A
 
         public void ApplyOptimizedValues()
         {
-            PrimaryClaim.Line330_TF = OptimizedPrimaryAmount;
-            PrimaryClaim.Line330_TP = OptimizedPrimaryAmount;
-            SpouseClaim.Line330_TF = OptimizedSpouseAmount;
-            SpouseClaim.Line330_TP = OptimizedSpouseAmount;
+            PrimaryClaim.GM = OptimizedPrimaryAmount;
+            PrimaryClaim.QM = OptimizedPrimaryAmount;
+            SpouseClaim.GM = OptimizedSpouseAmount;
+            SpouseClaim.QM = OptimizedSpouseAmount;
         }
 
         public void RestoreOriginalValues()
         {
-            PrimaryClaim.Line330_TF = OriginalPrimaryAmount;
-            PrimaryClaim.Line330_TP = OriginalPrimaryClaimed;
-            SpouseClaim.Line330_TF = OriginalSpouseAmount;
-            SpouseClaim.Line330_TP = OriginalSpouseClaimed;
-            PrimaryReturn.RefreshTable(KE.K(40992));
-            SpouseReturn.RefreshTable(KE.K(40992));
+            PrimaryClaim.GM = OriginalPrimaryAmount;
+            PrimaryClaim.QM = OriginalPrimaryClaimed;
+            SpouseClaim.GM = OriginalSpouseAmount;
+            SpouseClaim.QM = OriginalSpouseClaimed;
+            PrimaryReturn.XU(KE.K(40992));
+            SpouseReturn.XU(KE.K(40992));
         }
 
         /// <summary>
@@ -366,16 +366,16 @@ namespace A
         public void CommitOptimizedValues()
         {
             ApplyOptimizedValues();
-            PrimaryReturn.ForceColumnChange(KE.K(40992), KE.K(304923), -1, PrimaryClaim.Line330_TF);
-            PrimaryReturn.ForceColumnChange(KE.K(40992), KE.K(304944), -1, PrimaryClaim.Line330_TP);
-            SpouseReturn.ForceColumnChange(KE.K(40992), KE.K(304923), -1, SpouseClaim.Line330_TF);
-            SpouseReturn.ForceColumnChange(KE.K(40992), KE.K(304944), -1, SpouseClaim.Line330_TP);
-            OriginalPrimaryAmount = PrimaryClaim.Line330_TF;
-            OriginalPrimaryClaimed = PrimaryClaim.Line330_TP;
-            OriginalSpouseAmount = SpouseClaim.Line330_TF;
-            OriginalSpouseClaimed = SpouseClaim.Line330_TP;
-            PrimaryReturn.RefreshTable(KE.K(40992));
-            SpouseReturn.RefreshTable(KE.K(40992));
+            PrimaryReturn.EM(KE.K(40992), KE.K(304923), -1, PrimaryClaim.GM);
+            PrimaryReturn.EM(KE.K(40992), KE.K(304944), -1, PrimaryClaim.QM);
+            SpouseReturn.EM(KE.K(40992), KE.K(304923), -1, SpouseClaim.GM);
+            SpouseReturn.EM(KE.K(40992), KE.K(304944), -1, SpouseClaim.QM);
+            OriginalPrimaryAmount = PrimaryClaim.GM;
+            OriginalPrimaryClaimed = PrimaryClaim.QM;
+            OriginalSpouseAmount = SpouseClaim.GM;
+            OriginalSpouseClaimed = SpouseClaim.QM;
+            PrimaryReturn.XU(KE.K(40992));
+            SpouseReturn.XU(KE.K(40992));
             SaveOriginalValues();
         }
     }

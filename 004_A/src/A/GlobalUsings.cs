@@ -36,11 +36,8 @@ global using IZ = App.Setup.StandardProvider;
 global using CZ = App.Setup.ExtendedProvider;
 global using KK = App.Setup.CoreDownloads;
 global using MK = App.Setup.ReportDownloads;
-// The couple optimizer's rows (ML, UQ, PensionSplitOptimizer, ClaimTransferOptimizer) and its hosts' callbacks.
+// The couple optimizer's rows (ML, UQ, PensionSplitOptimizer) and its pension panel's callback.
 global using KYA = ZenleRex.TaxEngine2021.TaxDataRep.UserTaxResultRow;
 global using BBA = ZenleRex.TaxEngine2021.TaxDataRep.T1032Row;
 global using VIA = ZenleRex.TaxEngine2021.TaxDataRep.UserNetIncomeRow;
-global using PTA = ZenleRex.TaxEngine2021.TaxDataRep.UserFederalTaxRow;
-global using ANM = ZenleRex.TaxEngine2021.TaxGlobalContants;
 global using BG = ZenleRex.IPensionOptimizerManager;
-global using NG = ZenleRex.IMedicalOptimizerMgr;
