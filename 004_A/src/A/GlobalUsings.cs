@@ -44,3 +44,7 @@ global using AK = App.Setup.ProfileSettings;
 global using GIA = ZenleRex.TaxEngine2021.TaxDataRep.UserSchedule7Row;
 global using VIA = ZenleRex.TaxEngine2021.TaxDataRep.UserNetIncomeRow;
 global using SJA = ZenleRex.TaxEngine2021.TaxDataRep.RC383Row;
+// The couple optimizer's rows (ML, UQ, PensionSplitOptimizer) and its pension panel's callback.
+global using KYA = ZenleRex.TaxEngine2021.TaxDataRep.UserTaxResultRow;
+global using BBA = ZenleRex.TaxEngine2021.TaxDataRep.T1032Row;
+global using BG = ZenleRex.IPensionOptimizerManager;
