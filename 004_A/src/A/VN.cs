@@ -70,7 +70,7 @@ namespace A
                     columnName = KE.K(469950);
                 }
 
-                DataTable dtRule = ME.ZNZ();
+                DataTable dtRule = ME.GetNAICStable("T5013");
                 var rows = dtRule.Rows.Count;
 
                 var fRuleItems = new string[rows];
