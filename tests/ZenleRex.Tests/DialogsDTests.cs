@@ -1,0 +1,75 @@
+extern alias prog;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using App.Tipping;
+using Xunit;
+using ZenleRex.TaxEngine2021;
+using JX = prog::A.JX;
+using VN = prog::A.VN;
+
+namespace ZenleRex.Tests
+{
+	// Dialogs of GX brought in by s2dlgD: predefined values (VN) and the online payment's progress (JX).
+	public class DialogsDTests
+	{
+		private static IEnumerable<Control> All(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				yield return c;
+				foreach (Control d in All(c)) yield return d;
+			}
+		}
+
+		private static void Click(Form form, int tabIndex)
+		{
+			ActionBar bar = All(form).OfType<ActionBar>().Single();
+			bar.Controls[0].Controls.OfType<ColorButton>().Single(b => b.TabIndex == tabIndex).PerformClick();
+		}
+
+		[Fact]
+		public void VN_clears_the_field_with_its_first_value_and_leaves_it_without_a_choice()
+		{
+			TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
+			data.SetData("UserInfo", "FirstName", (object)"Ann");
+			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
+			TaxApplication.CurrentEngineManager = data;
+			try
+			{
+				using (VN dialog = new VN(ListSelectionType.TPS, "UserInfo", "FirstName", -1))
+				{
+					dialog.Show();
+					ListBox list = All(dialog).OfType<ListBox>().Single();
+					Click(dialog, 0);
+					Assert.Equal("Ann", data.GetString("UserInfo", "FirstName"));
+					dialog.Show();
+					list.SelectedIndex = 0;
+					Click(dialog, 0);
+					Assert.Equal("", data.GetString("UserInfo", "FirstName"));
+				}
+			}
+			finally
+			{
+				TaxApplication.CurrentEngineManager = previous;
+			}
+		}
+
+		[Fact]
+		public void JX_cancel_stops_the_request_and_stays_open_until_it_ends()
+		{
+			using (JX dialog = new JX(false))
+			{
+				int cancelled = 0;
+				dialog.V += () => { cancelled++; dialog.C = "done"; };
+				dialog.Show();
+				Click(dialog, 1);
+				Assert.Equal(1, cancelled);
+				Assert.True(dialog.Visible);
+				Click(dialog, 1);
+				Assert.Equal(1, cancelled);
+				Assert.False(dialog.Visible);
+			}
+		}
+	}
+}
