@@ -23,6 +23,7 @@ global using GZ = App.Setup.FileEntry;
 global using YG = ZenleRex.TaxReturnsMgr;
 global using UX = ZenleRex.UX;
 global using OG = A.OutputForm;
+global using TF = A.FEarnedIncome;
 // GX.3 RQ's 13 views (one per province, in UL's order) are 002's DocumentExportBase views.
 global using HZ = App.Setup.ClientInstallStep;
 global using QZ = App.Setup.MinimalSetupStep;
