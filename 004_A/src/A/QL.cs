@@ -24,33 +24,33 @@ namespace A
         }
         public void XZ()
         {
-            bool v = dataManager.QF(KE.K(72), KE.K(453529)).ToString().StartsWith(KE.K(19954));
+            bool v = dataManager.GetData(KE.K(72), KE.K(453529)).ToString().StartsWith(KE.K(19954));
             this.firstOptionCheckBox.Checked = v;
             // The stored detail answer is read only when the second option is yes. Otherwise the
             // detail stays cleared and disabled.
-            if (dataManager.QF(KE.K(72), KE.K(454346)).ToString().
+            if (dataManager.GetData(KE.K(72), KE.K(454346)).ToString().
                  StartsWith(KE.K(19954)))
             {
                 // Checking this raises SecondOptionCheckBox_CheckedChanged, which enables the
                 // detail and clears the first option. If both options were stored as yes, the
                 // second wins.
                 this.secondOptionCheckBox.Checked = true;
-                bool B = dataManager.QF(KE.K(72), KE.K(454361)).
+                bool B = dataManager.GetData(KE.K(72), KE.K(454361)).
                             ToString().StartsWith(KE.K(19954));
                 secondOptionDetailCheckBox.Checked = B;
             }
         }
         public void FZ()
         {
-            dataManager.BU(KE.K(72), KE.K(453529), (Object)(
+            dataManager.SetData(KE.K(72), KE.K(453529), (Object)(
                     this.firstOptionCheckBox.Checked ? KE.K(27363) : KE.K(33599)));
 
-            dataManager.BU(KE.K(72), KE.K(454346), (Object)(
+            dataManager.SetData(KE.K(72), KE.K(454346), (Object)(
                     this.secondOptionCheckBox.Checked ? KE.K(27363) : KE.K(33599)));
 
             // Saved even while disabled. Clearing the second option also clears the detail, so the
             // detail is saved as yes only alongside the second option.
-            dataManager.BU(KE.K(72), KE.K(454361), (Object)(secondOptionDetailCheckBox.Checked ? KE.K(27363) : KE.K(33599)));
+            dataManager.SetData(KE.K(72), KE.K(454361), (Object)(secondOptionDetailCheckBox.Checked ? KE.K(27363) : KE.K(33599)));
         }
         public void GZ()
         {
