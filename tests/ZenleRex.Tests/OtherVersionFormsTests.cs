@@ -1,0 +1,73 @@
+extern alias prog;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZenleRex.TaxEngine2021;
+using AQ = prog::A.AQ;
+using QL = prog::A.QL;
+using FEarnedIncome = prog::A.FEarnedIncome;
+
+namespace ZenleRex.Tests
+{
+	public class OtherVersionFormsTests
+	{
+		static IEnumerable<Control> All(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				yield return c;
+				foreach (Control d in All(c)) yield return d;
+			}
+		}
+
+		[Fact]
+		public void FEarnedIncome_opens_on_the_first_T1135_table_with_its_three_amount_columns_and_coded_countries()
+		{
+			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
+			TaxApplication.CurrentEngineManager = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
+			try
+			{
+				using (FEarnedIncome form = new FEarnedIncome("143601"))
+				{
+					form.Show();
+					DataGridView grid = All(form).OfType<DataGridView>().Single();
+					Assert.Equal(5, grid.Columns.Count);
+					var countries = ((DataGridViewComboBoxColumn)grid.Columns[1]).Items.Cast<string>().ToList();
+					Assert.Contains(countries, c => c.StartsWith("CAN "));
+				}
+			}
+			finally { TaxApplication.CurrentEngineManager = previous; }
+		}
+
+		[Fact]
+		public void AQ_caps_the_salary_and_loans_unless_the_salary_has_no_limit()
+		{
+			using (AQ form = new AQ(new TaxEngineManager(true) { DataCache = new TaxDatabase() }, 15000, false, 3000, 100, 50))
+			{
+				form.Show();
+				Assert.Equal(10000 + 2000 + 100 + 50, form.PZ);
+				All(form).OfType<CheckBox>().Single().Checked = true;
+				Assert.Equal(15000 + 2000 + 100 + 50, form.PZ);
+			}
+		}
+
+		[Fact]
+		public void QL_options_exclude_each_other_and_the_detail_follows_the_second()
+		{
+			using (QL panel = new QL(new TaxEngineManager(true)))
+			{
+				CheckBox[] boxes = All(panel).OfType<CheckBox>().ToArray();
+				CheckBox first = boxes[0], detail = boxes[1], second = boxes[2];
+				first.Checked = true;
+				second.Checked = true;
+				detail.Checked = true;
+				Assert.False(first.Checked);
+				first.Checked = true;
+				Assert.False(second.Checked);
+				Assert.False(detail.Checked);
+				Assert.False(detail.Enabled);
+			}
+		}
+	}
+}
