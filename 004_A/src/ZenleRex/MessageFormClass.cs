@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using UI = A.JD;
 
 namespace ZenleRex
 {
@@ -13,7 +14,7 @@ namespace ZenleRex
 	public class MessageFormClass : System.Windows.Forms.Form
 	{
 		#region Fields
-		private MessageButtonBar lblMessage;
+		private global::A.L lblMessage;
 		private System.Windows.Forms.Panel panelMessage;
 
 		private string [,] control;
@@ -69,7 +70,7 @@ namespace ZenleRex
 			control = tax_Form_Control;
 			// Indexed by row, so slot 0 stays empty. Rows without a text box leave null here.
 			txtBox	= new TextBox[control.GetLength(0)];
-			txtLabel= new Label[control.GetLength(0)];
+			txtLabel= new System.Windows.Forms.Label[control.GetLength(0)];
 
 			InitializeComponent();
 			this.ShowInTaskbar = false;
@@ -82,7 +83,7 @@ namespace ZenleRex
 		{
 			control = tax_Form_Control;
 			txtBox	= new TextBox[control.GetLength(0)];
-			txtLabel= new Label[control.GetLength(0)];
+			txtLabel= new System.Windows.Forms.Label[control.GetLength(0)];
 
 			InitializeComponent();
 			this.ShowInTaskbar = false;
@@ -194,7 +195,7 @@ namespace ZenleRex
 					}
 					this.panelMessage.Controls.Add(txtBox[i]);
 				}
-				txtLabel[i] = new Label();
+				txtLabel[i] = new System.Windows.Forms.Label();
 				if(control[i,4].Equals(global::ZenleRex.Resources.Strings.CONTROL_IS_MessageBoxYesNoDesc_BUTTON))
 				{
 					Crownwood.Magic.Controls.GlassButton gbClick = new Crownwood.Magic.Controls.GlassButton();
@@ -212,7 +213,7 @@ namespace ZenleRex
 					// Buttons and links are kept in the label's Tag and added in the second loop
 					// in place of the label.
 					txtLabel[i].Tag = gbClick;
-					UI.StyleGlassButton(gbClick);
+					UI.A(gbClick);
 				}
 				else if(control[i,4].Equals(global::ZenleRex.Resources.Strings.CONTROL_IS_HELP_LABEL))
 				{
@@ -236,8 +237,8 @@ namespace ZenleRex
 
 				if(!control[i,4].Equals(global::ZenleRex.Resources.Strings.CONTROL_IS_HELP_LABEL))
 				{
-					HorizontalRule hr = new HorizontalRule();
-					hr.LineColor = Color.Black;
+					SimpleDivider hr = new SimpleDivider();
+					hr.DividerColor = Color.Black;
 					hr.Location = new System.Drawing.Point(15,top+20);
 					hr.Name = global::ZenleRex.Resources.Strings.OBJECTNAME_HR;
 					hr.Size = new System.Drawing.Size(300,1);
@@ -285,7 +286,7 @@ namespace ZenleRex
 				for(int i=1;i<counter;i++)
 					if(this.txtBox[i] != null)
 							if(txtBox[i].Text.Length!=0)
-								Sum+=UI.ParseNumber(txtBox[i].Text);
+								Sum+=UI.N(txtBox[i].Text);
 				// A total row with an empty label has no box to fill.
 				if(control[counter,0].Length==0) return;
 
@@ -327,7 +328,7 @@ namespace ZenleRex
 					{
 						if(control[i,4].Equals(global::ZenleRex.Resources.Strings.VALUE_TALLY_PLUS))
 						{
-							Value = UI.ParseNumber(txtBox[i].Text);
+							Value = UI.N(txtBox[i].Text);
 							// Negative amounts need clear-balances authorization. Without it the
 							// box is cleared and the dialog stays open; finally still ends the
 							// transaction.
@@ -376,7 +377,7 @@ namespace ZenleRex
 				{
 					if(this.txtBox[counter].Text.Length!=0)
 					{
-						Value = UI.ParseNumber(txtBox[counter].Text); 
+						Value = UI.N(txtBox[counter].Text); 
 						int index = Convert.ToInt32(control[counter,5]);
 						if (taxClientIndex==-1)
 							Data.SetMessageBoxValue(control[counter,2],control[counter,3],index,Value);
@@ -429,7 +430,7 @@ namespace ZenleRex
 			if(txtInputBox == null) return;
 
 			// Keys that UI.IsPrintableChar rejects for the current text are discarded.
-			if(UI.IsPrintableChar(txtInputBox.Text, e.KeyChar))
+			if(UI.M(txtInputBox.Text, e.KeyChar))
 				e.Handled=false;
 			else
 				e.Handled=true;
@@ -488,7 +489,7 @@ namespace ZenleRex
 					
 					// CONTROL_IS_MessageBoxYesNoDesc_BUTTON
 					if(control[i,4].Equals(global::ZenleRex.Resources.Strings.CONTROL_IS_MessageBoxYesNoDesc_BUTTON))
-						txtBox[i].Text = UI.FormatMoney(Data.GetConfigValue(control[i,2]));
+						txtBox[i].Text = UI.U(Data.GetConfigValue(control[i,2]));
 					else if (taxClientIndex==-1)
 						txtBox[i].Text = Data.GetMessageBoxValue(control[i,2],control[i,3],index).ToString();
 					else
@@ -575,7 +576,7 @@ namespace ZenleRex
 			// Question marks are stripped from the caption to form the description.
 			frm.Description = button.Text.Replace(global::ZenleRex.Resources.Strings.STRING_QUESTION_MARK,"");
 			if(frm.ShowDialog(this) == DialogResult.OK)
-				txtBox[index].Text = UI.FormatMoney(frm.Answer);
+				txtBox[index].Text = UI.U(frm.Answer);
 			// A form shown with ShowDialog is not disposed when it closes, so it is disposed here.
 			frm.Dispose();
 		}
@@ -606,7 +607,7 @@ namespace ZenleRex
 		private void InitializeComponent()
 		{
 			this.panelMessage = new System.Windows.Forms.Panel();
-			this.lblMessage = new ZenleRex.MessageButtonBar();
+			this.lblMessage = new global::A.L();
 			this.SuspendLayout();
 			// 
 			// panelMessage
@@ -629,7 +630,7 @@ namespace ZenleRex
 			this.lblMessage.Name = "lblMessage";
 			this.lblMessage.Size = new System.Drawing.Size(522, 46);
 			this.lblMessage.TabIndex = 2;
-			this.lblMessage.OkClick += new System.EventHandler(this.buttonOk_ClickEvent);
+			this.lblMessage.C += new System.EventHandler(this.buttonOk_ClickEvent);
 			// 
 			// MessageFormClass
 			// 
