@@ -7,6 +7,9 @@ using ZenleRex.TaxEngine2021;
 using AQ = prog::A.AQ;
 using QL = prog::A.QL;
 using FEarnedIncome = prog::A.FEarnedIncome;
+using MessageFormClass = prog::ZenleRex.MessageFormClass;
+using ActionBar = App.Tipping.ActionBar;
+using ColorButton = App.Tipping.ColorButton;
 
 namespace ZenleRex.Tests
 {
@@ -68,6 +71,30 @@ namespace ZenleRex.Tests
 				Assert.False(detail.Checked);
 				Assert.False(detail.Enabled);
 			}
+		}
+	
+		[Fact]
+		public void MessageFormClass_shows_an_amount_row_from_the_return_and_OK_writes_the_edited_amount_back()
+		{
+			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
+			TaxEngineManager mgr = new TaxEngineManager(false);
+			mgr.SetData("UserIncome", "Line101", 52000);
+			TaxApplication.CurrentEngineManager = mgr;
+			// Title row, one amount row (type VALUE_TALLY_PLUS, row 0 of UserIncome.Line101), then an unlabelled total row.
+			string[,] rows = { { "Title", "", "", "", "", "" }, { "Employment", "Emploi", "UserIncome", "Line101", "VALUE_TALLY_PLUS", "0" }, { "", "", "", "", "", "0" } };
+			try
+			{
+				using (MessageFormClass form = new MessageFormClass(rows))
+				{
+					form.Show();
+					TextBox box = All(form).OfType<TextBox>().Single();
+					Assert.Equal("52000.00", box.Text);
+					box.Text = "60000.00";
+					All(form).OfType<ActionBar>().Single().Controls[0].Controls.OfType<ColorButton>().Single(b => b.TabIndex == 0).PerformClick();
+					Assert.Equal(60000d, mgr.GetValue("UserIncome", "Line101"));
+				}
+			}
+			finally { TaxApplication.CurrentEngineManager = previous; }
 		}
 	}
 }
