@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using AppUICtrl;
-using MagicLocalLibrary;
-using ZenleRex.Utils;
+using A;
+using MagicButton = A.KCX;
 using ZenleRex.TDF_SOAP;
 using System.Linq;
-using FormsManager;
 using ZenleRex.TDF;
-using PrintEngine;
-using TaxEngine;
+using ZenleRex.TaxEngine2021;
 
 namespace ZenleRex
 {
@@ -26,11 +23,11 @@ namespace ZenleRex
         private System.ComponentModel.IContainer components;
         private System.ComponentModel.BackgroundWorker LoadTDFData;
         private CheckBox chkSelectAll;
-        private Label lblClientsNo;
+        private System.Windows.Forms.Label lblClientsNo;
         private GroupBox grpClients;
         private GroupBox grpPrev;
         private CheckedListBox lstClients;
-        private Label lblWarnNew;
+        private System.Windows.Forms.Label lblWarnNew;
         private MagicButton btnPrint;
         private System.Windows.Forms.WebBrowser prevBrowser;
         private MagicButton btnBrowserPrint;
@@ -68,7 +65,7 @@ namespace ZenleRex
             {
                 CX tdfReader = new CX();
                 GLM gl = GData.Library;
-                Clients cl = new Clients();
+                DossierFiscalConverter cl = new DossierFiscalConverter();
                 int officeToken = gl.CurrentOfficeToken;
                 TDFDataRep tbl = createTDFTable();
                 DossierFiscal dossierFiscal = null;
@@ -108,7 +105,7 @@ namespace ZenleRex
                     // dossierFiscal is a captured local. The worker fills it through the out
                     // parameter, and the UI thread reads it only after the modal progress dialog
                     // returns.
-                    PX result = tdfReader.ProcessOneFile(bw, officeToken, processName, tokenCab, out dossierFiscal);
+                    PX result = tdfReader.U(bw, officeToken, processName, tokenCab, out dossierFiscal);
 
                     if (result != null)
                         bwe.Result = result;
@@ -131,7 +128,7 @@ namespace ZenleRex
                 lstClients.Items.Clear();
                 // The table passed in already holds one default row per table, from
                 // createTDFTable.
-                cl.tbl2tbl(dossierFiscal, tbl);
+                cl.ConvertDossierFiscal(dossierFiscal, tbl);
                 // Display in control
                 prevBrowser.DocumentText = "";
 
