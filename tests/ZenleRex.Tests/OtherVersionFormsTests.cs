@@ -8,6 +8,7 @@ using AQ = prog::A.AQ;
 using QL = prog::A.QL;
 using FEarnedIncome = prog::A.FEarnedIncome;
 using MessageFormClass = prog::ZenleRex.MessageFormClass;
+using DocPreview = prog::ZenleRex.DocPreview;
 using ActionBar = App.Tipping.ActionBar;
 using ColorButton = App.Tipping.ColorButton;
 
@@ -95,6 +96,19 @@ namespace ZenleRex.Tests
 				}
 			}
 			finally { TaxApplication.CurrentEngineManager = previous; }
+		}
+	
+		[Fact]
+		public void DocPreview_opens_with_no_client_and_its_client_panels_hidden()
+		{
+			using (Form host = new Form())
+			using (DocPreview preview = new DocPreview())
+			{
+				host.Controls.Add(preview);
+				host.Show();
+				Assert.Empty(All(preview).OfType<CheckedListBox>().Single().Items);
+				Assert.False(All(preview).OfType<TextBox>().Single().Visible);
+			}
 		}
 	}
 }
