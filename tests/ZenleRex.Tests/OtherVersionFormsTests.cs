@@ -40,6 +40,9 @@ namespace ZenleRex.Tests
 					var countries = ((DataGridViewComboBoxColumn)grid.Columns[1]).Items.Cast<string>().ToList();
 					Assert.Contains(countries, c => c.StartsWith("CAN "));
 				}
+				// GX.WF's key under the absent string table matches none: the first table's defaults.
+				using (FEarnedIncome form = new FEarnedIncome("1638121"))
+					Assert.Equal(5, All(form).OfType<DataGridView>().Single().Columns.Count);
 			}
 			finally { TaxApplication.CurrentEngineManager = previous; }
 		}

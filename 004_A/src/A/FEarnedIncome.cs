@@ -204,6 +204,8 @@ namespace A
             // This picks the same list for each language as FEarnedIncome_Load adds to the combo
             // column, with En and Fr chosen in opposite branches.
             String[] countries = PQM.taxFormLanguage==XQM.English ? ANM.S : ANM.C;
+            // No key matched (or none given): the default table, as tableKey and amountColumnCount default to the first.
+            if (this.rowsTable == null) this.rowsTable = DataManager.DataCache.T1135_AT1;
             this.dataGridView.Rows.Clear();
             // This array is reused for every row; later indices are written only when the table
             // has that many amount columns.
