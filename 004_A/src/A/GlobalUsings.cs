@@ -24,6 +24,10 @@ global using YG = ZenleRex.TaxReturnsMgr;
 global using UX = ZenleRex.UX;
 global using OG = A.OutputForm;
 global using TF = A.FEarnedIncome;
+// The form processors whose loaded forms GX refreshes for a new return (as 005's TaxReturnsMgr does), and QG copies or clears.
+global using SLM = ZenleRex.TaxEngine2021.TaxFormT2124Processor;
+global using ZNM = ZenleRex.TaxEngine2021.TaxFormT776Processor;
+global using CLM = ZenleRex.TaxEngine2021.TaxFormT2042Processor;
 // GX.3 RQ's 13 views (one per province, in UL's order) are 002's DocumentExportBase views.
 global using HZ = App.Setup.ClientInstallStep;
 global using QZ = App.Setup.MinimalSetupStep;
@@ -37,3 +41,4 @@ global using IZ = App.Setup.StandardProvider;
 global using CZ = App.Setup.ExtendedProvider;
 global using KK = App.Setup.CoreDownloads;
 global using MK = App.Setup.ReportDownloads;
+global using AK = App.Setup.ProfileSettings;
