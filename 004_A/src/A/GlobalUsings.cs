@@ -23,6 +23,7 @@ global using GZ = App.Setup.FileEntry;
 global using YG = ZenleRex.TaxReturnsMgr;
 global using UX = ZenleRex.UX;
 global using OG = A.OutputForm;
+global using TF = A.FEarnedIncome;
 // The form processors whose loaded forms GX refreshes for a new return (as 005's TaxReturnsMgr does), and QG copies or clears.
 global using SLM = ZenleRex.TaxEngine2021.TaxFormT2124Processor;
 global using ZNM = ZenleRex.TaxEngine2021.TaxFormT776Processor;
