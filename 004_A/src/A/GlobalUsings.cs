@@ -23,6 +23,11 @@ global using GZ = App.Setup.FileEntry;
 global using YG = ZenleRex.TaxReturnsMgr;
 global using UX = ZenleRex.UX;
 global using OG = A.OutputForm;
+global using TF = A.FEarnedIncome;
+// The form processors whose loaded forms GX refreshes for a new return (as 005's TaxReturnsMgr does), and QG copies or clears.
+global using SLM = ZenleRex.TaxEngine2021.TaxFormT2124Processor;
+global using ZNM = ZenleRex.TaxEngine2021.TaxFormT776Processor;
+global using CLM = ZenleRex.TaxEngine2021.TaxFormT2042Processor;
 // GX.3 RQ's 13 views (one per province, in UL's order) are 002's DocumentExportBase views.
 global using HZ = App.Setup.ClientInstallStep;
 global using QZ = App.Setup.MinimalSetupStep;
@@ -36,3 +41,11 @@ global using IZ = App.Setup.StandardProvider;
 global using CZ = App.Setup.ExtendedProvider;
 global using KK = App.Setup.CoreDownloads;
 global using MK = App.Setup.ReportDownloads;
+global using AK = App.Setup.ProfileSettings;
+global using GIA = ZenleRex.TaxEngine2021.TaxDataRep.UserSchedule7Row;
+global using VIA = ZenleRex.TaxEngine2021.TaxDataRep.UserNetIncomeRow;
+global using SJA = ZenleRex.TaxEngine2021.TaxDataRep.RC383Row;
+// The couple optimizer's rows (ML, UQ, PensionSplitOptimizer) and its pension panel's callback.
+global using KYA = ZenleRex.TaxEngine2021.TaxDataRep.UserTaxResultRow;
+global using BBA = ZenleRex.TaxEngine2021.TaxDataRep.T1032Row;
+global using BG = ZenleRex.IPensionOptimizerManager;
