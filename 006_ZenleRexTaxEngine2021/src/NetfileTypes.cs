@@ -22,6 +22,7 @@ namespace ZenleRex.TaxEngine2021
         string GenNetFile(NetfileProgress progress);
         string GenRefile(NetfileProgress progress);
         XmlDocument GenQCNetFile(NetfileProgress progress, bool forPrint, bool forRefile);
+        void SaveFilingMessage(string msg, string form);
     }
 
     /// <summary>Counts the steps of a NETFILE build; a front end listens to Step to move its bar.</summary>
@@ -47,6 +48,8 @@ namespace ZenleRex.TaxEngine2021
     public class NetfilePrompt
     {
         public static byte NetfilePromptInfoId = 1;
+        // 004's wizard shows a prompt of this role as its own two-question panel (HU).
+        public static byte NetfilePromptQuestionsId = 2;
 
         public string Name, Title, Source, Category, CategoryCodes, Comment;
         public int Line;

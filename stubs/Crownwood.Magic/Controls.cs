@@ -66,7 +66,7 @@ namespace Crownwood.Magic.Controls
     {
         public string Title { get; set; }
         public string SubTitle { get; set; }
-        public bool IsActive { get; set; }
+        public bool IsActive { get; set; } = true;
     }
 
     public class WizardControl : UserControl
@@ -115,7 +115,9 @@ namespace Crownwood.Magic.Controls
         {
             CancelEventArgs e = new CancelEventArgs();
             handler?.Invoke(this, e);
-            if (!e.Cancel) SelectedIndex = selectedIndex + delta;
+            int i = selectedIndex + delta;
+            while (i > 0 && i < WizardPages.Count - 1 && !WizardPages[i].IsActive) i += delta;
+            if (!e.Cancel) SelectedIndex = i;
         }
 
         public int SelectedIndex

@@ -70,7 +70,6 @@ namespace A
 		private int TZ;
 
 		// State flags.
-		public static bool QX;
 		private bool DZ = true, A, Q, U, M, Z, BM, V;
 		private float BZ;
 		private int bj = 100;

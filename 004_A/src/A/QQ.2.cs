@@ -114,7 +114,7 @@ namespace A
       }
       else
       {
-        K = LM.NVZ(UX, false);
+        K = LM.EligibleForNetfile(UX, false);
         if (K.Count != 0)
         {
           B = O.WizardPages.IndexOf(P);
@@ -122,20 +122,20 @@ namespace A
         }
         else
         {
-          // FE.RK is raised only around ZVZ, and only when XG is false. It is cleared right after
+          // FE.SkipWITBTest is raised only around ZVZ, and only when XG is false. It is cleared right after
           // the call.
           if (!XG)
-            FE.RK = true;
-          M = LM.ZVZ();
-          FE.RK = false;
-          Z.ZU = true;
-          // UVZ is always called with Z.ZU set to true. Q records that UVZ has run and WVZ has not
+            FE.SkipWITBTest = true;
+          M = LM.GetNetfileWarnings();
+          FE.SkipWITBTest = false;
+          Z.ErrorChecking = true;
+          // UVZ is always called with Z.ErrorChecking set to true. Q records that UVZ has run and WVZ has not
           // yet followed. Every exit path checks Q, so WVZ runs at most once for each UVZ.
-          LM.UVZ();
-          U = LM.HR();
+          LM.ProcessNetfileOnlyLines();
+          U = LM.GetNetfilePrompts();
           Q = true;
-          Z.ZU = false;
-          A = LM.YR(UX);
+          Z.ErrorChecking = false;
+          A = LM.ValidateForNetfile(UX);
           if (A.Count != 0)
           {
             B = O.WizardPages.IndexOf(C);
@@ -147,9 +147,9 @@ namespace A
             L = true;
             // When U is not empty, WVZ runs at once and Q is cleared. NQ then has to call UVZ
             // again before it builds the file.
-            Z.ZU = true;
-            LM.WVZ();
-            Z.ZU = false;
+            Z.ErrorChecking = true;
+            LM.PostProcessNetfile();
+            Z.ErrorChecking = false;
             Q = false;
           }
           else if (M.Count != 0)
@@ -284,14 +284,14 @@ namespace A
         // the WVZ that follows.
         if (!Q)
         {
-          Z.ZU = true;
-          LM.UVZ();
+          Z.ErrorChecking = true;
+          LM.ProcessNetfileOnlyLines();
           Q = true;
-          Z.ZU = false;
+          Z.ErrorChecking = false;
         }
         if (UX)
         {
-          XmlDocument xmlDocument = LM.MVZ(this, false, JG);
+          XmlDocument xmlDocument = LM.GenQCNetFile(new NetfileProgress(WG), false, JG);
           using (StringWriter stringWriter = new StringWriter())
           {
             using (XmlWriter xmlWriter = XmlWriter.Create((TextWriter)stringWriter))
@@ -314,7 +314,7 @@ namespace A
         }
         else
         {
-          T = JG ? LM.HVZ(this) : LM.SVZ(this);
+          T = JG ? LM.GenRefile(new NetfileProgress(WG)) : LM.GenNetFile(new NetfileProgress(WG));
           if (FX.Checked)
           {
             // The text form is written with the encoding named by ME.ENCODING. FileMode.Create replaces
@@ -326,16 +326,16 @@ namespace A
           }
         }
         Z.SetData(KE.K(116), KE.K(116587), YX.Text.Replace(KE.K(19719), ""));
-        Z.ZU = true;
-        LM.WVZ();
+        Z.ErrorChecking = true;
+        LM.PostProcessNetfile();
         Q = false;
-        Z.ZU = false;
+        Z.ErrorChecking = false;
       }
       catch (Exception ex1)
       {
-        // Z.ZU is reset because the failure may happen while it is still true. The wizard is then
+        // Z.ErrorChecking is reset because the failure may happen while it is still true. The wizard is then
         // reduced to a Finish button and redirected to VK.
-        Z.ZU = false;
+        Z.ErrorChecking = false;
         O.ShowFinishButton = WizardControl.Status.Yes;
         O.ShowBackButton = WizardControl.Status.No;
         O.ShowCancelButton = WizardControl.Status.No;
@@ -468,10 +468,10 @@ namespace A
       // Any outstanding UVZ is followed by WVZ before the form is hidden.
       if (Q)
       {
-        Z.ZU = true;
-        LM.WVZ();
+        Z.ErrorChecking = true;
+        LM.PostProcessNetfile();
         Q = false;
-        Z.ZU = false;
+        Z.ErrorChecking = false;
       }
       Hide();
     }
@@ -637,10 +637,10 @@ namespace A
     {
       if (Q)
       {
-        Z.ZU = true;
-        LM.WVZ();
+        Z.ErrorChecking = true;
+        LM.PostProcessNetfile();
         Q = false;
-        Z.ZU = false;
+        Z.ErrorChecking = false;
       }
       // FG takes XG at the moment of closing, and KL exposes it.
       FG = XG;
@@ -653,10 +653,10 @@ namespace A
     {
       if (!Q)
         return;
-      Z.ZU = true;
-      LM.WVZ();
+      Z.ErrorChecking = true;
+      LM.PostProcessNetfile();
       Q = false;
-      Z.ZU = false;
+      Z.ErrorChecking = false;
     }
 
     /// <summary>
@@ -667,12 +667,12 @@ namespace A
     {
       try
       {
-        if (Z.AA)
+        if (Z.IsLinkedReturns)
         {
-          if (Z.GetString(Z.FA, KE.K(72), KE.K(41886)).Length == 0)
+          if (Z.GetString(Z.SpouseReturnId, KE.K(72), KE.K(41886)).Length == 0)
             LX.Visible = true;
         }
-        if (Z.BA.Equals(KE.K(2520)) && Z.GetString(KE.K(41928), KE.K(200365)).Length == 0)
+        if (Z.ProvSymbol.Equals(KE.K(2520)) && Z.GetString(KE.K(41928), KE.K(200365)).Length == 0)
           QX.Visible = true;
       }
       catch (Exception ex)
@@ -726,7 +726,7 @@ namespace A
           string directoryName = fileName.Substring(0, fileName.LastIndexOf(Path.DirectorySeparatorChar));
           if (!Directory.Exists(directoryName))
           {
-            Z.JX(LZM.Error, NZM.FolderNotFound, directoryName);
+            Z.ReportError1(LZM.Error, NZM.FolderNotFound, directoryName);
           }
           else
           {
@@ -761,7 +761,7 @@ namespace A
     private void BL(object sender, string message)
     {
       Hide();
-      Z.XX(this, message);
+      Z.GotoForm(this, message);
     }
 
     private void WL(object sender, EventArgs e)
@@ -781,17 +781,17 @@ namespace A
       {
         if (component is DLM dlm)
         {
-          if (dlm.N == DLM.V)
+          if (dlm.Role == DLM.NetfilePromptInfoId)
           {
             YJ yj = new YJ(Z);
             yj.Size = new Size(BK.Size.Width - 10, ((Control)yj).Height);
-            yj.TZ = dlm.K;
+            yj.TZ = dlm.Comment;
             yj.Location = new Point(x, num1);
             yj.S += JL;
             BK.Controls.Add(yj);
             num1 += yj.Height;
           }
-          else if (dlm.N == DLM.Z)
+          else if (dlm.Role == DLM.NetfilePromptQuestionsId)
           {
             HU hu = new HU(Z);
             hu.Size = new Size(BK.Size.Width - 10, ((Control)hu).Height);
@@ -802,9 +802,9 @@ namespace A
           }
           else
           {
-            OJ oj = dlm.Q == null ? new OJ(Z, dlm.A, dlm.M, dlm.B, dlm.U) : new OJ(Z, dlm.A, dlm.M, dlm.B, dlm.Q, dlm.L);
+            OJ oj = dlm.Category == null ? new OJ(Z, dlm.Name, dlm.Title, dlm.Source, dlm.Line) : new OJ(Z, dlm.Name, dlm.Title, dlm.Source, dlm.Category, dlm.CategoryCodes);
             oj.Size = new Size(BK.Size.Width - 10, ((Control)oj).Height);
-            oj.TZ = dlm.K;
+            oj.TZ = dlm.Comment;
             oj.Location = new Point(x, num1);
             oj.T += nlm;
             oj.O += jlm;

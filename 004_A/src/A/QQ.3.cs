@@ -71,7 +71,7 @@ namespace A
                 string text7 = "";
                 string text8 = "";
                 string wsdlUrl = "";
-                if (Z.GetString(KE.K(36372), KE.K(117091)).StartsWith(KE.K(19954)) || Z.KA(KE.K(370656), KE.K(17116)))
+                if (Z.GetString(KE.K(36372), KE.K(117091)).StartsWith(KE.K(19954)) || Z.IsChecked(KE.K(370656), KE.K(17116)))
                 {
                     wsdlUrl = D;
                 }
@@ -132,7 +132,7 @@ namespace A
                     // of the marker and drops anything after. A reply without the marker is saved
                     // whole.
                     string fullLog = text7.Contains(KE.K(370786)) ? text7.Substring(0, text7.LastIndexOf(KE.K(370786)) + 4) : text7;
-                    PQM.CurrentEngineManager.ZK.VZZ(fullLog, saveFichierName);
+                    PQM.CurrentEngineManager.NetfileEfileHandler.SaveFilingMessage(fullLog, saveFichierName);
                     if (JG)
                     {
                         PG pg = new PG(true);
@@ -458,7 +458,7 @@ namespace A
                     return true;
                 }
                 bool flag;
-                if (!Z.GetString(KE.K(17181), KE.K(346298)).Equals(KE.K(21370)) && (Z.KA(KE.K(370656), KE.K(17116)) || WF.Checked))
+                if (!Z.GetString(KE.K(17181), KE.K(346298)).Equals(KE.K(21370)) && (Z.IsChecked(KE.K(370656), KE.K(17116)) || WF.Checked))
                 {
                     flag = VM.Checked;
                 }
@@ -817,7 +817,7 @@ namespace A
         {
             if (VM.Checked)
             {
-                bool num = this.Z.KA(KE.K(370656), KE.K(17116));
+                bool num = this.Z.IsChecked(KE.K(370656), KE.K(17116));
                 if (!TF.Visible)
                 {
                     TF.Visible = WF.Checked;

@@ -7,7 +7,9 @@ namespace ZenleRex.TaxEngine2021
 
     public enum TaxFormLanguage { ENGLISH, FRENCH, BothFormLanguages, English = ENGLISH, French = FRENCH, TaxFormLanguageEnglish = ENGLISH,
         // 004 (GX) compares taxFormLanguage with its builds/editions too; the language setters never give these.
-        Development, Production, Accountant, Client, A }
+        Development, Production, Accountant, Client, A,
+        // 004's filing wizard (QQ) compares with these (each stands where English does, by its pairs of texts).
+        NET = ENGLISH, DEFAULT = ENGLISH, Bilingual = ENGLISH }
 
     // GX.5 casts these to TaxFormLanguage (XQM) to compare with taxFormLanguage.
     public enum Edition { StandAlone = 8, OnLine }

@@ -1,0 +1,8 @@
+namespace A
+{
+	public partial class GX
+	{
+		// Set by the filing wizard (QQ.3) when a filing is refused; in the build before the rest of GX.
+		public static bool QX;
+	}
+}
