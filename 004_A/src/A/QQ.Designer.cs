@@ -38,7 +38,8 @@ namespace A
 		private TextBox YX, XK, KF, ZF, VF, DU;
 		private Panel JA, BM, VU, RA, ZU, IU, AX, IF, TX, WM, DM, DF, SU, XX, WA, DA, BA, BK;
 		private Button BU, XM;
-		private WebBrowser UU, NM;
+		private QV UU;
+		private WebBrowser NM;
 		private RichTextBox TA;
 		private ProgressBar MK;
 		private ErrorProvider SX;
@@ -130,7 +131,7 @@ namespace A
 			BU = new Button(); XM = new Button();
 			Button browse = new Button(), printNetfile = new Button(), printImpotNet = new Button();
 			LinkLabel notice = new LinkLabel { Text = "?" };
-			UU = new WebBrowser { Size = new Size(560, 200) };
+			UU = new QV { Size = new Size(560, 200) };
 			NM = new WebBrowser { Size = new Size(560, 200) };
 			TA = new RichTextBox { Size = new Size(560, 200), ReadOnly = true };
 			MK = new ProgressBar { Width = 560 };

@@ -1,0 +1,79 @@
+extern alias prog;
+using System.Reflection;
+using System.Windows.Forms;
+using Crownwood.Magic.Controls;
+using NetfileService;
+using Xunit;
+using ZenleRex.TaxEngine2021;
+using QQ = prog::A.QQ;
+
+namespace ZenleRex.Tests
+{
+	public class FilingWizardTests
+	{
+		private static T F<T>(QQ wizard, string name)
+		{
+			return (T)typeof(QQ).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard);
+		}
+
+		[Fact]
+		public void QQ_walks_a_computed_return_to_the_NETFILE_stand_in()
+		{
+			NetfileServer server = new NetfileServer("http://localhost:8087/netfile/");
+			server.Start();
+			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
+			try
+			{
+				TaxEngineManager mgr = TaxApplication.NewReturn(true);
+				mgr.SetData("CalculatedItems", "ProvId", "bc");
+				TaxApplication.CreateProcessor(mgr, mgr.ID);
+				mgr.SetData("T4", "Line14", 52000d);
+				mgr.SetData("T5", "EmployerName", "Bank");
+				mgr.SetData("UserInfo", "DateOfBirth", "19800115");
+				mgr.SetData("UserInfo", "ProvTerr", "BC");
+				mgr.SetData("UserInfo", "Prov", "bc");
+				mgr.SetData("UserInfo", "YearEndProv", "bc");
+				mgr.SetData("UserInfo", "SIN", 130692544);
+				mgr.SetData("A", "B4", "N");
+				mgr.SetData("A", "B5", "1");
+				QQ.KG = "/tmp/return.zr21";
+				using (QQ wizard = new QQ(false, false))
+				{
+					wizard.Show();
+					WizardControl steps = F<WizardControl>(wizard, "O");
+					for (int i = 0; i < 12 && steps.SelectedPage != F<WizardPage>(wizard, "AU"); i++)
+					{
+						if (steps.SelectedPage == F<WizardPage>(wizard, "FA"))
+						{
+							// The federal details: the access code.
+							F<RadioButton>(wizard, "OF").Checked = true;
+							F<TextBox>(wizard, "YX").Text = "AB12CD34";
+						}
+						if (steps.SelectedPage == F<WizardPage>(wizard, "NP"))
+						{
+							// The notice read and agreed to (WJ opens it in the browser).
+							typeof(QQ).GetField("GG", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(wizard, true);
+							F<CheckBox>(wizard, "HM").Checked = true;
+						}
+						steps.NextButton.PerformClick();
+					}
+					Assert.Same(F<WizardPage>(wizard, "AU"), steps.SelectedPage);
+					F<Button>(wizard, "BU").PerformClick();
+					Assert.Contains("52000", server.Received[0]);
+					Assert.Equal(server.Received[0], F<string>(wizard, "T"));
+					// The reply page with its confirmation number.
+					Assert.Contains("Confirmation number", F<prog::A.QV>(wizard, "UU").Text);
+					// Filed: Finish closes the wizard with Yes (GX then records the filing).
+					Assert.False(steps.NextButton.Visible);
+					steps.FinishButton.PerformClick();
+					Assert.Equal(DialogResult.Yes, wizard.DialogResult);
+				}
+			}
+			finally
+			{
+				server.Stop();
+				TaxApplication.CurrentEngineManager = previous;
+			}
+		}
+	}
+}
