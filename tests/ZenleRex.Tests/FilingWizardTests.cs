@@ -1,4 +1,5 @@
 extern alias prog;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Crownwood.Magic.Controls;
@@ -16,6 +17,70 @@ namespace ZenleRex.Tests
 			return (T)typeof(QQ).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard);
 		}
 
+		// Next through the wizard's pages up to the given one (at most its 14), as the user fills them.
+		private static WizardControl Walk(QQ wizard, string page)
+		{
+			WizardControl steps = F<WizardControl>(wizard, "O");
+			for (int i = 0; i < 14 && steps.SelectedPage != F<WizardPage>(wizard, page); i++)
+			{
+				if (steps.SelectedPage == F<WizardPage>(wizard, "FA"))
+				{
+					// The federal details: the access code.
+					F<RadioButton>(wizard, "OF").Checked = true;
+					F<TextBox>(wizard, "YX").Text = "AB12CD34";
+				}
+				if (steps.SelectedPage == F<WizardPage>(wizard, "NP"))
+				{
+					// The notice read and agreed to (WJ opens it in the browser).
+					typeof(QQ).GetField("GG", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(wizard, true);
+					F<CheckBox>(wizard, "HM").Checked = true;
+				}
+				steps.NextButton.PerformClick();
+			}
+			return steps;
+		}
+
+		// A computed BC return with the given SIN (nine digits to be eligible).
+		private static void Return(int sin)
+		{
+			TaxEngineManager mgr = TaxApplication.NewReturn(true);
+			mgr.SetData("CalculatedItems", "ProvId", "bc");
+			TaxApplication.CreateProcessor(mgr, mgr.ID);
+			mgr.SetData("T4", "Line14", 52000d);
+			mgr.SetData("T5", "EmployerName", "Bank");
+			mgr.SetData("UserInfo", "DateOfBirth", "19800115");
+			mgr.SetData("UserInfo", "ProvTerr", "BC");
+			mgr.SetData("UserInfo", "Prov", "bc");
+			mgr.SetData("UserInfo", "YearEndProv", "bc");
+			mgr.SetData("UserInfo", "SIN", sin);
+			mgr.SetData("A", "B4", "N");
+			mgr.SetData("A", "B5", "1");
+		}
+
+		[Fact]
+		public void QQ_stops_a_return_that_cannot_be_filed_at_the_check_with_its_message()
+		{
+			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
+			try
+			{
+				Return(46454286);
+				QQ.KG = "/tmp/return.zr21";
+				using (QQ wizard = new QQ(false, false))
+				{
+					wizard.Show();
+					WizardControl steps = Walk(wizard, "P");
+					Assert.Same(F<WizardPage>(wizard, "P"), steps.SelectedPage);
+					Assert.Contains(TaxEngineNLS.ErrorMessage(MSGID.SIN_ZERO), F<System.Collections.Specialized.StringCollection>(wizard, "K").Cast<string>());
+					steps.NextButton.PerformClick();
+					Assert.Same(F<WizardPage>(wizard, "VK"), steps.SelectedPage);
+				}
+			}
+			finally
+			{
+				TaxApplication.CurrentEngineManager = previous;
+			}
+		}
+
 		[Fact]
 		public void QQ_walks_a_computed_return_to_the_NETFILE_stand_in()
 		{
@@ -24,39 +89,12 @@ namespace ZenleRex.Tests
 			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
 			try
 			{
-				TaxEngineManager mgr = TaxApplication.NewReturn(true);
-				mgr.SetData("CalculatedItems", "ProvId", "bc");
-				TaxApplication.CreateProcessor(mgr, mgr.ID);
-				mgr.SetData("T4", "Line14", 52000d);
-				mgr.SetData("T5", "EmployerName", "Bank");
-				mgr.SetData("UserInfo", "DateOfBirth", "19800115");
-				mgr.SetData("UserInfo", "ProvTerr", "BC");
-				mgr.SetData("UserInfo", "Prov", "bc");
-				mgr.SetData("UserInfo", "YearEndProv", "bc");
-				mgr.SetData("UserInfo", "SIN", 130692544);
-				mgr.SetData("A", "B4", "N");
-				mgr.SetData("A", "B5", "1");
+				Return(130692544);
 				QQ.KG = "/tmp/return.zr21";
 				using (QQ wizard = new QQ(false, false))
 				{
 					wizard.Show();
-					WizardControl steps = F<WizardControl>(wizard, "O");
-					for (int i = 0; i < 12 && steps.SelectedPage != F<WizardPage>(wizard, "AU"); i++)
-					{
-						if (steps.SelectedPage == F<WizardPage>(wizard, "FA"))
-						{
-							// The federal details: the access code.
-							F<RadioButton>(wizard, "OF").Checked = true;
-							F<TextBox>(wizard, "YX").Text = "AB12CD34";
-						}
-						if (steps.SelectedPage == F<WizardPage>(wizard, "NP"))
-						{
-							// The notice read and agreed to (WJ opens it in the browser).
-							typeof(QQ).GetField("GG", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(wizard, true);
-							F<CheckBox>(wizard, "HM").Checked = true;
-						}
-						steps.NextButton.PerformClick();
-					}
+					WizardControl steps = Walk(wizard, "AU");
 					Assert.Same(F<WizardPage>(wizard, "AU"), steps.SelectedPage);
 					F<Button>(wizard, "BU").PerformClick();
 					Assert.Contains("52000", server.Received[0]);
