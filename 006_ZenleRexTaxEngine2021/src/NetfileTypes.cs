@@ -22,6 +22,7 @@ namespace ZenleRex.TaxEngine2021
         string GenNetFile(NetfileProgress progress);
         string GenRefile(NetfileProgress progress);
         XmlDocument GenQCNetFile(NetfileProgress progress, bool forPrint, bool forRefile);
+        bool IsEligibleForWITB();
         void SaveFilingMessage(string msg, string form);
     }
 

@@ -63,7 +63,7 @@ namespace ZenleRex.Tests
 			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
 			try
 			{
-				Return(46454286);
+				Return(12345678);
 				QQ.KG = "/tmp/return.zr21";
 				using (QQ wizard = new QQ(false, false))
 				{

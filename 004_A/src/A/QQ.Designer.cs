@@ -11,7 +11,7 @@ namespace A
 {
 	/// <summary>
 	/// The filing wizard's designer half (QQ.2 and QQ.3 hold its handlers; QQ.cs, another version, shows the start).
-	/// Pages in order: options, federal details, check, not eligible, errors, prompts, warnings, file, build,
+	/// Pages in order: options, federal details, the benefit's question, check, not eligible, errors, prompts, warnings, file, build,
 	/// notice, NETFILE send, ImpôtNet send, refused, done. The captions are the program's hidden texts (none here).
 	/// </summary>
 	public partial class QQ
@@ -30,7 +30,7 @@ namespace A
 
 		private IContainer components;
 		private WizardControl O;
-		private WizardPage JP, FA, AZ, P, C, NK, S, FK, AK, NP, AU, ZM, KK, VK;
+		private WizardPage JP, FA, WP, AZ, P, C, NK, S, FK, AK, NP, AU, ZM, KK, VK;
 		private RadioButton HA, EA, UZ, MZ, OF, YF, PM, OM, YM, IM, TM;
 		private CheckBox KX, ZX, QA, PF, CX, FX, HM, CU, VM, WF;
 		private Label KU, VX, EX, EZ, CM, RM, EM, SM, UM, GU, LX, QX;
@@ -44,6 +44,7 @@ namespace A
 		private ProgressBar MK;
 		private ErrorProvider SX;
 		private SaveFileDialog GA;
+		private AJ WI;
 		readonly Dictionary<WizardPage, EventHandler> enter = new Dictionary<WizardPage, EventHandler>(), next = new Dictionary<WizardPage, EventHandler>();
 
 		public QQ() : this(false, false)
@@ -64,6 +65,14 @@ namespace A
 			Z = PQM.CurrentEngineManager;
 			LM = Z.NetfileEfileHandler;
 			FE.SkipWITBTest = false;
+			// The benefit's question only where the return may claim it (QQ.cs).
+			if (!LM.IsEligibleForWITB())
+				O.WizardPages.Remove(WP);
+			else
+			{
+				WI.MZ = Z;
+				WI.KZ += YL;
+			}
 			// The proposed file: up to 8 characters of each name, in the NETFILE folder (QQ.cs InitializeWizard).
 			string first = Z.GetString(KE.K(72), KE.K(19700)), second = Z.GetString(KE.K(72), KE.K(19722));
 			string name = (first.Substring(0, Math.Min(8, first.Length)) + second.Substring(0, Math.Min(8, second.Length))).Replace(KE.K(19719), KE.K(146286)).Replace(KE.K(54698), KE.K(146286));
@@ -178,6 +187,8 @@ namespace A
 			JP = Page(null, AN, EZ, VX, EX, EA, HA, QA, JA, RA, BM, VU);
 			FA = Page(GN, null, IF, TX);
 			FA.Name = KE.K(355454);
+			WI = new AJ();
+			WP = Page(OL, null, WI);
 			AZ = Page(AQ, ZQ, TA, UZ, MZ);
 			P = Page(MQ, UQ, WA);
 			C = Page(FQ, XQ, DA);
@@ -191,7 +202,7 @@ namespace A
 			ZM = Page(VJ, RN, XM, UM, NM, printImpotNet);
 			KK = Page(FL, null);
 			VK = Page(UL, null, LX, QX);
-			O.WizardPages.AddRange(new WizardPage[] { JP, FA, AZ, P, C, NK, S, FK, AK, NP, AU, ZM, KK, VK });
+			O.WizardPages.AddRange(new WizardPage[] { JP, FA, WP, AZ, P, C, NK, S, FK, AK, NP, AU, ZM, KK, VK });
 			// The page's own Next runs first: it sets the redirect IQ applies.
 			O.NextClick += (s, e) => { if (next.TryGetValue(O.WizardPages[O.SelectedIndex], out EventHandler h)) h(s, e); };
 			O.NextClick += IQ;
