@@ -44,9 +44,9 @@ internal class PersonDataLinker
 			// The four table forms share one copy routine, so the UU/FU bracket and the XU call
 			// sit here instead of inside CopyToTableRow, which RefreshLinks also calls inside its
 			// own bracket.
-			data.UU();
+			data.SuspendProcessing();
 			CopyToTableRow(field.OL, field.ZD, personIndex, data);
-			data.FU();
+			data.ResumeProcessing();
 			data.RefreshTable(field.OL);
 		}
 		else if (form == KE.K(468547))
@@ -65,32 +65,32 @@ internal class PersonDataLinker
 
 	private static void CopyToPrimaryForm(int personIndex, GLM data)
 	{
-		data.UU();
+		data.SuspendProcessing();
 		data.SetData(KE.K(158897), KE.K(468574), 0, data.GetData(KE.K(196094), KE.K(468595), personIndex));
 		data.SetData(KE.K(158897), KE.K(468606), 0, data.GetData(KE.K(196094), KE.K(468627), personIndex));
 		data.SetData(KE.K(158897), KE.K(468638), 0, data.GetData(KE.K(196094), KE.K(468657), personIndex));
 		data.SetData(KE.K(158897), KE.K(468668), 0, data.GetData(KE.K(196094), KE.K(468687), personIndex));
 		data.SetData(KE.K(158897), KE.K(468698), 0, data.GetData(KE.K(196094), KE.K(468717), personIndex));
-		data.FU();
+		data.ResumeProcessing();
 		data.RefreshTable(KE.K(158897));
 	}
 
 	private static void CopyToSecondaryForm(int personIndex, GLM data)
 	{
-		data.UU();
+		data.SuspendProcessing();
 		data.SetData(KE.K(468479), KE.K(468728), 0, data.GetData(KE.K(196094), KE.K(468595), personIndex));
 		data.SetData(KE.K(468479), KE.K(468751), 0, data.GetData(KE.K(196094), KE.K(468627), personIndex));
 		data.SetData(KE.K(468479), KE.K(468774), 0, data.GetData(KE.K(196094), KE.K(468795), personIndex));
 		data.SetData(KE.K(468479), KE.K(468806), 0, data.GetData(KE.K(196094), KE.K(468827), personIndex));
 		data.SetData(KE.K(468479), KE.K(468838), 0, data.GetData(KE.K(196094), KE.K(468859), personIndex));
-		data.FU();
+		data.ResumeProcessing();
 		data.RefreshTable(KE.K(468479));
 	}
 
 	private static void CopyNameAndBirthDate(SSX field, int personIndex, GLM data)
 	{
 		string fieldName = field.PL;
-		data.UU();
+		data.SuspendProcessing();
 		data.SetData(KE.K(468466), fieldName, data.GetData(KE.K(196094), KE.K(468595), personIndex)?.ToString() + KE.K(19719) + data.GetData(KE.K(196094), KE.K(468627), personIndex)?.ToString());
 		string birthDate = data.GetString(KE.K(196094), KE.K(468870), personIndex);
 		// Only an eight-character birth date is split, as four year characters, two month and two
@@ -104,7 +104,7 @@ internal class PersonDataLinker
 			data.SetData(KE.K(468466), KE.K(147769) + suffix, birthDate.Substring(4, 2));
 			data.SetData(KE.K(468466), KE.K(468877) + suffix, birthDate.Substring(6, 2));
 		}
-		data.FU();
+		data.ResumeProcessing();
 		data.RefreshTable(KE.K(468466));
 	}
 
@@ -117,11 +117,11 @@ internal class PersonDataLinker
 		if (field.PL.Contains(KE.K(468880)))
 		{
 			prefix = KE.K(468880);
-			data.UU();
+			data.SuspendProcessing();
 			data.SetData(KE.K(468451), prefix + KE.K(468889), row, data.GetData(KE.K(196094), KE.K(468595), personIndex));
 			data.SetData(KE.K(468451), prefix + KE.K(468894), row, data.GetData(KE.K(196094), KE.K(468627), personIndex));
 			data.SetData(KE.K(196094), KE.K(468899), personIndex, KE.K(27363));
-			data.FU();
+			data.ResumeProcessing();
 			data.RefreshTable(KE.K(41306));
 		}
 	}
@@ -157,17 +157,17 @@ internal class PersonDataLinker
 		// tested here, the copy stops with a message and nothing is written.
 		if ((0.01 > income && income > -0.001) && !data.GetString(KE.K(196094), KE.K(468940), personIndex).Equals(KE.K(27363)))
 		{
-			data.ReportError(LZM.H, NZM.DependantIncomeMissing);
+			data.ReportError(LZM.WARNING, NZM.DependantIncomeMissing);
 			return;
 		}
 		string maritalStatus = data.GetString(KE.K(72), KE.K(89));
-		int statusFlag = data.KF(KE.K(116), KE.K(317995));
+		int statusFlag = data.GetInt(KE.K(116), KE.K(317995));
 		// A status conflict only raises a message; the copy still goes ahead.
 		if (maritalStatus.Equals(KE.K(21370)) || maritalStatus.Equals(KE.K(21373)))
 		{
 			if (statusFlag != 1 && !data.GetString(KE.K(116), KE.K(120668)).Equals(KE.K(27363)))
 			{
-				data.ReportError(LZM.H, NZM.MaritalStatusConflict);
+				data.ReportError(LZM.WARNING, NZM.MaritalStatusConflict);
 			}
 		}
 		string birthDate = data.GetString(KE.K(196094), KE.K(468870), personIndex);
@@ -181,11 +181,11 @@ internal class PersonDataLinker
 		}
 		string relationship = data.GetString(KE.K(196094), KE.K(468953), personIndex);
 		string firstName = data.GetString(KE.K(196094), KE.K(468595), personIndex);
-		if (age >= 18 && relationship.Equals(KE.K(116584)) && !FE.NYZ(data, firstName))
+		if (age >= 18 && relationship.Equals(KE.K(116584)) && !FE.EligibleDepend(data, firstName))
 		{
-			data.ReportError(LZM.H, NZM.AdultDependantNotEligible);
+			data.ReportError(LZM.WARNING, NZM.AdultDependantNotEligible);
 		}
-		data.UU();
+		data.SuspendProcessing();
 		// A slot number of 0 adds no digit, so the field names end without a suffix.
 		if (number > 0)
 		{
@@ -194,7 +194,7 @@ internal class PersonDataLinker
 		data.SetData(KE.K(41306), prefix + KE.K(468889) + numberText, 0, firstName);
 		data.SetData(KE.K(41306), prefix + KE.K(468894) + numberText, 0, data.GetData(KE.K(196094), KE.K(468627), personIndex));
 		data.SetData(KE.K(196094), KE.K(468966), personIndex, KE.K(27363));
-		data.FU();
+		data.ResumeProcessing();
 		data.RefreshTable(KE.K(41306));
 	}
 
@@ -204,7 +204,7 @@ internal class PersonDataLinker
 		// which leaves the row as it was.
 		if (data.GetData(KE.K(196094), KE.K(468985), personIndex).ToString().Length == 0)
 		{
-			data.ReportError(LZM.H, NZM.IdentifierMissing);
+			data.ReportError(LZM.WARNING, NZM.IdentifierMissing);
 			return;
 		}
 		data.SetData(form, KE.K(468996), row, data.GetData(KE.K(196094), KE.K(468595), personIndex));
@@ -234,11 +234,11 @@ internal class PersonDataLinker
 
 	private static void CopyNameAndIdentifier(SSX field, int personIndex, GLM data)
 	{
-		data.UU();
+		data.SuspendProcessing();
 		data.SetData(field.OL, KE.K(469134), 0, data.GetData(KE.K(196094), KE.K(468595), personIndex));
 		data.SetData(field.OL, KE.K(469151), 0, data.GetData(KE.K(196094), KE.K(468627), personIndex));
 		data.SetData(field.OL, KE.K(383962), 0, data.GetData(KE.K(196094), KE.K(468985), personIndex));
-		data.FU();
+		data.ResumeProcessing();
 		data.RefreshTable(field.OL);
 	}
 
@@ -273,7 +273,7 @@ internal class PersonDataLinker
 
 	private static void CopyEligiblePerson(SSX field, int personIndex, GLM data)
 	{
-		data.UU();
+		data.SuspendProcessing();
 		// When the person is not eligible, the early return skips the FU and XU calls that would
 		// close the UU opened above.
 		if (!IsEligible(data, personIndex, field.PL))
@@ -281,7 +281,7 @@ internal class PersonDataLinker
 			return;
 		}
 		WriteEligiblePerson(field.PL, personIndex, data);
-		data.FU();
+		data.ResumeProcessing();
 		data.RefreshTable(field.OL);
 	}
 
@@ -349,7 +349,7 @@ internal class PersonDataLinker
 
 	private static void ClearEligiblePerson(SSX field, GLM data)
 	{
-		data.UU();
+		data.SuspendProcessing();
 		string relationField = KE.K(469190);
 		string firstNameField = KE.K(469199);
 		string idField = KE.K(469210);
@@ -407,13 +407,13 @@ internal class PersonDataLinker
 		{
 			data.SetData(field.OL, amountField, 0, 0.0);
 		}
-		data.FU();
+		data.ResumeProcessing();
 		data.RefreshTable(field.OL);
 	}
 
 	private static void CopyPersonBlock(SSX field, int personIndex, GLM data)
 	{
-		data.UU();
+		data.SuspendProcessing();
 		string relationField = KE.K(271408);
 		string firstNameField = KE.K(271330);
 		string lastNameField = KE.K(443705);
@@ -436,13 +436,13 @@ internal class PersonDataLinker
 		data.SetData(field.OL, lastNameField, 0, data.GetData(KE.K(196094), KE.K(468627), personIndex));
 		data.SetData(field.OL, idField, 0, data.GetData(KE.K(196094), KE.K(468985), personIndex));
 		data.SetData(field.OL, birthDateField, 0, data.GetData(KE.K(196094), KE.K(468870), personIndex));
-		data.FU();
+		data.ResumeProcessing();
 		data.RefreshTable(field.OL);
 	}
 
 	private static void ClearPersonBlock(SSX field, GLM data)
 	{
-		data.UU();
+		data.SuspendProcessing();
 		string relationField = KE.K(271408);
 		string firstNameField = KE.K(271330);
 		string lastNameField = KE.K(443705);
@@ -462,13 +462,13 @@ internal class PersonDataLinker
 		data.SetData(field.OL, lastNameField, 0, "");
 		data.SetData(field.OL, idField, 0, "");
 		data.SetData(field.OL, birthDateField, 0, "");
-		data.FU();
+		data.ResumeProcessing();
 		data.RefreshTable(field.OL);
 	}
 
 	private static void CopyPrefixedPerson(SSX field, int personIndex, GLM data)
 	{
-		data.UU();
+		data.SuspendProcessing();
 		// Only field names starting with the last-name prefix are handled, and the suffix after
 		// their first seven characters picks the block; other names return after UU without a
 		// matching FU.
@@ -483,13 +483,13 @@ internal class PersonDataLinker
 		data.SetData(field.OL, firstNameField, 0, data.GetData(KE.K(196094), KE.K(468595), personIndex));
 		data.SetData(field.OL, lastNameField, 0, data.GetData(KE.K(196094), KE.K(468627), personIndex));
 		data.SetData(field.OL, birthDateField, 0, data.GetData(KE.K(196094), KE.K(468870), personIndex));
-		data.FU();
+		data.ResumeProcessing();
 		data.RefreshTable(field.OL);
 	}
 
 	private static void ClearPrefixedPerson(SSX field, GLM data)
 	{
-		data.UU();
+		data.SuspendProcessing();
 		if (!field.PL.StartsWith(KE.K(469613)))
 		{
 			return;
@@ -501,7 +501,7 @@ internal class PersonDataLinker
 		data.SetData(field.OL, lastNameField, 0, "");
 		data.SetData(field.OL, firstNameField, 0, "");
 		data.SetData(field.OL, birthDateField, 0, "");
-		data.FU();
+		data.ResumeProcessing();
 		data.RefreshTable(field.OL);
 	}
 
@@ -524,18 +524,18 @@ internal class PersonDataLinker
 			}
 			try
 			{
-				int personIndex = data.ZA(data.GetString(KE.K(41306), KE.K(469658)), data.GetString(KE.K(41306), KE.K(469671)));
-				data.UU();
+				int personIndex = data.FindDependantIndex(data.GetString(KE.K(41306), KE.K(469658)), data.GetString(KE.K(41306), KE.K(469671)));
+				data.SuspendProcessing();
 				data.SetData(KE.K(41306), prefix + KE.K(468889) + text, 0, "");
 				data.SetData(KE.K(41306), prefix + KE.K(468894) + text, 0, "");
 				data.SetData(KE.K(196094), KE.K(468966), personIndex, "");
-				data.FU();
+				data.ResumeProcessing();
 				data.RefreshTable(KE.K(41306));
 				return;
 			}
 			catch (System.Exception)
 			{
-				data.FU();
+				data.ResumeProcessing();
 				return;
 			}
 		}
@@ -548,10 +548,10 @@ internal class PersonDataLinker
 				return;
 			}
 			prefix = KE.K(468880);
-			data.UU();
+			data.SuspendProcessing();
 			data.SetData(KE.K(468451), prefix + KE.K(468889), row, "");
 			data.SetData(KE.K(468451), prefix + KE.K(468894), row, "");
-			data.FU();
+			data.ResumeProcessing();
 			data.RefreshTable(KE.K(41306));
 		}
 		else
@@ -560,7 +560,7 @@ internal class PersonDataLinker
 			// so the shared columns are cleared before the table's own extra column is set to 0.0.
 			if (field.OL.StartsWith(KE.K(469684)))
 			{
-				data.UU();
+				data.SuspendProcessing();
 				data.SetData(field.OL, KE.K(468996), field.ZD, "");
 				data.SetData(field.OL, KE.K(469007), field.ZD, "");
 				data.SetData(field.OL, KE.K(469018), field.ZD, 0);
@@ -583,17 +583,17 @@ internal class PersonDataLinker
 				{
 					data.SetData(KE.K(468534), KE.K(469104), field.ZD, 0.0);
 				}
-				data.FU();
+				data.ResumeProcessing();
 				data.RefreshTable(field.OL);
 				return;
 			}
 			if (field.OL.Equals(KE.K(468486)))
 			{
-				data.UU();
+				data.SuspendProcessing();
 				data.SetData(field.OL, KE.K(469134), 0, "");
 				data.SetData(field.OL, KE.K(469151), 0, "");
 				data.SetData(field.OL, KE.K(383962), 0, 0);
-				data.FU();
+				data.ResumeProcessing();
 				data.RefreshTable(field.OL);
 			}
 			else if (field.OL.Equals(KE.K(468547)))
@@ -635,7 +635,7 @@ internal class PersonDataLinker
 		string[] tables = new string[4] { KE.K(468495), KE.K(468508), KE.K(468521), KE.K(468534) };
 		foreach (string table in tables)
 		{
-			int rowCount = data.DU(table);
+			int rowCount = data.RowCount(table);
 			for (int row = 0; row < rowCount; row++)
 			{
 				firstName = data.GetString(table, KE.K(468996), row);
@@ -644,8 +644,8 @@ internal class PersonDataLinker
 				{
 					continue;
 				}
-				data.UU();
-				int personIndex = data.ZA(firstName, lastName);
+				data.SuspendProcessing();
+				int personIndex = data.FindDependantIndex(firstName, lastName);
 				if (personIndex != -1)
 				{
 					CopyToTableRow(table, row, personIndex, data);
@@ -674,27 +674,27 @@ internal class PersonDataLinker
 						data.SetData(table, KE.K(469104), row, 0.0);
 					}
 				}
-				data.FU();
+				data.ResumeProcessing();
 				data.RefreshTable(table);
 			}
 		}
 		firstName = data.GetString(KE.K(468486), KE.K(469134));
 		lastName = data.GetString(KE.K(468486), KE.K(469151));
-		if (firstName.Length != 0 && lastName.Length != 0 && data.ZA(firstName, lastName) == -1)
+		if (firstName.Length != 0 && lastName.Length != 0 && data.FindDependantIndex(firstName, lastName) == -1)
 		{
-			data.UU();
+			data.SuspendProcessing();
 			data.SetData(KE.K(468486), KE.K(469134), 0, "");
 			data.SetData(KE.K(468486), KE.K(469151), 0, "");
 			data.SetData(KE.K(468486), KE.K(383962), 0, 0);
-			data.FU();
+			data.ResumeProcessing();
 			data.RefreshTable(KE.K(468486));
 		}
 		firstName = data.GetString(KE.K(468547), KE.K(469199));
 		lastName = data.GetString(KE.K(468547), KE.K(469695));
 		if (firstName.Length != 0 && lastName.Length != 0)
 		{
-			data.UU();
-			int personIndex = data.ZA(firstName, lastName);
+			data.SuspendProcessing();
+			int personIndex = data.FindDependantIndex(firstName, lastName);
 			// A match that is no longer eligible is cleared as well, together with extra slot
 			// fields that WriteEligiblePerson never sets.
 			if (personIndex == -1 || !IsEligible(data, personIndex, KE.K(469695)))
@@ -716,15 +716,15 @@ internal class PersonDataLinker
 			{
 				WriteEligiblePerson(KE.K(469695), personIndex, data);
 			}
-			data.FU();
+			data.ResumeProcessing();
 			data.RefreshTable(KE.K(468547));
 		}
 		firstName = data.GetString(KE.K(468547), KE.K(469321));
 		lastName = data.GetString(KE.K(468547), KE.K(469249));
 		if (firstName.Length != 0 && lastName.Length != 0)
 		{
-			data.UU();
-			int personIndex = data.ZA(firstName, lastName);
+			data.SuspendProcessing();
+			int personIndex = data.FindDependantIndex(firstName, lastName);
 			if (personIndex == -1 || !IsEligible(data, personIndex, KE.K(469249)))
 			{
 				data.SetData(KE.K(468547), KE.K(469312), 0, "");
@@ -744,7 +744,7 @@ internal class PersonDataLinker
 			{
 				WriteEligiblePerson(KE.K(469249), personIndex, data);
 			}
-			data.FU();
+			data.ResumeProcessing();
 			data.RefreshTable(KE.K(468547));
 		}
 	}

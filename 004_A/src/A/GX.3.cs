@@ -290,9 +290,9 @@ namespace A
 
 			if (finProtected)
 			{
-				SLM.NGK(this.LX);
-				ZNM.NGK(this.LX);
-				CLM.NGK(this.LX);
+				SLM.RefreshLoadedForms(this.LX);
+				ZNM.RefreshLoadedForms(this.LX);
+				CLM.RefreshLoadedForms(this.LX);
 			}
 
 			this.LX.RefreshTable(KE.K(14489));

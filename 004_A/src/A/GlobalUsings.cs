@@ -23,6 +23,12 @@ global using GZ = App.Setup.FileEntry;
 global using YG = ZenleRex.TaxReturnsMgr;
 global using UX = ZenleRex.UX;
 global using OG = A.OutputForm;
+// The statement forms QG copies to the spouse's return or clears (TaxReturnsMgr refreshes the first three in this order).
+global using SLM = ZenleRex.TaxEngine2021.TaxFormT2124Processor;
+global using ZNM = ZenleRex.TaxEngine2021.TaxFormT776Processor;
+global using CLM = ZenleRex.TaxEngine2021.TaxFormT2042Processor;
+global using KNM = ZenleRex.TaxEngine2021.TaxFormT777Processor;
+global using YLM = ZenleRex.TaxEngine2021.TaxFormT1163Processor;
 // GX.3 RQ's 13 views (one per province, in UL's order) are 002's DocumentExportBase views.
 global using HZ = App.Setup.ClientInstallStep;
 global using QZ = App.Setup.MinimalSetupStep;

@@ -20,7 +20,7 @@ namespace A
 		{
 			get
 			{
-				return PQM.PK;
+				return PQM.CurrentEngineManager;
 			}
 		}
 
@@ -45,16 +45,16 @@ namespace A
 			{
 				GLM target = V.SpouseEngineMgr;
 				// Rows[0] throws if either header table is empty, and then nothing is copied.
-				SQA sourceHeader = ((DataTable)V.DM.FS12).Rows[0] as SQA;
-				SQA targetHeader = ((DataTable)target.DM.FS12).Rows[0] as SQA;
-				foreach (HQA currentDataRow in ((DataTable)V.DM.FS12Att).Rows)
+				FS12Row sourceHeader = ((DataTable)V.DataCache.FS12).Rows[0] as FS12Row;
+				FS12Row targetHeader = ((DataTable)target.DataCache.FS12).Rows[0] as FS12Row;
+				foreach (FS12AttRow currentDataRow in ((DataTable)V.DataCache.FS12Att).Rows)
 				{
-					if (currentDataRow.W())
+					if (currentDataRow.IsNull("Seq"))
 					{
 						continue;
 					}
-					int rowId = currentDataRow.K;
-					foreach (DataColumn dataColumn in ((DataTable)V.DM.FS12Att).Columns)
+					int rowId = (int)currentDataRow.Seq;
+					foreach (DataColumn dataColumn in ((DataTable)V.DataCache.FS12Att).Columns)
 					{
 						// These two columns are never copied. Every other column goes across under
 						// its own name.
@@ -84,16 +84,16 @@ namespace A
 			try
 			{
 				GLM target = V.SpouseEngineMgr;
-				LJA sourceHeader = ((DataTable)V.DM.PS12).Rows[0] as LJA;
-				LJA targetHeader = ((DataTable)target.DM.PS12).Rows[0] as LJA;
-				foreach (NJA currentDataRow in ((DataTable)V.DM.PS12Att).Rows)
+				PS12Row sourceHeader = ((DataTable)V.DataCache.PS12).Rows[0] as PS12Row;
+				PS12Row targetHeader = ((DataTable)target.DataCache.PS12).Rows[0] as PS12Row;
+				foreach (PS12AttRow currentDataRow in ((DataTable)V.DataCache.PS12Att).Rows)
 				{
-					if (currentDataRow.W())
+					if (currentDataRow.IsNull("Seq"))
 					{
 						continue;
 					}
-					int rowId = currentDataRow.K;
-					foreach (DataColumn dataColumn in ((DataTable)V.DM.PS12Att).Columns)
+					int rowId = (int)currentDataRow.Seq;
+					foreach (DataColumn dataColumn in ((DataTable)V.DataCache.PS12Att).Columns)
 					{
 						if (dataColumn.ColumnName.Equals(KE.K(143386)) || dataColumn.ColumnName.Equals(KE.K(54603)))
 						{
@@ -121,14 +121,14 @@ namespace A
 		{
 			try
 			{
-				foreach (HQA currentDataRow in ((DataTable)V.DM.FS12Att).Rows)
+				foreach (FS12AttRow currentDataRow in ((DataTable)V.DataCache.FS12Att).Rows)
 				{
-					if (currentDataRow.W())
+					if (currentDataRow.IsNull("Seq"))
 					{
 						continue;
 					}
-					int rowId = currentDataRow.K;
-					foreach (DataColumn dataColumn in ((DataTable)V.DM.FS12Att).Columns)
+					int rowId = (int)currentDataRow.Seq;
+					foreach (DataColumn dataColumn in ((DataTable)V.DataCache.FS12Att).Columns)
 					{
 						if (dataColumn.ColumnName.Equals(KE.K(143386)) || dataColumn.ColumnName.Equals(KE.K(54603)))
 						{
@@ -218,7 +218,7 @@ namespace A
 						// reports true.
 						if (V.ConfirmCopy(KE.K(292128) + (index + 1).ToString() + KE.K(148309)))
 						{
-							if (ZNM.TGK(ActiveReturn, index))
+							if (ZNM.CopyToSpouceReturn(ActiveReturn, index))
 							{
 								V.ShowError(text, text2, LZM.Information);
 							}
@@ -240,7 +240,7 @@ namespace A
 					{
 						if (V.ConfirmCopy(GetIncomeSectionName(statement)))
 						{
-							if (SLM.TGK(ActiveReturn, statement.VD))
+							if (SLM.CopyToSpouceReturn(ActiveReturn, statement.VD))
 							{
 								V.ShowError(text, text2, LZM.Information);
 							}
@@ -263,7 +263,7 @@ namespace A
 						int index = statement.VD;
 						if (V.ConfirmCopy(KE.K(292139) + (index + 1).ToString() + KE.K(148309)))
 						{
-							if (CLM.TGK(ActiveReturn, index))
+							if (CLM.CopyToSpouceReturn(ActiveReturn, index))
 							{
 								V.ShowError(text, text2, LZM.Information);
 							}
@@ -366,24 +366,24 @@ namespace A
 							statementType = statement.OL;
 							if (statementType == KE.K(292194))
 							{
-								ZNM.LGK(ActiveReturn, statement.VD);
+								ZNM.ClearForm(ActiveReturn, statement.VD);
 							}
 							else if (statementType == KE.K(292207))
 							{
-								KNM.LGK(ActiveReturn, statement.VD);
+								KNM.ClearForm(ActiveReturn, statement.VD);
 							}
 							else if (statementType == KE.K(14290))
 							{
-								SLM.LGK(ActiveReturn, statement.VD);
+								SLM.ClearForm(ActiveReturn, statement.VD);
 							}
 							else if (statementType == KE.K(292216))
 							{
-								CLM.LGK(ActiveReturn, statement.VD);
+								CLM.ClearForm(ActiveReturn, statement.VD);
 							}
 							else if (statementType == KE.K(292231))
 							{
 								// This type always uses index 0, whatever the statement's VD.
-								YLM.LGK(ActiveReturn, 0);
+								YLM.ClearForm(ActiveReturn, 0);
 							}
 						}
 					}
@@ -716,7 +716,7 @@ namespace A
 					return;
 				}
 				int id = -1;
-				foreach (DataRow dataRow in ActiveReturn.YM(KE.K(196094)).Rows)
+				foreach (DataRow dataRow in ActiveReturn.GetTable(KE.K(196094)).Rows)
 				{
 					LQA currentDataRow = dataRow as LQA;
 					// The first matching row wins. Rows where QK() is true are skipped, and so are
@@ -740,7 +740,7 @@ namespace A
 				}
 				else
 				{
-					EL.V(statement, id);
+					PersonDataLinker.ApplyPerson(statement, id);
 				}
 			}
 			else if (K == KE.K(291416))
@@ -748,7 +748,7 @@ namespace A
 				SSX statement = Z as SSX;
 				if (statement != null)
 				{
-					EL.S(statement);
+					PersonDataLinker.ClearPerson(statement);
 				}
 			}
 			else if (K == KE.K(291427))
@@ -1067,7 +1067,7 @@ namespace A
 						{
 							// The clone takes T1013's schema without its rows, so ReadXml fills
 							// only the columns that table defines.
-							DataTable dataTable = ((DataTable)ActiveReturn.DM.T1013).Clone();
+							DataTable dataTable = ((DataTable)ActiveReturn.GetTable(KE.K(292059))).Clone();
 							XmlReaderSettings settings = new XmlReaderSettings();
 							// DTD processing is prohibited and no resolver is set, so reading the
 							// file cannot load a DTD or any external entity.
@@ -1141,7 +1141,7 @@ namespace A
 			else if (K == KE.K(292081) || K == KE.K(172201))
 			{
 				// Either key lands here, and FE.IJZ decides which of the two pages opens.
-				if (FE.IJZ(ActiveReturn, (string)null))
+				if (FE.RequireRC381(ActiveReturn, (string)null))
 				{
 					V.AddTaxForm(KE.K(292081));
 				}

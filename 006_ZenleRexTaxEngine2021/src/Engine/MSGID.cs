@@ -108,5 +108,9 @@ namespace ZenleRex.TaxEngine2021
         DropDownSelectionWarning,
         // 004's (GX), under GX's own names: the questions and limit messages it shows through BZM.
         A, B, C, D, F, V, EF,
+        // 004's (QG, EL).
+        RequiredInformationMissing, NoAmountEntered, StatementTypeNotSupported, StatementTypeNotAllowed, StatementNumberInfo,
+        StatementTypeInfo, DependantIncomeMissing, MaritalStatusConflict, AdultDependantNotEligible, IdentifierMissing,
+        FeatureNotAvailable = FeatureUnavailable,
     }
 }

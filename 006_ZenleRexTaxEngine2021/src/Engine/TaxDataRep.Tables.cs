@@ -5542,6 +5542,9 @@ namespace ZenleRex.TaxEngine2021
             public double Line3 { get => D(); set => Set(value); }
             public bool IsLine3Null() => IsNull("Line3");
             public double Line4 { get => D(); set => Set(value); }
+            // The header fields 004's QG copies to the spouse's schedule, under QG's names.
+            public string M { get => S(); set => Set(value); }
+            public string U { get => S(); set => Set(value); }
         }
         #endregion
         #region FS12Att
@@ -5550,6 +5553,37 @@ namespace ZenleRex.TaxEngine2021
         public partial class FS12AttRow : TaxRow
         {
             public FS12AttRow(DataRowBuilder rb) : base(rb) { }
+            public double Amount { get => D(); set => Set(value); }
+            public double Seq { get => D(); set => Set(value); }
+        }
+        #endregion
+        #region 196094
+        /// <summary>The household list 004's QG and EL pick a person from; its row type keeps 004's name LQA.</summary>
+        public class _196094DataTable : TaxTable<LQA> { public _196094DataTable() : base("196094", false) { } }
+        public partial class LQA : TaxRow
+        {
+            public LQA(DataRowBuilder rb) : base(rb) { }
+            public string A { get => S(); set => Set(value); }
+            public bool QK() => IsNull("A");
+            public int K { get => I(); set => Set(value); }
+        }
+        #endregion
+        #region PS12
+        /// <summary>The provincial schedule 12 and its itemised rows, which 004's QG fills from FS12 (header fields under QG's names).</summary>
+        public PS12DataTable PS12 => (PS12DataTable)Tables["PS12"];
+        public class PS12DataTable : TaxTable<PS12Row> { public PS12DataTable() : base("PS12", true) { } }
+        public partial class PS12Row : TaxRow
+        {
+            public PS12Row(DataRowBuilder rb) : base(rb) { }
+            public string M { get => S(); set => Set(value); }
+            public string L { get => S(); set => Set(value); }
+            public string N { get => S(); set => Set(value); }
+        }
+        public PS12AttDataTable PS12Att => (PS12AttDataTable)Tables["PS12Att"];
+        public class PS12AttDataTable : TaxTable<PS12AttRow> { public PS12AttDataTable() : base("PS12Att", false) { } }
+        public partial class PS12AttRow : TaxRow
+        {
+            public PS12AttRow(DataRowBuilder rb) : base(rb) { }
             public double Amount { get => D(); set => Set(value); }
             public double Seq { get => D(); set => Set(value); }
         }

@@ -101,6 +101,15 @@ namespace ZenleRex.TaxEngine2021
             return index;
         }
 
+        /// <summary>The row of the dependant with this first and last name, or -1.</summary>
+        public int FindDependantIndex(string fname, string lname)
+        {
+            for (int i = 0; i < DataCache.Dependant.Rows.Count; i++)
+                if (DataCache.Dependant[i].fname == fname && DataCache.Dependant[i].lname == lname)
+                    return i;
+            return -1;
+        }
+
         /// <summary>The row of the child in the T778 list, or -1.</summary>
         public int FindT778Index(string fname, string lname)
         {
