@@ -474,7 +474,7 @@ public class AD : DataGridViewTextBoxCell {
                 {
                     // GF is 1-based. A result of 0 gives -1, which flag2 below treats as no
                     // reference.
-                    num = this.basket.GF(this.definitions[0, 3], KE.K(526289), this.CurrentID - 1) - 1;
+                    num = this.basket.GetInt(this.definitions[0, 3], KE.K(526289), this.CurrentID - 1) - 1;
                     text = this.basket.GetString(this.definitions[0, 3], KE.K(526298), this.CurrentID - 1);
                 }
                 bool flag2 = num != -1 && !string.IsNullOrEmpty(text);
@@ -514,16 +514,16 @@ public class AD : DataGridViewTextBoxCell {
                 string[,] array = null;
                 if (this.definitions[row, 5] == KE.K(525879))
                 {
-                     array = EW.DZ;
+                     array = SlipCtrl.RL1ODef;
                 }
                 if (array != null)
                 {
-                    RW lookup = new RW(this.basket, index, ZD.Z, array);
+                    TaxOverrideSummary lookup = new TaxOverrideSummary(this.basket, index, ZD.Z, array);
                     DialogResult dialogResult = lookup.ShowDialog(this.DataGridView);
                     DW box = sender as DW;
                     if (box != null)
                     {
-                        double amount = lookup.AZ;
+                        double amount = lookup.TotalAmount;
                         // The basket is written first, then the box, then grid row row - 1, with
                         // the amount formatted as currency.
                         this.basket.SetData(this.definitions[0, 3], this.definitions[row, 3], index, amount);

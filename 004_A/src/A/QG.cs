@@ -283,7 +283,7 @@ namespace A
 					string section = KE.K(292152);
 					// Quebec returns use a different section label. The copy done afterwards is
 					// the same.
-					if (PQM.taxFormLanguage == XQM.Quebec)
+					if (PQM.taxFormLanguage == XQM.French)
 					{
 						section = KE.K(292171);
 					}
@@ -303,7 +303,7 @@ namespace A
 				{
 					V.SetCursor(true);
 					string section = KE.K(292152);
-					if (PQM.taxFormLanguage == XQM.Quebec)
+					if (PQM.taxFormLanguage == XQM.French)
 					{
 						section = KE.K(292171);
 					}
@@ -1191,7 +1191,7 @@ namespace A
 			}
 			else if (K == KE.K(292117))
 			{
-				if (PQM.taxFormLanguage == XQM.Quebec)
+				if (PQM.taxFormLanguage == XQM.French)
 				{
 					V.ShowHTTPpage(KE.K(292903));
 				}
@@ -1217,7 +1217,7 @@ namespace A
 			string text2 = "";
 			// Federal returns get one text pair and every other jurisdiction gets the second pair.
 			// The same pattern is used in the notice helpers below.
-			if (PQM.taxFormLanguage == XQM.Federal)
+			if (PQM.taxFormLanguage == XQM.English)
 			{
 				text = KE.K(293835);
 				text2 = KE.K(293876);
@@ -1234,7 +1234,7 @@ namespace A
 		{
 			string text = "";
 			string text2 = "";
-			if (PQM.taxFormLanguage == XQM.Federal)
+			if (PQM.taxFormLanguage == XQM.English)
 			{
 				text = KE.K(296547);
 				text2 = KE.K(296578);
@@ -1251,7 +1251,7 @@ namespace A
 		{
 			string text = "";
 			string text2 = "";
-			if (PQM.taxFormLanguage == XQM.Federal)
+			if (PQM.taxFormLanguage == XQM.English)
 			{
 				text = KE.K(299941);
 				text2 = KE.K(299970);
@@ -1268,7 +1268,7 @@ namespace A
 		{
 			string text = "";
 			string text2 = "";
-			if (PQM.taxFormLanguage == XQM.Federal)
+			if (PQM.taxFormLanguage == XQM.English)
 			{
 				text = KE.K(301511);
 				text2 = KE.K(301550);
@@ -1285,7 +1285,7 @@ namespace A
 		{
 			string text = "";
 			string text2 = "";
-			if (PQM.taxFormLanguage == XQM.Federal)
+			if (PQM.taxFormLanguage == XQM.English)
 			{
 				text = KE.K(302911);
 				text2 = KE.K(302988);
@@ -1302,7 +1302,7 @@ namespace A
 		{
 			string text = "";
 			string text2 = "";
-			if (PQM.taxFormLanguage == XQM.Federal)
+			if (PQM.taxFormLanguage == XQM.English)
 			{
 				text = KE.K(304053);
 				text2 = KE.K(304140);

@@ -274,7 +274,7 @@ namespace A
             this.cmdRefresh.Size = new System.Drawing.Size( 350, 24 );
             this.cmdRefresh.TextAlign = ContentAlignment.MiddleCenter;
             // The caption depends on whether the edition is Advanced.
-            this.cmdRefresh.Text = PQM.taxFormLanguage != XQM.Advanced
+            this.cmdRefresh.Text = PQM.taxFormLanguage != XQM.French
                 ? KE.K( 525209 ) : KE.K( 525286 );
             this.cmdRefresh.Tag = 0;
             this.cmdRefresh.Click += new System.EventHandler(this.RefreshClick);
@@ -325,7 +325,7 @@ namespace A
         {
             get
             {
-                return PQM.PK;
+                return PQM.CurrentEngineManager;
             }
         }
         #endregion
@@ -360,7 +360,7 @@ namespace A
             // whatever withButton says. When it is shown, it sits at the origin and the slip
             // starts 30 px lower, which leaves 6 px below the 24 px button. With origin (0,0), the
             // button is at (0,0) and the slip at (0,30).
-            if (this.Form.AA)
+            if (this.Form.IsLinkedReturns)
             {
                 this.cmdRefresh.Visible = withButton;
                 if (withButton)
@@ -380,7 +380,7 @@ namespace A
             // height plus 200 and keeps its width, so a returned 540 gives a parent 740 high.
             int newHeight = slipUI.BZ(this.Form, slipProperties,
                 SPoint, ParentCtrl.Size.Height,
-                PQM.taxFormLanguage == XQM.Advanced);
+                PQM.taxFormLanguage == XQM.French);
             ParentCtrl.Size = new Size(ParentCtrl.Size.Width,
                 newHeight + 200);
             ParentCtrl.Controls.Add(slipUI);

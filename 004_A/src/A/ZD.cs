@@ -1274,9 +1274,9 @@ namespace A
                 {
                     return;
                 }
-                if (tsFilledInfoList.K.Count == 0)
+                if (tsFilledInfoList.idList.Count == 0)
                     return;
-                foreach (var iItem in tsFilledInfoList.K)
+                foreach (var iItem in tsFilledInfoList.idList)
                 {
                     int tsIndex = (int)iItem;
                     filledSlipsComboBox.Items.Add(definition[0, 2] + KE.K(42018) + (tsIndex + 1).ToString() + KE.K(42021));

@@ -5,7 +5,7 @@ namespace ZenleRex.TaxEngine2021
 {
     public enum TaxEngineSeverity { INFO, WARNING, ERROR, Error = ERROR, Information = INFO }
 
-    public enum TaxFormLanguage { ENGLISH, FRENCH, BothFormLanguages, English = ENGLISH, French = FRENCH, TaxFormLanguageEnglish = ENGLISH, Federal = ENGLISH, Quebec = FRENCH,
+    public enum TaxFormLanguage { ENGLISH, FRENCH, BothFormLanguages, English = ENGLISH, French = FRENCH, TaxFormLanguageEnglish = ENGLISH,
         // 004 (GX) compares taxFormLanguage with its builds/editions too; the language setters never give these.
         Development, Production, Accountant, Client, A }
 

@@ -111,6 +111,8 @@ namespace ZenleRex.TaxEngine2021
         // 004's (QG, EL).
         RequiredInformationMissing, NoAmountEntered, StatementTypeNotSupported, StatementTypeNotAllowed, StatementNumberInfo,
         StatementTypeInfo, DependantIncomeMissing, MaritalStatusConflict, AdultDependantNotEligible, IdentifierMissing,
+        // 004's (ZD, EX, NW).
+        LinkedSlipMissing, KQK, LockedAmount, LockedWorksheetAmount,
         FeatureNotAvailable = FeatureUnavailable,
     }
 }
