@@ -1,0 +1,71 @@
+extern alias prog;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZenleRex.TaxEngine2021;
+using QG = prog::A.QG;
+using ZD = prog::A.ZD;
+
+namespace ZenleRex.Tests
+{
+	public class FormLinksTests
+	{
+		[Fact]
+		public void QG_copies_the_schedule_12_expenses_to_the_spouse_but_not_a_row_without_its_number()
+		{
+			TaxEngineManager tp = TaxApplication.NewReturn(true);
+			TaxEngineManager sp = TaxApplication.NewReturn(true);
+			tp.SpouseReturnId = sp.ID;
+			tp.IsLinkedReturns = true;
+			// The spouse's itemised rows, under the key QG writes them with.
+			DataColumnCollection columns = sp.DataCache.Tables.Add("290474").Columns;
+			columns.Add("Amount", typeof(double));
+			columns.Add("Seq", typeof(double));
+			tp.DataCache.FS12[0].M = "12 Main St";
+			tp.DataCache.FS12Att.Rows.Add(tp.DataCache.FS12Att.NewRow());
+			tp.DataCache.FS12Att.Rows.Add(tp.DataCache.FS12Att.NewRow());
+			tp.DataCache.FS12Att[0].Seq = 2;
+			tp.DataCache.FS12Att[0].Amount = 250d;
+			tp.DataCache.FS12Att[1]["Amount"] = 99d;
+
+			QG.K(tp);
+
+			Assert.Equal(250d, sp.GetValue("290474", "Amount", 2));
+			Assert.Equal(3, sp.RowCount("290474"));
+			Assert.Equal("12 Main St", sp.DataCache.FS12[0].M);
+		}
+
+		[Fact]
+		public void ZD_stores_the_amount_typed_in_a_slip_box_and_zero_for_text_that_is_not_a_number()
+		{
+			TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
+			data.DataCache.Tables.Add("Slip").Columns.Add("Box14", typeof(double));
+			TaxApplication.CurrentEngineManager = data;
+			try
+			{
+				// Row 0 describes the slip (names, label, table); each later row one box (kind 12845: an amount).
+				string[,] definition = { { "Slip", "Feuillet", "T4", "Slip", "", "", "" }, { "Income", "Revenu", "14", "Box14", "12845", "", "" } };
+				using (ZD slip = new ZD())
+				{
+					slip.BZ(data, definition, System.Drawing.Point.Empty, 0, false);
+					// The slip number's mask is a hidden string (its id as text, all literals): cleared so slip 1 can be typed.
+					MaskedTextBox number = (MaskedTextBox)Field(slip, "slipNumberTextBox");
+					number.Mask = "";
+					number.Text = "1";
+					DataGridView values = (DataGridView)Field(slip, "valueGrid");
+					values.Rows[0].Cells[0].Value = "$1250.50";
+					Assert.Equal(1250.5, data.GetValue("Slip", "Box14", 0));
+					values.Rows[0].Cells[0].Value = "abc";
+					Assert.Equal(0d, data.GetValue("Slip", "Box14", 0));
+				}
+			}
+			finally { TaxApplication.CurrentEngineManager = null; }
+		}
+
+		private static object Field(object o, string name)
+		{
+			return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+		}
+	}
+}
