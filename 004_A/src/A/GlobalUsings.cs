@@ -23,7 +23,8 @@ global using GZ = App.Setup.FileEntry;
 global using YG = ZenleRex.TaxReturnsMgr;
 global using UX = ZenleRex.UX;
 global using OG = A.OutputForm;
-// The statement forms QG copies to the spouse's return or clears (TaxReturnsMgr refreshes the first three in this order).
+global using TF = A.FEarnedIncome;
+// The form processors whose loaded forms GX refreshes for a new return (as 005's TaxReturnsMgr does), and QG copies or clears.
 global using SLM = ZenleRex.TaxEngine2021.TaxFormT2124Processor;
 global using ZNM = ZenleRex.TaxEngine2021.TaxFormT776Processor;
 global using CLM = ZenleRex.TaxEngine2021.TaxFormT2042Processor;
@@ -42,3 +43,11 @@ global using IZ = App.Setup.StandardProvider;
 global using CZ = App.Setup.ExtendedProvider;
 global using KK = App.Setup.CoreDownloads;
 global using MK = App.Setup.ReportDownloads;
+global using AK = App.Setup.ProfileSettings;
+global using GIA = ZenleRex.TaxEngine2021.TaxDataRep.UserSchedule7Row;
+global using VIA = ZenleRex.TaxEngine2021.TaxDataRep.UserNetIncomeRow;
+global using SJA = ZenleRex.TaxEngine2021.TaxDataRep.RC383Row;
+// The couple optimizer's rows (ML, UQ, PensionSplitOptimizer) and its pension panel's callback.
+global using KYA = ZenleRex.TaxEngine2021.TaxDataRep.UserTaxResultRow;
+global using BBA = ZenleRex.TaxEngine2021.TaxDataRep.T1032Row;
+global using BG = ZenleRex.IPensionOptimizerManager;
