@@ -6,6 +6,8 @@ using Xunit;
 using ZenleRex.TaxEngine2021;
 using QG = prog::A.QG;
 using ZD = prog::A.ZD;
+using EL = prog::A.PersonDataLinker;
+using System.Collections.Generic;
 
 namespace ZenleRex.Tests
 {
@@ -61,6 +63,39 @@ namespace ZenleRex.Tests
 				}
 			}
 			finally { TaxApplication.CurrentEngineManager = null; }
+		}
+
+		[Fact]
+		public void A_household_member_fills_a_dependant_slot_and_one_without_income_is_refused_with_a_message()
+		{
+			// The household list and the dependants' form, under their hidden-string ids.
+			TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
+			DataColumnCollection people = data.DataCache.Tables["196094"].Columns;
+			foreach (string c in new[] { "468940", "468870", "468953", "468595", "468627", "468966" }) people.Add(c);
+			people.Add("468933", typeof(double));
+			DataColumnCollection form = data.DataCache.Tables.Add("41306").Columns;
+			form.Add("Dep_4688891"); form.Add("Dep_4688941");
+			data.SetData("196094", "468595", 0, "Emma");
+			data.SetData("196094", "468627", 0, "Roy");
+			TaxApplication.CurrentEngineManager = data;
+			List<MSGID> errors = new List<MSGID>();
+			TaxApplication.ProcessErrorEventHandler onError = (s, msg, sev) => errors.Add((MSGID)int.Parse(msg));
+			TaxApplication.ProcessError += onError;
+			try
+			{
+				EL.ApplyPerson(new global::A.JCX { OL = "41306", PL = "Dep_1" }, 0);
+				Assert.Equal(MSGID.DependantIncomeMissing, Assert.Single(errors));
+				Assert.Equal("", data.GetString("41306", "Dep_4688891", 0));
+				data.SetData("196094", "468933", 0, 5000d);
+				EL.ApplyPerson(new global::A.JCX { OL = "41306", PL = "Dep_1" }, 0);
+				Assert.Equal("Emma", data.GetString("41306", "Dep_4688891", 0));
+				Assert.Equal("Roy", data.GetString("41306", "Dep_4688941", 0));
+			}
+			finally
+			{
+				TaxApplication.ProcessError -= onError;
+				TaxApplication.CurrentEngineManager = null;
+			}
 		}
 
 		private static object Field(object o, string name)
