@@ -3,7 +3,7 @@ using System.Data;
 using System.Data.Common;
 namespace ZenleRex.TaxEngine2021
 {
-    public enum TaxEngineSeverity { INFO, WARNING, ERROR, Error = ERROR }
+    public enum TaxEngineSeverity { INFO, WARNING, ERROR, Error = ERROR, Information = INFO }
 
     public enum TaxFormLanguage { ENGLISH, FRENCH, BothFormLanguages, English = ENGLISH, French = FRENCH, TaxFormLanguageEnglish = ENGLISH,
         // 004 (GX) compares taxFormLanguage with its builds/editions too; the language setters never give these.
