@@ -17,7 +17,7 @@ namespace ZenleRex.Tests
         {
             TaxEngineManager mgr = TaxApplication.NewReturn(true);
             mgr.SetData("UserInfo", "FirstName", "Ann");
-            mgr.SetData("UserInfo", "SIN", 46454286);
+            mgr.SetData("UserInfo", "SIN", 46454311);
             mgr.DataCache.UserIncome[0].Line101 = 41000d;
             SQLiteDbDriver own = new SQLiteDbDriver(TempFile());
             mgr.DBDriver = own;
@@ -33,7 +33,7 @@ namespace ZenleRex.Tests
             Assert.Equal(41000d, loaded.GetValue("UserIncome", "Line101"));
             loaded.Close();
 
-            copy.DeleteUser(46454286);
+            copy.DeleteUser(46454311);
             Assert.Empty(copy.ListUsers(null));
             var cmd = copy.Connection.CreateCommand();
             cmd.CommandText = "SELECT COUNT(*) FROM UserIncome";

@@ -13,7 +13,7 @@ namespace ZenleRex.Tests
         public void TQ_lists_the_taxpayers_downloaded_items_and_Finish_enters_them_into_the_return()
         {
             TaxEngineManager data = TaxApplication.NewReturn(true);
-            data.SetData("UserInfo", "SIN", 46454286);
+            data.SetData("UserInfo", "SIN", 46454303);
             TaxApplication.CurrentEngineManager = data;
             try
             {
@@ -26,7 +26,7 @@ namespace ZenleRex.Tests
                 loss.M = "2019";
                 rep.BusinessInvestmentLossAmounts.Rows.Add(loss);
                 TaxPayerData other = new TaxPayerData { user_id = "123456782", data_rep = new TDDDataRep() };
-                TaxPayerData own = new TaxPayerData { user_id = "046454286", data_rep = rep };
+                TaxPayerData own = new TaxPayerData { user_id = "046454303", data_rep = rep };
                 using (TQ wizard = new TQ(data, null, null, null, false, false, false))
                 {
                     // The carry-over row gives its limit and its unused contributions, the loss row one item.
