@@ -40,6 +40,8 @@ namespace A
 			buttonBar.Height = 46;
 			buttonBar.C += new EventHandler(OnOkClick);
 			Controls.Add(buttonBar);
+			// Under mono the button bar's OK closes a modal dialog at once: without a province it is kept open here.
+			FormClosing += delegate(object sender, FormClosingEventArgs e) { e.Cancel = DialogResult == DialogResult.OK && provinceComboBox.SelectedIndex < 0; };
 		}
 
 		/// <summary>GX asks it before a new return when encrypted returns are open; false stops the new return.</summary>
