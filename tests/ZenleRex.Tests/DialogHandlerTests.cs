@@ -144,19 +144,25 @@ namespace ZenleRex.Tests
 			finally { data.Close(); }
 		}
 
-		[Fact]
-		public void Return_file_opens_from_the_window_and_a_missing_one_is_reported()
+		private static string SavedReturn(int sin)
 		{
 			string path = Path.Combine(Path.GetTempPath(), "s3dlgB1-" + Guid.NewGuid().ToString("N") + ".tax");
 			TaxEngineManager saved = TaxApplication.NewReturn(true);
-			saved.SetData("UserInfo", "SIN", 46454394);
-			saved.SetData("319", "4211", 46454394);   // the table and columns OpenFile reads, under their GS ids
+			saved.SetData("UserInfo", "SIN", sin);
+			saved.SetData("319", "4211", sin);   // the table and columns OpenFile reads, under their GS ids
 			saved.SetData("319", "5209", "Ann");
 			saved.SetData("CalculatedItems", "ProvId", "ont");
 			saved.DBDriver = new SQLiteDbDriver(path);
 			saved.Save();
 			saved.CloseDb();
 			saved.Close();
+			return path;
+		}
+
+		[Fact]
+		public void Return_file_opens_from_the_window_and_a_missing_one_is_reported()
+		{
+			string path = SavedReturn(46454394);
 			List<string> met = Answer(f => f.Close());
 			Run("BL", path + ".missing");
 			Assert.Equal(new[] { "OutputForm" }, met);
@@ -168,6 +174,27 @@ namespace ZenleRex.Tests
 			{
 				Assert.Equal("Ann", loaded.GetString("319", "5209"));
 				Assert.Equal(path, typeof(GX).GetField("GZ", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Window));
+			}
+			finally { answering.Stop(); loaded.CloseDb(); loaded.Close(); File.Delete(path); }
+		}
+
+		[Fact]
+		public void Exit_reminder_cancel_keeps_the_window_open_and_ok_goes_on_closing_the_returns()
+		{
+			string path = SavedReturn(46454402);
+			Answer();
+			Run("BL", path);
+			TaxEngineManager loaded = TaxApplication.CurrentEngineManager;
+			try
+			{
+				List<string> met = Answer(f => Click(f, 1));
+				Assert.False((bool)typeof(GX).GetMethod("TN", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Window, null));
+				Assert.Equal(new[] { "IQ" }, met);
+				// OK goes on to close each open return: the unsaved one is offered for saving (No), then the window may close.
+				met = Answer(f => Click(f, 0), box => All(box).OfType<Button>().First(b => b.Text == "No").PerformClick());
+				Assert.True((bool)typeof(GX).GetMethod("TN", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Window, null));
+				Assert.Equal(new[] { "IQ", "MessageBoxForm" }, met);
+				Assert.Equal("", typeof(GX).GetField("GZ", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Window));
 			}
 			finally { answering.Stop(); loaded.CloseDb(); loaded.Close(); File.Delete(path); }
 		}

@@ -682,7 +682,7 @@ namespace A
             {
                 if (((string)selectedForm.Tag).Equals(test))
                 {
-                    samplesAddedTreeView.Nodes.Remove(selectedForm);
+                    selectedForm.Remove();
                     int temp = samplesAddedTreeView.Nodes[0].Nodes.Add(selectedForm.Nodes[0]);
                     samplesAddedTreeView.Nodes[0].Nodes.Add(selectedForm.Nodes[1]);
                     samplesAddedTreeView.SelectedNode = previousNode;
@@ -802,14 +802,14 @@ namespace A
             {
                 if (((string)selectedForm.Tag).Equals(test))
                 {
-                    samplesAddedTreeView.Nodes.Remove(selectedForm);
+                    selectedForm.Remove();
                     m_runNow = false;
                     return;
                 }
             }
 
             // Remove the selected sin
-            samplesAddedTreeView.Nodes.Remove(samplesAddedTreeView.SelectedNode);
+            samplesAddedTreeView.SelectedNode.Remove();
             m_runNow = false;
         }
 
@@ -847,14 +847,14 @@ namespace A
                 {
                     if (((string)selectedForm.Tag).Equals(test))
                     {
-                        samplesAddedTreeView.Nodes.Remove(selectedForm);
+                        selectedForm.Remove();
                         m_runNow = false;
                         return;
                     }
                 }
 
                 // Remove the selected sin
-                samplesAddedTreeView.Nodes.Remove(selected);
+                selected.Remove();
                 m_runNow = false;
             }
         }
