@@ -56,7 +56,12 @@ namespace ZenleRex.Tests
 				if (queue.Count == 1) timer.Stop();
 				met.Add(top.GetType().Name);
 				// Run from the message loop, not the tick: a message box the step brings up gets ticks of its own.
-				top.BeginInvoke(closeAll ? (Action<Form>)(f => f.Close()) : queue.Dequeue(), top);
+				Action<Form> step = closeAll ? (Action<Form>)(f => f.Close()) : queue.Dequeue();
+				top.BeginInvoke((Action)delegate
+				{
+					try { step(top); }
+					catch (Exception e) { met.Add(e.Message); top.Close(); }
+				});
 			};
 			timer.Start();
 			return met;
@@ -259,6 +264,46 @@ namespace ZenleRex.Tests
 				Assert.Equal(18000d, data.GetValue("72", "117185"));
 			}
 			finally { data.Close(); }
+		}
+
+		[Fact]
+		public void Listed_value_clears_the_row_of_the_field_with_its_blank_entry_and_no_choice_leaves_it()
+		{
+			// No file holds the TPS lists' values (KX.V, KX.Z): only the leading blank entry is listed.
+			TaxEngineManager data = NewReturn("290474/313967");
+			data.SetData("290474", "313967", 1, "Ann");
+			try
+			{
+				Answer(f => Click(f, 0));
+				((IFormLinkDriver)Window).ListSelection(ListSelectionType.TPS, "290474", "313967", 1);
+				Assert.Equal("Ann", data.GetString("290474", "313967", 1));
+				Answer(f => { All(f).OfType<ListBox>().Single().SelectedIndex = 0; Click(f, 0); });
+				((IFormLinkDriver)Window).ListSelection(ListSelectionType.TPS, "290474", "313967", 1);
+				Assert.Equal("", data.GetString("290474", "313967", 1));
+			}
+			finally { data.Close(); }
+		}
+
+		[Fact]
+		public void New_return_is_refused_with_a_message_once_the_open_returns_reach_the_limit()
+		{
+			TaxEngineManager data = NewReturn();
+			FieldInfo limited = typeof(GX).GetField("LZ", BindingFlags.NonPublic | BindingFlags.Instance);
+			FieldInfo used = typeof(GX).GetField("TZ", BindingFlags.NonPublic | BindingFlags.Instance);
+			FieldInfo current = typeof(GX).GetField("AZ", BindingFlags.NonPublic | BindingFlags.Instance);
+			try
+			{
+				// The limit is the first two digits of a hidden text (K(193029)).
+				limited.SetValue(Window, true);
+				used.SetValue(Window, int.Parse(K(193029).Substring(0, 2)));
+				current.SetValue(Window, -5);
+				List<string> met = Answer(f => f.Close());
+				Run("XL", null, EventArgs.Empty);
+				Assert.Equal(new[] { "OutputForm" }, met);
+				Assert.Equal(-5, current.GetValue(Window));
+				Assert.Same(data, TaxApplication.CurrentEngineManager);
+			}
+			finally { limited.SetValue(Window, false); used.SetValue(Window, 0); data.Close(); }
 		}
 	}
 }
