@@ -267,6 +267,33 @@ namespace ZenleRex.Tests
 		}
 
 		[Fact]
+		public void Itemised_rows_are_saved_from_the_grid_and_an_amount_that_is_not_a_number_is_cleared()
+		{
+			TaxEngineManager data = NewReturn("290474/313967", "290474/313972", "290474/313983", "290474/143393", "290474/145737/d", "313992/314001/d");
+			// The attachment rows numbered above 15 are the ones the dialog lists.
+			data.DataCache.FS12Att.Rows.Add(data.DataCache.FS12Att.NewRow());
+			data.DataCache.FS12Att.Rows.Add(data.DataCache.FS12Att.NewRow());
+			data.DataCache.FS12Att[0].Seq = 16;
+			data.DataCache.FS12Att[1].Seq = 17;
+			data.SetData("290474", "145737", 16, 120d);
+			data.SetData("290474", "145737", 17, 30d);
+			try
+			{
+				Answer(f =>
+				{
+					DataGridView grid = All(f).OfType<DataGridView>().Single();
+					grid.Rows[0].Cells[0].Value = "Receipt";
+					grid.Rows[1].Cells[4].Value = "abc";
+					Click(f, 0);
+				});
+				((IFormLinkDriver)Window).ShowFS12Att();
+				Assert.Equal("Receipt", data.GetString("290474", "313967", 16));
+				Assert.Equal(0d, data.GetValue("290474", "145737", 17));
+			}
+			finally { data.Close(); }
+		}
+
+		[Fact]
 		public void Listed_value_clears_the_row_of_the_field_with_its_blank_entry_and_no_choice_leaves_it()
 		{
 			// No file holds the TPS lists' values (KX.V, KX.Z): only the leading blank entry is listed.
