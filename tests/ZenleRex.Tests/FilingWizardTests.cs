@@ -12,13 +12,13 @@ namespace ZenleRex.Tests
 {
 	public class FilingWizardTests
 	{
-		private static T F<T>(QQ wizard, string name)
+		internal static T F<T>(QQ wizard, string name)
 		{
 			return (T)typeof(QQ).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard);
 		}
 
 		// Next through the wizard's pages up to the given one (at most its 14), as the user fills them.
-		private static WizardControl Walk(QQ wizard, string page)
+		internal static WizardControl Walk(QQ wizard, string page)
 		{
 			WizardControl steps = F<WizardControl>(wizard, "O");
 			for (int i = 0; i < 14 && steps.SelectedPage != F<WizardPage>(wizard, page); i++)

@@ -332,6 +332,7 @@ namespace A
 				this.LX.EntryTableName = "";
 			}
 
+			this.LX.NetfileEfileHandler = state;
 			return state;
 		}
 
@@ -1025,7 +1026,7 @@ namespace A
 				this.UK.Selected = true;
 				this.LX.CurrentView = KE.K(192676) + id;
 			}
-			else if (this.YZ.TryActivate(id, out isFormulaChanged))
+			else if (this.YZ != null && this.YZ.TryActivate(id, out isFormulaChanged))
 			{
 				this.FK.Selected = true;
 				this.LX.CurrentView = KE.K(192676) + id;

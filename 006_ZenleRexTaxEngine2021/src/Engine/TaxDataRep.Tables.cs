@@ -3804,7 +3804,7 @@ namespace ZenleRex.TaxEngine2021
         public T4DataTable T4 => (T4DataTable)Tables["T4"];
         public class T4DataTable : TaxTable<T4Row>
         {
-            public T4DataTable() : base("T4", false, "1135", "CPD", "14174", "14420", "16656", "23612", "23930", "23971", "6895", "93127", "Block334", "Line057", "T4R8", "XIQPPXBS", "box14Amount", "box24Amount", "box26Amount", "box30Amount", "box54Amount", "box62Amount") { }
+            public T4DataTable() : base("T4", false, "1135", "CPD", "14174", "14420", "16656", "23612", "23930", "23971", "6895", "93127", "Block334", "Line057", "T4R8", "XIQPPXBS", "box14Amount", "box24Amount", "box26Amount", "box30Amount", "box54Amount", "box62Amount") { Columns.Add("Box16", typeof(double)).DefaultValue = 0d; Columns.Add("Box16A", typeof(double)).DefaultValue = 0d; }
             public string Line18aTaxS1Cost => "Line18aTaxS1Cost";
             public DataColumn Line55Column => Columns["Line55"];
             public DataColumn Line10Column => Columns["Line10"];

@@ -1,0 +1,114 @@
+extern alias prog;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Crownwood.Magic.Controls;
+using NetfileService;
+using Xunit;
+using ZenleRex.TaxEngine2021;
+using GX = prog::A.GX;
+using QQ = prog::A.QQ;
+
+namespace ZenleRex.Tests
+{
+	// The filing jobs from the main window: GX opens a saved return, its handlers run the check and the wizard.
+	public class FilingFromWindowTests
+	{
+		private static void Run(GX window, string handler)
+		{
+			typeof(GX).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, EventArgs.Empty });
+		}
+
+		// The lines GX lists under the form tabs (WX).
+		private static List<string> Listed(GX window)
+		{
+			DataGridView grid = (DataGridView)typeof(GX).GetField("FA", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+			return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (string)r.Cells[0].Value).ToList();
+		}
+
+		// A computed BC return saved to its own file, with the given SIN (nine digits to be eligible).
+		private static string Saved(int sin)
+		{
+			string path = Path.Combine(Path.GetTempPath(), "s3file-" + Guid.NewGuid().ToString("N") + ".zr21");
+			TaxEngineManager mgr = TaxApplication.NewReturn(true);
+			mgr.SetData("CalculatedItems", "ProvId", "bc");
+			TaxApplication.CreateProcessor(mgr, mgr.ID);
+			mgr.SetData("T4", "Line14", 52000d);
+			mgr.SetData("UserInfo", "DateOfBirth", "19800115");
+			mgr.SetData("UserInfo", "ProvTerr", "BC");
+			mgr.SetData("UserInfo", "Prov", "bc");
+			mgr.SetData("UserInfo", "YearEndProv", "bc");
+			mgr.SetData("UserInfo", "SIN", sin);
+			mgr.SetData("319", "4211", sin);   // what OpenFile reads, under its GS ids
+			mgr.SetData("319", "5209", "Ann");
+			mgr.SetData("A", "B4", "N");
+			mgr.SetData("A", "B5", "1");
+			mgr.DBDriver = new SQLiteDbDriver(path);
+			mgr.Save();
+			mgr.CloseDb();
+			mgr.Close();
+			return path;
+		}
+
+		// Answers the dialogs a handler opens (a Timer ticks inside ShowDialog's loop): the wizard through wizard,
+		// a message box with Yes or OK, any other dialog with OK.
+		private static Timer Answer(Action<QQ> wizard)
+		{
+			HashSet<Form> seen = new HashSet<Form>();
+			Timer timer = new Timer { Interval = 200 };
+			timer.Tick += (o, e) =>
+			{
+				Form f = Application.OpenForms[Application.OpenForms.Count - 1];
+				if (f is GX || !seen.Add(f))
+					return;
+				// Answered from the message loop: mono's timer does not tick again while its Tick runs.
+				f.BeginInvoke(new Action(() =>
+				{
+					if (f is QQ)
+						wizard((QQ)f);
+					else
+					{
+						Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes" || b.Text == "OK");
+						if (yes != null) yes.PerformClick(); else { f.DialogResult = DialogResult.OK; f.Close(); }
+					}
+				}));
+			};
+			timer.Start();
+			return timer;
+		}
+
+		[Fact]
+		public void WJ_files_the_open_return_through_the_wizard_to_the_NETFILE_stand_in()
+		{
+			NetfileServer server = new NetfileServer("http://localhost:8087/netfile/");
+			server.Start();
+			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
+			try
+			{
+				string reply = null;
+				Timer timer = Answer(wizard =>
+				{
+					WizardControl steps = FilingWizardTests.Walk(wizard, "AU");
+					FilingWizardTests.F<Button>(wizard, "BU").PerformClick();
+					reply = FilingWizardTests.F<prog::A.QV>(wizard, "UU").Text;
+					steps.FinishButton.PerformClick();
+				});
+				using (GX window = new GX(new[] { Saved(271828188) }))
+				{
+					Run(window, "WJ");
+					timer.Stop();
+					Assert.Contains("52000", server.Received.Single());
+					Assert.Contains("Confirmation number", reply);
+				}
+			}
+			finally
+			{
+				server.Stop();
+				TaxApplication.CurrentEngineManager = previous;
+			}
+		}
+	}
+}
