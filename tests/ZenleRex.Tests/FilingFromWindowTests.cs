@@ -29,8 +29,9 @@ namespace ZenleRex.Tests
 			return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (string)r.Cells[0].Value).ToList();
 		}
 
-		// A computed BC return saved to its own file, with the given SIN (nine digits to be eligible).
-		private static string Saved(int sin)
+		// A computed BC return saved to its own file, with the given SIN (nine digits to be eligible), and a T5 in the
+		// given currency (without its exchange rate, an error of the check) if one is given.
+		private static string Saved(int sin, string t5Currency = null)
 		{
 			string path = Path.Combine(Path.GetTempPath(), "s3file-" + Guid.NewGuid().ToString("N") + ".zr21");
 			TaxEngineManager mgr = TaxApplication.NewReturn(true);
@@ -42,6 +43,8 @@ namespace ZenleRex.Tests
 			mgr.SetData("UserInfo", "Prov", "bc");
 			mgr.SetData("UserInfo", "YearEndProv", "bc");
 			mgr.SetData("UserInfo", "SIN", sin);
+			if (t5Currency != null)
+				mgr.SetData("T5", "Line27", t5Currency);
 			mgr.SetData("319", "4211", sin);   // what OpenFile reads, under its GS ids
 			mgr.SetData("319", "5209", "Ann");
 			mgr.SetData("A", "B4", "N");
@@ -99,6 +102,71 @@ namespace ZenleRex.Tests
 				using (GX window = new GX(new[] { Saved(271828188) }))
 				{
 					Run(window, "WJ");
+					timer.Stop();
+					Assert.Contains("52000", server.Received.Single());
+					Assert.Contains("Confirmation number", reply);
+				}
+			}
+			finally
+			{
+				server.Stop();
+				TaxApplication.CurrentEngineManager = previous;
+			}
+		}
+
+		[Fact]
+		public void A_return_with_an_error_is_listed_by_BJ_and_stopped_at_the_wizard_s_check()
+		{
+			NetfileServer server = new NetfileServer("http://localhost:8087/netfile/");
+			server.Start();
+			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
+			try
+			{
+				System.Collections.Specialized.StringCollection found = null;
+				Timer timer = Answer(wizard =>
+				{
+					WizardControl steps = FilingWizardTests.Walk(wizard, "C");
+					if (steps.SelectedPage == FilingWizardTests.F<WizardPage>(wizard, "C"))
+						found = FilingWizardTests.F<System.Collections.Specialized.StringCollection>(wizard, "A");
+					wizard.Close();
+				});
+				using (GX window = new GX(new[] { Saved(314159278, "USD") }))
+				{
+					Run(window, "BJ");
+					string error = Assert.Single(Listed(window));
+					Run(window, "WJ");
+					timer.Stop();
+					Assert.Equal(new[] { error }, found.Cast<string>());
+					Assert.Empty(server.Received);
+					Assert.Equal(new[] { error }, Listed(window));
+				}
+			}
+			finally
+			{
+				server.Stop();
+				TaxApplication.CurrentEngineManager = previous;
+			}
+		}
+
+		[Fact]
+		public void HJ_takes_the_return_through_the_terms_the_check_and_RU_to_the_wizard()
+		{
+			NetfileServer server = new NetfileServer("http://localhost:8087/netfile/");
+			server.Start();
+			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
+			try
+			{
+				string reply = null;
+				Timer timer = Answer(wizard =>
+				{
+					WizardControl steps = FilingWizardTests.Walk(wizard, "AU");
+					FilingWizardTests.F<Button>(wizard, "BU").PerformClick();
+					reply = FilingWizardTests.F<prog::A.QV>(wizard, "UU").Text;
+					steps.FinishButton.PerformClick();
+				});
+				using (GX window = new GX(new[] { Saved(271828196) }))
+				{
+					Run(window, "HJ");
 					timer.Stop();
 					Assert.Contains("52000", server.Received.Single());
 					Assert.Contains("Confirmation number", reply);
