@@ -178,5 +178,43 @@ namespace ZenleRex.Tests
 				TaxApplication.CurrentEngineManager = previous;
 			}
 		}
+
+		[Fact]
+		public void A_second_filing_of_the_same_person_is_sent_again_as_an_amendment()
+		{
+			NetfileServer server = new NetfileServer("http://localhost:8087/netfile/");
+			server.Start();
+			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
+			try
+			{
+				bool amended = false;
+				Timer timer = Answer(wizard =>
+				{
+					WizardControl steps = FilingWizardTests.Walk(wizard, "AU");
+					Button send = FilingWizardTests.F<Button>(wizard, "BU");
+					send.PerformClick();
+					// The stand-in asks for the other kind; the wizard's Yes checks CU and lets it be sent again.
+					if (send.Enabled)
+					{
+						amended = FilingWizardTests.F<CheckBox>(wizard, "CU").Checked;
+						send.PerformClick();
+					}
+					steps.FinishButton.PerformClick();
+				});
+				using (GX window = new GX(new[] { Saved(314159260) }))
+				{
+					Run(window, "WJ");
+					Run(window, "WJ");
+					timer.Stop();
+					Assert.True(amended);
+					Assert.Equal(3, server.Received.Count);
+				}
+			}
+			finally
+			{
+				server.Stop();
+				TaxApplication.CurrentEngineManager = previous;
+			}
+		}
 	}
 }
