@@ -102,11 +102,13 @@ namespace ZenleRex.Tests
 				Call(window, "ZN");
 				Assert.Contains("filter", error);
 				Assert.False(File.Exists(file));
-				// Saved into the return's own file (as an open leaves it: GZ and the return's driver).
+				// The File menu's Save (ZN, KN) into the return's own file, as an open leaves it (GZ and the return's driver).
 				typeof(GX).GetField("GZ", Own).SetValue(window, file);
 				mgr.DBDriver = new SQLiteDbDriver(file);
 				mgr.DBDriver.Open();
-				Assert.True((bool)Call(window, "KN"));
+				ToolStripMenuItem menu = (ToolStripMenuItem)F<MenuStrip>(window, "CZ").Items[0];
+				menu.DropDownItems[menu.DropDownItems.Count - 1].PerformClick();
+				Assert.Single(new SQLiteDbDriver(file).ListUsers(null));
 				mgr.Close();
 			}
 

@@ -590,17 +590,17 @@ namespace A
             // The year is fixed at 2021 and appears in both the archived item's caption and its
             // help text.
             string text = System.Convert.ToString(2021);
-            System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem("&Open...", IZ.B.Images[5], FL);
+            System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem("&Open...", IZ.B.Images[5], DL);
             System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem("Open Archived&" + text + "...", IZ.B.Images[5], XL);
-            System.Windows.Forms.ToolStripMenuItem toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem("Start &New", IZ.B.Images[0], DL);
+            System.Windows.Forms.ToolStripMenuItem toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem("Start &New", IZ.B.Images[0], FL);
             System.Windows.Forms.ToolStripMenuItem toolStripMenuItem5 = new System.Windows.Forms.ToolStripMenuItem("Start &CA Doc", null, TL);
-            System.Windows.Forms.ToolStripMenuItem toolStripMenuItem12 = new System.Windows.Forms.ToolStripMenuItem("Save &As...", IZ.B.Images[6], ZN);
+            System.Windows.Forms.ToolStripMenuItem toolStripMenuItem12 = new System.Windows.Forms.ToolStripMenuItem("Save &As...", IZ.B.Images[6], JN);
             System.Windows.Forms.ToolStripMenuItem toolStripMenuItem6 = new System.Windows.Forms.ToolStripMenuItem("Start &Prior Year...", (Image)null, JN);
             System.Windows.Forms.ToolStripMenuItem toolStripMenuItem7 = new System.Windows.Forms.ToolStripMenuItem("Re&import...", (Image)null, QJ);
             System.Windows.Forms.ToolStripMenuItem toolStripMenuItem8 = new System.Windows.Forms.ToolStripMenuItem("Im&port...", IZ.B.Images[1], QJ);
             System.Windows.Forms.ToolStripMenuItem toolStripMenuItem9 = new System.Windows.Forms.ToolStripMenuItem("Show Document Manager", IZ.B.Images[11], GJ);
             System.Windows.Forms.ToolStripMenuItem toolStripMenuItem10 = new System.Windows.Forms.ToolStripMenuItem("Export a Copy To...", (Image)null);
-            System.Windows.Forms.ToolStripMenuItem toolStripMenuItem11 = new System.Windows.Forms.ToolStripMenuItem("&Save", IZ.B.Images[4], IN);
+            System.Windows.Forms.ToolStripMenuItem toolStripMenuItem11 = new System.Windows.Forms.ToolStripMenuItem("&Save", IZ.B.Images[4], ZN);
             toolStripMenuItem12.ShortcutKeys = Keys.Control | Keys.S;
             toolStripMenuItem6.ShortcutKeys = Keys.Control | Keys.Shift | Keys.S;
             toolStripMenuItem.Tag = new b("&File", "Open, start, import and save tax returns.");
