@@ -151,5 +151,42 @@ namespace ZenleRex.Tests
 				Assert.Null(F<string>(window, "GZ"));
 			}
 		}
+
+		[Fact]
+		public void GX_switches_the_language_and_fits_its_size_to_the_screen()
+		{
+			using (GX window = Start())
+			{
+				// WB from the View menu's two language entries (EZ French, RZ English).
+				ToolStripMenuItem french = F<ToolStripMenuItem>(window, "EZ"), english = F<ToolStripMenuItem>(window, "RZ");
+				try
+				{
+					french.PerformClick();
+					Assert.Equal(TaxFormLanguage.French, TaxApplication.taxFormLanguage);
+					Assert.True(french.Checked);
+					Assert.False(english.Checked);
+				}
+				finally
+				{
+					english.PerformClick();
+				}
+				Assert.Equal(TaxFormLanguage.English, TaxApplication.taxFormLanguage);
+				Assert.True(english.Checked);
+
+				// DB fits the window into the screen's working area.
+				window.Size = new System.Drawing.Size(4000, 4000);
+				Call(window, "DB");
+				Assert.True(window.Height <= Screen.PrimaryScreen.WorkingArea.Height);
+				Assert.True(window.Width <= Screen.PrimaryScreen.WorkingArea.Width);
+
+				// ZJ moves the zoom's check to the entry chosen; the zoom it sets is read from the
+				// entry's tag, a hidden string that matches none of its six values: 100% stays.
+				ToolStripMenuItem zoom = (ToolStripMenuItem)((ToolStripMenuItem)((ToolStripMenuItem)F<MenuStrip>(window, "CZ").Items[4]).DropDownItems[0]).DropDownItems[3];
+				zoom.PerformClick();
+				Assert.Same(zoom, F<ToolStripMenuItem>(window, "HZ"));
+				Assert.True(zoom.Checked);
+				Assert.Equal(100, F<int>(window, "bj"));
+			}
+		}
 	}
 }
