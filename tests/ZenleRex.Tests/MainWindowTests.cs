@@ -109,7 +109,10 @@ namespace ZenleRex.Tests
 				ToolStripMenuItem menu = (ToolStripMenuItem)F<MenuStrip>(window, "CZ").Items[0];
 				menu.DropDownItems[menu.DropDownItems.Count - 1].PerformClick();
 				Assert.Single(new SQLiteDbDriver(file).ListUsers(null));
-				mgr.Close();
+				// Close (TL): the return is closed and the window goes back to its start page.
+				Call(window, "TL");
+				Assert.False(TaxApplication.SinExists(46454337));
+				Assert.False(F<MenuStrip>(window, "CZ").Visible);
 			}
 
 			// Opened at start (FJ's args): YG loads the return, then reads its SIN under a hidden name
@@ -186,6 +189,9 @@ namespace ZenleRex.Tests
 				Assert.Same(zoom, F<ToolStripMenuItem>(window, "HZ"));
 				Assert.True(zoom.Checked);
 				Assert.Equal(100, F<int>(window, "bj"));
+				// Exit: closing the window asks TN, which lets it close with no return open.
+				window.Close();
+				Assert.True(window.IsDisposed);
 			}
 		}
 	}
