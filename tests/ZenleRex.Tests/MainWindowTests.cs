@@ -11,7 +11,7 @@ using GX = prog::A.GX;
 namespace ZenleRex.Tests
 {
 	// The main window as the program starts it (GX.FJ), driven through its own handlers.
-	public class MainWindowTests
+	public class MainWindowTests : IDisposable
 	{
 		private const BindingFlags Own = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
 
@@ -47,11 +47,16 @@ namespace ZenleRex.Tests
 		{
 			timer.Tick += (s, e) =>
 			{
-				Form top = Application.OpenForms[Application.OpenForms.Count - 1];
-				if (top.Modal && answers.Count > 0)
-					answers.Dequeue()(top);
+				int open = Application.OpenForms.Count;
+				if (open > 0 && Application.OpenForms[open - 1].Modal && answers.Count > 0)
+					answers.Dequeue()(Application.OpenForms[open - 1]);
 			};
 			timer.Start();
+		}
+
+		public void Dispose()
+		{
+			timer.Dispose();
 		}
 
 		private void Answer(Action<Form> answer)
