@@ -113,7 +113,9 @@ namespace ZenleRex.Tests
 				mgr.DBDriver.Open();
 				ToolStripMenuItem menu = (ToolStripMenuItem)F<MenuStrip>(window, "CZ").Items[0];
 				menu.DropDownItems[menu.DropDownItems.Count - 1].PerformClick();
-				Assert.Single(new SQLiteDbDriver(file).ListUsers(null));
+				SQLiteDbDriver saved = new SQLiteDbDriver(file);
+				Assert.Single(saved.ListUsers(null));
+				saved.Close();
 				// Close (TL): the return is closed and the window goes back to its start page.
 				Call(window, "TL");
 				Assert.False(TaxApplication.SinExists(46454337));
