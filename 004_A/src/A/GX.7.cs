@@ -929,7 +929,7 @@ namespace A
         // Export current return as PDF
         void EPDF(object/*!*/ V, EventArgs/*!*/ Z)
         {
-            WK.Filter = KE.K(148956);
+            try { WK.Filter = KE.K(148956); } catch (ArgumentException) { } // the hidden filter reads as its id, no filter
             string p = LX.GetString(KE.K(72), KE.K(19700));
             string f = LX.GetString(KE.K(72), KE.K(19722));
 

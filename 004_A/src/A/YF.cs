@@ -898,7 +898,7 @@ public class YF : Form
 
 	private void OnBrowseClick(object sender, EventArgs e)
 	{
-		saveFileDialog.Filter = KE.K(148956);
+		try { saveFileDialog.Filter = KE.K(148956); } catch (ArgumentException) { } // the hidden filter reads as its id, no filter
 		saveFileDialog.FileName = fileNameTextBox.Text;
 		saveFileDialog.InitialDirectory = ApplicationStorage.TaxFileSaveDir;
 		if (saveFileDialog.ShowDialog(this) != DialogResult.Cancel)
