@@ -599,7 +599,7 @@ public class YF : Form
 		IntPtr fontPointer = Marshal.AllocCoTaskMem(fontData.Length);
 		Marshal.Copy(fontData, 0, fontPointer, fontData.Length);
 		uint fontCount = 0u;
-		AddFontMemResourceEx(fontPointer, (uint)fontData.Length, IntPtr.Zero, ref fontCount);
+		if (Environment.OSVersion.Platform != PlatformID.Unix) AddFontMemResourceEx(fontPointer, (uint)fontData.Length, IntPtr.Zero, ref fontCount); // gdi32 is Windows's: mono has the private collection only
 		fonts.AddMemoryFont(fontPointer, fontData.Length);
 		Marshal.FreeCoTaskMem(fontPointer);
 	}
