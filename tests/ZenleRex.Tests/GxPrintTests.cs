@@ -24,6 +24,7 @@ namespace ZenleRex.Tests
 			return (T)typeof(GX).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(gx);
 		}
 
+		// CJ is the entry of IA, the menu a Quebec return shows.
 		[Fact]
 		public void GX_prints_the_computed_return_to_a_PDF_holding_its_amounts()
 		{
@@ -32,12 +33,12 @@ namespace ZenleRex.Tests
 			// The stamped form's page (its draw file, KE.K(160967), is no part of the sources) with two of the return's amounts.
 			ICX page = new DocumentWriter.FormPage();
 			page.Add(new TSX(new ESX(100, 100), new ESX(400, 130), "Line150") { OL = "UserIncome" });
-			page.Add(new TSX(new ESX(100, 200), new ESX(400, 230), "Line428") { OL = "UserTaxResult" });
+			page.Add(new TSX(new ESX(100, 200), new ESX(400, 230), "Line420") { OL = "UserTaxResult" });
 			page.Save(ApplicationStorage.InstallDir + KE.K(160967));
 			TaxApplication.CurrentEngineManager = null;
 			GX gx = new GX(new string[0]);
 			TaxEngineManager mgr = TaxApplication.NewReturn(true);
-			mgr.SetData("CalculatedItems", "ProvId", "bc");
+			mgr.SetData("CalculatedItems", "ProvId", "que");
 			TaxApplication.CreateProcessor(mgr, mgr.ID);
 			mgr.SetData("T4", "Line14", 52000d);
 			mgr.RefreshTable("frmIncomeMain", 0);
@@ -61,12 +62,12 @@ namespace ZenleRex.Tests
 			};
 			timer.Start();
 			try { typeof(GX).GetMethod("CJ", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gx, new object[] { null, EventArgs.Empty }); }
-			finally { timer.Stop(); gx.Dispose(); TaxApplication.CurrentEngineManager = null; }
+			finally { timer.Stop(); gx.Dispose(); TaxApplication.CurrentEngineManager = null; System.IO.File.Delete(ApplicationStorage.InstallDir + KE.K(160967)); }
 
 			PdfDocument doc = PdfReader.Open(pdf, PdfDocumentOpenMode.Import);
 			string content = Encoding.ASCII.GetString(doc.Pages[0].Contents.Elements.GetDictionary(0).Stream.UnfilteredValue);
 			Assert.Contains("(52000)", content);
-			Assert.Contains("(" + mgr.GetValue("UserTaxResult", "Line428") + ")", content);
+			Assert.Contains("(" + mgr.GetValue("UserTaxResult", "Line420") + ")", content);
 		}
 
 		// With no return open the menu holding print (IA: OG's menu, whose entry runs CJ) stays disabled; a return
