@@ -2,6 +2,7 @@ extern alias mac;
 using AppKit;
 using CoreGraphics;
 using Foundation;
+using NetfileService;
 using ObjCRuntime;
 using Xunit;
 using ZenleRex.TaxEngine2021;
@@ -93,21 +94,58 @@ namespace ZenleRex.Tests
             Assert.True(refreshes > 0);
         }
 
-        [Fact]
-        public void File1035PrintsAT1135ThatPassesValidation()
+        // An Ontario return with a T1135 (its identification answer given or not) and the File1035 sheet on it.
+        static File1035 T1135(string idCode)
         {
-            // Transmit is not tested: GenT1135XMLNetFile validates against the T1135 schemas, which 006 does not embed yet.
             TaxEngineManager ret = TaxApplication.NewReturn(true);
             ret.SetData("CalculatedItems", "ProvId", "ont");
             TaxApplication.CreateProcessor(ret, ret.ID);
-            ret.SetData("T1135", "id_code", TaxConst.S_YES); ret.SetData("T1135", "AorB", TaxConst.S_YES); ret.SetData("T1135", "AorB2", TaxConst.S_YES);
+            ret.SetData("T1135", "id_code", idCode); ret.SetData("T1135", "AorB", TaxConst.S_YES); ret.SetData("T1135", "AorB2", TaxConst.S_YES);
             ret.SetData("T1135", "Revenu", 100d); ret.SetData("T1135", "GorP", 50d); ret.SetData("T1135", "A1", TaxConst.S_YES);
             ret.SetData("T1135", "Cnt1", "USA"); ret.SetData("T1135", "c_pname", "Ann Lee");
             File1035 f = new File1035 { _printHelperView = new PrintHelperView() };
             f.ShowModal(new NSWindow());
+            return f;
+        }
+
+        static string Reply(File1035 f)
+        {
+            return ((NSTextView)typeof(File1035).GetProperty("_webErrorMsg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f)).Value;
+        }
+
+        [Fact]
+        public void File1035PrintsAT1135ThatPassesValidation()
+        {
+            File1035 f = T1135(TaxConst.S_YES);
             Click(f, "PrintPress:");
-            NSTextView errors = (NSTextView)typeof(File1035).GetProperty("_webErrorMsg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
-            Assert.True(string.IsNullOrEmpty(errors.Value));
+            Assert.True(string.IsNullOrEmpty(Reply(f)));
+        }
+
+        [Fact]
+        public void File1035TransmitsAValidT1135AndRefusesOneWithoutItsIdentificationAnswer()
+        {
+            string url = CRAWebServiceHandler.ServiceUrl;
+            CRAWebServiceHandler.ServiceUrl = "http://localhost:8095/netfile/";
+            NetfileServer server = new NetfileServer(CRAWebServiceHandler.ServiceUrl);
+            server.Start();
+            try
+            {
+                File1035 f = T1135(TaxConst.S_YES);
+                Click(f, "TransmitClick:");
+                Assert.Contains("<ForeignIncomeVerificationStatement", server.Received[0]);
+                Assert.Contains("Confirmation number", Reply(f));
+
+                File1035 bad = T1135(null);
+                Click(bad, "TransmitClick:");
+                Assert.Single(server.Received);
+                // One line of the sheet's error list (gs.R(225689) + message + gs.R(225698), ids as text).
+                Assert.Contains("225689" + TaxEngineNLS.ErrorMessage(MSGID.T1135_IndCodeNotSet) + "225698", Reply(bad));
+            }
+            finally
+            {
+                server.Stop();
+                CRAWebServiceHandler.ServiceUrl = url;
+            }
         }
     }
 }

@@ -57,7 +57,7 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
-        public void BCReturnNetfileHoldsTheEmploymentIncome()
+        public void BCReturnNetfileMatchesTheSchemaAndHoldsTheEmploymentIncome()
         {
             TaxEngineManager mgr = TaxApplication.NewReturn(true);
             mgr.SetData("CalculatedItems", "ProvId", "bc");
@@ -68,8 +68,16 @@ namespace ZenleRex.Tests
             mgr.SetData("UserInfo", "ProvTerr", "BC");
             mgr.SetData("UserInfo", "Prov", "bc");
             mgr.SetData("UserInfo", "YearEndProv", "bc");
+            string xml = mgr.NetfileEfileHandler.GenNetFile(new NetfileProgress());
             var doc = new XmlDocument();
-            doc.LoadXml(mgr.NetfileEfileHandler.GenNetFile(new NetfileProgress()));
+            doc.LoadXml(xml);
+            doc.Schemas.Add(TaxFormProcessor.TED_XSD);
+            doc.Validate(null);
+            Assert.Equal("T1ReturnType", doc.DocumentElement.SchemaInfo.SchemaType.Name);
+            // A line the schema does not know is refused with the schema's message.
+            var bad = new XmlDocument();
+            bad.LoadXml(xml.Replace("<FieldCode>10100", "<Amount /><FieldCode>10100"));
+            Assert.Contains("'Amount'", Assert.Throws<System.Exception>(() => TaxFormProcessor.Validate(bad)).Message);
             var m = new XmlNamespaceManager(doc.NameTable);
             m.AddNamespace("r", "http://www.cra-arc.gc.ca/xmlns/rrn-nri/2017-12-01");
             Assert.Equal("BC", doc.SelectSingleNode("/r:T1Return/r:TaxpayerData/r:TaxpayerResidenceData/r:TaxpayerYearEndResidenceProvinceCode", m).InnerText);

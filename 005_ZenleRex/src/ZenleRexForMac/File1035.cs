@@ -157,9 +157,8 @@ namespace ZenleRexForMac
 
             foreach (string error in errors)
             {
-                // Errors match by their first 30 characters; Substring throws if an error or the
-                // message is shorter than 30.
-                if (error.Substring(0, 30).Equals(msg.Substring(0, 30)))
+                // Errors match by their first 30 characters (a shorter error or message as a whole).
+                if (string.CompareOrdinal(error, 0, msg, 0, 30) == 0)
                 {
                     found = true;
                     break;
@@ -181,7 +180,7 @@ namespace ZenleRexForMac
 
             foreach (string error in errors)
             {
-                if (error.Substring(0, 30).Equals(msg.Substring(0, 30)))
+                if (string.CompareOrdinal(error, 0, msg, 0, 30) == 0)
                 {
                     continue;
                 }
