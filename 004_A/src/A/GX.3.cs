@@ -1025,7 +1025,7 @@ namespace A
 				this.UK.Selected = true;
 				this.LX.CurrentView = KE.K(192676) + id;
 			}
-			else if (this.YZ.TryActivate(id, out isFormulaChanged))
+			else if (this.YZ != null && this.YZ.TryActivate(id, out isFormulaChanged))
 			{
 				this.FK.Selected = true;
 				this.LX.CurrentView = KE.K(192676) + id;
