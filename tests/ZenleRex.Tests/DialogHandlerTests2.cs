@@ -134,6 +134,15 @@ namespace ZenleRex.Tests
 		}
 
 		[Fact]
+		public void The_confirmation_before_printing_the_filing_stops_on_cancel_and_goes_on_on_OK()
+		{
+			Window();
+			object[] click = { null, EventArgs.Empty };
+			Assert.Equal(new[] { "EU" }, Handler("CJ", click));
+			Assert.Equal(new[] { "EU", "YF" }, Handler("CJ", click, ClickOk));
+		}
+
+		[Fact]
 		public void An_unlicensed_single_return_gets_a_message_instead_of_the_couple_optimizer_or_the_T1135_filing()
 		{
 			Window();
