@@ -142,6 +142,25 @@ namespace ZenleRex.Tests
 			Assert.Equal(new[] { "EU", "YF" }, Handler("CJ", click, ClickOk));
 		}
 
+		private static void Yes(Form box)
+		{
+			box.Controls.OfType<Button>().Single(b => b.Text == "Yes").PerformClick();
+		}
+
+		[Fact]
+		public void The_review_run_hands_the_steps_checked_in_its_choice_to_the_filing_wizard()
+		{
+			Window();
+			int[] steps = null;
+			List<string> seen = Handler("HJ", new object[] { null, EventArgs.Empty },
+				Yes, ClickOk, Yes,
+				f => { All(f).OfType<CheckBox>().ElementAt(1).Checked = true; ClickOk(f); },
+				f => { steps = (int[])f.GetType().GetField("BG", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f); f.Close(); });
+			// No refund bank: asked first; then the notice IX, the check's confirmation, the choice RU and the wizard QQ.
+			Assert.Equal(new[] { "MessageBoxForm", "IX", "MessageBoxForm", "RU", "QQ" }, seen);
+			Assert.Equal(new[] { 0, 1, 0, 0, 0 }, steps);
+		}
+
 		[Fact]
 		public void An_unlicensed_single_return_gets_a_message_instead_of_the_couple_optimizer_or_the_T1135_filing()
 		{
