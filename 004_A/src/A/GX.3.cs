@@ -332,6 +332,7 @@ namespace A
 				this.LX.EntryTableName = "";
 			}
 
+			this.LX.NetfileEfileHandler = state;
 			return state;
 		}
 
