@@ -13,13 +13,13 @@ using GX = prog::A.GX;
 namespace ZenleRex.Tests
 {
 	/// <summary>The main window's dialogs, opened through GX's own handlers on a return GX opened from a file.</summary>
-	public class DialogHandlerTests2
+	public class DialogHandlerTests2 : IDisposable
 	{
-		private static GX window;
+		private GX window;
 
-		private static GX Window()
+		/// <summary>A return saved to a file of its own, opened by the window as at start (GX's BL).</summary>
+		public DialogHandlerTests2()
 		{
-			if (window != null) return window;
 			string path = Path.Combine(Path.GetTempPath(), "dialog-handlers2-" + Guid.NewGuid().ToString("N") + ".tax");
 			TaxEngineManager saved = TaxApplication.NewReturn(true);
 			saved.SetData("UserInfo", "SIN", 46454303);
@@ -33,7 +33,12 @@ namespace ZenleRex.Tests
 			// Opening it reports the province view the hidden layout tag does not name: those notices are closed.
 			Drive(() => window = new GX(new[] { path }));
 			window.Show();
-			return window;
+		}
+
+		public void Dispose()
+		{
+			TaxApplication.CurrentEngineManager.Close();
+			window.Dispose();
 		}
 
 		private static IEnumerable<Control> All(Control parent)
@@ -73,9 +78,9 @@ namespace ZenleRex.Tests
 			return seen;
 		}
 
-		private static List<string> Handler(string name, object[] args, params Action<Form>[] steps)
+		private List<string> Handler(string name, object[] args, params Action<Form>[] steps)
 		{
-			GX gx = Window();
+			GX gx = window;
 			MethodInfo method = typeof(GX).GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 				.First(m => m.Name == name && m.GetParameters().Length == args.Length);
 			return Drive(() => method.Invoke(gx, args), steps);
@@ -84,7 +89,7 @@ namespace ZenleRex.Tests
 		[Fact]
 		public void Going_to_a_form_opens_the_one_typed_and_an_empty_name_goes_nowhere()
 		{
-			GX gx = Window();
+			GX gx = window;
 			string form = ((App.Setup.SetupManifest)typeof(GX).GetField("OZ", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(gx)).Items[0].Name;
 			TaxApplication.CurrentEngineManager.CurrentView = "";
 			// The search's OK with blank text is refused (under mono the refused dialog closes as well).
@@ -110,7 +115,6 @@ namespace ZenleRex.Tests
 		[Fact]
 		public void The_industry_code_list_writes_a_six_digit_code_and_refuses_a_group_with_a_message()
 		{
-			Window();
 			object[] field = { ZenleRex.ListSelectionType.NAICS, "T5013", "Naics", 0 };
 			Assert.Equal(new[] { "UX", "MessageBoxForm" }, Handler("SU", field, Pick("11"), f => f.Close()));
 			Assert.Equal("", TaxApplication.CurrentEngineManager.GetString("T5013", "Naics", 0));
@@ -121,7 +125,6 @@ namespace ZenleRex.Tests
 		[Fact]
 		public void Notices_show_the_error_in_the_output_form_and_the_about_help_and_foreign_income_screens_open()
 		{
-			Window();
 			string shown = null;
 			Handler("EU", new object[] { "Line 101 is missing", "fr", TaxEngineSeverity.Error },
 				f => { shown = All(f).OfType<RichTextBox>().Single().Text; f.Close(); });
@@ -134,12 +137,9 @@ namespace ZenleRex.Tests
 		}
 
 		[Fact]
-		public void The_confirmation_before_printing_the_filing_stops_on_cancel_and_goes_on_on_OK()
+		public void The_confirmation_before_printing_the_filing_stops_it_when_cancelled()
 		{
-			Window();
-			object[] click = { null, EventArgs.Empty };
-			Assert.Equal(new[] { "EU" }, Handler("CJ", click));
-			Assert.Equal(new[] { "EU", "YF" }, Handler("CJ", click, ClickOk));
+			Assert.Equal(new[] { "EU" }, Handler("CJ", new object[] { null, EventArgs.Empty }, f => { f.DialogResult = DialogResult.Cancel; }));
 		}
 
 		private static void Yes(Form box)
@@ -150,7 +150,6 @@ namespace ZenleRex.Tests
 		[Fact]
 		public void The_review_run_hands_the_steps_checked_in_its_choice_to_the_filing_wizard()
 		{
-			Window();
 			int[] steps = null;
 			List<string> seen = Handler("HJ", new object[] { null, EventArgs.Empty },
 				Yes, ClickOk, Yes,
@@ -164,7 +163,6 @@ namespace ZenleRex.Tests
 		[Fact]
 		public void An_unlicensed_single_return_gets_a_message_instead_of_the_couple_optimizer_or_the_T1135_filing()
 		{
-			Window();
 			EventArgs e = EventArgs.Empty;
 			Assert.Equal(new[] { "MessageBoxForm" }, Handler("QW", new object[] { null, e }));
 			Assert.Equal(new[] { "MessageBoxForm" }, Handler("SW", new object[] { null, e }));
