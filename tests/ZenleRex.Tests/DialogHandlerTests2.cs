@@ -22,8 +22,8 @@ namespace ZenleRex.Tests
 		{
 			string path = Path.Combine(Path.GetTempPath(), "dialog-handlers2-" + Guid.NewGuid().ToString("N") + ".tax");
 			TaxEngineManager saved = TaxApplication.NewReturn(true);
-			saved.SetData("UserInfo", "SIN", 46454303);
-			saved.SetData("319", "4211", 46454303);
+			saved.SetData("UserInfo", "SIN", 46454419);
+			saved.SetData("319", "4211", 46454419);
 			saved.SetData("CalculatedItems", "ProvId", "ont");
 			saved.DBDriver = new SQLiteDbDriver(path);
 			saved.Save();
