@@ -22,6 +22,12 @@ namespace ZenleRex.Tests
 			culture.NumberFormat = new NumberFormatInfo { NumberDecimalSeparator = prog::A.KE.K(652), NumberGroupSeparator = "", NumberDecimalDigits = 2, CurrencySymbol = prog::A.KE.K(12845) };
 			Application.CurrentCulture = culture;
 			typeof(GX).Assembly.GetType("A.BZM").GetMethod("K").Invoke(null, null);
+			// The program starts with no return or window open: the other test classes' are dropped.
+			foreach (Form left in new System.Collections.ArrayList(Application.OpenForms))
+				left.Dispose();
+			for (int id = 0; id < 1000 && TaxApplication.NumberOfReturns() > 0; id++)
+				TaxApplication.RemoveReturnById(id);
+			TaxApplication.CurrentEngineManager = null;
 			GX window = new GX(args);
 			window.Show();
 			return window;
