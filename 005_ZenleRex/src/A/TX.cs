@@ -767,7 +767,7 @@ namespace A
             for (int i = 0; i < length; i++)
             {
                 random.GetBytes(randomBytes);
-                stringBuilder.Append(randomStringChars[(int)(BitConverter.ToUInt32(randomBytes, 0) % 25)]);
+                stringBuilder.Append(randomStringChars[(int)(BitConverter.ToUInt32(randomBytes, 0) % Math.Min(25, randomStringChars.Length))]);
             }
 
             return stringBuilder.ToString();
