@@ -38,13 +38,17 @@ namespace ZenleRex.Tests
             TDDDataRep.GC carryOver = (TDDDataRep.GC)rep.CarryOvers.NewRow();
             carryOver.A = 8000;
             carryOver.O = 500;
+            carryOver.D = 250;
             rep.CarryOvers.Rows.Add(carryOver);
             int listed = -1;
             // The items TX's download would list (no CRA service answers here).
             RunHandler(window, "QJ", form => { TQ wizard = (TQ)form; listed = wizard.ListItems(new[] { new TaxPayerData { user_id = "046454303", data_rep = rep } }); wizard.OnFinish(null, EventArgs.Empty); return true; });
-            Assert.Equal(2, listed);
+            Assert.Equal(3, listed);
             Assert.Equal(8000d, data.DataCache.UserSchedule7[0].Limit);
             Assert.Equal(500d, data.DataCache.UserSchedule7[0].Line1);
+            // The pension contributions go to the first row of PP, and the table's counter moves on.
+            Assert.Equal(250d, data.GetValue("PP", "AMOUNT_ROS"));
+            Assert.Equal(1d, data.GetValue("systemInfo", "PP"));
             window.Dispose();
             TaxApplication.CurrentEngineManager = null;
         }

@@ -8041,6 +8041,7 @@ namespace ZenleRex.TaxEngine2021
         #endregion
         /// <summary>Tables read only through the engine: name|column|column...</summary>
         internal static readonly string[] PlainTables = {
+            "+PH|ROW_IDX|DEFINITION_TYPE|NAME_ROS|AMOUNT_ROS", "+PI|ROW_IDX|DEFINITION_TYPE|NAME_ROS|AMOUNT_ROS", "+PP|ROW_IDX|DEFINITION_TYPE|NAME_ROS|AMOUNT_ROS", "+systemInfo|PH|PI|PP",
             "1130|1135|14005|17414|3795|3836|3875|5487", "1255|1286|5847", "1272|7147", "1287|1292",
             "1330|4999", "13500|63090|94266", "14944|14959|14972|14989|15004|15062|15075", "15118|15105",
             "15615|54010", "15631|15640|17709|17716", "16705|21281|21292|21303|5884", "17457|427845",
