@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.ComponentModel;
 using System.IO;
 using System.Net;
@@ -49,6 +50,8 @@ namespace ZenleRex.Tests
             worker.ProgressChanged += (s, e) => { percent = e.ProgressPercentage; reported.Set(); };
             // The signed start request takes its clock offset from the NTP host of the settings (this machine):
             // the first answer is taken (TX's only call: it keeps the offset), no second host is tried.
+            // TX asks once a run: another test's download may have asked before.
+            typeof(A.TX).GetField("IOTimeOffsetExtracted", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             NtpService.NtpServer ntp = new NtpService.NtpServer();
             ntp.Start();
             try { A.TX.GetTaxData(worker, 2021).Wait(); } finally { ntp.Stop(); }
