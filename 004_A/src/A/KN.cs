@@ -4,18 +4,10 @@ using System.Windows.Forms;
 namespace A
 {
 	/// <summary>Information dialog opened from the main window's menu (no result is read).</summary>
-	public class KN : Form
+	public class KN : MN
 	{
-		private L buttonBar = new L();
-
 		public KN()
 		{
-			ShowInTaskbar = false;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			ClientSize = new System.Drawing.Size(512, 264);
-			buttonBar.Dock = DockStyle.Bottom;
-			buttonBar.Height = 46;
-			Controls.Add(buttonBar);
 		}
 	}
 }
