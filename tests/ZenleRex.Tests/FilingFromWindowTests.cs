@@ -15,8 +15,21 @@ using QQ = prog::A.QQ;
 namespace ZenleRex.Tests
 {
 	// The filing jobs from the main window: GX opens a saved return, its handlers run the check and the wizard.
-	public class FilingFromWindowTests
+	public class FilingFromWindowTests : IDisposable
 	{
+		private readonly NetfileServer server = new NetfileServer("http://localhost:8087/netfile/");
+		private readonly TaxEngineManager previous = TaxApplication.CurrentEngineManager;
+
+		public FilingFromWindowTests()
+		{
+			server.Start();
+		}
+
+		public void Dispose()
+		{
+			server.Stop();
+			TaxApplication.CurrentEngineManager = previous;
+		}
 		private static void Run(GX window, string handler)
 		{
 			typeof(GX).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, EventArgs.Empty });
@@ -83,137 +96,86 @@ namespace ZenleRex.Tests
 			return timer;
 		}
 
+		// Runs the handler on a saved return: the wizard sends it to the stand-in, which receives its income, and shows
+		// the confirmation.
+		private void FilesAndShowsTheConfirmation(string handler, int sin)
+		{
+			string reply = null;
+			Timer timer = Answer(wizard =>
+			{
+				WizardControl steps = FilingWizardTests.Walk(wizard, "AU");
+				FilingWizardTests.F<Button>(wizard, "BU").PerformClick();
+				reply = FilingWizardTests.F<prog::A.QV>(wizard, "UU").Text;
+				steps.FinishButton.PerformClick();
+			});
+			using (GX window = new GX(new[] { Saved(sin) }))
+			{
+				Run(window, handler);
+				timer.Stop();
+				Assert.Contains("52000", server.Received.Single());
+				Assert.Contains("Confirmation number", reply);
+			}
+		}
+
 		[Fact]
 		public void WJ_files_the_open_return_through_the_wizard_to_the_NETFILE_stand_in()
 		{
-			NetfileServer server = new NetfileServer("http://localhost:8087/netfile/");
-			server.Start();
-			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
-			try
-			{
-				string reply = null;
-				Timer timer = Answer(wizard =>
-				{
-					WizardControl steps = FilingWizardTests.Walk(wizard, "AU");
-					FilingWizardTests.F<Button>(wizard, "BU").PerformClick();
-					reply = FilingWizardTests.F<prog::A.QV>(wizard, "UU").Text;
-					steps.FinishButton.PerformClick();
-				});
-				using (GX window = new GX(new[] { Saved(271828188) }))
-				{
-					Run(window, "WJ");
-					timer.Stop();
-					Assert.Contains("52000", server.Received.Single());
-					Assert.Contains("Confirmation number", reply);
-				}
-			}
-			finally
-			{
-				server.Stop();
-				TaxApplication.CurrentEngineManager = previous;
-			}
+			FilesAndShowsTheConfirmation("WJ", 271828188);
 		}
 
 		[Fact]
 		public void A_return_with_an_error_is_listed_by_BJ_and_stopped_at_the_wizard_s_check()
 		{
-			NetfileServer server = new NetfileServer("http://localhost:8087/netfile/");
-			server.Start();
-			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
-			try
+			System.Collections.Specialized.StringCollection found = null;
+			Timer timer = Answer(wizard =>
 			{
-				System.Collections.Specialized.StringCollection found = null;
-				Timer timer = Answer(wizard =>
-				{
-					WizardControl steps = FilingWizardTests.Walk(wizard, "C");
-					if (steps.SelectedPage == FilingWizardTests.F<WizardPage>(wizard, "C"))
-						found = FilingWizardTests.F<System.Collections.Specialized.StringCollection>(wizard, "A");
-					wizard.Close();
-				});
-				using (GX window = new GX(new[] { Saved(314159278, "USD") }))
-				{
-					Run(window, "BJ");
-					string error = Assert.Single(Listed(window));
-					Run(window, "WJ");
-					timer.Stop();
-					Assert.Equal(new[] { error }, found.Cast<string>());
-					Assert.Empty(server.Received);
-					Assert.Equal(new[] { error }, Listed(window));
-				}
-			}
-			finally
+				WizardControl steps = FilingWizardTests.Walk(wizard, "C");
+				if (steps.SelectedPage == FilingWizardTests.F<WizardPage>(wizard, "C"))
+					found = FilingWizardTests.F<System.Collections.Specialized.StringCollection>(wizard, "A");
+				wizard.Close();
+			});
+			using (GX window = new GX(new[] { Saved(314159278, "USD") }))
 			{
-				server.Stop();
-				TaxApplication.CurrentEngineManager = previous;
+				Run(window, "BJ");
+				string error = Assert.Single(Listed(window));
+				Run(window, "WJ");
+				timer.Stop();
+				Assert.Equal(new[] { error }, found.Cast<string>());
+				Assert.Empty(server.Received);
+				Assert.Equal(new[] { error }, Listed(window));
 			}
 		}
 
 		[Fact]
 		public void HJ_takes_the_return_through_the_terms_the_check_and_RU_to_the_wizard()
 		{
-			NetfileServer server = new NetfileServer("http://localhost:8087/netfile/");
-			server.Start();
-			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
-			try
-			{
-				string reply = null;
-				Timer timer = Answer(wizard =>
-				{
-					WizardControl steps = FilingWizardTests.Walk(wizard, "AU");
-					FilingWizardTests.F<Button>(wizard, "BU").PerformClick();
-					reply = FilingWizardTests.F<prog::A.QV>(wizard, "UU").Text;
-					steps.FinishButton.PerformClick();
-				});
-				using (GX window = new GX(new[] { Saved(271828196) }))
-				{
-					Run(window, "HJ");
-					timer.Stop();
-					Assert.Contains("52000", server.Received.Single());
-					Assert.Contains("Confirmation number", reply);
-				}
-			}
-			finally
-			{
-				server.Stop();
-				TaxApplication.CurrentEngineManager = previous;
-			}
+			FilesAndShowsTheConfirmation("HJ", 271828196);
 		}
 
 		[Fact]
 		public void A_second_filing_of_the_same_person_is_sent_again_as_an_amendment()
 		{
-			NetfileServer server = new NetfileServer("http://localhost:8087/netfile/");
-			server.Start();
-			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
-			try
+			bool amended = false;
+			Timer timer = Answer(wizard =>
 			{
-				bool amended = false;
-				Timer timer = Answer(wizard =>
+				WizardControl steps = FilingWizardTests.Walk(wizard, "AU");
+				Button send = FilingWizardTests.F<Button>(wizard, "BU");
+				send.PerformClick();
+				// The stand-in asks for the other kind; the wizard's Yes checks CU and lets it be sent again.
+				if (send.Enabled)
 				{
-					WizardControl steps = FilingWizardTests.Walk(wizard, "AU");
-					Button send = FilingWizardTests.F<Button>(wizard, "BU");
+					amended = FilingWizardTests.F<CheckBox>(wizard, "CU").Checked;
 					send.PerformClick();
-					// The stand-in asks for the other kind; the wizard's Yes checks CU and lets it be sent again.
-					if (send.Enabled)
-					{
-						amended = FilingWizardTests.F<CheckBox>(wizard, "CU").Checked;
-						send.PerformClick();
-					}
-					steps.FinishButton.PerformClick();
-				});
-				using (GX window = new GX(new[] { Saved(314159260) }))
-				{
-					Run(window, "WJ");
-					Run(window, "WJ");
-					timer.Stop();
-					Assert.True(amended);
-					Assert.Equal(3, server.Received.Count);
 				}
-			}
-			finally
+				steps.FinishButton.PerformClick();
+			});
+			using (GX window = new GX(new[] { Saved(314159260) }))
 			{
-				server.Stop();
-				TaxApplication.CurrentEngineManager = previous;
+				Run(window, "WJ");
+				Run(window, "WJ");
+				timer.Stop();
+				Assert.True(amended);
+				Assert.Equal(3, server.Received.Count);
 			}
 		}
 	}
