@@ -1,5 +1,5 @@
 namespace ZenleRex.TDF {
-    using System; using System.Data; using System.Reflection; using System.Runtime.CompilerServices;
+    using System.Data; using ZenleRex.TDD.Schema; using Row = ZenleRex.TDD.Schema.TDDDataRep.Row;
     /// <summary>
     /// The Québec tax file downloaded from Revenu Québec: DossierFiscalConverter fills it from the DossierFiscal reply, FO
     /// lists its slips and ZO/FO enter them in the return. A table per slip kind, a row per slip (rows numbered by the key
@@ -9,27 +9,27 @@ namespace ZenleRex.TDF {
     public class TDFDataRep : DataSet {
         public TDFDataRep() {
             DataSetName = "TDFDataRep";
-            Tables.Add(new Table<UI>("OtherInfo"));
-            Tables.Add(new Table<KI>("Installments"));
-            Tables.Add(new Table<AI>("InteretVerseQc"));
-            Tables.Add(new Table<XI>("RL1"));
-            Tables.Add(new Table<WI>("RL2"));
-            Tables.Add(new Table<OI>("RL3"));
-            Tables.Add(new Table<CI>("RL5"));
-            Tables.Add(new Table<HI>("RL6"));
-            Tables.Add(new Table<EI>("RL7"));
-            Tables.Add(new Table<RI>("RL8"));
-            Tables.Add(new Table<GI>("RL10"));
-            Tables.Add(new Table<QI>("RL16"));
-            Tables.Add(new Table<JI>("RL19"));
-            Tables.Add(new Table<DI>("RL22"));
-            Tables.Add(new Table<TI>("RL24"));
-            Tables.Add(new Table<II>("RL25"));
-            Tables.Add(new Table<YI>("RL26"));
-            Tables.Add(new Table<VY>("T4AOAS"));
-            Tables.Add(new Table<ZY>("T4E"));
-            Tables.Add(new Table<FI>("RC62"));
-            Tables.Add(new Table<MI>("LoadLogs"));
+            Tables.Add(new TDDDataRep.Table<UI>("OtherInfo"));
+            Tables.Add(new TDDDataRep.Table<KI>("Installments"));
+            Tables.Add(new TDDDataRep.Table<AI>("InteretVerseQc"));
+            Tables.Add(new TDDDataRep.Table<XI>("RL1"));
+            Tables.Add(new TDDDataRep.Table<WI>("RL2"));
+            Tables.Add(new TDDDataRep.Table<OI>("RL3"));
+            Tables.Add(new TDDDataRep.Table<CI>("RL5"));
+            Tables.Add(new TDDDataRep.Table<HI>("RL6"));
+            Tables.Add(new TDDDataRep.Table<EI>("RL7"));
+            Tables.Add(new TDDDataRep.Table<RI>("RL8"));
+            Tables.Add(new TDDDataRep.Table<GI>("RL10"));
+            Tables.Add(new TDDDataRep.Table<QI>("RL16"));
+            Tables.Add(new TDDDataRep.Table<JI>("RL19"));
+            Tables.Add(new TDDDataRep.Table<DI>("RL22"));
+            Tables.Add(new TDDDataRep.Table<TI>("RL24"));
+            Tables.Add(new TDDDataRep.Table<II>("RL25"));
+            Tables.Add(new TDDDataRep.Table<YI>("RL26"));
+            Tables.Add(new TDDDataRep.Table<VY>("T4AOAS"));
+            Tables.Add(new TDDDataRep.Table<ZY>("T4E"));
+            Tables.Add(new TDDDataRep.Table<FI>("RC62"));
+            Tables.Add(new TDDDataRep.Table<MI>("LoadLogs"));
             foreach (DataTable table in Tables) { table.Columns.Add(table == LoadLogs ? A.KE.K(246023) : A.KE.K(143386), typeof(int)); }
         }
         public DataTable OtherInfo { get { return Tables["OtherInfo"]; } }
@@ -53,19 +53,6 @@ namespace ZenleRex.TDF {
         public DataTable T4E { get { return Tables["T4E"]; } }
         public DataTable RC62 { get { return Tables["RC62"]; } }
         public DataTable LoadLogs { get { return Tables["LoadLogs"]; } }
-        /// <summary>
-        /// A table of rows R: a column for each member R declares.
-        /// </summary>
-        public class Table<R> : DataTable where R : DataRow {
-            public Table(string name) : base(name) { foreach (PropertyInfo p in typeof(R).GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)) { Columns.Add(p.Name, p.PropertyType); } }
-            protected override Type GetRowType() { return typeof(R); }
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return (DataRow)Activator.CreateInstance(typeof(R), builder); }
-        }
-        public abstract class Row : DataRow {
-            protected Row(DataRowBuilder builder) : base(builder) { }
-            protected T G<T>([CallerMemberName] string column = null) { return (T)this[column]; }
-            protected void S(object value, [CallerMemberName] string column = null) { this[column] = value; }
-        }
         public class UI : Row {
             public UI(DataRowBuilder builder) : base(builder) { }
             public int M { get { return G<int>(); } set { S(value); } } public string U { get { return G<string>(); } set { S(value); } } public string Q { get { return G<string>(); } set { S(value); } }
