@@ -169,6 +169,30 @@ namespace ZenleRex.Tests
 		}
 
 		[Fact]
+		public void The_start_page_starts_a_new_return_through_BF_and_opens_a_recent_file()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "s3gx-recent.zr21");
+			File.WriteAllText(file, "not a return");
+			string shown = null, error = null;
+			using (GX window = Start())
+			{
+				UserControl start = (UserControl)F<Crownwood.Magic.Controls.TabPage>(window, "CK").Controls[0];
+				// Its new-return button (Fill1040 -> CB -> GL): BF opens; closed without a province, the return is dropped.
+				Answer(dialog => { shown = dialog.GetType().Name; dialog.Close(); });
+				start.GetType().GetMethod("eFileFormatButton_Click", Own).Invoke(start, new object[] { null, EventArgs.Empty });
+				Assert.Equal("BF", shown);
+				Assert.Equal(0, TaxApplication.NumberOfReturns());
+				// A recent file's View button (CreateWorksheet -> SB -> BL): the program's error for a file that is no return.
+				Control view = F<Control>(start, "Q_TraxON");
+				view.Tag = file;
+				Answer(dialog => error = Error(dialog));
+				start.GetType().GetMethod("Q_TraxON_Click", Own).Invoke(start, new object[] { view, EventArgs.Empty });
+				Assert.Contains(file, error);
+				Assert.True(window.Visible);
+			}
+		}
+
+		[Fact]
 		public void GX_switches_the_language_and_fits_its_size_to_the_screen()
 		{
 			using (GX window = Start())

@@ -86,6 +86,12 @@ namespace A
 			JG();
 			AQ();
 			NG();
+			// The start page on CK (GX.7 updates it on a change of language): its recent return opens
+			// through SB, its new-return buttons start one through CB.
+			ZW start = new ZW(LX);
+			start.CreateWorksheet += SB;
+			start.Fill1040 += CB;
+			CK.Controls.Add(start);
 			if (args != null && args.Length > 0 && File.Exists(args[0]))
 			{
 				BL(args[0]);
