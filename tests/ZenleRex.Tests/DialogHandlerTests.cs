@@ -74,7 +74,7 @@ namespace ZenleRex.Tests
 		}
 
 		private static GX window;
-		private static GX Window { get { return window ?? (window = new GX(new string[0])); } }
+		private static GX Window { get { return window ?? (window = MainWindowTests.NewWindow(new string[0])); } }
 
 		private static TaxEngineManager NewReturn(params string[] tableColumns)
 		{

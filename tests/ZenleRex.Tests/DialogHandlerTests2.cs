@@ -31,7 +31,7 @@ namespace ZenleRex.Tests
 			saved.Close();
 			prog::A.BZM.K();
 			// Opening it reports the province view the hidden layout tag does not name: those notices are closed.
-			Drive(() => window = new GX(new[] { path }));
+			Drive(() => window = MainWindowTests.NewWindow(new[] { path }));
 			window.Show();
 		}
 

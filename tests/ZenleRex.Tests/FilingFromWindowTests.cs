@@ -108,7 +108,7 @@ namespace ZenleRex.Tests
 				reply = FilingWizardTests.F<prog::A.QV>(wizard, "UU").Text;
 				steps.FinishButton.PerformClick();
 			});
-			using (GX window = new GX(new[] { Saved(sin) }))
+			using (GX window = MainWindowTests.NewWindow(new[] { Saved(sin) }))
 			{
 				Run(window, handler);
 				timer.Stop();
@@ -134,7 +134,7 @@ namespace ZenleRex.Tests
 					found = FilingWizardTests.F<System.Collections.Specialized.StringCollection>(wizard, "A");
 				wizard.Close();
 			});
-			using (GX window = new GX(new[] { Saved(314159278, "USD") }))
+			using (GX window = MainWindowTests.NewWindow(new[] { Saved(314159278, "USD") }))
 			{
 				Run(window, "BJ");
 				string error = Assert.Single(Listed(window));
@@ -169,7 +169,7 @@ namespace ZenleRex.Tests
 				}
 				steps.FinishButton.PerformClick();
 			});
-			using (GX window = new GX(new[] { Saved(314159260) }))
+			using (GX window = MainWindowTests.NewWindow(new[] { Saved(314159260) }))
 			{
 				Run(window, "WJ");
 				Run(window, "WJ");

@@ -36,7 +36,7 @@ namespace ZenleRex.Tests
 			page.Add(new TSX(new ESX(100, 200), new ESX(400, 230), "Line420") { OL = "UserTaxResult" });
 			page.Save(ApplicationStorage.InstallDir + KE.K(160967));
 			TaxApplication.CurrentEngineManager = null;
-			GX gx = new GX(new string[0]);
+			GX gx = MainWindowTests.NewWindow(new string[0]);
 			TaxEngineManager mgr = TaxApplication.NewReturn(true);
 			mgr.SetData("CalculatedItems", "ProvId", "que");
 			TaxApplication.CreateProcessor(mgr, mgr.ID);
@@ -76,7 +76,7 @@ namespace ZenleRex.Tests
 		public void GX_refuses_printing_while_no_return_is_open()
 		{
 			TaxApplication.CurrentEngineManager = null;
-			GX gx = new GX(new string[0]);
+			GX gx = MainWindowTests.NewWindow(new string[0]);
 			try
 			{
 				ToolStripMenuItem menu = Field<ToolStripMenuItem>(gx, "IA");

@@ -28,9 +28,16 @@ namespace ZenleRex.Tests
 			for (int id = 0; id < 1000 && TaxApplication.NumberOfReturns() > 0; id++)
 				TaxApplication.RemoveReturnById(id);
 			TaxApplication.CurrentEngineManager = null;
-			GX window = new GX(args);
+			GX window = NewWindow(args);
 			window.Show();
 			return window;
+		}
+
+		// The window as a new start builds it: the recent returns are kept in memory only (nothing saves them), so it lists none.
+		internal static GX NewWindow(params string[] args)
+		{
+			TaxApplication.RecentReturns.Clear();
+			return new GX(args);
 		}
 
 		private static object Call(GX window, string handler, params object[] args)

@@ -28,7 +28,7 @@ namespace ZenleRex.Tests
         [Fact]
         public void Import_from_the_main_window_opens_TQ_and_its_Finish_enters_the_items_into_the_open_return()
         {
-            GX window = new GX(new string[0]);
+            GX window = MainWindowTests.NewWindow(new string[0]);
             // The open return.
             TaxEngineManager data = TaxApplication.CurrentEngineManager = TaxApplication.NewReturn(true);
             data.SetData("UserInfo", "SIN", 46454303);
@@ -56,7 +56,7 @@ namespace ZenleRex.Tests
         [Fact]
         public void The_download_refused_and_the_Quebec_login_refused_are_listed_with_their_messages()
         {
-            GX window = new GX(new string[0]);
+            GX window = MainWindowTests.NewWindow(new string[0]);
             // The open return, of one of the taxpayers CX knows.
             TaxApplication.CurrentEngineManager = TaxApplication.NewReturn(true);
             TaxApplication.CurrentEngineManager.SetData("UserInfo", "SIN", 851226985);
