@@ -387,7 +387,7 @@ namespace App.Setup
 
         /// <summary>
         /// Does nothing unless the store holds a view with this name. Otherwise every entry with
-        /// that name is marked inactive and OnItemCleared is called once.
+        /// that name is marked inactive, OnItemCleared is called once and the view leaves the store.
         /// </summary>
         public void ClearItem(string name)
         {
@@ -405,6 +405,7 @@ namespace App.Setup
                     }
                 }
                 this.OnItemCleared(name);
+                this.store.Delete(this.store.Remove(name));
             }
         }
 
