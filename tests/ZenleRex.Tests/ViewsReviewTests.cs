@@ -1,4 +1,7 @@
 extern alias prog;
+using System.IO;
+using System.Windows.Forms;
+using A;
 using App.Setup;
 using Crownwood.Magic.Controls;
 using Xunit;
@@ -21,6 +24,36 @@ namespace ZenleRex.Tests
             Assert.Equal(0, leaf.TabPages.Count);
             view.DownloadByName("4977");
             Assert.Equal(1, leaf.TabPages.Count);
+        }
+
+        // A one-page form opened in the window shows the return's amount in its field.
+        [Fact]
+        public void OpenedOnePageFormShowsTheAmount()
+        {
+            TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
+            data.DataCache.Tables.Add("T1Test").Columns.Add("L150", typeof(double));
+            data.SetData("T1Test", "L150", 0, 52345.0);
+            TaxApplication.CurrentEngineManager = data;
+            string dir = ApplicationStorage.InstallDir + "312" + Path.DirectorySeparatorChar + "327" + Path.DirectorySeparatorChar + "5332" + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            ICX page = new DocumentWriter.FormPage();
+            page.Add(new TSX(new ESX(20, 40), new ESX(400, 70), "L150") { OL = "T1Test" });
+            page.Save(dir + "5223");
+            TabGroupLeaf leaf = new TabGroupLeaf();
+            using (Form window = new Form())
+            {
+                window.Controls.Add(leaf.GroupControl);
+                window.Show();
+                try
+                {
+                    ClientInstallStep view = new ClientInstallStep(data, new FN(leaf), 850, 1100);
+                    view.DownloadByName("4977");
+                    Application.DoEvents();
+                    SSX field = (SSX)view.FindItem("4977").Sources[0].Page[0];
+                    Assert.Equal(52345.0, field.ZK);
+                }
+                finally { File.Delete(dir + "5223"); TaxApplication.CurrentEngineManager = null; }
+            }
         }
     }
 }

@@ -91,6 +91,8 @@ namespace A
             public void Attach(IItemListener listener)
             {
                 this.listener = listener;
+                if (Visible)
+                    listener.OnAdded(this);
             }
 
             public object Value { get { return Tag; } set { Tag = value; } }
