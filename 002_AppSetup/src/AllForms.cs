@@ -528,9 +528,7 @@ namespace App.Setup
             FileEntry[] arr = this.Items;
             for (int i = 0; i < arr.Length; i++)
             {
-                // Only entries whose Index matches the selected one are refreshed. CoreDownloads
-                // has two entries with Index 28, so selecting either one refreshes both if they
-                // are active.
+                // Only entries whose Index matches the selected one are refreshed.
                 if( arr[i] != null && FileEntry.SharedCounter == arr[i].Index)
                 {
                     if (arr[i].IsActive && arr[i].Sources != null)
@@ -838,8 +836,7 @@ namespace App.Setup
             };
 
             // Entries with -1 and a page array are multi-page forms; the rest name their own
-            // files. The Index values set the selection order used with SharedCounter, and two
-            // entries share Index 28.
+            // files. The Index values set the selection order used with SharedCounter.
             CoreDownloads.entries = new FileEntry[]
             {
                  new FileEntry(20, StringLookup.ReadString(4966), -1, CoreDownloads.firstFormPages, StringLookup.ReadString(49752), StringLookup.ReadString(49791), false),
@@ -850,7 +847,7 @@ namespace App.Setup
                  new FileEntry(26, StringLookup.ReadString(49355), CoreDownloads.formsFolder+StringLookup.ReadString(50234), StringLookup.ReadString(50253), StringLookup.ReadString(50346), true),
                  new FileEntry(27, StringLookup.ReadString(49370), CoreDownloads.formsFolder+StringLookup.ReadString(50463), StringLookup.ReadString(50482), StringLookup.ReadString(50601), true),
                  new FileEntry(28, StringLookup.ReadString(49385), CoreDownloads.formsFolder+StringLookup.ReadString(50781), StringLookup.ReadString(50804), StringLookup.ReadString(50925), true),
-                 new FileEntry(28, StringLookup.ReadString(49415), CoreDownloads.formsFolder+StringLookup.ReadString(51095), CoreDownloads.formsFolder+StringLookup.ReadString(51124), StringLookup.ReadString(51153), StringLookup.ReadString(51258), true),
+                 new FileEntry(29, StringLookup.ReadString(49415), CoreDownloads.formsFolder+StringLookup.ReadString(51095), CoreDownloads.formsFolder+StringLookup.ReadString(51124), StringLookup.ReadString(51153), StringLookup.ReadString(51258), true),
                  new FileEntry(30, StringLookup.ReadString(5271), -1, CoreDownloads.summaryPages, DocumentExportBase.DefaultTitleText, DocumentExportBase.DefaultSubtitleText, false)
             };
         }

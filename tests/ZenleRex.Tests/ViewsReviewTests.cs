@@ -55,5 +55,24 @@ namespace ZenleRex.Tests
                 finally { File.Delete(dir + "5223"); TaxApplication.CurrentEngineManager = null; }
             }
         }
+
+        // Moving from one open form to another makes the second the selected form (the tree follows ItemChanged).
+        [Theory]
+        [InlineData(false, "4966", "5536")]
+        [InlineData(true, "49385", "49415")]
+        public void SecondFormOnScreenBecomesTheSelectedForm(bool core, string first, string second)
+        {
+            TaxApplication.CurrentEngineManager = new TaxEngineManager(false);
+            TabGroupLeaf leaf = new TabGroupLeaf();
+            DownloadManagerBase view = core ? (DownloadManagerBase)new CoreDownloads(TaxApplication.CurrentEngineManager, new FN(leaf), 850, 1100)
+                : new StandardProvider(TaxApplication.CurrentEngineManager, new FN(leaf), 850, 1100);
+            string changed = null;
+            view.ItemChanged += (s, name) => changed = name;
+            view.DownloadByName(first);
+            view.DownloadByName(second);
+            view.OnAdded(leaf.TabPages[0]);
+            view.OnAdded(leaf.TabPages[1]);
+            Assert.Equal(second, changed);
+        }
     }
 }
