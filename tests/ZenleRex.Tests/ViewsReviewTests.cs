@@ -72,6 +72,7 @@ namespace ZenleRex.Tests
             view.DownloadByName(second);
             view.OnAdded(leaf.TabPages[0]);
             view.OnAdded(leaf.TabPages[1]);
+            view.ResetItems();
             Assert.Equal(second, changed);
         }
     }
