@@ -968,7 +968,7 @@ namespace A
 		public void SM(string title, string text1, string text2)
 		{
 			AN frm = new AN(title);
-			if (PQM.taxFormLanguage == XQM.A)
+			if (PQM.taxFormLanguage == XQM.English)
 			{
 				frm.M = text1;
 			}
