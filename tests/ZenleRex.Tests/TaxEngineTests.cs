@@ -14,7 +14,7 @@ namespace ZenleRex.Tests
             mgr.SetData("UserInfo", "FirstName", "Ann");
             mgr.SetData("UserInfo", "LastName", "Roy");
             mgr.SetData("UserInfo", "SIN", 46454286);
-            mgr.DataCache.UserIncome[0].Line101 = 52000d;
+            mgr.DataCache.UserIncome[0].Line101 = 52000.15;
             mgr.DBDriver = password == null ? new SQLiteDbDriver(file) : new SQLiteDbDriver(file, password);
             mgr.Save();
             mgr.CloseDb();
@@ -35,7 +35,7 @@ namespace ZenleRex.Tests
             TaxEngineManager mgr = TaxApplication.EngineForId(TaxApplication.Load(driver, user));
             Assert.Equal(mgr.ID, TaxApplication.Activate(user.SIN));
             Assert.Equal("Ann", mgr.GetString("UserInfo", "FirstName"));
-            Assert.Equal(52000d, mgr.GetValue("UserIncome", "Line101"));
+            Assert.Equal(52000.15, mgr.GetValue("UserIncome", "Line101"));
             driver.Close();
         }
 

@@ -126,7 +126,7 @@ namespace ZenleRex.TaxEngine2021
             foreach (DataColumn c in table.Columns)
                 if (!have.Contains(c.ColumnName))
                 {
-                    string col = "[" + c.ColumnName + "] " + (c.DataType == typeof(string) ? "TEXT" : c.DataType == typeof(double) ? "REAL" : c.DataType == typeof(object) ? "" : "INTEGER");
+                    string col = "[" + c.ColumnName + "] " + (c.DataType == typeof(string) ? "TEXT" : c.DataType == typeof(double) ? "DOUBLE" : c.DataType == typeof(object) ? "" : "INTEGER");
                     if (have.Count != 0)
                         Command("ALTER TABLE [" + table.TableName + "] ADD COLUMN " + col).ExecuteNonQuery();
                     cols.Append(", " + col);
