@@ -185,11 +185,11 @@ namespace ZenleRex.TaxEngine2021
             get { DateTime? d = ReturnDate("DateOfBankrupt"); return d == null ? new DateTime(2021, 12, 31) : d.Value.AddDays(-1); }
         }
 
-        /// <summary>Takes the Quebec data: a new return's first rows, or the rows stored in the file.</summary>
+        /// <summary>Takes the Quebec data: the rows stored in the return's file (the processor is always made with newDb), then the first rows.</summary>
         public void LoadQCDataRep(TaxQCDataRep rep, int sin, bool newDb)
         {
             QCDataRep = rep;
-            if (!newDb && DBDriver != null && User != null)
+            if (DBDriver != null && User != null)
                 DBDriver.Load(rep, User);
             rep.AddFirstRows();
             rep.AcceptChanges();
