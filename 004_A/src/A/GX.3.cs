@@ -968,7 +968,7 @@ namespace A
 		public void SM(string title, string text1, string text2)
 		{
 			AN frm = new AN(title);
-			if (PQM.taxFormLanguage == XQM.English)
+			if (PQM.taxFormLanguage == XQM.A)
 			{
 				frm.M = text1;
 			}

@@ -6,8 +6,9 @@ namespace ZenleRex.TaxEngine2021
     public enum TaxEngineSeverity { INFO, WARNING, ERROR, Error = ERROR, Information = INFO }
 
     public enum TaxFormLanguage { ENGLISH, FRENCH, BothFormLanguages, English = ENGLISH, French = FRENCH, TaxFormLanguageEnglish = ENGLISH,
-        // 004 (GX) compares taxFormLanguage with its builds/editions too; the language setters never give these.
-        Development, Production, Accountant, Client, A,
+        // 004 (GX) compares taxFormLanguage with these too. Development stands where French does (GX.6's pairs of texts),
+        // A where English does (GX.SM shows the form links' msgE for it); the language setters never give the others.
+        Development = FRENCH, Production, Accountant, Client, A = ENGLISH,
         // 004's filing wizard (QQ) compares with these (each stands where English does, by its pairs of texts).
         NET = ENGLISH, DEFAULT = ENGLISH, Bilingual = ENGLISH }
 
