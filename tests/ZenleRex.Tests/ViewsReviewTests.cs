@@ -26,9 +26,9 @@ namespace ZenleRex.Tests
             Assert.Equal(1, leaf.TabPages.Count);
         }
 
-        // A one-page form opened in the window shows the return's amount in its field.
+        // A one-page form opened in the window shows the return's amount in its field, and the amount changed.
         [Fact]
-        public void OpenedOnePageFormShowsTheAmount()
+        public void OpenedOnePageFormShowsTheAmountAndItsChange()
         {
             TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
             data.DataCache.Tables.Add("T1Test").Columns.Add("L150", typeof(double));
@@ -51,6 +51,8 @@ namespace ZenleRex.Tests
                     Application.DoEvents();
                     SSX field = (SSX)view.FindItem("4977").Sources[0].Page[0];
                     Assert.Equal(52345.0, field.ZK);
+                    data.SetData("T1Test", "L150", 0, 60000.0);
+                    Assert.Equal(60000.0, field.ZK);
                 }
                 finally { File.Delete(dir + "5223"); TaxApplication.CurrentEngineManager = null; }
             }

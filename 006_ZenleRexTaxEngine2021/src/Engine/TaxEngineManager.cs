@@ -141,6 +141,8 @@ namespace ZenleRex.TaxEngine2021
             }
             if (ProcessColumnChanged != null)
                 ProcessColumnChanged(this, new ProcessColumnChangedEventArgs(table, column, row, value));
+            // The processing has ended: the open form pages (002's views) read the return again.
+            TaxApplication.FireProcessEndProcessing(this);
         }
 
         public int SIN
