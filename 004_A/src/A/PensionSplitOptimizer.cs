@@ -244,7 +244,7 @@ namespace A
                     }
                     refund -= excess * 0.15;
                 }
-                income = TransferorIncome.Line234 - transferorAdjustment;
+                income = TransferorIncome.Line234 + transferorAdjustment;
                 if (IncludeTransferorClawback && income > FE.OAS_CLAWBACK_MIN)
                 {
                     double excess = income - FE.OAS_CLAWBACK_MIN;
