@@ -22,8 +22,12 @@ namespace ZenleRex.Graphics
 		{
 		}
 
+		/// <summary>The amount fields read the return again (after processing), then the page redraws.</summary>
 		public void Reload()
 		{
+			foreach (object c in Components)
+				if (c is TaxFormInputLine)
+					((TaxFormInputLine)c).SetValue(((TaxFormInputLine)c).GetValue());
 			NeedsDisplay = true;
 		}
 

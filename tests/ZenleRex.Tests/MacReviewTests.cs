@@ -1,0 +1,33 @@
+extern alias mac;
+using AppKit;
+using CoreGraphics;
+using Foundation;
+using ObjCRuntime;
+using Xunit;
+using ZenleRex.TaxEngine2021;
+using mac::ZenleRex.Graphics;
+using mac::ZenleRexForMac;
+
+namespace ZenleRex.Tests
+{
+    public class MacReviewTests
+    {
+        static TaxFormInputLine Field(string table, string column)
+        {
+            return (TaxFormInputLine)new TaxFormInputLine { TableName = table, ColumnName = column }.Clone();
+        }
+
+        [Fact]
+        public void CanvasFieldShowsTheAmountTheReturnHoldsAfterProcessing()
+        {
+            TaxEngineManager ret = TaxApplication.NewReturn(true);
+            ret.SetData("T1135", "Revenu", 12.5);
+            TaxFormInputLine line = Field("T1135", "Revenu");
+            TaxFormPage page = new TaxFormPage(new CGRect(0f, 0f, 100f, 100f));
+            page.Components.Add(line);
+            new TaxFormScrollableCanves(page);
+            ret.SetData("T1135", "Revenu", 40.5);
+            Assert.Equal("40.50 ", ((NSTextField)line.WinForm).StringValue);
+        }
+    }
+}
