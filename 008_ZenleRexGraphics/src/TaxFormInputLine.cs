@@ -259,7 +259,7 @@ namespace ZenleRex.Graphics
 			}
             else if (num2 < 10)
 			{
-				this.centsStr = "." + Convert.ToString(num2);
+				this.centsStr = "0" + Convert.ToString(num2);
 			}
 			else
 			{

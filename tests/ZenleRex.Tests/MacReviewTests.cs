@@ -29,5 +29,12 @@ namespace ZenleRex.Tests
             ret.SetData("T1135", "Revenu", 40.5);
             Assert.Equal("40.50 ", ((NSTextField)line.WinForm).StringValue);
         }
+
+        [Fact]
+        public void CanvasFieldShowsCentsUnderTen()
+        {
+            TaxApplication.NewReturn(true).SetData("T1135", "Revenu", 12.05);
+            Assert.Equal("12.05 ", ((NSTextField)Field("T1135", "Revenu").WinForm).StringValue);
+        }
     }
 }
