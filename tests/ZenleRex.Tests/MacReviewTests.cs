@@ -36,5 +36,17 @@ namespace ZenleRex.Tests
             TaxApplication.NewReturn(true).SetData("T1135", "Revenu", 12.05);
             Assert.Equal("12.05 ", ((NSTextField)Field("T1135", "Revenu").WinForm).StringValue);
         }
+
+        [Fact]
+        public void EditAmountOpensEmptyForANewEntryAfterAnEdit()
+        {
+            EditAmount e = new EditAmount();
+            e.ShowModal(NSMutableDictionary.FromObjectsAndKeys(new NSObject[] { new NSString("tips"), new NSString("10.50"), new NSString("0") },
+                new NSObject[] { new NSString("Description"), new NSString("Amount"), new NSString("SortIndex") }), new NSWindow());
+            Assert.True(NSApplication.SharedApplication.SendAction(new Selector("OkClick:"), e, null));
+            e.ShowModal(null, new NSWindow());
+            Assert.True(NSApplication.SharedApplication.SendAction(new Selector("OkClick:"), e, null));
+            Assert.False(e.DialogResult);
+        }
     }
 }

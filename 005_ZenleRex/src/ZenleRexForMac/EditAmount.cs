@@ -49,8 +49,8 @@ namespace ZenleRexForMac
 			else {
 				// An empty index marks the row as new for DetailedAmountViewController.Commit.
 				m_OriginalIndex = string.Empty;
-				_descLine.StringValue = string.Empty;
-				_amountLine.StringValue = string.Empty;
+				_descField.StringValue = string.Empty;
+				_amountField.StringValue = string.Empty;
 			}
 
 			// Run modally - this ends when stopModal is called
