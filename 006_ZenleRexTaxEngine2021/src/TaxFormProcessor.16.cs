@@ -230,7 +230,7 @@ namespace ZenleRex.TaxEngine2021
 				// The serializer emits an xsd prefix declaration that this output does not use, so
 				// it is removed as literal text. Any change in attribute spacing would stop the
 				// match.
-				return UTF8ByteArrayToString(memoryStream.ToArray()).Replace(" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"","");
+				return encode.GetString(memoryStream.ToArray()).Replace(" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"","");
 			}
 			catch (Exception)
 			{
@@ -286,8 +286,8 @@ namespace ZenleRex.TaxEngine2021
 				xs.Serialize(xmlTextWriter, pObject, namespaces);
 				memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
 
-				// Decodes with the same encoding that was used for writing, unlike
-				// SerializeObject, which always decodes as UTF-8.
+				// Decodes with the same encoding that was used for writing, as SerializeObject
+				// does.
 				sResult = encode.GetString(memoryStream.ToArray());
                 if (TaxApplication.ProductVersion == TY2020.Entities.TargetProduct.ZenleRex)
                 {

@@ -1,0 +1,23 @@
+using System.Xml;
+using Xunit;
+using ZenleRex.TaxEngine2021;
+
+namespace ZenleRex.Tests
+{
+    public class NetfileReviewTests
+    {
+        [Fact]
+        public void T1135KeepsTheAccentsOfItsIso88591Text()
+        {
+            TaxEngineManager ret = TaxApplication.NewReturn(true);
+            ret.SetData("CalculatedItems", "ProvId", "ont");
+            TaxApplication.CreateProcessor(ret, ret.ID);
+            ret.SetData("T1135", "id_code", TaxConst.S_YES); ret.SetData("T1135", "AorB", TaxConst.S_YES); ret.SetData("T1135", "AorB2", TaxConst.S_YES);
+            ret.SetData("T1135", "Revenu", 100d); ret.SetData("T1135", "A1", TaxConst.S_YES); ret.SetData("T1135", "Cnt1", "USA");
+            ret.SetData("UserInfo", "LastName", "B\u00e9langer");
+            var doc = new XmlDocument();
+            doc.LoadXml(ret.NetfileEfileHandler.GenT1135XMLNetFile());
+            Assert.Equal("B\u00e9langer", doc.SelectSingleNode("//TaxpayerIdentification//FamilyName").InnerText);
+        }
+    }
+}
