@@ -111,8 +111,8 @@ namespace ZenleRex.TaxEngine2021
             // =======================
             submission.TaxationYearData = new ZenleRex.TaxEngine2021.T1135XML.TaxationYearDataType();
             // The taxation year is the fixed calendar year. It is not taken from the data row.
-            submission.TaxationYearData.TaxationYearStartDate = "2020-01-01";
-            submission.TaxationYearData.TaxationYearEndDate = "2020-12-31";
+            submission.TaxationYearData.TaxationYearStartDate = "2021-01-01";
+            submission.TaxationYearData.TaxationYearEndDate = "2021-12-31";
 
             // Foreign Property Identification Information
             // ========================================================================

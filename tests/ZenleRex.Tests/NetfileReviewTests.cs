@@ -6,8 +6,8 @@ namespace ZenleRex.Tests
 {
     public class NetfileReviewTests
     {
-        [Fact]
-        public void T1135KeepsTheAccentsOfItsIso88591Text()
+        // An Ontario return's T1135 (simplified method, one country), its filer's name accented.
+        static XmlDocument T1135()
         {
             TaxEngineManager ret = TaxApplication.NewReturn(true);
             ret.SetData("CalculatedItems", "ProvId", "ont");
@@ -18,6 +18,18 @@ namespace ZenleRex.Tests
             var doc = new XmlDocument();
             doc.LoadXml(ret.NetfileEfileHandler.GenT1135XMLNetFile());
             Assert.Equal("B\u00e9langer", doc.SelectSingleNode("//TaxpayerIdentification//FamilyName").InnerText);
+            return doc;
+        }
+
+        [Fact]
+        public void T1135KeepsTheAccentsOfItsIso88591Text() { T1135(); }
+
+        [Fact]
+        public void T1135IsForTheReturnsTaxYear()
+        {
+            XmlNode year = T1135().SelectSingleNode("//TaxationYearData");
+            Assert.Equal(TaxProcessorStringResource.CurrentTaxYear + "-01-01", year["TaxationYearStartDate"].InnerText);
+            Assert.Equal(TaxProcessorStringResource.CurrentTaxYear + "-12-31", year["TaxationYearEndDate"].InnerText);
         }
     }
 }
