@@ -43,7 +43,7 @@ namespace ImpotNetService
                 string page = error.Length == 0 ? "<html><body>Numéro de confirmation : " + number + "</body></html>" : "<html><body>" + error + "</body></html>";
                 string reply = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
                     + "<" + call.LocalName + "Response xmlns=\"" + call.NamespaceURI + "\"><" + call.LocalName + "Result>" + SecurityElement.Escape(page) + "</" + call.LocalName + "Result>"
-                    + "<messageErreur>" + SecurityElement.Escape(error) + "</messageErreur><noConfirmation>" + number + "</noConfirmation></" + call.LocalName + "Response></soap:Body></soap:Envelope>";
+                    + "<noConfirmation>" + number + "</noConfirmation><messageErreur>" + SecurityElement.Escape(error) + "</messageErreur></" + call.LocalName + "Response></soap:Body></soap:Envelope>";
                 byte[] data = Encoding.UTF8.GetBytes(reply);
                 context.Response.ContentType = "text/xml; charset=utf-8";
                 context.Response.OutputStream.Write(data, 0, data.Length);

@@ -41,7 +41,7 @@ namespace ZenleRex.Tests
 		}
 
 		// A computed BC return with the given SIN (nine digits to be eligible).
-		private static void Return(int sin)
+		internal static void Return(int sin)
 		{
 			TaxEngineManager mgr = TaxApplication.NewReturn(true);
 			mgr.SetData("CalculatedItems", "ProvId", "bc");

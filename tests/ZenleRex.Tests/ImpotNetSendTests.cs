@@ -17,13 +17,13 @@ namespace ZenleRex.Tests
             {
                 ServicesContrib client = new ServicesContrib { L = "not an address" };
                 string error = "", number = "";
-                string page = client.TransmettrePremDeclarationCorrobGP("046454286", "Tremblay", "Marie", "1980-05-17", "", "F", "TP1", "<Declaration><L199>41000</L199></Declaration>", 1, false, ref error, ref number);
+                string page = client.TransmettrePremDeclarationCorrobGP("046454286", "Tremblay", "Marie", "1980-05-17", "", "F", "TP1", "<Declaration><L199>41000</L199></Declaration>", 1, false, ref number, ref error);
                 Assert.Equal("", error);
                 Assert.Equal(8, number.Length);
                 Assert.Contains(number, page);
                 Assert.Equal("<Declaration><L199>41000</L199></Declaration>", server.Received[0]);
 
-                page = client.TransmettreDeclarationCorrobGP("046454286", "1980-05-17", "F", "TP1", "<Declaration>", 1, false, ref error, ref number, "");
+                page = client.TransmettreDeclarationCorrobGP("046454286", "1980-05-17", "F", "TP1", "<Declaration>", 1, false, ref number, ref error, "");
                 Assert.StartsWith("Erreur 2", error);
             }
             finally { server.Stop(); }

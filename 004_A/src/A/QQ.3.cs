@@ -87,9 +87,9 @@ namespace A
                     string text9 = Z.GetString(KE.K(72), KE.K(116976));
                     text7 = servicesContrib.TransmettrePremDeclarationCorrobGP(text, text4, text5, text6, text9, text3, input, UN, 1, false, ref error, ref text8);
                 }
-                // An empty error, or the one tolerated value, counts as accepted. A rejection
-                // records the error text and a local timestamp in the return data and sets NG, so
-                // RN sends the wizard to KK.
+                // The first reply value is ServicesContrib's confirmation number: empty, or the one
+                // placeholder value, is no filing (UM shows the error caption). A confirmation is
+                // recorded with a local timestamp as Quebec's filing and sets NG, so RN goes to KK.
                 if (error.Length != 0 && !error.Equals(KE.K(370669)))
                 {
                     NG = true;
@@ -347,7 +347,7 @@ namespace A
         }
 
         /// <summary>
-        /// Order matters: a rejection (NG) wins over a completed send (QG). With neither set, Retry
+        /// Order matters: a confirmed filing (NG) wins over a send without one (QG). With neither set, Retry
         /// returns to ZM and Cancel hides the form. L is set on every path, including after Hide.
         /// </summary>
         private void RN(object V, EventArgs Z)

@@ -12,7 +12,7 @@ namespace A
 	/// <summary>
 	/// The filing wizard's designer half (QQ.2 and QQ.3 hold its handlers; QQ.cs, another version, shows the start).
 	/// Pages in order: options, federal details, the benefit's question, check, not eligible, errors, prompts, warnings, file, build,
-	/// notice, NETFILE send, ImpôtNet send, refused, done. The captions are the program's hidden texts (none here).
+	/// notice, NETFILE send, ImpôtNet send, filed, done. The captions are the program's hidden texts (none here).
 	/// </summary>
 	public partial class QQ
 	{

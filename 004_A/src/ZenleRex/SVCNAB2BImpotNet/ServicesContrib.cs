@@ -2,7 +2,7 @@ namespace ZenleRex.SVCNAB2BImpotNet {
     using System; using System.ComponentModel; using System.Web.Services; using System.Web.Services.Protocols;
     /// <summary>
     /// ImpôtNet client (web reference of QQ.3 FN): sends the Québec return and returns the service's reply page;
-    /// messageErreur carries the refusal, noConfirmation the confirmation number. The address is the setting
+    /// noConfirmation carries the confirmation number, messageErreur the refusal (FN reads the first as the filing it records). The address is the setting
     /// ZenleRex_SVCNAB2BImpotNet_ServicesContrib (this machine).
     /// </summary>
     [WebServiceBinding(Name = "BasicHttpBinding_IServicesContrib", Namespace = "http://tempuri.org/")]
@@ -16,22 +16,22 @@ namespace ZenleRex.SVCNAB2BImpotNet {
         /// <summary>
         /// Follow-up filing; a non-empty wsdlUrl replaces the address for this call.
         /// </summary>
-        public string TransmettreDeclarationCorrobGP(string noAssuranceSociale, string dateNaissance, string langue, string typeDeclaration, string declaration, int noVersion, bool estTest, ref string messageErreur, ref string noConfirmation, string wsdlUrl) {
-            L = wsdlUrl; return TransmettreDeclaration(noAssuranceSociale, dateNaissance, langue, typeDeclaration, declaration, noVersion, estTest, ref messageErreur, ref noConfirmation);
+        public string TransmettreDeclarationCorrobGP(string noAssuranceSociale, string dateNaissance, string langue, string typeDeclaration, string declaration, int noVersion, bool estTest, ref string noConfirmation, ref string messageErreur, string wsdlUrl) {
+            L = wsdlUrl; return TransmettreDeclaration(noAssuranceSociale, dateNaissance, langue, typeDeclaration, declaration, noVersion, estTest, ref noConfirmation, ref messageErreur);
         }
         [SoapDocumentMethod("http://tempuri.org/IServicesContrib/TransmettreDeclarationCorrobGP", RequestElementName = "TransmettreDeclarationCorrobGP", ResponseElementName = "TransmettreDeclarationCorrobGPResponse", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/")]
         [return: System.Xml.Serialization.XmlElement("TransmettreDeclarationCorrobGPResult")]
-        public string TransmettreDeclaration(string noAssuranceSociale, string dateNaissance, string langue, string typeDeclaration, string declaration, int noVersion, bool estTest, ref string messageErreur, ref string noConfirmation) {
-            object[] results = Invoke("TransmettreDeclaration", new object[] { noAssuranceSociale, dateNaissance, langue, typeDeclaration, declaration, noVersion, estTest, messageErreur, noConfirmation });
-            messageErreur = (string)results[1]; noConfirmation = (string)results[2]; return (string)results[0];
+        public string TransmettreDeclaration(string noAssuranceSociale, string dateNaissance, string langue, string typeDeclaration, string declaration, int noVersion, bool estTest, ref string noConfirmation, ref string messageErreur) {
+            object[] results = Invoke("TransmettreDeclaration", new object[] { noAssuranceSociale, dateNaissance, langue, typeDeclaration, declaration, noVersion, estTest, noConfirmation, messageErreur });
+            noConfirmation = (string)results[1]; messageErreur = (string)results[2]; return (string)results[0];
         }
         /// <summary>
         /// First filing: also sends the last name, first name and a third identity value.
         /// </summary>
         [SoapDocumentMethod("http://tempuri.org/IServicesContrib/TransmettrePremDeclarationCorrobGP", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/")]
-        public string TransmettrePremDeclarationCorrobGP(string noAssuranceSociale, string nom, string prenom, string dateNaissance, string identite, string langue, string typeDeclaration, string declaration, int noVersion, bool estTest, ref string messageErreur, ref string noConfirmation) {
-            object[] results = Invoke("TransmettrePremDeclarationCorrobGP", new object[] { noAssuranceSociale, nom, prenom, dateNaissance, identite, langue, typeDeclaration, declaration, noVersion, estTest, messageErreur, noConfirmation });
-            messageErreur = (string)results[1]; noConfirmation = (string)results[2]; return (string)results[0];
+        public string TransmettrePremDeclarationCorrobGP(string noAssuranceSociale, string nom, string prenom, string dateNaissance, string identite, string langue, string typeDeclaration, string declaration, int noVersion, bool estTest, ref string noConfirmation, ref string messageErreur) {
+            object[] results = Invoke("TransmettrePremDeclarationCorrobGP", new object[] { noAssuranceSociale, nom, prenom, dateNaissance, identite, langue, typeDeclaration, declaration, noVersion, estTest, noConfirmation, messageErreur });
+            noConfirmation = (string)results[1]; messageErreur = (string)results[2]; return (string)results[0];
         }
     }
 }
