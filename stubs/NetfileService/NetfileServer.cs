@@ -2,7 +2,7 @@
 // GET notice: the service notice (title, text, address lines). POST file or refile: the return. A return that is empty
 // or, when it starts with '<', not well-formed XML is REFUSED (a title line, then the page). An original for a filer
 // (the wizard's first text, kf=) already filed, or an amendment for one never filed, answers KIND (the other kind).
-// Otherwise ACCEPTED and a page with the confirmation number. Received keeps every return received.
+// Otherwise ACCEPTED, the confirmation number's line and a page with it. Received keeps every return received.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -63,7 +63,8 @@ namespace NetfileService
             }
             uint number = 2166136261u;
             foreach (char c in file) number = (c ^ number) * 16777619u;
-            return "ACCEPTED\n<html><body>Confirmation number: " + (number % 100000000).ToString("D8") + "</body></html>";
+            string confirmation = "Confirmation number: " + (number % 100000000).ToString("D8");
+            return "ACCEPTED\n" + confirmation + "\n<html><body>" + confirmation + "</body></html>";
         }
     }
 }

@@ -106,6 +106,7 @@ namespace ZenleRex.Tests
 				WizardControl steps = FilingWizardTests.Walk(wizard, "AU");
 				FilingWizardTests.F<Button>(wizard, "BU").PerformClick();
 				reply = FilingWizardTests.F<prog::A.QV>(wizard, "UU").Text;
+				steps.NextButton.PerformClick();
 				steps.FinishButton.PerformClick();
 			});
 			using (GX window = MainWindowTests.NewWindow(new[] { Saved(sin) }))
@@ -167,6 +168,7 @@ namespace ZenleRex.Tests
 					amended = FilingWizardTests.F<CheckBox>(wizard, "CU").Checked;
 					send.PerformClick();
 				}
+				steps.NextButton.PerformClick();
 				steps.FinishButton.PerformClick();
 			});
 			using (GX window = MainWindowTests.NewWindow(new[] { Saved(314159260) }))

@@ -91,6 +91,7 @@ namespace ZenleRex.Tests
 			{
 				Return(130692544);
 				QQ.KG = "/tmp/return.zr21";
+				prog::A.GX.QX = false;
 				using (QQ wizard = new QQ(false, false))
 				{
 					wizard.Show();
@@ -101,8 +102,10 @@ namespace ZenleRex.Tests
 					Assert.Equal(server.Received[0], F<string>(wizard, "T"));
 					// The reply page with its confirmation number.
 					Assert.Contains("Confirmation number", F<prog::A.QV>(wizard, "UU").Text);
-					// Filed: Finish closes the wizard with Yes (GX then records the filing).
-					Assert.False(steps.NextButton.Visible);
+					// Filed: GX.QX is set and Next goes on to KK, whose Finish closes the wizard with Yes (GX then records the filing).
+					Assert.True(prog::A.GX.QX);
+					steps.NextButton.PerformClick();
+					Assert.Same(F<WizardPage>(wizard, "KK"), steps.SelectedPage);
 					steps.FinishButton.PerformClick();
 					Assert.Equal(DialogResult.Yes, wizard.DialogResult);
 				}

@@ -20,8 +20,8 @@ namespace ZenleRex.Tests
                 Assert.Equal("NETFILE", notice.E);
 
                 AG sender = new AG { WZ = "AB12" };
-                Assert.False(sender.IZ("<Return><L150>52345</L150></Return>", false, false, "046454286", "", ""));
-                Assert.Contains("Confirmation number", sender.DZ);
+                Assert.True(sender.IZ("<Return><L150>52345</L150></Return>", false, false, "046454286", "", ""));
+                Assert.Contains("Confirmation number", sender.JZ);
                 Assert.Equal("<Return><L150>52345</L150></Return>", server.Received[0]);
 
                 // The same filer again as an original: the service asks for an amendment.
@@ -30,9 +30,9 @@ namespace ZenleRex.Tests
                 Assert.True(again.TZ);
 
                 AG broken = new AG();
-                Assert.True(broken.IZ("<Return>", false, false, "123456782", "", ""));
-                Assert.StartsWith("Error 2", broken.LZ);
-                Assert.Equal("", broken.DZ);
+                Assert.False(broken.IZ("<Return>", false, false, "123456782", "", ""));
+                Assert.StartsWith("Error 2", broken.DZ);
+                Assert.Equal("", broken.LZ);
             }
             finally { server.Stop(); }
         }

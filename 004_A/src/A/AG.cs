@@ -2,9 +2,10 @@ namespace A {
     using System; using System.IO; using System.Net; using System.Text;
     /// <summary>
     /// NETFILE sender (QQ.2 JQ, QQ.3). AZ reads the service's notice (E title, R text, VZ address); IZ sends the
-    /// return file with the three texts of the wizard's page (KF, ZF, VF): its result is true when the return was refused
-    /// (LZ and JZ: the error title and page). Otherwise DZ is the reply page: the confirmation, or with TZ the service's
-    /// request to send it as the other filing kind (original or amended). The address is the NetfileUrl setting (this machine).
+    /// return file with the three texts of the wizard's page (KF, ZF, VF): its result is true when the return was accepted
+    /// (LZ and JZ: the confirmation's title and page; QQ.3 TJ then sets GX.QX and goes on to KK, as FN on ImpôtNet's
+    /// confirmation). Otherwise DZ is the reply page: the refusal, or with TZ the service's request to send it as the
+    /// other filing kind (original or amended). The address is the NetfileUrl setting (this machine).
     /// </summary>
     internal class AG {
         public string E = "", R = "", VZ = "", DZ = "", LZ = "", JZ = "";
@@ -25,10 +26,10 @@ namespace A {
             string reply;
             try { reply = Read(request); } catch (WebException ex) when (ex.Response != null) { reply = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd(); }
             // The reply's first line is ACCEPTED, KIND (send as the other filing kind) or REFUSED; then the page
-            // (REFUSED: the error title line, then the page).
+            // (ACCEPTED: the confirmation's title line, then the page).
             string[] parts = reply.Split(new[] { '\n' }, 2); string status = parts[0].Trim(); string page = parts.Length > 1 ? parts[1] : "";
             TZ = status == "KIND";
-            if (status == "ACCEPTED" || TZ) { DZ = page; return false; }
+            if (status != "ACCEPTED") { DZ = page; return false; }
             parts = page.Split(new[] { '\n' }, 2); LZ = parts[0].Trim(); JZ = parts.Length > 1 ? parts[1] : ""; return true;
         }
         private static string Read(WebRequest request) { using (WebResponse response = request.GetResponse()) { return new StreamReader(response.GetResponseStream()).ReadToEnd(); } }

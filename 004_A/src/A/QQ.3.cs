@@ -564,8 +564,8 @@ namespace A
                     }
                     AG ag = new AG();
                     ag.WZ = DU.Text;
-                    // Success needs NG false and a non-empty DZ. NG false with an empty DZ still
-                    // shows the LZ/JZ page.
+                    // NG is AG's acceptance (as FN's confirmation): LZ/JZ show it. Otherwise DZ is the
+                    // refusal; NG false with an empty DZ still shows the LZ/JZ page.
                     NG = ag.IZ(T, false, CU.Checked, KF.Text, ZF.Text, VF.Text);
                     if (!NG && ag.DZ.Length > 0)
                     {
