@@ -1,7 +1,8 @@
 // Local stand-in for the CRA NETFILE service (004 AG; the setting NetfileUrl points at it).
 // GET notice: the service notice (title, text, address lines). POST file or refile: the return. A return that is empty
 // or, when it starts with '<', not well-formed XML is REFUSED (a title line, then the page). An original for a filer
-// (the wizard's first text, kf=) already filed, or an amendment for one never filed, answers KIND (the other kind).
+// (the return's TaxpayerSocialInsuranceNumber, else the wizard's first text, kf=) already filed, or an amendment for
+// one never filed, answers KIND (the other kind).
 // Otherwise ACCEPTED, the confirmation number's line and a page with it. Received keeps every return received.
 using System;
 using System.Collections.Generic;
@@ -52,9 +53,13 @@ namespace NetfileService
         {
             if (file.Trim().Length == 0)
                 return "REFUSED\nError 1: the return is empty\n<html><body>The return holds no data.</body></html>";
+            XmlDocument doc = new XmlDocument();
             if (file.TrimStart().StartsWith("<"))
-                try { new XmlDocument().LoadXml(file); }
+                try { doc.LoadXml(file); }
                 catch (XmlException ex) { return "REFUSED\nError 2: the return is not well formed\n<html><body>" + WebUtility.HtmlEncode(ex.Message) + "</body></html>"; }
+            // The filer is the return's own SIN where it holds one: the wizard sends kf with an amendment only.
+            XmlNode sin = doc.GetElementsByTagName("TaxpayerSocialInsuranceNumber", "*")[0];
+            if (sin != null) filer = sin.InnerText;
             lock (filed)
             {
                 if (filed.Contains(filer) != amended)

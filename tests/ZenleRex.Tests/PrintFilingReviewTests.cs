@@ -1,6 +1,8 @@
 extern alias prog;
+using System.Linq;
 using System.Windows.Forms;
 using ImpotNetService;
+using NetfileService;
 using Xunit;
 using ZenleRex.TaxEngine2021;
 using KE = prog::A.KE;
@@ -40,6 +42,36 @@ namespace ZenleRex.Tests
 				Assert.NotEqual("", mgr.GetString(KE.K(41928), KE.K(209369)));
 			}
 			finally { server.Stop(); TaxApplication.CurrentEngineManager = previous; }
+		}
+
+		// Two people's returns filed one after the other through the wizard (an original sends no filer text, KF): each is
+		// its own filer's original, and each is confirmed.
+		[Fact]
+		public void QQ_files_two_people_s_returns_each_as_its_own_original()
+		{
+			NetfileServer server = new NetfileServer("http://localhost:8087/netfile/");
+			server.Start();
+			// A wrong answer asks to send it as an amendment: the question is closed and the test goes on.
+			Timer timer = new Timer { Interval = 200 };
+			timer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+			timer.Start();
+			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
+			try
+			{
+				foreach (int sin in new[] { 130692544, 271828188 })
+				{
+					FilingWizardTests.Return(sin);
+					QQ.KG = "/tmp/return.zr21";
+					using (QQ wizard = new QQ(false, false))
+					{
+						wizard.Show();
+						FilingWizardTests.Walk(wizard, "AU");
+						FilingWizardTests.F<Button>(wizard, "BU").PerformClick();
+						Assert.Contains("Confirmation number", FilingWizardTests.F<prog::A.QV>(wizard, "UU").Text);
+					}
+				}
+			}
+			finally { timer.Stop(); server.Stop(); TaxApplication.CurrentEngineManager = previous; }
 		}
 	}
 }
