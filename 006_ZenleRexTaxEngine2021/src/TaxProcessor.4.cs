@@ -316,11 +316,10 @@ namespace ZenleRex.TaxEngine2021
 
 
 
-			// Failures in OC or TXR are swallowed, so the result lines already set are kept.
+			// Failures in OC are swallowed, so the result lines already set are kept.
 			try
 			{
                 OC();
-                CalcForeignTaxCredit();
             }
 			catch(Exception )
 			{

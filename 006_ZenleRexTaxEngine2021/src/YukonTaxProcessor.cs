@@ -874,7 +874,7 @@ namespace ZenleRex.TaxEngine2021
             {
                 // The T691 form is processed first, so its L95 value below is current. The
                 // returned string is not used.
-                string resu = engMgr.GetProcessor(Data.T691.TableName, 0).ProcessForm();
+                string resu = engMgr.GetProcessor(Data.T691.TableName, 0)?.ProcessForm();
                 if (Zero(GetValue(Data.T691, Data.T691.L95Column)))
                 {
                     // Without minimum tax, the full P428 pass runs and fills Line441 through
