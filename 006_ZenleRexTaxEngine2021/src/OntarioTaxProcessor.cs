@@ -13,9 +13,9 @@ namespace ZenleRex.TaxEngine2021
             p428Value.spouseMax = 9238d;
             p428Value.age = 5312d;
             p428Value.ageBase = 39546d;
-            p428Value.pensionMax = 1565d;
-            p428Value.disability = 8792d;
-            p428Value.medMax = 2479d;
+            p428Value.pensionMax = 1504d;
+            p428Value.disability = 8790d;
+            p428Value.medMax = 2462d;
             p428Value.donationRate = 0.1116;
             p428Value.divElig = 0.10;
             p428Value.divOther = 0.029863;

@@ -21,5 +21,21 @@ namespace ZenleRex.Tests
             // 6.4% of 49,020 plus 9% of 980, less 6.4% of the basic (13,808) and employment (1,257) amounts.
             Assert.Equal(2261.32, Return("yuk", 50000d).GetValue("UserTaxResult", "Line428"), 2);
         }
+
+        [Fact]
+        public void OntarioPensionAndMedicalAmountsAreThe2021Ones()
+        {
+            TaxEngineManager mgr = TaxApplication.NewReturn(true);
+            mgr.SetData("CalculatedItems", "ProvId", "ont");
+            TaxApplication.CreateProcessor(mgr, mgr.ID);
+            mgr.SetData("UserIncome", global::A.MU.R(14644), 20000d);
+            mgr.SetData("T4", "Line14", 100000d);
+            mgr.SetData("T4", "Line85", 3000d);
+            mgr.RefreshTable("frmIncomeMain", 0);
+            // ON428 2021: pension amount at most 1,504; medical expenses above 2,462. 7,494.41 less 5.05% of
+            // 10,880 + 1,504 + 538, plus the surtax 611.32 and the health premium 750.
+            Assert.Equal(1504d, mgr.GetValue("P428", "Line20"));
+            Assert.Equal(8203.17, mgr.GetValue("UserTaxResult", "Line428"), 2);
+        }
     }
 }
