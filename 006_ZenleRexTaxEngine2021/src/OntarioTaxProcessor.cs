@@ -53,7 +53,7 @@ namespace ZenleRex.TaxEngine2021
             row.Line52 = Sub(row.Line50, row.Line51);
             // Low-income individuals and families: 5.05% of employment income up to 850, less 10% of the net
             // income above 30,000 (of the family income above 60,000 when larger).
-            double lift = Math.Max(DolMultiply(Sub(userNetIncome.Line236, 30000d), 0.10), IsMaried ? DolMultiply(Sub(ProcessS12(), 60000d), 0.10) : 0d);
+            double lift = Math.Max(DolMultiply(Sub(userNetIncome.Line236, 30000d), 0.10), IsMaried ? DolMultiply(Sub(userNetIncome.Line236 + SpouseNetIncome, 60000d), 0.10) : 0d);
             row.Line53 = Sub(Math.Min(850d, DolMultiply(userIncome.Line101, 0.0505)), lift);
             double ti = userTaxableIncome.Line260;
             row.Line55 = ti <= 20000d ? 0d : ti <= 36000d ? Math.Min(300d, DolMultiply(ti - 20000d, 0.06))

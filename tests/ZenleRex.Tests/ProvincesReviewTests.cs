@@ -37,5 +37,20 @@ namespace ZenleRex.Tests
             Assert.Equal(1504d, mgr.GetValue("P428", "Line20"));
             Assert.Equal(8203.17, mgr.GetValue("UserTaxResult", "Line428"), 2);
         }
+
+        [Fact]
+        public void OntarioLowIncomeCreditFallsWithTheFamilyIncome()
+        {
+            TaxEngineManager mgr = TaxApplication.NewReturn(true);
+            mgr.SetData("CalculatedItems", "ProvId", "ont");
+            mgr.SetData("UserInfo", "MaritalStatus", "2");
+            mgr.SetData("UserInfo", "SpouceNetIncome", 50000d);
+            TaxApplication.CreateProcessor(mgr, mgr.ID);
+            mgr.SetData("T4", "Line14", 25000d);
+            mgr.RefreshTable("frmIncomeMain", 0);
+            // Family net income 75,000: the 850 credit less 10% of 15,000 leaves none. 5.05% of 25,000 less 5.05%
+            // of 10,880, plus the health premium 300.
+            Assert.Equal(1013.06, mgr.GetValue("UserTaxResult", "Line428"), 2);
+        }
     }
 }
