@@ -52,5 +52,25 @@ namespace ZenleRex.Tests
             // of 10,880, plus the health premium 300.
             Assert.Equal(1013.06, mgr.GetValue("UserTaxResult", "Line428"), 2);
         }
+
+        [Fact]
+        public void QuebecChildCareLimitIsThe2021One()
+        {
+            TaxEngineManager mgr = TaxApplication.NewReturn(true);
+            mgr.SetData("CalculatedItems", "ProvId", "que");
+            TaxApplication.CreateProcessor(mgr, mgr.ID);
+            TaxDataRep.DependantRow child = mgr.DataCache.Dependant.NewRow() as TaxDataRep.DependantRow;
+            child.fname = "Anne";
+            child.dob = "20180101";
+            mgr.DataCache.Dependant.Rows.Add(child);
+            TaxDataRep.DependExpRow care = mgr.DataCache.DependExp.NewRow() as TaxDataRep.DependExpRow;
+            care.fname = "Anne";
+            care.exp = 12000d;
+            mgr.DataCache.DependExp.Rows.Add(care);
+            mgr.SetData("T4", "Line14", 50000d);
+            mgr.RefreshTable("frmIncomeMain", 0);
+            // Schedule C 2021: at most 10,400 for a child under 7.
+            Assert.Equal(10400d, ((TaxQCDataRep)mgr.QCDataRep).TP_C[0].L85);
+        }
     }
 }
