@@ -15,7 +15,7 @@ namespace ZenleRex.TaxEngine2021
             p428Value.pensionMax = 1491d;
             p428Value.disability = 14940d;
             p428Value.medMax = 2497d;
-            p428Value.donationLowRate = 0.6;
+            p428Value.donationLowRate = 0.1;
             p428Value.donationRate = 0.21;
             p428Value.divElig = 0.0812;
             p428Value.divOther = 0.0218;

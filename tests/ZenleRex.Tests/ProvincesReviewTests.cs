@@ -72,5 +72,18 @@ namespace ZenleRex.Tests
             // Schedule C 2021: at most 10,400 for a child under 7.
             Assert.Equal(10400d, ((TaxQCDataRep)mgr.QCDataRep).TP_C[0].L85);
         }
+
+        [Fact]
+        public void AlbertaFirstDonationsTakeTheLowestRate()
+        {
+            TaxEngineManager mgr = TaxApplication.NewReturn(true);
+            mgr.SetData("CalculatedItems", "ProvId", "ab");
+            TaxApplication.CreateProcessor(mgr, mgr.ID);
+            mgr.SetData("T4", "Line14", 50000d);
+            mgr.SetData("T4", "Line46", 1000d);
+            mgr.RefreshTable("frmIncomeMain", 0);
+            // AB428 2021: 10% of the first 200 (60% only from 2023) and 21% of the other 800.
+            Assert.Equal(2875.10, mgr.GetValue("UserTaxResult", "Line428"), 2);
+        }
     }
 }
