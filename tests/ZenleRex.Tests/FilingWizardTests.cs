@@ -82,6 +82,29 @@ namespace ZenleRex.Tests
 		}
 
 		[Fact]
+		public void QQ_steps_back_from_the_prompts_to_the_choice_it_came_from()
+		{
+			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
+			try
+			{
+				Return(130692544);
+				QQ.KG = "/tmp/return.zr21";
+				using (QQ wizard = new QQ(false, false))
+				{
+					wizard.Show();
+					WizardControl steps = Walk(wizard, "NK");
+					Assert.Same(F<WizardPage>(wizard, "NK"), steps.SelectedPage);
+					steps.BackButton.PerformClick();
+					Assert.Same(F<WizardPage>(wizard, "AZ"), steps.SelectedPage);
+				}
+			}
+			finally
+			{
+				TaxApplication.CurrentEngineManager = previous;
+			}
+		}
+
+		[Fact]
 		public void QQ_walks_a_computed_return_to_the_NETFILE_stand_in()
 		{
 			NetfileServer server = new NetfileServer("http://localhost:8087/netfile/");

@@ -206,6 +206,8 @@ namespace A
 			// The page's own Next runs first: it sets the redirect IQ applies.
 			O.NextClick += (s, e) => { if (next.TryGetValue(O.WizardPages[O.SelectedIndex], out EventHandler h)) h(s, e); };
 			O.NextClick += IQ;
+			// NK's DL runs on Back as on Next: it records NK (W) for VL, which clears the redirect it sets.
+			O.BackClick += (s, e) => { if (O.SelectedPage == NK) DL(s, e); };
 			O.BackClick += VL;
 			O.WizardPageEnter += EG;
 			O.WizardPageLeave += RG;
