@@ -36,8 +36,8 @@ namespace A
 		private Label KU, VX, EX, EZ, CM, RM, EM, SM, UM, GU, LX, QX;
 		private LinkLabel TF;
 		private TextBox YX, XK, KF, ZF, VF, DU;
-		private Panel JA, BM, VU, RA, ZU, IU, AX, IF, TX, WM, DM, DF, SU, XX, WA, DA, BA, BK;
-		private Button BU, XM;
+		private Panel JA, BM, VU, RA, ZU, IU, AX, IF, TX, WM, DM, SU, XX, WA, DA, BA, BK;
+		private Button BU, XM, DF;
 		private QV UU;
 		private WebBrowser NM;
 		private RichTextBox TA;
@@ -146,7 +146,7 @@ namespace A
 			MK = new ProgressBar { Width = 560 };
 			WA = new Panel { Height = 300 }; DA = new Panel { Height = 300 }; BA = new Panel { Height = 300 }; BK = new Panel { Height = 300, AutoScroll = true };
 			DM = In(new Panel(), YM, IM, TM);
-			DF = In(new Panel(), new Label());
+			DF = new KCX { Enabled = false };
 			WM = In(new Panel(), PM, DM, OM, DF);
 			RA = In(new Panel { Visible = false }, VM, WF, TF, WM);
 			ZU = In(new Panel { Visible = false }, KX);
@@ -172,6 +172,7 @@ namespace A
 			IM.CheckedChanged += XJ;
 			TM.CheckedChanged += GJ;
 			OM.CheckedChanged += UJ;
+			DF.Click += ZB;
 			PF.CheckedChanged += QN;
 			CX.CheckedChanged += TN;
 			YX.TextChanged += IN;
