@@ -136,16 +136,16 @@ namespace ZenleRex.Graphics
             if (val.Length > 3)
             {
 
-                // When the third character from the end is the decimal symbol, the text before the
-                // last decimal symbol is joined to the final two characters with the group
-                // separator. Any decimal symbols left over are then removed. With symbol d and
-                // separator g, "1d234d56" becomes "1234g56".
-                if (val.Substring(val.Length - 3, 1).Equals(CurrentTaxEngine.GetDecimalSymbol()))
+                // When the third character from the end is the group separator, the text before the
+                // last group separator is joined to the final two characters with the decimal
+                // symbol. Any group separators left over are then removed. With separator g and
+                // symbol d, "1g234g56" becomes "1234d56".
+                if (val.Substring(val.Length - 3, 1).Equals(CurrentTaxEngine.GetGroupSeparator()))
                 {
-                    val = val.Substring(0, val.LastIndexOf(CurrentTaxEngine.GetDecimalSymbol())).Trim() + CurrentTaxEngine.GetGroupSeparator() + val.Substring(val.LastIndexOf(CurrentTaxEngine.GetDecimalSymbol()) + 1);
+                    val = val.Substring(0, val.LastIndexOf(CurrentTaxEngine.GetGroupSeparator())).Trim() + CurrentTaxEngine.GetDecimalSymbol() + val.Substring(val.LastIndexOf(CurrentTaxEngine.GetGroupSeparator()) + 1);
                 }
             }
-            val = val.Replace(CurrentTaxEngine.GetDecimalSymbol(), "");
+            val = val.Replace(CurrentTaxEngine.GetGroupSeparator(), "");
             double amt = 0.0;
             textField.DrawsBackground = false;
 			dataChanged = true;

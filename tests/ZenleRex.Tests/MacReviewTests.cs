@@ -38,6 +38,18 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
+        public void CanvasFieldStoresTheAmountTyped()
+        {
+            TaxEngineManager ret = TaxApplication.NewReturn(true);
+            TaxFormInputLine line = Field("T1135", "Revenu");
+            NSWindow w = new NSWindow();
+            w.MakeFirstResponder((NSResponder)line.WinForm);
+            ((NSTextField)line.WinForm).StringValue = "12.50";
+            w.MakeFirstResponder(null);
+            Assert.Equal(12.5, ret.GetData("T1135", "Revenu"));
+        }
+
+        [Fact]
         public void EditAmountOpensEmptyForANewEntryAfterAnEdit()
         {
             EditAmount e = new EditAmount();
