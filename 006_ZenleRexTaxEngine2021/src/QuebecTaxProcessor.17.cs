@@ -11,9 +11,9 @@ namespace ZenleRex.TaxEngine2021
 		{
 			int rowCount = RT.GetLength(0);
 			// RT must be sorted by ascending threshold in column 0. Income above RT[i-1,0] and up
-			// to RT[i,0] inclusive takes rate RT[i,1]. Income below the first threshold gets 78,
+			// to RT[i,0] inclusive takes rate RT[i,1]. Income up to the first threshold gets 78,
 			// and income at or above the last gets 67.
-			if (familyIncome < RT[0, 0])
+			if (familyIncome <= RT[0, 0])
 				return 78;
 			if (familyIncome >= RT[rowCount - 1, 0])
 				return 67;

@@ -1,0 +1,37 @@
+using Xunit;
+using ZenleRex.TaxEngine2021;
+
+namespace ZenleRex.Tests
+{
+    public class QuebecReviewTests
+    {
+        static TaxEngineManager QuebecReturn()
+        {
+            TaxEngineManager mgr = TaxApplication.NewReturn(true);
+            mgr.SetData("CalculatedItems", "ProvId", "que");
+            TaxApplication.CreateProcessor(mgr, mgr.ID);
+            return mgr;
+        }
+
+        [Fact]
+        public void ChildCareRateAtTheFirstBracketLimitIs78()
+        {
+            TaxEngineManager mgr = QuebecReturn();
+            TaxDataRep.DependantRow child = mgr.DataCache.Dependant.NewRow() as TaxDataRep.DependantRow;
+            child.fname = "Anne";
+            child.dob = "20180101";
+            mgr.DataCache.Dependant.Rows.Add(child);
+            TaxDataRep.DependExpRow care = mgr.DataCache.DependExp.NewRow() as TaxDataRep.DependExpRow;
+            care.fname = "Anne";
+            care.exp = 5000d;
+            mgr.DataCache.DependExp.Rows.Add(care);
+            // 22,205 less the 1,205 employment deduction: family income 21,000, "not more than 21,000" takes 78%.
+            mgr.SetData("T4", "Line14", 22205d);
+            mgr.RefreshTable("frmIncomeMain", 0);
+            TaxQCDataRep.TP_CRow c = ((TaxQCDataRep)mgr.QCDataRep).TP_C[0];
+            Assert.Equal(21000d, c.L80);
+            Assert.Equal(78d, c.L92);
+            Assert.Equal(3900d, c.L94, 2);
+        }
+    }
+}
