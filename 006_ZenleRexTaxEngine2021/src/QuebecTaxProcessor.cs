@@ -199,7 +199,7 @@ namespace ZenleRex.TaxEngine2021
         private static double HW = 250;
         private static int[,] RT = { { 21000, 78 }, { 37030, 75 }, { 38400, 74 }, { 39780, 73 }, { 41135, 72 }, { 42515, 71 }, { 101490, 70 } };
         // Child care expense limits per child (TP_C): with an impairment, aged 6 or under, aged 7 to 16.
-        private static double BW = 14230, LW = 10400, MT = 4800;
+        private static double BW = 14230, LW = 10400, MT = 5235;
         private static double ST = 15360, QT = 53410, FT = 15360, GT = 53410;
         private static double ET = 150, WT = 150;
         private static double TT = 1000;
