@@ -101,7 +101,7 @@ namespace A
             // This first child of the third node is taken out and added back after the filer forms
             // further down, so it ends up last in that list. The employer forms then go beneath
             // it.
-            formsTreeView.Nodes[0].Nodes[2].Nodes[0].Nodes.Remove(replaceElectronically);
+            replaceElectronically.Remove();
             string[] filerForm = {
                                      "1040",
                                      "W-2",
