@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Linq;
 using AppKit;
 using CoreGraphics;
 using ZenleRex.TaxEngine2021;
@@ -25,9 +26,8 @@ namespace ZenleRex.Graphics
 		/// <summary>The amount fields read the return again (after processing), then the page redraws.</summary>
 		public void Reload()
 		{
-			foreach (object c in Components)
-				if (c is TaxFormInputLine)
-					((TaxFormInputLine)c).SetValue(((TaxFormInputLine)c).GetValue());
+			foreach (TaxFormInputLine line in Components.OfType<TaxFormInputLine>())
+				line.SetValue(line.GetValue());
 			NeedsDisplay = true;
 		}
 
