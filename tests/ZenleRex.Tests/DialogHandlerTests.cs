@@ -18,7 +18,7 @@ namespace ZenleRex.Tests
 	// answered from a timer while they are shown, the result read back from the return.
 	public class DialogHandlerTests
 	{
-		private static IEnumerable<Control> All(Control parent)
+		internal static IEnumerable<Control> All(Control parent)
 		{
 			foreach (Control c in parent.Controls)
 			{
@@ -32,7 +32,7 @@ namespace ZenleRex.Tests
 			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 		}
 
-		private static void Click(Form form, int tabIndex)
+		internal static void Click(Form form, int tabIndex)
 		{
 			ActionBar bar = All(form).OfType<ActionBar>().Single();
 			bar.Controls[0].Controls.OfType<ColorButton>().Single(b => b.TabIndex == tabIndex).PerformClick();

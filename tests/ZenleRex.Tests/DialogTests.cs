@@ -20,18 +20,9 @@ namespace ZenleRex.Tests
 {
 	public class DialogTests
 	{
-		private static IEnumerable<Control> All(Control parent)
-		{
-			foreach (Control c in parent.Controls)
-			{
-				yield return c;
-				foreach (Control d in All(c)) yield return d;
-			}
-		}
-
 		private static void ClickOk(Form form)
 		{
-			ActionBar bar = All(form).OfType<ActionBar>().Single();
+			ActionBar bar = DialogHandlerTests.All(form).OfType<ActionBar>().Single();
 			bar.Controls[0].Controls.OfType<ColorButton>().Single(b => b.TabIndex == 0).PerformClick();
 		}
 
@@ -41,7 +32,7 @@ namespace ZenleRex.Tests
 			using (AN dialog = new AN("title") { M = "Amount" })
 			{
 				dialog.Show();
-				TextBox box = All(dialog).OfType<TextBox>().Single();
+				TextBox box = DialogHandlerTests.All(dialog).OfType<TextBox>().Single();
 				box.Text = "abc";
 				ClickOk(dialog);
 				Assert.Equal(DialogResult.None, dialog.DialogResult);
@@ -64,7 +55,7 @@ namespace ZenleRex.Tests
 				using (BF dialog = new BF(false))
 				{
 					dialog.Show();
-					ComboBox province = All(dialog).OfType<ComboBox>().Single();
+					ComboBox province = DialogHandlerTests.All(dialog).OfType<ComboBox>().Single();
 					Assert.Equal("ON", province.SelectedItem);
 					province.SelectedIndex = -1;
 					ClickOk(dialog);
@@ -94,7 +85,7 @@ namespace ZenleRex.Tests
 				dialog.Show();
 				ClickOk(dialog);
 				Assert.Equal(DialogResult.None, dialog.DialogResult);
-				All(dialog).OfType<ListBox>().Single().SelectedIndex = 1;
+				DialogHandlerTests.All(dialog).OfType<ListBox>().Single().SelectedIndex = 1;
 				ClickOk(dialog);
 				Assert.Equal(DialogResult.OK, dialog.DialogResult);
 				Assert.Equal(1, dialog.N);
@@ -119,7 +110,7 @@ namespace ZenleRex.Tests
 				using (MJ dialog = new MJ(data))
 				{
 					dialog.Show();
-					TextBox ratio = All(dialog).OfType<TextBox>().Single();
+					TextBox ratio = DialogHandlerTests.All(dialog).OfType<TextBox>().Single();
 					ratio.Text = "1.5";
 					ClickOk(dialog);
 					Assert.Single(errors);
@@ -156,7 +147,7 @@ namespace ZenleRex.Tests
 				using (EG dialog = new EG())
 				{
 					dialog.VZ(0);
-					All(dialog).OfType<DataGridView>().Single().Rows[1].Cells[4].Value = "abc";
+					DialogHandlerTests.All(dialog).OfType<DataGridView>().Single().Rows[1].Cells[4].Value = "abc";
 					dialog.R();
 					Assert.Equal("Receipt", data.GetString("290474", "313967", 16));
 					Assert.Equal(0d, data.GetValue("290474", "145737", 17));
@@ -187,7 +178,7 @@ namespace ZenleRex.Tests
 			using (XN dialog = new XN())
 			{
 				dialog.Show();
-				TextBox box = All(dialog).OfType<TextBox>().Single();
+				TextBox box = DialogHandlerTests.All(dialog).OfType<TextBox>().Single();
 				box.Text = "  ";
 				ClickOk(dialog);
 				Assert.Equal(DialogResult.None, dialog.DialogResult);

@@ -13,21 +13,6 @@ namespace ZenleRex.Tests
 	// Dialogs of GX brought in by s2dlgD: predefined values (VN) and the online payment's progress (JX).
 	public class DialogsDTests
 	{
-		private static IEnumerable<Control> All(Control parent)
-		{
-			foreach (Control c in parent.Controls)
-			{
-				yield return c;
-				foreach (Control d in All(c)) yield return d;
-			}
-		}
-
-		private static void Click(Form form, int tabIndex)
-		{
-			ActionBar bar = All(form).OfType<ActionBar>().Single();
-			bar.Controls[0].Controls.OfType<ColorButton>().Single(b => b.TabIndex == tabIndex).PerformClick();
-		}
-
 		[Fact]
 		public void VN_clears_the_field_with_its_first_value_and_leaves_it_without_a_choice()
 		{
@@ -40,12 +25,12 @@ namespace ZenleRex.Tests
 				using (VN dialog = new VN(ListSelectionType.TPS, "UserInfo", "FirstName", -1))
 				{
 					dialog.Show();
-					ListBox list = All(dialog).OfType<ListBox>().Single();
-					Click(dialog, 0);
+					ListBox list = DialogHandlerTests.All(dialog).OfType<ListBox>().Single();
+					DialogHandlerTests.Click(dialog, 0);
 					Assert.Equal("Ann", data.GetString("UserInfo", "FirstName"));
 					dialog.Show();
 					list.SelectedIndex = 0;
-					Click(dialog, 0);
+					DialogHandlerTests.Click(dialog, 0);
 					Assert.Equal("", data.GetString("UserInfo", "FirstName"));
 				}
 			}
@@ -63,10 +48,10 @@ namespace ZenleRex.Tests
 				int cancelled = 0;
 				dialog.V += () => { cancelled++; dialog.C = "done"; };
 				dialog.Show();
-				Click(dialog, 1);
+				DialogHandlerTests.Click(dialog, 1);
 				Assert.Equal(1, cancelled);
 				Assert.True(dialog.Visible);
-				Click(dialog, 1);
+				DialogHandlerTests.Click(dialog, 1);
 				Assert.Equal(1, cancelled);
 				Assert.False(dialog.Visible);
 			}

@@ -23,9 +23,7 @@ namespace ZenleRex.Tests
         [Fact]
         public void IncomeSlipChangeRecomputesFederalAndBCTax()
         {
-            TaxEngineManager mgr = TaxApplication.NewReturn(true);
-            mgr.SetData("CalculatedItems", "ProvId", "bc");
-            TaxApplication.CreateProcessor(mgr, mgr.ID);
+            TaxEngineManager mgr = ProvincialTaxTests.NewReturn("bc");
 
             // A T4 change recomputes the federal credits; a T5 change ("t5") the whole return.
             mgr.SetData("T4", "Line14", 50000d);

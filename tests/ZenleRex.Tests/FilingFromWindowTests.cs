@@ -47,9 +47,7 @@ namespace ZenleRex.Tests
 		private static string Saved(int sin, string t5Currency = null)
 		{
 			string path = Path.Combine(Path.GetTempPath(), "s3file-" + Guid.NewGuid().ToString("N") + ".zr21");
-			TaxEngineManager mgr = TaxApplication.NewReturn(true);
-			mgr.SetData("CalculatedItems", "ProvId", "bc");
-			TaxApplication.CreateProcessor(mgr, mgr.ID);
+			TaxEngineManager mgr = ProvincialTaxTests.NewReturn("bc");
 			mgr.SetData("T4", "Line14", 52000d);
 			mgr.SetData("UserInfo", "DateOfBirth", "19800115");
 			mgr.SetData("UserInfo", "ProvTerr", "BC");

@@ -43,9 +43,7 @@ namespace ZenleRex.Tests
 		// A computed BC return with the given SIN (nine digits to be eligible).
 		internal static void Return(int sin)
 		{
-			TaxEngineManager mgr = TaxApplication.NewReturn(true);
-			mgr.SetData("CalculatedItems", "ProvId", "bc");
-			TaxApplication.CreateProcessor(mgr, mgr.ID);
+			TaxEngineManager mgr = ProvincialTaxTests.NewReturn("bc");
 			mgr.SetData("T4", "Line14", 52000d);
 			mgr.SetData("T5", "EmployerName", "Bank");
 			mgr.SetData("UserInfo", "DateOfBirth", "19800115");

@@ -37,9 +37,7 @@ namespace ZenleRex.Tests
 			page.Save(ApplicationStorage.InstallDir + KE.K(160967));
 			TaxApplication.CurrentEngineManager = null;
 			GX gx = MainWindowTests.NewWindow(new string[0]);
-			TaxEngineManager mgr = TaxApplication.NewReturn(true);
-			mgr.SetData("CalculatedItems", "ProvId", "que");
-			TaxApplication.CreateProcessor(mgr, mgr.ID);
+			TaxEngineManager mgr = ProvincialTaxTests.NewReturn("que");
 			mgr.SetData("T4", "Line14", 52000d);
 			mgr.RefreshTable("frmIncomeMain", 0);
 			// EU is confirmed; on YF the user picks the file and prints; the saved-file message and YF are closed.

@@ -97,9 +97,7 @@ namespace ZenleRex.Tests
         // An Ontario return with a T1135 (its identification answer given or not) and the File1035 sheet on it.
         static File1035 T1135(string idCode)
         {
-            TaxEngineManager ret = TaxApplication.NewReturn(true);
-            ret.SetData("CalculatedItems", "ProvId", "ont");
-            TaxApplication.CreateProcessor(ret, ret.ID);
+            TaxEngineManager ret = ProvincialTaxTests.NewReturn("ont");
             ret.SetData("T1135", "id_code", idCode); ret.SetData("T1135", "AorB", TaxConst.S_YES); ret.SetData("T1135", "AorB2", TaxConst.S_YES);
             ret.SetData("T1135", "Revenu", 100d); ret.SetData("T1135", "GorP", 50d); ret.SetData("T1135", "A1", TaxConst.S_YES);
             ret.SetData("T1135", "Cnt1", "USA"); ret.SetData("T1135", "c_pname", "Ann Lee");

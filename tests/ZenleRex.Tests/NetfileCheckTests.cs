@@ -11,9 +11,7 @@ namespace ZenleRex.Tests
         [Fact]
         public void ErrorCheckOfABCReturnAsksForTheTlichoAnswers()
         {
-            TaxEngineManager mgr = TaxApplication.NewReturn(true);
-            mgr.SetData("CalculatedItems", "ProvId", "bc");
-            TaxApplication.CreateProcessor(mgr, mgr.ID);
+            TaxEngineManager mgr = ProvincialTaxTests.NewReturn("bc");
             // 004's error check (LQM.YR) is the return's handler's ValidateForNetfile.
             NetfileEfileHandlerInterface checker = mgr.NetfileEfileHandler;
             Assert.Contains(Message(MSGID.BC_NT_Tlicho_Empty), checker.ValidateForNetfile(false).Cast<string>());

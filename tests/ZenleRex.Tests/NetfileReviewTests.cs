@@ -9,9 +9,7 @@ namespace ZenleRex.Tests
         // An Ontario return's T1135 (simplified method, one country), its filer's name accented.
         static XmlDocument T1135()
         {
-            TaxEngineManager ret = TaxApplication.NewReturn(true);
-            ret.SetData("CalculatedItems", "ProvId", "ont");
-            TaxApplication.CreateProcessor(ret, ret.ID);
+            TaxEngineManager ret = ProvincialTaxTests.NewReturn("ont");
             ret.SetData("T1135", "id_code", TaxConst.S_YES); ret.SetData("T1135", "AorB", TaxConst.S_YES); ret.SetData("T1135", "AorB2", TaxConst.S_YES);
             ret.SetData("T1135", "Revenu", 100d); ret.SetData("T1135", "A1", TaxConst.S_YES); ret.SetData("T1135", "Cnt1", "USA");
             ret.SetData("UserInfo", "LastName", "B\u00e9langer");

@@ -59,9 +59,7 @@ namespace ZenleRex.Tests
         [Fact]
         public void BCReturnNetfileMatchesTheSchemaAndHoldsTheEmploymentIncome()
         {
-            TaxEngineManager mgr = TaxApplication.NewReturn(true);
-            mgr.SetData("CalculatedItems", "ProvId", "bc");
-            TaxApplication.CreateProcessor(mgr, mgr.ID);
+            TaxEngineManager mgr = ProvincialTaxTests.NewReturn("bc");
             mgr.SetData("T4", "Line14", 52000d);
             mgr.SetData("T5", "EmployerName", "Bank"); // a T5 change recomputes the whole return
             mgr.SetData("UserInfo", "DateOfBirth", "19800115");
@@ -87,9 +85,7 @@ namespace ZenleRex.Tests
         [Fact]
         public void QuebecReturnBuildsItsTP1D()
         {
-            TaxEngineManager mgr = TaxApplication.NewReturn(true);
-            mgr.SetData("CalculatedItems", "ProvId", "que");
-            TaxApplication.CreateProcessor(mgr, mgr.ID);
+            TaxEngineManager mgr = ProvincialTaxTests.NewReturn("que");
             mgr.SetData("UserInfo", "DateOfBirth", "19800115");
             XmlDocument doc = mgr.NetfileEfileHandler.GenQCNetFile(new NetfileProgress(), false, false);
             Assert.Equal("1980-01-15", doc.SelectSingleNode("/TP1D/Declaration/Formulaire_TP1D/TP1D_Particulier/TP6").InnerText);

@@ -5,29 +5,17 @@ namespace ZenleRex.Tests
 {
     public class ProvincesReviewTests
     {
-        private static TaxEngineManager Return(string prov, double employment)
-        {
-            TaxEngineManager mgr = TaxApplication.NewReturn(true);
-            mgr.SetData("CalculatedItems", "ProvId", prov);
-            TaxApplication.CreateProcessor(mgr, mgr.ID);
-            mgr.SetData("T4", "Line14", employment);
-            mgr.RefreshTable("frmIncomeMain", 0);
-            return mgr;
-        }
-
         [Fact]
         public void YukonReturnComputesTerritorialTax()
         {
             // 6.4% of 49,020 plus 9% of 980, less 6.4% of the basic (13,808) and employment (1,257) amounts.
-            Assert.Equal(2261.32, Return("yuk", 50000d).GetValue("UserTaxResult", "Line428"), 2);
+            Assert.Equal(2261.32, ProvincialTaxTests.Return("yuk", 50000d).GetValue("UserTaxResult", "Line428"), 2);
         }
 
         [Fact]
         public void OntarioPensionAndMedicalAmountsAreThe2021Ones()
         {
-            TaxEngineManager mgr = TaxApplication.NewReturn(true);
-            mgr.SetData("CalculatedItems", "ProvId", "ont");
-            TaxApplication.CreateProcessor(mgr, mgr.ID);
+            TaxEngineManager mgr = ProvincialTaxTests.NewReturn("ont");
             mgr.SetData("UserIncome", global::A.MU.R(14644), 20000d);
             mgr.SetData("T4", "Line14", 100000d);
             mgr.SetData("T4", "Line85", 3000d);
@@ -56,9 +44,7 @@ namespace ZenleRex.Tests
         [Fact]
         public void QuebecChildCareLimitIsThe2021One()
         {
-            TaxEngineManager mgr = TaxApplication.NewReturn(true);
-            mgr.SetData("CalculatedItems", "ProvId", "que");
-            TaxApplication.CreateProcessor(mgr, mgr.ID);
+            TaxEngineManager mgr = ProvincialTaxTests.NewReturn("que");
             TaxDataRep.DependantRow child = mgr.DataCache.Dependant.NewRow() as TaxDataRep.DependantRow;
             child.fname = "Anne";
             child.dob = "20180101";
@@ -76,9 +62,7 @@ namespace ZenleRex.Tests
         [Fact]
         public void AlbertaFirstDonationsTakeTheLowestRate()
         {
-            TaxEngineManager mgr = TaxApplication.NewReturn(true);
-            mgr.SetData("CalculatedItems", "ProvId", "ab");
-            TaxApplication.CreateProcessor(mgr, mgr.ID);
+            TaxEngineManager mgr = ProvincialTaxTests.NewReturn("ab");
             mgr.SetData("T4", "Line14", 50000d);
             mgr.SetData("T4", "Line46", 1000d);
             mgr.RefreshTable("frmIncomeMain", 0);

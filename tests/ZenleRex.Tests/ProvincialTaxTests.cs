@@ -5,11 +5,18 @@ namespace ZenleRex.Tests
 {
     public class ProvincialTaxTests
     {
-        private static TaxEngineManager Return(string prov, double employment)
+        // A new return of the province (its engine code) with the province's processor, as the program makes one.
+        internal static TaxEngineManager NewReturn(string prov)
         {
             TaxEngineManager mgr = TaxApplication.NewReturn(true);
             mgr.SetData("CalculatedItems", "ProvId", prov);
             TaxApplication.CreateProcessor(mgr, mgr.ID);
+            return mgr;
+        }
+
+        internal static TaxEngineManager Return(string prov, double employment)
+        {
+            TaxEngineManager mgr = NewReturn(prov);
             mgr.SetData("T4", "Line14", employment);
             mgr.RefreshTable("frmIncomeMain", 0);
             return mgr;

@@ -5,14 +5,6 @@ namespace ZenleRex.Tests
 {
     public class QuebecReviewTests
     {
-        static TaxEngineManager QuebecReturn()
-        {
-            TaxEngineManager mgr = TaxApplication.NewReturn(true);
-            mgr.SetData("CalculatedItems", "ProvId", "que");
-            TaxApplication.CreateProcessor(mgr, mgr.ID);
-            return mgr;
-        }
-
         static void ChildCare(TaxEngineManager mgr, string dob, double exp)
         {
             TaxDataRep.DependantRow child = mgr.DataCache.Dependant.NewRow() as TaxDataRep.DependantRow;
@@ -28,7 +20,7 @@ namespace ZenleRex.Tests
         [Fact]
         public void ChildCareRateAtTheFirstBracketLimitIs78()
         {
-            TaxEngineManager mgr = QuebecReturn();
+            TaxEngineManager mgr = ProvincialTaxTests.NewReturn("que");
             ChildCare(mgr, "20180101", 5000d);
             // 22,205 less the 1,205 employment deduction: family income 21,000, "not more than 21,000" takes 78%.
             mgr.SetData("T4", "Line14", 22205d);
@@ -42,7 +34,7 @@ namespace ZenleRex.Tests
         [Fact]
         public void ChildCareLimitForAChildOf7To16IsThe2021One()
         {
-            TaxEngineManager mgr = QuebecReturn();
+            TaxEngineManager mgr = ProvincialTaxTests.NewReturn("que");
             ChildCare(mgr, "20110101", 6000d);
             mgr.SetData("T4", "Line14", 50000d);
             mgr.RefreshTable("frmIncomeMain", 0);
