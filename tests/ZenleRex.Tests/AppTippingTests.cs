@@ -74,23 +74,28 @@ namespace ZenleRex.Tests
 		}
 
 		[Fact]
-		public void RegistrationFormRefusesEmptyAndMadeUpSerials()
+		public void RegistrationFormFromTheWindowRefusesEmptyAndMadeUpSerials()
 		{
-			using (RegistrationForm form = new RegistrationForm())
+			// The dialog as the window's licence handler PN opens it, with the manager the program hands it.
+			List<string> met = DialogHandlerTests.Answer(f =>
 			{
-				form.YZ = new SeriousBit.Licensing.SerialsManager("p", "k");
-				form.Show();
+				RegistrationForm form = (RegistrationForm)f;
 				// Too short: refused before any check (the hidden message 4835; 5027 in trial mode).
 				Assert.Contains("4835", Verify(form, ""));
 				RunContext.WZ = RunMode.SK;
 				try { Assert.Contains("5027", Verify(form, "  ")); }
 				finally { RunContext.WZ = RunMode.Default; }
 				// Long enough: past the December 2023 cutoff the serial goes to the licence server,
-				// whose refusal (here: nobody answering on this machine) is shown as error 10199.
+				// whose refusal (here: nobody answering on this machine) is shown as error 10199;
+				// so does an activation request (a serial behind the hidden prefix 4832).
 				Assert.Contains(Verify(form, "ABCDE-FGHIJ-KLMNO-PQRST-UVWXY-Z0123"), t => t != null && t.StartsWith("1019910272"));
+				Assert.Contains(Verify(form, "4832ABCDE-FGHIJ"), t => t != null && t.StartsWith("1019910272"));
 				// Typed past 30 characters, a serial is stored only when the manager accepts it.
 				Assert.Equal("", RegistrationForm.StoredSerial);
-			}
+				form.Close();
+			});
+			DialogHandlerTests.Run("PN", null, EventArgs.Empty);
+			Assert.Equal(new[] { "N" }, met);
 		}
 	}
 }

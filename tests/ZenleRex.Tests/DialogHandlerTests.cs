@@ -42,7 +42,7 @@ namespace ZenleRex.Tests
 
 		// Each step acts on the next dialog this thread shows (a message box included), in order; with none, every
 		// dialog is closed. Returns the names of the forms met.
-		private static List<string> Answer(params Action<Form>[] steps)
+		internal static List<string> Answer(params Action<Form>[] steps)
 		{
 			if (answering != null) answering.Stop();
 			Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
@@ -67,7 +67,7 @@ namespace ZenleRex.Tests
 			return met;
 		}
 
-		private static void Run(string handler, params object[] args)
+		internal static void Run(string handler, params object[] args)
 		{
 			typeof(GX).GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 				.First(m => m.Name == handler && m.GetParameters().Length == args.Length).Invoke(Window, args);

@@ -86,6 +86,8 @@ namespace A
 			JG();
 			AQ();
 			NG();
+			// The one licence manager: the licence dialog (PN, the start page's Update) and the use limits check with it.
+			KZ = global::A.ZW.licenseManager = new SeriousBit.Licensing.SerialsManager(App.Tipping.LocalizedText.GetString(2024), App.Tipping.LocalizedText.GetString(2061));
 			// The start page on CK (GX.7 updates it on a change of language): its recent return opens
 			// through SB, its new-return buttons start one through CB.
 			ZW start = new ZW(LX);
