@@ -58,7 +58,7 @@ namespace ZenleRex.Tests
 			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
 			try
 			{
-				foreach (int sin in new[] { 130692544, 271828188 })
+				foreach (int sin in new[] { 130692544, 271828170 })
 				{
 					FilingWizardTests.Return(sin);
 					QQ.KG = "/tmp/return.zr21";
