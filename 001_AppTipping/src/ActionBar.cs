@@ -40,7 +40,7 @@ namespace App.Tipping
 
         public bool B
 		{
-            set {keepOpenOnOk=true;}
+            set {keepOpenOnOk=value;}
         }
         public bool W
 		{
