@@ -70,8 +70,8 @@ namespace App.Tipping
             if (RunContext.LangId == RunMode.LANG_RUSSIAN)
             {
                 groupBox1.Text = "ПОЖАЛУЙСТА, ВВЕДИТЕ ИНФОРМАЦИЮ КОРПОРАЦИИ:";
-                LabZip.Text = "Название корпорации:";
-                LabCompName.Text = "Zip:";
+                LabCompName.Text = "Название корпорации:";
+                LabZip.Text = "Zip:";
                 LabCompAdr2.Text = "Зарегистрированный адрес:";
                 Text = "Регистрация";
             }
