@@ -390,6 +390,8 @@ namespace App.Setup
         // other mode returns the full list.
         if (AppState.MK != ProfileMode.STANDARD)
         {
+          FilterIndex = -1;
+          standardItems = null;
           if (FilterIndex == -1)
           {
             for (int i = 0; i < allItems.Length; i++)
@@ -397,8 +399,8 @@ namespace App.Setup
               if (allItems[i].Name.Equals(StringLookup.ReadString(62207)))
               {
                 // Outside standard mode, FilterIndex is the position just after the
-                // ReadString(62207) entry in allItems. The search runs only while FilterIndex is
-                // -1, so a value left by the standard branch is kept unchanged.
+                // ReadString(62207) entry in allItems. The search runs on every call in this
+                // mode, so a value left by the standard branch is replaced.
                 FilterIndex = i + 1;
                 break;
               }
