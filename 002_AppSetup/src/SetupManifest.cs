@@ -801,12 +801,11 @@ namespace App.Setup
                 }
 
                 // For the 8259 region, four entries are swapped for their regionalOverrides
-                // versions once filtering is done. The scan starts at position 4, so the first
-                // four slots of the filtered list are never replaced, even when their names match
-                // one of the four.
+                // versions once filtering is done. The scan starts at position 0, so every slot of
+                // the filtered list is checked against the four names.
                 if (nationality.Equals(StringLookup.ReadString(8259)))
                 {
-                    int filesDirectoryIndex = 4;
+                    int filesDirectoryIndex = 0;
 
                     while (filesDirectoryIndex < cachedItems.GetLength(0))
                     {
