@@ -151,6 +151,7 @@ public class AD : DataGridViewTextBoxCell {
         else if (kind == KE.K(271283)) {
             XD percentBox = this.DataGridView.EditingControl as XD;
             percentBox.ReadOnly = false;
+            percentBox.Tag = KE.K(19954);
             percentBox.U = '%';
             percentBox.Cursor = Cursors.IBeam;
             if (this.Value == null)
@@ -168,6 +169,7 @@ public class AD : DataGridViewTextBoxCell {
         else if (kind == KE.K(271280)) {
             XD decimalBox = this.DataGridView.EditingControl as XD;
             decimalBox.ReadOnly = false;
+            decimalBox.Tag = KE.K(19954);
             decimalBox.Cursor = Cursors.IBeam;
             decimalBox.U = 'd';
             if (this.Value == null)
@@ -239,6 +241,7 @@ public class AD : DataGridViewTextBoxCell {
         else if (kind == KE.K(270887)) {
             XD integerBox = this.DataGridView.EditingControl as XD;
             integerBox.ReadOnly = false;
+            integerBox.Tag = KE.K(19954);
             integerBox.Cursor = Cursors.IBeam;
             integerBox.U = 'i';
             if (this.Value == null)
@@ -300,6 +303,7 @@ public class AD : DataGridViewTextBoxCell {
             if (!numberBox.E)
             {
                 numberBox.U += OnTableLookup;
+                numberBox.U += OnDetailsRequested;
             }
             numberBox.E = true;
         }
@@ -407,9 +411,10 @@ public class AD : DataGridViewTextBoxCell {
             }
             detailBox.W = index;
             detailBox.D = this.RowIndex + 1;
-            // Same one-time subscription as the lookup branch, with the details handler.
+            // Same one-time subscription of both handlers as the lookup branch.
             if (!detailBox.E)
             {
+                detailBox.U += OnTableLookup;
                 detailBox.U += OnDetailsRequested;
             }
             detailBox.E = true;
@@ -543,6 +548,10 @@ public class AD : DataGridViewTextBoxCell {
            /// grid cell and the box, whatever the dialog result.
            /// </summary>
            private void OnDetailsRequested(object sender, int index, int row) {
+            if (this.definitions[row, 4] != KE.K(273452))
+            {
+                return;
+            }
             UX details = new UX(this.definitions[0, 3], this.definitions[row, 3], index);
             DialogResult dialogResult = details.ShowDialog(this.DataGridView);
             details.Dispose();
@@ -586,7 +595,7 @@ public class AD : DataGridViewTextBoxCell {
                 {
                     return typeof(FD);
                 }
-                return typeof(double);
+                return base.EditType;
             }
         }
 
