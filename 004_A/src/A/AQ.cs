@@ -629,9 +629,10 @@ namespace A
 				TextBox textBox = sender as TextBox;
 				if (textBox != null)
 				{
-					textBox.Text = textBox.Text.Replace(".", "");
+					// The decimal point stays, so fractional amounts keep their value.
+					string text = textBox.Text;
 					double parsed;
-					if (!double.TryParse(textBox.Text, out parsed))
+					if (!double.TryParse(text, out parsed))
 						textBox.Text = "0";
 				}
 				// An empty box leaves its row as it was and adds nothing to the totals.
