@@ -1150,7 +1150,7 @@ namespace A
                 {
                     fourth = slip[KE.K(242389) + suffix].ToString();
                 }
-                if (slip[KE.K(242398) + suffix] != null)
+                if (!slip.IsNull(KE.K(242398) + suffix))
                 {
                     amount = FormatAmount((double)slip[KE.K(242398) + suffix]);
                 }
@@ -1900,11 +1900,11 @@ namespace A
             string arg2;
             if (!isEnglish)
             {
-                arg2 = KE.K(589811);
+                arg2 = KE.K(590023);
             }
             else
             {
-                arg2 = KE.K(589874);
+                arg2 = KE.K(590102);
             }
 
             text = text + string.Format(arg, arg2);
@@ -2310,7 +2310,6 @@ namespace A
                 }
             }
             text += KE.K(45802);
-            text += CO.K;
             return text;
         }
     }

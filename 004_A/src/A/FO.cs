@@ -542,8 +542,7 @@ namespace A
         }
 
         /// <summary>
-        /// Appends the closing fragment K after the body, which already ends with K, so the output
-        /// carries that fragment twice.
+        /// Appends the closing fragment K after the body.
         /// </summary>
         private static string BuildSlipHtml(DataRow row, string[,] definition) => BuildSlipBody(row, definition) + K;
 
@@ -647,7 +646,6 @@ namespace A
                 }
             }
             html += KE.K(45802);
-            html += K;
             return html;
         }
 
