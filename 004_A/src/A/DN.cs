@@ -157,6 +157,7 @@ namespace A
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -293,9 +294,8 @@ namespace A
 
         private void DN_Load(object sender, EventArgs e)
         {
-            // Skips loading when rows were already filled by an explicit UZ call before the
-            // control was shown.
-            if (this.grid.Rows.Count != 0)
+            // Skips loading when an explicit UZ call already ran before the control was shown.
+            if (this.grid.Columns.Contains(KE.K(0x2301A)))
                 return;
             this.UZ(0.0);
         }
