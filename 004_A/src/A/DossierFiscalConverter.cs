@@ -192,6 +192,7 @@ namespace A
                 TDF.TDFDataRep.XI row = (TDF.TDFDataRep.XI)dataRep.RL1.Rows[i];
                 // This table's load marker is column A, not M as in most other slip tables.
                 row.A = 1;
+                if (releve == null) continue;
                 if (releve.Annee != null) row.Q = releve.Annee;
 
                 // Every box in this block is logged under the same form name, which ties the log
@@ -1314,7 +1315,7 @@ namespace A
                 // first into N, B, W, D, T, O, P and C, the second into S to UZ, and the third
                 // into FZ to WZ. Children beyond the third are not carried over, and a null child
                 // leaves its group at the defaults.
-                if (releve.ItemsEnfants.Length != 0 && releve.ItemsEnfants[0] != null)
+                if (releve.ItemsEnfants != null && releve.ItemsEnfants.Length != 0 && releve.ItemsEnfants[0] != null)
                 {
                     if (releve.ItemsEnfants[0].NomEnfan != null) row.N = releve.ItemsEnfants[0].NomEnfan;
                     if (releve.ItemsEnfants[0].PrenEnfan != null) row.B = releve.ItemsEnfants[0].PrenEnfan;
@@ -1358,7 +1359,7 @@ namespace A
                     }
                 }
 
-                if (releve.ItemsEnfants.Length > 1 && releve.ItemsEnfants[1] != null)
+                if (releve.ItemsEnfants != null && releve.ItemsEnfants.Length > 1 && releve.ItemsEnfants[1] != null)
                 {
                     if (releve.ItemsEnfants[1].NomEnfan != null) row.S = releve.ItemsEnfants[1].NomEnfan;
                     if (releve.ItemsEnfants[1].PrenEnfan != null) row.E = releve.ItemsEnfants[1].PrenEnfan;
@@ -1399,7 +1400,7 @@ namespace A
                     }
                 }
 
-                if (releve.ItemsEnfants.Length > 2 && releve.ItemsEnfants[2] != null)
+                if (releve.ItemsEnfants != null && releve.ItemsEnfants.Length > 2 && releve.ItemsEnfants[2] != null)
                 {
                     if (releve.ItemsEnfants[2].NomEnfan != null) row.FZ = releve.ItemsEnfants[2].NomEnfan;
                     if (releve.ItemsEnfants[2].PrenEnfan != null) row.XZ = releve.ItemsEnfants[2].PrenEnfan;
