@@ -191,6 +191,7 @@ namespace A
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
