@@ -1126,7 +1126,6 @@ namespace A
 					// when the newer one throws.
 					WK.AutoUpgradeEnabled = false;
 					result = WK.ShowDialog( this );
-					return false;
 				}					
 
 				if ( result == System.Windows.Forms.DialogResult.OK )
