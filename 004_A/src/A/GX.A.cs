@@ -497,6 +497,7 @@ namespace A
             Pen pen = new Pen(System.Drawing.Color.Empty);
             int alpha, red, green, blue;
             int y;
+            int num13 = Math.Max(1, bounds.Height - 1);
             for (y = 0; y < bounds.Height; y++)
             {
                 int num = startColor.A;
@@ -504,19 +505,19 @@ namespace A
                 int num3 = endColor.A;
                 // Integer division truncates toward zero, so middle rows can be off by one from
                 // exact interpolation, but row 0 and the last row hit the two end colours exactly.
-                alpha = num3 + num2 * (num - num3) / (bounds.Height - 1);
+                alpha = num3 + num2 * (num - num3) / num13;
                 int num4 = startColor.R;
                 int num5 = bounds.Height - 1 - y;
                 int num6 = endColor.R;
-                red = num6 + num5 * (num4 - num6) / (bounds.Height - 1);
+                red = num6 + num5 * (num4 - num6) / num13;
                 int num7 = startColor.G;
                 int num8 = bounds.Height - 1 - y;
                 int num9 = endColor.G;
-                green = num9 + num8 * (num7 - num9) / (bounds.Height - 1);
+                green = num9 + num8 * (num7 - num9) / num13;
                 int num10 = startColor.B;
                 int num11 = bounds.Height - 1 - y;
                 int num12 = endColor.B;
-                blue = num12 + num11 * (num10 - num12) / (bounds.Height - 1);
+                blue = num12 + num11 * (num10 - num12) / num13;
                 pen.Color = Color.FromArgb(alpha, red, green, blue);
                 // Right - 1 keeps the line inside the bounds, since Right is one past the last
                 // pixel.
