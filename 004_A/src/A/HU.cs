@@ -291,6 +291,10 @@ namespace A
 		private void OnFirstYesCheckedChanged(object sender, EventArgs e)
 		{
 			secondQuestionGroup.Visible = firstYesRadio.Checked;
+			if (firstYesRadio.Checked && answerChanged != null)
+			{
+				answerChanged(this);
+			}
 		}
 
 		private void OnFirstNoCheckedChanged(object sender, EventArgs e)
