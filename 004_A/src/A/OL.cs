@@ -288,9 +288,9 @@ namespace A
 					}
 
 					 bool focused =confirmTextBox.Focus();
-					// Every failed check sets Cancel and returns without hiding the form, so the
+					// Every failed check sets None and returns without hiding the form, so the
 					// user stays in the dialog to correct the entry.
-					DialogResult = DialogResult.Cancel;
+					DialogResult = DialogResult.None;
 					return;
 				}
 			}
@@ -308,7 +308,7 @@ namespace A
 					var answer = MessageBox.Show (this, KE.K (170637), KE.K (170460), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 
-				 DialogResult = DialogResult.Cancel;
+				 DialogResult = DialogResult.None;
 				return;
 			}
 
@@ -329,7 +329,7 @@ namespace A
 							var answer = MessageBox.Show (this, KE.K (465605), KE.K (170460), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						}
 
-						DialogResult = DialogResult.Cancel;
+						DialogResult = DialogResult.None;
 						return;
 					}
 				}
@@ -349,7 +349,7 @@ namespace A
 					var answer = MessageBox.Show (this, KE.K (465947), KE.K (170460), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 
-				DialogResult = DialogResult.Cancel;
+				DialogResult = DialogResult.None;
 				return;
 			}
 			
