@@ -701,7 +701,8 @@ namespace A
     private void GL(object sender, EventArgs e)
     {
       GA.FileName = XK.Text.Substring(XK.Text.LastIndexOf(KE.K(193498)) + 1);
-      GA.InitialDirectory = XK.Text.Substring(0, XK.Text.LastIndexOf(KE.K(193498)));
+      int separatorIndex = XK.Text.LastIndexOf(KE.K(193498));
+      GA.InitialDirectory = separatorIndex < 0 ? "" : XK.Text.Substring(0, separatorIndex);
       GA.Filter = UX ? KE.K(369738) : KE.K(369765);
       GA.Title = BZM.Q(NZM.SaveFileTitle);
       GA.CheckPathExists = true;
