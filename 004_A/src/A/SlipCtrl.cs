@@ -282,9 +282,10 @@ namespace A
             tCtrl.Controls.Add(this.cmdRefresh);
             #endregion cmdRefresh
             #region Events
-            // ZD.M is static, so it keeps a reference to this SlipCtrl, and every SlipCtrl
-            // constructed adds one more handler to it.
+            // ZD.M is static, so it keeps a reference to this SlipCtrl until the parent control
+            // is disposed, when the handler is removed again.
             ZD.M += new ZD.VD(OnPopulateSlipEvent);
+            tCtrl.Disposed += new System.EventHandler(this.OnParentDisposed);
             #endregion
         }
 
@@ -389,6 +390,11 @@ namespace A
         #endregion
 
         #region create new XtraSlip  event handlers/button click events
+        private void OnParentDisposed(object sender, EventArgs e)
+        {
+            ZD.M -= new ZD.VD(OnPopulateSlipEvent);
+        }
+
         private void OnPopulateSlipEvent(string slipIUDTag, int tSlipId) 
         {
             // Every slip raised through ZD.M is built with V true, so the current StandardSlipSize
