@@ -333,12 +333,12 @@ namespace A
         }
 
         /// <summary>
-        /// Returns true only when every row in the table has both this name and this exact amount.
-        /// An empty table returns true, and any exception returns false.
+        /// Returns true when any row in the table has both this name and this exact amount.
+        /// An empty table returns false, and any exception returns false.
         /// </summary>
         private bool AllRowsMatch(string tableName, string name, double amount)
         {
-            bool matches = true;
+            bool matches = false;
             try
             {
                 DataTable table = PQM.CurrentEngineManager.GetTable(tableName);
@@ -354,13 +354,10 @@ namespace A
                     {
                         if (amount == rowAmount)
                         {
-                            continue;
+                            matches = true;
+                            break;
                         }
                     }
-
-                    matches = false;
-
-                    break;
 
                 }
             }
@@ -479,11 +476,11 @@ namespace A
         /// <summary>
         /// Returns true as soon as one existing row equals the incoming row on every defined field.
         /// Definition column 3 holds field names, row 0 holds the table name, and column 4 marks
-        /// "M:I" fields. When the table has no rows, the result stays true.
+        /// "M:I" fields. When the table has no rows, the result stays false.
         /// </summary>
         private bool IsSlipApplied(DataRow row, string[,] definition)
         {
-            bool matches = true;
+            bool matches = false;
             try
             {
                 string value = "";
