@@ -173,6 +173,9 @@ namespace A {
             line3TextBox.TabIndex = 17;
             line3TextBox.Text = KE.K(19957);
             line3TextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            line3TextBox.TextChanged += new System.EventHandler(AmountTextBox_TextChanged);
+            line3TextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(AmountTextBox_KeyPress);
+            line3TextBox.Leave += new System.EventHandler(AmountTextBox_Leave);
             line6Label.Font = new System.Drawing.Font(KE.K(12925), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             line6Label.ForeColor = System.Drawing.SystemColors.WindowText;
             line6Label.Location = new System.Drawing.Point(16, 180);
@@ -191,6 +194,7 @@ namespace A {
             line6TextBox.Text = KE.K(19957);
             line6TextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             line6TextBox.TextChanged += new System.EventHandler(AmountTextBox_TextChanged);
+            line6TextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(AmountTextBox_KeyPress);
             line6TextBox.Leave += new System.EventHandler(AmountTextBox_Leave);
             line7TextBox.BackColor = System.Drawing.Color.FromArgb(255, 247, 135);
             line7TextBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
