@@ -38,6 +38,8 @@ public class YF : Form
 
 	private static int currentPage = 0;
 
+	private static IntPtr embeddedFontPointer = IntPtr.Zero;
+
 	public static string M = KE.K(161740);
 
 	public static string U = KE.K(48095);
@@ -601,7 +603,7 @@ public class YF : Form
 		uint fontCount = 0u;
 		if (Environment.OSVersion.Platform != PlatformID.Unix) AddFontMemResourceEx(fontPointer, (uint)fontData.Length, IntPtr.Zero, ref fontCount); // gdi32 is Windows's: mono has the private collection only
 		fonts.AddMemoryFont(fontPointer, fontData.Length);
-		Marshal.FreeCoTaskMem(fontPointer);
+		embeddedFontPointer = fontPointer;
 	}
 
 	/// <summary>
@@ -669,8 +671,15 @@ public class YF : Form
 		SolidBrush brush = new SolidBrush(Color.Black);
 		Font font = new Font(family, 10f, FontStyle.Regular, GraphicsUnit.Point, 204);
 		e.Graphics.DrawString(PaymentLine, font, brush, new PointF(167f, 820f));
+		font.Dispose();
 		font = new Font(new FontFamily(KE.K(148462)), 10f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		e.Graphics.DrawString(PaymentReference, font, brush, new PointF(613f, 875f));
+		privateFontCollection.Dispose();
+		if (embeddedFontPointer != IntPtr.Zero)
+		{
+			Marshal.FreeCoTaskMem(embeddedFontPointer);
+			embeddedFontPointer = IntPtr.Zero;
+		}
 	}
 
 	/// <summary>
@@ -1037,7 +1046,7 @@ public class YF : Form
 			{
 				errors.Add(isFirstLanguage ? KE.K(151396) : KE.K(151170));
 			}
-			if (!row.UX() && row.QZ.Length != 0 && (!row.XX() || row.LZ.Length != 0) && (row.AX() || row.GZ.Length == 0))
+			if (!row.UX() && row.QZ.Length != 0 && (!row.XX() && row.LZ.Length != 0) && (row.AX() || row.GZ.Length == 0))
 			{
 				errors.Add(isFirstLanguage ? KE.K(151738) : KE.K(151594));
 			}
