@@ -518,7 +518,7 @@ namespace A
                             // three rows above the edited one. The grid cell is updated too, so
                             // the screen matches the engine.
                             Engine.SetData(definition[0, 3], definition[(e.RowIndex - 2), 3], index, KE.K(525728));
-                            valueGrid.Rows[(e.RowIndex - 2)].Cells[0].Value = IZ(KE.K(525728));
+                            valueGrid.Rows[(e.RowIndex - 3)].Cells[0].Value = IZ(KE.K(525728));
                         }
                         if (definition[0, 3].Equals(KE.K(117850)) && definition[(e.RowIndex + 1), 3].Equals(KE.K(461366)))
                         {
@@ -531,6 +531,7 @@ namespace A
                     }
                     else if (definition[0, 3].Equals(KE.K(117795)))
                     {
+                        total = Engine.GetMultiValue(definition[0, 3], definition[(e.RowIndex + 1), 3]);
                         if (definition[(e.RowIndex + 1), 3].Equals(KE.K(14441)))
                         {
                             Engine.SetData(definition[0, 3], KE.K(525855), index, KE.K(525728));
@@ -539,6 +540,7 @@ namespace A
                     }
                     else if (definition[0, 3].Equals(KE.K(13984)))
                     {
+                        total = Engine.GetMultiValue(definition[0, 3], definition[(e.RowIndex + 1), 3]);
                         if (definition[(e.RowIndex + 1), 3].Equals(KE.K(525866)))
                         {
                             Engine.SetData(definition[0, 3], KE.K(525855), index, KE.K(525728));
