@@ -383,6 +383,8 @@ namespace A
 				this.line2TextBox.BackColor = System.Drawing.SystemColors.Window;
 				this.line5TextBox.ReadOnly = true;
 				this.line5TextBox.BackColor = System.Drawing.SystemColors.Window;
+				this.line6TextBox.ReadOnly = true;
+				this.line6TextBox.BackColor = System.Drawing.SystemColors.Window;
 			}
 			// Runs before the values load so only the labels and title change, never the amounts.
 			if (PQM.taxFormLanguage == XQM.French)
@@ -404,6 +406,11 @@ namespace A
 		/// </summary>
 		private void ButtonPanel_OkClicked(object sender, EventArgs e)
 		{
+			if (!PQM.CurrentEngineManager.IsChecked(KE.K(168794), KE.K(272649)))
+			{
+				base.Hide();
+				return;
+			}
 			try
 			{
 				// Runs before any BU write.
