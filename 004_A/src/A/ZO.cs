@@ -207,12 +207,12 @@ namespace A
         /// <summary>
         /// Returns true as soon as one existing row equals the source in every defined field,
         /// comparing ToString text, so null and an empty string count as equal. With no existing
-        /// rows the loop never runs and the result stays true. Any exception, such as a field
+        /// rows the loop never runs and the result stays false. Any exception, such as a field
         /// missing from either row, makes the result false.
         /// </summary>
         private bool HasIdenticalRow(System.Data.DataRow source, string[,] definition)
         {
-            bool identical = true;
+            bool identical = false;
             try
             {
                 string sourceText = "";
@@ -371,6 +371,7 @@ namespace A
                 {
                     sourceText = "";
                     matches = true;
+                    matchedCount = 0;
                     if (!IsRowEmpty(existing, definition[0, 3]))
                     {
                         for (int i = 1; i < definition.GetLength(0); i++)
