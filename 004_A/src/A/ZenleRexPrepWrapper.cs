@@ -76,7 +76,10 @@ namespace A
 		private void OpenForm(bool isNew, bool show)
 		{
 			this.CurrentForm = this.CreateForm(isNew, this.CurrentFormId, show);
-			this.CurrentReturn.IF = this.CurrentForm.VNZ();
+			if (this.CurrentForm != null)
+			{
+				this.CurrentReturn.IF = this.CurrentForm.VNZ();
+			}
 		}
 		
 		/// <summary>
@@ -339,7 +342,7 @@ namespace A
 													app.CF = true;
 													return false;
 												}
-												continue;
+												break;
 											}
 										}
 										// The backup is read, but fileName keeps the original
@@ -740,7 +743,7 @@ namespace A
 		#region Disposal and close functions
 		public void NewReturn()
 		{
-			int num = Convert.ToInt32(this.CurrentReturn.QF("TI", "FN"));
+			int num = this.CurrentReturn.QF("TI", "FN").ToString().Length == 0 ? 0 : Convert.ToInt32(this.CurrentReturn.QF("TI", "FN"));
 			// A return with no form code, no year end, or form code 0 is not created.
 			if (this.CurrentReturn.QF("TI", "FN").ToString().Length == 0  || ( this.CurrentReturn.QF("TI", "YEND").ToString().Length == 0 || num == 0))
 			{
