@@ -212,7 +212,7 @@ namespace AppUI
             this.prevBtn.Name = "prevBtn";
             this.prevBtn.Size = new System.Drawing.Size(36, 36);
             this.prevBtn.Text = "Back";
-            this.prevBtn.Click += new System.EventHandler(this.HomeBtn_Click);
+            this.prevBtn.Click += new System.EventHandler(this.ForwardBtn_Click);
             // 
             // nextBtn
             // 
@@ -232,7 +232,7 @@ namespace AppUI
             this.contactInfo.Name = "contactInfo";
             this.contactInfo.Size = new System.Drawing.Size(36, 36);
             this.contactInfo.Text = "Contacts";
-            this.contactInfo.Click += new System.EventHandler(this.ForwardBtn_Click);
+            this.contactInfo.Click += new System.EventHandler(this.HomeBtn_Click);
             // 
             // splitContainer2
             // 
@@ -272,7 +272,7 @@ namespace AppUI
         #endregion
 
         /// <summary>
-        /// Click handler of contactInfo; steps back only when CanGoBack, so on the first page it
+        /// Click handler of prevBtn; steps back only when CanGoBack, so on the first page it
         /// does nothing.
         /// </summary>
         private void ForwardBtn_Click(object sender, EventArgs e)
@@ -296,6 +296,8 @@ namespace AppUI
 
         private void HomeBtn_Click(object sender, EventArgs e)
         {
+            this.UpdateContactPage();
+            this.HelpBrowser.Navigate((string)contactNode.Tag);
             
         }
        
