@@ -35,6 +35,8 @@ namespace Credence {
                         this.yesCheckBox.Checked = true;
                     }
                 }
+            } else {
+                this.yesCheckBox.Enabled = false;
             }
 
             this.ApplyCountryText();

@@ -43,10 +43,12 @@ namespace Credence {
 
             this.summaryAmountTextBox.Text = this.state.GetValue("Chapter 4", "n94").ToString();
 
-            // A read-only return disables only the Schedule E amount box. The check box and the
-            // summary box stay enabled.
+            // A read-only return disables the Schedule E amount box, the check box and the
+            // summary box.
             if (!this.state.IsEditable) {
                 this.scheduleEAmountTextBox.Enabled = false;
+                this.yesCheckBox.Enabled = false;
+                this.summaryAmountTextBox.Enabled = false;
             } else if (!this.yesCheckBox.Checked) {
                 if (this.state.GetText("Chapter 4", "m26").Length == 0) {
                     this.yesCheckBox.Checked = true;
