@@ -109,6 +109,8 @@ namespace TaxLibrary
 			this.thirdAmountTextBox.Size = new System.Drawing.Size(120, 22);
 			this.thirdAmountTextBox.TabIndex = 9;
 			this.thirdAmountTextBox.TextAlign = HorizontalAlignment.Right;
+			this.thirdAmountTextBox.KeyPress += OnAmountKeyPress;
+			this.thirdAmountTextBox.Leave += OnAmountLeave;
 			this.fifthAmountTextBox.BackColor = System.Drawing.Color.FromArgb(255, 247, 135);
 			this.fifthAmountTextBox.ForeColor = System.Drawing.Color.Black;
 			this.fifthAmountTextBox.BorderStyle = BorderStyle.FixedSingle;
