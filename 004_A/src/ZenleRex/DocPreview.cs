@@ -110,7 +110,7 @@ namespace ZenleRex
                     if (result != null)
                         bwe.Result = result;
 
-                    this.addDataErrors(result);
+                    this.Invoke((MethodInvoker)delegate { this.addDataErrors(result); });
                 };
                 bw.ProgressChanged += delegate(object so, ProgressChangedEventArgs pce)
                 {
@@ -168,8 +168,9 @@ namespace ZenleRex
 
                 prevBrowser.DocumentText = html;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -179,6 +180,8 @@ namespace ZenleRex
         /// </summary>
         private void addDataErrors(PX result)
         {
+            if (result == null)
+                return;
             if (!string.IsNullOrEmpty(result.ErrorMsg))
             {
                 addErrors(result.ErrorMsg, false);
