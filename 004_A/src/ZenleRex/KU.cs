@@ -195,7 +195,7 @@ namespace ZenleRex
 //---Expense section
 			T1_Expense.Clear();
 			for( int i = 0; i < srcD.Expenses.Count; i++ )
-				T1_Expense.Add( new DependExpItem(srcD.ID, srcD.Expenses[i].prov, srcD.Expenses[i].board_code, 
+				T1_Expense.Add( new DependExpItem(srcD.Expenses[i].ID, srcD.Expenses[i].prov, srcD.Expenses[i].board_code, 
 					srcD.Expenses[i].exp, srcD.Expenses[i].exp_qc, srcD.Expenses[i].exp_fed) );
 		}
 
