@@ -326,7 +326,7 @@ namespace ZenleRex
 				{
 					if ( this.txtBox[i] != null && this.txtBox[i].Text.Length != 0 )
 					{
-						if(control[i,4].Equals(global::ZenleRex.Resources.Strings.VALUE_TALLY_PLUS))
+						if(!control[i,4].Equals(global::ZenleRex.Resources.Strings.CONTROL_IS_TEXT_ENTRY) && !control[i,4].Equals(global::ZenleRex.Resources.Strings.CONTROL_IS_MessageBoxYesNoDesc_BUTTON))
 						{
 							Value = UI.N(txtBox[i].Text);
 							// Negative amounts need clear-balances authorization. Without it the
@@ -390,13 +390,14 @@ namespace ZenleRex
 						Data.UpdateViewByClientAndChange(change);
 					else
 						Data.UpdateViewByClientAndChange(change,taxClientIndex);
-			}catch(Exception){
+			}catch(Exception ex){
+				MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				return;
 			}finally{
 				// Ends the transaction also when the loop returns early or throws.
 				Data.EndMessageFallsTransaction();
 			}
-			// Reached after success and after any swallowed exception, but not after a refused
-			// negative amount.
+			// Reached after success, but not after an error or a refused negative amount.
 			this.Hide();
 		}
 
