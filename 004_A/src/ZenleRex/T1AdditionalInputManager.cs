@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -132,7 +133,7 @@ namespace ZenleRex
                     removeLines.Add("23600");
                 }
                 XmlNode table = newNode.SelectSingleNode("Table");
-                foreach (XmlNode lineNode in newNode.SelectNodes("Table/Distribution"))
+                foreach (XmlNode lineNode in newNode.SelectNodes("Table/Distribution").Cast<XmlNode>().ToList())
                 {
                     // Rows are matched on the trimmed X4 text, which must equal a listed line
                     // number exactly.
@@ -406,7 +407,7 @@ namespace ZenleRex
                 {
                     case "Line_251":
                     case "Line_252":
-                    case "Line_240_s9":
+                    case "Line_240_S9":
                     case "Add_Spoucei":
                     case "Line_201":
                     case "Line_139":
