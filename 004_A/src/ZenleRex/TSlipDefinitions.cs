@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Specialized;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Xml;
 
@@ -198,7 +199,7 @@ namespace ZenleRex
                     }
                 }
                 XmlNode itemListNode = newNode.SelectSingleNode("TslipDefinition/Tslip437_ItemList");
-                foreach (XmlNode nd in newNode.SelectNodes("TslipDefinition/Tslip437_ItemList/Item"))
+                foreach (XmlNode nd in newNode.SelectNodes("TslipDefinition/Tslip437_ItemList/Item").Cast<XmlNode>().ToList())
                 {
                     // Items are matched on their trimmed Item.Table text, so whitespace around the
                     // value in the XML does not matter. Removal goes through the item list node
