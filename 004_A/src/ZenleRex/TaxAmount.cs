@@ -176,6 +176,7 @@ namespace ZenleRex
                     bInt = 0;
                 }
             }
+            this._Text = bInt;
             // Exceptions from subscribers are caught and dropped so leaving the box never fails.
             try
             {
