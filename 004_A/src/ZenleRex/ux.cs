@@ -230,6 +230,17 @@ namespace ZenleRex
 
                     string sKey = sTypeKey.Substring(0,iCount);
 
+                    int iGroup = 0;
+                    if (iCount == 2 && int.TryParse(sKey, out iGroup)) {
+                        if (iGroup >= 31 && iGroup < 34) {
+                            sKey = "13";
+                        } else if (iGroup >= 44 && iGroup < 46) {
+                            sKey = "15";
+                        } else if (iGroup >= 48 && iGroup < 50) {
+                            sKey = "16";
+                        }
+                    }
+
                     if (nodesCollection.ContainsKey(sKey)){
                         formNodeParent = nodesCollection[sKey];
                         nodesCollection = formNodeParent.Nodes;
@@ -279,7 +290,7 @@ namespace ZenleRex
 
                 // Each row is appended at the caret, so several matching rows are concatenated.
                 while (reader.Read()) {
-                    notesTextBox.SelectedText = (string)reader[0];
+                    notesTextBox.SelectedText = Convert.ToString(reader[0]);
                 }
 
                 reader.Close();
