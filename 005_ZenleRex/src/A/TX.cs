@@ -451,10 +451,9 @@ namespace A
                             TaxDataRep.UserInfoRow userInfo = TaxApplication.CurrentEngineManager.DataCache.UserInfo.Rows[0] as TaxDataRep.UserInfoRow;
                             string firstName = userInfo.FirstName;
                             string lastName = userInfo.LastName;
-                            // The year's decimal text must have more than five characters, or
-                            // Substring throws. The Insert at index 7 also needs the combined text
-                            // to be at least 7 characters long.
-                            string taxYearText = GS.R(229378) + Convert.ToString(year).Substring(5);
+                            // The whole decimal text of the year is used. The Insert at index 7
+                            // needs the combined text to be at least 7 characters long.
+                            string taxYearText = GS.R(229378) + Convert.ToString(year);
                             taxYearText = taxYearText.Insert(7, GS.R(5228));
                             nodeList = responseDoc.GetElementsByTagName(txns + GS.R(72388));
                             // The order matters here. Each pattern still contains the txns prefix,
@@ -556,9 +555,8 @@ namespace A
                 {
                     string firstName = TaxApplication.CurrentEngineManager.GetString(GS.R(319), GS.R(5209));
                     string lastName = TaxApplication.CurrentEngineManager.GetString(GS.R(319), GS.R(5231));
-                    // This takes the text from index 6 onward, while the online path uses index 5,
-                    // so the year's decimal text must be longer than six characters.
-                    string taxYearText = GS.R(72371) + Convert.ToString(year).Substring(6);
+                    // This uses the whole decimal text of the year, as the online path does.
+                    string taxYearText = GS.R(72371) + Convert.ToString(year);
                     nodeList = responseDoc.GetElementsByTagName(txns + GS.R(72388));
                     string noaXml = nodeList[0].InnerXml.Replace(certifierID, "")
                         .Replace(string.Format(GS.R(72435), txns), string.Format(GS.R(72538), taxYearText, txns))
