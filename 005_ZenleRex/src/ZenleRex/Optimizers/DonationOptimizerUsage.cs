@@ -124,7 +124,9 @@ namespace ZenleRex.Optimizers
             m_spouseRow.ToNextY = m_initialSPToNextYear;
         }
 
-        public static Int32 m_loopSteps = 20;
+        private const Int32 DefaultLoopSteps = 20;
+
+        public static Int32 m_loopSteps = DefaultLoopSteps;
 
         public static int LoopSteps
         {
@@ -186,6 +188,7 @@ namespace ZenleRex.Optimizers
         {
             try
             {
+                m_loopSteps = DefaultLoopSteps;
                 double bestTPDonations = 0;
                 double bestSPDonations = 0;
                 int type = 0;
