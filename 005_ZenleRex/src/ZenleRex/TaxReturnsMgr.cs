@@ -92,7 +92,8 @@ namespace ZenleRex
         private void LoadTaxProcessor(bool refreshForms, bool clearInputs)
         {
             taxProcessor = CreateTaxProcessor(refreshForms, CurrentReturnId, clearInputs);
-            CurrentEngine.PrintMappingTable = taxProcessor.GetProvNetFileTable();
+            if (taxProcessor != null)
+                CurrentEngine.PrintMappingTable = taxProcessor.GetProvNetFileTable();
         }
 
         /// <summary>
@@ -417,7 +418,7 @@ namespace ZenleRex
                                                     host.OpeningBackupFile = true;
                                                     return false;
                                                 }
-                                                continue;
+                                                break;
                                             }
                                         }
                                         // Second call from the host: the backup is opened with the
@@ -741,7 +742,8 @@ namespace ZenleRex
                         LoadTaxProcessor(false, false);
                         if (host.TaxFileExplorer != null)
                             host.TaxFileExplorer.AddReturn(spouseName, spouseReturnSin, taxProcessor);
-                        taxProcessor.NewReturn = false;
+                        if (taxProcessor != null)
+                            taxProcessor.NewReturn = false;
                     }
                     else
                         CurrentEngine.IsLinkedReturns = false;
@@ -763,7 +765,8 @@ namespace ZenleRex
                     if (host.TaxFileExplorer != null)
                         host.TaxFileExplorer.AddReturn(returnName, sin, taxProcessor);
                 }
-                taxProcessor.NewReturn = false;
+                if (taxProcessor != null)
+                    taxProcessor.NewReturn = false;
                 return true;
             }
             catch (ArgumentException)
@@ -802,7 +805,7 @@ namespace ZenleRex
         /// </summary>
         public void NewReturn()
         {
-            int sin = Convert.ToInt32(CurrentEngine.GetData(A.GS.R(319), A.GS.R(4211)));
+            int sin = CurrentEngine.GetInt(A.GS.R(319), A.GS.R(4211));
             if (CurrentEngine.GetData(A.GS.R(319), A.GS.R(5209)).ToString().Length == 0 ||
                 CurrentEngine.GetData(A.GS.R(319), A.GS.R(5231)).ToString().Length == 0 ||
                 sin == 0)
