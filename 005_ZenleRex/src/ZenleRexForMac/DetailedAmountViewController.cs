@@ -194,6 +194,7 @@ namespace ZenleRexForMac
 					_arrayControler.Insert(newDict, selIndex);
 				}
 			}
+			ComputeTotal();
 		}
 		//remove entry
 		partial void RemoveEntry(NSObject sender) {
