@@ -17,10 +17,11 @@ namespace A
 			double cost = 0.0;
 			double outlays = 0.0;
 			double gain = 0.0;
-			// When there are no slips, only VL and ZL are reset to 0, and JL and FL keep their
-			// earlier values.
+			// When there are no slips, JL, FL, VL and ZL are all reset to 0.
 			if (R.IP.T5008 == null || (R.IP.T5008.Rows == null || R.IP.T5008.Rows.Count == 0))
 			{
+				this.capitalGain.JL = cost;
+				this.capitalGain.FL = outlays;
 				this.capitalGain.VL = proceeds;
 				this.capitalGain.ZL = gain;
 				return;
@@ -87,9 +88,9 @@ namespace A
 			double outlays = 0.0;
 			if (table != null)
 			{
-				try
+				for (int i = 0; i < table.Rows.Count; i++)
 				{
-					for (int i = 0; i < table.Rows.Count; i++)
+					try
 					{
 						ZenleRex.TaxEngine2021.TaxDataRep.CRU item = table.Rows[i] as ZenleRex.TaxEngine2021.TaxDataRep.CRU;
 						// Rows flagged by UK(), KK() or PK() add nothing, and their V gain is left
@@ -106,9 +107,9 @@ namespace A
 							}
 						}
 					}
-				}
-				catch (Exception)
-				{
+					catch (Exception)
+					{
+					}
 				}
 			}
 			this.capitalGain.SL = proceeds;
