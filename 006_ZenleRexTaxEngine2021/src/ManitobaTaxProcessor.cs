@@ -648,7 +648,7 @@ namespace ZenleRex.TaxEngine2021
 				L364.L6070 = 0;
 			}
 
-			if (ps2.Line3 > 0 && ps2.Line12 > ps2.Line4)
+			if (ps2.Line3 > 0 && ps2.Line3 > ps2.Line11)
 			{
 				L364.L6071 = 2752;
 			}
