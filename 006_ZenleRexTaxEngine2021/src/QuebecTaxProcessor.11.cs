@@ -372,7 +372,7 @@ namespace ZenleRex.TaxEngine2021
 			for (int i = 0; i < KG.Rows.Count; i++)
 			{
 				int seq = engMgr.GetSeq(KG, i);
-				string[] lineBenArry = new string[] { "Line24", "Line10", "Line37", "Line38", "Line501", "Line502", "Line70", "Field023", "Field063", "Field062", "Line150" };
+				string[] lineBenArry = new string[] { "Line24", "Line100", "Line10", "Line37", "Line38", "Line501", "Line502", "Line70", "Field023", "Field063", "Field062", "Line150" };
 
 				foreach (string line in lineBenArry)
 					engMgr.SetData(KG, line, seq, (object)(double)0);
@@ -417,7 +417,7 @@ namespace ZenleRex.TaxEngine2021
 					engMgr.SetData(KG, "Line24", seq, (object)value);
 
 				value = engMgr.GetValue(engMgr.DataCache.UserT4A, "Line135", seq);
-				// Line100 is not in the reset list, so a stale value survives when the source
+				// Line100 is in the reset list, so it stays 0 when the source
 				// becomes zero.
 				if (Nzero(value))
 					engMgr.SetData(KG, "Line100", seq, (object)value);
