@@ -99,13 +99,11 @@ namespace ZenleRex.TaxEngine2021
 					}
 				}
 				
-				// The B12 box of the T4AP slip is added three times alongside its B2 box; the sum
+				// The B12 box of the T4AP slip is added once alongside its B2 box; the sum
 				// is written as it stands.
 				if (FG.Rows.Count != 0) {
 					value = engMgr.GetValue("T4AP:APA", "RL16XYZ:B12", seq) +
-							engMgr.GetValue("T4AP:APA", "RL16XYZ:B12", seq) +
-							engMgr.GetValue("T4AP:APA", "RL16XYZ:B2", seq) +
-							engMgr.GetValue("T4AP:APA", "RL16XYZ:B12", seq);
+							engMgr.GetValue("T4AP:APA", "RL16XYZ:B2", seq);
 					if (Nzero(value)) {
 						engMgr.SetData("XYZA:Deceased", "RL16XYZ:B12", seq, value);
 					}
@@ -188,8 +186,8 @@ namespace ZenleRex.TaxEngine2021
 
 		/// <summary>
 		/// Sums T5007 line 10 over rows that have a sequence, skipping rows whose RL5 entry is
-		/// flagged. The index bound is taken from the RL5 table, so T5007 rows beyond the RL5 count
-		/// are never visited.
+		/// flagged. The index bound is taken from the T5007 table; T5007 rows beyond the RL5 count
+		/// have no RL5 entry and are always added.
 		/// </summary>
 		private double BQR {
 			get {
@@ -198,7 +196,7 @@ namespace ZenleRex.TaxEngine2021
 				DataTable rl5Table = engMgr.FindTable("RL5");
 				DataTable rl5Rows = KF.RL5;
 				
-				for (int i=0; i < rl5Rows.Rows.Count; i++) {
+				for (int i=0; i < engMgr.DataCache.UserT5007.Rows.Count; i++) {
 					int rbIndex = i;
 					
 					if (engMgr.GetSeq(engMgr.DataCache.UserT5007, i) != -1) {
