@@ -534,7 +534,7 @@ namespace ZenleRex.TaxEngine2021
                 }
                 else
                 {
-                    DF.Line474 = DF.Line478 = DF.Line480 = DF.Line478 = DF.Line474 = 0;
+                    DF.Line474 = DF.Line478 = DF.Line480 = DF.Line476 = DF.Line474 = 0;
                     DF.Line475 = DF.Line470;
                     // The part of the balance applied from the spouse is capped at Line475 while
                     // the GSTCreditAmounts column is being edited, with notifications switched on
