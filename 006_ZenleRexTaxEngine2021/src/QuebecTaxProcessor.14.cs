@@ -304,11 +304,6 @@ namespace ZenleRex.TaxEngine2021
                 TaxQCDataRep.TP_D250Row Obj_TP_D250 = KF.TP_D250[0] as TaxQCDataRep.TP_D250Row;
                 TaxQCDataRep.TP_D246Row Obj_TP_D246Line_Of_TP_D246 = KF.TP_D246[0] as TaxQCDataRep.TP_D246Row;
 
-                // Must stay ahead of the assignments that follow; moving it after them changes
-                // what the property returns.
-                double vBefore = Obj_TR_D27.Line1 + Obj_TR_D27.Line2 + Obj_TR_D27.Line3 + Obj_TR_D27.Line4
-                    + Obj_TR_D27.Line5 + Obj_TR_D27.Line6 + Obj_TR_D27.Line7 + Obj_TR_D27.Line8 + Obj_TR_D27.Line9;
-
                 Obj_TR_D27.Line1 = GetMultiValue(KF.RL5, "L200");
                 // Reads TP_D246 values set by TFR and L12_1 set by ZFR; their current values are
                 // used only if those ran first.
@@ -357,7 +352,8 @@ namespace ZenleRex.TaxEngine2021
                 }
                 DF.Line277 = vResult;
 
-                return vBefore;
+                return Obj_TR_D27.Line1 + Obj_TR_D27.Line2 + Obj_TR_D27.Line3 + Obj_TR_D27.Line4
+                    + Obj_TR_D27.Line5 + Obj_TR_D27.Line6 + Obj_TR_D27.Line7 + Obj_TR_D27.Line8 + Obj_TR_D27.Line9;
             }
         }
 
