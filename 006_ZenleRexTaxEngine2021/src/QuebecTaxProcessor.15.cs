@@ -367,6 +367,7 @@ namespace ZenleRex.TaxEngine2021
 			}
 			form.Line1_1 = 301;
 			form.Line1_2 = 309;
+			form.Line2_1 = form.Line2_2 = form.Line3_1 = form.Line3_2 = 0;
 			if (withSpouse) {
 				form.Line2_1 = (!form.IsLine2_1OVNull() && IsChecked(form.Line2_1OV)) ? 0 : form.Line1_1;
 				form.Line2_2 = (!form.IsLine2_2OVNull() && IsChecked(form.Line2_2OV)) ? 0 : form.Line1_2;
