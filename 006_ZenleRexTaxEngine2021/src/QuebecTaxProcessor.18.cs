@@ -378,9 +378,9 @@ namespace ZenleRex.TaxEngine2021 {
 
 			if ((!XG.IsL100_2Null() && !XG.IsL102_2Null())
 				&& (XG.L100_2.Length > 0 && XG.L102_2.Length > 0)) {
-				// Unlike the other three blocks, this test reads showL124_1, the first person's
-				// box, and showL1222_2 rather than a matching _2 name.
-				if (IsChecked(XG, "showL1222_2") || (IsChecked(XG, "showL1231_2") && IsChecked(XG, "showL124_1") || IsChecked(XG, "showL1261_2"))) {
+				// Unlike the other three blocks, this test reads showL1222_2 rather than a
+				// matching _2 name.
+				if (IsChecked(XG, "showL1222_2") || (IsChecked(XG, "showL1231_2") && IsChecked(XG, "showL124_2") || IsChecked(XG, "showL1261_2"))) {
 					XG.Line134_2 = Sub(XG.Line132_2, XG.Line133_2);
 					XG.Line136_2 = XG.Line134_2 * HT;
 					if (XG.Line136_2 > VT) {
@@ -550,6 +550,7 @@ namespace ZenleRex.TaxEngine2021 {
 							string tmp = jRow.AdStr.Replace("zcsd1", "");
 							if (tmp.Length <= 15) {
 								jRow.AdStr1 = tmp;
+								jRow.AdStr2 = "";
 							} else {
 								jRow.AdStr1 = tmp.Substring(0, 15);
 								if (tmp.Length > 30) {
