@@ -208,6 +208,8 @@ namespace ZenleRex.TaxEngine2021
             bfRow.L74_1_2 = 0;
             bfRow.L75_1_2 = 0;
             bfRow.L77_1_2 = 0;
+            bfRow.Line77_1_2 = 0;
+            bfRow.Line77_2_2 = 0;
 
             if (isQcMaried)
             {
@@ -244,8 +246,8 @@ namespace ZenleRex.TaxEngine2021
                 bfRow.L77_1_1 = bfRow.Line77_1_1 = Sub(bfRow.Line71_1_1, bfRow.Line75_1_1);
 
                 // The second worksheet column is filled only when the federal worksheet box or the
-                // OF box is checked. Otherwise its Line77 keeps its prior value for the comparison
-                // below.
+                // OF box is checked. Otherwise its Line77 stays at the zero set above for the
+                // comparison below.
                 if (max)
                 {
                     if (!isNoClaimQcBalanceOveride)
@@ -626,9 +628,8 @@ namespace ZenleRex.TaxEngine2021
             int GXLD = GXQZB.GetLength(0);
             if (!IsMaried)
                 GXQZB = XXGR;
-            // An income below the first limit gets the top rate of 80; an income exactly equal to
-            // the first limit falls through the loop and also returns 80.
-            if (income < GXQZB[0, 0])
+            // An income at or below the first limit gets the top rate of 80.
+            if (income <= GXQZB[0, 0])
                 return GXQZB[0, 1];
             // An income above the last limit gets the floor rate of 20, because the last two rows
             // share the limit 129076 (64538 for single filers).
