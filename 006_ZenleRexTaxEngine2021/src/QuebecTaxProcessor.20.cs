@@ -455,7 +455,7 @@ namespace ZenleRex.TaxEngine2021
 									continue;
 								}
 							}
-							if (2021 - intYear > 18)
+							if (2021 - intYear >= 18)
 							{
 								if (!dep.IsTuiTr_pNull())
 								{
