@@ -555,7 +555,7 @@ namespace ZenleRex.TaxEngine2021
                     IF.Line64_2_2 = tP_PRow.Line29 + tP_PRow.Line49;
                     IF.Line68_2_2 = ((!(IF.Line64_2_2 < IF.Line66_2_2)) ? IF.Line66_2_2 : IF.Line64_2_2);
                     IF.Line72_2_2 = Sub(IF.Line68_2_2, IF.Line70_2_2);
-                    if (tP_PRow.IsLine50_1Null() || tP_PRow.Line50_1 == "")
+                    if (tP_PRow.IsLine50_2Null() || tP_PRow.Line50_2 == "")
                     {
                         IF.Line75_2_2 = "11270";
                         tP_PRow.P75 = 13.2;
