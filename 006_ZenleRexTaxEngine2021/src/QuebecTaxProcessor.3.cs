@@ -474,8 +474,8 @@ namespace ZenleRex.TaxEngine2021
 						if (lastCleaning.Length == 8)
 						{
 							// && binds tighter than ||. The date is rejected if it fails to parse,
-							// or if it starts with none of the three listed years.
-							if (!C_AE1.L34.StartsWith("2017") && !C_AE1.L34.StartsWith(Convert.ToString(2022)) && !C_AE1.L34.StartsWith(Convert.ToString(2020)) || invalidDate)
+							// or if it starts with none of the six listed years.
+							if (!C_AE1.L34.StartsWith("2017") && !C_AE1.L34.StartsWith("2018") && !C_AE1.L34.StartsWith("2019") && !C_AE1.L34.StartsWith("2021") && !C_AE1.L34.StartsWith(Convert.ToString(2022)) && !C_AE1.L34.StartsWith(Convert.ToString(2020)) || invalidDate)
 							{
 								errors.Add(TaxApplication.taxFormLanguage == TaxFormLanguage.FRENCH ? "Formulaire TP-1029.AE." + formNumber + " - Demandeur - Format 'Date de la dernière vidange ou mise à jour d'un système de traitement: YYYY/MM/DD.'" : "Formulaire TP-1029.AE." + formNumber + " - Service Provider - Valid date format is '2021' for last cleaning or update on a water treatment system or septic tank N.B.: '2021' is the max date.");
 							}
