@@ -736,7 +736,7 @@ namespace ZenleRex.TaxEngine2021
             {
                 if (Row.Dt.Length > 1)
                 {
-                    if (!Row.Dt.Substring(0, 4).Equals("1970", StringComparison.Ordinal))
+                    if (!Row.Dt.StartsWith("1970", StringComparison.Ordinal))
                         Messages.Add(string.Format(MissingFld, Row.Dt, "1970"));
                 }
             }
@@ -745,7 +745,7 @@ namespace ZenleRex.TaxEngine2021
             {
                 if (Row.DTo.Length > 1)
                 {
-                    if (!Row.DTo.Substring(0, 4).Equals("1970", StringComparison.Ordinal))
+                    if (!Row.DTo.StartsWith("1970", StringComparison.Ordinal))
                         Messages.Add(string.Format(MissingFld, Row.DTo, "1970"));
                 }
             }
@@ -754,7 +754,7 @@ namespace ZenleRex.TaxEngine2021
             {
                 if (Row.DFrom.Length > 1)
                 {
-                    if (!Row.DFrom.Substring(0, 4).Equals("1970", StringComparison.Ordinal))
+                    if (!Row.DFrom.StartsWith("1970", StringComparison.Ordinal))
                         Messages.Add(string.Format(MissingFld, Row.DFrom, "1970"));
                 }
             }
