@@ -700,9 +700,9 @@ namespace ZenleRex.TaxEngine2021
 		// validation of letters and digits plus french accents and hyphen
 		private bool IsValidPlainText(string s) {
             // Matches any character outside the allowed set; the '|' inside the brackets is a
-            // literal pipe, so '|' itself also counts as allowed text. Input is trimmed first, so
-            // leading or trailing spaces never fail, but an inner space does.
-            Regex re = new Regex(@"[^a-zA-Z|0-9|\-|À|Ä|Â|Æ|à|ä|â|æ|É|È|Ê|Ë|Î|Ï|ô|ö|û|ù|ü|¨|´|`|Ç|Ô|œ|é|è|ê|ë|î|ï|ç|Ù|Û]", RegexOptions.CultureInvariant);
+            // literal pipe, so '|' itself also counts as allowed text. Input is trimmed first, and
+            // a space between words is allowed.
+            Regex re = new Regex(@"[^a-zA-Z|0-9|\-| |À|Ä|Â|Æ|à|ä|â|æ|É|È|Ê|Ë|Î|Ï|ô|ö|û|ù|ü|¨|´|`|Ç|Ô|œ|é|è|ê|ë|î|ï|ç|Ù|Û]", RegexOptions.CultureInvariant);
             return !re.IsMatch(s.Trim ());
 		}
         #endregion
