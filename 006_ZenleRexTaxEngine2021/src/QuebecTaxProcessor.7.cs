@@ -62,7 +62,7 @@ namespace ZenleRex.TaxEngine2021
             // AL2026 must be recalculated before the slip rows are read, so that the XML carries
             // the updated value.
             ProcessRL1Q20();
-            XmlNode XN = XcD.CreateElement("Node");
+            XmlNode XN = XcD.CreateElement("Finances");
             foreach (QCNetfileDS.RelevesRow row in tbDataTable.Rows)
             {
                 bool itemIsNull = true;
@@ -257,7 +257,7 @@ namespace ZenleRex.TaxEngine2021
 							// survives is 0.01; it is written only for the "AggregateCount" type.
 							// Nonzero amounts must also pass GenIfSupportField, or be type
 							// "SklzSign" while DF.Line452 is nonzero.
-							if (!Nzero(num) || (!(num >= 0.014999999999999999) && !srcType.Equals("AggregateCount")) || (!GenIfSupportField(int.Parse(srcType)) && (!srcType.Equals("SklzSign") || !Nzero(DF.Line452))))
+							if (!Nzero(num) || (!(num >= 0.014999999999999999) && !srcType.Equals("AggregateCount")) || (!GenIfSupportField(int.Parse(srcType)) && (!str4.Equals("SklzSign") || !Nzero(DF.Line452))))
 							{
 								continue;
 							}
@@ -310,7 +310,7 @@ namespace ZenleRex.TaxEngine2021
 									node6.InnerText = "true";
 									documentElement.AppendChild(node6);
 								}
-								else if (str5.Equals("No"))
+								else if (str5.Equals("NO"))
 								{
 									XmlNode node7 = XcD.CreateElement(ElemName(row["WriteTo"]));
 									node7.InnerText = "false";
@@ -516,8 +516,8 @@ namespace ZenleRex.TaxEngine2021
 									str2 = MakeValidAddress(str2);
 								}
                                 // After the cleanup above, any text longer than AllowableLen is
-                                // cut to that length.
-                                if(str2.Length <= num8)
+                                // cut to that length; -1 or 0 means no limit.
+                                if(num8 <= 0 || str2.Length <= num8)
                                 {
 								    node16.InnerText = str2;
                                 }else{
