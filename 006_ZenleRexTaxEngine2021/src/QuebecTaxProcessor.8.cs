@@ -16,7 +16,7 @@ namespace ZenleRex.TaxEngine2021
 		/// T2042 slots 0-5, TP-80 from T2124 slots 0-17, then TP-128.
 		/// </summary>
 		private void AddSFDForms(ZenleRex.TaxEngine2021.MRQXML.TP1DDeclarationFormulaire_TP1D declaration, NetfileProgress progress) {
-			object[] forms = new object[20];
+			object[] forms = new object[30 + TaxFormT776Processor.T776COUNT];
 			int count = 0;
 			byte sequence = 1;
 			int federalCount = 0;
@@ -329,7 +329,7 @@ namespace ZenleRex.TaxEngine2021
 					{
 						initialDcn += prefix;
 					}
-					ApplicationStorage.SetProperty("QC_FILE_DCN", Convert.ToString(initialDcn));
+					ApplicationStorage.SetProperty("QC_FILE_DCN", Convert.ToString(initialDcn - prefix));
 					return initialDcn;
 				}
 				if (int.TryParse(storedDcn, out var dcn))
