@@ -501,7 +501,7 @@ private static double QZ = 60135;
 
                 // The form applies when L9954 is non-zero, L9956 is non-zero, or L9955 is exactly
                 // four characters long.
-                bool isApplyed = row2091 != null && (!Nzero(row2091.L9954) || row2091.L9956 != 0 || (!row2091.IsL9955Null() && row2091.L9955.Length == 4));
+                bool isApplyed = row2091 != null && (Nzero(row2091.L9954) || row2091.L9956 != 0 || (!row2091.IsL9955Null() && row2091.L9955.Length == 4));
                 // Reading this property also copies city, province and postal code from the T2091
                 // row into TP_274 whenever the form applies.
                 if (isApplyed)
