@@ -175,9 +175,9 @@ namespace ZenleRex.TaxEngine2021
 			try
 			{
 				// Only dashes, dots and parentheses are stripped. The digits are returned only
-				// when the remainder parses as an Int32, so spaces or a plus sign give "".
+				// when the remainder parses as an Int64, so spaces or a plus sign give "".
 				string ph = row[col].ToString().Replace("-", "").Replace(".", "").Replace("(", "").Replace(")", "");
-				int m = Convert.ToInt32(ph);
+				long m = Convert.ToInt64(ph);
 				return ph;
 			}
 			catch (Exception)
@@ -690,7 +690,12 @@ namespace ZenleRex.TaxEngine2021
 				{
 					try
 					{
-						larger += Convert.ToInt32(dt.Rows[i][columnName]);
+						int v = Convert.ToInt32(dt.Rows[i][columnName]);
+
+						if (v > larger)
+						{
+							larger = v;
+						}
 					}
 					catch (Exception)
 					{
