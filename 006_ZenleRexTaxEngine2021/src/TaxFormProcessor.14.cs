@@ -258,7 +258,7 @@ namespace ZenleRex.TaxEngine2021
 					}
 				}
 				if ((GetValue(NetfileOptionsForm, NetfileOption126) == 1.0 && (int)userIncome.Line126 < 0) || (NzeroDol(userIncome.Line160) && ZeroDol(userIncome.Line126))) {
-					if (ZeroDol(GetValue(NetfileOptionsForm, NetfileOption126))) {
+					if (NzeroDol(GetValue(NetfileOptionsForm, NetfileOption126))) {
 						SetValue(NetfileOptionsForm, NetfileOption126, 0.0);
 					}
 				}
@@ -776,7 +776,7 @@ namespace ZenleRex.TaxEngine2021
 		{
 			string str_val = Convert.ToString(dblVal);
 			if (str_val.IndexOf(".") == -1) {
-				str_val += ".00";
+				str_val += "00";
 			}
 			else {
 				int dotLoc = str_val.IndexOf(".");
