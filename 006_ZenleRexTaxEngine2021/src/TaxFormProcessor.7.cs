@@ -542,7 +542,7 @@ namespace ZenleRex.TaxEngine2021
 
 								// A dependant SIN that does not fit in an Int32 fails to parse and
 								// is reported as an error, as is one equal to the filer's own SIN.
-								// The match against userInfo.SIN is made only when married and
+								// The match against userInfo.SpouseSIN is made only when married and
 								// that SIN is positive.
 								if (!Int32.TryParse(FS5.L305sin, out sin))
 								{
@@ -556,9 +556,9 @@ namespace ZenleRex.TaxEngine2021
 								}
 
 								// DEPENDENT SIN CANNOT BE SPOUSE SIN
-								else if ((IsMaried == true) && (userInfo.SIN > 0))
+								else if ((IsMaried == true) && (userInfo.SpouseSIN > 0))
 								{
-									if (sin == userInfo.SIN)
+									if (sin == userInfo.SpouseSIN)
 									{
 										errorSIN = true;
 									}
