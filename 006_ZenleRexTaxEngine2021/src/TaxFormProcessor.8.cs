@@ -797,7 +797,7 @@ namespace ZenleRex.TaxEngine2021
                     }
                 }
             }
-            if(ProvSymbol.Equals("AB"))
+            if(ProvSymbol.Equals("ON"))
             {
                 TaxDataRep.OnBenRow onBen = (engMgr.DataCache.OnBen).Rows[rowId] as TaxDataRep.OnBenRow;
                 if(IsChecked(onBen, "L6118"))
@@ -814,7 +814,7 @@ namespace ZenleRex.TaxEngine2021
                     prompts.Add(new NetfilePrompt(TaxEngineNLS.ErrorMessage(MSGID.Line5354Prompt), "", "", 0, ""));
                 }
             }
-            if(ProvSymbol.Equals("BC"))
+            if(ProvSymbol.Equals("QC"))
             {
                 double boxValue = engMgr.GetMultiValue("FN101STR", "I236");
                 double limit = engMgr.GetMultiValue("FN223STR", "L607") + engMgr.GetMultiValue("FN223STR", "L601") + engMgr.GetMultiValue("FN223STR", "L603_A");
@@ -828,7 +828,7 @@ namespace ZenleRex.TaxEngine2021
                     }
                 }
             }
-            if(ProvSymbol.Equals("AB"))
+            if(ProvSymbol.Equals("NL"))
             {
                 TaxDataRep.NL479Row nl479 = (engMgr.DataCache.NL479).Rows[rowId] as TaxDataRep.NL479Row;
                 // On linked returns the prompt shows only when both the filer's and the spouse's
