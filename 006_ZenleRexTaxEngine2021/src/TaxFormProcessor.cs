@@ -383,9 +383,8 @@ namespace ZenleRex.TaxEngine2021
         {
             TaxFormProcessor tfi;
 
-            // These arrays have two slots, one per possible SFD barcode. Every qualifying slip
-            // across all the loops below advances nt, so a third match indexes past the end and
-            // throws IndexOutOfRangeException, which GenBarCodeDataForSFD rethrows.
+            // These arrays have two slots, one per possible SFD barcode. Only the first two
+            // qualifying slips across all the loops below are recorded and advance nt.
             TaxFormProcessor[] mp = new TaxFormProcessor[2];
 
             int[] segtypes = new int[2];
@@ -403,7 +402,7 @@ namespace ZenleRex.TaxEngine2021
             // lands in the first barcode and which in the second.
             for (int I = 0; I < T5013dt.Rows.Count; I++)
             {
-                if(T5013HasSFDRecords(I))
+                if(nt < 2 && T5013HasSFDRecords(I))
                 {
                     segtypes[nt] = 1;    // Type T5013
                     T5013s[nt] = I;
@@ -416,7 +415,7 @@ namespace ZenleRex.TaxEngine2021
             for (int I = 0; I < 24; I++)
             {
                 tfi = engMgr.GetProcessor("T5008", I);
-                if (tfi != null && tfi.HasSFDRecords)
+                if (nt < 2 && tfi != null && tfi.HasSFDRecords)
                 {
                     segtypes[nt] = 2;    // Type T5008
                     mp[nt] = tfi;
@@ -429,7 +428,7 @@ namespace ZenleRex.TaxEngine2021
             for (int I = 0; I < 6; I++)
             {
                 tfi = engMgr.GetProcessor("RC62", I);
-                if (tfi != null && tfi.HasSFDRecords)
+                if (nt < 2 && tfi != null && tfi.HasSFDRecords)
                 {
                     segtypes[nt] = 3;    // Type RC62
                     mp[nt] = tfi;
@@ -440,7 +439,7 @@ namespace ZenleRex.TaxEngine2021
             for (int I = 0; I < TaxFormT776Processor.T776COUNT; I++)
             {
                 tfi = engMgr.GetProcessor("T776", I);
-                if (tfi != null && tfi.HasSFDRecords)
+                if (nt < 2 && tfi != null && tfi.HasSFDRecords)
                 {
                     segtypes[nt] = 4;
                     mp[nt] = tfi;
@@ -452,7 +451,7 @@ namespace ZenleRex.TaxEngine2021
             for (int I = 0; I < 3; I++)
             {
                 tfi = engMgr.GetProcessor("TL2IP2", I);
-                if (tfi != null && tfi.HasSFDRecords)
+                if (nt < 2 && tfi != null && tfi.HasSFDRecords)
                 {
                     segtypes[nt] = 5;    // Type TL2IP2
                     mp[nt] = tfi;
@@ -469,7 +468,7 @@ namespace ZenleRex.TaxEngine2021
                 try
                 {
                     TaxDataRep.TL2Row tl2rw = (engMgr.DataCache.TL2 as DataTable).Rows[j] as TaxDataRep.TL2Row;
-                    if (Nzero(tl2rw.L8523) || Nzero(tl2rw.L9200) || Nzero(tl2rw.L8528))
+                    if (nt < 2 && (Nzero(tl2rw.L8523) || Nzero(tl2rw.L9200) || Nzero(tl2rw.L8528)))
                     {
                         segtypes[nt] = 6;    // Type TL2
                         TL2s[nt] = j;
@@ -490,7 +489,7 @@ namespace ZenleRex.TaxEngine2021
                 TaxDataRep.T2091Row tl2rw = (engMgr.DataCache.T2091 as DataTable).Rows[k] as TaxDataRep.T2091Row;
                 if (tl2rw != null)
                 {
-                    if (Nzero(tl2rw.L9954))
+                    if (nt < 2 && Nzero(tl2rw.L9954))
                     {
                         segtypes[nt] = 7;    // Type T2091
                         T2091rows[nt] = k;
@@ -502,7 +501,7 @@ namespace ZenleRex.TaxEngine2021
 
             int which = -1;
             // The first barcode takes slot 0 whenever anything qualified. The second takes slot 1
-            // only when exactly two records qualified, so a second call with one record returns a
+            // only when two records were recorded, so a second call with one record returns a
             // blank.
             if (nt != 0 & first)
                 which = 0;
