@@ -261,14 +261,10 @@ namespace ZenleRex.TaxEngine2021
                 {
                     if (userInfo.CareOf.Length > 0)
                     {
-                        // The care-of line is cut to 26 characters and then has the letters Q, Y,
-                        // Z and O stripped. It is passed through MakeValidAddress again when
-                        // assigned, so the text can be shorter than 26 characters.
+                        // The care-of line is cut to 26 characters. It is passed through
+                        // MakeValidAddress again when assigned, so the text can be shorter than
+                        // 26 characters.
                         careofStr = MakeValidAddress(userInfo.CareOf, 26);
-                        careofStr = careofStr.Replace("Q", "");
-                        careofStr = careofStr.Replace("Y", "");
-                        careofStr = careofStr.Replace("Z", "");
-                        careofStr = careofStr.Replace("O", "");
                     }
                 }
 
@@ -583,7 +579,7 @@ namespace ZenleRex.TaxEngine2021
                 }
 
                 // Spouse amounts are cast to int, which drops cents. They are sent only when they
-                // are non-zero and when either L5773 is not 1 or the NIR support flag is set.
+                // are non-zero and when either L5773 is not 1 or the matching support flag is set.
                 if ((int)userInfo.SpouceNetIncome != 0)
                 {
                     if (Netfile.L5773 != 1 || FNetSpouseNIR)
@@ -593,14 +589,14 @@ namespace ZenleRex.TaxEngine2021
                 }
                 if ((int)userInfo.SpouceUCCB != 0)
                 {
-                    if (Netfile.L5773 != 1 || FNetSpouseNIR)
+                    if (Netfile.L5773 != 1 || FNetSpouseUcc)
                     {
                         taxpayerData.TaxpayerSpouseData.SpouseUniversalChildCareBenefitAmount = Convert.ToString((int)userInfo.SpouceUCCB);
                     }
                 }
                 if ((int)userInfo.SpouceUCCR != 0)
                 {
-                    if (Netfile.L5773 != 1 || FNetSpouseNIR)
+                    if (Netfile.L5773 != 1 || FNetSpouseUcc)
                     {
                         taxpayerData.TaxpayerSpouseData.SpouseUniversalChildCareRepaymentAmount = Convert.ToString((int)userInfo.SpouceUCCR);
                     }
@@ -847,8 +843,8 @@ namespace ZenleRex.TaxEngine2021
                     lines.Add(RTLine100("45000", (GetValue("T1Cal", "Refund") * 100d), "T1Cal", -1));//amt  get refund after later deducting
 
                     //direct deposit
-                    if (GetString("T1Cal", "Bnk").Length == 4 ||
-                        GetString("T1Cal", "Trans").Length == 2 ||
+                    if (GetString("T1Cal", "Bnk").Length == 4 &&
+                        GetString("T1Cal", "Trans").Length == 2 &&
                         GetString("T1Cal", "Acct").Length == 2)
                     {
                         lines.Add(RTLine("45400", GetString("T1Cal", "Bnk") + GetString("T1Cal", "Trans") + GetString("T1Cal", "Acct")));
