@@ -181,6 +181,8 @@ namespace ZenleRex.TaxEngine2021
                 case 35: return 7;
                 case 45: return 45;
                 case 50: return 55;
+                case 54: return 30;
+                case 55: return 40;
             }
             // An unlisted class returns a rate of 0. Its capital cost allowance then works out to
             // zero, and no error is raised.
@@ -276,12 +278,12 @@ namespace ZenleRex.TaxEngine2021
             TaxDataRep.T1175P2Row P2Row = engMgr.DataCache.T1175P2.Rows[rowId] as TaxDataRep.T1175P2Row;
 
             // These are the only class numbers accepted from Line_1..Line_6. A slot holding any
-            // other value, 54 and 55 included, gets no sums and no Class_ rate from this loop.
+            // other value is left with zero sums and a zero Class_ rate by this loop.
             double[] lineNums = new double[]
             {
                 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 10.1, 11, 12, 13, 14, 14.1, 14.11,
                 16, 17, 18, 20, 21, 22, 23, 25, 26, 27, 28, 29, 30, 31, 32, 33, 
-                34, 35, 37, 38, 39, 40, 41, 42, 43, 43.1, 43.2, 44, 45, 46, 50, 53
+                34, 35, 37, 38, 39, 40, 41, 42, 43, 43.1, 43.2, 44, 45, 46, 50, 53, 54, 55
             };
 
             // Column 5 is column 3 minus column 4 for each row. The four A totals, two B, two C
@@ -305,8 +307,8 @@ namespace ZenleRex.TaxEngine2021
             P2Row.L9928 = P2Row.D51 + P2Row.D52;
 
             // Marks which class numbers have already been handled. If two slots name the same
-            // class, only the first slot gets its sums and rate. The later slot keeps whatever
-            // tailly and Class_ values it already held.
+            // class, only the first slot gets its sums and rate. The later slot is left with zero
+            // tailly and Class_ values.
             bool[] lineChecks = new bool[lineNums.Length];
 
             for (int i = 0; i < lineNums.Length; ++i)
@@ -317,7 +319,11 @@ namespace ZenleRex.TaxEngine2021
                 // Slots are numbered 1 to 6, and this number becomes the suffix of every per-slot
                 // column (tailly_a{j}, Class_{j} and so on).
                 double currentLine = GetValue("T1175P1", "Line_" + j);
-                // An empty or zero slot is skipped entirely.
+                P1Row["tailly_a" + j] = 0.0;
+                P1Row["tailly_p" + j + "_elg"] = 0.0;
+                SetValue("T1175P1", "tailly_p" + j, 0.0);
+                SetValue("T1175P1", "Class_" + j, 0.0);
+                // An empty or zero slot is skipped after its sums and rate are zeroed.
                 if (Nzero(currentLine))
                 {
                     for (int i = 0; i < lineNums.Length; ++i)
@@ -926,8 +932,8 @@ namespace ZenleRex.TaxEngine2021
                 FiscalDateCheck(rSt, fiscStart, fiscEnd, IsChecked(page1, NLSTaxEngine.KeyTfyChk),
                     NLSTaxEngine.KeyT1163P1Document);
 
-                // The fiscal end year must be exactly the string "2019" or a message is added.
-                if (!GetString(page1, NLSTaxEngine.KeyToYear1).Equals("2019"))
+                // The fiscal end year must be exactly the string "2021" or a message is added.
+                if (!GetString(page1, NLSTaxEngine.KeyToYear1).Equals("2021"))
                 {
                     rSt.Add(TaxEngineNLS.ErrorMessage1(MSGID.ERROR_58, NLSTaxEngine.KeyT1163P1Document));
                 }
@@ -1207,7 +1213,7 @@ namespace ZenleRex.TaxEngine2021
                         if (((int) val) != 0)
                         {
                             val = Math.Round(val, 2);
-                            if (!Char.IsDigit(MapList[i, 0].ToCharArray()[0]))
+                            if (!Char.IsDigit(MapList[i, 0].TrimStart('L')[0]))
                             {
                                 // Ok, we have a cell with a valid value
                                 // in it and it is not one of our "special" cells
@@ -1649,9 +1655,10 @@ namespace ZenleRex.TaxEngine2021
                 {
                     val = Math.Round(val, 2);
                     buf = Convert.ToString((int)val);
-                    if (Char.IsDigit(MapList[i, 0].ToCharArray()[0]))
+                    string code = MapList[i, 0].TrimStart('L');
+                    if (Char.IsDigit(code[0]))
                     {
-                        outStream.Write("T#" + MapList[i, 0] + "#" + buf + cr);
+                        outStream.Write("T#" + code + "#" + buf + cr);
                     }
                     else
                     {

@@ -387,11 +387,15 @@ namespace ZenleRex.TaxEngine2021
             }
 
 			// Only the first of the six CCA lines that carries a given class gets its additions,
-			// dispositions and rate. A duplicate class on a later line keeps its old L485, L490
-			// and L450 values.
+			// dispositions and rate. A duplicate class on a later line is left with zero L485,
+			// L490 and L450 values.
 			for (int i = 1; i <= 6; i++)
 			{
 				double ccaClass = GetRowValue("T2042P3", "L440" + i.ToString());
+				SetRowValue("T2042P3", "L485" + i.ToString(), 0);
+				SetRowValue("T2042P3", "L490" + i.ToString(), 0);
+				page3["L490" + i.ToString() + "b"] = 0.0;
+				SetRowValue("T2042P3", "L450" + i.ToString(), 0);
 				if (Nzero(ccaClass))
 				{
 					for (int j = 0; j < ccaClasses.Length; j++)

@@ -407,12 +407,16 @@ namespace A
 			for (int j = 1; j < 7; j++)
 			{
 				double ccaClass = this.GetValue(ENT.P(30773), ENT.P(442264) + j.ToString());
+				this.SetValue(ENT.P(30773), ENT.P(442254) + j.ToString(), 0.0);
+				this.SetValue(ENT.P(30773), ENT.P(442259) + j.ToString(), 0.0);
+				this.part3Row[ENT.P(442259) + j.ToString() + ENT.P(432177)] = 0.0;
+				this.SetValue(ENT.P(30773), ENT.P(442269) + j.ToString(), 0.0);
 				if (BWK(ccaClass))
 				{
 					for (int k = 0; k < VXT.ccaClasses.Length; k++)
 					{
 						// A class value that is not in ccaClasses is never processed. Its
-						// additions, dispositions and rate keep whatever values they had before.
+						// additions, dispositions and rate stay at the zero set above.
 						if (!classDone[k] && ccaClass == VXT.ccaClasses[k])
 						{
 							classDone[k] = true;
