@@ -431,7 +431,6 @@ namespace ZenleRex.TaxEngine2021
 					Z = 0;
 				}
 				
-				page3["L500" + i.ToString()] = X;
 				page3["L510" + i.ToString() + "b"] = Z;
 
 				// The default prorate is 0.5. Classes 43.1 and 54 use 7/3, 55 uses 1.5, and 43.2
@@ -491,7 +490,7 @@ namespace ZenleRex.TaxEngine2021
 				}
 
 				// The closing UCC is the base X minus the claim.
-				page3["L540" + i.ToString()] = SafeToDouble(page3["L500" + i.ToString()]) - SafeToDouble(page3["L530" + i.ToString()]);
+				page3["L540" + i.ToString()] = X - SafeToDouble(page3["L530" + i.ToString()]);
 			}
 			double LL;
 			LL = 0;
@@ -1776,7 +1775,7 @@ namespace ZenleRex.TaxEngine2021
 
                 // The matched slot in the spouse copy is then filled with this return's own data
                 // and page-1 percent.
-                spouseEngine.SetData(T2042LCL.STRUCT_PIV, "VP!l19" + L1206 + "L2000", row, engMgr.GetString(UT1150.CommonStruct, UT1150.SIN2));
+                spouseEngine.SetData(T2042LCL.STRUCT_PIV, "VP!l19" + L1206 + "a", row, engMgr.GetString(UT1150.CommonStruct, UT1150.SIN2));
                 spouseEngine.SetData(T2042LCL.STRUCT_PIV, "VP!l19" + L1206 + "c", row, engMgr.GetString(UT1150.CommonStruct, UT1150.UTIL_SIN2));
                 spouseEngine.SetData(T2042LCL.STRUCT_PIV, "VP!l19" + L1206, row, KP01.partperc);
                 spouseEngine.SetData(T2042LCL.STRUCT_PIV, "VP!l19" + L1206 + "i", row, engMgr.GetString(UTPartnerShip.UT1002PartStruct, "VP!l19" + L1206 + "i", row));
