@@ -630,9 +630,13 @@ namespace ZenleRex.TaxEngine2021
 			num += vehicleRow.La992;
 			vehicleRow.La112 = num;
 			num = 0;
-			// Vehicle 2 uses the same fraction, but this branch has no cap at 1.
+			// Vehicle 2 uses the same fraction, also capped at 1.
 			if (Nzero(vehicleRow.La22))
+			{
 				num = vehicleRow.La12 / (double)vehicleRow.La22;
+				if (num > 1)
+					num = 1;
+			}
 			vehicleRow.La122 = vehicleRow.La112 * num;
 			vehicleRow.La152 = vehicleRow.La122 + vehicleRow.La132 + vehicleRow.La142;
 
@@ -974,13 +978,17 @@ namespace ZenleRex.TaxEngine2021
 
 			// Each slot's class is matched against the list. The first slot that uses a class
 			// takes it. A later slot with the same class is reported and has its class reset to 0,
-			// so it contributes nothing. The rate for each slot is cleared before matching, so a
-			// slot whose class is unmatched keeps a rate of 0.
+			// so it contributes nothing. The rate, additions and dispositions for each slot are
+			// cleared before matching, so a slot whose class is unmatched keeps a rate of 0 and no
+			// additions or dispositions.
 			for (int i = 1; i <= classCount; i++)
 			{
 				double value = ToDouble(ccaRow[MU.R(23869) + i]);
 
 				ccaRow[MU.R(430286) + i] = (double)0;
+				ccaRow[MU.R(24589) + i] = (double)0;
+				ccaRow[MU.R(430309) + i + MU.R(430304)] = (double)0;
+				ccaRow[MU.R(430309) + i] = (double)0;
 
 				if (Nzero(value))
 				{
@@ -1451,7 +1459,7 @@ namespace ZenleRex.TaxEngine2021
 				FiscalDateCheck(colOfErrors, GetString(incomeRow, MU.R(445211)), GetString(incomeRow, MU.R(445222)), IsChecked(incomeRow, MU.R(440616)), formTitle);
 
 				string naics = GetString(incomeRow, MU.R(440690));
-				bool res = IsValidIndustryCode(incomeRow.IC);
+				bool res = IsValidIndustryCode(naics);
 
                 // This check runs only when there are no earlier errors, so the end date has
                 // already passed FiscalDateCheck before it is parsed as a year. When the period

@@ -624,9 +624,12 @@ namespace ZenleRex.TaxEngine2021
 		    {
 				double classNumber = GetVal(row2["B4C1" + i]);
 
-				// Rate is reset first so a blank or unknown class leaves a 0% rate and yields no
-				// CCA.
+				// Rate, additions and dispositions are reset first so a blank or unknown class
+				// leaves a 0% rate and yields no CCA, additions or dispositions.
 				row2["A4pC" + i] = 0.0;
+				row2["A1C" + i] = 0.0;
+				row2["A1Cach" + i] = 0.0;
+				row2["A1Cach" + i + "Min1"] = 0.0;
 				if (Nzero(classNumber))
 				{
 					for (int j = 0; j < ClsNumbers.Length; j++)
