@@ -1660,7 +1660,7 @@ namespace ZenleRex.TaxEngine2021
         /// </summary>
         public static bool CopyToSpouceReturn(TaxEngineManager engMgr, int row)
         {
-            string[] lineArray = { "ACC_SRV", "L2000", T2042.BUSINESS_NO0, T2042.BUSINESS_NO1, T2042.BUSINESS_NO2, "L109C" };
+            string[] lineArray = { "ACC_SRV", "SIN", "L2000", T2042.BUSINESS_NO0, T2042.BUSINESS_NO1, T2042.BUSINESS_NO2, "L109C" };
 
             string L1206;
             if (!engMgr.IsLinkedReturns)

@@ -107,7 +107,7 @@ namespace ZenleRex.TaxEngine2021
 		{
 			// These columns are either computed per return or hold this filer's identity or share,
 			// so they are not copied. Perc is rebuilt from the spouse's co-owner slot below.
-			string[] untouchables =  {"Seq", "B9946", "L8299", "L9946", "L9936", "Perc" };
+			string[] untouchables =  {"Seq", "SIN", "B9946", "L8299", "L9946", "L9936", "Perc" };
 			if(!engMgr.IsLinkedReturns)
 			{
 				engMgr.ReportError(TaxEngineSeverity.ERROR, MSGID.FormCopyLinkError);
