@@ -76,11 +76,16 @@ namespace ZenleRex.TaxEngine2021.TaxForms
 				if (R.YH)
 				{
 					// Substring(4, 2) and Substring(6, 2) need a date of at least 8 characters,
-					// and Convert.ToInt32 needs digits there. A shorter or non-numeric value
-					// throws here instead of adding an error.
+					// so a shorter value is not checked. Convert.ToInt32 needs digits there, and
+					// a non-numeric value throws here instead of adding an error.
 					string date = HWK(ENT.P(970), ENT.P(9437));
-					int  month = System.Convert.ToInt32(date.Substring(4, 2));
-					int day = System.Convert.ToInt32(date.Substring(6, 2));
+					int month = 0;
+					int day = 0;
+					if (date.Length >= 8)
+					{
+						month = System.Convert.ToInt32(date.Substring(4, 2));
+						day = System.Convert.ToInt32(date.Substring(6, 2));
+					}
 					// Only the exact month 1, day 1 combination is reported.
 					if (month == 1 && day == 1)
 					{
