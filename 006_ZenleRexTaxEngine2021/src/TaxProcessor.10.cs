@@ -59,6 +59,7 @@ namespace ZenleRex.TaxEngine2021
             // HasSelfEmployment.
             am_I_selfEmployed |= Nzero(userIncome.Line122); // Self-employment income
             userNetIncome.Line222 = 0;
+            userNetIncome.L22215 = 0;
             userFederalTax.Line310 = 0;
             userTaxResult.Line421 = 0;
             userTaxResult.Line448 = 0;
