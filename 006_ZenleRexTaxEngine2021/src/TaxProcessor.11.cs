@@ -257,8 +257,8 @@ namespace ZenleRex.TaxEngine2021
 
             bool l5Calc = false;
             l12 = 0;
-            // L14 is read here before it is recomputed further down, so this test sees the L14
-            // left by the previous run of this method.
+            // L14 is computed here from this run's sums so that this test uses the current L14.
+            fs10Row.L14 = l14Param + fs10Row.L1_2 + fs10Row.L3_2;
             if (!IsChecked(fs10Row, S.R24279))
             {
                 l12 = GetValue(S.R24272, _1.S4555);
@@ -1062,10 +1062,8 @@ namespace ZenleRex.TaxEngine2021
                             {
                                 if (!DblEqual(t2209Amt, 0))
                                 {
-                                    // When R24755 is null this cast throws. The catch then skips
-                                    // the row, so none of its amounts are allocated to any
-                                    // jurisdiction.
-                                    if (DblEqual((double)rw[S.R24755], 0))
+                                    // A null R24755 counts as zero.
+                                    if (rw.IsNull(S.R24755) || DblEqual((double)rw[S.R24755], 0))
                                     {
                                         T2209_TslipInError = S.R2918 + idx.ToString() + " ";
                                     }
