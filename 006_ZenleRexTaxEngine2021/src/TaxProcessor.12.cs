@@ -1039,7 +1039,7 @@ namespace ZenleRex.TaxEngine2021
                     Double IR_Sur_T4 = GetMultiValue((DataTable)engMgr.DataCache.UserT4AP, Data.T4AP.Box16SuperCost)
                         + GetMultiValue((DataTable)engMgr.DataCache.UserT4AP, Data.T4AP.Box17S1Cost);
                     Double Q5106A5P =
-                        GetMultiValue((DataTable)engMgr.DataCache.T4, Data.T4AP.Box17S1Cost);
+                        GetMultiValue((DataTable)engMgr.DataCache.T4, Data.T4.Line18aTaxS1Cost);
                     if (Nzero(IR_Sur_T4))	//has spouse benefits for survivors in USER
                     {
                         if (!Nzero(Q5106A5P) && needsT4Amount)
