@@ -270,7 +270,7 @@ namespace ZenleRex.TaxEngine2021
 			string s;
 
 			// Only for province "B": an unlisted band code clears FirstNationId and reports an
-			// error, while a listed one resets Tlicho unless the band code itself is the column
+			// error, while a listed one resets Tlicho when the band code itself is the column
 			// being edited.
 			if( ProvSymbol.Equals( "B" ) )
 			{
@@ -291,7 +291,7 @@ namespace ZenleRex.TaxEngine2021
 						case "84137":
 						case "64131":
 						case "67647":
-							if( colName.Equals( "FirstNationCode" ) == false )
+							if( colName.Equals( "FirstNationCode" ) == true )
 							{
 								// reset Tlicho when FirstNationCode is changed.
 								userInfo.Tlicho = "0";
