@@ -28,7 +28,7 @@ namespace ZenleRex.TaxEngine2021
             {
                 seqnums.Add(engMgr.GetSeq(engMgr.DataCache.T4, i));
             }
-            for (int i = 0; i < t1.Rows.Count; i++)
+            for (int i = 0; t1 != null && i < t1.Rows.Count; i++)
             {
                 seq = engMgr.GetSeq(engMgr.DataCache.UserT4A, i);
                 if (seq != -1)
