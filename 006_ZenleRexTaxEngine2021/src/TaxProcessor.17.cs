@@ -463,7 +463,7 @@ namespace ZenleRex.TaxEngine2021
                      // Line9 is summed again.
                      if (r12.Line9 > r12.L5882)
                      {
-                        if (r12.L5883 > r12.L5882) r12.L5883 = Sub(r12.L5882, r12.L5883);
+                        if (r12.L5883 > r12.L5882) r12.L5883 = r12.L5882;
                         r12.L5897 = Sub(r12.L5882, r12.L5883);
                         r12.Line9 = r12.L5883 + r12.L5897;
                      }
