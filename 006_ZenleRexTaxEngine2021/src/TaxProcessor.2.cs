@@ -265,11 +265,11 @@ namespace ZenleRex.TaxEngine2021
             string prov = ProvSymbol;
             if (prov == global::A.MU.R(3429))
             {
-                SetValue(global::A.MU.R(13918), global::A.MU.R(13813), ComputeFamilyCredit(count6));
+                SetValue(global::A.MU.R(13918), global::A.MU.R(13813), ComputeFamilyCredit(count6 + count17));
             }
             else if (prov == global::A.MU.R(812))
             {
-                SetValue(global::A.MU.R(13918), global::A.MU.R(13813), ComputeLowIncomeSupplement(count6));
+                SetValue(global::A.MU.R(13918), global::A.MU.R(13813), ComputeLowIncomeSupplement(count6 + count17));
             }
         }
 
