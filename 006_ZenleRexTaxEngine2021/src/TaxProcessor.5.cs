@@ -22,7 +22,7 @@ namespace ZenleRex.TaxEngine2021 {
             }
             // Only an edit on this form's own column runs this block. It turns off the option the
             // user did not just pick, so the two stay mutually exclusive.
-            if (engMgr.EntryColumnName.StartsWith("T777S")) {
+            if (engMgr.EntryColumnName.Equals("OPT1") || engMgr.EntryColumnName.Equals("OPT2")) {
                 bool state = engMgr.EnableInMemDbNotification;
                 try {
                     if (f60Option1) {
