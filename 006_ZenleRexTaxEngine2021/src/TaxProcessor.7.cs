@@ -535,9 +535,9 @@ namespace ZenleRex.TaxEngine2021
             {
                 // The long value is split at the first occurrence of the separator at or after
                 // position 20, and the second part keeps the separator. If no separator is found,
-                // IndexOf returns -1 and Substring(0, -1) throws, so a value over 25 characters
-                // must hold one past position 20.
+                // the whole value goes to the first field and the second part is empty.
                 int splitAt = value.IndexOf(global::A.MU.R(118), 20, value.Length - 20);
+                if (splitAt < 0) splitAt = value.Length;
                 engMgr.SetData(global::A.MU.R(4283), prefix + global::A.MU.R(14930) + suffix, 0, value.Substring(0, splitAt));
                 engMgr.SetData(global::A.MU.R(4283), prefix + global::A.MU.R(14937) + suffix, 0, value.Substring(splitAt));
             }
@@ -572,6 +572,7 @@ namespace ZenleRex.TaxEngine2021
                 // branch writes to the second field, while CopyDependantInfo writes short values
                 // to its first field.
                 int splitAt = text.IndexOf(global::A.MU.R(118), 20, text.Length - 20);
+                if (splitAt < 0) splitAt = text.Length;
                 engMgr.SetData(global::A.MU.R(14944), global::A.MU.R(14989), row, text.Substring(0, splitAt));
                 engMgr.SetData(global::A.MU.R(14944), global::A.MU.R(15004), row, text.Substring(splitAt));
             }
