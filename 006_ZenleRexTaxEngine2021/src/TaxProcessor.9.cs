@@ -42,6 +42,7 @@ namespace ZenleRex.TaxEngine2021
 
 			fs8QRow.Line2_12 = Sub(fs8QRow.Line2_6, fs8QRow.Line2_11);
 
+			fs8QRow.L373 = GetValue("S7-72-.(C)-441", "S7C-1.03-0441");
 			// use schedule 8 QC
 			userFederalTax.Line308 = fs8QRow.Line2_7;
 			// The cap on line 308 applies only with no self-employment and a zero L373. Otherwise
@@ -93,8 +94,7 @@ namespace ZenleRex.TaxEngine2021
 			
 			double holdOrHNOrHO = GetMultiValue(engMgr.DataCache.T4, "T4R8");
 			// L371 is the schedule 7 amount less the T4R8 total, prorated by LineA/12 and floored
-			// at zero. L373 is read after the employment checks above have already used the row's
-			// earlier L373.
+			// at zero. L373 is read from schedule 7 before the employment checks above use it.
 			Netfile.L371 = Sub(GetValue("S7-71-.(C)-427", "S7C-1.02-0427"), holdOrHNOrHO);
 			fs8QRow.L371 = DolMultiply(Netfile.L371, fs8QRow.LineA / 12);
 			if (fs8QRow.L371 < 0) fs8QRow.L371 = 0;
