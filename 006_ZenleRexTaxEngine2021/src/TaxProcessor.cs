@@ -577,6 +577,7 @@ namespace ZenleRex.TaxEngine2021
                     summRow.LNCBSS = 0;
                     summRow.LCDBS = 0;
                     summRow.LROVS = 0;
+                    summRow.CHMON = 0d;
                 }
             }
 
