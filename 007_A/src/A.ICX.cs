@@ -290,7 +290,7 @@ namespace A {
 		    // Handlers run only when this static flag is set as well as at least one handler being
 		    // subscribed.
 		    if ( setPageOrientationHandlerExists && setPageOrientation != null )
-		      setPageOrientation( drwCtxt, TotalPage );
+		      setPageOrientation( drwCtxt, Landscape );
 			} catch ( Exception ) {
 			}
       foreach ( object ilist in drawElements )
@@ -328,7 +328,7 @@ namespace A {
         }
       try {
         if ( setPageOrientationHandlerExists && setPageOrientation != null )
-          setPageOrientation( drwCtxt, TotalPage );
+          setPageOrientation( drwCtxt, Landscape );
       } catch ( Exception ) {
       }
       foreach ( object element in drawElements )
@@ -471,8 +471,7 @@ namespace A {
       // Any elements already held are discarded before the saved items are read.
       drawElements = new ArrayList();
       TotalPage = totalPageAttribute;
-      if ( attributes.Equals( MHX.K( 3095 ) ) )
-        Landscape = true;
+      Landscape = attributes.Equals( MHX.K( 3095 ) );
       this.leftMargin = leftMargin;
       this.rightMargin = rightMargin;
       this.topMargin = topMargin;
