@@ -117,8 +117,9 @@ namespace ZenleRex.Graphics
 					}
 					if (label.Equals(Convert.ToString(Convert.ToChar(54))))
 					{
-						label = "L_DASH";
+						label = "RIGHT_DASH";
 						fontFamily = "Webdings";
+						size = size * 2;
 					}
 				}
 			}
