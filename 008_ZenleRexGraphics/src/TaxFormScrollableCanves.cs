@@ -82,6 +82,17 @@ namespace ZenleRex.Graphics
             RequireRefresh += new ProcessRequireRefresh(OnRequireRefresh);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                TaxApplication.ProcessEndProcessing -= new TaxApplication.ProcessEndProcessingEventHandler(OnEndProcessing);
+                EndRefresh -= new ProcessEndRefresh(OnEndRefresh);
+                RequireRefresh -= new ProcessRequireRefresh(OnRequireRefresh);
+            }
+            base.Dispose(disposing);
+        }
+
 
 		private NSView pagesContainer;
 
