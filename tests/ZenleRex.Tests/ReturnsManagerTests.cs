@@ -133,5 +133,26 @@ namespace ZenleRex.Tests
             Assert.EndsWith("|" + path, TaxApplication.RecentReturns[0]);
             Assert.False(mgr.OpenFile(path));   // already open
         }
+
+        [Fact]
+        public void OpenFile_of_a_return_with_no_province_yet_reports_it_and_opens_it()
+        {
+            string path = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".tax");
+            TaxEngineManager saved = TaxApplication.NewReturn(true);
+            saved.SetData("UserInfo", "SIN", 46454279);
+            saved.SetData("319", "4211", 46454279);
+            saved.SetData("CalculatedItems", "ProvId", "");
+            saved.DBDriver = new SQLiteDbDriver(path);
+            saved.Save();
+            saved.CloseDb();
+            saved.Close();
+
+            Host host = new Host();
+            TaxReturnsMgr mgr = new TaxReturnsMgr(host);
+            // No processor fits the return: that is reported, and the return still opens.
+            Assert.True(mgr.OpenFile(path));
+            Assert.Single(host.Errors);
+            Assert.Null(mgr.taxProcessor);
+        }
     }
 }
