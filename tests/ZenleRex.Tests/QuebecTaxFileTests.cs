@@ -47,5 +47,18 @@ namespace ZenleRex.Tests
             var slips = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(FO.M(file).Values, e => e.V == AO.Z));
             Assert.Equal(new object[] { first, second }, slips.ConvertAll(e => e.Z));
         }
+
+        [Fact]
+        public void An_RL24_slip_without_children_does_not_stop_the_import_of_the_later_slips()
+        {
+            TDFDataRep file = NewTaxFile();
+            DossierFiscal dossier = new DossierFiscal {
+                Releves24 = new[] { new Releve24 { NomEmetteur = "Garderie A" } },
+                Releves25 = new[] { new Releve25 { NomEmetteur = "Assureur B" } } };
+            new DossierFiscalConverter().ConvertDossierFiscal(dossier, file);
+
+            Assert.Equal("Garderie A", ((TDFDataRep.TI)file.RL24.Rows[0]).Q);
+            Assert.Equal("Assureur B", ((TDFDataRep.II)file.RL25.Rows[0]).Q);
+        }
     }
 }
