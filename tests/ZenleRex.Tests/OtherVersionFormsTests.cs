@@ -60,6 +60,16 @@ namespace ZenleRex.Tests
 		}
 
 		[Fact]
+		public void AQ_keeps_the_cents_of_an_amount()
+		{
+			using (AQ form = new AQ(new TaxEngineManager(true) { DataCache = new TaxDatabase() }, 15000, false, 3000, 100.5, 50))
+			{
+				form.Show();
+				Assert.Equal(10000 + 2000 + 100.5 + 50, form.PZ);
+			}
+		}
+
+		[Fact]
 		public void QL_options_exclude_each_other_and_the_detail_follows_the_second()
 		{
 			using (QL panel = new QL(new TaxEngineManager(true)))
