@@ -127,6 +127,27 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
+        public void Importing_two_pension_contributions_again_adds_neither_a_second_time()
+        {
+            TaxEngineManager data = TaxApplication.CurrentEngineManager = TaxApplication.NewReturn(true);
+            try
+            {
+                TDDDataRep rep = new TDDDataRep();
+                TaxDataImporter importer = new TaxDataImporter(data);
+                for (int pass = 0; pass < 2; pass++)
+                    foreach (double amount in new[] { 250d, 300d })
+                    {
+                        TDDDataRep.GC contribution = (TDDDataRep.GC)rep.CarryOvers.NewRow();
+                        contribution.D = amount;
+                        TaxDataItem item = new TaxDataItem(YO.KZ, contribution);
+                        if (!importer.IsAlreadyApplied(item)) importer.Apply(item);
+                    }
+                Assert.Equal(2d, data.GetValue("systemInfo", "PP"));
+            }
+            finally { TaxApplication.CurrentEngineManager = null; }
+        }
+
+        [Fact]
         public void The_Quebec_tax_file_step_lists_the_services_refusal_and_leaves_the_return_as_it_was()
         {
             TaxEngineManager data = TaxApplication.NewReturn(true);
