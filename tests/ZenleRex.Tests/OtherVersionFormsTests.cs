@@ -112,6 +112,26 @@ namespace ZenleRex.Tests
 		}
 	
 		[Fact]
+		public void MessageFormClass_OK_writes_a_money_entry_row_back()
+		{
+			TaxEngineManager previous = TaxApplication.CurrentEngineManager;
+			TaxEngineManager mgr = new TaxEngineManager(false);
+			TaxApplication.CurrentEngineManager = mgr;
+			string[,] rows = { { "Title", "", "", "", "", "" }, { "Employment", "Emploi", "UserIncome", "Line101", "CONTROL_IS_MONEY_ENTRY", "0" }, { "", "", "", "", "", "0" } };
+			try
+			{
+				using (MessageFormClass form = new MessageFormClass(rows))
+				{
+					form.Show();
+					All(form).OfType<TextBox>().Single().Text = "60000.00";
+					All(form).OfType<ActionBar>().Single().Controls[0].Controls.OfType<ColorButton>().Single(b => b.TabIndex == 0).PerformClick();
+					Assert.Equal(60000d, mgr.GetValue("UserIncome", "Line101"));
+				}
+			}
+			finally { TaxApplication.CurrentEngineManager = previous; }
+		}
+	
+		[Fact]
 		public void DocPreview_opens_with_no_client_and_its_client_panels_hidden()
 		{
 			using (Form host = new Form())
