@@ -66,6 +66,7 @@ namespace ZenleRex.Tests
             mgr.SetData("UserInfo", "ProvTerr", "BC");
             mgr.SetData("UserInfo", "Prov", "bc");
             mgr.SetData("UserInfo", "YearEndProv", "bc");
+            mgr.SetData("UserInfo", "CareOf", "ZOE QUAY");
             string xml = mgr.NetfileEfileHandler.GenNetFile(new NetfileProgress());
             var doc = new XmlDocument();
             doc.LoadXml(xml);
@@ -80,6 +81,7 @@ namespace ZenleRex.Tests
             m.AddNamespace("r", "http://www.cra-arc.gc.ca/xmlns/rrn-nri/2017-12-01");
             Assert.Equal("BC", doc.SelectSingleNode("/r:T1Return/r:TaxpayerData/r:TaxpayerResidenceData/r:TaxpayerYearEndResidenceProvinceCode", m).InnerText);
             Assert.Equal("52000", doc.SelectSingleNode("/r:T1Return/r:ReturnLine[r:FieldCode='10100']/r:FieldValue", m).InnerText);
+            Assert.Equal("ZOE QUAY", doc.SelectSingleNode("//r:TaxpayerMailingAddress/r:AddressCareOfLineText", m).InnerText);
         }
 
         [Fact]
