@@ -51,5 +51,19 @@ namespace ZenleRex.Tests
             Assert.Equal(8000d, mgr.GetValue("UserSchedule3", "Line199"));
             Assert.Equal(4000d, mgr.GetValue("UserIncome", "Line127"));
         }
+
+        [Fact]
+        public void SecondVehicleBusinessShareIsCappedAtItsExpenses()
+        {
+            TaxEngineManager mgr = TaxApplication.NewReturn(true);
+            foreach (System.Data.DataTable t in new System.Data.DataTable[] { mgr.DataCache.T2124P1, mgr.DataCache.T2124P2, mgr.DataCache.T2124P3, mgr.DataCache.T2124P4 })
+                t.Rows.Add(t.NewRow());
+            // Vehicle 2: 1000 of expenses, 15000 km for business out of 10000 km in all.
+            mgr.DataCache.T2124P4[0].La992 = 1000d;
+            mgr.DataCache.T2124P4[0].La12 = 15000d;
+            mgr.DataCache.T2124P4[0].La22 = 10000d;
+            mgr.GetProcessor("T2124", 0).ProcessForm();
+            Assert.Equal(1000d, mgr.DataCache.T2124P4[0].La122);
+        }
     }
 }
