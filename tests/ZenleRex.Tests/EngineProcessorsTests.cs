@@ -42,6 +42,22 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
+        public void ClearedChildBenefitClearsTheMonthlyFigure()
+        {
+            TaxEngineManager mgr = ProvincialTaxTests.Return("ont", 30000d);
+            mgr.DataCache.Dependant.Rows.Add(mgr.DataCache.Dependant.NewRow());
+            mgr.SetData("Dependant", "fname", "Lea");
+            mgr.SetData("Dependant", "dob", "20150301");
+            mgr.RefreshTable("frmIncomeMain", 0);
+            Assert.True(mgr.GetValue("Summery", "CHMON") > 0);
+
+            // The child benefit is cleared on this unlinked return, so its monthly figure is 0.
+            mgr.SetData("NETFILE", "ClrCCB", "M");
+            mgr.RefreshTable("frmIncomeMain", 0);
+            Assert.Equal(0d, mgr.GetValue("Summery", "CHMON"));
+        }
+
+        [Fact]
         public void ScheduleThreeTaxesHalfTheCapitalGains()
         {
             TaxEngineManager mgr = TaxApplication.NewReturn(true);
