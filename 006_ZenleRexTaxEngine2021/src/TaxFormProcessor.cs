@@ -265,7 +265,7 @@ namespace ZenleRex.TaxEngine2021
         /// </summary>
         private static int M = 0;
 
-        public static string ENCODING = "ISO-8859-1"; // as the submission XML (TaxFormProcessor.4); "" names no encoding
+        public static string ENCODING = "ISO-8859-1"; // as the submission XML (TaxFormProcessor.T1135Xml); "" names no encoding
 
         private static string R = "";
 

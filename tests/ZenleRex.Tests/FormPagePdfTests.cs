@@ -27,7 +27,7 @@ namespace ZenleRex.Tests
             doc.Options.CompressContentStreams = false;
             using (XGraphics gfx = XGraphics.FromPdfPage(doc.AddPage()))
             {
-                // As GX.7 exports the return's pages.
+                // As GX.LanguageAndDisplay exports the return's pages.
                 LSX view = new LSX(data, -1, 595, 770, 0, page, true);
                 view.KK();
                 view.ZK(gfx, 0, 10, null, null);

@@ -10,7 +10,7 @@ namespace ZenleRex.Tests
 {
     public class PrintSetTests
     {
-        // The print set (GX.7 EPDF) takes the pages of the forms the return's view opened; with false, only the form on screen.
+        // The print set (GX.LanguageAndDisplay EPDF) takes the pages of the forms the return's view opened; with false, only the form on screen.
         [Fact]
         public void PrintSetTakesTheOpenFormsPages()
         {

@@ -1,9 +1,9 @@
 namespace A {
     using System; using System.IO; using System.Net; using System.Text;
     /// <summary>
-    /// NETFILE sender (QQ.2 JQ, QQ.3). AZ reads the service's notice (E title, R text, VZ address); IZ sends the
+    /// NETFILE sender (QQ.PagesAndNetfile JQ, QQ.Transmission). AZ reads the service's notice (E title, R text, VZ address); IZ sends the
     /// return file with the three texts of the wizard's page (KF, ZF, VF): its result is true when the return was accepted
-    /// (LZ and JZ: the confirmation's title and page; QQ.3 TJ then sets GX.QX and goes on to KK, as FN on ImpôtNet's
+    /// (LZ and JZ: the confirmation's title and page; QQ.Transmission TJ then sets GX.QX and goes on to KK, as FN on ImpôtNet's
     /// confirmation). Otherwise DZ is the reply page: the refusal, or with TZ the service's request to send it as the
     /// other filing kind (original or amended). The address is the NetfileUrl setting (this machine).
     /// </summary>

@@ -5,7 +5,7 @@ namespace A
 {
 	/// <summary>
 	/// The filing wizard's Working Income Tax Benefit question (QQ.cs: its page stays only when the return's
-	/// handler finds it eligible, IsEligibleForWITB; MZ is the return, KZ tells the wizard the answer, QQ.2 YL):
+	/// handler finds it eligible, IsEligibleForWITB; MZ is the return, KZ tells the wizard the answer, QQ.PagesAndNetfile YL):
 	/// a claim (true) lets the engine test the benefit among the filing warnings.
 	/// </summary>
 	public class AJ : UserControl

@@ -88,7 +88,7 @@ namespace A
 			NG();
 			// The one licence manager: the licence dialog (PN, the start page's Update) and the use limits check with it.
 			KZ = global::A.ZW.licenseManager = new SeriousBit.Licensing.SerialsManager(App.Tipping.LocalizedText.GetString(2024), App.Tipping.LocalizedText.GetString(2061));
-			// The start page on CK (GX.7 updates it on a change of language): its recent return opens
+			// The start page on CK (GX.LanguageAndDisplay updates it on a change of language): its recent return opens
 			// through SB, its new-return buttons start one through CB.
 			ZW start = new ZW(LX);
 			start.CreateWorksheet += SB;
@@ -122,7 +122,7 @@ namespace A
 		}
 
 		// The toolbar and menu entries below carry only hidden captions; nothing in this
-		// version says what they open, like the other empty entries of the menu (GX.8).
+		// version says what they open, like the other empty entries of the menu (GX.ReturnsMgrAndHandlers).
 		private void FW(object sender, EventArgs e)
 		{
 		}

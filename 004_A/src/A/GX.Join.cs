@@ -3,7 +3,7 @@ using ZenleRex;
 
 namespace A
 {
-    // GX serves 005's ITaxReturnsMgr (IG: GX.8, in order) and IFormLinkDriver (GG: GX.3, GX.4, GX.7) under its own names.
+    // GX serves 005's ITaxReturnsMgr (IG: GX.ReturnsMgrAndHandlers, in order) and IFormLinkDriver (GG: GX.ReturnsAndFormLinks, GX.FormDialogsAndSaving, GX.LanguageAndDisplay) under its own names.
     public partial class GX
     {
         ITaxExplorer ITaxReturnsMgr.TaxFileExplorer => TF;

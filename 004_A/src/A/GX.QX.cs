@@ -2,7 +2,7 @@ namespace A
 {
 	public partial class GX
 	{
-		// Set by the filing wizard (QQ.3) when a filing is confirmed; in the build before the rest of GX.
+		// Set by the filing wizard (QQ.Transmission) when a filing is confirmed; in the build before the rest of GX.
 		public static bool QX;
 	}
 }

@@ -31,7 +31,7 @@ global using ZNM = ZenleRex.TaxEngine2021.TaxFormT776Processor;
 global using CLM = ZenleRex.TaxEngine2021.TaxFormT2042Processor;
 global using KNM = ZenleRex.TaxEngine2021.TaxFormT777Processor;
 global using YLM = ZenleRex.TaxEngine2021.TaxFormT1163Processor;
-// GX.3 RQ's 13 views (one per province, in UL's order) are 002's DocumentExportBase views.
+// GX.ReturnsAndFormLinks RQ's 13 views (one per province, in UL's order) are 002's DocumentExportBase views.
 global using HZ = App.Setup.ClientInstallStep;
 global using QZ = App.Setup.MinimalSetupStep;
 global using LZ = App.Setup.BasicSetupStep;

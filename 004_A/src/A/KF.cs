@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace A
 {
 	/// <summary>
-	/// Asks for one value of the filing wizard (QQ.3 KB): B holds it before and after; the wizard keeps it on OK.
+	/// Asks for one value of the filing wizard (QQ.Transmission KB): B holds it before and after; the wizard keeps it on OK.
 	/// </summary>
 	public class KF : Form
 	{
@@ -29,7 +29,7 @@ namespace A
 		}
 	}
 
-	/// <summary>The same question for the value the wizard's PF box asks for (QQ.3 QN): T is the value.</summary>
+	/// <summary>The same question for the value the wizard's PF box asks for (QQ.Transmission QN): T is the value.</summary>
 	public class CF : KF
 	{
 		public string T

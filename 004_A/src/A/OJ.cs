@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace A
 {
 	/// <summary>
-	/// A filing prompt of the wizard (QQ.2 WL, one per 006 NetfilePrompt): its message (name). A prompt with a
+	/// A filing prompt of the wizard (QQ.PagesAndNetfile WL, one per 006 NetfilePrompt): its message (name). A prompt with a
 	/// category asks yes or no and writes the answer to the return at (title, source); one with a form name
 	/// (title) and no category offers to go to that form (O with the form's name). XZ: answered, or nothing to answer.
 	/// </summary>

@@ -1,7 +1,7 @@
 namespace A
 {
 	/// <summary>
-	/// The couple's pension optimizer (GX.4 FF; the form links' ShowPensionOptimizer, for linked returns only, true from
+	/// The couple's pension optimizer (GX.FormDialogsAndSaving FF; the form links' ShowPensionOptimizer, for linked returns only, true from
 	/// one form and false from the other: QG); no result is read.
 	/// </summary>
 	public class PF : MN

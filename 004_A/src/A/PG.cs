@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace A
 {
 	/// <summary>
-	/// The filing wizard's closing note (QQ.3: after an ImpôtNet refile, PG(true), and from its button, PG()):
+	/// The filing wizard's closing note (QQ.Transmission: after an ImpôtNet refile, PG(true), and from its button, PG()):
 	/// its text is one of the program's hidden pages, not in the files; one button closes it.
 	/// </summary>
 	public class PG : Form

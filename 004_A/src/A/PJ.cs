@@ -1,6 +1,6 @@
 namespace A
 {
-	/// <summary>The Newfoundland and Labrador insert (GX.4 RU, the form links' ShowNLInsert): information, no result is read.</summary>
+	/// <summary>The Newfoundland and Labrador insert (GX.FormDialogsAndSaving RU, the form links' ShowNLInsert): information, no result is read.</summary>
 	public class PJ : MN
 	{
 		public PJ(GLM returnData)

@@ -10,7 +10,7 @@ using ZenleRex.TaxEngine2021;
 namespace A
 {
 	/// <summary>
-	/// The filing wizard's designer half (QQ.2 and QQ.3 hold its handlers; QQ.cs, another version, shows the start).
+	/// The filing wizard's designer half (QQ.PagesAndNetfile and QQ.Transmission hold its handlers; QQ.cs, another version, shows the start).
 	/// Pages in order: options, federal details, the benefit's question, check, not eligible, errors, prompts, warnings, file, build,
 	/// notice, NETFILE send, ImpôtNet send, filed, done. The captions are the program's hidden texts (none here).
 	/// </summary>

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace A
 {
 	/// <summary>
-	/// The filing wizard's reply page (QQ.3 TJ: UU.Navigate to clear it, UU.Document.OpenNew, Write, print): the
+	/// The filing wizard's reply page (QQ.Transmission TJ: UU.Navigate to clear it, UU.Document.OpenNew, Write, print): the
 	/// browser's members on a text view, since mono's WebBrowser has no document to write to; the page shows as text.
 	/// </summary>
 	public class QV : RichTextBox

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace A
 {
 	/// <summary>
-	/// The review choice before the review run (GX.6 RJ): Cancel stops the run; after OK, WZ holds the wizard's five step
+	/// The review choice before the review run (GX.StartAndFiling RJ): Cancel stops the run; after OK, WZ holds the wizard's five step
 	/// values (QQ.QB), 1 for each box checked, else 0.
 	/// </summary>
 	public class RU : Form

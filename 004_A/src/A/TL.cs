@@ -1,7 +1,7 @@
 namespace A
 {
 	/// <summary>
-	/// Chooses a form to go to from the TP-128 link, Quebec's twin of MW (GX.4 TU opens the one read from QK after OK;
+	/// Chooses a form to go to from the TP-128 link, Quebec's twin of MW (GX.FormDialogsAndSaving TU opens the one read from QK after OK;
 	/// KE.K(15602) means none, KE.K(13984) the first page).
 	/// </summary>
 	public class TL : MN

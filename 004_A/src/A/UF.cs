@@ -1,6 +1,6 @@
 namespace A
 {
-	/// <summary>A dialog of the main window's menu that GX.A ZQ builds (GX.8 CW; no result is read).</summary>
+	/// <summary>A dialog of the main window's menu that GX.Menus ZQ builds (GX.ReturnsMgrAndHandlers CW; no result is read).</summary>
 	public class UF : MN
 	{
 	}

@@ -4,7 +4,7 @@ using App.Setup;
 namespace A
 {
 	/// <summary>
-	/// The print set of a return (GX.7 EPDF): KK gathers in FK the pages (007's ICX) of the return's forms as the forms
+	/// The print set of a return (GX.LanguageAndDisplay EPDF): KK gathers in FK the pages (007's ICX) of the return's forms as the forms
 	/// manager's views hold them, in its order: with true every form open, with false the form on screen only. The slip
 	/// definitions add the slips' boxes to PrintInfo (TSlipDefinitions.AddTslipPrintInfo).
 	/// </summary>

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace A
 {
 	/// <summary>
-	/// A filing prompt to read (QQ.2 WL, a prompt of role NetfilePromptInfoId): shows TZ; nothing to answer, so it
+	/// A filing prompt to read (QQ.PagesAndNetfile WL, a prompt of role NetfilePromptInfoId): shows TZ; nothing to answer, so it
 	/// is no WLM and never holds Next back. S is the host's hook for a change (QQ listens to it).
 	/// </summary>
 	public class YJ : UserControl

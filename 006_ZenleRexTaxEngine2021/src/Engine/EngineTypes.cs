@@ -6,13 +6,13 @@ namespace ZenleRex.TaxEngine2021
     public enum TaxEngineSeverity { INFO, WARNING, ERROR, Error = ERROR, Information = INFO }
 
     public enum TaxFormLanguage { ENGLISH, FRENCH, BothFormLanguages, English = ENGLISH, French = FRENCH, TaxFormLanguageEnglish = ENGLISH,
-        // 004 (GX) compares taxFormLanguage with these too. Development stands where French does (GX.6's pairs of texts),
+        // 004 (GX) compares taxFormLanguage with these too. Development stands where French does (GX.StartAndFiling's pairs of texts),
         // A where English does (GX.SM shows the form links' msgE for it); the language setters never give the others.
         Development = FRENCH, Production, Accountant, Client, A = ENGLISH,
         // 004's filing wizard (QQ) compares with these (each stands where English does, by its pairs of texts).
         NET = ENGLISH, DEFAULT = ENGLISH, Bilingual = ENGLISH }
 
-    // GX.5 casts these to TaxFormLanguage (XQM) to compare with taxFormLanguage.
+    // GX.CloseAndLayout casts these to TaxFormLanguage (XQM) to compare with taxFormLanguage.
     public enum Edition { StandAlone = 8, OnLine }
 
     // SchemaVersion compares the last character of the stored product type with the value.

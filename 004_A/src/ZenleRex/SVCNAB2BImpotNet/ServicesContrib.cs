@@ -1,7 +1,7 @@
 namespace ZenleRex.SVCNAB2BImpotNet {
     using System; using System.ComponentModel; using System.Web.Services; using System.Web.Services.Protocols;
     /// <summary>
-    /// ImpôtNet client (web reference of QQ.3 FN): sends the Québec return and returns the service's reply page;
+    /// ImpôtNet client (web reference of QQ.Transmission FN): sends the Québec return and returns the service's reply page;
     /// noConfirmation carries the confirmation number, messageErreur the refusal (FN reads the first as the filing it records). The address is the setting
     /// ZenleRex_SVCNAB2BImpotNet_ServicesContrib (this machine).
     /// </summary>
