@@ -71,12 +71,12 @@ namespace ZenleRex.TaxEngine2021
                 switch (row.TIA02)
                 {
                     case "#":
-                        double num = 0;
+                        double amount = 0;
                         // A row index of -1 marks a field summed across all rows of the table
                         // instead of read from one slip.
                         if (row.row == -1)
                         {
-                            num = GetMultiValue(row._Table, row.Col);
+                            amount = GetMultiValue(row._Table, row.Col);
                         }
                         else
                         {
@@ -88,51 +88,51 @@ namespace ZenleRex.TaxEngine2021
                                 
 								if (row.Col.Equals("FM33160"))
 								{
-									num = GetValue(KF.RL1O, "FM14040", row.row);
-									num = num  + GetValue(KF.RL1O, "FM14050", row.row);
-									num = num + GetValue(KF.RL1O, "FM14060", row.row);
-									num = num + GetValue(KF.RL1O, "FM14070", row.row);
-                                    num = num + GetValue(KF.RL1O, "FM14080", row.row);
-                                    num = num + GetValue(KF.RL1O, "FM14090", row.row);
+									amount = GetValue(KF.RL1O, "FM14040", row.row);
+									amount = amount  + GetValue(KF.RL1O, "FM14050", row.row);
+									amount = amount + GetValue(KF.RL1O, "FM14060", row.row);
+									amount = amount + GetValue(KF.RL1O, "FM14070", row.row);
+                                    amount = amount + GetValue(KF.RL1O, "FM14080", row.row);
+                                    amount = amount + GetValue(KF.RL1O, "FM14090", row.row);
 
-                                    num = num + GetValue(KF.RL1O, "FM14100", row.row);
-                                    num = num + GetValue(KF.RL1O, "FM14110", row.row);
-                                    num = num + GetValue(KF.RL1O, "FM14120", row.row);
-                                    num = num + GetValue(KF.RL1O, "FM14130", row.row);
-                                    num = num + GetValue(KF.RL1O, "FM14140", row.row);
-                                    num = num + GetValue(KF.RL1O, "FM14150", row.row);
+                                    amount = amount + GetValue(KF.RL1O, "FM14100", row.row);
+                                    amount = amount + GetValue(KF.RL1O, "FM14110", row.row);
+                                    amount = amount + GetValue(KF.RL1O, "FM14120", row.row);
+                                    amount = amount + GetValue(KF.RL1O, "FM14130", row.row);
+                                    amount = amount + GetValue(KF.RL1O, "FM14140", row.row);
+                                    amount = amount + GetValue(KF.RL1O, "FM14150", row.row);
 
-                                    num = num + GetValue(KF.RL1O, "FM14160", row.row);
-                                    num = num + GetValue(KF.RL1O, "FM14170", row.row);
-                                    num = num + GetValue(KF.RL1O, "FM14180", row.row);
-                                    num = num + GetValue(KF.RL1O, "FM14190", row.row);
+                                    amount = amount + GetValue(KF.RL1O, "FM14160", row.row);
+                                    amount = amount + GetValue(KF.RL1O, "FM14170", row.row);
+                                    amount = amount + GetValue(KF.RL1O, "FM14180", row.row);
+                                    amount = amount + GetValue(KF.RL1O, "FM14190", row.row);
 
 
-                                    num = num + GetValue(Data.RL1, Data.RL1.LO6Column, row.row);
-                                    num = num + GetValue(Data.RL1, Data.RL1.LO7Column, row.row);
-                                    num = num + GetValue(Data.RL1, Data.RL1.LO10Column, row.row);
+                                    amount = amount + GetValue(Data.RL1, Data.RL1.LO6Column, row.row);
+                                    amount = amount + GetValue(Data.RL1, Data.RL1.LO7Column, row.row);
+                                    amount = amount + GetValue(Data.RL1, Data.RL1.LO10Column, row.row);
                                     
 
 
                                 }else{
-    							    num = GetValue(row._Table, row.Col, row.row);
+    							    amount = GetValue(row._Table, row.Col, row.row);
 								}
 							}
 							else
 							{
-								num = GetValue(row._Table, row.Col, row.row);
+								amount = GetValue(row._Table, row.Col, row.row);
 							}
                         }
                         // Zero amounts produce no element, and the node stays unattached.
-                        if (ZeroDol(num))
+                        if (ZeroDol(amount))
                         {
                             break;
                         }
                         itemIsNull = false;
                         // Rounding away from zero and the "0.##" format drop trailing zeros, so
                         // 12.50 is written as "12.5" and 3.00 as "3".
-                        num = Math.Round(num, 2, MidpointRounding.AwayFromZero);
-                        node.InnerText = string.Format("{0:0.##}", num);
+                        amount = Math.Round(amount, 2, MidpointRounding.AwayFromZero);
+                        node.InnerText = string.Format("{0:0.##}", amount);
                         break;
                     case "true":                 
                         // A checkbox counts as ticked when its text starts with "X" or is exactly
@@ -154,23 +154,23 @@ namespace ZenleRex.TaxEngine2021
                         break;
                     case "String":
                     case "FileStatus":
-                        string str = GetString(row._Table, row.Col, row.row);
-                        if (str.Length == 0)
+                        string text = GetString(row._Table, row.Col, row.row);
+                        if (text.Length == 0)
                         {
                             break;
                         }
                         itemIsNull = false;
-                        node.InnerText = str;
+                        node.InnerText = text;
                         break;
                 }
                 // Only non-empty values create their parent elements, so a slip group with no data
                 // leaves nothing in the document.
                 if (!itemIsNull)
                 {
-                    string str5 = LUR(row._Table);
-                    string str6 = "//Finances" + "/" + str5;
-                    XmlNode node3 = XcD.SelectSingleNode(str6);
-                    if (node3 == null)
+                    string groupName = LUR(row._Table);
+                    string groupPath = "//Finances" + "/" + groupName;
+                    XmlNode groupNode = XcD.SelectSingleNode(groupPath);
+                    if (groupNode == null)
                     {
                         // XN is attached to the document element the first time no Finances node
                         // exists, and only then. New groups are added to XN, so they end up under
@@ -179,22 +179,22 @@ namespace ZenleRex.TaxEngine2021
                         {
                             XcD.DocumentElement.AppendChild(XN);
                         }
-                        node3 = XcD.CreateElement(str5);
-                        XN.AppendChild(node3);
+                        groupNode = XcD.CreateElement(groupName);
+                        XN.AppendChild(groupNode);
                     }
                     // RL1Q510 and RL1Q631 hold fields directly; every other group nests them under
                     // an element named after row.Case, which is created once and reused.
-                    if (str5.Equals("RL1Q510") || str5.Equals("RL1Q631"))
+                    if (groupName.Equals("RL1Q510") || groupName.Equals("RL1Q631"))
                     {
-                        node3.AppendChild(node);
+                        groupNode.AppendChild(node);
                     }
                     else
                     {
-                        XmlNode caseNode = XcD.SelectSingleNode(str6 + "/" + row.Case);
+                        XmlNode caseNode = XcD.SelectSingleNode(groupPath + "/" + row.Case);
                         if (caseNode == null)
                         {
                             caseNode = XcD.CreateElement(row.Case);
-                            node3.AppendChild(caseNode);
+                            groupNode.AppendChild(caseNode);
                         }
                         caseNode.AppendChild(node);
                     }
@@ -213,104 +213,104 @@ namespace ZenleRex.TaxEngine2021
 		void WriteMappedFields(DataTable Rl,DataTable oDT , XmlDocument XcD)
 		{
            
-            double num = 0.0;
-			int num2 = 0;
-			string str2 = "";
+            double amount = 0.0;
+			int intValue = 0;
+			string text = "";
 			XmlElement documentElement = XcD.DocumentElement;
 			foreach (DataRow row in Rl.Rows)
 			{
-				bool flag = false;
-				// For a "+" mapping, flag is set when at least one oDT row matches, even if
+				bool matchedAny = false;
+				// For a "+" mapping, matchedAny is set when at least one oDT row matches, even if
 				// nothing is written. That keeps the same row from also being handled by the
 				// direct mapping below.
 				if (row["WriteTo"].ToString().StartsWith("+") && (row.IsNull("BoxNum") || row["BoxNum"].ToString().Length == 0))
 				{
-					string str = row["WriteTo"].ToString().Substring(1);
-					string str3 = "";
+					string targetIntType = row["WriteTo"].ToString().Substring(1);
+					string rowIntType = "";
 					if (!row.IsNull("IntType") && row["IntType"].ToString().Length != 0)
 					{
-						str3 = row["IntType"].ToString();
+						rowIntType = row["IntType"].ToString();
 					}
 					foreach (DataRow row2 in oDT.Rows)
 					{
-						if (!row2["IntType"].ToString().Equals(str) || row2["FieldName"].ToString().Length == 0)
+						if (!row2["IntType"].ToString().Equals(targetIntType) || row2["FieldName"].ToString().Length == 0)
 						{
 							continue;
 						}
-						flag = true;
-						string str4 = row2["Type"].ToString();
+						matchedAny = true;
+						string srcFormat = row2["Type"].ToString();
 						string srcTable = row2["BoxNum"].ToString();
 						string srcField = row2["FieldName"].ToString();
-						if (str4 == "#" || str4 == "SklzSign")
+						if (srcFormat == "#" || srcFormat == "SklzSign")
 						{
 							if (row2["Col3700"].Equals("Val3721"))
 							{
-								num = GetMultiValue(srcTable, srcField);
+								amount = GetMultiValue(srcTable, srcField);
 							}
 							else
 							{
-								num = GetValue(srcTable, srcField);
+								amount = GetValue(srcTable, srcField);
 							}
-							num = Math.Round(num, 2, MidpointRounding.AwayFromZero);
+							amount = Math.Round(amount, 2, MidpointRounding.AwayFromZero);
 							string srcType = row2["IntType"].ToString();
 							// The amount is rounded to cents first, so a value under 0.015 that
 							// survives is 0.01; it is written only for the "AggregateCount" type.
 							// Nonzero amounts must also pass GenIfSupportField, or be type
 							// "SklzSign" while DF.Line452 is nonzero.
-							if (!Nzero(num) || (!(num >= 0.014999999999999999) && !srcType.Equals("AggregateCount")) || (!GenIfSupportField(int.Parse(srcType)) && (!str4.Equals("SklzSign") || !Nzero(DF.Line452))))
+							if (!Nzero(amount) || (!(amount >= 0.014999999999999999) && !srcType.Equals("AggregateCount")) || (!GenIfSupportField(int.Parse(srcType)) && (!srcFormat.Equals("SklzSign") || !Nzero(DF.Line452))))
 							{
 								continue;
 							}
 							XmlNode node8 = XcD.CreateElement(ElemName(row["WriteTo"]));
-							node8.InnerText = string.Format("{0:0.##}", num);
+							node8.InnerText = string.Format("{0:0.##}", amount);
 							documentElement.AppendChild(node8);
 						}
-						else if (str4 == "Int")
+						else if (srcFormat == "Int")
 						{
 							if (row2["Col3700"].Equals("Val3721"))
 							{
-								num2 = (int)GetMultiValue(srcTable, srcField);
+								intValue = (int)GetMultiValue(srcTable, srcField);
 							}
 							else
 							{
-								num2 = GetInt(srcTable, srcField);
+								intValue = GetInt(srcTable, srcField);
 							}
-							if (num2 == 0 || !GenIfSupportField(int.Parse(row2["IntType"].ToString())))
+							if (intValue == 0 || !GenIfSupportField(int.Parse(row2["IntType"].ToString())))
 							{
 								continue;
 							}
-							str2 = Convert.ToString(num2);
+							text = Convert.ToString(intValue);
 							XmlNode newChild = XcD.CreateElement(ElemName(row["WriteTo"]));
-							newChild.InnerText = str2;
-							// num2 is nonzero at this point, so str2 is never "0" here.
-							if (str3.Equals("true") && (str2.Equals("0") || str2.Equals("false")))
+							newChild.InnerText = text;
+							// intValue is nonzero at this point, so text is never "0" here.
+							if (rowIntType.Equals("true") && (text.Equals("0") || text.Equals("false")))
 							{
 								newChild.InnerText = "true";
 							}
 							documentElement.AppendChild(newChild);
 						}
-						else if (str4 == "String")
+						else if (srcFormat == "String")
 						{
-							str2 = GetString(srcTable, srcField);
-							if (str2.Length != 0)
+							text = GetString(srcTable, srcField);
+							if (text.Length != 0)
 							{
 								XmlNode node5 = XcD.CreateElement(ElemName(row["WriteTo"]));
-								node5.InnerText = str2;
+								node5.InnerText = text;
 								documentElement.AppendChild(node5);
 							}
 						}
-						else if (str4 == "Boolean")
+						else if (srcFormat == "Boolean")
 						{
 							if (GenIfSupportField(int.Parse(row2["IntType"].ToString())))
 							{
-								string str5 = GetString(srcTable, srcField).ToUpper();
+								string yesNoText = GetString(srcTable, srcField).ToUpper();
 								if (IsChecked(srcTable, srcField))
 								{
 									XmlNode node6 = XcD.CreateElement(ElemName(row["WriteTo"]));
 									node6.InnerText = "true";
 									documentElement.AppendChild(node6);
 								}
-								else if (str5.Equals("NO"))
+								else if (yesNoText.Equals("NO"))
 								{
 									XmlNode node7 = XcD.CreateElement(ElemName(row["WriteTo"]));
 									node7.InnerText = "false";
@@ -320,16 +320,16 @@ namespace ZenleRex.TaxEngine2021
 						}
 					}
 				}
-				if (flag)
+				if (matchedAny)
 				{
 					continue;
 				}
 				if (!row.IsNull("BoxNum") && !row.IsNull("FieldName") && row["BoxNum"].ToString().Length != 0 && row["FieldName"].ToString().Length != 0)
 				{
-					string str8 = "";
+					string format = "";
 					if (!row.IsNull("IntType") && row["IntType"].ToString().Length != 0)
 					{
-						str8 = row["IntType"].ToString();
+						format = row["IntType"].ToString();
 					}
 					else
 					{
@@ -337,18 +337,18 @@ namespace ZenleRex.TaxEngine2021
 						{
 							continue;
 						}
-						str8 = row["Type"].ToString();
+						format = row["Type"].ToString();
 					}
-					switch (str8)
+					switch (format)
 					{
 						case "SSNotReq":
 						case "Type22406":
 						case "Int":
-							num2 = engMgr.GetInt((string)row["BoxNum"], (string)row["FieldName"], (int)row["Index"]);
-							if (num2 != 0)
+							intValue = engMgr.GetInt((string)row["BoxNum"], (string)row["FieldName"], (int)row["Index"]);
+							if (intValue != 0)
 							{
 								XmlNode intNode = XcD.CreateElement(ElemName(row["WriteTo"]));
-								intNode.InnerText = Convert.ToString(num2);
+								intNode.InnerText = Convert.ToString(intValue);
 								documentElement.AppendChild(intNode);
 							}
 							break;
@@ -356,22 +356,22 @@ namespace ZenleRex.TaxEngine2021
 						case "GrandTotal":
 							if (row["Col3700"].ToString().Equals("Val22496"))
 							{
-								num = engMgr.GetMultiValue((string)row["BoxNum"], (string)row["FieldName"]);
+								amount = engMgr.GetMultiValue((string)row["BoxNum"], (string)row["FieldName"]);
 							}
 							else
 							{
-								num = engMgr.GetValue((string)row["BoxNum"], (string)row["FieldName"], (int)row["Index"]);
+								amount = engMgr.GetValue((string)row["BoxNum"], (string)row["FieldName"], (int)row["Index"]);
 							}
-							num = Math.Round(num, 2, MidpointRounding.AwayFromZero);
+							amount = Math.Round(amount, 2, MidpointRounding.AwayFromZero);
 							// With both comparisons against 0.015, the only value that can fail is
 							// exactly 0.015, which cannot occur after rounding to two places, so
 							// in practice only a zero amount is skipped.
-							if (!Nzero(num) || (!(num > 0.014999999999999999) && !(num < 0.014999999999999999)))
+							if (!Nzero(amount) || (!(amount > 0.014999999999999999) && !(amount < 0.014999999999999999)))
 							{
 								continue;
 							}
 							XmlNode node11 = XcD.CreateElement(ElemName(row["WriteTo"]));
-							node11.InnerText = string.Format("{0:0.##}", num);
+							node11.InnerText = string.Format("{0:0.##}", amount);
 							documentElement.AppendChild(node11);
 							break;
 						case "true":
@@ -427,15 +427,15 @@ namespace ZenleRex.TaxEngine2021
 							documentElement.AppendChild(yesNoNode);
 							break;
 						case "DateStr":
-							str2 = engMgr.GetString((string)row["BoxNum"], (string)row["FieldName"], (int)row["Index"]);
+							text = engMgr.GetString((string)row["BoxNum"], (string)row["FieldName"], (int)row["Index"]);
 							// Only 8-character date strings are passed to ToQCDate; any other
 							// length is skipped.
-							if (str2.Length != 8)
+							if (text.Length != 8)
 							{
 								continue;
 							}
 							XmlNode dateNode = XcD.CreateElement(ElemName(row["WriteTo"]));
-							dateNode.InnerText = ToQCDate(str2);
+							dateNode.InnerText = ToQCDate(text);
 							documentElement.AppendChild(dateNode);
 							break;
 						case "FileStatus":
@@ -450,18 +450,18 @@ namespace ZenleRex.TaxEngine2021
 						case "String":
 						case "Type22464":
 						case "Type21381":
-							str2 = engMgr.GetString((string)row["BoxNum"], (string)row["FieldName"], (int)row["Index"]);
-							if (str2.Length == 0)
+							text = engMgr.GetString((string)row["BoxNum"], (string)row["FieldName"], (int)row["Index"]);
+							if (text.Length == 0)
 							{
 								continue;
 							}
 							XmlNode node10 = XcD.CreateElement(ElemName(row["WriteTo"]));
-							node10.InnerText = str2;
+							node10.InnerText = text;
 							documentElement.AppendChild(node10);
 							break;
 						case "Type22469":
-							str2 = engMgr.GetString((string)row["BoxNum"], (string)row["FieldName"], (int)row["Index"]);
-							if (str2.Length == 0)
+							text = engMgr.GetString((string)row["BoxNum"], (string)row["FieldName"], (int)row["Index"]);
+							if (text.Length == 0)
 							{
 								continue;
 							}
@@ -473,17 +473,17 @@ namespace ZenleRex.TaxEngine2021
 								nameLen = 32;
 							}
 							XmlNode nameNode = XcD.CreateElement(ElemName(row["WriteTo"]));
-							nameNode.InnerText = MakeQCValidName(str2, nameLen);
+							nameNode.InnerText = MakeQCValidName(text, nameLen);
 							documentElement.AppendChild(nameNode);
 							break;
 						case "Type22474":
-							str2 = engMgr.GetString((string)row["BoxNum"], (string)row["FieldName"], (int)row["Index"]);
-							if (str2.Length == 0)
+							text = engMgr.GetString((string)row["BoxNum"], (string)row["FieldName"], (int)row["Index"]);
+							if (text.Length == 0)
 							{
 								continue;
 							}
 							XmlNode addressNode = XcD.CreateElement(ElemName(row["WriteTo"]));
-							addressNode.InnerText = MakeValidAddress(str2);
+							addressNode.InnerText = MakeValidAddress(text);
 							documentElement.AppendChild(addressNode);
 							break;
 						case "TOSS_SIN":
@@ -501,27 +501,27 @@ namespace ZenleRex.TaxEngine2021
 							break;
 						case "RefNum":
 							string strBox = (string)row["FieldName"];
-							string str9 = (string)row["BoxNum"];
-							str2 = engMgr.GetString(str9, strBox, (int)row["Index"]);
-							if (str2.Length >= 1)
+							string boxNum = (string)row["BoxNum"];
+							text = engMgr.GetString(boxNum, strBox, (int)row["Index"]);
+							if (text.Length >= 1)
 							{
-								int num8 = (int)row["AllowableLen"];
+								int maxLength = (int)row["AllowableLen"];
 								XmlNode node16 = XcD.CreateElement(ElemName(row["WriteTo"]));
-								if ((str9.Equals("T5") && strBox.Contains("ATX")) || (str9.Equals("LGN") && (strBox.Equals("SINOrg") || strBox.Equals("PreferredLangCD") || strBox.Equals("FileLanguage"))) || (str9.Equals("Cover") && strBox.Equals("RIN2")))
+								if ((boxNum.Equals("T5") && strBox.Contains("ATX")) || (boxNum.Equals("LGN") && (strBox.Equals("SINOrg") || strBox.Equals("PreferredLangCD") || strBox.Equals("FileLanguage"))) || (boxNum.Equals("Cover") && strBox.Equals("RIN2")))
 								{
-									str2 = MakeQCValidName(str2, num8);
+									text = MakeQCValidName(text, maxLength);
 								}
-								else if ((str9.Equals("LGN") && strBox.Equals("Field22547")) || (str9.Equals("Cover") && strBox.Equals("RIN1")))
+								else if ((boxNum.Equals("LGN") && strBox.Equals("Field22547")) || (boxNum.Equals("Cover") && strBox.Equals("RIN1")))
 								{
-									str2 = MakeValidAddress(str2);
+									text = MakeValidAddress(text);
 								}
                                 // After the cleanup above, any text longer than AllowableLen is
                                 // cut to that length; -1 or 0 means no limit.
-                                if(num8 <= 0 || str2.Length <= num8)
+                                if(maxLength <= 0 || text.Length <= maxLength)
                                 {
-								    node16.InnerText = str2;
+								    node16.InnerText = text;
                                 }else{
-                                    node16.InnerText = str2.Substring(0,num8);
+                                    node16.InnerText = text.Substring(0,maxLength);
                                 }
 
     							documentElement.AppendChild(node16);
