@@ -371,7 +371,7 @@ namespace ZenleRex.TaxEngine2021
 					dcnText = dcnText.PadLeft(8, '0');
 				}
 				dcnText = global::A.MU.R(600) + dcnText.Substring(2);
-				ApplicationStorage.SetProperty("QC_FILE_DCN", Convert.ToString(dcnText));
+				ApplicationStorage.SetProperty("QC_FILE_DCN", dcnText);
 			}
 		}
 
