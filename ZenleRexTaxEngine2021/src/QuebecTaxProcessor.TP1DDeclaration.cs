@@ -448,7 +448,7 @@ namespace ZenleRex.TaxEngine2021
                     // The array is sized by the counting loop above, so the condition in the fill
                     // loop below must match the one in the counting loop exactly.
                     decl.Formulaire_TP1D.TP1D_Frais_scolarite_transferes = new MRQXML.TP1DDeclarationFormulaire_TP1DTP1D_Frais_scolarite_transferes[tCount];
-                    int tString = 0;
+                    int fillIndex = 0;
                     foreach (TaxQCDataRep.TP_A_DRow row in KF.TP_A_D.Rows)
                     {
                         if (!row.IsFnameNull())
@@ -459,10 +459,10 @@ namespace ZenleRex.TaxEngine2021
                                 {
                                     if (!string.IsNullOrEmpty(row.Lname))
                                     {
-                                        // The tString < tCount guard stops the fill loop from
+                                        // The fillIndex < tCount guard stops the fill loop from
                                         // writing past the array even if row data changed between
                                         // the two passes.
-                                        if (Nzero(row.Line65) && tString < tCount)
+                                        if (Nzero(row.Line65) && fillIndex < tCount)
                                         {
                                             MRQXML.TP1DDeclarationFormulaire_TP1DTP1D_Frais_scolarite_transferes tmp = new MRQXML.TP1DDeclarationFormulaire_TP1DTP1D_Frais_scolarite_transferes();
                                             tmp.A60 = MakeQCValidName(row.Lname);
@@ -496,7 +496,7 @@ namespace ZenleRex.TaxEngine2021
                                                 
 
                                             tmp = AddNode(tmp, global::A.MU.R(20906), row.Line65) as MRQXML.TP1DDeclarationFormulaire_TP1DTP1D_Frais_scolarite_transferes;
-                                            decl.Formulaire_TP1D.TP1D_Frais_scolarite_transferes[tString++] = tmp;
+                                            decl.Formulaire_TP1D.TP1D_Frais_scolarite_transferes[fillIndex++] = tmp;
                                         }
                                     }
                                 }
@@ -1370,7 +1370,7 @@ namespace ZenleRex.TaxEngine2021
                     if (tUN != 0)
                     {
                         decl.Formulaire_TP1D.TP1D_Transfert_enfant_majeur_post = new MRQXML.TP1DDeclarationFormulaire_TP1DTP1D_Transfert_enfant_majeur_post[tUN];
-                        int tString = 0;
+                        int fillIndex = 0;
 
                         if (Nzero(row.Line20_1))
                         {
@@ -1391,7 +1391,7 @@ namespace ZenleRex.TaxEngine2021
                             // The as cast gives null if AddNode returns a different type, and that
                             // null would then be stored in the array.
                             tmp = AddNode(tmp, global::A.MU.R(21106), row.Line20_1) as MRQXML.TP1DDeclarationFormulaire_TP1DTP1D_Transfert_enfant_majeur_post;
-                            decl.Formulaire_TP1D.TP1D_Transfert_enfant_majeur_post[tString++] = tmp;
+                            decl.Formulaire_TP1D.TP1D_Transfert_enfant_majeur_post[fillIndex++] = tmp;
                         }
 
                         if (Nzero(row.Line20_2))
@@ -1406,7 +1406,7 @@ namespace ZenleRex.TaxEngine2021
                             
 
                             tmp = AddNode(tmp, global::A.MU.R(21106), row.Line20_2) as MRQXML.TP1DDeclarationFormulaire_TP1DTP1D_Transfert_enfant_majeur_post;
-                            decl.Formulaire_TP1D.TP1D_Transfert_enfant_majeur_post[tString++] = tmp;
+                            decl.Formulaire_TP1D.TP1D_Transfert_enfant_majeur_post[fillIndex++] = tmp;
                         }
 
                         if (Nzero(row.Line20_3))
@@ -1420,7 +1420,7 @@ namespace ZenleRex.TaxEngine2021
                             }
 
                             tmp = AddNode(tmp, global::A.MU.R(21106), row.Line20_3) as MRQXML.TP1DDeclarationFormulaire_TP1DTP1D_Transfert_enfant_majeur_post;
-                            decl.Formulaire_TP1D.TP1D_Transfert_enfant_majeur_post[tString++] = tmp;
+                            decl.Formulaire_TP1D.TP1D_Transfert_enfant_majeur_post[fillIndex++] = tmp;
                         }
 
                         if (Nzero(row.Line20_4))
@@ -1434,7 +1434,7 @@ namespace ZenleRex.TaxEngine2021
                             }
 
                             tmp = AddNode(tmp, global::A.MU.R(21106), row.Line20_4) as MRQXML.TP1DDeclarationFormulaire_TP1DTP1D_Transfert_enfant_majeur_post;
-                            decl.Formulaire_TP1D.TP1D_Transfert_enfant_majeur_post[tString++] = tmp;
+                            decl.Formulaire_TP1D.TP1D_Transfert_enfant_majeur_post[fillIndex++] = tmp;
                         }
                     }
                 }
