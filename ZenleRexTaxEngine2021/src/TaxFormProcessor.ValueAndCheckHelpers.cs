@@ -421,13 +421,13 @@ namespace ZenleRex.TaxEngine2021
 				buf += Convert.ToString(prod[i]);
 			}
 
-			int[] num = new int[buf.Length];
+			int[] productDigits = new int[buf.Length];
 
 			i = 0;
 
 			while (i < buf.Length)
 			{
-				num[i] = Convert.ToInt32(buf.Substring(i, 1));
+				productDigits[i] = Convert.ToInt32(buf.Substring(i, 1));
 				i++;
 			}
 
@@ -435,7 +435,7 @@ namespace ZenleRex.TaxEngine2021
 
 			for (i = 0; i < buf.Length; i++)
 			{
-				sum += num[i];
+				sum += productDigits[i];
 			}
 
 			// The last digit is the check digit and is left out of the sum. Example: 182 pads to
