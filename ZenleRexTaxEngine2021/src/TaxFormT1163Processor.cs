@@ -589,7 +589,7 @@ namespace ZenleRex.TaxEngine2021
             if (!page1.IsCpPrdNull())
             {
                 if (page1.CpPrd.StartsWith("="))
-                    page1.Dsstr = (string) NLSTaxEngine.FormText(FormTextID.FKeyRSYes);
+                    page1.Dsstr = NLSTaxEngine.FormText(FormTextID.FKeyRSYes);
             }
 
             int total_line = 0;
@@ -883,7 +883,7 @@ namespace ZenleRex.TaxEngine2021
 
                 if (Zero(page2.Gross) && Zero(page3.Total))
                     return new StringCollection();
-                StringCollection rSt = new StringCollection();
+                StringCollection errors = new StringCollection();
 
                 string prStr = engMgr.ProvSymbol;
                 // Only QC, PE, YT and NU returns pass this check, compared against the exact
@@ -894,8 +894,8 @@ namespace ZenleRex.TaxEngine2021
                     && !prStr.Equals(NLSTaxEngine.KeyYT)
                     && !prStr.Equals(NLSTaxEngine.KeyNU))
                 {
-                    rSt.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1163NotValid, GetString(NLSTaxEngine.KeyT1163Z, NLSTaxEngine.KeyHeadingText)));
-                    return rSt;
+                    errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1163NotValid, GetString(NLSTaxEngine.KeyT1163Z, NLSTaxEngine.KeyHeadingText)));
+                    return errors;
                 }
 
                 // The accounting method must be "1" or "2". With "1", any amount in L9937, L9938,
@@ -903,7 +903,7 @@ namespace ZenleRex.TaxEngine2021
                 if (!GetString(page1, NLSTaxEngine.KeyCSel).Equals("1") &&
                     !GetString(page1, NLSTaxEngine.KeyCSel).Equals("2"))
                 {
-                    rSt.Add(TaxEngineNLS.ErrorMessage(MSGID.ERROR_59));
+                    errors.Add(TaxEngineNLS.ErrorMessage(MSGID.ERROR_59));
                 }
                 else if (!GetString(page1, NLSTaxEngine.KeyCSel).Equals("2"))
                 {
@@ -912,14 +912,14 @@ namespace ZenleRex.TaxEngine2021
                         Nzero(page1.L9941) ||
                         Nzero(page1.L9942))
                     {
-                        rSt.Add(TaxEngineNLS.ErrorMessage1(MSGID.SeAccountMethodCash, NLSTaxEngine.KeyT1163P1Document));
+                        errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.SeAccountMethodCash, NLSTaxEngine.KeyT1163P1Document));
                     }
                 }
 
                 // Question 7B must be answered "1" or "2".
                 if (!GetString(page1, NLSTaxEngine.KeyQuestion7B).Equals("1"))
                     if (!GetString(page1, NLSTaxEngine.KeyQuestion7B).Equals("2"))
-                        rSt.Add(TaxEngineNLS.ErrorMessage(MSGID.ERROR_60));
+                        errors.Add(TaxEngineNLS.ErrorMessage(MSGID.ERROR_60));
 
                 string fiscStart = GetString(page1, NLSTaxEngine.KeyFrmYear1) +
                     GetString(page1, NLSTaxEngine.KeyFrmMon) +
@@ -929,13 +929,13 @@ namespace ZenleRex.TaxEngine2021
                     GetString(page1, NLSTaxEngine.KeyToMon) +
                     GetString(page1, NLSTaxEngine.KeyToDay);
 
-                FiscalDateCheck(rSt, fiscStart, fiscEnd, IsChecked(page1, NLSTaxEngine.KeyTfyChk),
+                FiscalDateCheck(errors, fiscStart, fiscEnd, IsChecked(page1, NLSTaxEngine.KeyTfyChk),
                     NLSTaxEngine.KeyT1163P1Document);
 
                 // The fiscal end year must be exactly the string "2021" or a message is added.
                 if (!GetString(page1, NLSTaxEngine.KeyToYear1).Equals("2021"))
                 {
-                    rSt.Add(TaxEngineNLS.ErrorMessage1(MSGID.ERROR_58, NLSTaxEngine.KeyT1163P1Document));
+                    errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.ERROR_58, NLSTaxEngine.KeyT1163P1Document));
                 }
 
                 // An unmatched province code (KeyTE) is reported. Otherwise the farm province must
@@ -943,7 +943,7 @@ namespace ZenleRex.TaxEngine2021
                 string provCodeT1163 = ProvicialSymbol(GetString(page1, NLSTaxEngine.KeyProv));
                 if (provCodeT1163.Equals(NLSTaxEngine.KeyTE))
                 {
-                    rSt.Add(TaxEngineNLS.ErrorMessage(MSGID.ERROR_62));
+                    errors.Add(TaxEngineNLS.ErrorMessage(MSGID.ERROR_62));
                 }
                 else
                 {
@@ -952,7 +952,7 @@ namespace ZenleRex.TaxEngine2021
 
                     if (!s_tmp.Equals(prov_tmp))
                     {
-                        rSt.Add(TaxEngineNLS.ErrorMessage(MSGID.ERROR_64));
+                        errors.Add(TaxEngineNLS.ErrorMessage(MSGID.ERROR_64));
                     }
                 }
 
@@ -971,7 +971,7 @@ namespace ZenleRex.TaxEngine2021
                             {
                                 if ((page1.PartId.Length != 9) || !ValidPartNumber(page1.PartId))
                                 {
-                                    rSt.Add(TaxEngineNLS.ErrorMessage1(MSGID.PartNumberError, NLSTaxEngine.KeyT1163P1Document));
+                                    errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.PartNumberError, NLSTaxEngine.KeyT1163P1Document));
                                 }
                             }
                         }
@@ -987,29 +987,29 @@ namespace ZenleRex.TaxEngine2021
                     long testItem = 0;
                     if ((farmNum.Length != 9) || !long.TryParse(farmNum, out testItem))
                     {
-                        rSt.Add(TaxEngineNLS.ErrorMessage1(MSGID.BussNumberError, NLSTaxEngine.KeyT1163P1Document));
+                        errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.BussNumberError, NLSTaxEngine.KeyT1163P1Document));
                     }
                 }
 
-                string s47 = GetString(page1, NLSTaxEngine.KeyCPostal);
+                string postalCode = GetString(page1, NLSTaxEngine.KeyCPostal);
                 // A missing address or a postal code that is not 6 characters is reported once,
                 // and the format and province checks are then skipped.
                 if (GetString(page1, NLSTaxEngine.KeyCAdr).Length == 0 ||
                     GetString(page1, NLSTaxEngine.KeyCPostal).Length != 6)
                 {
-                    rSt.Add(TaxEngineNLS.ErrorMessage1(MSGID.SFDAddressMissing, NLSTaxEngine.KeyT1163P1Document));
+                    errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.SFDAddressMissing, NLSTaxEngine.KeyT1163P1Document));
                 }
-                else if (!ValidPostalCode(s47))
+                else if (!ValidPostalCode(postalCode))
                 {
-                    rSt.Add(TaxEngineNLS.ErrorMessage2(MSGID.SFDInvalidPostalCode,
+                    errors.Add(TaxEngineNLS.ErrorMessage2(MSGID.SFDInvalidPostalCode,
                         NLSTaxEngine.KeyT1163P1Document,
-                        s47));
+                        postalCode));
                 }
-                else if (!ValidPCForProv(s47))
+                else if (!ValidPCForProv(postalCode))
                 {
-                    rSt.Add(TaxEngineNLS.ErrorMessage3(MSGID.SFDInvalidPCForProv,
+                    errors.Add(TaxEngineNLS.ErrorMessage3(MSGID.SFDInvalidPCForProv,
                         NLSTaxEngine.KeyT1163P1Document,
-                        s47,
+                        postalCode,
                         engMgr.ProvSymbol));
                 }
 
@@ -1019,7 +1019,7 @@ namespace ZenleRex.TaxEngine2021
                     || (!ValidFarmingCode(GetString(page1, NLSTaxEngine.KeyNaics1))
                     && !ValidBusProfCode(GetString(page1, NLSTaxEngine.KeyNaics1))))
                 {
-                    rSt.Add(TaxEngineNLS.ErrorMessage2(MSGID.NAICS_Not_Valid,
+                    errors.Add(TaxEngineNLS.ErrorMessage2(MSGID.NAICS_Not_Valid,
                         NLSTaxEngine.KeyT1163P1Document,
                         GetString(page1, NLSTaxEngine.KeyNaics1)));
                 }
@@ -1031,7 +1031,7 @@ namespace ZenleRex.TaxEngine2021
                 {
                     if (!CheckMod10(sTIN))
                     {
-                        rSt.Add(TaxEngineNLS.ErrorMessage(MSGID.ERROR_63));
+                        errors.Add(TaxEngineNLS.ErrorMessage(MSGID.ERROR_63));
                     }
 
                     int tmpTin = 0;
@@ -1039,7 +1039,7 @@ namespace ZenleRex.TaxEngine2021
                     {
                         if (tmpTin > Convert.ToInt32(30000000))
                         {
-                            rSt.Add(TaxEngineNLS.ErrorMessage(MSGID.ERROR_63));
+                            errors.Add(TaxEngineNLS.ErrorMessage(MSGID.ERROR_63));
                         }
                     }
                 }
@@ -1049,30 +1049,30 @@ namespace ZenleRex.TaxEngine2021
                                                     (page1.YearN.Trim().Equals("0")) ||
                                                     (page1.YearN.Trim().Length == 0))
                 {
-                    rSt.Add(TaxEngineNLS.ErrorMessage(MSGID.N_YEARS_FARM_MISSING));
+                    errors.Add(TaxEngineNLS.ErrorMessage(MSGID.N_YEARS_FARM_MISSING));
                 }
 
                 string answer = GetString(page1, NLSTaxEngine.KeyQuestion3);
                 if (!answer.Equals("1") && !answer.Equals("2"))
-                    rSt.Add(TaxEngineNLS.ErrorMessage(MSGID.T1163QuestionAafc));
+                    errors.Add(TaxEngineNLS.ErrorMessage(MSGID.T1163QuestionAafc));
 
                 answer = GetString(page1, NLSTaxEngine.KeyQuestion6A);
                 // Question 6A must be "1" or "2". Question 62 is required after "1" and must be
                 // blank after "2". The same message is used for all three cases.
                 if (!answer.Equals("1") && !answer.Equals("2"))
-                    rSt.Add(TaxEngineNLS.ErrorMessage(MSGID.T1163QUESTION1));
+                    errors.Add(TaxEngineNLS.ErrorMessage(MSGID.T1163QUESTION1));
 
                 if (answer.Equals("1"))
                 {
                     answer = GetString(page1, NLSTaxEngine.KeyQuestion62);
                     if (!answer.Equals("1") && !answer.Equals("2"))
-                        rSt.Add(TaxEngineNLS.ErrorMessage(MSGID.T1163QUESTION1));
+                        errors.Add(TaxEngineNLS.ErrorMessage(MSGID.T1163QUESTION1));
                 }
                 else if (answer.Equals("2"))
                 {
                     answer = GetString(page1, NLSTaxEngine.KeyQuestion62);
                     if (answer.Equals("1") || answer.Equals("2"))
-                        rSt.Add(TaxEngineNLS.ErrorMessage(MSGID.T1163QUESTION1));
+                        errors.Add(TaxEngineNLS.ErrorMessage(MSGID.T1163QUESTION1));
                 }
 
 
@@ -1084,7 +1084,7 @@ namespace ZenleRex.TaxEngine2021
                     {
                         if (GetString(NLSTaxEngine.KeyPartner,NLSTaxEngine.KeyFarm + Convert.ToString(j + 1) + NLSTaxEngine.KeyLstName).Equals(""))
                         {
-                            rSt.Add(TaxEngineNLS.ErrorMessage(MSGID.PARTNER_NAME_ERROR));
+                            errors.Add(TaxEngineNLS.ErrorMessage(MSGID.PARTNER_NAME_ERROR));
                             break;
                         }
                     }
@@ -1113,7 +1113,7 @@ namespace ZenleRex.TaxEngine2021
 
                     if (!hasPartner)
                     {
-                        rSt.Add(TaxEngineNLS.ErrorMessage2(MSGID.PARTNER_NOT_FOUND, NLSTaxEngine.KeyT1163P1Document, NLSTaxEngine.Province[0]));
+                        errors.Add(TaxEngineNLS.ErrorMessage2(MSGID.PARTNER_NOT_FOUND, NLSTaxEngine.KeyT1163P1Document, NLSTaxEngine.Province[0]));
                     }
                     else
                     {
@@ -1139,7 +1139,7 @@ namespace ZenleRex.TaxEngine2021
 
                                     if (sin_val.Equals(excludeSINValue))
                                     {
-                                        rSt.Add(TaxEngineNLS.ErrorMessage2(MSGID.PARTNER_SIN_DUPLICATE,
+                                        errors.Add(TaxEngineNLS.ErrorMessage2(MSGID.PARTNER_SIN_DUPLICATE,
                                                 NLSTaxEngine.KeyT1163P1Document,
                                                 sin_val));
                                         excludeSINValue = NLSTaxEngine.KeyNull;
@@ -1147,7 +1147,7 @@ namespace ZenleRex.TaxEngine2021
 
                                     if (!CheckMod10(sin_val))
                                     {
-                                        rSt.Add(TaxEngineNLS.ErrorMessage2(MSGID.PARTNER_PIN_NOT_VALID,
+                                        errors.Add(TaxEngineNLS.ErrorMessage2(MSGID.PARTNER_PIN_NOT_VALID,
                                                 NLSTaxEngine.KeyT1163P1Document,
                                                 GetString(NLSTaxEngine.KeyPartner,NLSTaxEngine.KeyFarm + Convert.ToString(i + 1) + NLSTaxEngine.KeyLstName)));
                                     }
@@ -1162,7 +1162,7 @@ namespace ZenleRex.TaxEngine2021
 
                                         if (sin_val.Equals(sin_tmp) || sin_val.Equals(excludeSINValue))
                                         {
-                                            rSt.Add(TaxEngineNLS.ErrorMessage2(MSGID.PARTNER_SIN_DUPLICATE,
+                                            errors.Add(TaxEngineNLS.ErrorMessage2(MSGID.PARTNER_SIN_DUPLICATE,
                                                     NLSTaxEngine.KeyT1163P1Document,
                                                     sin_val));
                                         }
@@ -1171,7 +1171,7 @@ namespace ZenleRex.TaxEngine2021
 
                                 if (Zero(percent))
                                 {
-                                    rSt.Add(TaxEngineNLS.ErrorMessage2(MSGID.PARTNER_NO_PERC,
+                                    errors.Add(TaxEngineNLS.ErrorMessage2(MSGID.PARTNER_NO_PERC,
                                             NLSTaxEngine.KeyT1163P1Document,
                                               GetString(NLSTaxEngine.KeyPartner,NLSTaxEngine.KeyFarm + Convert.ToString(i + 1) + NLSTaxEngine.KeyLstName)));
                                 }
@@ -1185,7 +1185,7 @@ namespace ZenleRex.TaxEngine2021
                         // 99.99 and 100.01. Exactly 100 passes and 99.99 fails.
                         if (!(accumPercentage > 99.99) || !(accumPercentage < 100.01))
                         {
-                            rSt.Add(TaxEngineNLS.ErrorMessage1(MSGID.PARTNER_PER_GT_100, NLSTaxEngine.KeyT1163P1Document));
+                            errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.PARTNER_PER_GT_100, NLSTaxEngine.KeyT1163P1Document));
                         }
                     }
                 }
@@ -1220,13 +1220,13 @@ namespace ZenleRex.TaxEngine2021
                                 // whose names begin with a digit
                                 string name = row[MapList[i, 0]].ToString();
                                 if (name.Length == 0 || name.Equals("0"))
-                                    rSt.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1163_AMNT_NO_COMD, Convert.ToString((int) val)));
+                                    errors.Add(TaxEngineNLS.ErrorMessage1(MSGID.T1163_AMNT_NO_COMD, Convert.ToString((int) val)));
                             }
                         }
                     }
                 }
 
-                return rSt;
+                return errors;
             }
         }
 
