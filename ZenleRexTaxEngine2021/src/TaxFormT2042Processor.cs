@@ -1721,9 +1721,9 @@ namespace ZenleRex.TaxEngine2021
                 {
                     bool found;
                     found = false;
-                    foreach (string text1 in lineArray)
+                    foreach (string excludedColumn in lineArray)
                     {
-                        if (text1.Equals(column.ColumnName))
+                        if (excludedColumn.Equals(column.ColumnName))
                         {
                             found = true;
                         }
