@@ -237,8 +237,8 @@ namespace ZenleRex.TaxEngine2021
 				sfdLines = businessLines;
 				// The second business block continues the numbering after the first. Row 3 gives
 				// title number 4, row 24 gives 7 and row 29 gives 12.
-				int num = ((row < BUSINESS_TWO) ? (row + 1) : (row - BUSINESS_TWO + 7));
-				formTitle = MU.R(445405) + num + MU.R(2276);
+				int titleNumber = ((row < BUSINESS_TWO) ? (row + 1) : (row - BUSINESS_TWO + 7));
+				formTitle = MU.R(445405) + titleNumber + MU.R(2276);
 				// Each kind forces the Part1/Part2 pair to its own value. ProcessForm restores the
 				// same pair when the user ticks the other choice.
 				incomeRow.Part1 = MU.R(416);
@@ -458,95 +458,95 @@ namespace ZenleRex.TaxEngine2021
 		/// </summary>
 		void SumAdditions(double ccaClass, int index)
 		{
-			double num = 0;
+			double total = 0;
 
-			if (ccaRow.B11 == ccaClass) num += ccaRow.B51;
-			if (ccaRow.B12 == ccaClass) num += ccaRow.B52;
-			if (ccaRow.B13 == ccaClass) num += ccaRow.B53;
-			if (ccaRow.B14 == ccaClass) num += ccaRow.B54;
-			if (ccaRow.B15 == ccaClass) num += ccaRow.B55;
-			if (ccaRow.B16 == ccaClass) num += ccaRow.B56;
+			if (ccaRow.B11 == ccaClass) total += ccaRow.B51;
+			if (ccaRow.B12 == ccaClass) total += ccaRow.B52;
+			if (ccaRow.B13 == ccaClass) total += ccaRow.B53;
+			if (ccaRow.B14 == ccaClass) total += ccaRow.B54;
+			if (ccaRow.B15 == ccaClass) total += ccaRow.B55;
+			if (ccaRow.B16 == ccaClass) total += ccaRow.B56;
 
-			if (ccaRow.C11 == ccaClass) num += ccaRow.C51;
-			if (ccaRow.C12 == ccaClass) num += ccaRow.C52;
-			if (ccaRow.C13 == ccaClass) num += ccaRow.C53;
-			if (ccaRow.C14 == ccaClass) num += ccaRow.C54;
+			if (ccaRow.C11 == ccaClass) total += ccaRow.C51;
+			if (ccaRow.C12 == ccaClass) total += ccaRow.C52;
+			if (ccaRow.C13 == ccaClass) total += ccaRow.C53;
+			if (ccaRow.C14 == ccaClass) total += ccaRow.C54;
 
 			// This is the total of additions for the slot. ProcessForm reads it back as b.
-			ccaRow[MU.R(24589) + index] = num;
+			ccaRow[MU.R(24589) + index] = total;
 
-			num = 0;
+			total = 0;
 			if (ccaRow.B11 == ccaClass)
 			{
 				if(!ccaRow.IsBelg1Null())
 					if (IsChecked(ccaRow.Belg1))
-						num += ccaRow.B51;
+						total += ccaRow.B51;
 			}
 
 			if (ccaRow.B12 == ccaClass)
 			{
 				if (!ccaRow.IsBelg2Null())
 					if (IsChecked(ccaRow.Belg2))
-						num += ccaRow.B52;
+						total += ccaRow.B52;
 			}
 
 			if (ccaRow.B13 == ccaClass)
 			{
 				if (!ccaRow.IsBelg3Null())
 					if (IsChecked(ccaRow.Belg3))
-						num += ccaRow.B53;
+						total += ccaRow.B53;
 			}
 
 			if (ccaRow.B14 == ccaClass)
 			{
 				if (!ccaRow.IsBelg4Null())
 					if (IsChecked(ccaRow.Belg4))
-						num += ccaRow.B54;
+						total += ccaRow.B54;
 			}
 
 			if (ccaRow.B15 == ccaClass)
 			{
 				if (!ccaRow.IsBelg5Null())
 					if (IsChecked(ccaRow.Belg5))
-						num += ccaRow.B55;
+						total += ccaRow.B55;
 			}
 
 			if (ccaRow.B16 == ccaClass)
 			{
 				if (!ccaRow.IsBelg6Null())
 					if (IsChecked(ccaRow.Belg6))
-						num += ccaRow.B56;
+						total += ccaRow.B56;
 			}
 
 			if (ccaRow.C11 == ccaClass)
 			{
 				if (!ccaRow.IsCelg1Null())
 					if (IsChecked(ccaRow.Celg1))
-						num += ccaRow.C51;
+						total += ccaRow.C51;
 			}
 
 			if (ccaRow.C12 == ccaClass)
 			{
 				if (!ccaRow.IsCelg2Null() && IsChecked(ccaRow.Celg2))
-					num += ccaRow.C52;
+					total += ccaRow.C52;
 			}
 
 			if (ccaRow.C13 == ccaClass)
 			{
 				if (!ccaRow.IsCelg3Null())
 					if (IsChecked(ccaRow.Celg3))
-						num += ccaRow.C53;
+						total += ccaRow.C53;
 			}
 
 			if (ccaRow.C14 == ccaClass)
 			{
 				if (!ccaRow.IsCelg4Null())
 					if (IsChecked(ccaRow.Celg4))
-						num += ccaRow.C54;
+						total += ccaRow.C54;
 			}
 		
 			// This is the eligible subset of the additions. ProcessForm reads it back as c.
-			ccaRow[MU.R(430309) + index + MU.R(430304)] = num;
+			ccaRow[MU.R(430309) + index + MU.R(430304)] = total;
 		}
 
 		/// <summary>
@@ -555,17 +555,17 @@ namespace ZenleRex.TaxEngine2021
 		/// </summary>
 		void SumDispositions(double ccaClass, int index)
 		{
-			double num = 0;
+			double total = 0;
 
-			if (ccaRow.D11 == ccaClass) num += ccaRow.D51;
-			if (ccaRow.D12 == ccaClass) num += ccaRow.D52;
-			if (ccaRow.D13 == ccaClass) num += ccaRow.D53;
+			if (ccaRow.D11 == ccaClass) total += ccaRow.D51;
+			if (ccaRow.D12 == ccaClass) total += ccaRow.D52;
+			if (ccaRow.D13 == ccaClass) total += ccaRow.D53;
 
-			if (ccaRow.E11 == ccaClass) num += ccaRow.E51;
-			if (ccaRow.E12 == ccaClass) num += ccaRow.E52;
-			if (ccaRow.E13 == ccaClass) num += ccaRow.E53;
+			if (ccaRow.E11 == ccaClass) total += ccaRow.E51;
+			if (ccaRow.E12 == ccaClass) total += ccaRow.E52;
+			if (ccaRow.E13 == ccaClass) total += ccaRow.E53;
 
-			ccaRow[MU.R(430309) + index] = num;
+			ccaRow[MU.R(430309) + index] = total;
 		}
 
 		/// <summary>
@@ -617,7 +617,7 @@ namespace ZenleRex.TaxEngine2021
 			// a division by zero.
 			if (Nzero(vehicleRow.La21))
 			{
-				num = vehicleRow.La11 / (double)vehicleRow.La21;
+				num = vehicleRow.La11 / vehicleRow.La21;
 				if (num > 1)
 					num = 1;
 			}
@@ -633,7 +633,7 @@ namespace ZenleRex.TaxEngine2021
 			// Vehicle 2 uses the same fraction, also capped at 1.
 			if (Nzero(vehicleRow.La22))
 			{
-				num = vehicleRow.La12 / (double)vehicleRow.La22;
+				num = vehicleRow.La12 / vehicleRow.La22;
 				if (num > 1)
 					num = 1;
 			}
@@ -1525,11 +1525,11 @@ namespace ZenleRex.TaxEngine2021
 
 					double perc = ToDbl(partnerRow[MU.R(427845) + index + MU.R(445340)]);
 					asperc += perc;
-					int num = (int)perc;
+					int wholePercent = (int)perc;
 
 					// A named partner must have a share between 1 and 99. A share below 1, which
 					// truncates to 0, is allowed only when both name fields are empty.
-					if (num >= 100 || (num == 0 && !((partnerRow.IsNull(in1) || partnerRow[in1].ToString().Length == 0) && (partnerRow.IsNull(in2) || partnerRow[in2].ToString().Length == 0))))
+					if (wholePercent >= 100 || (wholePercent == 0 && !((partnerRow.IsNull(in1) || partnerRow[in1].ToString().Length == 0) && (partnerRow.IsNull(in2) || partnerRow[in2].ToString().Length == 0))))
 						colOfErrors.Add(TaxEngineNLS.ErrorMessage1(MSGID.PartPercError, formTitle));
 
 
@@ -2020,7 +2020,7 @@ namespace ZenleRex.TaxEngine2021
 				}
 			}
 
-			int num1 = 0;
+			int partnerCount = 0;
 
 			for (int i = 1; i <= 5; i++)
 			{
@@ -2032,12 +2032,12 @@ namespace ZenleRex.TaxEngine2021
 					if (partnerRow.IsNull(nam2) || partnerRow[nam2].ToString().Length == 0)
 						continue;
 
-				num1++;
+				partnerCount++;
 			}
 
-			if (num1 != 0)
+			if (partnerCount != 0)
 			{
-				professionalActivityDataType.PartnerCoOwnerData = new PartnerCoOwnerDataType[num1];
+				professionalActivityDataType.PartnerCoOwnerData = new PartnerCoOwnerDataType[partnerCount];
 				int z = 0;
 				for (int i = 1; i <= 5; i++)
 				{
@@ -2259,7 +2259,7 @@ namespace ZenleRex.TaxEngine2021
 				}
 			}
 
-			int num1 = 0;
+			int partnerCount = 0;
 
 			for (int i = 1; i <= 5; i++)
 			{
@@ -2278,11 +2278,11 @@ namespace ZenleRex.TaxEngine2021
 					if (partnerRow.IsNull(nam2) || partnerRow[nam2].ToString().Length == 0)
 						continue;
 
-				num1++;
+				partnerCount++;
 			}
-			if (num1 != 0)
+			if (partnerCount != 0)
 			{
-				fishingActivityDataType.PartnerCoOwnerData = new PartnerCoOwnerDataType[num1];
+				fishingActivityDataType.PartnerCoOwnerData = new PartnerCoOwnerDataType[partnerCount];
 				int z = 0;
 				for (int i = 1; i <= 5; i++)
 				{
@@ -2336,7 +2336,7 @@ namespace ZenleRex.TaxEngine2021
 		{
             // This is the first pass of two. It counts the lines to size the array, and it must
             // use the same source row choice and zero test as the filling pass.
-            int num = 0;
+            int lineCount = 0;
 
 			for (int i = 0; i < sfdLines.GetLength(0); i++)
 			{
@@ -2355,10 +2355,10 @@ namespace ZenleRex.TaxEngine2021
 				double value = ToDbl(row[sfdLines[i, 1]]);
 
 				if ((int)value != 0)
-					num++;
+					lineCount++;
 			}
 
-			ZenleRex.TaxEngine2021.CRAXML.GenericReturnLineType[] genericReturnLineTypeArray = new ZenleRex.TaxEngine2021.CRAXML.GenericReturnLineType[num];
+			ZenleRex.TaxEngine2021.CRAXML.GenericReturnLineType[] genericReturnLineTypeArray = new ZenleRex.TaxEngine2021.CRAXML.GenericReturnLineType[lineCount];
 			int z = 0;
 
 			for (int i = 0; i < sfdLines.GetLength(0); i++)
