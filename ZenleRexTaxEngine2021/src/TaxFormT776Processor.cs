@@ -1238,16 +1238,16 @@ namespace ZenleRex.TaxEngine2021
 			ar += GetString(row1, "from");
 			ar += GetString(row1, "to");
 			ar += FixStrSize(GetString(row1, "partNumber"), 9, '0');
-			string str50 = "0100";
+			string shareText = "0100";
 			// Barcode share is four-digit hundredths; an absent, zero or 100%+ share is coded
 			// "0100".
 			if (!row1.IsPercNull() && Nzero(row1.Perc) && row1.Perc < 100)
 			{
-				str50 = Convert.ToString((int)(row1.Perc * 100));
-				while (str50.Length < 4)
-					str50 = "0" + str50;
+				shareText = Convert.ToString((int)(row1.Perc * 100));
+				while (shareText.Length < 4)
+					shareText = "0" + shareText;
 			}
-			ar += str50;
+			ar += shareText;
 			ar += FixStrSize(GetString(row1, "TShS15"), 8, ' ');
 			if (IsChecked(row1, "FinalYear"))
 				ar += "1";
@@ -1266,17 +1266,17 @@ namespace ZenleRex.TaxEngine2021
 				ar += FixStrSize(MakeValidName(GetString(row1, "P" + suffix + "FName")), 30);
 				ar += FixStrSize(GetString(row1, "P" + suffix + "LName"), 30);
 				ar += FixStrSize(GetString(row1, "P" + suffix + "SIN"), 8, '0');
-				string str3 = "0";
+				string partnerShareText = "0";
 				// Same six-digit form as the XML; any longer value is cut to its first six digits.
 				int b = (int)(ToDbl(row1["P" + suffix + "Perc"]) * 10000);
 				if (b != 0)
 				{
-					str3 = Convert.ToString(b);
-					while (str3.Length < 6)
-						str3 = "0" + str3;
-					str3 = str3.Substring(0, 6);
+					partnerShareText = Convert.ToString(b);
+					while (partnerShareText.Length < 6)
+						partnerShareText = "0" + partnerShareText;
+					partnerShareText = partnerShareText.Substring(0, 6);
 				}
-				ar += str3;
+				ar += partnerShareText;
 			}
 
 			bool first = true;
