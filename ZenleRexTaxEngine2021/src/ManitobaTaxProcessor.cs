@@ -659,11 +659,11 @@ namespace ZenleRex.TaxEngine2021
 			if (engMgr.IsLinkedReturns)
 				YWR(L364);
 
-			bool net = userNetIncome.Line236 > userInfo.SpouceNetIncome;
+			bool higherNetIncome = userNetIncome.Line236 > userInfo.SpouceNetIncome;
 			// L6072, L6074 and L6076 are counts multiplied by 2,752 each. Line8 counts only when
 			// this filer's net income exceeds the spouse's.
 			L364.Line7 = DolMultiply(L364.L6072, 2752);
-			L364.Line8 = net ? DolMultiply(L364.L6074, 2752) : 0;
+			L364.Line8 = higherNetIncome ? DolMultiply(L364.L6074, 2752) : 0;
 			L364.Line9 = DolMultiply(L364.L6076, 2752);
 			L364.Line10 = L364.Line1 + L364.Line2 + L364.Line3 + L364.Line4
 				+ L364.L6070 + L364.L6071 + L364.Line7 + L364.Line8 + L364.Line9;
