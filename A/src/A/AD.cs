@@ -466,46 +466,46 @@ public class AD : DataGridViewTextBoxCell {
                 }
                 NW nw = new NW(isWorksheetLine);
                 nw.N = this.definitions[0, 3];
-                int num = -1;
-                string text = "";
+                int referenceId = -1;
+                string referenceName = "";
                 // These are the same overrides InitializeEditingControl checks. If either holds,
                 // no dialog is shown and the key is not suppressed.
-                bool flag = this.basket.GetString(this.definitions[0, 3], KE.K(271319), this.CurrentID - 1).StartsWith(KE.K(19954));
-                if ((this.definitions[0, 3].StartsWith(KE.K(214320)) && this.basket.GetString(KE.K(36372), KE.K(215438)).StartsWith(KE.K(19954))) || flag)
+                bool lineUnlocked = this.basket.GetString(this.definitions[0, 3], KE.K(271319), this.CurrentID - 1).StartsWith(KE.K(19954));
+                if ((this.definitions[0, 3].StartsWith(KE.K(214320)) && this.basket.GetString(KE.K(36372), KE.K(215438)).StartsWith(KE.K(19954))) || lineUnlocked)
                 {
                     return;
                 }
                 if (this.definitions[0, 3].StartsWith(KE.K(214320)))
                 {
-                    // GF is 1-based. A result of 0 gives -1, which flag2 below treats as no
+                    // GF is 1-based. A result of 0 gives -1, which hasReference below treats as no
                     // reference.
-                    num = this.basket.GetInt(this.definitions[0, 3], KE.K(526289), this.CurrentID - 1) - 1;
-                    text = this.basket.GetString(this.definitions[0, 3], KE.K(526298), this.CurrentID - 1);
+                    referenceId = this.basket.GetInt(this.definitions[0, 3], KE.K(526289), this.CurrentID - 1) - 1;
+                    referenceName = this.basket.GetString(this.definitions[0, 3], KE.K(526298), this.CurrentID - 1);
                 }
-                bool flag2 = num != -1 && !string.IsNullOrEmpty(text);
-                nw.W = flag2;
-                if (flag2)
+                bool hasReference = referenceId != -1 && !string.IsNullOrEmpty(referenceName);
+                nw.W = hasReference;
+                if (hasReference)
                 {
                     if (!ZD.Z)
                     {
-                        // The message shows num + 1, the 1-based value, beside the 1-based
+                        // The message shows referenceId + 1, the 1-based value, beside the 1-based
                         // CurrentID.
-                        nw.B = KE.K(527663) + this.definitions[0, 3] + KE.K(42018) + this.CurrentID.ToString() + KE.K(527674) + AD.Q(text) + KE.K(42018) + (num + 1).ToString() + KE.K(527729);
+                        nw.B = KE.K(527663) + this.definitions[0, 3] + KE.K(42018) + this.CurrentID.ToString() + KE.K(527674) + AD.Q(referenceName) + KE.K(42018) + (referenceId + 1).ToString() + KE.K(527729);
                     }
                     else
                     {
-                        nw.B = KE.K(527189) + this.definitions[0, 3] + KE.K(42018) + this.CurrentID.ToString() + KE.K(527212) + AD.Q(text) + KE.K(42018) + (num + 1).ToString() + KE.K(527277);
+                        nw.B = KE.K(527189) + this.definitions[0, 3] + KE.K(42018) + this.CurrentID.ToString() + KE.K(527212) + AD.Q(referenceName) + KE.K(42018) + (referenceId + 1).ToString() + KE.K(527277);
                     }
                 }
                 // Tag is cleared before the dialog, so later keys pass through even if the dialog
                 // is cancelled.
                 e.Handled = true;
                 textBox.Tag = KE.K(19954);
-                 // The single '&' does not short-circuit, so the dialog always shows before flag2
+                 // The single '&' does not short-circuit, so the dialog always shows before hasReference
                  // is checked.
-                 if (nw.ShowDialog() == DialogResult.OK & flag2)
+                 if (nw.ShowDialog() == DialogResult.OK & hasReference)
                 {
-                    ZD.JZ(text, num);
+                    ZD.JZ(referenceName, referenceId);
                 }
             }
     }
@@ -516,14 +516,14 @@ public class AD : DataGridViewTextBoxCell {
         /// </summary>
         private void OnTableLookup(object sender, int index, int row) {
             try {
-                string[,] array = null;
+                string[,] table = null;
                 if (this.definitions[row, 5] == KE.K(525879))
                 {
-                     array = SlipCtrl.RL1ODef;
+                     table = SlipCtrl.RL1ODef;
                 }
-                if (array != null)
+                if (table != null)
                 {
-                    TaxOverrideSummary lookup = new TaxOverrideSummary(this.basket, index, ZD.Z, array);
+                    TaxOverrideSummary lookup = new TaxOverrideSummary(this.basket, index, ZD.Z, table);
                     DialogResult dialogResult = lookup.ShowDialog(this.DataGridView);
                     DW box = sender as DW;
                     if (box != null)
