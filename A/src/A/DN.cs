@@ -81,23 +81,23 @@ namespace A
         {
             // The hidden id column sits after amount, optional extra, and description, so its
             // index is 3 with the extra column and 2 without; UZ inserts it at the same position.
-            int num = this.hasExtraColumn ? 3 : 2;
+            int idColumn = this.hasExtraColumn ? 3 : 2;
             foreach (DataRow row in this.loadedRows.Rows)
             {
                 int id = (int)row[KE.K(0x2301A)];
-                bool flag = false;
+                bool stillPresent = false;
                 for (int index = 0; index < this.grid.Rows.Count; ++index)
                 {
-                    DataGridViewRow row2 = this.grid.Rows[index];
+                    DataGridViewRow gridRow = this.grid.Rows[index];
                     // A grid row counts as still present only when its amount cell is non-null; a
                     // stored row whose grid row has a cleared amount is blanked below.
-                    if (row2.Cells[0].Value != null && id == Convert.ToInt32(row2.Cells[num].Value.ToString()))
+                    if (gridRow.Cells[0].Value != null && id == Convert.ToInt32(gridRow.Cells[idColumn].Value.ToString()))
                     {
-                        flag = true;
+                        stillPresent = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!stillPresent)
                 {
                     // Removed entries are not deleted from the store; their description, extra
                     // field and amount are overwritten with empty text and zero.
@@ -121,35 +121,35 @@ namespace A
                 for (int index = 0; index < this.grid.Rows.Count; ++index)
                 {
                     DataGridViewRow row = this.grid.Rows[index];
-                    string str = KE.K(0x1C768);
+                    string amountText = KE.K(0x1C768);
                     if (row.Cells[0].Value != null && row.Cells[0].Value.ToString().Length > 0)
-                        str = JD.L(row.Cells[0].Value.ToString()).Replace(KE.K(0x28F), "");
+                        amountText = JD.L(row.Cells[0].Value.ToString()).Replace(KE.K(0x28F), "");
                     // A row without an id has never had a cell edited; it gets -1 and is skipped,
                     // as is any row whose amount does not parse.
                     int rowId = this.hasExtraColumn ? (row.Cells[3].Value != null ? Convert.ToInt32(row.Cells[3].Value.ToString()) : -1) : (row.Cells[2].Value != null ? Convert.ToInt32(row.Cells[2].Value.ToString()) : -1);
                     double amount;
-                    if (rowId != -1 && double.TryParse(str, out amount))
+                    if (rowId != -1 && double.TryParse(amountText, out amount))
                     {
-                        int num = 1;
+                        int descriptionIndex = 1;
                         if (this.hasExtraColumn)
                         {
                             if (row.Cells[1].Value != null)
                             {
-                                string str2 = row.Cells[1].Value.ToString();
+                                string extraValue = row.Cells[1].Value.ToString();
                                 // The extra field is cut to 32 characters and the description to
                                 // 127 before being stored.
-                                if (str2.Length > 32)
-                                    str2 = str2.Substring(0, 32);
-                                this.ReturnData.SetData(this.tableName, this.extraFieldName, rowId, str2);
+                                if (extraValue.Length > 32)
+                                    extraValue = extraValue.Substring(0, 32);
+                                this.ReturnData.SetData(this.tableName, this.extraFieldName, rowId, extraValue);
                             }
-                            num = 2;
+                            descriptionIndex = 2;
                         }
-                        if (row.Cells[num].Value != null)
+                        if (row.Cells[descriptionIndex].Value != null)
                         {
-                            string str2 = row.Cells[num].Value.ToString();
-                            if (str2.Length > 127)
-                                str2 = str2.Substring(0, 127);
-                            this.ReturnData.SetData(this.tableName, KE.K(0x23021), rowId, str2);
+                            string description = row.Cells[descriptionIndex].Value.ToString();
+                            if (description.Length > 127)
+                                description = description.Substring(0, 127);
+                            this.ReturnData.SetData(this.tableName, KE.K(0x23021), rowId, description);
                         }
                         this.ReturnData.SetData(this.tableName, KE.K(0x23949), rowId, amount);
                     }
