@@ -85,14 +85,14 @@ namespace A
                         if (!dataRow.TK() && 
                             dataRow.A == 1)
                         {
-                            string text = isEnglish ? KE.K(587117) : KE.K(587102);
+                            string title = isEnglish ? KE.K(587117) : KE.K(587102);
                             // The || short-circuits, so Q is read only when EK() is false. Keep
                             // that order. An empty Q gives the bare title. A three-character Q
                             // gives the title, the KE.K(198925) separator and those three
                             // characters.
-                            string value = dataRow.EK() || dataRow.Q.Length <= 0 ? text
-                                : text + KE.K(198925) + dataRow.Q;
-                            int key = CO.NewBranchTitle(value);
+                            string fullTitle = dataRow.EK() || dataRow.Q.Length <= 0 ? title
+                                : title + KE.K(198925) + dataRow.Q;
+                            int key = CO.NewBranchTitle(fullTitle);
                             // The YO value passed here picks the builder in Q. The second argument
                             // is the payload Q casts back, here a single DataRow.
                             dictionary.Add(key, new OO(YO.V, dataRow));
@@ -111,13 +111,13 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(587159) : KE.K(587142);
+                                string title = isEnglish ? KE.K(587159) : KE.K(587142);
                                 // This follows the same title rule as the T4 block: the AA() test
                                 // comes first, then M is appended after the separator only when it
                                 // is non-empty.
-                                string value = dataRow.AA() || dataRow.M.Length <= 0 ? text
-                                    : text + KE.K(198925) + dataRow.M;
-                                int key = CO.NewBranchTitle(value);
+                                string fullTitle = dataRow.AA() || dataRow.M.Length <= 0 ? title
+                                    : title + KE.K(198925) + dataRow.M;
+                                int key = CO.NewBranchTitle(fullTitle);
                                 dictionary.Add(key, new OO(YO.Z, dataRow));
                             }
                         }
@@ -136,10 +136,10 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(550639) : KE.K(550622);
-                                string value = dataRow.LZ() || dataRow.M.Length <= 0 ? text
-                                    : text + KE.K(198925) + dataRow.M;
-                                int key = CO.NewBranchTitle(value);
+                                string title = isEnglish ? KE.K(550639) : KE.K(550622);
+                                string fullTitle = dataRow.LZ() || dataRow.M.Length <= 0 ? title
+                                    : title + KE.K(198925) + dataRow.M;
+                                int key = CO.NewBranchTitle(fullTitle);
                                 dictionary.Add(key, new OO(YO.K, dataRow));
                             }
                         }
@@ -157,10 +157,10 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(550585) : KE.K(550558);
-                                string value = dataRow.R() || dataRow.M.Length <= 0 ? text
-                                    : text + KE.K(198925) + dataRow.M;
-                                int key = CO.NewBranchTitle(value);
+                                string title = isEnglish ? KE.K(550585) : KE.K(550558);
+                                string fullTitle = dataRow.R() || dataRow.M.Length <= 0 ? title
+                                    : title + KE.K(198925) + dataRow.M;
+                                int key = CO.NewBranchTitle(fullTitle);
                                 dictionary.Add(key, new OO(YO.A, dataRow));
                             }
                         }
@@ -178,10 +178,10 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(587209) : KE.K(587186);
+                                string title = isEnglish ? KE.K(587209) : KE.K(587186);
                                 // T4AP titles never carry a per-row suffix, so several qualifying
                                 // rows show identical titles. Their keys still differ.
-                                int key = CO.NewBranchTitle(text);
+                                int key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.M, dataRow));
                             }
                         }
@@ -199,10 +199,10 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(587263) : KE.K(587242);
-                                string value = dataRow.QZ() || dataRow.M.Length <= 0 ? text
-                                    : text + KE.K(198925) + dataRow.M;
-                                int key = CO.NewBranchTitle(value);
+                                string title = isEnglish ? KE.K(587263) : KE.K(587242);
+                                string fullTitle = dataRow.QZ() || dataRow.M.Length <= 0 ? title
+                                    : title + KE.K(198925) + dataRow.M;
+                                int key = CO.NewBranchTitle(fullTitle);
                                 dictionary.Add(key, new OO(YO.U, dataRow));
                             }
                         }
@@ -220,10 +220,10 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(587315) : KE.K(587294);
-                                string value = dataRow.KZ() || dataRow.M.Length <= 0 ? text
-                                    : text + KE.K(198925) + dataRow.M;
-                                int key = CO.NewBranchTitle(value);
+                                string title = isEnglish ? KE.K(587315) : KE.K(587294);
+                                string fullTitle = dataRow.KZ() || dataRow.M.Length <= 0 ? title
+                                    : title + KE.K(198925) + dataRow.M;
+                                int key = CO.NewBranchTitle(fullTitle);
                                 dictionary.Add(key, new OO(YO.Q, dataRow));
                             }
                         }
@@ -241,10 +241,10 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(587367) : KE.K(587346);
-                                string value = dataRow.C() || dataRow.M.Length <= 0 ? text
-                                    : text + KE.K(198925) + dataRow.M;
-                                int key = CO.NewBranchTitle(value);
+                                string title = isEnglish ? KE.K(587367) : KE.K(587346);
+                                string fullTitle = dataRow.C() || dataRow.M.Length <= 0 ? title
+                                    : title + KE.K(198925) + dataRow.M;
+                                int key = CO.NewBranchTitle(fullTitle);
                                 dictionary.Add(key, new OO(YO.L, dataRow));
                             }
                         }
@@ -262,10 +262,10 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(587413) : KE.K(587398);
-                                string value = dataRow.OZ() || dataRow.M.Length <= 0 ? text
-                                    : text + KE.K(198925) + dataRow.M;
-                                int key = CO.NewBranchTitle(value);
+                                string title = isEnglish ? KE.K(587413) : KE.K(587398);
+                                string fullTitle = dataRow.OZ() || dataRow.M.Length <= 0 ? title
+                                    : title + KE.K(198925) + dataRow.M;
+                                int key = CO.NewBranchTitle(fullTitle);
                                 dictionary.Add(key, new OO(YO.N, dataRow));
                             }
                         }
@@ -283,10 +283,10 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(587453) : KE.K(587438);
-                                string value = dataRow.YZ() || dataRow.M.Length <= 0 ? text
-                                    : text + KE.K(198925) + dataRow.M;
-                                int key = CO.NewBranchTitle(value);
+                                string title = isEnglish ? KE.K(587453) : KE.K(587438);
+                                string fullTitle = dataRow.YZ() || dataRow.M.Length <= 0 ? title
+                                    : title + KE.K(198925) + dataRow.M;
+                                int key = CO.NewBranchTitle(fullTitle);
                                 dictionary.Add(key, new OO(YO.B, dataRow));
                             }
                         }
@@ -304,10 +304,10 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(587499) : KE.K(587478);
-                                string value = dataRow.UZ() || dataRow.M.Length <= 0 ? text
-                                    : text + KE.K(198925) + dataRow.M;
-                                int key = CO.NewBranchTitle(value);
+                                string title = isEnglish ? KE.K(587499) : KE.K(587478);
+                                string fullTitle = dataRow.UZ() || dataRow.M.Length <= 0 ? title
+                                    : title + KE.K(198925) + dataRow.M;
+                                int key = CO.NewBranchTitle(fullTitle);
                                 dictionary.Add(key, new OO(YO.W, dataRow));
                             }
                         }
@@ -345,8 +345,8 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(587647) : KE.K(587530);
-                                int key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(587647) : KE.K(587530);
+                                int key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.O, dataRow));
                             }
                         }
@@ -358,15 +358,15 @@ namespace A
             {
                 if (V.T2202.Rows.Count > 0)
                 {
-                    foreach (TDDDataRep.RC dataRow2 in V.T2202.Rows)
+                    foreach (TDDDataRep.RC dataRow in V.T2202.Rows)
                     {
-                        if (!dataRow2.CZ())
+                        if (!dataRow.CZ())
                         {
-                            if (dataRow2.A == 1)
+                            if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(587855) : KE.K(587736);
-                                int key = CO.NewBranchTitle(text);
-                                dictionary.Add(key, new OO(YO.T, dataRow2));
+                                string title = isEnglish ? KE.K(587855) : KE.K(587736);
+                                int key = CO.NewBranchTitle(title);
+                                dictionary.Add(key, new OO(YO.T, dataRow));
                             }
                         }
                     }
@@ -383,8 +383,8 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(587987) : KE.K(587940);
-                                int key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(587987) : KE.K(587940);
+                                int key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.JZ, dataRow));
                             }
                         }
@@ -402,10 +402,10 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(588085) : KE.K(588038);
-                                string value = dataRow.MZ() || dataRow.Q.Length <= 0 ? text
-                                    : text + KE.K(198925) + dataRow.Q;
-                                int key = CO.NewBranchTitle(value);
+                                string title = isEnglish ? KE.K(588085) : KE.K(588038);
+                                string fullTitle = dataRow.MZ() || dataRow.Q.Length <= 0 ? title
+                                    : title + KE.K(198925) + dataRow.Q;
+                                int key = CO.NewBranchTitle(fullTitle);
                                 dictionary.Add(key, new OO(YO.P, dataRow));
                             }
                         }
@@ -423,8 +423,8 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(588227) : KE.K(588136);
-                                int key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(588227) : KE.K(588136);
+                                int key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.BZ, dataRow));
                             }
                         }
@@ -442,10 +442,10 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(588323) : KE.K(588302);
-                                string value = dataRow.O() || dataRow.M.Length <= 0 ? text
-                                : text + KE.K(198925) + dataRow.M;
-                                int key = CO.NewBranchTitle(value);
+                                string title = isEnglish ? KE.K(588323) : KE.K(588302);
+                                string fullTitle = dataRow.O() || dataRow.M.Length <= 0 ? title
+                                : title + KE.K(198925) + dataRow.M;
+                                int key = CO.NewBranchTitle(fullTitle);
                                 dictionary.Add(key, new OO(YO.S, dataRow));
                             }
                         }
@@ -463,10 +463,10 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(550685) : KE.K(550666);
-                                string value = dataRow.P() || dataRow.M.Length <= 0 ? text
-                                    : text + KE.K(198925) + dataRow.M;
-                                int key = CO.NewBranchTitle(value);
+                                string title = isEnglish ? KE.K(550685) : KE.K(550666);
+                                string fullTitle = dataRow.P() || dataRow.M.Length <= 0 ? title
+                                    : title + KE.K(198925) + dataRow.M;
+                                int key = CO.NewBranchTitle(fullTitle);
                                 dictionary.Add(key, new OO(YO.C, dataRow));
                             }
                         }
@@ -490,8 +490,8 @@ namespace A
                         if (!dataRow.FK() && dataRow.T > 0.0 ||
                             !dataRow.GK() && dataRow.O > 0.0)
                         {
-                            string text = isEnglish ? KE.K(588373) : KE.K(588354);
-                            key = CO.NewBranchTitle(text);
+                            string title = isEnglish ? KE.K(588373) : KE.K(588354);
+                            key = CO.NewBranchTitle(title);
                             dictionary.Add(key, new OO(YO.E, dataRow));
                         }
 
@@ -502,8 +502,8 @@ namespace A
                             !dataRow.TZ() && dataRow.M > 0.0 ||
                             !dataRow.YZ() && dataRow.U > 0.0)
                         {
-                            string text = isEnglish ? KE.K(588409) : KE.K(588392);
-                            key = CO.NewBranchTitle(text);
+                            string title = isEnglish ? KE.K(588409) : KE.K(588392);
+                            key = CO.NewBranchTitle(title);
                             dictionary.Add(key, new OO(YO.R, dataRow));
                         }
 
@@ -511,8 +511,8 @@ namespace A
                             !dataRow.EZ() && dataRow.N > 0.0 ||
                             !dataRow.VK() && dataRow.B > 0.0)
                         {
-                            string text = isEnglish ? KE.K(588445) : KE.K(588426);
-                            key = CO.NewBranchTitle(text);
+                            string title = isEnglish ? KE.K(588445) : KE.K(588426);
+                            key = CO.NewBranchTitle(title);
                             dictionary.Add(key, new OO(YO.VZ, dataRow));
                         }
 
@@ -522,8 +522,8 @@ namespace A
                         {
                             if (dataRow.D > 0.0)
                             {
-                                string text = isEnglish ? KE.K(349773) : KE.K(339875);
-                                key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(349773) : KE.K(339875);
+                                key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.KZ, dataRow));
                             }
                         }
@@ -532,8 +532,8 @@ namespace A
                         {
                             if (dataRow.VZ.Length > 0)
                             {
-                                string text = isEnglish ? KE.K(588551) : KE.K(588462);
-                                key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(588551) : KE.K(588462);
+                                key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.OZ, dataRow));
                             }
                         }
@@ -542,8 +542,8 @@ namespace A
                         {
                             if (dataRow.MZ.Length > 0)
                             {
-                                string text = isEnglish ? KE.K(588655) : KE.K(588610);
-                                key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(588655) : KE.K(588610);
+                                key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.PZ, dataRow));
                             }
                         }
@@ -556,8 +556,8 @@ namespace A
                             // flag, so this test alone decides whether the text appears.
                             if (dataRow.C.StartsWith(KE.K(19954)))
                             {
-                                string text = isEnglish ? KE.K(588723) : KE.K(588694);
-                                key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(588723) : KE.K(588694);
+                                key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.AZ, dataRow));
                             }
                         }
@@ -566,8 +566,8 @@ namespace A
                         {
                             if (dataRow.KZ.StartsWith(KE.K(19954)))
                             {
-                                string text = isEnglish ? KE.K(588801) : KE.K(588748);
-                                key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(588801) : KE.K(588748);
+                                key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.UZ, dataRow));
                             }
                         }
@@ -576,8 +576,8 @@ namespace A
                         {
                             if (dataRow.S.StartsWith(KE.K(19954)))
                             {
-                                string text = isEnglish ? KE.K(588832) : KE.K(340929);
-                                key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(588832) : KE.K(340929);
+                                key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.MZ, dataRow));
                             }
                         }
@@ -586,8 +586,8 @@ namespace A
                         {
                             if (dataRow.E.Length > 0)
                             {
-                                string text = isEnglish ? KE.K(588914) : KE.K(588861);
-                                key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(588914) : KE.K(588861);
+                                key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.WZ, dataRow));
                             }
                         }
@@ -596,8 +596,8 @@ namespace A
                         {
                             if (dataRow.R.StartsWith(KE.K(19954)))
                             {
-                                string text = isEnglish ? KE.K(589014) : KE.K(588945);
-                                key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(589014) : KE.K(588945);
+                                key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.IZ, dataRow));
                             }
                         }
@@ -606,8 +606,8 @@ namespace A
                         {
                             if (dataRow.AZ.StartsWith(KE.K(19954)))
                             {
-                                string text = isEnglish ? KE.K(589071) : KE.K(589071);
-                                key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(589071) : KE.K(589071);
+                                key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.YZ, dataRow));
                             }
                         }
@@ -616,8 +616,8 @@ namespace A
                         {
                             if (dataRow.FZ > 0.0)
                             {
-                                string text = isEnglish ? KE.K(589195) : KE.K(589098);
-                                key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(589195) : KE.K(589098);
+                                key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.CZ, dataRow));
                             }
                         }
@@ -626,8 +626,8 @@ namespace A
                         {
                             if (dataRow.UZ.StartsWith(KE.K(19954)))
                             {
-                                string text = isEnglish ? KE.K(589325) : KE.K(589252);
-                                key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(589325) : KE.K(589252);
+                                key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.SZ, dataRow));
                             }
                         }
@@ -638,8 +638,8 @@ namespace A
                             // JA() false and XZ non-empty, is its only guard.
                             if (dataRow.XZ.Length > 0)
                             {
-                                string text = isEnglish ? KE.K(589386) : KE.K(345587);
-                                key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(589386) : KE.K(345587);
+                                key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.HZ, dataRow));
                             }
                         }
@@ -648,8 +648,8 @@ namespace A
                         {
                             if (dataRow.GZ.Length > 0)
                             {
-                                string text = isEnglish ? KE.K(589522) : KE.K(589425);
-                                key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(589522) : KE.K(589425);
+                                key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.EZ, dataRow));
                             }
                         }
@@ -673,8 +673,8 @@ namespace A
                             // the builder lists no rows.
                             if (dataRow.M.Length > 0)
                             {
-                                string text = isEnglish ? KE.K(589662) : KE.K(589577);
-                                int key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(589662) : KE.K(589577);
+                                int key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.RZ, V.BusinessInvestmentLossAmounts.Rows));
                                 break;
                             }
@@ -693,8 +693,8 @@ namespace A
                         {
                             if (dataRow.M.Length > 0)
                             {
-                                string text = isEnglish ? KE.K(589786) : KE.K(589731);
-                                int key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(589786) : KE.K(589731);
+                                int key = CO.NewBranchTitle(title);
                                 // The whole collection is passed. BuildTuitionText prints every
                                 // row without filtering.
                                 dictionary.Add(key, new OO(YO.FZ, V.TuitionEducationTextBook.Rows));
@@ -715,8 +715,8 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(589874) : KE.K(589811);
-                                int key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(589874) : KE.K(589811);
+                                int key = CO.NewBranchTitle(title);
                                 // This is table-wide like the block above.
                                 // BuildCapitalGainDeductionText keeps only rows with A equal to 1.
                                 dictionary.Add(key, new OO(YO.GZ, V.CapitalGainDeduction.Rows));
@@ -737,8 +737,8 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(589974) : KE.K(589921);
-                                int key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(589974) : KE.K(589921);
+                                int key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.QZ, V.CapitalGainLoss.Rows));
                                 break;
                             }
@@ -757,8 +757,8 @@ namespace A
                         {
                             if (dataRow.A == 1)
                             {
-                                string text = isEnglish ? KE.K(590102) : KE.K(590023);
-                                int key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(590102) : KE.K(590023);
+                                int key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.LZ, V.NonCapitalLoss.Rows));
                                 break;
                             }
@@ -779,8 +779,8 @@ namespace A
                             // branch, and break ends the search.
                             if (dataRow.K == 1)
                             {
-                                string text = isEnglish ? KE.K(590214) : KE.K(590139);
-                                int key = CO.NewBranchTitle(text);
+                                string title = isEnglish ? KE.K(590214) : KE.K(590139);
+                                int key = CO.NewBranchTitle(title);
                                 dictionary.Add(key, new OO(YO.XZ, dataRow));
                                 break;
                             }
@@ -798,8 +798,8 @@ namespace A
                     // so one row with that column null shows no log branch.
                     if (V.LoadLogs.Rows.Count > 1 || !V.LoadLogs.Rows[0].IsNull(KE.K(246023)))
                     {
-                        string text = isEnglish ? KE.K(550877) : KE.K(550824);
-                        int key = CO.NewBranchTitle(text);
+                        string title = isEnglish ? KE.K(550877) : KE.K(550824);
+                        int key = CO.NewBranchTitle(title);
                         dictionary.Add(key, new OO(YO.DZ, V.LoadLogs.Rows));
                     }
                 }
@@ -815,8 +815,8 @@ namespace A
                     TDDDataRep.SC dataRow = (TDDDataRep.SC)V.RRSPInfo.Rows[0];
                     if (dataRow.A == 1)
                     {
-                        string text = isEnglish ? KE.K(590350) : KE.K(590277);
-                        int key = CO.NewBranchTitle(text);
+                        string title = isEnglish ? KE.K(590350) : KE.K(590277);
+                        int key = CO.NewBranchTitle(title);
                         dictionary.Add(key, new OO(YO.TZ, V.RRSPInfo.Rows));
                     }
                 }
@@ -1649,23 +1649,23 @@ namespace A
                 arg3 = KE.K(597137);
             }
 
-            string arg2_2 = arg2 + arg3 + KE.K(597154);
+            string headerRow = arg2 + arg3 + KE.K(597154);
             string text2 = KE.K(597057) + (isEnglish ? KE.K(597218) : KE.K(597165)) + KE.K(597154);
             string text3 = KE.K(597057) + (isEnglish ? KE.K(597334) : KE.K(597267)) + KE.K(597154);
             string text4 = KE.K(597057) + (isEnglish ? KE.K(597458) : KE.K(597387)) + KE.K(597154);
             string text5 = KE.K(597057) + (isEnglish ? KE.K(597566) : KE.K(597517)) + KE.K(597154);
             string text6 = KE.K(597057) + (isEnglish ? KE.K(597652) : KE.K(597607)) + KE.K(597154);
             string text7 = KE.K(597057) + (isEnglish ? KE.K(597778) : KE.K(597697)) + KE.K(597154);
-            // num counts the label column plus each included row. For example, three rows with two
-            // passing give num = 3, the column count written into the header.
-            int num = 1;
+            // columnCount counts the label column plus each included row. For example, three rows with two
+            // passing give columnCount = 3, the column count written into the header.
+            int columnCount = 1;
             foreach (TDDDataRep.SC dataRow in rows)
             {
                 if (!dataRow.S())
                     if (dataRow.A == 1)
                     {
-                        num++;
-                        arg2_2 = arg2_2 + KE.K(597847) + dataRow.U + KE.K(597154);
+                        columnCount++;
+                        headerRow = headerRow + KE.K(597847) + dataRow.U + KE.K(597154);
 
                         // A missing or non-positive amount still adds the placeholder cell
                         // KE.K(597856), so every table row keeps the same number of cells.
@@ -1687,10 +1687,10 @@ namespace A
 
             // The header is written after the loop because the column count is only known once all
             // rows have been seen.
-            text = text + KE.K(597918) + num.ToString() + KE.K(597967) + 
+            text = text + KE.K(597918) + columnCount.ToString() + KE.K(597967) + 
                 (isEnglish ? KE.K(590350) : KE.K(590277)) 
                 + KE.K(554356);
-            text = text + arg2_2 + KE.K(598014);
+            text = text + headerRow + KE.K(598014);
             text = text + text2 + KE.K(598014);
             text = text + text3 + KE.K(598014);
             text = text + text4 + KE.K(598014);
@@ -1724,16 +1724,16 @@ namespace A
                 arg3 = KE.K(597137);
             }
 
-            string arg2_2 = arg2 + arg3 + KE.K(597154);
+            string headerRow = arg2 + arg3 + KE.K(597154);
             string text2 = KE.K(597057) + (isEnglish ? KE.K(598265) : KE.K(598152)) + KE.K(597154);
-            int num = 1;
+            int columnCount = 1;
             foreach (TDDDataRep.UC dataRow in rows)
             {
                 if (!dataRow.W())
                     if (dataRow.A == 1)
                     {
-                        num++;
-                        arg2_2 = arg2_2 + KE.K(597847) + dataRow.M + KE.K(597154);
+                        columnCount++;
+                        headerRow = headerRow + KE.K(597847) + dataRow.M + KE.K(597154);
                         // A flagged or non-positive U still adds the placeholder cell to keep the
                         // columns aligned.
                         text2 += !dataRow.P() && dataRow.U > 0.0 ? KE.K(597881) + FormatAmount(dataRow.U) +
@@ -1741,11 +1741,11 @@ namespace A
                     }
             }
 
-            // The header is written after the loop, once num holds the column count.
-            text = text + KE.K(597918) + num.ToString() + KE.K(597967) + 
+            // The header is written after the loop, once columnCount holds the column count.
+            text = text + KE.K(597918) + columnCount.ToString() + KE.K(597967) + 
                 (isEnglish ? KE.K(598334) : KE.K(598152))
                 + KE.K(554356);
-            text = text + arg2_2 + KE.K(598014);
+            text = text + headerRow + KE.K(598014);
             text = text + text2 + KE.K(598014);
             text += KE.K(45802);
             text += CO.K;
@@ -1760,18 +1760,18 @@ namespace A
             string text = CO.Z;
             text += KE.K(273616);
             text += KE.K(613185);
-            string arg = KE.K(613597);
-            string arg2;
+            string titleFormat = KE.K(613597);
+            string title;
             if (!isEnglish)
             {
-                arg2 = KE.K(589811);
+                title = KE.K(589811);
             }
             else
             {
-                arg2 = KE.K(589874);
+                title = KE.K(589874);
             }
 
-            text = text + string.Format(arg, arg2);
+            text = text + string.Format(titleFormat, title);
             if (isEnglish)
             {
                 text += KE.K(613751);
@@ -1814,18 +1814,18 @@ namespace A
             string text = CO.Z;
             text += KE.K(273616);
             text += KE.K(614931);
-            string arg = KE.K(615383);
-            string arg2;
+            string titleFormat = KE.K(615383);
+            string title;
             if (!isEnglish)
             {
-                arg2 = KE.K(589921);
+                title = KE.K(589921);
             }
             else
             {
-                arg2 = KE.K(589974);
+                title = KE.K(589974);
             }
 
-            text = text + string.Format(arg, arg2);
+            text = text + string.Format(titleFormat, title);
             if (isEnglish)
             {
                 text += KE.K(615539);
@@ -1896,18 +1896,18 @@ namespace A
             string text = CO.Z;
             text += KE.K(273616);
             text += KE.K(617094);
-            string arg = KE.K(617410);
-            string arg2;
+            string titleFormat = KE.K(617410);
+            string title;
             if (!isEnglish)
             {
-                arg2 = KE.K(590023);
+                title = KE.K(590023);
             }
             else
             {
-                arg2 = KE.K(590102);
+                title = KE.K(590102);
             }
 
-            text = text + string.Format(arg, arg2);
+            text = text + string.Format(titleFormat, title);
             if (isEnglish)
             {
                 text += KE.K(617566);
@@ -1983,17 +1983,17 @@ namespace A
             string text = CO.Z;
             text += KE.K(603113);
             string arg = KE.K(157754);
-            string arg2;
+            string title;
             if (!isEnglish)
             {
-                arg2 = KE.K(590139);
+                title = KE.K(590139);
             }
             else
             {
-                arg2 = KE.K(590214);
+                title = KE.K(590214);
             }
 
-            text = text + arg + arg2 + KE.K(158129);
+            text = text + arg + title + KE.K(158129);
             text += KE.K(158144);
 
             if (!client.YK() && client.S > 0.0)
@@ -2206,7 +2206,7 @@ namespace A
         /// </summary>
         private static string BuildSlipBody(DataRow row, string[,] definition)
         {
-            string a2 = definition[0, 0];
+            string title = definition[0, 0];
 
             bool isEnglish = PQM.taxFormLanguage == XQM.English;
 
@@ -2224,7 +2224,7 @@ namespace A
             }
             string format = KE.K(551668);
             // Definitions whose title starts with KE.K(613180) never get the KE.K(590875) line.
-            if (!a2.StartsWith(KE.K(613180)))
+            if (!title.StartsWith(KE.K(613180)))
             {
                 if (!row.IsNull(KE.K(590875)))
                 {
@@ -2246,41 +2246,41 @@ namespace A
                         {
                             string column = definition[i, 3];
                             string label = isEnglish ? definition[i, 0] : definition[i, 1];
-                            string a4 = definition[i, 4];
+                            string typeTag = definition[i, 4];
 
                             // The type tag decides the cast. The column's stored type must match
                             // it, or the cast throws InvalidCastException. A tag matching none of
                             // the branches prints nothing.
-                            if (a4 == KE.K(147784))
+                            if (typeTag == KE.K(147784))
                             {
-                                string text2 = (string)row[column];
+                                string textValue = (string)row[column];
                                 // Empty text and the KE.K(116584) value are both left out.
-                                if (text2.Length > 0 && !text2.Equals(KE.K(116584)))
+                                if (textValue.Length > 0 && !textValue.Equals(KE.K(116584)))
                                 {
-                                    text += string.Format(format, definition[i, 2], label, text2);
+                                    text += string.Format(format, definition[i, 2], label, textValue);
                                 }
                             }
-                            else if (a4 == KE.K(12845) || a4 == KE.K(271280))
+                            else if (typeTag == KE.K(12845) || typeTag == KE.K(271280))
                             {
-                                double num3 = (double)row[column];
+                                double amount = (double)row[column];
                                 // Any non-zero value is printed, including negatives.
-                                if (num3 != 0.0)
+                                if (amount != 0.0)
                                 {
-                                    text += string.Format(format, definition[i, 2], label, JD.U(num3));
+                                    text += string.Format(format, definition[i, 2], label, JD.U(amount));
                                 }
                             }
-                            else if (a4 == KE.K(271283))
+                            else if (typeTag == KE.K(271283))
                             {
-                                double num4 = (double)row[column];
-                                if (num4 != 0.0)
+                                double percentage = (double)row[column];
+                                if (percentage != 0.0)
                                 {
                                     // The tag string itself is appended after the formatted
                                     // number.
                                     text += string.Format(format, definition[i, 2], label,
-                                        JD.U(num4) + KE.K(271283));
+                                        JD.U(percentage) + KE.K(271283));
                                 }
                             }
-                            else if (a4 == KE.K(157650))
+                            else if (typeTag == KE.K(157650))
                             {
                                 // The line appears only when the prefix matches. It then shows the
                                 // yes word, and otherwise the line is left out.
@@ -2290,16 +2290,16 @@ namespace A
                                         isEnglish ? KE.K(27363) : KE.K(36356));
                                 }
                             }
-                            else if (a4 == KE.K(270887))
+                            else if (typeTag == KE.K(270887))
                             {
-                                int num2 = (int)row[column];
-                                if (num2 != 0)
+                                int intValue = (int)row[column];
+                                if (intValue != 0)
                                 {
                                     text += string.Format(format, definition[i, 2], label,
-                                        Convert.ToString(num2));
+                                        Convert.ToString(intValue));
                                 }
                             }
-                            else if (a4 == KE.K(271286))
+                            else if (typeTag == KE.K(271286))
                             {
                                 // Text with this tag is always printed, even when empty.
                                 string arg = (string)row[column];
