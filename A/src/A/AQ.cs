@@ -52,10 +52,10 @@ namespace A
 			InitializeComponent();
 			ShowInTaskbar = false;
 			returnData = data;
-			string text = returnData.GetData("270", "15120").ToString();
+			string modeSetting = returnData.GetData("270", "15120").ToString();
 			// Annual mode applies only when the setting reads exactly "1". It changes how each
 			// refund is limited.
-			annualMode = text.Equals("1");
+			annualMode = modeSetting.Equals("1");
 			// When this is set, every refund shows zero and the totals count no refund.
 			refundDisabled = returnData.ProvSymbol.Equals("0");
 			textSalary.Text = salary.ToString();
@@ -630,9 +630,8 @@ namespace A
 				if (textBox != null)
 				{
 					// The decimal point stays, so fractional amounts keep their value.
-					string text = textBox.Text;
 					double parsed;
-					if (!double.TryParse(text, out parsed))
+					if (!double.TryParse(textBox.Text, out parsed))
 						textBox.Text = "0";
 				}
 				// An empty box leaves its row as it was and adds nothing to the totals.
