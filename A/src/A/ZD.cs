@@ -90,17 +90,17 @@ namespace A
             FillRows(this.definition, french);
             // Height is one row's height times the row count plus the header. For example, 20 rows
             // of 22 px with a 25 px header give 465.
-            int j = (valueGrid.Rows[0].Cells[0].Size.Height * valueGrid.Rows.Count + valueGrid.ColumnHeadersHeight);
-            valueGrid.Size = new System.Drawing.Size(valueGrid.Size.Width, j + 5);
-            descriptionGrid.Size = new System.Drawing.Size(descriptionGrid.Size.Width, j);
-            totalGrid.Size = new System.Drawing.Size(totalGrid.Size.Width, j);
-            Size = new Size(Size.Width, valueGrid.Location.Y + j + 200);
+            int gridHeight = (valueGrid.Rows[0].Cells[0].Size.Height * valueGrid.Rows.Count + valueGrid.ColumnHeadersHeight);
+            valueGrid.Size = new System.Drawing.Size(valueGrid.Size.Width, gridHeight + 5);
+            descriptionGrid.Size = new System.Drawing.Size(descriptionGrid.Size.Width, gridHeight);
+            totalGrid.Size = new System.Drawing.Size(totalGrid.Size.Width, gridHeight);
+            Size = new Size(Size.Width, valueGrid.Location.Y + gridHeight + 200);
             // These handlers are attached after FillRows, so filling the grid does not run the
             // change handler.
             valueGrid.CellValueChanged += new DataGridViewCellEventHandler(OnValueCellChanged);
             valueGrid.CellEnter += new DataGridViewCellEventHandler(this.OnValueCellEnter);
             ZK(french);
-            return j;
+            return gridHeight;
         }
 
         public string WZ
@@ -115,12 +115,12 @@ namespace A
         {
             // The active column follows the slip number, and a repaint is only triggered when it
             // changes.
-            int n = CurrentSlipNumber - 1;
-            if (this.activeColumn == n)
+            int slipColumn = CurrentSlipNumber - 1;
+            if (this.activeColumn == slipColumn)
             {
                 return;
             }
-            this.activeColumn = n;
+            this.activeColumn = slipColumn;
             this.Refresh();
         }
 
@@ -501,12 +501,12 @@ namespace A
             {
                 if ((value is string))
                 {
-                    string text;
+                    string amountText;
                     // The dollar sign and spaces are stripped before parsing. If the text does not
                     // parse, TryParse leaves 0, and 0 is what gets stored.
-                    text = JD.L(((string)(value)).Replace('$', ' ')).Replace(KE.K(655), "");
+                    amountText = JD.L(((string)(value)).Replace('$', ' ')).Replace(KE.K(655), "");
                     double amount = 0;
-                    double.TryParse(text, out amount);
+                    double.TryParse(amountText, out amount);
                     Engine.SetData(definition[0, 3], definition[(e.RowIndex + 1), 3], index, amount);
                     double total = 0;
                     if (definition[0, 3].Equals(KE.K(104803)) || definition[0, 3].Equals(KE.K(117850)) || definition[0, 3].Equals(KE.K(104819)))
@@ -819,55 +819,55 @@ namespace A
             valueGrid.Rows.Add(count);
             descriptionGrid.Rows.Add(count);
             totalGrid.Rows.Add(count);
-            int q = 0;
-            while ((q < count))
+            int rowIndex = 0;
+            while ((rowIndex < count))
             {
                 // Only amount and calculated rows get a total. Other rows are grayed out in the
                 // total column.
-                if ((rows[(q + 1), 4].Equals(KE.K(12845)) 
-                            || rows[(q + 1), 4].Equals(KE.K(271275))))
+                if ((rows[(rowIndex + 1), 4].Equals(KE.K(12845)) 
+                            || rows[(rowIndex + 1), 4].Equals(KE.K(271275))))
                 {
-                    double H;
-                    H = 0;
+                    double total;
+                    total = 0;
                     if ((rows[0, 3].Equals(KE.K(104803)) 
                                 || rows[0, 3].Equals(KE.K(117850)) 
                                 || rows[0, 3].Equals(KE.K(104819))))
                     {
-                        H = SumWeightedColumn(rows[0, 3], rows[(q + 1), 3], !(rows[0, 3].Equals(KE.K(117850))));
+                        total = SumWeightedColumn(rows[0, 3], rows[(rowIndex + 1), 3], !(rows[0, 3].Equals(KE.K(117850))));
                     }
                     else
                     {
-                        H = Engine.GetMultiValue(rows[0, 3], rows[(q + 1), 3]);
+                        total = Engine.GetMultiValue(rows[0, 3], rows[(rowIndex + 1), 3]);
                     }
 
-                    totalGrid.Rows[q].Cells[0].Value = PZ(KE.K(12845), H);
+                    totalGrid.Rows[rowIndex].Cells[0].Value = PZ(KE.K(12845), total);
                 }
                 else
                 {
-                    totalGrid.Rows[q].Cells[0].Style.BackColor = Color.LightGray;
+                    totalGrid.Rows[rowIndex].Cells[0].Style.BackColor = Color.LightGray;
                 }
 
-                descriptionGrid.Rows[q].Cells[0].Value = rows[(q + 1), (ZD.Z ? 1 : 0)];
-                descriptionGrid.Rows[q].Cells[1].Value = rows[(q + 1), 2];
-                descriptionGrid.Rows[q].DefaultCellStyle.ForeColor = Color.Black;
-                totalGrid.Rows[q].DefaultCellStyle.ForeColor = Color.Black;
+                descriptionGrid.Rows[rowIndex].Cells[0].Value = rows[(rowIndex + 1), (ZD.Z ? 1 : 0)];
+                descriptionGrid.Rows[rowIndex].Cells[1].Value = rows[(rowIndex + 1), 2];
+                descriptionGrid.Rows[rowIndex].DefaultCellStyle.ForeColor = Color.Black;
+                totalGrid.Rows[rowIndex].DefaultCellStyle.ForeColor = Color.Black;
                 // Odd and even rows alternate colours, and the three grids use matching shades so
                 // each box reads as one line.
-                if (((q % 2) 
+                if (((rowIndex % 2) 
                             != 0))
                 {
-                    descriptionGrid.Rows[q].DefaultCellStyle.BackColor = Color.FromArgb(230, 245, 255);
-                    valueGrid.Rows[q].DefaultCellStyle.BackColor = Color.FromArgb(255, 250, 215);
-                    totalGrid.Rows[q].DefaultCellStyle.BackColor = Color.FromArgb(230, 245, 255);
+                    descriptionGrid.Rows[rowIndex].DefaultCellStyle.BackColor = Color.FromArgb(230, 245, 255);
+                    valueGrid.Rows[rowIndex].DefaultCellStyle.BackColor = Color.FromArgb(255, 250, 215);
+                    totalGrid.Rows[rowIndex].DefaultCellStyle.BackColor = Color.FromArgb(230, 245, 255);
                 }
                 else
                 {
-                    descriptionGrid.Rows[q].DefaultCellStyle.BackColor = Color.FromArgb(200, 240, 255);
-                    valueGrid.Rows[q].DefaultCellStyle.BackColor = Color.FromArgb(255, 250, 190);
-                    totalGrid.Rows[q].DefaultCellStyle.BackColor = Color.FromArgb(200, 240, 255);
+                    descriptionGrid.Rows[rowIndex].DefaultCellStyle.BackColor = Color.FromArgb(200, 240, 255);
+                    valueGrid.Rows[rowIndex].DefaultCellStyle.BackColor = Color.FromArgb(255, 250, 190);
+                    totalGrid.Rows[rowIndex].DefaultCellStyle.BackColor = Color.FromArgb(200, 240, 255);
                 }
 
-                q = (q + 1);
+                rowIndex = (rowIndex + 1);
             }
 
             filledSlipsComboBox.Items.Clear();
@@ -1107,7 +1107,7 @@ namespace A
                 return;
             }
             // Height is recomputed from the rows so the control fits the boxes exactly, plus 2 px.
-            int bh = (valueGrid.Rows[0].Cells[0].Size.Height * valueGrid.Rows.Count + valueGrid.ColumnHeadersHeight);
+            int gridHeight = (valueGrid.Rows[0].Cells[0].Size.Height * valueGrid.Rows.Count + valueGrid.ColumnHeadersHeight);
             descriptionGrid.Location = new Point(0, 55);
             descriptionGrid.Size = new Size(450, valueGrid.Size.Height);
             valueGrid.Location = new Point(441, 55);
@@ -1115,7 +1115,7 @@ namespace A
             totalGrid.Location = new Point(535, 55);
             totalGrid.Size = new Size(113, valueGrid.Size.Height);
             headerPanel.Size = new Size(Size.Width - 4, headerPanel.Size.Height);
-            Size = new Size(Size.Width - 4, valueGrid.Location.Y + bh + 2);
+            Size = new Size(Size.Width - 4, valueGrid.Location.Y + gridHeight + 2);
         }
 
         private void OnDescriptionCellPainting(object sender, System.Windows.Forms.DataGridViewCellPaintingEventArgs e)
