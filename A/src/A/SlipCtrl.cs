@@ -347,9 +347,9 @@ namespace A
             // Layout is suspended so that removing, resizing and adding cause a single relayout
             // when ResumeLayout runs.
             ParentCtrl.SuspendLayout();
-            foreach (Object obj in ParentCtrl.Controls)
+            foreach (Object control in ParentCtrl.Controls)
             {
-                ZD tSlipUI = obj as ZD;
+                ZD tSlipUI = control as ZD;
                 if (tSlipUI != null)
                 {
                     // Clean up
