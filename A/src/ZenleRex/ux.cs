@@ -171,9 +171,7 @@ namespace ZenleRex
 
                 reader.Close();
 
-                foreach (KeyValuePair<string, string> obj in dict){
-
-                    KeyValuePair<string, string> kvp = obj;
+                foreach (KeyValuePair<string, string> kvp in dict){
 
                     string key = kvp.Key.ToString().Trim();
                     string value = kvp.Value.ToString();
