@@ -210,7 +210,7 @@ namespace ZenleRex
             this.panelTw.Controls.Add(this.textBoxTw);
             // Focus comes first so Leave fires later. SelectAll then makes typing replace the old
             // amount.
-            var bo = this.textBoxTw.Focus();
+            this.textBoxTw.Focus();
             this.textBoxTw.SelectAll();
         }
 
