@@ -34,27 +34,27 @@ namespace A
 			// and the exchange.
 			add
 			{
-				NLM nLM = answerChanged;
-				NLM nLM2;
+				NLM current = answerChanged;
+				NLM expected;
 				do
 				{
-					nLM2 = nLM;
-					NLM value2 = (NLM)Delegate.Combine(nLM2, value);
-					nLM = System.Threading.Interlocked.CompareExchange<NLM>(ref answerChanged, value2, nLM2);
+					expected = current;
+					NLM updated = (NLM)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<NLM>(ref answerChanged, updated, expected);
 				}
-				while (nLM != nLM2);
+				while (current != expected);
 			}
 			remove
 			{
-				NLM nLM = answerChanged;
-				NLM nLM2;
+				NLM current = answerChanged;
+				NLM expected;
 				do
 				{
-					nLM2 = nLM;
-					NLM value2 = (NLM)Delegate.Remove(nLM2, value);
-					nLM = System.Threading.Interlocked.CompareExchange<NLM>(ref answerChanged, value2, nLM2);
+					expected = current;
+					NLM updated = (NLM)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<NLM>(ref answerChanged, updated, expected);
 				}
-				while (nLM != nLM2);
+				while (current != expected);
 			}
 		}
 		private NLM answerChanged;
@@ -63,27 +63,27 @@ namespace A
 		{
 			add
 			{
-				JLM nLM = secondaryHandler;
-				JLM nLM2;
+				JLM current = secondaryHandler;
+				JLM expected;
 				do
 				{
-					nLM2 = nLM;
-					JLM value2 = (JLM)Delegate.Combine(nLM2, value);
-					nLM = System.Threading.Interlocked.CompareExchange<JLM>(ref secondaryHandler, value2, nLM2);
+					expected = current;
+					JLM updated = (JLM)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<JLM>(ref secondaryHandler, updated, expected);
 				}
-				while (nLM != nLM2);
+				while (current != expected);
 			}
 			remove
 			{
-				JLM nLM = secondaryHandler;
-				JLM nLM2;
+				JLM current = secondaryHandler;
+				JLM expected;
 				do
 				{
-					nLM2 = nLM;
-					JLM value2 = (JLM)Delegate.Remove(nLM2, value);
-					nLM = System.Threading.Interlocked.CompareExchange<JLM>(ref secondaryHandler, value2, nLM2);
+					expected = current;
+					JLM updated = (JLM)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<JLM>(ref secondaryHandler, updated, expected);
 				}
-				while (nLM != nLM2);
+				while (current != expected);
 			}
 		}
 		private JLM secondaryHandler;
