@@ -12,7 +12,7 @@ namespace App.Setup
     /// </summary>
     public class ExtendedDownloadGroup : FileEntry
     {
-        public ExtendedDownloadGroup(int i, string str, int i1, string str1, string str2) : base(i, str, i1, str1, str2, true)
+        public ExtendedDownloadGroup(int index, string name, int defaultValue, string pathA, string pathB) : base(index, name, defaultValue, pathA, pathB, true)
         {
             // Always lists all seven pages, even when RegisterFiles adds only six.
             this.SetPaths = new string[]{ ExtendedDownloadGroup.pageFiles[0], ExtendedDownloadGroup.pageFiles[1], ExtendedDownloadGroup.pageFiles[2], ExtendedDownloadGroup.pageFiles[3], ExtendedDownloadGroup.pageFiles[4], ExtendedDownloadGroup.pageFiles[5], ExtendedDownloadGroup.pageFiles[6] };
@@ -47,10 +47,10 @@ namespace App.Setup
         public override int[] RegisterFiles(StringCollection sarr)
         {
             ComponentContext globals = AppSession.Current;
-            int i = sarr.Add(ExtendedDownloadGroup.pageFiles[0]);
+            sarr.Add(ExtendedDownloadGroup.pageFiles[0]);
             sarr.Add(ExtendedDownloadGroup.pageFiles[1]);
             sarr.Add(ExtendedDownloadGroup.pageFiles[2]);
-            int i2 = sarr.Add(ExtendedDownloadGroup.pageFiles[3]);
+            sarr.Add(ExtendedDownloadGroup.pageFiles[3]);
             sarr.Add(ExtendedDownloadGroup.pageFiles[4]);
             sarr.Add(ExtendedDownloadGroup.pageFiles[5]);
 
@@ -65,7 +65,7 @@ namespace App.Setup
                 this.IsNonZero(globals.GetValue(StringLookup.ReadString(48960), StringLookup.ReadString(48975), 4)))
             {
                 carr_len += 1;
-                int i3 = sarr.Add(ExtendedDownloadGroup.pageFiles[6]);
+                sarr.Add(ExtendedDownloadGroup.pageFiles[6]);
             }
 
             int[] carr = new int[carr_len];
@@ -82,7 +82,7 @@ namespace App.Setup
     /// </summary>
     public class BasicDownloadGroup : FileEntry
     {
-        public BasicDownloadGroup(int i, string str, int i1, string str1, string str2) : base(i, str, i1, str1, str2, false)
+        public BasicDownloadGroup(int index, string name, int defaultValue, string pathA, string pathB) : base(index, name, defaultValue, pathA, pathB, false)
         {
 
             string[] carr = null;
@@ -123,12 +123,12 @@ namespace App.Setup
         public override int[] RegisterFiles(StringCollection sarr)
         {
             ComponentContext globals = AppSession.Current;
-            int i = sarr.Add(BasicDownloadGroup.pageFiles[0]);
+            sarr.Add(BasicDownloadGroup.pageFiles[0]);
             sarr.Add(BasicDownloadGroup.pageFiles[1]);
             int carr_len = 2;
             if (AppSession.VK == ExportMode.THEME_ORANGE)
             {
-                int i2 = sarr.Add(BasicDownloadGroup.pageFiles[2]);
+                sarr.Add(BasicDownloadGroup.pageFiles[2]);
                 carr_len = 3;
             }
 
@@ -889,28 +889,28 @@ namespace App.Setup
             get
             {
                 StringCollection sarr = new StringCollection();
-                int i1 = sarr.Add(StringLookup.ReadString(4966));
-                int i2 = sarr.Add(StringLookup.ReadString(5536));
+                sarr.Add(StringLookup.ReadString(4966));
+                sarr.Add(StringLookup.ReadString(5536));
 
                 if (IsRunning)
                 {
-                    int i3 = sarr.Add(StringLookup.ReadString(49342));
+                    sarr.Add(StringLookup.ReadString(49342));
                 }
                 else if (this.GetNumericValue(StringLookup.ReadString(49322), StringLookup.ReadString(49331)) != 0 )
                 {
-                    int i3 = sarr.Add(StringLookup.ReadString(49342));
+                    sarr.Add(StringLookup.ReadString(49342));
                 }
                 if (IsRunning)
                 {
-                    int i3 = sarr.Add(StringLookup.ReadString(4977));
+                    sarr.Add(StringLookup.ReadString(4977));
                 }
                 else if (this.GetNumericValue(StringLookup.ReadString(4977), StringLookup.ReadString(4984)) != 0 )
                 {
-                    int i3 = sarr.Add(StringLookup.ReadString(4977));
+                    sarr.Add(StringLookup.ReadString(4977));
                 }
                 if (IsRunning)
                 {
-                    int i3 = sarr.Add(StringLookup.ReadString(4997));
+                    sarr.Add(StringLookup.ReadString(4997));
                 }
                 else if (this.GetNumericValue(StringLookup.ReadString(4997), StringLookup.ReadString(5006)) != 0 ||
                     this.IsSignificant(this.GetNumericValue(StringLookup.ReadString(4997), StringLookup.ReadString(5019))) ||
@@ -920,7 +920,7 @@ namespace App.Setup
                         this.GetNumericValue(StringLookup.ReadString(4997), StringLookup.ReadString(5063)) != 0 ||
                         this.GetNumericValue(StringLookup.ReadString(4997), StringLookup.ReadString(5076)) != 0)
                 {
-                    int i3 = sarr.Add(StringLookup.ReadString(4997));
+                    sarr.Add(StringLookup.ReadString(4997));
                 }
                 
                 // The forms checked below depend only on entered amounts.
@@ -936,12 +936,12 @@ namespace App.Setup
 
                 if (this.GetNumericValue(StringLookup.ReadString(49370), StringLookup.ReadString(5682)) != 0 )
                 {
-                    int i3 = sarr.Add(StringLookup.ReadString(49370));
+                    sarr.Add(StringLookup.ReadString(49370));
                 }
 
                 if (this.GetNumericValue(StringLookup.ReadString(49385), StringLookup.ReadString(49404)) != 0 || this.GetNumericValue(StringLookup.ReadString(49385), StringLookup.ReadString(5019)) != 0 )
                 {
-                    int i3 = sarr.Add(StringLookup.ReadString(49385));
+                    sarr.Add(StringLookup.ReadString(49385));
                 }
                 if (this.GetNumericValue(StringLookup.ReadString(49415), StringLookup.ReadString(49434)) != 0 )
                 {
@@ -967,16 +967,16 @@ namespace App.Setup
             }
             if (this.GetNumericValue(StringLookup.ReadString(49370), StringLookup.ReadString(5682)) != 0 || this.GetNumericValue(StringLookup.ReadString(49370), StringLookup.ReadString(9357)) != 0 || this.GetNumericValue(StringLookup.ReadString(49370), StringLookup.ReadString(5030)) != 0 )
             {
-                int i3 = sarr.Add(StringLookup.ReadString(49370));
+                sarr.Add(StringLookup.ReadString(49370));
             }
 
             if (this.GetNumericValue(StringLookup.ReadString(49385), StringLookup.ReadString(49404)) != 0 || this.GetNumericValue(StringLookup.ReadString(49385), StringLookup.ReadString(5041)) != 0 )
             {
-                int i3 = sarr.Add(StringLookup.ReadString(49385));
+                sarr.Add(StringLookup.ReadString(49385));
             }
             if (this.GetNumericValue(StringLookup.ReadString(49415), StringLookup.ReadString(49434)) != 0 )
             {
-                int i3 = sarr.Add(StringLookup.ReadString(49415));
+                sarr.Add(StringLookup.ReadString(49415));
             }
             return sarr;
         }
@@ -1053,16 +1053,16 @@ namespace App.Setup
                 sarr.Add(StringLookup.ReadString(4966));
                 if (IsRunning || this.GetNumericValue(StringLookup.ReadString(4977), StringLookup.ReadString(4984)) != 0 )
                 {
-                    int i2 = sarr.Add(StringLookup.ReadString(4977));
+                    sarr.Add(StringLookup.ReadString(4977));
                 }
 
                 // The second form of the pair is added only when the first one is.
                 if (this.IsSignificant(this.GetNumericValue(StringLookup.ReadString(5547), StringLookup.ReadString(5556))))
                 {
-                    int i3 = sarr.Add(StringLookup.ReadString(5567));
+                    sarr.Add(StringLookup.ReadString(5567));
                     if (this.IsSignificant(this.Session.GetValue(StringLookup.ReadString(5547), StringLookup.ReadString(5574))))
                     {
-                        int i4 = sarr.Add(StringLookup.ReadString(5585));
+                        sarr.Add(StringLookup.ReadString(5585));
                     }
                 }
 
@@ -1073,11 +1073,11 @@ namespace App.Setup
 
                 if (this.GetNumericValue(StringLookup.ReadString(4997), StringLookup.ReadString(5019)) != 0 || this.IsSignificant(this.GetNumericValue(StringLookup.ReadString(4997), StringLookup.ReadString(5006))) || this.GetNumericValue(StringLookup.ReadString(4997), StringLookup.ReadString(5556)) != 0 )
                 {
-                    int i3 = sarr.Add(StringLookup.ReadString(4997));
+                    sarr.Add(StringLookup.ReadString(4997));
                 }
                 if (this.GetNumericValue(StringLookup.ReadString(51432), StringLookup.ReadString(5682)) != 0 || this.GetNumericValue(StringLookup.ReadString(51432), StringLookup.ReadString(4984)) != 0 || this.GetNumericValue(StringLookup.ReadString(51432), StringLookup.ReadString(5006)) != 0 )
                 {
-                    int i2 = sarr.Add(StringLookup.ReadString(51432));
+                    sarr.Add(StringLookup.ReadString(51432));
                 }
                 return sarr;
             }
