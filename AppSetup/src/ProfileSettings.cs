@@ -526,17 +526,16 @@ namespace App.Setup
       // This name is added unconditionally, and it is always the first item. The names added
       // throughout this method use the same lookup ids as entry names in the constructor.
       result.Add(StringLookup.ReadString(62513));
-      bool anyPrimary;
-      // Equivalent to anyPrimary = SYL || CYL || LKL || SQK.
+      bool hasPrimary;
+      // Equivalent to hasPrimary = SYL || CYL || LKL || SQK.
       if (!snapshot.SYL && !snapshot.CYL && !snapshot.LKL)
       {
-        anyPrimary = snapshot.SQK;
+        hasPrimary = snapshot.SQK;
       }
       else
       {
-        anyPrimary = true;
+        hasPrimary = true;
       }
-      bool hasPrimary = anyPrimary;
       // Each `!a && !b ... ? c : true` form is an OR of all its terms. hasSecondary is true when
       // any of VKL, CMK, YLL, WLL, JLL, SLL or VHL is set, and hasThird when any of BKL, RKL, RLL,
       // NLL, LHL, THL or DHL is set.
@@ -620,16 +619,16 @@ namespace App.Setup
       // slot 13 gives the third prefix with number 2.
       for (int index = 0; index < 18; index++)
       {
-        string text = StringLookup.ReadString(62654);
+        string prefix = StringLookup.ReadString(62654);
         // The >= 12 test must come before the >= 6 test, because any index from 12 up also passes
         // >= 6.
         if (index >= 12)
         {
-          text = StringLookup.ReadString(62665);
+          prefix = StringLookup.ReadString(62665);
         }
         else if (index >= 6)
         {
-          text = StringLookup.ReadString(62678);
+          prefix = StringLookup.ReadString(62678);
         }
 
         FeatureCheck check = Session.Engine.GetProcessor(StringLookup.ReadString(11793), index) as FeatureCheck;
@@ -648,7 +647,7 @@ namespace App.Setup
               itemNames.Add(item);
             }
             // Extra names are not deduplicated; each passing check adds one.
-            extraNames.Add(text + (index % 6 + 1).ToString() + StringLookup.ReadString(1218));
+            extraNames.Add(prefix + (index % 6 + 1).ToString() + StringLookup.ReadString(1218));
             counter++;
           }
         }
