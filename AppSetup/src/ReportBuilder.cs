@@ -224,16 +224,16 @@ namespace App.Setup
 		/// </summary>
 		private bool IsAlwaysIncluded(string name)
 		{
-			string[] array = new string[]
+			string[] alwaysIncludedNames = new string[]
 			{
 				StringLookup.ReadString(617),
 				StringLookup.ReadString(632),
 				StringLookup.ReadString(647),
 				StringLookup.ReadString(662)
 			};
-			foreach (string text in array)
+			foreach (string includedName in alwaysIncludedNames)
 			{
-				if (text.Equals(name))
+				if (includedName.Equals(name))
 				{
 					return true;
 				}
@@ -475,7 +475,7 @@ namespace App.Setup
 			{
 				return name;
 			}
-			string[] array = new string[]
+			string[] suffixedNames = new string[]
 			{
 				StringLookup.ReadString(818),
 				StringLookup.ReadString(833),
@@ -492,9 +492,9 @@ namespace App.Setup
 				StringLookup.ReadString(998),
 				StringLookup.ReadString(1013)
 			};
-			foreach (string text in array)
+			foreach (string listedName in suffixedNames)
 			{
-				if (text.Equals(name))
+				if (listedName.Equals(name))
 				{
 					return name + StringLookup.ReadString(1028);
 				}
