@@ -163,20 +163,20 @@ namespace App.Setup
 		{
 			get
 			{
-				string text;
+				string path;
 				if (AppSession.Mode == ExportMode.Standard)
 				{
-					text = this.PathA;
+					path = this.PathA;
 				}
 				else
 				{
-					text = this.PathB;
+					path = this.PathB;
 				}
-				if (text.IndexOf(StringLookup.ReadString(4787)) == -1)
+				if (path.IndexOf(StringLookup.ReadString(4787)) == -1)
 				{
-					return text;
+					return path;
 				}
-				return text.Substring(text.IndexOf(StringLookup.ReadString(4787)) + 1).TrimStart(new char[]{' '});
+				return path.Substring(path.IndexOf(StringLookup.ReadString(4787)) + 1).TrimStart(new char[]{' '});
 			}
 		}
 		/// <summary>
@@ -187,20 +187,20 @@ namespace App.Setup
 		{
 			get
 			{
-				string text;
+				string path;
 				if (AppSession.Mode == ExportMode.Standard)
 				{
-					text = this.PathA;
+					path = this.PathA;
 				}
 				else
 				{
-					text = this.PathB;
+					path = this.PathB;
 				}
-				if (text.IndexOf(StringLookup.ReadString(4787)) == -1)
+				if (path.IndexOf(StringLookup.ReadString(4787)) == -1)
 				{
-					return text;
+					return path;
 				}
-				return text.Substring(0, text.IndexOf(StringLookup.ReadString(4787)));
+				return path.Substring(0, path.IndexOf(StringLookup.ReadString(4787)));
 			}
 		}
 		public float Weight
@@ -221,11 +221,11 @@ namespace App.Setup
 		{
 			int[] result = new int[this.Paths.GetLength(0)];
 			int count = 0;
-			string[] array = this.Paths;
-			for (int i = 0; i < array.Length; i++)
+			string[] paths = this.Paths;
+			for (int i = 0; i < paths.Length; i++)
 			{
-				string value = array[i];
-				files.Add(value);
+				string path = paths[i];
+				files.Add(path);
 				result[count++] = this.DefaultValue;
 			}
 			return result;
