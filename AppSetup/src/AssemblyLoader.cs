@@ -13,8 +13,8 @@ namespace App.Setup
 			AppDomain.CurrentDomain.ResourceResolve += AssemblyLoader.OnResourceResolve;
 			AppDomain.CurrentDomain.AssemblyResolve += AssemblyLoader.OnAssemblyResolve;
 			Assembly executingAssembly = Assembly.GetExecutingAssembly();
-			string s = AssemblyLoader.GetResourceName(executingAssembly);
-			AssemblyLoader.resourceAssembly = Assembly.Load(s);
+			string resourceName = AssemblyLoader.GetResourceName(executingAssembly);
+			AssemblyLoader.resourceAssembly = Assembly.Load(resourceName);
 		}
 
 		/// <summary>
@@ -27,28 +27,28 @@ namespace App.Setup
 		private static Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)
 		{
 			Assembly executingAssembly = Assembly.GetExecutingAssembly();
-			string text = AssemblyLoader.GetResourceName(executingAssembly);
+			string resourceName = AssemblyLoader.GetResourceName(executingAssembly);
 			// Prefix match, so a requested name that adds version or culture after the resource
 			// name still resolves.
-			if (args.Name.StartsWith(text))
+			if (args.Name.StartsWith(resourceName))
 			{
 				// Each matching request reads and loads the embedded stream again.
-				Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text);
-				byte[] array = ResourceReader.ReadBytes(97L, manifestResourceStream);
-				return Assembly.Load(array);
+				Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(resourceName);
+				byte[] assemblyBytes = ResourceReader.ReadBytes(97L, manifestResourceStream);
+				return Assembly.Load(assemblyBytes);
 			}
 			return null;
 		}
 
 		private static string GetResourceName(Assembly assembly)
 		{
-			string text = assembly.FullName;
-			int num = text.IndexOf(',');
-			if (num >= 0)
+			string name = assembly.FullName;
+			int commaIndex = name.IndexOf(',');
+			if (commaIndex >= 0)
 			{
-				text = text.Substring(0, num);
+				name = name.Substring(0, commaIndex);
 			}
-			return text + '&' + '&';
+			return name + '&' + '&';
 		}
 
 		private static Assembly OnResourceResolve(object sender, ResolveEventArgs args)
@@ -58,9 +58,9 @@ namespace App.Setup
 			if (AssemblyLoader.resourceAssembly != null)
 			{
 				string[] manifestResourceNames = AssemblyLoader.resourceAssembly.GetManifestResourceNames();
-				foreach (string b in manifestResourceNames)
+				foreach (string resourceName in manifestResourceNames)
 				{
-					if (b == args.Name)
+					if (resourceName == args.Name)
 					{
 						return AssemblyLoader.resourceAssembly;
 					}
