@@ -34,9 +34,9 @@ namespace App.Setup
 		}
 		static ClientInstallStep()
 		{
-			string text = StringLookup.ReadString(5332);
+			string folderName = StringLookup.ReadString(5332);
 			char directorySeparatorChar = Path.DirectorySeparatorChar;
-			ClientInstallStep.BaseFolder = text + directorySeparatorChar;
+			ClientInstallStep.BaseFolder = folderName + directorySeparatorChar;
 			ClientInstallStep.MainFiles = new string[]{ClientInstallStep.BaseFolder + StringLookup.ReadString(5347), ClientInstallStep.BaseFolder + StringLookup.ReadString(5374), ClientInstallStep.BaseFolder + StringLookup.ReadString(5401)};
 			ClientInstallStep.TemplateFiles = new string[]{ClientInstallStep.BaseFolder + StringLookup.ReadString(5428), ClientInstallStep.BaseFolder + StringLookup.ReadString(5455), ClientInstallStep.BaseFolder + StringLookup.ReadString(5482)};
 		}
@@ -52,20 +52,20 @@ namespace App.Setup
 		/// </summary>
 		public override void ConfigureTemplates(DownloadManagerBase manager)
 		{
-			string text = StringLookup.ReadString(4790) + Path.DirectorySeparatorChar;
+			string folder = StringLookup.ReadString(4790) + Path.DirectorySeparatorChar;
 			base.ConfigureTemplates(manager);
 			FileEntry entry = manager.FindItem(StringLookup.ReadString(4805));
 			if (entry != null)
 			{
 				// Four paths replace the entry's list. If the length changes, Sources is reset.
-				entry.PathList = new string[]{text + StringLookup.ReadString(4812), text + StringLookup.ReadString(4841), text + StringLookup.ReadString(4870), text + StringLookup.ReadString(4899)};
+				entry.PathList = new string[]{folder + StringLookup.ReadString(4812), folder + StringLookup.ReadString(4841), folder + StringLookup.ReadString(4870), folder + StringLookup.ReadString(4899)};
 			}
 			entry = manager.FindItem(StringLookup.ReadString(4928));
 			if (entry != null)
 			{
 				// Writes straight into the array PathList returns, so the entry needs at least two
 				// paths. Any other entry sharing that array sees the change.
-				entry.PathList[1] = text + StringLookup.ReadString(4939);
+				entry.PathList[1] = folder + StringLookup.ReadString(4939);
 			}
 		}
 		/// <summary>
@@ -75,8 +75,8 @@ namespace App.Setup
 		{
 			get
 			{
-				string text = StringLookup.ReadString(4790);
-				return text + Path.DirectorySeparatorChar + StringLookup.ReadString(4939);
+				string folder = StringLookup.ReadString(4790);
+				return folder + Path.DirectorySeparatorChar + StringLookup.ReadString(4939);
 			}
 		}
 		/// <summary>

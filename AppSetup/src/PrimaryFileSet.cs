@@ -46,9 +46,9 @@ namespace App.Setup
 		/// </summary>
 		static PrimaryFileSet()
 		{
-			string text = StringLookup.ReadString(2947);
+			string folderName = StringLookup.ReadString(2947);
 			char directorySeparatorChar = Path.DirectorySeparatorChar;
-			BaseFolder = text + directorySeparatorChar;
+			BaseFolder = folderName + directorySeparatorChar;
 			MainFiles = new string[]{BaseFolder + StringLookup.ReadString(2960), BaseFolder + StringLookup.ReadString(2983), BaseFolder + StringLookup.ReadString(3006), BaseFolder + StringLookup.ReadString(3029), BaseFolder + StringLookup.ReadString(3052), BaseFolder + StringLookup.ReadString(3075)};
 			LibraryFiles = new string[]{BaseFolder + StringLookup.ReadString(3098), BaseFolder + StringLookup.ReadString(3125)};
 			OptionalFiles = new string[]{BaseFolder + StringLookup.ReadString(3152), BaseFolder + StringLookup.ReadString(3195), BaseFolder + StringLookup.ReadString(3238)};

@@ -35,9 +35,9 @@ namespace App.Setup
 		}
 		static SecondaryFileSet()
 		{
-			string text = StringLookup.ReadString(2947);
+			string folderName = StringLookup.ReadString(2947);
 			char directorySeparatorChar = Path.DirectorySeparatorChar;
-			BaseFolder = text + directorySeparatorChar;
+			BaseFolder = folderName + directorySeparatorChar;
 			MainFiles = new string[]{BaseFolder + StringLookup.ReadString(3405), BaseFolder + StringLookup.ReadString(3430)};
 			OptionalFiles = new string[]{BaseFolder + StringLookup.ReadString(3455), BaseFolder + StringLookup.ReadString(3494), BaseFolder + StringLookup.ReadString(3533)};
 			BaseFiles = new string[]{BaseFolder + StringLookup.ReadString(3281), BaseFolder + StringLookup.ReadString(3572), BaseFolder + StringLookup.ReadString(3607), BaseFolder + StringLookup.ReadString(3374)};

@@ -42,9 +42,9 @@ namespace App.Setup
 		}
 		static ServerInstallStep()
 		{
-			string text = StringLookup.ReadString(8021);
+			string folderName = StringLookup.ReadString(8021);
 			char directorySeparatorChar = Path.DirectorySeparatorChar;
-			ServerInstallStep.BaseFolder = text + directorySeparatorChar;
+			ServerInstallStep.BaseFolder = folderName + directorySeparatorChar;
 			ServerInstallStep.MainFiles = new string[]{ServerInstallStep.BaseFolder + StringLookup.ReadString(8026), ServerInstallStep.BaseFolder + StringLookup.ReadString(8053), ServerInstallStep.BaseFolder + StringLookup.ReadString(8080)};
 			ServerInstallStep.TemplateFiles = new string[]{ServerInstallStep.BaseFolder + StringLookup.ReadString(8107), ServerInstallStep.BaseFolder + StringLookup.ReadString(8134), ServerInstallStep.BaseFolder + StringLookup.ReadString(8161)};
 		}
@@ -76,14 +76,14 @@ namespace App.Setup
 		{
 			get
 			{
-				RangePair[] array = new RangePair[4];
+				RangePair[] regions = new RangePair[4];
 				Span topLeft = new Span(50, 970);
 				Span bottomRight = new Span(1260, 1530);
-				array[0] = new RangePair(topLeft, bottomRight);
-				array[1] = new RangePair(new Span(56, 35), new Span(1223, 137));
-				array[2] = new RangePair(new Span(51, 592), new Span(675, 967));
-				array[3] = new RangePair(new Span(51, 498), new Span(675, 914));
-				return array;
+				regions[0] = new RangePair(topLeft, bottomRight);
+				regions[1] = new RangePair(new Span(56, 35), new Span(1223, 137));
+				regions[2] = new RangePair(new Span(51, 592), new Span(675, 967));
+				regions[3] = new RangePair(new Span(51, 498), new Span(675, 914));
+				return regions;
 			}
 		}
 		/// <summary>
