@@ -101,9 +101,9 @@ namespace App.Setup
 
             // The cast throws InvalidCastException if the column holds DBNull or a non-string
             // value.
-            string str = (string)rows[0][StringLookup.ReadString(60493)];
-            string str2 = (string)rows[0][StringLookup.ReadString(714)];
-            string key = Session.GetString(str, str2);
+            string lookupTable = (string)rows[0][StringLookup.ReadString(60493)];
+            string lookupColumn = (string)rows[0][StringLookup.ReadString(714)];
+            string key = Session.GetString(lookupTable, lookupColumn);
             // Only the first row decides whether the footer is written, but all matching rows go
             // into the footer table.
             if (key.StartsWith(StringLookup.ReadString(10273)) || key.StartsWith(StringLookup.ReadString(776)))
