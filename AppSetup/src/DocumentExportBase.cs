@@ -314,14 +314,14 @@ namespace App.Setup
 			{
 				property = "Agent";
 			}
-			DataRow[] array = dataTable.Select("Print", "SortOrder ASC");
+			DataRow[] rows = dataTable.Select("Print", "SortOrder ASC");
 			DataTable resultTable;
 			// The prefix goes only to the first table appended; each append then clears it so
 			// later tables get "".
 			string prefix = this.ExportPrefix;
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < rows.Length; i++)
 			{
-				DataRow dataRow = array[i];
+				DataRow dataRow = rows[i];
 				// Rows for forms "3" and "-" with no text get the form marker as their text.
 				if (dataRow["Form"].Equals("3"))
 				{
@@ -337,9 +337,9 @@ namespace App.Setup
 			}
 			if (this.RequiresLegacyLayout)
 			{
-				array = dataTable.Select("SpecialFormRow", "SortOrder ASC");
+				rows = dataTable.Select("SpecialFormRow", "SortOrder ASC");
 				resultTable = builder.CreateEmptyTable(property + "FormSpecial22");
-				this.WriteRows(resultTable, array, builder);
+				this.WriteRows(resultTable, rows, builder);
 				builder.AppendTable(resultTable, prefix, property + "FormSpecial22");
 				prefix = "";
 			}
@@ -347,9 +347,9 @@ namespace App.Setup
 			{
 				if (this.IsSignificant(this.GetNumericValue("21", "22b")) || this.IsSignificant(this.GetNumericValue("21", "22c")) || this.IsSignificant(this.GetNumericValue("21", "22d")) || this.IsSignificant(this.GetNumericValue("21", "21e")))
 				{
-					array = dataTable.Select("SpecialSummary21", "SortOrder ASC");
+					rows = dataTable.Select("SpecialSummary21", "SortOrder ASC");
 					resultTable = builder.CreateEmptyTable(property + "FormSpecialSummary21");
-					this.WriteRows(resultTable, array, builder);
+					this.WriteRows(resultTable, rows, builder);
 					builder.AppendTable(resultTable, prefix, property + "FormSpecialSummary21");
 					prefix = "";
 				}
@@ -373,32 +373,32 @@ namespace App.Setup
 			// Subclasses switch to the "A" variants of both optional-row filters together.
 			if (this.UseAlternateRowFilter)
 			{
-				array = dataTable.Select("SpecialBlankOptionalRowA", "SortOrder ASC");
+				rows = dataTable.Select("SpecialBlankOptionalRowA", "SortOrder ASC");
 			}
 			else
 			{
-				array = dataTable.Select("SpecialBlankOptionalRow", "SortOrder ASC");
+				rows = dataTable.Select("SpecialBlankOptionalRow", "SortOrder ASC");
 			}
 			// Optional-row tables are written only if at least one of their rows applies.
-			if (this.HasPendingRows(array))
+			if (this.HasPendingRows(rows))
 			{
 				resultTable = builder.CreateEmptyTable(property + "FormSpecialBlankOptionalRow");
-				this.WriteRows(resultTable, array, builder);
+				this.WriteRows(resultTable, rows, builder);
 				builder.AppendTable(resultTable, prefix, property + "FormSpecialBlankOptionalRow");
 				prefix = "";
 			}
 			if (this.UseAlternateRowFilter)
 			{
-				array = dataTable.Select("SpecialOptionalRowA", "SortOrder ASC");
+				rows = dataTable.Select("SpecialOptionalRowA", "SortOrder ASC");
 			}
 			else
 			{
-				array = dataTable.Select("SpecialOptionalRow", "SortOrder ASC");
+				rows = dataTable.Select("SpecialOptionalRow", "SortOrder ASC");
 			}
-			if (this.HasPendingRows(array))
+			if (this.HasPendingRows(rows))
 			{
 				resultTable = builder.CreateEmptyTable(property + "FormSpecialOptionalRow");
-				this.WriteRows(resultTable, array, builder);
+				this.WriteRows(resultTable, rows, builder);
 				builder.AppendTable(resultTable, prefix, property + "FormSpecialOptionalRow");
 				prefix = "";
 			}
