@@ -260,25 +260,25 @@ namespace A
 
             worker.ReportProgress(0, isEnglish ? GS.R(237826) : GS.R(237666));
 
-            int ret = 0;
+            int authStatus = 0;
             TaxDataDelivery dd = null;
             try
             {
-                int q = 0;
+                int attempt = 0;
                 string postResponse = "";
                 // Up to four tries, each 4 seconds apart, while the service answers 0. Each answer
                 // may carry a new token in authToken, and the next try uses it. A value of 20
                 // means the data is ready. Any other value ends the loop and is turned into a
                 // message.
-                for (q = 0; q < 4 && ret == 0; q++)
+                for (attempt = 0; attempt < 4 && authStatus == 0; attempt++)
                 {
                     if (worker.CancellationPending)
                         return;
                     System.Threading.Thread.Sleep(4000);
                     postResponse = FormattedPost(taxDataServiceUri, GetStartUrl(RequestType.TaxDataRequest, platform, stoken, authToken), RequestType.TaxDataRequest);
-                    ret = AuthenticationStatus(ref authToken, postResponse);
+                    authStatus = AuthenticationStatus(ref authToken, postResponse);
                 }
-                if (ret == 20)
+                if (authStatus == 20)
                 {
                     XmlDocument responseDoc = new XmlDocument();
                     // External resolution is switched off, so the response cannot pull in outside
@@ -304,7 +304,7 @@ namespace A
                     taxpayerDataArray = TaxDataParser.TaxPayers;
                     return;
                 }
-                getProgressString(worker, ret);
+                getProgressString(worker, authStatus);
             }
             catch (Exception e)
             {
@@ -390,12 +390,12 @@ namespace A
 
             worker?.ReportProgress(0, isEnglish ? GS.R(229210) : GS.R(229042));
 
-            int ret = 0;
+            int authStatus = 0;
             try
             {
-                int q = 0;
+                int attempt = 0;
                 string postResponse = "";
-                for (q = 0; q < 4 && ret == 0; q++)
+                for (attempt = 0; attempt < 4 && authStatus == 0; attempt++)
                 {
                     if (worker != null && worker.CancellationPending)
                         return;
@@ -403,9 +403,9 @@ namespace A
                     string[] xStoken = new string[1];
                     xStoken[0] = Convert.ToString(year);
                     postResponse = FormattedPost(noaServiceUri, GetStartUrl(RequestType.ExpressNoaRequest, platform, xStoken, authToken), RequestType.ExpressNoaRequest);
-                    ret = AuthenticationStatus(ref authToken, postResponse);
+                    authStatus = AuthenticationStatus(ref authToken, postResponse);
                 }
-                if (ret == 20)
+                if (authStatus == 20)
                 {
                     XmlDocument responseDoc = new XmlDocument();
                     responseDoc.XmlResolver = null;
@@ -504,7 +504,7 @@ namespace A
                 }
                 else
                 {
-                    getProgressString(worker, ret);
+                    getProgressString(worker, authStatus);
                 }
             }
             catch (Exception e)
@@ -960,8 +960,8 @@ namespace A
             {
                 if (FaultCodeList.Count > 0)
                 {
-                    String cstd = FaultCodeList[0].InnerText;
-                    if (cstd.Equals(GS.R(25255)))
+                    String faultCodeText = FaultCodeList[0].InnerText;
+                    if (faultCodeText.Equals(GS.R(25255)))
                     {
                         var detailNode = responseDoc.GetElementsByTagName(wsse + GS.R(81277));
                         if (detailNode != null)
@@ -980,7 +980,7 @@ namespace A
                     }
                     else
                     {
-                        faultreason = cstd;
+                        faultreason = faultCodeText;
                     }
                 }
             }
@@ -1004,12 +1004,12 @@ namespace A
             {
                 if (FaultCodeList.Count > 0)
                 {
-                    String cstd = FaultCodeList[0].InnerText;
-                    if (cstd.Length > 0)
+                    String faultCodeText = FaultCodeList[0].InnerText;
+                    if (faultCodeText.Length > 0)
                     {
                         int codeValue = -1;
-                        bool intTest = int.TryParse(cstd, out codeValue);
-                        if (intTest)
+                        bool isNumeric = int.TryParse(faultCodeText, out codeValue);
+                        if (isNumeric)
                         {
                             FaultCodeList = responseDoc.GetElementsByTagName(wsse + GS.R(81277));
                             if (FaultCodeList != null)
