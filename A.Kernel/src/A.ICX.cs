@@ -72,19 +72,19 @@ namespace A {
       netDraw.rightMargin = rightMargin;
       netDraw.topMargin = topMargin;
       netDraw.bottomMargin = bottomMargin;
-      foreach ( object ilist in drawElements ) {
+      foreach ( object element in drawElements ) {
       	object copyElement;
-        FSX controlJob = ilist as FSX;
+        FSX controlJob = element as FSX;
         if ( controlJob != null )
           copyElement = controlJob.YG();
         else {
-        	GSX repeat = ilist as GSX;
+        	GSX repeat = element as GSX;
         	if ( repeat != null )
         		copyElement = repeat.YG();
         	else
-        		copyElement = ilist;
+        		copyElement = element;
         }
-        int bh = netDraw.Add( copyElement );        
+        netDraw.Add( copyElement );        
       }
     }
         
@@ -387,20 +387,20 @@ namespace A {
     /// only after writing and closing finish. If writing throws, the backup is left in place.
     /// </summary>
     public void Save( string drawFilePath ) {
-      string driveFilePathBackup = drawFilePath + MHX.K( 2880 );
+      string backupPath = drawFilePath + MHX.K( 2880 );
       if ( System.IO.File.Exists( drawFilePath ) ) {
         // A read-only file is rejected before anything is copied or truncated.
         if ( ( System.IO.File.GetAttributes( drawFilePath ) & System.IO.FileAttributes.ReadOnly ) == System.IO.FileAttributes.ReadOnly )
           throw new System.ApplicationException( MHX.K( 2891 ) + drawFilePath + MHX.K( 2902 ) );
         else
-          System.IO.File.Copy( drawFilePath, driveFilePathBackup, true );
+          System.IO.File.Copy( drawFilePath, backupPath, true );
       }
       SCX myCtxt = new SCX( new System.IO.BinaryWriter( new System.IO.FileStream( drawFilePath, System.IO.FileMode.Create ) ) );
       Write( myCtxt );
       myCtxt.K();
       myCtxt.A();
-      if ( System.IO.File.Exists( driveFilePathBackup ) )
-         System.IO.File.Delete( driveFilePathBackup );
+      if ( System.IO.File.Exists( backupPath ) )
+         System.IO.File.Delete( backupPath );
     }
 
     /// <summary>
@@ -464,7 +464,7 @@ namespace A {
           totalPageAttribute = true;
         attributes = attributes.Substring( 0, 1 );
       }
-      int attributeCount = fileReader.O( MHX.K( 3117 ) );
+      int itemCount = fileReader.O( MHX.K( 3117 ) );
       this.pageHeight = pageHeight;
       this.versionNumber = versionNumber;
       tallPage = attributes.Equals( MHX.K( 245 ) );
@@ -478,12 +478,12 @@ namespace A {
       this.bottomMargin = bottomMargin;
       // Starts at 1 and is shared across all items, including those nested inside PCX, so
       // OnFieldRead numbers fields in file order.
-      int numTallPagesCountPerPage = 1;
+      int fieldCounter = 1;
       // The loop index is passed by ref because ReadItem can advance it past PCX contents. An item
       // that throws is skipped and the loop goes on with the next index.
-      for ( int drItemsIndex = 0; drItemsIndex < attributeCount; drItemsIndex++ )
+      for ( int drItemsIndex = 0; drItemsIndex < itemCount; drItemsIndex++ )
         try {
-          KSX drawObj = ReadItem( lineSettings, pages, fileReader, attributes, ref numTallPagesCountPerPage, ref drItemsIndex );
+          KSX drawObj = ReadItem( lineSettings, pages, fileReader, attributes, ref fieldCounter, ref drItemsIndex );
         } catch ( Exception ) {
         }
       inFile.Close();
@@ -503,10 +503,10 @@ namespace A {
 		/// nothing else is read, nothing is added, but lastItemType is still updated. Field types
 		/// get the running counter through OnFieldRead, which post-increments it.
 		/// </summary>
-		internal KSX ReadItem( GLM trace, int options, SCX inFile, string attributes, ref int numTallPagesCountPerPage, ref int numDrawElements ) {
+		internal KSX ReadItem( GLM trace, int options, SCX inFile, string attributes, ref int fieldCounter, ref int itemIndex ) {
       KSX nfCommand = null;
-      byte nf = inFile.T( MHX.K( 3191 ) );
-      switch ( nf ) {
+      byte itemType = inFile.T( MHX.K( 3191 ) );
+      switch ( itemType ) {
         case 3:
           nfCommand = MZ();
           break;
@@ -518,39 +518,39 @@ namespace A {
           break;
         case 6:
         	JCX xI = XZ();
-          OnFieldRead( xI, numTallPagesCountPerPage++ );
+          OnFieldRead( xI, fieldCounter++ );
           nfCommand = xI;
           break;
         case 7:
         	GCX gI = GZ();
-          OnFieldRead( gI, numTallPagesCountPerPage++ );
+          OnFieldRead( gI, fieldCounter++ );
           nfCommand = gI;
           break;
         case 8:
         	ACX qI = QZ();
-          OnFieldRead( qI, numTallPagesCountPerPage++ );
+          OnFieldRead( qI, fieldCounter++ );
           nfCommand = qI;
           break;
         case 9:
           XCX lI = LZ();
-          OnFieldRead( lI, numTallPagesCountPerPage++ );
+          OnFieldRead( lI, fieldCounter++ );
           nfCommand = lI;
           break;
         case 10:
         	RCX iI = new RCX();
-          OnFieldRead( iI, numTallPagesCountPerPage++ );
+          OnFieldRead( iI, fieldCounter++ );
           nfCommand = iI;
           break;
         case 11:
           QCX cI = JZ();
           OnFieldAttributes( cI, attributes );
-          OnFieldRead( cI, numTallPagesCountPerPage++ );
+          OnFieldRead( cI, fieldCounter++ );
           nfCommand = cI;
           break;
         case 12:
         	TSX kI = new TSX();
           OnFieldAttributes( kI, attributes );
-          OnFieldRead( kI, numTallPagesCountPerPage++ );
+          OnFieldRead( kI, fieldCounter++ );
           nfCommand = kI;
           break;
         case 13:
@@ -565,12 +565,12 @@ namespace A {
         case 16:
           BCX dI = DZ();
           OnFieldAttributes( dI, attributes );
-          OnFieldRead( dI, numTallPagesCountPerPage++ );
+          OnFieldRead( dI, fieldCounter++ );
           nfCommand = dI;
           break;
         case 17:
           WCX wI = TZ();
-          OnFieldRead( wI, numTallPagesCountPerPage++ );
+          OnFieldRead( wI, fieldCounter++ );
           nfCommand = wI;
           break;
         case 18:
@@ -578,7 +578,7 @@ namespace A {
           break;
         case 19:
         	YSX hI = new YSX();
-          OnFieldRead( hI, numTallPagesCountPerPage++ );
+          OnFieldRead( hI, fieldCounter++ );
           nfCommand = hI;
           break;
         case 21:
@@ -594,8 +594,8 @@ namespace A {
         // with index 2 and BJ.Count 3 the index becomes 5, and the next item read is index 6.
         if ( nfCommand is PCX ) {
           PCX tileCommand = nfCommand as PCX;
-          tileCommand.WG( trace, options, inFile, attributes, this, ref numTallPagesCountPerPage );
-          numDrawElements = numDrawElements + tileCommand.BJ.Count;
+          tileCommand.WG( trace, options, inFile, attributes, this, ref fieldCounter );
+          itemIndex = itemIndex + tileCommand.BJ.Count;
         } else
           nfCommand.WG( inFile );
         // Only items whose TL is true after reading are kept. Dropped fields are reported instead
@@ -610,7 +610,7 @@ namespace A {
       	}
       }
       this.previousItemType = lastItemType;
-      lastItemType = nf;
+      lastItemType = itemType;
       return nfCommand;
     }
     
