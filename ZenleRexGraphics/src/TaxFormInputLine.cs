@@ -214,14 +214,14 @@ namespace ZenleRex.Graphics
 		}
 		private void amount_proc()
 		{
-			bool flag = false;
+			bool isNegative = false;
 			_currentLG = TaxApplication.taxFormLanguage;
 			double val;
 			// The sign is removed first so that rounding and truncation work on the magnitude. The
 			// minus sign is added back to the dollar text below.
 			if (currentAmount < 0.0)
 			{
-				flag = true;
+				isNegative = true;
 				val = -currentAmount;
 			}
 			else 
@@ -238,13 +238,13 @@ namespace ZenleRex.Graphics
 				val = Math.Round(val, 2, MidpointRounding.AwayFromZero);
 			}
 			// The magnitude must fit in an int.
-			int num = (int)val;
+			int dollars = (int)val;
 			// Rounding to two places before multiplying removes binary error from the fraction.
-			// For 12.345, the value rounds away from zero to 12.35, num is 12, the fraction 0.35
+			// For 12.345, the value rounds away from zero to 12.35, dollars is 12, the fraction 0.35
 			// gives 35, and not 34.
-			int num2 = (int)Math.Round((Math.Round(val - num, 2) * 100.0));
-			this.dollarStr = TaxFormWinFormComponent.IntToString(num);
-			if (flag)
+			int cents = (int)Math.Round((Math.Round(val - dollars, 2) * 100.0));
+			this.dollarStr = TaxFormWinFormComponent.IntToString(dollars);
+			if (isNegative)
 			{
 				this.dollarStr = this.dollarStr.Insert(0, "-");
 			}
@@ -257,30 +257,30 @@ namespace ZenleRex.Graphics
             {
 				this.centsStr = ".00";
 			}
-            else if (num2 < 10)
+            else if (cents < 10)
 			{
-				this.centsStr = "0" + Convert.ToString(num2);
+				this.centsStr = "0" + Convert.ToString(cents);
 			}
 			else
 			{
-				this.centsStr = Convert.ToString(num2);
+				this.centsStr = Convert.ToString(cents);
 			}
-			string str = CurrentTaxEngine.GetDecimalSymbol();
+			string decimalSeparator = CurrentTaxEngine.GetDecimalSymbol();
 			if (do_prfill)
 			{
 				// Separator chosen by form language, not the engine's decimal symbol.
-				str = ((_currentLG == TaxFormLanguage.English) ? "," : ".");
+				decimalSeparator = ((_currentLG == TaxFormLanguage.English) ? "," : ".");
 			}
 			// Dollars-only fields show " .- ." in place of the separator and cents.
-			string str2 = dollarStr +  (_dollarsOnly ? " .- ." : str + centsStr) +  " ";
+			string amountText = dollarStr +  (_dollarsOnly ? " .- ." : decimalSeparator + centsStr) +  " ";
 			if (this.uiMatrix != null)
 			{
-				this.uiMatrix.Cells[0].StringValue = str2;
+				this.uiMatrix.Cells[0].StringValue = amountText;
 				this.uiMatrix.NeedsDisplay = true;
 			}
 			else
 			{
-				this.textField.StringValue = str2;
+				this.textField.StringValue = amountText;
 				this.textField.NeedsDisplay = true;
 			}
 		}
@@ -474,9 +474,9 @@ namespace ZenleRex.Graphics
 			this.yScale = ctx.yScale;
             // Prints the text last built by amount_proc, so any separator choice made in PrePrint
             // appears only after a rebuild.
-            string str = this.uiMatrix != null ? this.uiMatrix.Cells[0].StringValue : this.textField.StringValue;
-            Foundation.NSMutableAttributedString R = new Foundation.NSMutableAttributedString(str);
-            Foundation.NSRange S = new Foundation.NSRange(0, str.Length);
+            string amountText = this.uiMatrix != null ? this.uiMatrix.Cells[0].StringValue : this.textField.StringValue;
+            Foundation.NSMutableAttributedString R = new Foundation.NSMutableAttributedString(amountText);
+            Foundation.NSRange S = new Foundation.NSRange(0, amountText.Length);
             this.set_txtfl_attr(c, R, S);
             R.DrawString(cGRect);
             R.Dispose();
