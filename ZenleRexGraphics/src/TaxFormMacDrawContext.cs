@@ -56,23 +56,23 @@ namespace ZenleRex.Graphics
             get
             {
                 Hashtable hashtable = new Hashtable();
-                hashtable.Add("Labels_Background", AppKit.NSColor.FromCalibratedRgba((float)0.9607843f, (float)0.9607843f, (float)0.9607843f, (float)1f));
-                hashtable.Add("Page_Background", AppKit.NSColor.FromCalibratedRgba((float)0.91764706f, (float)0.91764706f, (float)0.95686275f, (float)1f));
-                hashtable.Add("DarkCrimson", AppKit.NSColor.FromCalibratedRgba((float)0.74509805f, (float)0f, (float)0.21176471f, (float)1f));
-                hashtable.Add("Entry_Background", AppKit.NSColor.FromCalibratedRgba((float)0.9764706f, (float)0.94509804f, (float)0.5647059f, (float)1f));
-                hashtable.Add("Frame_Background", AppKit.NSColor.FromCalibratedRgba((float)0.1254902f, (float)0.47058824f, (float)0.72156864f, (float)1f));
-                hashtable.Add("LightSteelBlue", AppKit.NSColor.FromCalibratedRgba((float)0.39215687f, (float)0.49019608f, (float)0.7254902f, (float)1f));
-                hashtable.Add("BlanchedAlmond", AppKit.NSColor.FromCalibratedRgba((float)0.6156863f, (float)0.68235296f, (float)0.8235294f, (float)1f));
-                hashtable.Add("GainsBoro", AppKit.NSColor.FromCalibratedRgba((float)0.92156863f, (float)0.93333334f, (float)0.9647059f, (float)1f));
-                hashtable.Add("CornFlowerBlue", AppKit.NSColor.FromCalibratedRgba((float)0.1254902f, (float)0.47058824f, (float)0.72156864f, (float)1f));
-                hashtable.Add("Frame_Background2", AppKit.NSColor.FromCalibratedRgba((float)0.9098039f, (float)0.9411765f, (float)0.972549f, (float)1f));
-                hashtable.Add("Crimson", AppKit.NSColor.FromCalibratedRgba((float)0.88235295f, (float)0f, (float)0.18039216f, (float)1f));
-                hashtable.Add("PaleGoldenRod", AppKit.NSColor.FromCalibratedRgba((float)0.92156863f, (float)0.9254902f, (float)0.9254902f, (float)1f));
-                hashtable.Add("DarkGray", AppKit.NSColor.FromCalibratedRgba((float)0.827451f, (float)0.8235294f, (float)0.8235294f, (float)1f));
-                hashtable.Add("Alice_Blue", AppKit.NSColor.FromCalibratedRgba((float)0.92941177f, (float)0.9607843f, (float)0.98039216f, (float)1f));
-                hashtable.Add("Honeydew", AppKit.NSColor.FromCalibratedRgba((float)0.85882354f, (float)0.9137255f, (float)0.8666667f, (float)1f));
-                hashtable.Add("Lightyellow", AppKit.NSColor.FromCalibratedRgba((float)1f, (float)0.92941177f, (float)0.5294118f, (float)1f));
-                hashtable.Add("Cornflower", AppKit.NSColor.FromCalibratedRgba((float)0.5372549f, (float)0.654902f, (float)0.8235294f, (float)1f));
+                hashtable.Add("Labels_Background", AppKit.NSColor.FromCalibratedRgba(0.9607843f, 0.9607843f, 0.9607843f, 1f));
+                hashtable.Add("Page_Background", AppKit.NSColor.FromCalibratedRgba(0.91764706f, 0.91764706f, 0.95686275f, 1f));
+                hashtable.Add("DarkCrimson", AppKit.NSColor.FromCalibratedRgba(0.74509805f, 0f, 0.21176471f, 1f));
+                hashtable.Add("Entry_Background", AppKit.NSColor.FromCalibratedRgba(0.9764706f, 0.94509804f, 0.5647059f, 1f));
+                hashtable.Add("Frame_Background", AppKit.NSColor.FromCalibratedRgba(0.1254902f, 0.47058824f, 0.72156864f, 1f));
+                hashtable.Add("LightSteelBlue", AppKit.NSColor.FromCalibratedRgba(0.39215687f, 0.49019608f, 0.7254902f, 1f));
+                hashtable.Add("BlanchedAlmond", AppKit.NSColor.FromCalibratedRgba(0.6156863f, 0.68235296f, 0.8235294f, 1f));
+                hashtable.Add("GainsBoro", AppKit.NSColor.FromCalibratedRgba(0.92156863f, 0.93333334f, 0.9647059f, 1f));
+                hashtable.Add("CornFlowerBlue", AppKit.NSColor.FromCalibratedRgba(0.1254902f, 0.47058824f, 0.72156864f, 1f));
+                hashtable.Add("Frame_Background2", AppKit.NSColor.FromCalibratedRgba(0.9098039f, 0.9411765f, 0.972549f, 1f));
+                hashtable.Add("Crimson", AppKit.NSColor.FromCalibratedRgba(0.88235295f, 0f, 0.18039216f, 1f));
+                hashtable.Add("PaleGoldenRod", AppKit.NSColor.FromCalibratedRgba(0.92156863f, 0.9254902f, 0.9254902f, 1f));
+                hashtable.Add("DarkGray", AppKit.NSColor.FromCalibratedRgba(0.827451f, 0.8235294f, 0.8235294f, 1f));
+                hashtable.Add("Alice_Blue", AppKit.NSColor.FromCalibratedRgba(0.92941177f, 0.9607843f, 0.98039216f, 1f));
+                hashtable.Add("Honeydew", AppKit.NSColor.FromCalibratedRgba(0.85882354f, 0.9137255f, 0.8666667f, 1f));
+                hashtable.Add("Lightyellow", AppKit.NSColor.FromCalibratedRgba(1f, 0.92941177f, 0.5294118f, 1f));
+                hashtable.Add("Cornflower", AppKit.NSColor.FromCalibratedRgba(0.5372549f, 0.654902f, 0.8235294f, 1f));
                 return hashtable;
             }
         }
@@ -284,7 +284,7 @@ namespace ZenleRex.Graphics
             // components.
             if (colorName.Equals("Honeydew"))
             {
-                return NSColor.FromCalibratedRgba((float)0.85882354f, (float)0.94509804f, (float)0.8f, (float)1f);
+                return NSColor.FromCalibratedRgba(0.85882354f, 0.94509804f, 0.8f, 1f);
             }
             switch (colorName)
             {
@@ -293,21 +293,21 @@ namespace ZenleRex.Graphics
             case "Black":
                 return NSColor.Black;
             case "Lavender":
-                return NSColor.FromCalibratedRgba((float)0.91764706f, (float)0.91764706f, (float)0.93333334f, (float)1f);
+                return NSColor.FromCalibratedRgba(0.91764706f, 0.91764706f, 0.93333334f, 1f);
             case "Teal":
-                return NSColor.FromCalibratedRgba((float)0f, (float)0.5882353f, (float)0.5294118f, (float)1f);
+                return NSColor.FromCalibratedRgba(0f, 0.5882353f, 0.5294118f, 1f);
             case "White":
                 return NSColor.White;
             case "Red":
                 return NSColor.Red;
             case "WhiteSmoke":
-                return NSColor.FromCalibratedRgba((float)0.99607843f, (float)0.9098039f, (float)0.87058824f, (float)1f);
+                return NSColor.FromCalibratedRgba(0.99607843f, 0.9098039f, 0.87058824f, 1f);
             case "MintCream":
-                return NSColor.FromCalibratedRgba((float)0.8980392f, (float)0.95686275f, (float)0.9529412f, (float)1f);
+                return NSColor.FromCalibratedRgba(0.8980392f, 0.95686275f, 0.9529412f, 1f);
             case "SteelBlue":
-                return NSColor.FromCalibratedRgba((float)0.1254902f, (float)0.47058824f, (float)0.72156864f, (float)1f);
+                return NSColor.FromCalibratedRgba(0.1254902f, 0.47058824f, 0.72156864f, 1f);
             case "PowderBlue":
-                return NSColor.FromCalibratedRgba((float)0.8784314f, (float)0.8901961f, (float)0.9490196f, (float)1f);
+                return NSColor.FromCalibratedRgba(0.8784314f, 0.8901961f, 0.9490196f, 1f);
             }
             // Expects "RGB" plus three space-separated integers, each divided by 255: "RGB 255 128
             // 0" gives about (1, 0.502, 0). Values are not range-checked. Too few parts, extra
@@ -316,14 +316,14 @@ namespace ZenleRex.Graphics
             {
                 try
                 {
-                    string[] array = colorName.Split(new char[]
+                    string[] parts = colorName.Split(new char[]
                         {
                             ' '
                         });
-                    float red = (float)Convert.ToInt32(array[1]) / 255f;
-                    float green = (float)Convert.ToInt32(array[2]) / 255f;
-                    float blue = (float)Convert.ToInt32(array[3]) / 255f;
-                    return NSColor.FromCalibratedRgba((float)red, (float)green, (float)blue, (float)1f);
+                    float red = (float)Convert.ToInt32(parts[1]) / 255f;
+                    float green = (float)Convert.ToInt32(parts[2]) / 255f;
+                    float blue = (float)Convert.ToInt32(parts[3]) / 255f;
+                    return NSColor.FromCalibratedRgba(red, green, blue, 1f);
                 }
                 catch (Exception)
                 {
@@ -378,13 +378,13 @@ namespace ZenleRex.Graphics
                             return cGColor;
                         }
                     }
-                    string[] array = colorName.Split(new char[]
+                    string[] parts = colorName.Split(new char[]
                         {
                             ' '
                         });
-                    float red = (float)Convert.ToInt32(array[1]) / 255f;
-                    float green = (float)Convert.ToInt32(array[2]) / 255f;
-                    float blue = (float)Convert.ToInt32(array[3]) / 255f;
+                    float red = (float)Convert.ToInt32(parts[1]) / 255f;
+                    float green = (float)Convert.ToInt32(parts[2]) / 255f;
+                    float blue = (float)Convert.ToInt32(parts[3]) / 255f;
                     CGColor cGColor2 = new CGColor(CGColorSpace.CreateDeviceRGB(), new nfloat[]
                         {
                             red,
