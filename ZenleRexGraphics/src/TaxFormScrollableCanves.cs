@@ -115,12 +115,12 @@ namespace ZenleRex.Graphics
 			float maxWidth = 0f;
 			float totalHeight = 0f;
 			foreach (TaxFormPage taxFormPage in this.pages) {
-				if ((float)maxWidth < (float)taxFormPage.Bounds.Width + 20f) {
+				if (maxWidth < (float)taxFormPage.Bounds.Width + 20f) {
 					maxWidth = (float)taxFormPage.Bounds.Width + 20f;
 				}
 				totalHeight += (float)taxFormPage.Bounds.Height + 20f;
 			}
-			this.pagesContainer.SetFrameSize (new CGSize ((float)maxWidth, (float)totalHeight));
+			this.pagesContainer.SetFrameSize (new CGSize (maxWidth, totalHeight));
 			nfloat top = (nfloat)totalHeight;
 			foreach (TaxFormPage taxFormPage2 in this.pages) {
 				top -= (nfloat)((float)taxFormPage2.Bounds.Height + 20f);
