@@ -425,17 +425,17 @@ namespace ZenleRex.Graphics
             }
 		}
 
-        private void set_txtfl_attr(TaxFormMacDrawContext M, Foundation.NSMutableAttributedString R, Foundation.NSRange S)
+        private void set_txtfl_attr(TaxFormMacDrawContext drawContext, Foundation.NSMutableAttributedString attributedText, Foundation.NSRange range)
         {
             bool is_1kfs_seqno = TaxFormComponent.IsT1KFS ? this.ColumnName.Equals("SEQUENCE_NUMBER") : false;
             AppKit.NSFontTraitMask fmask = is_1kfs_seqno ? NSFontTraitMask.Unbold : NSFontTraitMask.Bold;
-            AppKit.NSFont fnt = NSFontManager.SharedFontManager.FontWithFamily("Arial", fmask, 2, (float)defaultSize * M.xScale * 1.4f);
+            AppKit.NSFont fnt = NSFontManager.SharedFontManager.FontWithFamily("Arial", fmask, 2, (float)defaultSize * drawContext.xScale * 1.4f);
             AppKit.NSMutableParagraphStyle center_para = new AppKit.NSMutableParagraphStyle();
             center_para.SetParagraphStyle(NSParagraphStyle.DefaultParagraphStyle);
             center_para.Alignment = AppKit.NSTextAlignment.Right;
-            R.AddAttribute(NSStringAttributeKey.Font, fnt, S);
-            R.AddAttribute(NSStringAttributeKey.ForegroundColor, NSColor.Black, S);
-            R.AddAttribute(NSStringAttributeKey.ParagraphStyle, center_para, S);
+            attributedText.AddAttribute(NSStringAttributeKey.Font, fnt, range);
+            attributedText.AddAttribute(NSStringAttributeKey.ForegroundColor, NSColor.Black, range);
+            attributedText.AddAttribute(NSStringAttributeKey.ParagraphStyle, center_para, range);
         }
         public override void Print(TaxFormDrawContext ctx, int xoff, int yoff)
 		{
@@ -475,11 +475,11 @@ namespace ZenleRex.Graphics
             // Prints the text last built by amount_proc, so any separator choice made in PrePrint
             // appears only after a rebuild.
             string amountText = this.uiMatrix != null ? this.uiMatrix.Cells[0].StringValue : this.textField.StringValue;
-            Foundation.NSMutableAttributedString R = new Foundation.NSMutableAttributedString(amountText);
-            Foundation.NSRange S = new Foundation.NSRange(0, amountText.Length);
-            this.set_txtfl_attr(c, R, S);
-            R.DrawString(cGRect);
-            R.Dispose();
+            Foundation.NSMutableAttributedString attributedText = new Foundation.NSMutableAttributedString(amountText);
+            Foundation.NSRange range = new Foundation.NSRange(0, amountText.Length);
+            this.set_txtfl_attr(c, attributedText, range);
+            attributedText.DrawString(cGRect);
+            attributedText.Dispose();
         }
 		
         public override void PrintToPdf(TaxFormDrawContext ctx, int x_off, int y_off)

@@ -229,7 +229,7 @@ namespace ZenleRex.Graphics
 			}
 		}
 
-		internal void set_txt_attr(TaxFormMacDrawContext M, Foundation.NSMutableAttributedString R, Foundation.NSRange S)
+		internal void set_txt_attr(TaxFormMacDrawContext drawContext, Foundation.NSMutableAttributedString attributedText, Foundation.NSRange range)
         {
 			NSFontTraitMask fmask = isBold ? NSFontTraitMask.Bold : NSFontTraitMask.Unbold;
 			if (isItalic)
@@ -238,7 +238,7 @@ namespace ZenleRex.Graphics
 			}
             float dy_mlpr = 1.35f;
             // Font size follows vertical scale × 1.35.
-            AppKit.NSFont fnt = NSFontManager.SharedFontManager.FontWithFamily(fontFamily, fmask, 2, (float)size * M.yScale * dy_mlpr);
+            AppKit.NSFont fnt = NSFontManager.SharedFontManager.FontWithFamily(fontFamily, fmask, 2, (float)size * drawContext.yScale * dy_mlpr);
 
             AppKit.NSMutableParagraphStyle left_para = new AppKit.NSMutableParagraphStyle();
 			left_para.SetParagraphStyle(NSParagraphStyle.DefaultParagraphStyle);
@@ -248,11 +248,11 @@ namespace ZenleRex.Graphics
             {
 				int underlineStyle = (int)NSUnderlineStyle.Single;
                 Foundation.NSNumber und_nsnum = Foundation.NSNumber.FromInt32(underlineStyle);
-				R.AddAttribute(NSStringAttributeKey.UnderlineStyle, und_nsnum, S);
+				attributedText.AddAttribute(NSStringAttributeKey.UnderlineStyle, und_nsnum, range);
 			}
-			R.AddAttribute(NSStringAttributeKey.Font, fnt, S);
-			R.AddAttribute(NSStringAttributeKey.ForegroundColor, M.GetColor(FormColor), S);
-            R.AddAttribute(NSStringAttributeKey.ParagraphStyle, left_para, S);
+			attributedText.AddAttribute(NSStringAttributeKey.Font, fnt, range);
+			attributedText.AddAttribute(NSStringAttributeKey.ForegroundColor, drawContext.GetColor(FormColor), range);
+            attributedText.AddAttribute(NSStringAttributeKey.ParagraphStyle, left_para, range);
         }
 
         public override void Draw(TaxFormDrawContext ctx)
@@ -276,12 +276,12 @@ namespace ZenleRex.Graphics
 			lbl_text = lbl_text.Replace("L_DASH", CurrentTaxEngine.GetDecimalSymbol());
 			lbl_text = lbl_text.Replace("&gt;", "");
 
-			Foundation.NSMutableAttributedString R = new Foundation.NSMutableAttributedString(lbl_text);
-            Foundation.NSRange S = new Foundation.NSRange(0, lbl_text.Length);
-            set_txt_attr(c, R, S);
+			Foundation.NSMutableAttributedString attributedText = new Foundation.NSMutableAttributedString(lbl_text);
+            Foundation.NSRange range = new Foundation.NSRange(0, lbl_text.Length);
+            set_txt_attr(c, attributedText, range);
             // The baseline sits 1.5 × size below the flipped origin and 1 unit right of it.
-            R.DrawString(new CoreGraphics.CGPoint((origin.X + 1 ) * ctx.xScale, (c.WorldHeight - origin.Y - size * 1.5f) * ctx.yScale));
-            R.Dispose();
+            attributedText.DrawString(new CoreGraphics.CGPoint((origin.X + 1 ) * ctx.xScale, (c.WorldHeight - origin.Y - size * 1.5f) * ctx.yScale));
+            attributedText.Dispose();
         }
 
         public override void Print(TaxFormDrawContext ctx, int xoff, int yoff)
