@@ -96,7 +96,7 @@ namespace App.Setup
 
                 if (IsSignificant(GetNumericValue(StringLookup.ReadString(5547), StringLookup.ReadString(5556))))
                 {
-                    int j = files.Add(StringLookup.ReadString(5567));
+                    files.Add(StringLookup.ReadString(5567));
                     // This entry is only considered when the amount checked above is significant,
                     // so it never appears without the entry added just before it.
                     if (IsSignificant(Session.GetValue(StringLookup.ReadString(5547), StringLookup.ReadString(5574))))
@@ -133,17 +133,17 @@ namespace App.Setup
             StringCollection files = new StringCollection();
             if (IsSignificant(GetNumericValue(StringLookup.ReadString(94236), StringLookup.ReadString(12630))) || IsSignificant(GetNumericValue(StringLookup.ReadString(94236), StringLookup.ReadString(10207))))
             {
-                int j = files.Add(StringLookup.ReadString(94249));
+                files.Add(StringLookup.ReadString(94249));
             }
 
             if (IsSignificant(GetNumericValue(StringLookup.ReadString(94260), StringLookup.ReadString(94271))))
             {
-                int k = files.Add(StringLookup.ReadString(94284));
+                files.Add(StringLookup.ReadString(94284));
             }
 
             if (IsSignificant(GetNumericValue(StringLookup.ReadString(94299), StringLookup.ReadString(5019))) || IsSignificant(GetNumericValue(StringLookup.ReadString(94299), StringLookup.ReadString(5030))))
             {
-                int l = files.Add(StringLookup.ReadString(94310));
+                files.Add(StringLookup.ReadString(94310));
             }
 
             return files;
