@@ -192,7 +192,7 @@ namespace A
         /// </summary>
         private void BJ(object sender, System.EventArgs e)
         {
-            YZM errors = new YZM();
+            StringCollection errors = new StringCollection();
             LQM checker = LX.NetfileEfileHandler;
             // checking is true only between UVZ and WVZ. An exception in YR therefore still gets
             // exactly one WVZ in the finally block.
@@ -213,7 +213,7 @@ namespace A
                     this.WX(errors, true);
                     return;
                 }
-                YZM warnings = ((ME)O).GetNetfileWarnings();
+                StringCollection warnings = ((ME)O).GetNetfileWarnings();
                 if (warnings.Count != 0)
                 {
                     this.WX(warnings, false);

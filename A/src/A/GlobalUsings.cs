@@ -11,7 +11,6 @@ global using UQM = ZenleRex.TaxEngine2021.DbDriverInterface;
 global using FE = ZenleRex.TaxEngine2021.TaxProcessor;
 global using LQM = ZenleRex.TaxEngine2021.NetfileEfileHandlerInterface;
 global using DLM = ZenleRex.TaxEngine2021.NetfilePrompt;
-global using YZM = System.Collections.Specialized.StringCollection;
 global using IG = ZenleRex.ITaxReturnsMgr;
 global using GG = ZenleRex.IFormLinkDriver;
 global using TG = ZenleRex.ITaxExplorer;

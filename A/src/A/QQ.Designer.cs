@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Specialized;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -20,7 +21,7 @@ namespace A
 		public static string KG;
 		private GLM Z;
 		private LQM LM;
-		private YZM K = new YZM(), A = new YZM(), M = new YZM();
+		private StringCollection K = new StringCollection(), A = new StringCollection(), M = new StringCollection();
 		private ArrayList U = new ArrayList();
 		// B: the page a redirect goes to (when L; N on Back); W: the page Back steps from; BG: RU's choice.
 		private int B, W = -1;

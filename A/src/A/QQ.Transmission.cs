@@ -3,6 +3,7 @@ using ZenleRex;
 using ZenleRex.SVCNAB2BImpotNet;
 using ZenleRex.TaxEngine2021;
 using System;
+using System.Collections.Specialized;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -491,7 +492,7 @@ namespace A
             DialogResult dialogResult = pg.ShowDialog(this);
         }
 
-        public YZM JJ
+        public StringCollection JJ
         {
             get
             {
@@ -499,7 +500,7 @@ namespace A
             }
         }
 
-        public YZM BJ
+        public StringCollection BJ
         {
             get
             {

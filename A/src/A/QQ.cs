@@ -7,8 +7,8 @@ namespace A
         private bool stateFlag;
         private GLM taxEngine;
         private System.Collections.Specialized.StringCollection stringList;
-        private YZM primaryList;
-        private YZM secondaryList;
+        private System.Collections.Specialized.StringCollection primaryList;
+        private System.Collections.Specialized.StringCollection secondaryList;
         private System.Collections.ArrayList itemList;
         private bool stepFlag1;
         private bool stepFlag2;
@@ -385,8 +385,8 @@ namespace A
             radioButton3.Checked = this.optionChecked;
             // These collections are created fresh for each wizard instance and start empty.
             stringList = new System.Collections.Specialized.StringCollection();
-            this.primaryList = new YZM();
-            secondaryList = new YZM();
+            this.primaryList = new System.Collections.Specialized.StringCollection();
+            secondaryList = new System.Collections.Specialized.StringCollection();
             this.stepFlag1 = false;
             this.stepFlag2 = false;
             this.stepFlag3 = false;

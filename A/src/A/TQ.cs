@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Crownwood.Magic.Controls;
@@ -28,8 +29,8 @@ namespace A
 		private CheckedListBox itemList = new CheckedListBox();
 		private BackgroundWorker worker = new BackgroundWorker();
 		private List<string> titles = new List<string>();
-		public YZM XQ = new YZM();
-		public YZM GQ = new YZM();
+		public StringCollection XQ = new StringCollection();
+		public StringCollection GQ = new StringCollection();
 
 		public TQ(GLM returnData, FE processor, JZ formsView, App.Setup.DocumentExportBase view, bool offline, bool completeData, bool trainOnly)
 		{
