@@ -364,7 +364,7 @@ namespace A {
       }
     }
         
-    public void UpdateFields( GLM settings ) {
+    public void UpdateFields( TaxEngineManager settings ) {
     	foreach ( object ilist in this.drawElements ) {
     		SSX netJob = ilist as SSX;
         if ( netJob != null ) {
@@ -443,7 +443,7 @@ namespace A {
       }
     }
 
-    public void Load( string drawFilePath, GLM lineSettings, int pages ) {
+    public void Load( string drawFilePath, TaxEngineManager lineSettings, int pages ) {
       System.IO.BinaryReader inFile = new System.IO.BinaryReader( new System.IO.FileStream( drawFilePath.Replace( MHX.K( 3148 ), MHX.K( 3151 ) ), System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read ) );
       SCX fileReader = new SCX( inFile );
       // The stored version string must match drawFileVersionInfo exactly, otherwise loading stops
@@ -503,7 +503,7 @@ namespace A {
 		/// nothing else is read, nothing is added, but lastItemType is still updated. Field types
 		/// get the running counter through OnFieldRead, which post-increments it.
 		/// </summary>
-		internal KSX ReadItem( GLM trace, int options, SCX inFile, string attributes, ref int fieldCounter, ref int itemIndex ) {
+		internal KSX ReadItem( TaxEngineManager trace, int options, SCX inFile, string attributes, ref int fieldCounter, ref int itemIndex ) {
       KSX nfCommand = null;
       byte itemType = inFile.T( MHX.K( 3191 ) );
       switch ( itemType ) {

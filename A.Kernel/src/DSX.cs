@@ -9,8 +9,8 @@ namespace A
     {
         private float angle = 270.0f;
         public DSX() { }
-        public DSX(HSX V, string Z, float K, bool A, string M, XQM U) : base(V, Z, K, A, M, U) { }
-        public DSX(HSX V, string Z, bool K, XQM A) : base(V, Z, K, A) { }
+        public DSX(HSX V, string Z, float K, bool A, string M, TaxFormLanguage U) : base(V, Z, K, A, M, U) { }
+        public DSX(HSX V, string Z, bool K, TaxFormLanguage A) : base(V, Z, K, A) { }
         static HSX origin = new HSX(0.0f, 0.0f);
 
         public override string ToString()
@@ -38,7 +38,7 @@ namespace A
 
         public override void OG(ZSX V)
         {
-            if (EB != XQM.BothFormLanguages && EB != V.K)
+            if (EB != TaxFormLanguage.BothFormLanguages && EB != V.K)
                 return;
             // Base draws at T, so T is set to origin and the position is applied through the
             // transform instead. The rotation then turns the text about its own position, and T is
@@ -55,7 +55,7 @@ namespace A
 
         public override void RG(ZSX V, int Z, int K)
         {
-            if (EB != XQM.BothFormLanguages && EB != V.K)
+            if (EB != TaxFormLanguage.BothFormLanguages && EB != V.K)
                 return;
             try
             {

@@ -1,4 +1,2 @@
-// 007 reaches the engine under the facade names its files use: GLM is TaxEngineManager, PQM is TaxApplication, XQM is TaxFormLanguage.
-global using GLM = ZenleRex.TaxEngine2021.TaxEngineManager;
-global using PQM = ZenleRex.TaxEngine2021.TaxApplication;
-global using XQM = ZenleRex.TaxEngine2021.TaxFormLanguage;
+// 007 reaches the engine (TaxEngineManager, TaxApplication, TaxFormLanguage) by its own names.
+global using ZenleRex.TaxEngine2021;

@@ -11,14 +11,14 @@ namespace A
     public abstract class KSX
     {
         public const byte MF = 3, KF = 5, VF = 12, ZF = 13, CU = 14, HU = 15, OU = 18;
-        public XQM EB = XQM.BothFormLanguages;
+        public TaxFormLanguage EB = TaxFormLanguage.BothFormLanguages;
         public string VW = "";
         public bool RB;
         public bool TL = true;
 
         public abstract byte AQ();
 
-        protected bool NQ(ZSX V) { return EB == XQM.BothFormLanguages || EB == V.K; }
+        protected bool NQ(ZSX V) { return EB == TaxFormLanguage.BothFormLanguages || EB == V.K; }
 
         /// <summary>Draws on screen.</summary>
         public virtual void OG(ZSX V) { OG(V, 0, 0); }
@@ -36,7 +36,7 @@ namespace A
 
         public virtual void WG(RSX V)
         {
-            EB = (XQM)V.O("lang");
+            EB = (TaxFormLanguage)V.O("lang");
             VW = V.W("color");
         }
     }
@@ -82,7 +82,7 @@ namespace A
 
         public FSX() { }
 
-        public FSX(HSX V, string Z, float K, bool A, string M, XQM U)
+        public FSX(HSX V, string Z, float K, bool A, string M, TaxFormLanguage U)
         {
             T = V; GK = Z; FK = K; EB = U;
             BK = A || M.IndexOf("bold") != -1;
@@ -90,7 +90,7 @@ namespace A
                 NK = "Times New Roman";
         }
 
-        public FSX(HSX V, string Z, bool K, XQM A)
+        public FSX(HSX V, string Z, bool K, TaxFormLanguage A)
         {
             T = V; GK = Z; BK = K; EB = A;
         }
@@ -141,7 +141,7 @@ namespace A
     {
         public string OL = "", PL = "";
         public int ZD, VD;
-        public GLM UD;
+        public TaxEngineManager UD;
         public object ZK;
 
         /// <summary>Reads the value again from UD.</summary>
@@ -151,7 +151,7 @@ namespace A
             catch (System.Exception) { ZK = null; }
         }
 
-        public void ML(GLM V)
+        public void ML(TaxEngineManager V)
         {
             UD = V;
             ML();
@@ -277,7 +277,7 @@ namespace A
             }
         }
 
-        public void WG(GLM V, int Z, SCX K, string A, ICX M, ref int U)
+        public void WG(TaxEngineManager V, int Z, SCX K, string A, ICX M, ref int U)
         {
             WG(K);
             int count = K.O("count");

@@ -7,7 +7,7 @@ namespace A
     public abstract class ZSX
     {
         public float V = 1.0f, Z = 1.0f;
-        public XQM K;
+        public TaxFormLanguage K;
     }
 
     /// <summary>Draw target on screen or paper (W with pen D) or into a PDF page (T with pen O).</summary>

@@ -35,16 +35,16 @@ namespace A
         /// </summary>
         public override void OG(ZSX V)
         {
-            if (EB != XQM.BothFormLanguages && EB != V.K)
+            if (EB != TaxFormLanguage.BothFormLanguages && EB != V.K)
                 return;
             OG(V, 0, 0);
 
         }
         public override void OG(ZSX V, int Z, int K)
         {
-            // Draws only when EB is XQM.S or equals the target's K. Every draw entry point repeats
+            // Draws only when EB is TaxFormLanguage.S or equals the target's K. Every draw entry point repeats
             // this check.
-            if (EB != XQM.BothFormLanguages && EB != V.K)
+            if (EB != TaxFormLanguage.BothFormLanguages && EB != V.K)
                 return;
 
             OSX gs = (OSX)V;
@@ -118,7 +118,7 @@ namespace A
         /// </summary>
         public override void VQ(ZSX V, int Z, int K)
         {
-            if (EB != XQM.BothFormLanguages && EB != V.K)
+            if (EB != TaxFormLanguage.BothFormLanguages && EB != V.K)
                 return;
             try
             {

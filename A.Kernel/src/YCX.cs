@@ -62,7 +62,7 @@ namespace A {
     private void YCX_Load( object sender, EventArgs e ) {			
 			calendar.MaxDate = setMax;
 			bool result = calendar.Focus();
-			if ( PQM.taxFormLanguage == XQM.FRENCH ) {
+			if ( TaxApplication.taxFormLanguage == TaxFormLanguage.FRENCH ) {
  			  Label1.Text = MHX.K( 3227 );
         Clear.Text = MHX.K( 3262 );
        }

@@ -12,7 +12,7 @@ namespace ZenleRex.Tests
         public void ErrorCheckOfABCReturnAsksForTheTlichoAnswers()
         {
             TaxEngineManager mgr = ProvincialTaxTests.NewReturn("bc");
-            // 004's error check (LQM.YR) is the return's handler's ValidateForNetfile.
+            // 004's error check (NetfileEfileHandlerInterface.YR) is the return's handler's ValidateForNetfile.
             NetfileEfileHandlerInterface checker = mgr.NetfileEfileHandler;
             Assert.Contains(Message(MSGID.BC_NT_Tlicho_Empty), checker.ValidateForNetfile(false).Cast<string>());
 

@@ -46,7 +46,7 @@ namespace A
 
     public class NQ : UserControl
     {
-        private GLM data;
+        private TaxEngineManager data;
         private GroupBox mainGroupBox;
         private CheckBox optionCheckBox;
         private GroupBox choiceGroupBox;
@@ -78,7 +78,7 @@ namespace A
         /// first. No listener can be attached yet, so the writes made while loading raise XZ to
         /// nobody.
         /// </summary>
-        public NQ(GLM data)
+        public NQ(TaxEngineManager data)
         {
             this.InitializeComponent();
             this.data = data;
@@ -391,7 +391,7 @@ namespace A
         }
         private void AmountCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            GLM returnData = this.data;
+            TaxEngineManager returnData = this.data;
             string group = KE.K(17181);
             string key = KE.K(383953);
             object value;
@@ -429,7 +429,7 @@ namespace A
         }
         private void OtherCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            GLM returnData = this.data;
+            TaxEngineManager returnData = this.data;
             string group = KE.K(383975);
             string key = KE.K(17116);
             object value;
@@ -446,7 +446,7 @@ namespace A
         }
         private void SecondaryCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            GLM returnData = this.data;
+            TaxEngineManager returnData = this.data;
             string group = KE.K(383986);
             string key = KE.K(383995);
             object value;
@@ -462,7 +462,7 @@ namespace A
         }
         private void PrimaryCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            GLM returnData = this.data;
+            TaxEngineManager returnData = this.data;
             string group = KE.K(383986);
             string key = KE.K(384006);
             object value;
@@ -567,7 +567,7 @@ namespace A
             this.amountTextBox.Text = JD.U(this.data.GetValue(KE.K(17181), KE.K(383962)));
             this.amountCheckBox.Checked = this.data.GetData(KE.K(17181), KE.K(383953)).ToString().Equals(KE.K(19954));
             this.selectionTextBox.Text = this.data.GetString(KE.K(17181), KE.K(207623));
-            if (PQM.taxFormLanguage == XQM.French)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
             {
                 this.ApplyLocalizedTexts();
             }

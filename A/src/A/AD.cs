@@ -12,7 +12,7 @@ public class AD : DataGridViewTextBoxCell {
     /// key, and 6 is compared to decide whether an amount is locked.
     /// </summary>
     private string[,] definitions = null;
-    private GLM basket = null;
+    private TaxEngineManager basket = null;
     private int currentId;
     public AD() {
     Style.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -22,7 +22,7 @@ public class AD : DataGridViewTextBoxCell {
             definitions = value;
         }
     }
-    public GLM M {
+    public TaxEngineManager M {
         set {
             basket = value;
         }

@@ -12,7 +12,7 @@ namespace A
 	{
 		public delegate void VZ(object sender, bool value);
 		public event VZ KZ;
-		public GLM MZ;
+		public TaxEngineManager MZ;
 		private RadioButton yesRadio = new RadioButton(), noRadio = new RadioButton();
 
 		public AJ()

@@ -10,7 +10,7 @@ namespace A
 	/// </summary>
 	public class AQ : System.Windows.Forms.Form
 	{
-		private GLM returnData;
+		private TaxEngineManager returnData;
 		private bool annualMode;
 		private bool refundDisabled;
 		#region Constructor
@@ -47,7 +47,7 @@ namespace A
 		/// Builds the dialog from the given amounts. Setting the text boxes and the check box fires
 		/// the recalculation handlers, so the mode flags must be set before them.
 		/// </summary>
-		public AQ(GLM data, double salary, bool noLimit, double loans, double gifts, double bonus)
+		public AQ(TaxEngineManager data, double salary, bool noLimit, double loans, double gifts, double bonus)
 		{
 			InitializeComponent();
 			ShowInTaskbar = false;
@@ -794,7 +794,7 @@ namespace A
 		/// </summary>
 		private void AQ_Load(object sender, EventArgs e)
 		{
-			if (PQM.taxFormLanguage == XQM.French)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
 			{
 				ApplyPersianTexts();
 			}

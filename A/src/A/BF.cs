@@ -27,7 +27,7 @@ namespace A
 			ShowInTaskbar = false;
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			ClientSize = new System.Drawing.Size(512, 264);
-			GLM returnData = PQM.CurrentEngineManager;
+			TaxEngineManager returnData = TaxApplication.CurrentEngineManager;
 			provinceComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 			provinceComboBox.SetBounds(16, 16, 120, 21);
 			foreach (string code in provinceCodes)
@@ -59,7 +59,7 @@ namespace A
 				provinceComboBox.Focus();
 				return;
 			}
-			PQM.CurrentEngineManager.SetData("CalculatedItems", "ProvId", (object)provinceCodes[provinceComboBox.SelectedIndex]);
+			TaxApplication.CurrentEngineManager.SetData("CalculatedItems", "ProvId", (object)provinceCodes[provinceComboBox.SelectedIndex]);
 			BP = false;
 			JP = true;
 		}

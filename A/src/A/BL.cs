@@ -8,7 +8,7 @@ namespace A
 {
 	/// <summary>
 	/// Window that shows a longer error text in a scrollable box; the label and title switch when
-	/// the language setting is XQM.French.
+	/// the language setting is TaxFormLanguage.French.
 	/// </summary>
 	public class BL : Form
 	{
@@ -102,7 +102,7 @@ namespace A
 
 		private void BL_Load(object sender, EventArgs e)
 		{
-			if (PQM.taxFormLanguage == XQM.French)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
 			{
 				messageLabel.Text = KE.K(458255);
                 base.Text = KE.K(458487);

@@ -8,9 +8,9 @@ namespace A
 	internal static class BZM
 	{
 		public static void K() { }
-		public static string L(NZM id) { return TaxEngineNLS.ErrorMessage(id); }
-		public static string Q(NZM id) { return TaxEngineNLS.ErrorMessage(id); }
-		public static string N(NZM id, string a) { return TaxEngineNLS.ErrorMessage1(id, a); }
-		public static string B(NZM id, string a, string b) { return TaxEngineNLS.ErrorMessage2(id, a, b); }
+		public static string L(MSGID id) { return TaxEngineNLS.ErrorMessage(id); }
+		public static string Q(MSGID id) { return TaxEngineNLS.ErrorMessage(id); }
+		public static string N(MSGID id, string a) { return TaxEngineNLS.ErrorMessage1(id, a); }
+		public static string B(MSGID id, string a, string b) { return TaxEngineNLS.ErrorMessage2(id, a, b); }
 	}
 }

@@ -47,12 +47,12 @@ namespace A
             "", KE.K(142375,""), KE.K(142390,""), KE.K(142405,""), KE.K(142414,""), KE.K(142425,""), KE.K(142432,""), KE.K(142441,""), KE.K(142456,""), KE.K(142465,""), KE.K(142484,""), KE.K(142499,""), KE.K(142516,"")
         };
 
-        private static GLM DataStore
+        private static TaxEngineManager DataStore
         {
             get
             {
-                // Reads PQM.PK on every access instead of keeping its own reference.
-                return PQM.CurrentEngineManager;
+                // Reads TaxApplication.PK on every access instead of keeping its own reference.
+                return TaxApplication.CurrentEngineManager;
             }
         }
 
@@ -99,7 +99,7 @@ namespace A
             // Both branches load a 13-item list whose first entry is empty, which keeps index
             // equal to month number. Only the non-zero branch rewrites labels and captions; the
             // zero branch keeps the designer text.
-            if (PQM.taxFormLanguage == (XQM)0)
+            if (TaxApplication.taxFormLanguage == (TaxFormLanguage)0)
             {
                 this.firstMonthCombo.Items.Clear();
                 this.firstMonthCombo.Items.AddRange(PrimaryMonthNames);

@@ -51,7 +51,7 @@ namespace A
 			}
 			TDFDataRep dataRep = new TDFDataRep();
 			new DossierFiscalConverter().ConvertDossierFiscal(dossier, dataRep);
-			ZO importer = new ZO(PQM.CurrentEngineManager);
+			ZO importer = new ZO(TaxApplication.CurrentEngineManager);
 			foreach (MO entry in FO.M(dataRep).Values)
 			{
 				if (!importer.L(entry)) importer.M(entry);

@@ -16,7 +16,7 @@ namespace A
             this.InitializeComponent();
             // Only the Celtic setting replaces the label text here. Every other setting keeps the
             // text assigned in InitializeComponent.
-            if (PQM.taxFormLanguage == XQM.French)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
             {
                 this.messageLabel.Text = KE.K(311670);
             }

@@ -7,7 +7,7 @@ namespace A
 {
 	public class CN : System.Windows.Forms.Form
 	{
-		private GLM formData;
+		private TaxEngineManager formData;
 		private System.Windows.Forms.TextBox nameText0;
 		private System.Windows.Forms.CheckBox codeCheck0;
 		private System.Windows.Forms.TextBox taxText0;
@@ -65,7 +65,7 @@ namespace A
 		private System.ComponentModel.Container components;
 		private bool updatingChecks;
 
-		public CN(GLM formData)
+		public CN(TaxEngineManager formData)
 		{
 			this.InitializeComponent();
 			ShowInTaskbar = false;
@@ -1028,7 +1028,7 @@ namespace A
 			}
 			// The translated captions below are applied only when WZ differs from AUT. Otherwise
 			// the designer captions stay as set.
-			if (PQM.taxFormLanguage == XQM.English)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
 			{
 				return;
 			}

@@ -69,7 +69,7 @@ namespace A
 
             // The language is read once per build, so every title in one tree uses the same
             // language.
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             // The counter restarts so the first branch of every build gets key 0.
             id = 0;
@@ -932,7 +932,7 @@ namespace A
         /// </summary>
         private static string BuildRrspText(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             text += KE.K(273616);
@@ -1003,7 +1003,7 @@ namespace A
         private static string BuildT2202Text(DataRow row)
         {
             TDDDataRep.RC slip = row as TDDDataRep.RC;
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             text += KE.K(273616);
@@ -1182,7 +1182,7 @@ namespace A
         private static string BuildRc210Text(DataRow row)
         {
             TDDDataRep.TC slip = row as TDDDataRep.TC;
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             text += KE.K(273616);
@@ -1220,7 +1220,7 @@ namespace A
         /// </summary>
         private static string BuildCarryOverText1(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1240,7 +1240,7 @@ namespace A
 
         private static string BuildCarryOverText2(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1271,7 +1271,7 @@ namespace A
 
         private static string BuildCarryOverText3(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1302,7 +1302,7 @@ namespace A
 
         private static string BuildCarryOverText4(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1317,7 +1317,7 @@ namespace A
 
         private static string BuildCarryOverText5(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1332,7 +1332,7 @@ namespace A
 
         private static string BuildCarryOverText6(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1351,7 +1351,7 @@ namespace A
         /// </summary>
         private static string BuildCarryOverText7(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             string arg = KE.K(553571);
@@ -1374,7 +1374,7 @@ namespace A
         /// </summary>
         private static string BuildCarryOverText8(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             string arg = KE.K(553571);
@@ -1394,7 +1394,7 @@ namespace A
 
         private static string BuildCarryOverText9(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             string arg = KE.K(553571);
@@ -1413,7 +1413,7 @@ namespace A
 
         private static string BuildCarryOverText10(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1437,7 +1437,7 @@ namespace A
 
         private static string BuildCarryOverText11(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             string arg = KE.K(553571);
@@ -1456,7 +1456,7 @@ namespace A
 
         private static string BuildCarryOverText12(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             string arg = KE.K(553571);
@@ -1482,7 +1482,7 @@ namespace A
 
         private static string BuildCarryOverText13(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1506,7 +1506,7 @@ namespace A
 
         private static string BuildCarryOverText14(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             string arg = KE.K(553571);
@@ -1528,7 +1528,7 @@ namespace A
         /// </summary>
         private static string BuildCarryOverText15(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1540,7 +1540,7 @@ namespace A
 
         private static string BuildCarryOverText16(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
             TDDDataRep.GC carryOver = row as TDDDataRep.GC;
 
             string text = CO.Z;
@@ -1583,7 +1583,7 @@ namespace A
 
         private static string BuildLoadLogsText(DataRowCollection rows)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             text += KE.K(273616);
@@ -1634,7 +1634,7 @@ namespace A
         /// </summary>
         private static string BuildRrspInfoText(DataRowCollection rows)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             text += KE.K(596930);
@@ -1709,7 +1709,7 @@ namespace A
         /// </summary>
         private static string BuildBusinessInvestmentLossText(DataRowCollection rows)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             text += KE.K(598025);
@@ -1755,7 +1755,7 @@ namespace A
 
         private static string BuildCapitalGainDeductionText(DataRowCollection rows)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             text += KE.K(273616);
@@ -1809,7 +1809,7 @@ namespace A
 
         private static string BuildCapitalGainLossText(DataRowCollection rows)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             text += KE.K(273616);
@@ -1891,7 +1891,7 @@ namespace A
 
         private static string BuildNonCapitalLossText(DataRowCollection rows)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             text += KE.K(273616);
@@ -1943,7 +1943,7 @@ namespace A
         private static string BuildTuitionText(DataRowCollection rows)
         {
             string text = CO.Z;
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             text += KE.K(273616);
             text += KE.K(602405);
@@ -1977,7 +1977,7 @@ namespace A
         /// </summary>
         private static string BuildClientText(DataRow row)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
             TDDDataRep.NC client = row as TDDDataRep.NC;
 
             string text = CO.Z;
@@ -2161,7 +2161,7 @@ namespace A
         /// </summary>
         private static string FormatClientLine(string englishText, string frenchText, string value)
         {
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string line = string.Format(KE.K(609896),
                         (isEnglish ? englishText : frenchText) + KE.K(609977) + value);
@@ -2185,7 +2185,7 @@ namespace A
                 double num = (double)row[KE.K(271382)];
                 if (num > 0.0)
                 {
-                    if (PQM.taxFormLanguage == XQM.English)
+                    if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
                     {
                         text += KE.K(610034);
                     }
@@ -2208,7 +2208,7 @@ namespace A
         {
             string title = definition[0, 0];
 
-            bool isEnglish = PQM.taxFormLanguage == XQM.English;
+            bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 
             string text = CO.Z;
             text += KE.K(273616);

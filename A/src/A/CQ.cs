@@ -5,7 +5,7 @@ namespace A
 {
 	public class CQ : Form
 	{
-		private GLM document;
+		private TaxEngineManager document;
 
 		private System.Windows.Forms.GroupBox amountsGroupBox;
 
@@ -101,7 +101,7 @@ namespace A
 
 		private System.ComponentModel.Container components;
 
-		public CQ(GLM document)
+		public CQ(TaxEngineManager document)
 		{
 			this.InitializeComponent();
 			this.ShowInTaskbar = false;
@@ -848,7 +848,7 @@ namespace A
 		/// </summary>
 		private void FormLoad(object sender, System.EventArgs e)
 		{
-			if (PQM.taxFormLanguage == XQM.French)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
 			{
 				this.ApplyLocalizedTexts();
 			}

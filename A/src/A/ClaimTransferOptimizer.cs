@@ -43,9 +43,9 @@ namespace A
 
         public double OriginalCombinedRefund;
 
-        public GLM PrimaryReturn;
+        public TaxEngineManager PrimaryReturn;
 
-        public GLM SpouseReturn;
+        public TaxEngineManager SpouseReturn;
 
         public ClaimTransferOptimizer(NG progress)
         {
@@ -59,7 +59,7 @@ namespace A
         /// 1500 and RA 400, the first two terms give 1000 + 400 = 1400. GM is subtracted from the
         /// capped sum plus JM, KM, BM and the two SF amounts.
         /// </summary>
-        public double GetMaximumClaim(PTA claim, GLM taxReturn)
+        public double GetMaximumClaim(PTA claim, TaxEngineManager taxReturn)
         {
             double firstLimit = ANM.N;
             double secondLimit = ANM.B;
@@ -73,8 +73,8 @@ namespace A
         /// </summary>
         public void Initialize()
         {
-            this.PrimaryReturn = PQM.PK;
-            this.SpouseReturn = PQM.ZA(this.PrimaryReturn.FA);
+            this.PrimaryReturn = TaxApplication.PK;
+            this.SpouseReturn = TaxApplication.ZA(this.PrimaryReturn.FA);
             PrimaryClaim = this.PrimaryReturn.TM[KE.K(40992)].Rows[0] as PTA;
             SpouseClaim = this.SpouseReturn.TM[KE.K(40992)].Rows[0] as PTA;
             PrimaryResult = this.PrimaryReturn.TM[KE.K(40946)].Rows[0] as KYA;

@@ -27,9 +27,9 @@ namespace A
 
 		private void webLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			// Help target depends on language: XQM.French opens one help source, every other setting
+			// Help target depends on language: TaxFormLanguage.French opens one help source, every other setting
 			// the other.
-			if (PQM.taxFormLanguage == XQM.French)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
 			{
 				Help.ShowHelp(this, KE.K(458976));
 				return;
@@ -39,8 +39,8 @@ namespace A
 
 		private void DL_Load(object sender, EventArgs e)
 		{
-			// Only XQM.French replaces the designer texts; other settings keep them.
-			if (PQM.taxFormLanguage == XQM.French)
+			// Only TaxFormLanguage.French replaces the designer texts; other settings keep them.
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
 			{
                 groupBox.Text = KE.K(459274);
                 titleLabel.Text = KE.K(459331);

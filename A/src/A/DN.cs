@@ -33,7 +33,7 @@ namespace A
         {
             this.baseAmount = 0.0;
             this.InitializeComponent();
-            if (PQM.taxFormLanguage == XQM.French)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
             {
                 this.amountColumn.HeaderText = KE.K(0x734ED);
             }
@@ -46,7 +46,7 @@ namespace A
             this.baseAmount = 0.0;
             this.InitializeComponent();
             this.hasExtraColumn = false;
-            if (PQM.taxFormLanguage == XQM.French)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
             {
                 this.amountColumn.HeaderText = KE.K(0x734ED);
             }
@@ -56,7 +56,7 @@ namespace A
 
         public event WN U;
 
-        private GLM ReturnData => PQM.CurrentEngineManager;
+        private TaxEngineManager ReturnData => TaxApplication.CurrentEngineManager;
 
         public string VZ
         {

@@ -82,11 +82,11 @@ namespace A
                 while (hG != hG2);
             }
         }
-        private GLM Data
+        private TaxEngineManager Data
         {
             get
             {
-                return PQM.CurrentEngineManager;
+                return TaxApplication.CurrentEngineManager;
             }
         }
         /// <summary>
@@ -227,7 +227,7 @@ namespace A
         }
         private void FormLoad(object sender, EventArgs e)
         {
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
             {
                 return;
             }

@@ -2,7 +2,7 @@ namespace A;
 
 /// <summary>
 /// Copies a selected household member's values into the form section named by the field, and clears
-/// or rechecks those links; every method works on the data object held in PQM.PK or the one passed
+/// or rechecks those links; every method works on the data object held in TaxApplication.PK or the one passed
 /// in.
 /// </summary>
 internal class PersonDataLinker
@@ -13,7 +13,7 @@ internal class PersonDataLinker
 	/// </summary>
 	public static void ApplyPerson(SSX field, int personIndex)
 	{
-		GLM data = PQM.CurrentEngineManager;
+		TaxEngineManager data = TaxApplication.CurrentEngineManager;
 		string form = field.OL;
 		if (form == KE.K(41306))
 		{
@@ -63,7 +63,7 @@ internal class PersonDataLinker
 		}
 	}
 
-	private static void CopyToPrimaryForm(int personIndex, GLM data)
+	private static void CopyToPrimaryForm(int personIndex, TaxEngineManager data)
 	{
 		data.SuspendProcessing();
 		data.SetData(KE.K(158897), KE.K(468574), 0, data.GetData(KE.K(196094), KE.K(468595), personIndex));
@@ -75,7 +75,7 @@ internal class PersonDataLinker
 		data.RefreshTable(KE.K(158897));
 	}
 
-	private static void CopyToSecondaryForm(int personIndex, GLM data)
+	private static void CopyToSecondaryForm(int personIndex, TaxEngineManager data)
 	{
 		data.SuspendProcessing();
 		data.SetData(KE.K(468479), KE.K(468728), 0, data.GetData(KE.K(196094), KE.K(468595), personIndex));
@@ -87,7 +87,7 @@ internal class PersonDataLinker
 		data.RefreshTable(KE.K(468479));
 	}
 
-	private static void CopyNameAndBirthDate(SSX field, int personIndex, GLM data)
+	private static void CopyNameAndBirthDate(SSX field, int personIndex, TaxEngineManager data)
 	{
 		string fieldName = field.PL;
 		data.SuspendProcessing();
@@ -108,7 +108,7 @@ internal class PersonDataLinker
 		data.RefreshTable(KE.K(468466));
 	}
 
-	private static void CopyToLinkedRow(SSX field, int personIndex, GLM data)
+	private static void CopyToLinkedRow(SSX field, int personIndex, TaxEngineManager data)
 	{
 		int row = field.ZD;
 		string prefix = "";
@@ -126,7 +126,7 @@ internal class PersonDataLinker
 		}
 	}
 
-	private static void CopyDependant(SSX field, int personIndex, GLM data)
+	private static void CopyDependant(SSX field, int personIndex, TaxEngineManager data)
 	{
 		string text = field.PL;
 		int number = 0;
@@ -157,7 +157,7 @@ internal class PersonDataLinker
 		// tested here, the copy stops with a message and nothing is written.
 		if ((0.01 > income && income > -0.001) && !data.GetString(KE.K(196094), KE.K(468940), personIndex).Equals(KE.K(27363)))
 		{
-			data.ReportError(LZM.WARNING, NZM.DependantIncomeMissing);
+			data.ReportError(TaxEngineSeverity.WARNING, MSGID.DependantIncomeMissing);
 			return;
 		}
 		string maritalStatus = data.GetString(KE.K(72), KE.K(89));
@@ -167,7 +167,7 @@ internal class PersonDataLinker
 		{
 			if (statusFlag != 1 && !data.GetString(KE.K(116), KE.K(120668)).Equals(KE.K(27363)))
 			{
-				data.ReportError(LZM.WARNING, NZM.MaritalStatusConflict);
+				data.ReportError(TaxEngineSeverity.WARNING, MSGID.MaritalStatusConflict);
 			}
 		}
 		string birthDate = data.GetString(KE.K(196094), KE.K(468870), personIndex);
@@ -181,9 +181,9 @@ internal class PersonDataLinker
 		}
 		string relationship = data.GetString(KE.K(196094), KE.K(468953), personIndex);
 		string firstName = data.GetString(KE.K(196094), KE.K(468595), personIndex);
-		if (age >= 18 && relationship.Equals(KE.K(116584)) && !FE.EligibleDepend(data, firstName))
+		if (age >= 18 && relationship.Equals(KE.K(116584)) && !TaxProcessor.EligibleDepend(data, firstName))
 		{
-			data.ReportError(LZM.WARNING, NZM.AdultDependantNotEligible);
+			data.ReportError(TaxEngineSeverity.WARNING, MSGID.AdultDependantNotEligible);
 		}
 		data.SuspendProcessing();
 		// A slot number of 0 adds no digit, so the field names end without a suffix.
@@ -198,13 +198,13 @@ internal class PersonDataLinker
 		data.RefreshTable(KE.K(41306));
 	}
 
-	private static void CopyToTableRow(string form, int row, int personIndex, GLM data)
+	private static void CopyToTableRow(string form, int row, int personIndex, TaxEngineManager data)
 	{
 		// A member with no identifier is refused with a message before any row value is written,
 		// which leaves the row as it was.
 		if (data.GetData(KE.K(196094), KE.K(468985), personIndex).ToString().Length == 0)
 		{
-			data.ReportError(LZM.WARNING, NZM.IdentifierMissing);
+			data.ReportError(TaxEngineSeverity.WARNING, MSGID.IdentifierMissing);
 			return;
 		}
 		data.SetData(form, KE.K(468996), row, data.GetData(KE.K(196094), KE.K(468595), personIndex));
@@ -232,7 +232,7 @@ internal class PersonDataLinker
 		}
 	}
 
-	private static void CopyNameAndIdentifier(SSX field, int personIndex, GLM data)
+	private static void CopyNameAndIdentifier(SSX field, int personIndex, TaxEngineManager data)
 	{
 		data.SuspendProcessing();
 		data.SetData(field.OL, KE.K(469134), 0, data.GetData(KE.K(196094), KE.K(468595), personIndex));
@@ -247,7 +247,7 @@ internal class PersonDataLinker
 	/// the member carries the flag, and the age reaches 70, or reaches 18 with the relationship
 	/// tested here. Age again uses 2022 minus the birth year.
 	/// </summary>
-	private static bool IsEligible(GLM data, int personIndex, string fieldName)
+	private static bool IsEligible(TaxEngineManager data, int personIndex, string fieldName)
 	{
 		string birthDate = (string)data.GetData(KE.K(196094), KE.K(468870), personIndex);
 		if (birthDate.Length != 8)
@@ -271,7 +271,7 @@ internal class PersonDataLinker
 		return false;
 	}
 
-	private static void CopyEligiblePerson(SSX field, int personIndex, GLM data)
+	private static void CopyEligiblePerson(SSX field, int personIndex, TaxEngineManager data)
 	{
 		data.SuspendProcessing();
 		// When the person is not eligible, the early return skips the FU and XU calls that would
@@ -285,7 +285,7 @@ internal class PersonDataLinker
 		data.RefreshTable(field.OL);
 	}
 
-	private static void WriteEligiblePerson(string fieldName, int personIndex, GLM data)
+	private static void WriteEligiblePerson(string fieldName, int personIndex, TaxEngineManager data)
 	{
 		// Defaults cover the base slot; each field name below moves all columns to its own slot,
 		// and the last two slots have no amount column.
@@ -347,7 +347,7 @@ internal class PersonDataLinker
 		}
 	}
 
-	private static void ClearEligiblePerson(SSX field, GLM data)
+	private static void ClearEligiblePerson(SSX field, TaxEngineManager data)
 	{
 		data.SuspendProcessing();
 		string relationField = KE.K(469190);
@@ -411,7 +411,7 @@ internal class PersonDataLinker
 		data.RefreshTable(field.OL);
 	}
 
-	private static void CopyPersonBlock(SSX field, int personIndex, GLM data)
+	private static void CopyPersonBlock(SSX field, int personIndex, TaxEngineManager data)
 	{
 		data.SuspendProcessing();
 		string relationField = KE.K(271408);
@@ -440,7 +440,7 @@ internal class PersonDataLinker
 		data.RefreshTable(field.OL);
 	}
 
-	private static void ClearPersonBlock(SSX field, GLM data)
+	private static void ClearPersonBlock(SSX field, TaxEngineManager data)
 	{
 		data.SuspendProcessing();
 		string relationField = KE.K(271408);
@@ -466,7 +466,7 @@ internal class PersonDataLinker
 		data.RefreshTable(field.OL);
 	}
 
-	private static void CopyPrefixedPerson(SSX field, int personIndex, GLM data)
+	private static void CopyPrefixedPerson(SSX field, int personIndex, TaxEngineManager data)
 	{
 		data.SuspendProcessing();
 		// Only field names starting with the last-name prefix are handled, and the suffix after
@@ -487,7 +487,7 @@ internal class PersonDataLinker
 		data.RefreshTable(field.OL);
 	}
 
-	private static void ClearPrefixedPerson(SSX field, GLM data)
+	private static void ClearPrefixedPerson(SSX field, TaxEngineManager data)
 	{
 		data.SuspendProcessing();
 		if (!field.PL.StartsWith(KE.K(469613)))
@@ -507,7 +507,7 @@ internal class PersonDataLinker
 
 	public static void ClearPerson(SSX field)
 	{
-		GLM data = PQM.CurrentEngineManager;
+		TaxEngineManager data = TaxApplication.CurrentEngineManager;
 		if (field.OL.Equals(KE.K(41306)))
 		{
 			string text = field.PL;
@@ -616,7 +616,7 @@ internal class PersonDataLinker
 	/// </summary>
 	public static void Refresh()
 	{
-		GLM data = PQM.CurrentEngineManager;
+		TaxEngineManager data = TaxApplication.CurrentEngineManager;
 		RefreshLinks(data);
 		if (data.IsLinkedReturns)
 		{
@@ -628,7 +628,7 @@ internal class PersonDataLinker
 	/// Each linked row is looked up again by first and last name; a match is recopied from the
 	/// member and a miss clears the row. Rows with either name empty are skipped untouched.
 	/// </summary>
-	private static void RefreshLinks(GLM data)
+	private static void RefreshLinks(TaxEngineManager data)
 	{
 		string firstName = "";
 		string lastName = "";

@@ -12,7 +12,7 @@ namespace A
 {
     public class EQ : Form
     {
-        private GLM dataManager;
+        private TaxEngineManager dataManager;
         GroupBox mainGroupBox;
         TextBox totalTextBox, line2TextBox, line1TextBox;
         Label totalLabel, line2Label, line1Label;
@@ -26,7 +26,7 @@ namespace A
         /// </summary>
         private Container components = null;
 
-        public EQ(GLM dataManager)
+        public EQ(TaxEngineManager dataManager)
         {
             InitializeComponent();
             ShowInTaskbar = false;
@@ -273,7 +273,7 @@ namespace A
         {
             double amount;
 
-            if (PQM.taxFormLanguage == XQM.French)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                 LocalizeTexts();
             amount = dataManager.GetMultiValue(KE.K(16992), KE.K(177165));
             amount += dataManager.GetMultiValue(KE.K(17010), KE.K(441262));

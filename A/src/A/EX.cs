@@ -21,7 +21,7 @@ namespace A
         private string headerPrefix = KE.K(271932);
         private bool usePrimaryText = true;
 
-        private GLM dataStore;
+        private TaxEngineManager dataStore;
         /// <summary>
         /// Starts true so handlers ignore events raised before and during the first load.
         /// </summary>
@@ -53,7 +53,7 @@ namespace A
         public EX()
         {
             InitializeComponent();
-            dataStore = PQM.CurrentEngineManager;
+            dataStore = TaxApplication.CurrentEngineManager;
             // These handlers are added alongside the ones wired in InitializeComponent.
             this.dataGridView.CellContentClick += new DataGridViewCellEventHandler(OnCellContentClick);
             this.dataGridView.DataError += new DataGridViewDataErrorEventHandler(OnDataError);
@@ -73,7 +73,7 @@ namespace A
         /// <summary>
         /// This is evaluated on every access, unlike the fields set in the constructor.
         /// </summary>
-        private bool IsAlternateLanguage { get { return PQM.taxFormLanguage == XQM.French; } }
+        private bool IsAlternateLanguage { get { return TaxApplication.taxFormLanguage == TaxFormLanguage.French; } }
         // event handlers ////////////////////////////////////////////////////////////////////////
 
         private void OnDataError(Object sender, DataGridViewDataErrorEventArgs e)
@@ -405,10 +405,10 @@ namespace A
 
             var cellValue = dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             var isEmpty = cellValue == null || cellValue.ToString().Trim().Length == 0;
-            // The table, field and row are set on PQM.PK before any value is written.
-            PQM.CurrentEngineManager.EntryTableName = columnDefinitions[0, 3];
-            PQM.CurrentEngineManager.EntryColumnName = columnDefinitions[e.ColumnIndex, 3];
-            PQM.CurrentEngineManager.EntryColIndex = e.RowIndex;
+            // The table, field and row are set on TaxApplication.PK before any value is written.
+            TaxApplication.CurrentEngineManager.EntryTableName = columnDefinitions[0, 3];
+            TaxApplication.CurrentEngineManager.EntryColumnName = columnDefinitions[e.ColumnIndex, 3];
+            TaxApplication.CurrentEngineManager.EntryColIndex = e.RowIndex;
 
             string type = columnDefinitions[e.ColumnIndex, 4];
             uint hash = VE.K(type);
@@ -555,7 +555,7 @@ namespace A
                 string verificationCodeValue = dataStore.GetString(KE.K(16992), KE.K(271408), e.RowIndex);
                 if (verificationCodeValue.Length == 0)
                 {
-                    string errorMessage = BZM.L(NZM.KQK);
+                    string errorMessage = BZM.L(MSGID.KQK);
                     DialogResult errorResult = MessageBox.Show(this, errorMessage, KE.K(34970), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }

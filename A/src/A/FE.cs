@@ -84,8 +84,8 @@ namespace A {
 
         private void ShowMessage1() {
             // Each ShowMessage method sets the title and message together. One pair is used when
-            // PQM.taxFormLanguage is XQM.FAS, the other pair in every other case.
-            if (PQM.taxFormLanguage == XQM.French) {
+            // TaxApplication.taxFormLanguage is TaxFormLanguage.FAS, the other pair in every other case.
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) {
                 Text = KE.K(473837);
                 messageLabel.Text = KE.K(293876);
             } else {
@@ -95,7 +95,7 @@ namespace A {
         }
 
         private void ShowMessage2() {
-            if (PQM.taxFormLanguage == XQM.French) {
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) {
                 Text = KE.K(296547);
                 messageLabel.Text = KE.K(296578);
             } else {
@@ -105,7 +105,7 @@ namespace A {
         }
 
         private void ShowMessage3() {
-            if (PQM.taxFormLanguage == XQM.French) {
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) {
                 Text = KE.K(299941);
                 messageLabel.Text = KE.K(299970);
             } else {
@@ -115,7 +115,7 @@ namespace A {
         }
 
         private void ShowMessage4() {
-            if (PQM.taxFormLanguage == XQM.French) {
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) {
                 Text = KE.K(301511);
                 messageLabel.Text = KE.K(475987);
             } else {
@@ -125,7 +125,7 @@ namespace A {
         }
 
         private void ShowMessage5() {
-            if (PQM.taxFormLanguage == XQM.French) {
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) {
                 Text = KE.K(302911);
                 messageLabel.Text = KE.K(302988);
             } else {
@@ -135,7 +135,7 @@ namespace A {
         }
 
         private void ShowMessage6() {
-            if (PQM.taxFormLanguage == XQM.French) {
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) {
                 Text = KE.K(304053);
                 messageLabel.Text = KE.K(304140);
             } else {
@@ -367,7 +367,7 @@ namespace A {
             // A password with an empty confirmation gets its own message, and focus moves to the
             // confirmation box. Both boxes are cleared first, so the user types both again.
             if (passwordTextBox.Text.Length > 0 && confirmTextBox.Text.Length == 0) {
-                if (PQM.taxFormLanguage != XQM.French) {
+                if (TaxApplication.taxFormLanguage != TaxFormLanguage.French) {
                     DialogResult dialogResult = MessageBox.Show(this,
                         KE.K(477525),
                         KE.K(477592), MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -384,7 +384,7 @@ namespace A {
                 // Ticking the checkbox does not skip this comparison. Two empty boxes count as
                 // equal, so the dialog returns OK with an empty P.
                 if (!passwordTextBox.Text.Equals(confirmTextBox.Text)) {
-                    if (PQM.taxFormLanguage != XQM.French) {
+                    if (TaxApplication.taxFormLanguage != TaxFormLanguage.French) {
                         DialogResult dialogResult = MessageBox.Show(this,
                             KE.K(477696),
                             KE.K(170868), MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -425,7 +425,7 @@ namespace A {
         }
 
         private void HandleLoad(object sender, EventArgs e) {
-            if (PQM.taxFormLanguage == XQM.French) {
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) {
                 noPasswordCheckBox.Text = KE.K(478030);
                 passwordGroupBox.Text = KE.K(478125);
                 confirmLabel.Text = KE.K(478194);
@@ -577,8 +577,8 @@ namespace A {
                 Size = new Size(Size.Width, 222);
             }
 
-            // Under XQM.FAS the prompt is replaced here, which overwrites any value set through L.
-            if (PQM.taxFormLanguage != XQM.French) {
+            // Under TaxFormLanguage.FAS the prompt is replaced here, which overwrites any value set through L.
+            if (TaxApplication.taxFormLanguage != TaxFormLanguage.French) {
                 return;
             }
 
@@ -622,17 +622,17 @@ namespace A {
             InitializeComponent();
             ShowInTaskbar = false;
             buttonBar.P = true;
-            firstInfoLabel.Text = KE.K(481028) + ME.CurrentVersion;
-            // Each label joins a fixed prefix to a value from ME. Only the prefix depends on
-            // PQM.taxFormLanguage.
-            if (PQM.taxFormLanguage != XQM.French) {
-                firstInfoLabel.Text = KE.K(481028) + ME.CurrentVersion;
-                secondInfoLabel.Text = KE.K(481067) + ME.BuildNumber;
-                thirdInfoLabel.Text = KE.K(481092) + ME.BuildDate;
+            firstInfoLabel.Text = KE.K(481028) + TaxFormProcessor.CurrentVersion;
+            // Each label joins a fixed prefix to a value from TaxFormProcessor. Only the prefix depends on
+            // TaxApplication.taxFormLanguage.
+            if (TaxApplication.taxFormLanguage != TaxFormLanguage.French) {
+                firstInfoLabel.Text = KE.K(481028) + TaxFormProcessor.CurrentVersion;
+                secondInfoLabel.Text = KE.K(481067) + TaxFormProcessor.BuildNumber;
+                thirdInfoLabel.Text = KE.K(481092) + TaxFormProcessor.BuildDate;
             } else {
-                firstInfoLabel.Text = KE.K(481121) + ME.CurrentVersion;
-                secondInfoLabel.Text = KE.K(481168) + ME.BuildNumber;
-                thirdInfoLabel.Text = KE.K(481181) + ME.BuildDate;
+                firstInfoLabel.Text = KE.K(481121) + TaxFormProcessor.CurrentVersion;
+                secondInfoLabel.Text = KE.K(481168) + TaxFormProcessor.BuildNumber;
+                thirdInfoLabel.Text = KE.K(481181) + TaxFormProcessor.BuildDate;
             }
         }
 
@@ -752,10 +752,10 @@ namespace A {
             runtimeLabel.Text = KE.K(479907) +
                      Environment.Version;
             // The title is a prefix, then one of two middle strings picked by ZW.FA, then a fixed
-            // suffix. The XQM.FAS branch builds it again with its own prefix.
+            // suffix. The TaxFormLanguage.FAS branch builds it again with its own prefix.
             Text = KE.K(479944) + (ZW.FA ? KE.K(479977) : KE.K(19719)) +
                    KE.K(28183);
-            if (PQM.taxFormLanguage == XQM.French) {
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) {
                 Text = KE.K(480000) +
                        (ZW.FA ? KE.K(479977) : KE.K(19719)) +
                        KE.K(28183);

@@ -79,13 +79,13 @@ namespace A
         }
 
         /// <summary>
-        /// Every access reads PQM.PK again; nothing is cached.
+        /// Every access reads TaxApplication.PK again; nothing is cached.
         /// </summary>
-        private GLM DataManager
+        private TaxEngineManager DataManager
         {
             get
             {
-                return PQM.CurrentEngineManager;
+                return TaxApplication.CurrentEngineManager;
             }
         }
 
@@ -204,7 +204,7 @@ namespace A
         {
             // This picks the same list for each language as FEarnedIncome_Load adds to the combo
             // column, with En and Fr chosen in opposite branches.
-            String[] countries = PQM.taxFormLanguage==XQM.English ? ANM.S : ANM.C;
+            String[] countries = TaxApplication.taxFormLanguage==TaxFormLanguage.English ? ANM.S : ANM.C;
             // No key matched (or none given): the default table, as tableKey and amountColumnCount default to the first.
             if (this.rowsTable == null) this.rowsTable = DataManager.DataCache.T1135_AT1;
             this.dataGridView.Rows.Clear();
@@ -330,7 +330,7 @@ namespace A
 
         private void FEarnedIncome_Load(object sender, EventArgs e)
         {
-            bool isFrench = (PQM.taxFormLanguage == XQM.French);
+            bool isFrench = (TaxApplication.taxFormLanguage == TaxFormLanguage.French);
 
             this.countryCodeColumn.Items.AddRange(isFrench ? ANM.C : ANM.S);
 

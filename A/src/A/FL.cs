@@ -28,7 +28,7 @@ namespace A
         private void HelpLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // The help topic follows the current language, the same way the texts set on load do.
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
                 Help.ShowHelp(this, KE.K(451261));
             else
                 Help.ShowHelp(this, KE.K(451336));
@@ -45,7 +45,7 @@ namespace A
             this.buttonPanel.P = true;
             // The English branch replaces only the message. The checkbox and link keep their
             // designer texts.
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
                 messageLabel.Text = KE.K(451411);
             else
             {

@@ -40,7 +40,7 @@ namespace A
 
         /// <summary>
         /// GX calls it as the language changes (true for the second one); the pages draw in
-        /// PQM.taxFormLanguage, so they are only drawn again.
+        /// TaxApplication.taxFormLanguage, so they are only drawn again.
         /// </summary>
         public void SetLocked(bool locked)
         {

@@ -59,7 +59,7 @@ namespace A
         public static SortedDictionary<int, MO> M(TDFDataRep dataRep)
         {
             SortedDictionary<int, MO> entries = new SortedDictionary<int, MO>();
-            bool isFrench = PQM.taxFormLanguage == XQM.French;
+            bool isFrench = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
             // Resetting the counter here makes ids start at 0 for every build, so callers must not
             // keep ids across two calls to M.
             nextId = 0;
@@ -554,7 +554,7 @@ namespace A
         /// </summary>
         private static string BuildSlipBody(DataRow row, string[,] definition)
         {
-            bool isFrench = PQM.taxFormLanguage == XQM.French;
+            bool isFrench = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
             string html = Z;
             html += KE.K(273616);
             html += KE.K(550914);
@@ -657,7 +657,7 @@ namespace A
         private static string BuildRl24Html(DataRow row)
         {
             TDFDataRep.TI slip = (TDFDataRep.TI)row;
-            bool isFrench = PQM.taxFormLanguage == XQM.French;
+            bool isFrench = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
             string html = Z;
             html += KE.K(273616);
             html += KE.K(551820);
@@ -760,7 +760,7 @@ namespace A
 
         private static string BuildInstallmentsHtml(DataRow row)
         {
-            bool isFrench = PQM.taxFormLanguage == XQM.French;
+            bool isFrench = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
             TDFDataRep.KI installment = (TDFDataRep.KI)row;
             string html = Z;
             // A positive amount is printed with the current culture's default double format, not
@@ -789,7 +789,7 @@ namespace A
 
         private static string BuildRl14Html(DataRow row)
         {
-            bool isFrench = PQM.taxFormLanguage == XQM.French;
+            bool isFrench = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
             TDFDataRep.UI slip = (TDFDataRep.UI)row;
             string html = Z;
             html += string.Format(KE.K(157754) + (isFrench ? KE.K(550253) : KE.K(554159)) + KE.K(158129), new object[0]);
@@ -844,7 +844,7 @@ namespace A
 
         private static string BuildInterestHtml(DataRow row)
         {
-            bool isFrench = PQM.taxFormLanguage == XQM.French;
+            bool isFrench = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
             TDFDataRep.AI interest = (TDFDataRep.AI)row;
             string html = Z;
             if (!interest.E() && interest.Q > 0.0)
@@ -861,7 +861,7 @@ namespace A
 
         private static string BuildLoadLogHtml(DataRowCollection rows)
         {
-            bool isFrench = PQM.taxFormLanguage == XQM.French;
+            bool isFrench = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
             string html = Z;
             html += KE.K(273616);
             html += KE.K(550914);

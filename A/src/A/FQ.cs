@@ -2,11 +2,11 @@ namespace A {
     using forms = System.Windows.Forms;
 
     /// <summary>
-    /// Settings panel bound to one GLM. Every edit is written to it at once through BU, with no
+    /// Settings panel bound to one TaxEngineManager. Every edit is written to it at once through BU, with no
     /// separate save step.
     /// </summary>
     public class FQ:forms::UserControl {
-        private GLM taxData;
+        private TaxEngineManager taxData;
 
         private forms::GroupBox groupBox1;
 
@@ -48,7 +48,7 @@ namespace A {
 
         private System.ComponentModel.Container components;
 
-        public FQ(GLM taxData) {
+        public FQ(TaxEngineManager taxData) {
             // This must run first because it creates the controls and wires their handlers.
             // Because of that wiring, the assignments below fire those handlers and write each
             // loaded value straight back.
@@ -395,8 +395,8 @@ namespace A {
         }
 
         private void ApplyLanguage() {
-            // When PQM.taxFormLanguage equals XQM.English, the texts set in InitializeComponent stay as they are.
-            if(PQM.taxFormLanguage == XQM.English)
+            // When TaxApplication.taxFormLanguage equals TaxFormLanguage.English, the texts set in InitializeComponent stay as they are.
+            if(TaxApplication.taxFormLanguage == TaxFormLanguage.English)
                 return;
             ApplyTranslatedText();
         }
@@ -445,7 +445,7 @@ namespace A {
         }
 
         private void linkLabel1_LinkClicked(object sender,forms::LinkLabelLinkClickedEventArgs e) {
-            if(PQM.taxFormLanguage == XQM.French)
+            if(TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                 forms::Help.ShowHelp(this,KE.K(34989));
             else
                 forms::Help.ShowHelp(this,KE.K(35531));

@@ -10,11 +10,11 @@ namespace A
     /// </summary>
     public class GL : System.Windows.Forms.UserControl, XL
     {
-        private GLM dataManager = null;
+        private TaxEngineManager dataManager = null;
         private System.ComponentModel.IContainer components = null;
         private GroupBox groupBox;
         private CheckBox answerCheckBox;
-        public GL(GLM dataManager)
+        public GL(TaxEngineManager dataManager)
         {
             this.InitializeComponent();
             this.dataManager = dataManager;
@@ -34,7 +34,7 @@ namespace A
         }
         public void GZ()
         {
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
                 this.answerCheckBox.Text = KE.K(453542);
             else
             {

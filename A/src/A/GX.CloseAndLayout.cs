@@ -67,13 +67,13 @@ namespace A
 								// shows 20.
 								if (TZ >= nMax)
 								{
-									string strMsg = BZM.N((NZM)220, Convert.ToString(nMax));
+									string strMsg = BZM.N((MSGID)220, Convert.ToString(nMax));
 									string strLogMsg = "";
 									// In the online edition the text goes only to the log argument
 									// and nothing is shown.
-									if (PQM.taxFormLanguage == (XQM)Edition.OnLine)
+									if (TaxApplication.taxFormLanguage == (TaxFormLanguage)Edition.OnLine)
 										{ strLogMsg = strMsg; strMsg = ""; }
-									HF(this, strMsg, strLogMsg, LZM.Error);
+									HF(this, strMsg, strLogMsg, TaxEngineSeverity.Error);
 									// The return skips the Dispose further down, so the dialog is
 									// released here as well.
 									WK.Dispose();
@@ -83,12 +83,12 @@ namespace A
 						// fname keeps its default until here. Errors raised by the dialog report
 						// that default, and later errors report the chosen path.
 						fname = fn;
-						// An existing file is removed before VQM is given the path. If it cannot
+						// An existing file is removed before SQLiteDbDriver is given the path. If it cannot
 						// be deleted, the exception ends the save before anything is written or
 						// counted.
 						if (File.Exists(fn))
 							File.Delete(fn);
-						VQM x = new VQM(fn);
+						SQLiteDbDriver x = new SQLiteDbDriver(fn);
 						x.Open();
 						x.Open();
 						LX.SaveCopy(x);
@@ -96,7 +96,7 @@ namespace A
 						// The second write happens only when LX.AA is set and LX.FA is not -1.
 						// Both writes go between x.C() and x.E().
 						if (LX.IsLinkedReturns && LX.SpouseReturnId != -1)
-							PQM.EngineForId(LX.SpouseReturnId).SaveCopy(x);
+							TaxApplication.EngineForId(LX.SpouseReturnId).SaveCopy(x);
 						x.Close();
 
 						if (GZ == null || O.SinChanged)			//if local file or override
@@ -121,15 +121,15 @@ namespace A
 							// Remaining uses after this save. For example, HL() of 20 and TZ of 7
 							// gives 13.
 							int x2 = HL() - TZ;
-							string strMsg = BZM.N((NZM)218, Convert.ToString(x2));
+							string strMsg = BZM.N((MSGID)218, Convert.ToString(x2));
 							string strLogMsg = "";
-							if (PQM.taxFormLanguage == (XQM)Edition.OnLine)
+							if (TaxApplication.taxFormLanguage == (TaxFormLanguage)Edition.OnLine)
 								{ strLogMsg = strMsg; strMsg = ""; }
 							// The count above changes even when LZ is false. Only the message and
 							// ZW() depend on LZ.
 							if (LZ)
 							{
-								HF(this, strMsg, strLogMsg, LZM.INFO);
+								HF(this, strMsg, strLogMsg, TaxEngineSeverity.INFO);
 								ZW();
 							}
 						}
@@ -139,8 +139,8 @@ namespace A
 			}
 			catch(Exception X)
 			{
-				HF(this, KE.K(200245) + fname + KE.K(200191) + X.Message + KE.K(199203) + ME.CurrentVersion + KE.K(199054) + ME.BuildNumber + KE.K(199071) + Environment.Version.ToString(),  
-					KE.K(199122) + fname + KE.K(200226) + X.Message + KE.K(199203) + ME.CurrentVersion + KE.K(199054) + ME.BuildNumber + KE.K(199071) + Environment.Version.ToString(), LZM.Error );
+				HF(this, KE.K(200245) + fname + KE.K(200191) + X.Message + KE.K(199203) + TaxFormProcessor.CurrentVersion + KE.K(199054) + TaxFormProcessor.BuildNumber + KE.K(199071) + Environment.Version.ToString(),  
+					KE.K(199122) + fname + KE.K(200226) + X.Message + KE.K(199203) + TaxFormProcessor.CurrentVersion + KE.K(199054) + TaxFormProcessor.BuildNumber + KE.K(199071) + Environment.Version.ToString(), TaxEngineSeverity.Error );
             }
 		}
 
@@ -218,7 +218,7 @@ namespace A
 		{
 			// The help file depends on the edition: stand-alone uses one, and every other edition
 			// the other.
-			if (PQM.taxFormLanguage == (XQM)Edition.StandAlone)
+			if (TaxApplication.taxFormLanguage == (TaxFormLanguage)Edition.StandAlone)
 				Help.ShowHelp(this, KE.K(27742));
 			else
 				Help.ShowHelp(this, KE.K(27827));
@@ -258,7 +258,7 @@ namespace A
 			// The help path is the install directory plus an edition-specific name. RN and VJ
 			// build it the same way and differ only in the topic id.
 			string hlpfile = ApplicationStorage.InstallDir;
-			if (PQM.taxFormLanguage == (XQM)Edition.StandAlone)
+			if (TaxApplication.taxFormLanguage == (TaxFormLanguage)Edition.StandAlone)
 				hlpfile += KE.K(85003);
 			else
 				hlpfile += KE.K(85052);
@@ -270,7 +270,7 @@ namespace A
 		private void RN(object V, EventArgs Z)
 		{
 			string hlpfile = ApplicationStorage.InstallDir;
-			if (PQM.taxFormLanguage == (XQM)Edition.StandAlone)
+			if (TaxApplication.taxFormLanguage == (TaxFormLanguage)Edition.StandAlone)
 				hlpfile += KE.K(85003);
 			else
 				hlpfile += KE.K(85052);
@@ -280,7 +280,7 @@ namespace A
 		private void VJ(object V, EventArgs Z)
 		{
 			string hlpfile = ApplicationStorage.InstallDir;
-			if (PQM.taxFormLanguage == (XQM)Edition.StandAlone)
+			if (TaxApplication.taxFormLanguage == (TaxFormLanguage)Edition.StandAlone)
 				hlpfile += KE.K(85003);
 			else
 				hlpfile += KE.K(85052);

@@ -37,8 +37,8 @@ namespace A
 		private DataGridViewTextBoxColumn XA;
 
 		// The return, its processor and views.
-		private GLM LX { get { return PQM.CurrentEngineManager; } }
-		private FE O;
+		private TaxEngineManager LX { get { return TaxApplication.CurrentEngineManager; } }
+		private TaxProcessor O;
 		private PN WZ;
 		private DockingManager QZ;
 		private JZ OZ;

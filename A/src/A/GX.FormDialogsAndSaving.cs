@@ -232,7 +232,7 @@ namespace A
 					// with the prefix; closing it with the value still zero reopens it.
 					while ( EL(  (  LX.GetValue( KE.K( 72 ), KE.K( 117185 ) ) ) ) &&  !((  LX.GetData( KE.K( 72 ), KE.K( 117386 ) ) ).ToString()).StartsWith( KE.K( 19954 ) ) )
 					{
-						 EU( BZM.L( NZM.SpouseIncomeRequired ) );
+						 EU( BZM.L( MSGID.SpouseIncomeRequired ) );
 						ZenleRex.T1AdditionalInputManager.Show_SpouceInc();						
 					}
 					
@@ -253,12 +253,12 @@ namespace A
 		}
 
 
-		public void EU(  String V,  String Z,  LZM K) 		{
+		public void EU(  String V,  String Z,  TaxEngineSeverity K) 		{
 			 HF( this, V, Z, K );
 		}
 
 	public void VF() {
-            if (((ME)O).ProvSymbol.Equals(KE.K(2485)) || ((ME)O).ProvSymbol.Equals(KE.K(2520)))
+            if (((TaxFormProcessor)O).ProvSymbol.Equals(KE.K(2485)) || ((TaxFormProcessor)O).ProvSymbol.Equals(KE.K(2520)))
                 ZenleRex.T1AdditionalInputManager.Show_LoggingInc();
 		}
 
@@ -289,7 +289,7 @@ namespace A
 		}
 
 	public void XF() {
-			if ( PQM.taxFormLanguage == 0 ) //English	
+			if ( TaxApplication.taxFormLanguage == 0 ) //English	
 			Help.ShowHelp( this, KE.K( 192756 ) ); 
 			else
 			Help.ShowHelp( this, KE.K( 192888 ) ); 
@@ -302,7 +302,7 @@ namespace A
 	public void QF() {
 			 String helpFile = ZenleRex.TaxEngine2021.ApplicationStorage.InstallDir;
 
-			 if ( PQM.taxFormLanguage == 0 ) //English	
+			 if ( TaxApplication.taxFormLanguage == 0 ) //English	
 				helpFile = helpFile + KE.K( 85003 );
 			  else 
 				helpFile = helpFile + KE.K( 85052 );
@@ -342,18 +342,18 @@ namespace A
 			return (  (V > -.000001) & (V < .000001) ) ;
 		}
 
-		private void HF( Object V, String Z, String K, LZM A) 		{
+		private void HF( Object V, String Z, String K, TaxEngineSeverity A) 		{
             System.Drawing.Icon icon;
 			icon = System.Drawing.SystemIcons.Error;
              String title = KE.K( 193038 );
              String altTitle = KE.K( 193051 );
-			if ( A == LZM.INFO )
+			if ( A == TaxEngineSeverity.INFO )
 			{
 				icon = System.Drawing.SystemIcons.Information;
 				title = KE.K( 193066 );
 				altTitle = KE.K( 193066 );
 			}
-			else  if ( A == LZM.WARNING )
+			else  if ( A == TaxEngineSeverity.WARNING )
 			{
 				icon = System.Drawing.SystemIcons.Warning;
 				title = KE.K( 193091 );
@@ -364,7 +364,7 @@ namespace A
 
 			// English shows Z with the first title; any other language shows K with the alternate
 			// title.
-			if ( PQM.taxFormLanguage == 0 ) //English	
+			if ( TaxApplication.taxFormLanguage == 0 ) //English	
 				messageForm = new OG( Z, KE.K( 22493 ) + title, icon );
 			else
 				messageForm = new OG( K, KE.K( 22493 ) + altTitle, icon );
@@ -372,11 +372,11 @@ namespace A
 			DialogResult result = messageForm.ShowDialog( this );
 		}
 
-		private void HF( Object V, String Z, LZM K) 		{
+		private void HF( Object V, String Z, TaxEngineSeverity K) 		{
             System.Drawing.Icon icon;
 			icon = System.Drawing.SystemIcons.Error;
 			 String title = KE.K( 193038 );
-			if ( PQM.taxFormLanguage == XQM.French )
+			if ( TaxApplication.taxFormLanguage == TaxFormLanguage.French )
 			{
 				title = KE.K( 193051 );
 			}
@@ -384,11 +384,11 @@ namespace A
 			// choice made above.
 			switch ( K )
 			{
-				case  LZM.INFO:
+				case  TaxEngineSeverity.INFO:
 					icon = System.Drawing.SystemIcons.Information;
 					title = KE.K( 193066 );
 					break;
-				case  LZM.WARNING:
+				case  TaxEngineSeverity.WARNING:
 					icon = System.Drawing.SystemIcons.Warning;
 					title = KE.K( 193066 );
 					break;
@@ -486,11 +486,11 @@ namespace A
 			if ( global::A.ZW.DefaultManager == null )
 				return false;
 				
-		foreach( KQM entry in global::A.ZW.DefaultManager.ListUsers( null ))
+		foreach( UserId entry in global::A.ZW.DefaultManager.ListUsers( null ))
 			{
 				if ( entry.SIN == V )
 				{
-					this.LX.ReportError1(LZM.Error, NZM.ERROR_RETURN_EXISTS_ALREADY, Convert.ToString(V));
+					this.LX.ReportError1(TaxEngineSeverity.Error, MSGID.ERROR_RETURN_EXISTS_ALREADY, Convert.ToString(V));
 					return true;
 				}
 			}
@@ -507,7 +507,7 @@ namespace A
 		/// </summary>
 		protected bool  KN( Object V,  EventArgs Z) 		{
 			 bool counted = false;
-			 FE secondaryInfo = null;
+			 TaxProcessor secondaryInfo = null;
 			try 
 			{
 				SF( true );
@@ -524,7 +524,7 @@ namespace A
 					{
 						if ( global::A.ZW.DefaultManager == null )
 						{
-							HF( this, KE.K(193137), KE.K( 193283 ), LZM.Error );
+							HF( this, KE.K(193137), KE.K( 193283 ), TaxEngineSeverity.Error );
 							return  false;
 
 						}
@@ -576,15 +576,15 @@ namespace A
 							{
 								TZ = limit;
 								ZW();
-								 String message = BZM.N(NZM.F, Convert.ToString(limit));
+								 String message = BZM.N(MSGID.F, Convert.ToString(limit));
 								 String altMessage = "";
-								if ( PQM.taxFormLanguage == XQM.French )
+								if ( TaxApplication.taxFormLanguage == TaxFormLanguage.French )
 								{
 									altMessage = message;
-									message = ME.NO_ERROR; 
+									message = TaxFormProcessor.NO_ERROR; 
 								}
 
-								HF( this, message, altMessage, LZM.Error );
+								HF( this, message, altMessage, TaxEngineSeverity.Error );
 								return  false;
 							}
 						}
@@ -604,12 +604,12 @@ namespace A
 
 						 if ( secondaryId != -1 )
 						 {
-							 GLM secondaryReturn = PQM.EngineForId( secondaryId );
+							 TaxEngineManager secondaryReturn = TaxApplication.EngineForId( secondaryId );
 							 
 							if (secondaryReturn.DBDriver == null)
 							    secondaryReturn.DBDriver = global::A.ZW.DefaultManager;
 							    
-							 FE linkedInfo = WZ.GetProcessor( secondaryReturn.SIN );
+							 TaxProcessor linkedInfo = WZ.GetProcessor( secondaryReturn.SIN );
 
 							if ( linkedInfo != null)
 							{
@@ -674,17 +674,17 @@ namespace A
 						 int total = HL();
 						 int remaining = total - TZ;
 
-						 String summary = BZM.B(NZM.V, Convert.ToString(total), Convert.ToString(remaining));
+						 String summary = BZM.B(MSGID.V, Convert.ToString(total), Convert.ToString(remaining));
 						 String altSummary = ""; 
-						if ( PQM.taxFormLanguage == XQM.French )
+						if ( TaxApplication.taxFormLanguage == TaxFormLanguage.French )
 						{
 							altSummary = summary;
-							summary = ME.NO_ERROR;
+							summary = TaxFormProcessor.NO_ERROR;
 						}
 
 						if ( LZ & remaining < total )
 						{
-							HF( this, summary, altSummary, LZM.INFO );
+							HF( this, summary, altSummary, TaxEngineSeverity.INFO );
 						}
 					}
 					ZW();
@@ -692,7 +692,7 @@ namespace A
 					return  true;
 				}
 
-				LX.SetData( KE.K( 116 ), KE.K( 193485 ), ME.CurrentVersion );
+				LX.SetData( KE.K( 116 ), KE.K( 193485 ), TaxFormProcessor.CurrentVersion );
 
 				// A return never saved to a file goes through Save As, which does its own limit
 				// check and counting.
@@ -732,15 +732,15 @@ namespace A
 
 							if (( usedFiles >= maxFiles) || ( TZ >= maxFiles))
 							{
-								 String limitMessage = BZM.N((NZM)220, Convert.ToString(maxFiles));
+								 String limitMessage = BZM.N((MSGID)220, Convert.ToString(maxFiles));
 								 String altLimitMessage = "";
-								if ( PQM.taxFormLanguage == XQM.French )
+								if ( TaxApplication.taxFormLanguage == TaxFormLanguage.French )
 								{
 									altLimitMessage = limitMessage;
-									limitMessage = ME.NO_ERROR;
+									limitMessage = TaxFormProcessor.NO_ERROR;
 								}
 
-								HF( this, limitMessage, altLimitMessage, LZM.Error );
+								HF( this, limitMessage, altLimitMessage, TaxEngineSeverity.Error );
 
 								return  false;
 							}
@@ -799,7 +799,7 @@ namespace A
 
 						 if ( secondaryId != -1 )
 						{
-							PQM.EngineForId( secondaryId ).Save();
+							TaxApplication.EngineForId( secondaryId ).Save();
 						}
 
 					}
@@ -809,15 +809,15 @@ namespace A
 					if ( counted && LZ )
 					{
 						 int left = HL() - TZ;
-						 String leftMessage = BZM.N((NZM)218, Convert.ToString(left));
+						 String leftMessage = BZM.N((MSGID)218, Convert.ToString(left));
 						 String altLeftMessage = "";
-						if ( PQM.taxFormLanguage == XQM.French )
+						if ( TaxApplication.taxFormLanguage == TaxFormLanguage.French )
 						{
 							altLeftMessage = leftMessage;
 							leftMessage = "";
 						}					 
 
-						HF( this, leftMessage, altLeftMessage, LZM.INFO );
+						HF( this, leftMessage, altLeftMessage, TaxEngineSeverity.INFO );
 
 						ZW();
 
@@ -851,13 +851,13 @@ namespace A
 		private void  AN( String V) 
 		{
 			 String message = KE.K( 193501 ) + V + KE.K( 193695 );
-			if ( PQM.taxFormLanguage == XQM.French )
+			if ( TaxApplication.taxFormLanguage == TaxFormLanguage.French )
 			{
 				message = KE.K( 194285 ) + V + KE.K( 194577 );
 			}
 			if ( MessageBox.Show( this, message, KE.K( 22493 ), MessageBoxButtons.YesNo, MessageBoxIcon.Hand ) == DialogResult.Yes )
 			{
-				Help.ShowHelp( this, PQM.taxFormLanguage == XQM.French ? KE.K( 195349 ) : KE.K( 195159 ) ); 
+				Help.ShowHelp( this, TaxApplication.taxFormLanguage == TaxFormLanguage.French ? KE.K( 195349 ) : KE.K( 195159 ) ); 
 			}
 
 		}
@@ -878,7 +878,7 @@ namespace A
 				File.Copy( GZ, backupPath, true );
 				File.Delete( GZ );
 
-				VQM storage = new VQM( GZ, LX.Password );
+				SQLiteDbDriver storage = new SQLiteDbDriver( GZ, LX.Password );
 				storage.Open();
 				LX.SaveAs( storage );
 
@@ -888,7 +888,7 @@ namespace A
 
 						 if ( secondaryId != -1 )
 						 {
-						 GLM secondaryReturn = PQM.EngineForId( secondaryId );
+						 TaxEngineManager secondaryReturn = TaxApplication.EngineForId( secondaryId );
 						 secondaryReturn.SaveAs( storage );
 						 secondaryReturn.Password = LX.Password;
 							}					
@@ -908,7 +908,7 @@ namespace A
 					}
 				} 
 				
-				this.HF( this, KE.K( 195548 ), KE.K( 195762 ), LZM.Error );
+				this.HF( this, KE.K( 195548 ), KE.K( 195762 ), TaxEngineSeverity.Error );
 
 				return  false;
 			}
@@ -963,18 +963,18 @@ namespace A
 
 
 
-			 GLM linkedReturn = PQM.Engine( linkedId );
+			 TaxEngineManager linkedReturn = TaxApplication.Engine( linkedId );
 
 			if ( linkedReturn == null || linkedReturn.ID == -1 )
 			{
-				HF( this, BZM.L( NZM.LinkedReturnNotFound ), LZM.Error );
+				HF( this, BZM.L( MSGID.LinkedReturnNotFound ), TaxEngineSeverity.Error );
 				return;
 			}
 
 
 			if ( !LX.ProvSymbol.Equals( linkedReturn.ProvSymbol ) )
 			{
-				HF( this, BZM.L( NZM.LinkedReturnLanguageMismatch ), LZM.Error );
+				HF( this, BZM.L( MSGID.LinkedReturnLanguageMismatch ), TaxEngineSeverity.Error );
 				return;
 			}
 
@@ -984,7 +984,7 @@ namespace A
 
 			if ( !linkedReturn.HasSpouse ||  linkedBack != LX.SIN )
 			{
-				HF( this, BZM.L( NZM.LinkedReturnNotMatching ), LZM.Error );
+				HF( this, BZM.L( MSGID.LinkedReturnNotMatching ), TaxEngineSeverity.Error );
 				return;
 			}
 
@@ -1005,7 +1005,7 @@ namespace A
 			 int ownAmount = LX.RowCount( KE.K( 196094 ) );
 			if ( linkedAmount != 0 || ownAmount != 0 )
 			{
-				DialogResult result = MessageBox.Show( BZM.L( NZM.EF ) );
+				DialogResult result = MessageBox.Show( BZM.L( MSGID.EF ) );
 			}
 
 
@@ -1145,7 +1145,7 @@ namespace A
 							{
 								HF( this,	KE.K( 196195 ) + extension+ KE.K( 196363 )   +  extension+ KE.K( 196432 )  +  extension + KE.K( 196511 ),
 										KE.K( 196871 ) + extension+ KE.K( 196942 )   +  extension + KE.K( 197011 )  +  extension + KE.K( 197253 ),
-										LZM.Error ); 
+										TaxEngineSeverity.Error ); 
 								WK.Dispose();
 								return  false;
 							}
@@ -1154,7 +1154,7 @@ namespace A
 
 							 String driveText = "";
 
-							 bool english = (PQM.taxFormLanguage == 0);
+							 bool english = (TaxApplication.taxFormLanguage == 0);
 							 // Network and removable targets ask for confirmation, and No cancels
 							 // the save. Any other drive type saves without asking.
 							 if ( driveType == System.IO.DriveType.Network )
@@ -1222,15 +1222,15 @@ namespace A
 									{
 										TZ = limit;
 										ZW();
-										 String limitMessage = BZM.N((NZM)220, Convert.ToString(limit));
+										 String limitMessage = BZM.N((MSGID)220, Convert.ToString(limit));
 										 String altLimitMessage = "";
-										if ( PQM.taxFormLanguage == XQM.French )
+										if ( TaxApplication.taxFormLanguage == TaxFormLanguage.French )
 										{
 											altLimitMessage = limitMessage;
-											limitMessage = ME.NO_ERROR;
+											limitMessage = TaxFormProcessor.NO_ERROR;
 										}
 
-										HF( this, limitMessage, altLimitMessage, LZM.Error );
+										HF( this, limitMessage, altLimitMessage, TaxEngineSeverity.Error );
 
 										WK.Dispose();
 										return false;
@@ -1243,7 +1243,7 @@ namespace A
 
 							targetPath = path;
 
-							 // The old file is removed first so VQM starts from nothing at this
+							 // The old file is removed first so SQLiteDbDriver starts from nothing at this
 							 // path.
 							 if ( System.IO.File.Exists( path ) )
 							{
@@ -1252,7 +1252,7 @@ namespace A
 							// SF(true) marks the write in progress; the finally block clears it on
 							// every exit, failures included.
 							SF( true );
-							 VQM storage = new VQM( path, LX.Password );
+							 SQLiteDbDriver storage = new SQLiteDbDriver( path, LX.Password );
 							storage.Open();
 							LX.SaveAs( storage );
 
@@ -1293,7 +1293,7 @@ namespace A
                                 {
                                    // The spouse return shares the same storage, so both are
                                    // written to one file.
-                                   PQM.EngineForId(secondaryId).SaveAs(storage);
+                                   TaxApplication.EngineForId(secondaryId).SaveAs(storage);
                                 }
 
                             }
@@ -1324,18 +1324,18 @@ namespace A
 
 								 int remaining = HL() - TZ;
 
-								 String remainingMessage = BZM.N((NZM)218, Convert.ToString(remaining));
+								 String remainingMessage = BZM.N((MSGID)218, Convert.ToString(remaining));
 								 String altRemainingMessage = ""; 
-								if ( PQM.taxFormLanguage == XQM.French )
+								if ( TaxApplication.taxFormLanguage == TaxFormLanguage.French )
 								{
 									altRemainingMessage = remainingMessage;
-									remainingMessage = ME.NO_ERROR;
+									remainingMessage = TaxFormProcessor.NO_ERROR;
 								}
 
 
 								if ( LZ )
 								{
-									HF( this, remainingMessage, altRemainingMessage, LZM.INFO );
+									HF( this, remainingMessage, altRemainingMessage, TaxEngineSeverity.INFO );
 									this.ZW();
 								}
 
@@ -1354,20 +1354,20 @@ namespace A
 				// The text is chosen by matching substrings of the exception message; only the
 				// last branch shows ex.Message itself.
 				if ( ex.Message.Contains( KE.K( 181075 ) ) )
-					HF( this, KE.K( 197716 ) + targetPath  +  KE.K( 197745 ) + KE.K( 197787 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
-								 KE.K( 197949 ) + targetPath  +  KE.K( 198027 ) + KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber , 
-					LZM.Error );
+					HF( this, KE.K( 197716 ) + targetPath  +  KE.K( 197745 ) + KE.K( 197787 ) + TaxFormProcessor.CurrentVersion + KE.K( 197867 ) + TaxFormProcessor.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
+								 KE.K( 197949 ) + targetPath  +  KE.K( 198027 ) + KE.K( 198070 ) + TaxFormProcessor.CurrentVersion + KE.K( 197867 ) + TaxFormProcessor.BuildNumber , 
+					TaxEngineSeverity.Error );
 				else  if ( ex.Message.Contains( KE.K( 199244 ) ) )
-					HF( this, KE.K( 198715 ) + targetPath  +  KE.K( 198742 ) + KE.K( 198784 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
-								 KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber , 
-					LZM.Error );
+					HF( this, KE.K( 198715 ) + targetPath  +  KE.K( 198742 ) + KE.K( 198784 ) + TaxFormProcessor.CurrentVersion + KE.K( 197867 ) + TaxFormProcessor.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),	
+								 KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + TaxFormProcessor.CurrentVersion + KE.K( 197867 ) + TaxFormProcessor.BuildNumber , 
+					TaxEngineSeverity.Error );
 				else  if ( ex.Message.Contains( KE.K( 199876 ) ) )
-					HF( this,  KE.K( 198715 ) + targetPath + KE.K( 198826 ) + KE.K( 199917 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
+					HF( this,  KE.K( 198715 ) + targetPath + KE.K( 198826 ) + KE.K( 199917 ) + TaxFormProcessor.CurrentVersion + KE.K( 197867 ) + TaxFormProcessor.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
 
-								KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber  , LZM.Error );
+								KE.K( 197949 ) + targetPath  +  KE.K( 198822 ) + KE.K( 198865 ) + TaxFormProcessor.CurrentVersion + KE.K( 197867 ) + TaxFormProcessor.BuildNumber  , TaxEngineSeverity.Error );
 				else 
-					HF( this, KE.K( 197716 ) + targetPath  + KE.K( 199960 ) + ex.Message +  KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
-								KE.K( 197949 ) + targetPath + KE.K( 200005 ) + ex.Message + KE.K( 198070 ) + ME.CurrentVersion + KE.K( 197867 ) + ME.BuildNumber, LZM.Error );
+					HF( this, KE.K( 197716 ) + targetPath  + KE.K( 199960 ) + ex.Message +  KE.K( 198070 ) + TaxFormProcessor.CurrentVersion + KE.K( 197867 ) + TaxFormProcessor.BuildNumber + KE.K( 197928 ) + KE.K( 653 ) + System.Environment.Version.ToString(),
+								KE.K( 197949 ) + targetPath + KE.K( 200005 ) + ex.Message + KE.K( 198070 ) + TaxFormProcessor.CurrentVersion + KE.K( 197867 ) + TaxFormProcessor.BuildNumber, TaxEngineSeverity.Error );
 
 				return  false;
 			}

@@ -13,13 +13,13 @@ namespace A
         string ITaxReturnsMgr.Password => PF;
         bool ITaxReturnsMgr.OpeningBackupFile { get => CF; set => CF = value; }
         public void SetCursor(bool busy) => SF(busy);
-        void ITaxReturnsMgr.ReportError(string msgE, string msgF, LZM sev) => HF(msgE, msgF, sev);
+        void ITaxReturnsMgr.ReportError(string msgE, string msgF, TaxEngineSeverity sev) => HF(msgE, msgF, sev);
         bool ITaxReturnsMgr.ShowMessage(string title, string message) => RF(title, message);
         string ITaxReturnsMgr.GetPassword(string errMsg, string backupLink, out int ret) => VX(errMsg, backupLink, out ret);
         void ITaxReturnsMgr.CreateReturnUI() => ZX();
         void ITaxReturnsMgr.SetTitle(string title) => KX(title);
         void ITaxReturnsMgr.ReturnLoaded(bool isNewRet) => AX(isNewRet);
-        void ITaxReturnsMgr.ReturnSelected(int sin, FE proc) => MX(sin, proc);
+        void ITaxReturnsMgr.ReturnSelected(int sin, TaxProcessor proc) => MX(sin, proc);
         void ITaxReturnsMgr.InitT183() => UX();
 
         void GG.gotoTSlip(int indx) => WM(indx);
@@ -56,7 +56,7 @@ namespace A
         void GG.ListSelection(ListSelectionType type, string tab, string col, int row) => SU(type, tab, col, row);
         void GG.MaritalStatusChange() => HU();
         void GG.ShowError(string error) => EU(error);
-        void GG.ShowError(string enMsg, string frMsg, LZM sev) => EU(enMsg, frMsg, sev);
+        void GG.ShowError(string enMsg, string frMsg, TaxEngineSeverity sev) => EU(enMsg, frMsg, sev);
         void GG.ShowNLInsert() => RU();
         void GG.ShowLogging() => VF();
         void GG.ShowMBL6130() => ZF();

@@ -15,14 +15,14 @@ namespace A
         /// This reads and writes the tax engine's ApplicationStorage.Language, so every reader of
         /// that storage sees the same value.
         /// </summary>
-        public static XQM BB { get { return ZenleRex.TaxEngine2021.ApplicationStorage.Language;  } set { ZenleRex.TaxEngine2021.ApplicationStorage.Language = value;  } }
+        public static TaxFormLanguage BB { get { return ZenleRex.TaxEngine2021.ApplicationStorage.Language;  } set { ZenleRex.TaxEngine2021.ApplicationStorage.Language = value;  } }
 
 
         #region Tax language and installation folder
 
         /// <summary>
         /// Changes the interface language. EZ selects French, any other menu item selects English,
-        /// and a non-menu sender toggles. PQM.taxFormLanguage is set first because JB, the slips and ZW() all
+        /// and a non-menu sender toggles. TaxApplication.taxFormLanguage is set first because JB, the slips and ZW() all
         /// read it.
         /// </summary>
         void WB(object/*!*/ V, EventArgs/*!*/ Z)
@@ -31,16 +31,16 @@ namespace A
             if (m != null)
             {
                 if (m == this.EZ)
-                    PQM.taxFormLanguage = XQM.French;
+                    TaxApplication.taxFormLanguage = TaxFormLanguage.French;
                 else
-                    PQM.taxFormLanguage = XQM.English;
+                    TaxApplication.taxFormLanguage = TaxFormLanguage.English;
             }
             else
-                PQM.taxFormLanguage = PQM.taxFormLanguage == XQM.French ? XQM.English : XQM.French;
+                TaxApplication.taxFormLanguage = TaxApplication.taxFormLanguage == TaxFormLanguage.French ? TaxFormLanguage.English : TaxFormLanguage.French;
 
-            XZ.D = PQM.taxFormLanguage == XQM.French;
+            XZ.D = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
 
-            BB = PQM.taxFormLanguage;
+            BB = TaxApplication.taxFormLanguage;
 
             JB();
 
@@ -64,7 +64,7 @@ namespace A
                     WZ.PopulateWithNewNodes(OZ, YZ);
             }
 
-            if (PQM.taxFormLanguage == XQM.French)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
             {
                 if (QZ != null)
                     QZ.Contents[0].FullTitle = KE.K(212334);
@@ -503,7 +503,7 @@ namespace A
             MessageBox.Show(this, Z, V, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
-        void OB(object V, int Z, FE K)
+        void OB(object V, int Z, TaxProcessor K)
         {
             Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
@@ -680,11 +680,11 @@ namespace A
         /// </summary>
         void HB()
         {
-            FE oldFITFK = O;
+            TaxProcessor oldFITFK = O;
             int i1 = LX.GetInt(KE.K(72), KE.K(54603));
             int i2 = LX.GetInt(KE.K(72), KE.K(116764));
 
-            FE nFITFK = WZ.GetProcessor(i2);
+            TaxProcessor nFITFK = WZ.GetProcessor(i2);
 
             if (nFITFK != null)
             {
@@ -749,7 +749,7 @@ namespace A
                 {
                     if (global::A.ZW.FA)
                     {
-                        if (PQM.taxFormLanguage == XQM.French)
+                        if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                             KK.Text = KE.K(214325);
                         else
                             KK.Text = KE.K(214358);
@@ -759,7 +759,7 @@ namespace A
 
                     // n is HL() minus TZ; for example 12 and 5 give 7.
                     int n = HL() - TZ;
-                    if (PQM.taxFormLanguage == XQM.French)
+                    if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                         KK.Text = KK.Text + KE.K(214383) + n.ToString();
                     else
                         KK.Text = KK.Text + KE.K(214454) + n.ToString();
@@ -774,7 +774,7 @@ namespace A
                 // placeholder text, and c records that the filer is incomplete.
                 if (d.Length < 4)
                 {
-                    if (PQM.taxFormLanguage == XQM.French)
+                    if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                     {
                         d = KE.K(214521);
                         b = KE.K(214556);
@@ -795,7 +795,7 @@ namespace A
                     string q = LX.GetString(KE.K(41928), KE.K(209369));
                     if (p.Length < 4)
                     {
-                        if (PQM.taxFormLanguage == XQM.French)
+                        if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                         {
                             p = KE.K(214521);
                             q = KE.K(214556);
@@ -808,7 +808,7 @@ namespace A
                         h = false;
                     }
 
-                    if (PQM.taxFormLanguage == XQM.French)
+                    if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                     {
                         KK.Text += string.Format(KE.K(214588), new object[] { d, b, p, q });
                     }
@@ -819,7 +819,7 @@ namespace A
                 }
                 else
                 {
-                    if (PQM.taxFormLanguage == XQM.French)
+                    if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                     {
                         KK.Text += string.Format(KE.K(214980), new object[] { d, b });
                     }
@@ -834,7 +834,7 @@ namespace A
                     string p = LX.GetString(KE.K(41928), KE.K(215212));
                     if (p.Length > 1)
                     {
-                        if (PQM.taxFormLanguage == XQM.French)
+                        if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                         {
                             KK.Text += KE.K(215223) + p;
                         }
@@ -849,7 +849,7 @@ namespace A
                     // c & h is true only when the filer, and the spouse if shown, both have first
                     // values of at least four characters. With no spouse, h stays true and c alone
                     // decides.
-                    if (PQM.taxFormLanguage == XQM.French)
+                    if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                     {
                         P[7].Text = (c & h ? KE.K(39353) : KE.K(174659));
                         P[7].GK = c & h ? KE.K(215353) : KE.K(213157);

@@ -290,19 +290,19 @@ namespace A
         }
 
         /// <summary>
-        /// Shows one of two messages depending on whether PQM.taxFormLanguage is zero; there is only an OK
+        /// Shows one of two messages depending on whether TaxApplication.taxFormLanguage is zero; there is only an OK
         /// button, so the result has no effect.
         /// </summary>
         public static void SG(IWin32Window owner)
         {
-            string message = ((PQM.taxFormLanguage == 0) ? KE.K(186827) : KE.K(186007));
+            string message = ((TaxApplication.taxFormLanguage == 0) ? KE.K(186827) : KE.K(186007));
             DialogResult dr = MessageBox.Show(owner, message, KE.K(34970), MessageBoxButtons.OK);
         }
 
         private void HG(object sender, EventArgs e)
         {
-            // When PQM.ZK() is true the warning is shown instead and the dialog is never created.
-            if (PQM.IsWinVista())
+            // When TaxApplication.ZK() is true the warning is shown instead and the dialog is never created.
+            if (TaxApplication.IsWinVista())
             {
                 SG(this);
                 return;
@@ -314,22 +314,22 @@ namespace A
 
         private void EG()
         {
-            // Picks one of two messages based on whether PQM.taxFormLanguage is zero; the OK result is not
+            // Picks one of two messages based on whether TaxApplication.taxFormLanguage is zero; the OK result is not
             // used.
-            bool flag = PQM.taxFormLanguage == 0;
+            bool flag = TaxApplication.taxFormLanguage == 0;
             DialogResult dr = MessageBox.Show(this, ((!flag) ? KE.K(187507) : KE.K(187580)), KE.K(163496), MessageBoxButtons.OK);
         }
 
         private void RG(object sender, EventArgs e)
         {
-            // A is checked before PQM.ZK(), so its message takes precedence over the general
+            // A is checked before TaxApplication.ZK(), so its message takes precedence over the general
             // warning.
             if (A)
             {
                 JJ(KE.K(187643), KE.K(187700));
                 return;
             }
-            if (PQM.IsWinVista())
+            if (TaxApplication.IsWinVista())
             {
                 SG(this);
                 return;

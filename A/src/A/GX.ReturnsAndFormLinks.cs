@@ -95,7 +95,7 @@ namespace A
 			}
 			else
 			{
-				this.HF(this, KE.K(190493), KE.K(190643), LZM.Error);
+				this.HF(this, KE.K(190493), KE.K(190643), TaxEngineSeverity.Error);
 			}
 
 			if (this.YZ != null)
@@ -216,13 +216,13 @@ namespace A
 		/// layout receives finProtected. With requireInitialize false, BKZ is skipped so that
 		/// existing data is kept.
 		/// </summary>
-		private FE UL(bool finProtected, int newStateIndex, bool requireInitialize)
+		private TaxProcessor UL(bool finProtected, int newStateIndex, bool requireInitialize)
 		{
 			string stateTag = this.LX.GetData(newStateIndex, KE.K(72), KE.K(117046)).ToString();
 
 			this.LX.Loading = true;
 
-			FE state = null;
+			TaxProcessor state = null;
 
 			if (stateTag == KE.K(2540))
 			{
@@ -278,7 +278,7 @@ namespace A
 			}
 			else
 			{
-				this.HF(this, KE.K(190817) + stateTag + KE.K(190862), KE.K(190899) + stateTag + KE.K(190946), LZM.Error);
+				this.HF(this, KE.K(190817) + stateTag + KE.K(190862), KE.K(190899) + stateTag + KE.K(190946), TaxEngineSeverity.Error);
 			}
 
 			if (requireInitialize)
@@ -286,13 +286,13 @@ namespace A
 				state.ClearInputFields();
 			}
 
-			PQM.InitListOfdependants(this.LX);
+			TaxApplication.InitListOfdependants(this.LX);
 
 			if (finProtected)
 			{
-				SLM.RefreshLoadedForms(this.LX);
-				ZNM.RefreshLoadedForms(this.LX);
-				CLM.RefreshLoadedForms(this.LX);
+				TaxFormT2124Processor.RefreshLoadedForms(this.LX);
+				TaxFormT776Processor.RefreshLoadedForms(this.LX);
+				TaxFormT2042Processor.RefreshLoadedForms(this.LX);
 			}
 
 			this.LX.RefreshTable(KE.K(14489));
@@ -369,7 +369,7 @@ namespace A
 			if (LZ && TZ >= usageOfDSID)
 			{
 				string usage = Convert.ToString(usageOfDSID);
-				this.HF(this, KE.K(176845) + usage + KE.K(176922), KE.K(176947) + usage + KE.K(177018), LZM.Error);
+				this.HF(this, KE.K(176845) + usage + KE.K(176922), KE.K(176947) + usage + KE.K(177018), TaxEngineSeverity.Error);
 				return;
 			}
 
@@ -386,13 +386,13 @@ namespace A
 
 			// Remembers the open state and its duration so they can be restored if the layout
 			// dialog is abandoned.
-			if (PQM.NumberOfReturns() != 0)
+			if (TaxApplication.NumberOfReturns() != 0)
 			{
 				incompletedState = AZ;
 				prevstate = Convert.ToInt32(this.LX.GetData(KE.K(72), KE.K(54603)));
 			}
 
-			AZ = PQM.NewReturn(true).ID;
+			AZ = TaxApplication.NewReturn(true).ID;
 
 			BF frmLayout = new BF(true);
 
@@ -410,14 +410,14 @@ namespace A
 			// previously open state is reloaded.
 			if (frmLayout.BP)
 			{
-				PQM.RemoveReturnById(AZ);
+				TaxApplication.RemoveReturnById(AZ);
 				if (prevstate != 0 && incompletedState != -1)
 				{
 					this.LX.Activate(prevstate);
 
 					AZ = incompletedState;
 
-					if (PQM.NumberOfReturns() != 0 && WZ != null)
+					if (TaxApplication.NumberOfReturns() != 0 && WZ != null)
 					{
 						if (WZ.TotalSinNodes > 0)
 						{
@@ -606,7 +606,7 @@ namespace A
 					return;
 				}
 
-				DialogResult dr = MessageBox.Show(BZM.L(NZM.A), KE.K(22493), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				DialogResult dr = MessageBox.Show(BZM.L(MSGID.A), KE.K(22493), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
 				if (dr == DialogResult.No)
 				{
@@ -648,7 +648,7 @@ namespace A
 					return dr;
 				}
 
-				dr = MessageBox.Show(this, BZM.L(NZM.B), KE.K(22493), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+				dr = MessageBox.Show(this, BZM.L(MSGID.B), KE.K(22493), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
 				if (dr == DialogResult.Cancel)
 				{
@@ -704,7 +704,7 @@ namespace A
 
 		/// <summary>
 		/// Copies the return file to a backup beside it. Without a path this does nothing. With
-		/// step set, the file is first processed through VQM, using LX.IA when that is non-empty.
+		/// step set, the file is first processed through SQLiteDbDriver, using LX.IA when that is non-empty.
 		/// Errors are reported only when step is set.
 		/// </summary>
 		private void WL(bool step)
@@ -717,7 +717,7 @@ namespace A
 			{
 				if (step)
 				{
-					VQM pen = LX.Password?.Length > 0 ? new VQM(GZ, LX.Password) : new VQM(GZ);
+					SQLiteDbDriver pen = LX.Password?.Length > 0 ? new SQLiteDbDriver(GZ, LX.Password) : new SQLiteDbDriver(GZ);
 					pen.Open();
 					pen.Close();
 					pen = null;
@@ -734,7 +734,7 @@ namespace A
 			}
 			catch (Exception exc)
 			{
-				if (step) HF(this, KE.K(190999) + exc.Message, KE.K(190999) + exc.Message, LZM.Error);
+				if (step) HF(this, KE.K(190999) + exc.Message, KE.K(190999) + exc.Message, TaxEngineSeverity.Error);
 			}
 		}
 
@@ -810,7 +810,7 @@ namespace A
 				if (LX.IsLinkedReturns)
 				{
 					int prevstate = LX.GetInt(KE.K(72), KE.K(116764));
-					FE preFL = WZ.GetProcessor(prevstate);
+					TaxProcessor preFL = WZ.GetProcessor(prevstate);
 					if (preFL != null)
 					{
 						preFL.Deactivate();
@@ -830,7 +830,7 @@ namespace A
 					}
 				}
 
-				if (PQM.NumberOfReturns() == 0 || WZ.TotalSinNodes == 0)
+				if (TaxApplication.NumberOfReturns() == 0 || WZ.TotalSinNodes == 0)
 				{
 					Crownwood.Magic.Controls.TabControl.ThemeColor = Color.LightSkyBlue;
 
@@ -910,14 +910,14 @@ namespace A
 
 		private void YL()
 		{
-			bool ksn = PQM.taxFormLanguage == XQM.A;
+			bool ksn = TaxApplication.taxFormLanguage == TaxFormLanguage.A;
 
 			DialogResult dr = MessageBox.Show(this, ksn ? KE.K(191819) : KE.K(191241), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
 		private void OL()
 		{
-			bool ksn = PQM.taxFormLanguage == XQM.A;
+			bool ksn = TaxApplication.taxFormLanguage == TaxFormLanguage.A;
 
 			DialogResult dr = MessageBox.Show(this, ksn ? KE.K(192453) : KE.K(192237), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
@@ -936,12 +936,12 @@ namespace A
 				return false;
 			}
 
-			return MessageBox.Show(this, BZM.N(NZM.C, id), KE.K(22493), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+			return MessageBox.Show(this, BZM.N(MSGID.C, id), KE.K(22493), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
 		}
 
 		public bool YM(string id)
 		{
-			return MessageBox.Show(this, BZM.N(NZM.D, id), KE.K(22493), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+			return MessageBox.Show(this, BZM.N(MSGID.D, id), KE.K(22493), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
 		}
 
 		public void OM()
@@ -968,7 +968,7 @@ namespace A
 		public void SM(string title, string text1, string text2)
 		{
 			AN frm = new AN(title);
-			if (PQM.taxFormLanguage == XQM.A)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.A)
 			{
 				frm.M = text1;
 			}

@@ -30,7 +30,7 @@ namespace A
             this.Cursor = wait ? Cursors.WaitCursor : Cursors.Default;
         }
 
-        public void HF(string message, string caption, LZM kind)
+        public void HF(string message, string caption, TaxEngineSeverity kind)
         {
             this.HF(this, message, caption, kind);
         }
@@ -82,7 +82,7 @@ namespace A
             this.WZ.resetTreeSelectedForm(KE.K(160421));
         }
 
-        public void MX(int index, FE item)
+        public void MX(int index, TaxProcessor item)
         {
             this.OB(this, index, item);
         }
@@ -94,7 +94,7 @@ namespace A
                 global::A.ZW.BM();
                 if (this.LX.ProvSymbol.Equals(KE.K(2520)))
                 {
-                    if (PQM.taxFormLanguage == XQM.French)
+                    if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                     {
                         ((Control)this.UZ).Text = KE.K(216694);
                         this.C.Text = KE.K(216725);
@@ -108,7 +108,7 @@ namespace A
                 }
                 else
                 {
-                    if (PQM.taxFormLanguage == XQM.French)
+                    if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                     {
                         ((Control)this.UZ).Text = KE.K(213130);
                         this.C.Text = KE.K(185293);
@@ -131,7 +131,7 @@ namespace A
         {
             if (!global::A.ML.XK)
             {
-                MessageBox.Show(this, BZM.L(NZM.FeatureUnavailable), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(this, BZM.L(MSGID.FeatureUnavailable), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             else
             {
@@ -295,7 +295,7 @@ namespace A
                 using (HttpContent content = response.Content)
                 {
                     string reply = await content.ReadAsStringAsync();
-                    if (reply != null && reply.Length > 4 && reply.Contains(ME.BuildDate))
+                    if (reply != null && reply.Length > 4 && reply.Contains(TaxFormProcessor.BuildDate))
                     {
                         Thread worker = new Thread(new ThreadStart(VD));
                         worker.Start();

@@ -108,7 +108,7 @@ namespace A
 		/// </summary>
 		private void NJ(bool completeData, bool trainOnly)
 		{
-			bool production = PQM.taxFormLanguage == XQM.Production;
+			bool production = TaxApplication.taxFormLanguage == TaxFormLanguage.Production;
             if (Q)
             {
                 if (production)
@@ -174,7 +174,7 @@ namespace A
         /// </summary>
         private void JJ(string productionText, string developmentText)
         {
-            if (PQM.taxFormLanguage == XQM.Production)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.Production)
             {
                 DialogResult dr = MessageBox.Show(this, string.Format(KE.K(203958), productionText), KE.K(205028), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -193,7 +193,7 @@ namespace A
         private void BJ(object sender, System.EventArgs e)
         {
             StringCollection errors = new StringCollection();
-            LQM checker = LX.NetfileEfileHandler;
+            NetfileEfileHandlerInterface checker = LX.NetfileEfileHandler;
             // checking is true only between UVZ and WVZ. An exception in YR therefore still gets
             // exactly one WVZ in the finally block.
             bool checking = false;
@@ -204,7 +204,7 @@ namespace A
                 LX.ErrorChecking = true;
                 checker.ProcessNetfileOnlyLines();
                 checking = true;
-                errors = checker.ValidateForNetfile(((ME)O).ProvSymbol.Equals(KE.K(2520)));
+                errors = checker.ValidateForNetfile(((TaxFormProcessor)O).ProvSymbol.Equals(KE.K(2520)));
                 checker.PostProcessNetfile();
                 checking = false;
                 LX.ErrorChecking = false;
@@ -213,7 +213,7 @@ namespace A
                     this.WX(errors, true);
                     return;
                 }
-                StringCollection warnings = ((ME)O).GetNetfileWarnings();
+                StringCollection warnings = ((TaxFormProcessor)O).GetNetfileWarnings();
                 if (warnings.Count != 0)
                 {
                     this.WX(warnings, false);
@@ -265,7 +265,7 @@ namespace A
 
         private void IJ()
         {
-            DialogResult dr = MessageBox.Show(PQM.taxFormLanguage == XQM.Production ? KE.K(206456) : KE.K(206186), KE.K(206678), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            DialogResult dr = MessageBox.Show(TaxApplication.taxFormLanguage == TaxFormLanguage.Production ? KE.K(206456) : KE.K(206186), KE.K(206678), MessageBoxButtons.OK, MessageBoxIcon.Information);
             Thread worker = new Thread(new ThreadStart(VD));
             worker.Start();
         }
@@ -283,7 +283,7 @@ namespace A
             {
                 string emsg = "";
                 string capt = "";
-                if (PQM.taxFormLanguage == XQM.Development)
+                if (TaxApplication.taxFormLanguage == TaxFormLanguage.Development)
                 {
                     capt = KE.K(206719);
                     emsg += KE.K(206760);
@@ -330,7 +330,7 @@ namespace A
         /// </summary>
         private void PJ()
         {
-            bool development = PQM.taxFormLanguage == XQM.Development;
+            bool development = TaxApplication.taxFormLanguage == TaxFormLanguage.Development;
             StringCollection items = new StringCollection();
             // This field counts only when it is longer than ten characters.
             if (LX.GetString(KE.K(17181), KE.K(207623)).Length > 10)
@@ -376,19 +376,19 @@ namespace A
         }
 
         /// <summary>
-        /// Checks run in this order: PQM state, JL confirmation, V, licence limit, online notice,
+        /// Checks run in this order: TaxApplication state, JL confirmation, V, licence limit, online notice,
         /// refund bank details, then the filing wizard. Any of them can end the method before the
         /// wizard opens.
         /// </summary>
         private void SJ(bool completeData, bool trainOnly)
         {
-            if (PQM.IsWinVista())
+            if (TaxApplication.IsWinVista())
             {
                 SG(this);
                 return;
             }
 
-            bool production = PQM.taxFormLanguage == XQM.Production;
+            bool production = TaxApplication.taxFormLanguage == TaxFormLanguage.Production;
             try
             {
                 if (JL() != DialogResult.Yes)
@@ -398,7 +398,7 @@ namespace A
             }
             catch (Exception)
             {
-                HF(this, KE.K(208967), KE.K(209169), LZM.Error);
+                HF(this, KE.K(208967), KE.K(209169), TaxEngineSeverity.Error);
                 return;
             }
 
@@ -479,7 +479,7 @@ namespace A
             {
                 try {
                     var request = WebRequest.Create(
-                        PQM.taxFormLanguage == XQM.Development
+                        TaxApplication.taxFormLanguage == TaxFormLanguage.Development
                         ? KE.K(209489)
                         : KE.K(209390));
                     var response = request.GetResponse();
@@ -505,7 +505,7 @@ namespace A
                 {
                     string msg_refund = "";
                     string caption = "";
-                    if (PQM.taxFormLanguage == XQM.Development)
+                    if (TaxApplication.taxFormLanguage == TaxFormLanguage.Development)
                     {
                         caption = KE.K(165049);
                         if (singleAccount)
@@ -577,7 +577,7 @@ namespace A
                 {
                     string bank = LX.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + LX.GetString(KE.K(72), KE.K(19722));
                     string bank2 = LX.SpouseEngineMgr.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + LX.SpouseEngineMgr.GetString(KE.K(72), KE.K(19722));
-                    DialogResult drule = MessageBox.Show(this, BZM.B((NZM)692, bank, bank2), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DialogResult drule = MessageBox.Show(this, BZM.B((MSGID)692, bank, bank2), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
 
@@ -585,7 +585,7 @@ namespace A
             {
                 if (global::A.KG.Q)
                 {
-                    MessageBox.Show(this, BZM.L((NZM)356), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(this, BZM.L((MSGID)356), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
 			if (nN.KL) {
@@ -635,7 +635,7 @@ namespace A
             {
                 string emsg = "";
                 string capt = "";
-                if (PQM.taxFormLanguage == XQM.Development)
+                if (TaxApplication.taxFormLanguage == TaxFormLanguage.Development)
                 {
                     capt = KE.K(210923);
                     emsg += KE.K(210950);
@@ -663,7 +663,7 @@ namespace A
                 return;
             }
 
-            LQM checker = LX.NetfileEfileHandler;
+            NetfileEfileHandlerInterface checker = LX.NetfileEfileHandler;
 
             try
             {
@@ -674,7 +674,7 @@ namespace A
             }
             catch (Exception)
             {
-                HF(this, KE.K(208967), KE.K(209169), LZM.Error);
+                HF(this, KE.K(208967), KE.K(209169), TaxEngineSeverity.Error);
             }
 
             LX.ErrorChecking = true;
@@ -685,7 +685,7 @@ namespace A
             // On errors, the message comes first, then BJ lists them in detail.
             if (ss.Count != 0)
             {
-                HF(this, KE.K(211773), KE.K(211905), LZM.Error);
+                HF(this, KE.K(211773), KE.K(211905), TaxEngineSeverity.Error);
                 BJ(null, null);
                 return;
             }
@@ -693,7 +693,7 @@ namespace A
             // A value of four or more characters in this field blocks the review.
             if (LX.GetString(KE.K(72), KE.K(121136)).Length >= 4)
             {
-                HF(this, KE.K(212067), KE.K(212166), LZM.Error);
+                HF(this, KE.K(212067), KE.K(212166), TaxEngineSeverity.Error);
                 return;
             }
 
@@ -788,7 +788,7 @@ namespace A
                 // exchanges the two hashes in WZ.
                 if (newHash == sonHash)
                 {
-                    FE tmpData = WZ.GetProcessor(sonHash);
+                    TaxProcessor tmpData = WZ.GetProcessor(sonHash);
                     tmpData.SinChanged = true;
                     tmpData.OldSIN = sonHash;
                     WZ.UpdateSin(sonHash, options_hash);
@@ -826,7 +826,7 @@ namespace A
                 // only reloads one section.
                 if (!VB(myform, ((Object)LX.GetData(KE.K(72), KE.K(117046))).ToString()))
                 {
-                    DialogResult dr = MessageBox.Show(this, BZM.L((NZM)52), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DialogResult dr = MessageBox.Show(this, BZM.L((MSGID)52), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     O.Deactivate();
                     LX.ReleaseProcessor();
 					O = null;
@@ -835,7 +835,7 @@ namespace A
                     {
                         int absolute_son = LX.SpouseReturnId;
                         int absolute_son_hash = Convert.ToInt32((Object)LX.GetData(absolute_son, KE.K(72), KE.K(54603)));
-                        FE theSon = WZ.GetProcessor(absolute_son_hash);
+                        TaxProcessor theSon = WZ.GetProcessor(absolute_son_hash);
                         if (theSon != null)
                         {
                             theSon.Deactivate();
@@ -1037,7 +1037,7 @@ namespace A
                                 LX.CloseDb();
                                 File.Copy(GZ, Bb, true);
                                 File.Delete(GZ);
-                                VQM vz = new VQM(GZ, LX.Password);
+                                SQLiteDbDriver vz = new SQLiteDbDriver(GZ, LX.Password);
                                 vz.Open();
                                 LX.SaveAs(vz);
                                 // The linked return gets the same storage and password.
@@ -1046,7 +1046,7 @@ namespace A
                                     int alwaysMother = LX.SpouseReturnId;
                                     if (alwaysMother != -1)
                                     {
-                                        GLM di = PQM.EngineForId(alwaysMother);
+                                        TaxEngineManager di = TaxApplication.EngineForId(alwaysMother);
                                         di.SaveAs(vz);
                                         di.Password = ovf.P;
                                     }

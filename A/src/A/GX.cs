@@ -13,7 +13,7 @@ namespace A
         /// <summary>
         /// Start a new tax return.
         /// </summary>
-        private void KG(UQM source)
+        private void KG(DbDriverInterface source)
         {
             string obj;
             string obj2;
@@ -24,7 +24,7 @@ namespace A
                 if (TZ >= num)
                 {
                     obj = System.Convert.ToString(num);
-                    HF(this, "You can't add more than " + obj + " returns, you currently have maximum number of tax returns opened.", "Close one of the " + obj + " opened returns, then click File, Import...\nor Select from File, Open... to open existing tax return.", LZM.INFO);
+                    HF(this, "You can't add more than " + obj + " returns, you currently have maximum number of tax returns opened.", "Close one of the " + obj + " opened returns, then click File, Import...\nor Select from File, Open... to open existing tax return.", TaxEngineSeverity.INFO);
                     return;
                 }
             }
@@ -34,14 +34,14 @@ namespace A
             // Only when a return is already loaded is its context and tax year remembered, so
             // cancelling the wizard can reselect it; num2 = -1 and num3 = 0 mean nothing to
             // restore.
-            if (PQM.NumberOfReturns() != 0)
+            if (TaxApplication.NumberOfReturns() != 0)
             {
                 num2 = AZ;
                 num3 = System.Convert.ToInt32((object)LX.GetData("pgi", "##calculatedTaxYear"));
             }
             // AZ is switched to a fresh context before the wizard runs; the previous value saved
             // above is restored if the wizard is cancelled.
-            AZ = PQM.NewReturn(true).ID;
+            AZ = TaxApplication.NewReturn(true).ID;
             BF bF = new BF(true);
             bF.ShowDialog(this);
             // BP set means the wizard ended without a new return. The previous return, if any, is
@@ -53,7 +53,7 @@ namespace A
                 {
                     int num4 = LX.Activate(num3);
                     AZ = num2;
-                    if (PQM.NumberOfReturns() != 0 && WZ != null && WZ.TotalSinNodes > 0)
+                    if (TaxApplication.NumberOfReturns() != 0 && WZ != null && WZ.TotalSinNodes > 0)
                     {
                         WZ.SelectTreeSin(0);
                     }
@@ -173,7 +173,7 @@ namespace A
                 }
                 // Only a Yes opens the review through KN; either way the finally block resets the
                 // cursor, refreshes and runs FB and AG.
-                if (MessageBox.Show(this, BZM.L(NZM.ReviewNewReturn), "Please Check...", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) != DialogResult.Yes)
+                if (MessageBox.Show(this, BZM.L(MSGID.ReviewNewReturn), "Please Check...", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) != DialogResult.Yes)
                 {
                     return;
                 }
@@ -202,13 +202,13 @@ namespace A
             }
             string format = "[Important]: If you plan on exchanging this return with software that's compatible with ZenleRex VER " +
                 "10.xx.xx or earlier, please click <Yes> to launch our Learning Center, next visit the section, How do I change file format for backward compatibility?";
-            if (PQM.taxFormLanguage == XQM.Client)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.Client)
             {
                 format = "[Important]: If you plan on exchanging this return with an accountant running ZenleRex VER 10.xx.xx or earlier, please have them click <Yes> to launch our Learning Center, next visit the section, How do I change file format for backward compatibility?";
             }
             if (MessageBox.Show(this, format, "Please Check...", MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.Yes)
             {
-                Help.ShowHelp(this, PQM.taxFormLanguage == XQM.Client ? "CLIENT_Learning_Center.chm" : "Learning_Center.chm");
+                Help.ShowHelp(this, TaxApplication.taxFormLanguage == TaxFormLanguage.Client ? "CLIENT_Learning_Center.chm" : "Learning_Center.chm");
             }
         }
 
@@ -221,8 +221,8 @@ namespace A
             {
                 if (text.Equals("66") || text.Equals("88") || text.Equals("55") || text.Equals("11"))
                 {
-                    string text2 = ((PQM.taxFormLanguage == XQM.Accountant) ? "Your ZenleRex Efile release is now compatible with CellPro when sending your returns electronically. Select F8, Settings... to specify your e-file format. If you need further assistance, call our Help Desk at 1-555-010-0199 Press 1." : "Your ZenleRex Efile release is now compatible with CellPro when sending your returns electronically. Click File, Settings... to specify your e-file format. If you need further assistance, please contact your practitioner.");
-                    DialogResult dialogResult = MessageBox.Show(this, text2, PQM.taxFormLanguage == XQM.Accountant ? "Important Announcement" : "Important Announcement", MessageBoxButtons.OK);
+                    string text2 = ((TaxApplication.taxFormLanguage == TaxFormLanguage.Accountant) ? "Your ZenleRex Efile release is now compatible with CellPro when sending your returns electronically. Select F8, Settings... to specify your e-file format. If you need further assistance, call our Help Desk at 1-555-010-0199 Press 1." : "Your ZenleRex Efile release is now compatible with CellPro when sending your returns electronically. Click File, Settings... to specify your e-file format. If you need further assistance, please contact your practitioner.");
+                    DialogResult dialogResult = MessageBox.Show(this, text2, TaxApplication.taxFormLanguage == TaxFormLanguage.Accountant ? "Important Announcement" : "Important Announcement", MessageBoxButtons.OK);
                     STun.AZ("firstCellProNagged", "yes");
                 }
             }
@@ -250,7 +250,7 @@ namespace A
             }
         }
 
-        private void XG(UQM source, KQM entry)
+        private void XG(DbDriverInterface source, UserId entry)
         {
             try
             {
@@ -260,12 +260,12 @@ namespace A
                 if (null != WZ && WZ.SinAdded(entry.SIN))
                 {
                     Cursor = Cursors.Default;
-                    LX.ReportError(LZM.INFO, NZM.ReturnAlreadyOpen);
+                    LX.ReportError(TaxEngineSeverity.INFO, MSGID.ReturnAlreadyOpen);
                     return;
                 }
                 App.Setup.SetupManifest.ResetCache();
-                AZ = PQM.Load(source, entry);
-                GLM gLM = PQM.Engine(entry.SIN);
+                AZ = TaxApplication.Load(source, entry);
+                TaxEngineManager gLM = TaxApplication.Engine(entry.SIN);
                 // A return flagged with "##k2Id" is linked to the parent listed under
                 // "##parentId". When that parent is found both returns exchange EZ; when it is
                 // missing the link flag is cleared in memory and in the stored field so it is not
@@ -273,11 +273,11 @@ namespace A
                 if (gLM.GetString("pgi", "##k2Id").Equals("yes"))
                 {
                     int num = System.Convert.ToInt32((object)gLM.GetData("pgi", "##parentId"));
-                    KQM kQM = null;
-                    List<KQM>.Enumerator enumerator = source.ListUsers((string)null).GetEnumerator();
+                    UserId kQM = null;
+                    List<UserId>.Enumerator enumerator = source.ListUsers((string)null).GetEnumerator();
                     while (enumerator.MoveNext())
                     {
-                        KQM current = enumerator.Current;
+                        UserId current = enumerator.Current;
                         if (current.SIN == num)
                         {
                             kQM = current;
@@ -286,7 +286,7 @@ namespace A
                     }
                     if (kQM != null)
                     {
-                        GLM gLM2 = PQM.EngineForId(PQM.Load(source, kQM));
+                        TaxEngineManager gLM2 = TaxApplication.EngineForId(TaxApplication.Load(source, kQM));
                         gLM2.LinkReturns(gLM.SIN);
                         gLM.LinkReturns(gLM2.SIN);
                     }
@@ -296,7 +296,7 @@ namespace A
                         gLM.SetData("pgi", "##k2Id", "no");
                     }
                 }
-                int num2 = PQM.Activate(entry.SIN);
+                int num2 = TaxApplication.Activate(entry.SIN);
                 GG();
                 string obj = ((object)LX.GetData("pgi", "psiOrigNumber"))?.ToString() + " - " + ((object)LX.GetData("pgi", "psiFirmNumber"))?.ToString();
                 Text = "ZenleRex Client Edition - " + obj;
@@ -333,8 +333,8 @@ namespace A
                 {
                     num3 = LX.SIN;
                     WZ.CreateForm(LX.ReturnName, obj, num3, O);
-                    int num5 = PQM.Activate(System.Convert.ToInt32(LX.GetData("pgi", "##parentId")));
-                    int num6 = PQM.Activate(num3);
+                    int num5 = TaxApplication.Activate(System.Convert.ToInt32(LX.GetData("pgi", "##parentId")));
+                    int num6 = TaxApplication.Activate(num3);
                 }
                 else
                 {
@@ -434,14 +434,14 @@ namespace A
                 // exception is swallowed and leaves the tabs partly set up.
                 if (ex13.Message.Contains("Zero row"))
                 {
-                    DialogResult dialogResult = MessageBox.Show(this, (PQM.taxFormLanguage == XQM.Accountant) ? "Contact Contoso Support to ensure the files were properly uploaded into the system." : ("The process has failed. Contact your accountant to verify the message displayed below." + ZenleRex.TaxReturnsMgr.DescribeOpenError(ex13)), "Please Check...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    DialogResult dialogResult = MessageBox.Show(this, (TaxApplication.taxFormLanguage == TaxFormLanguage.Accountant) ? "Contact Contoso Support to ensure the files were properly uploaded into the system." : ("The process has failed. Contact your accountant to verify the message displayed below." + ZenleRex.TaxReturnsMgr.DescribeOpenError(ex13)), "Please Check...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
         }
 
         private void QG(object sender, EventArgs e)
         {
-            _ = PQM.CurrentEngineManager.CurrentView;
+            _ = TaxApplication.CurrentEngineManager.CurrentView;
         }
 
         /// <summary>
@@ -623,13 +623,13 @@ namespace A
             toolStripMenuItem9.Tag = new b("Show Document Manager", "Show Document Manager");
             toolStripMenuItem10.Tag = new b("Export a Copy To...", "Export and save returns from search database into another integrated program.");
             toolStripMenuItem11.Tag = new b("Save", "Save changes.");
-            // Each PQM.DK entry is "display|path"; an entry without "|" makes IndexOf return -1
+            // Each TaxApplication.DK entry is "display|path"; an entry without "|" makes IndexOf return -1
             // and Substring throw. Only entries whose path exists become export targets, carrying
             // the path in Tag for KL.
-            foreach (string item in PQM.RecentReturns)
+            foreach (string item in TaxApplication.RecentReturns)
             {
                 string text2 = item.Substring(0, item.IndexOf("|"));
-                if (PQM.taxFormLanguage == XQM.Accountant)
+                if (TaxApplication.taxFormLanguage == TaxFormLanguage.Accountant)
                 {
                     text2 = text2.Replace("Returns\\", "eFile\\");
                 }

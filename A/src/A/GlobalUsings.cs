@@ -1,35 +1,18 @@
-// 004 reaches the engine under the facade names its files use (as 007 does): each points at 006's class.
-global using GLM = ZenleRex.TaxEngine2021.TaxEngineManager;
-global using PQM = ZenleRex.TaxEngine2021.TaxApplication;
-global using XQM = ZenleRex.TaxEngine2021.TaxFormLanguage;
+// 004 reaches the engine by its own names, as 007 does.
+global using ZenleRex.TaxEngine2021;
 global using Edition = ZenleRex.TaxEngine2021.Edition;
-global using LZM = ZenleRex.TaxEngine2021.TaxEngineSeverity;
-global using NZM = ZenleRex.TaxEngine2021.MSGID;
-global using KQM = ZenleRex.TaxEngine2021.UserId;
-global using GQM = ZenleRex.TaxEngine2021.ProductVersionType;
-global using UQM = ZenleRex.TaxEngine2021.DbDriverInterface;
-global using FE = ZenleRex.TaxEngine2021.TaxProcessor;
-global using LQM = ZenleRex.TaxEngine2021.NetfileEfileHandlerInterface;
-global using DLM = ZenleRex.TaxEngine2021.NetfilePrompt;
 global using IG = ZenleRex.ITaxReturnsMgr;
 global using GG = ZenleRex.IFormLinkDriver;
 global using TG = ZenleRex.ITaxExplorer;
 global using XG = ZenleRex.ListSelectionType;
 global using TZ = App.Setup.DownloadManagerBase;
-global using ME = ZenleRex.TaxEngine2021.TaxFormProcessor;
 global using JZ = App.Setup.SetupManifest;
-global using VQM = ZenleRex.TaxEngine2021.SQLiteDbDriver;
 global using GZ = App.Setup.FileEntry;
 global using YG = ZenleRex.TaxReturnsMgr;
 global using UX = ZenleRex.UX;
 global using OG = A.OutputForm;
 global using TF = A.FEarnedIncome;
 // The form processors whose loaded forms GX refreshes for a new return (as 005's TaxReturnsMgr does), and QG copies or clears.
-global using SLM = ZenleRex.TaxEngine2021.TaxFormT2124Processor;
-global using ZNM = ZenleRex.TaxEngine2021.TaxFormT776Processor;
-global using CLM = ZenleRex.TaxEngine2021.TaxFormT2042Processor;
-global using KNM = ZenleRex.TaxEngine2021.TaxFormT777Processor;
-global using YLM = ZenleRex.TaxEngine2021.TaxFormT1163Processor;
 // GX.ReturnsAndFormLinks RQ's 13 views (one per province, in UL's order) are 002's DocumentExportBase views.
 global using HZ = App.Setup.ClientInstallStep;
 global using QZ = App.Setup.MinimalSetupStep;

@@ -11,7 +11,7 @@ namespace A
 {
     public class HQ : Form
     {
-        private GLM dataManager;
+        private TaxEngineManager dataManager;
         GroupBox mainGroupBox;
         TextBox totalTextBox, line1TextBox, line2TextBox, line3TextBox, calculatedTextBox, line4TextBox, line5TextBox;
         Label totalLabel, line3Label, line4Label, line5Label, line2Label, line1Label;
@@ -35,7 +35,7 @@ namespace A
         /// Form_Load and OkClicked use dataManager without a null check, so it must be set before
         /// the form is shown.
         /// </summary>
-        public HQ(GLM dataManager)
+        public HQ(TaxEngineManager dataManager)
         {
             InitializeComponent();
             ShowInTaskbar = false;
@@ -520,7 +520,7 @@ namespace A
 
         private void Form_Load(object sender, EventArgs e)
         {
-            if (PQM.taxFormLanguage == XQM.French)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                 LocalizeTexts();
 
             JD.A(calculateButton);

@@ -13,7 +13,7 @@ namespace A
 {
 	public class HU : UserControl, WLM
 	{
-		private GLM owner;
+		private TaxEngineManager owner;
 
 		private GlassButton backgroundButton;
 		private GroupBox firstQuestionGroup;
@@ -93,7 +93,7 @@ namespace A
 			InitializeComponent();
 		}
 
-		public HU(GLM owner)
+		public HU(TaxEngineManager owner)
 		{
 			InitializeComponent();
 
@@ -103,7 +103,7 @@ namespace A
 
 			// In this mode all texts are replaced. Otherwise only one substring of the designer
 			// text is swapped.
-			if (PQM.taxFormLanguage == XQM.French)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
 			{
 				this.firstQuestionLabel.Text = string.Format(KE.K(36021), KE.K(28183));
 				this.secondQuestionLabel.Text = string.Format(KE.K(36183), KE.K(28183));
@@ -317,7 +317,7 @@ namespace A
 		{
 			if (secondYesRadio.Checked)
 			{
-				bool isAlternateMode = PQM.taxFormLanguage == XQM.French;
+				bool isAlternateMode = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
 				if (MessageBox.Show(isAlternateMode ? KE.K(34354) : KE.K(33862), KE.K(34970), MessageBoxButtons.YesNo) == DialogResult.Yes)
 				{
 					if (isAlternateMode)

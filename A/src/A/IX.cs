@@ -28,10 +28,10 @@ namespace A {
         private void OnOk(object sender, System.EventArgs e) { DialogResult = DialogResult.OK; Hide(); }
         private void FormLoaded(object sender, System.EventArgs e) {
             // The early return keeps the caller's HTML. Only the window title depends on the mode.
-            if (isConfirmation) { if (PQM.taxFormLanguage == XQM.French) { Text = KE.K(246034); } else { Text = KE.K(246101); } return; }
+            if (isConfirmation) { if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) { Text = KE.K(246034); } else { Text = KE.K(246101); } return; }
             // In message mode the caller's HTML stays. In the other modes the page is replaced by
             // SO.E or SO.C.
-            if (this.isMessage) { Text = KE.K(246136); } else { browser.DocumentText = showAlternate ? SO.E : SO.C; if (PQM.taxFormLanguage == XQM.French) { Text = KE.K(246159); } else { Text = KE.K(246284); } }
+            if (this.isMessage) { Text = KE.K(246136); } else { browser.DocumentText = showAlternate ? SO.E : SO.C; if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) { Text = KE.K(246159); } else { Text = KE.K(246284); } }
         }
         protected override void Dispose(bool disposing) { if (disposing) { if (this.components != null) { this.components.Dispose(); } } base.Dispose(disposing); }
         private void InitializeComponent() {

@@ -84,14 +84,14 @@ namespace A
             return "";
         }
         /// <summary>
-        /// Zero gives empty text. Otherwise the culture depends on whether PQM.taxFormLanguage equals XQM.B94,
+        /// Zero gives empty text. Otherwise the culture depends on whether TaxApplication.taxFormLanguage equals TaxFormLanguage.B94,
         /// and a new CultureInfo is built on every call.
         /// </summary>
         public static string Q(double value)
         {
             if (value != 0)
             {
-                if (PQM.taxFormLanguage == XQM.French)
+                if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                 {
                     return value.ToString(KE.K(116140), new System.Globalization.CultureInfo(KE.K(630)));
                 }
@@ -118,7 +118,7 @@ namespace A
                 {
                     sTemp = text.Trim().Replace(KE.K(655), "");
                 }
-                else if (PQM.taxFormLanguage == XQM.French)
+                else if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                 {
                     if (!text.Contains(KE.K(652)))
                     {

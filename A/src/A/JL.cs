@@ -11,7 +11,7 @@ namespace A
     /// </summary>
     public class JL : System.Windows.Forms.UserControl, XL
     {
-        private GLM dataManager = null;
+        private TaxEngineManager dataManager = null;
         private System.ComponentModel.IContainer components = null;
         private GroupBox groupBox;
         private Label noteLabel;
@@ -35,7 +35,7 @@ namespace A
         private RadioButton question1YesRadioButton;
         private Label question4Label;
         private TableLayoutPanel tableLayoutPanel;
-        public JL(GLM dataManager)
+        public JL(TaxEngineManager dataManager)
         {
             this.InitializeComponent();
             this.dataManager = dataManager;
@@ -91,7 +91,7 @@ namespace A
         }
         public void GZ()
         {
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
             {
                 question1Label.Text = KE.K(456230);
                 question2Label.Text = KE.K(456337);

@@ -15,10 +15,10 @@ namespace A
 		public static bool Q;
 		private static StringCollection added = new StringCollection();
 		private static string changed = "";
-		private GLM returnData = PQM.CurrentEngineManager;
+		private TaxEngineManager returnData = TaxApplication.CurrentEngineManager;
 
 		// O is the current return's processor; the check reads that return.
-		public KG(FE O)
+		public KG(TaxProcessor O)
 		{
 		}
 

@@ -9,13 +9,13 @@ namespace A
 	/// </summary>
 	public class KQ : Form
 	{
-		private GLM returnData;
+		private TaxEngineManager returnData;
 		private ListBox dependantListBox = new ListBox();
 		private L buttonBar = new L();
 		public int N = -1;
 		public string B = "";
 
-		public KQ(GLM returnData)
+		public KQ(TaxEngineManager returnData)
 		{
 			this.returnData = returnData;
 			ShowInTaskbar = false;

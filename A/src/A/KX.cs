@@ -23,16 +23,16 @@ namespace A {
         /// <summary>
         /// Selects the nested path of each value node in U.
         /// </summary>
-        public static bool M { get { return PQM.taxFormLanguage == XQM.French; } }
+        public static bool M { get { return TaxApplication.taxFormLanguage == TaxFormLanguage.French; } }
         /// <summary>
         /// Fetches the tax file. dossier stays null on every failure, and progress 0 carries the
         /// error text.
         /// </summary>
         public PX U(BackgroundWorker worker, int socialInsuranceNumber, string birthDate, string password, out DossierFiscal dossier) {
-            String testCase = KE.K(247940); testCase += KE.K(247959); testCase += this.V[socialInsuranceNumber]; dossier = null; PX result = new PX(true, KE.K(6166)); string responseXml = KE.K(6166); string error = KE.K(6166); string certificationCode = KE.K(247964); certificationCode = KE.K(247964); if (PQM.ProductVersion == GQM.EFILE) { certificationCode = KE.K(247987); }
-            if (PQM.ProductVersion == GQM.Enterprise) { certificationCode = KE.K(247964); } else if (PQM.ProductVersion == GQM.EnterpriseClient) { certificationCode = KE.K(247964); }
+            String testCase = KE.K(247940); testCase += KE.K(247959); testCase += this.V[socialInsuranceNumber]; dossier = null; PX result = new PX(true, KE.K(6166)); string responseXml = KE.K(6166); string error = KE.K(6166); string certificationCode = KE.K(247964); certificationCode = KE.K(247964); if (TaxApplication.ProductVersion == ProductVersionType.EFILE) { certificationCode = KE.K(247987); }
+            if (TaxApplication.ProductVersion == ProductVersionType.Enterprise) { certificationCode = KE.K(247964); } else if (TaxApplication.ProductVersion == ProductVersionType.EnterpriseClient) { certificationCode = KE.K(247964); }
             string productId = KE.K(248012);
-            if (PQM.ProductVersion == GQM.Enterprise) { productId = KE.K(248045); } else if (PQM.ProductVersion == GQM.EnterpriseClient) { productId = KE.K(248078); }
+            if (TaxApplication.ProductVersion == ProductVersionType.Enterprise) { productId = KE.K(248045); } else if (TaxApplication.ProductVersion == ProductVersionType.EnterpriseClient) { productId = KE.K(248078); }
             // Inserting at 6 before 4 keeps index 4 valid. With separator s, "12345678" becomes
             // "1234s56s78". Fewer than 6 characters throws.
             error = this.PostRequest(ZenleRex.Properties.Settings.Default.TaxFileUrl, string.Format(KE.K(248241), socialInsuranceNumber, birthDate.Insert(6, KE.K(54698)).Insert(4, KE.K(54698)), password, certificationCode, productId, testCase), out responseXml);

@@ -15,15 +15,15 @@ namespace A {
             public byte[] GetFont(string face) { return File.ReadAllBytes("/usr/share/fonts/truetype/dejavu/" + face + ".ttf"); }
         }
         static LSX() { if (Environment.OSVersion.Platform == PlatformID.Unix && GlobalFontSettings.FontResolver == null) { GlobalFontSettings.FontResolver = new Fonts(); } }
-        public LSX(GLM data, int id, int width, int height, float offset, string formPath, bool print) : base(data, id, width, height, offset, formPath, print) { }
-        public LSX(GLM data, int id, int width, int height, float offset, ICX page, bool print) : base(data, id, width, height, offset, page, print) { }
+        public LSX(TaxEngineManager data, int id, int width, int height, float offset, string formPath, bool print) : base(data, id, width, height, offset, formPath, print) { }
+        public LSX(TaxEngineManager data, int id, int width, int height, float offset, ICX page, bool print) : base(data, id, width, height, offset, page, print) { }
         public Size HZ { get { return new Size(850, page.PageHeight > 0 ? page.PageHeight : 1100); } }
         public void KK() { if (Context != null) { PL(); } }
         /// <summary>
         /// Shows a page made hidden (PN's preview) with the return's values.
         /// </summary>
         public void LZ() { KK(); Show(); }
-        private OSX Scaled(OSX context) { context.V = Width / 850f; context.Z = Height / (float)HZ.Height; context.K = PQM.taxFormLanguage; return context; }
+        private OSX Scaled(OSX context) { context.V = Width / 850f; context.Z = Height / (float)HZ.Height; context.K = TaxApplication.taxFormLanguage; return context; }
         public void EZ(Graphics graphics, int x, int y) { page.DrawAt(Scaled(new OSX(graphics)), x, y); }
         public void ZK(XGraphics graphics, int x, int y, object header, object footer) { page.RenderAt(Scaled(new OSX(graphics)), x, y); }
     }

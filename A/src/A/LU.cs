@@ -11,7 +11,7 @@ namespace A
 	{
 		public string WK = KE.K(15602);
 
-		public LU(GLM returnData, int V)
+		public LU(TaxEngineManager returnData, int V)
 		{
 			ClientSize = new System.Drawing.Size(420, 200);
 		}

@@ -7,7 +7,7 @@ namespace A
 {
 	public class MJ : System.Windows.Forms.Form
 	{
-		private GLM returnData;
+		private TaxEngineManager returnData;
 
 		private GroupBox groupBox;
 		private RadioButton allRadioButton;
@@ -19,7 +19,7 @@ namespace A
 		private MX ratioUnderline;
 
 		private System.ComponentModel.Container components;
-		public MJ(GLM returnData)
+		public MJ(TaxEngineManager returnData)
 		{
 
 			InitializeComponent();
@@ -171,7 +171,7 @@ namespace A
 				double ratio = JD.N(ratioTextBox.Text);
 				if (ratio < 0 || ratio > 1)
 				{
-					this.returnData.ReportError2((LZM)2, (NZM)32, KE.K(116584), KE.K(488529));
+					this.returnData.ReportError2((TaxEngineSeverity)2, (MSGID)32, KE.K(116584), KE.K(488529));
 					ratioTextBox.Focus();
 					ratioTextBox.SelectAll();
 					return;
@@ -279,7 +279,7 @@ namespace A
 			}
 			// When this holds, the designer texts are kept and the replacement texts below are
 			// skipped.
-			if (PQM.taxFormLanguage == XQM.English)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
 			{
 				return;
 			}

@@ -152,14 +152,14 @@ namespace A
         {
             get
             {
-                GLM primaryReturn = PQM.CurrentEngineManager;
+                TaxEngineManager primaryReturn = TaxApplication.CurrentEngineManager;
                 // If the current return fails the AA check, the partner's return is never looked
                 // up and nothing is offered.
                 if (!primaryReturn.IsLinkedReturns)
                 {
                     return false;
                 }
-                GLM partnerReturn = PQM.EngineForId(primaryReturn.SpouseReturnId);
+                TaxEngineManager partnerReturn = TaxApplication.EngineForId(primaryReturn.SpouseReturnId);
                 // Nonzero means at least one optimization has something to work on. The amounts
                 // from both returns are summed, so a positive amount on either spouse's return is
                 // enough. Any negative term lowers the sum, so a total of zero or less falls
@@ -178,8 +178,8 @@ namespace A
 
         private void OnFormLoad(object sender, EventArgs e)
         {
-            GLM primaryReturn = PQM.CurrentEngineManager;
-            GLM partnerReturn = PQM.EngineForId(primaryReturn.SpouseReturnId);
+            TaxEngineManager primaryReturn = TaxApplication.CurrentEngineManager;
+            TaxEngineManager partnerReturn = TaxApplication.EngineForId(primaryReturn.SpouseReturnId);
             // Each return is expected to hold at least one row in this table. Only the first row
             // is used, as the source of the refund (HZ) and balance owing (SZ).
             this.primaryData = (primaryReturn.FedTables[KE.K(40946)].Rows[0] as KYA);
@@ -222,7 +222,7 @@ namespace A
 
             // The French texts from ApplyAlternateLanguage replace the captions set by the
             // designer.
-            this.alternateLanguage = (PQM.taxFormLanguage == XQM.French);
+            this.alternateLanguage = (TaxApplication.taxFormLanguage == TaxFormLanguage.French);
 
             if (this.alternateLanguage)
             {
@@ -367,14 +367,14 @@ namespace A
                 }
                 // The first optimizer needs this value on the current return to be at least 1
                 // before it may run. If it isn't, the whole run stops before anything is changed.
-                if (this.firstOptimizer != null && this.firstOptimizer.WA && !(PQM.CurrentEngineManager.GetValue(KE.K(168794), KE.K(168921)) >= 1.0))
+                if (this.firstOptimizer != null && this.firstOptimizer.WA && !(TaxApplication.CurrentEngineManager.GetValue(KE.K(168794), KE.K(168921)) >= 1.0))
                 {
-                    DialogResult dialogResult = MessageBox.Show((PQM.taxFormLanguage == XQM.English) ? KE.K(169138) : KE.K(168932));
+                    DialogResult dialogResult = MessageBox.Show((TaxApplication.taxFormLanguage == TaxFormLanguage.English) ? KE.K(169138) : KE.K(168932));
                     return;
                 }
                 // DZ stays true for the whole run. It is set back to false only in the finally
                 // block.
-                PQM.SuspendUI = true;
+                TaxApplication.SuspendUI = true;
                 this.progressBar.Value = 0;
                 if (this.firstOptimizer != null && this.firstOptimizer.WA)
                 {
@@ -455,7 +455,7 @@ namespace A
                 // its end, as shown by the restore button being enabled.
                 if (this.restoreButton.Enabled)
                 {
-                    PQM.SuspendUI = false;
+                    TaxApplication.SuspendUI = false;
                     this.progressBar.Value = this.progressBar.Maximum;
                     this.progressGroupBox.Text = (this.alternateLanguage ? KE.K(450781) : KE.K(450772));
                 }
@@ -514,15 +514,15 @@ namespace A
         {
             if (this.firstOptimizer != null && this.firstOptimizer.WA)
             {
-                PQM.CurrentEngineManager.RefreshTable(KE.K(168794));
+                TaxApplication.CurrentEngineManager.RefreshTable(KE.K(168794));
             }
             if (this.secondOptimizer != null && this.secondOptimizer.WA)
             {
-                PQM.CurrentEngineManager.RefreshTable(KE.K(17057));
+                TaxApplication.CurrentEngineManager.RefreshTable(KE.K(17057));
             }
             if (this.thirdOptimizer != null && this.thirdOptimizer.WA)
             {
-                PQM.CurrentEngineManager.RefreshTable(KE.K(14489));
+                TaxApplication.CurrentEngineManager.RefreshTable(KE.K(14489));
             }
             base.Hide();
         }

@@ -185,9 +185,9 @@ namespace A
 		}
 		private void MQ_Load(object sender, EventArgs e)
 		{
-			// With PQM.taxFormLanguage at its default the designer texts stay; otherwise the labels are
+			// With TaxApplication.taxFormLanguage at its default the designer texts stay; otherwise the labels are
 			// replaced, the second and third amount labels by their own keys.
-			if (PQM.taxFormLanguage == default(XQM))
+			if (TaxApplication.taxFormLanguage == default(TaxFormLanguage))
 			{
 				return;
 			}

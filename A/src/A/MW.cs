@@ -12,7 +12,7 @@ namespace A
 		public string NK = KE.K(15602);
 		public string PK = KE.K(15602);
 
-		public MW(GLM returnData)
+		public MW(TaxEngineManager returnData)
 		{
 			ClientSize = new System.Drawing.Size(420, 200);
 		}

@@ -30,7 +30,7 @@ namespace A
 			Load += delegate
 			{
 				Text = N;
-				messageLabel.Text = BZM.L(this.worksheetLine ? NZM.LockedWorksheetAmount : NZM.LockedAmount) + (W ? "\n\n" + B : "");
+				messageLabel.Text = BZM.L(this.worksheetLine ? MSGID.LockedWorksheetAmount : MSGID.LockedAmount) + (W ? "\n\n" + B : "");
 			};
 		}
 	}

@@ -10,14 +10,14 @@ namespace A
 	/// </summary>
 	public class OJ : UserControl, WLM
 	{
-		private GLM data;
+		private TaxEngineManager data;
 		private string table, column;
 		private Label messageLabel = new Label(), commentLabel = new Label();
 		private RadioButton yesRadio = new RadioButton(), noRadio = new RadioButton();
 		public event NLM T;
 		public event JLM O;
 
-		public OJ(GLM data, string name, string title, string source, int line)
+		public OJ(TaxEngineManager data, string name, string title, string source, int line)
 		{
 			this.data = data;
 			Build(name);
@@ -31,7 +31,7 @@ namespace A
 			}
 		}
 
-		public OJ(GLM data, string name, string title, string source, string category, string categoryCodes)
+		public OJ(TaxEngineManager data, string name, string title, string source, string category, string categoryCodes)
 		{
 			this.data = data;
 			table = title;

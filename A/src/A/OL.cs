@@ -278,7 +278,7 @@ namespace A
 				{
 					// Language index 0 keeps the English texts; any other value shows the
 					// alternate-language texts.
-					if (PQM.taxFormLanguage == (XQM) 0)
+					if (TaxApplication.taxFormLanguage == (TaxFormLanguage) 0)
 					{
 						MessageBox.Show(this, KE.K(170287), KE.K(170348), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					}
@@ -299,7 +299,7 @@ namespace A
 			// a mismatch even though D trims it.
 			if (!einTextBox.Text.Equals (confirmTextBox.Text))
 			{
-                if (PQM.taxFormLanguage == (XQM)0)
+                if (TaxApplication.taxFormLanguage == (TaxFormLanguage)0)
 				{
 					MessageBox.Show(this,KE.K(170473),KE.K(170348),MessageBoxButtons.OK,MessageBoxIcon.Hand);
 				}
@@ -320,7 +320,7 @@ namespace A
 				{
 					if (!P (einTextBox.Text))
 					{
-                        if (PQM.taxFormLanguage == (XQM)0)
+                        if (TaxApplication.taxFormLanguage == (TaxFormLanguage)0)
 						{
 							var answer = MessageBox.Show(this, KE.K(465459), KE.K(170868), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						}
@@ -340,7 +340,7 @@ namespace A
 			// fails only as a phone number. An empty entry passes when the box is unchecked.
 			if ((D.Length > 5 && !T) || (T && D.Length < 5))
 			{
-				if (PQM.taxFormLanguage == (XQM) 0)
+				if (TaxApplication.taxFormLanguage == (TaxFormLanguage) 0)
 				{
 					var answer = MessageBox.Show(this, KE.K(465773), KE.K(170868), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
@@ -370,7 +370,7 @@ namespace A
 		private void OL_Load(object sender,EventArgs e)
 		{
             // The designer texts are English, so only the alternate language needs replacing here.
-            if (PQM.taxFormLanguage == (XQM)0) return;
+            if (TaxApplication.taxFormLanguage == (TaxFormLanguage)0) return;
 
 			entryGroupBox.Text = KE.K (171468);
 			this.reenterLabel.Text = KE.K (171559);

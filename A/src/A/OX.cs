@@ -10,7 +10,7 @@ namespace A {
         /// <summary>
         /// P is off until the result step.
         /// </summary>
-        public OX() { InitializeComponent(); StartPosition = FormStartPosition.CenterParent; buttonBar.P = false; if (PQM.taxFormLanguage == XQM.French) { Text = KE.K(247869); } }
+        public OX() { InitializeComponent(); StartPosition = FormStartPosition.CenterParent; buttonBar.P = false; if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) { Text = KE.K(247869); } }
         protected override void Dispose(bool disposing) { if (disposing) { if (this.components != null) { this.components.Dispose(); } } base.Dispose(disposing); }
         private void InitializeComponent() {
             this.tableLayout = new TableLayoutPanel(); buttonBar = new L(); introPanel = new SX(); this.tableLayout.SuspendLayout(); this.SuspendLayout(); this.tableLayout.ColumnCount = 1; this.tableLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F)); this.tableLayout.Controls.Add(buttonBar, 0, 1); this.tableLayout.Controls.Add(introPanel, 0, 0); this.tableLayout.Dock = DockStyle.Fill; this.tableLayout.Location = new System.Drawing.Point(0, 0); this.tableLayout.Name = KE.K(247723);
@@ -27,7 +27,7 @@ namespace A {
                 credentialsPanel.AutoSize = true; credentialsPanel.Dock = DockStyle.Fill;
                 this.tableLayout.Controls.Remove(introPanel);
                 this.tableLayout.Controls.Add(credentialsPanel, 0, 0);
-                this.buttonBar.T = PQM.taxFormLanguage == XQM.English ? KE.K(247852) : KE.K(247829);
+                this.buttonBar.T = TaxApplication.taxFormLanguage == TaxFormLanguage.English ? KE.K(247852) : KE.K(247829);
                 return;
             }
             if (this.tableLayout.Controls.Contains(credentialsPanel)) {

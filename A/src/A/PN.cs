@@ -19,7 +19,7 @@ namespace A
         private TreeNode selectNode;
         private bool ignoreSelect;
 
-        public delegate void ProcessorSelectedDelegate(object sender, int returnSin, FE processor);
+        public delegate void ProcessorSelectedDelegate(object sender, int returnSin, TaxProcessor processor);
         public delegate void FormSelectedDelegate(object sender, string form);
 
         public event ProcessorSelectedDelegate OnProcessorSelected;
@@ -51,7 +51,7 @@ namespace A
 
         #region Constructor
 
-        public PN(GLM tp)
+        public PN(TaxEngineManager tp)
         {
             InitializeComponent();
 
@@ -187,16 +187,16 @@ namespace A
 
         #endregion Constructor
 
-        #region GLM Interface
+        #region TaxEngineManager Interface
 
         // Returns the current tax page
-        private GLM TaxPage
+        private TaxEngineManager TaxPage
         {
-            // This reads PQM.PK on every access rather than the tp passed to the constructor.
-            get { return PQM.CurrentEngineManager; }
+            // This reads TaxApplication.PK on every access rather than the tp passed to the constructor.
+            get { return TaxApplication.CurrentEngineManager; }
         }
 
-        #endregion GLM Interface
+        #endregion TaxEngineManager Interface
 
         #region Form Drawing Code
 
@@ -450,7 +450,7 @@ namespace A
         /// </summary>
         private class FormNode
         {
-            public FE Processor;
+            public TaxProcessor Processor;
             public int Returning;
 
             public FormNode()
@@ -475,10 +475,10 @@ namespace A
         #endregion TreeNode Events
 
 
-        #region GLM Interface
+        #region TaxEngineManager Interface
 
         // Adds a new top level Form node
-        public void AddForm(string text, int returning, FE processor)
+        public void AddForm(string text, int returning, TaxProcessor processor)
         {
             // The new entry goes under the root as a top-level node. Selecting it reports it to
             // the host through AfterSelect.
@@ -524,7 +524,7 @@ namespace A
         }
 
         // Convert a given top level node into a parent node
-        public void CreateForm(string text, string group, int sin, FE processor)
+        public void CreateForm(string text, string group, int sin, TaxProcessor processor)
         {
             PN.FormNode vn = new PN.FormNode();
             vn.Returning = sin;
@@ -571,7 +571,7 @@ namespace A
         }
 
         // Updates the processor of the selected node
-        public void UpdateProcessor(int sin, FE processor)
+        public void UpdateProcessor(int sin, TaxProcessor processor)
         {
             // A selected node is required. Folder nodes carry a string Tag and are left unchanged.
             PN.FormNode vn = samplesAddedTreeView.SelectedNode.Tag as PN.FormNode;
@@ -586,7 +586,7 @@ namespace A
         }
 
         // Updates the processor based upon sin
-        public void UpdateProcessorForSin(int sin, FE processor)
+        public void UpdateProcessorForSin(int sin, TaxProcessor processor)
         {
             PN.FormNode vn;
 
@@ -644,7 +644,7 @@ namespace A
         }
 
         // Gets the processor of the sin
-        public FE GetProcessor(int form)
+        public TaxProcessor GetProcessor(int form)
         {
             PN.FormNode vn;
 
@@ -773,8 +773,8 @@ namespace A
         // Return total sins being used
         // PN is the explorer of 005's ITaxExplorer (TG) under its own names.
         bool TG.SinExists(int sin) => SinAdded(sin);
-        void TG.AddReturn(string name, int sin, FE processor) => AddForm(name, sin, processor);
-        void TG.LinkReturn(string retname, string name, int sin, FE processor) => CreateForm(retname, name, sin, processor);
+        void TG.AddReturn(string name, int sin, TaxProcessor processor) => AddForm(name, sin, processor);
+        void TG.LinkReturn(string retname, string name, int sin, TaxProcessor processor) => CreateForm(retname, name, sin, processor);
         int TG.ReturnsCount => TotalSinNodes;
         void TG.Select(int index) => SelectTreeSin(index);
 
@@ -864,7 +864,7 @@ namespace A
         {
             // Only the labels change with the mode. The third node's children built by the
             // constructor are kept.
-            if (PQM.taxFormLanguage == XQM.French)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
             {
                 this.formsLabel.Text = "Show forms supported for e-Filing";
                 label1.Text = "Filer";
@@ -939,12 +939,12 @@ namespace A
             formsTreeView.ExpandAll();
         }
 
-        private void ResetPreview(FE processor)
+        private void ResetPreview(TaxProcessor processor)
         {
             int image = 5;
 
-            // processor must be an ME, or the cast throws. Any ProvSymbol not listed keeps image 5.
-            string r = ((ME)processor).ProvSymbol;
+            // processor must be a TaxFormProcessor, or the cast throws. Any ProvSymbol not listed keeps image 5.
+            string r = ((TaxFormProcessor)processor).ProvSymbol;
             switch (r)
             {
                 case "990":
@@ -978,7 +978,7 @@ namespace A
             // The icon of the second node reflects the kind of the selected form.
             formsTreeView.Nodes[0].Nodes[1].ImageIndex = image;
 
-            this.LoadPreview(((ME)processor).ProvSymbol);
+            this.LoadPreview(((TaxFormProcessor)processor).ProvSymbol);
         }
 
         private void LoadPreview(string xmlFile)
@@ -1039,7 +1039,7 @@ namespace A
             preview.LZ();
         }
 
-        #endregion GLM Interface
+        #endregion TaxEngineManager Interface
 
         #region Event Handlers
 

@@ -16,16 +16,16 @@ namespace A
         }
 
         /// <summary>
-        /// Replaced by FE.OAS_CLAWBACK_MAX, with the maximum by (FE.OAS_CLAWBACK_MAX - FE.OAS_CLAWBACK_MIN), in Initialize when WA() of that return
+        /// Replaced by TaxProcessor.OAS_CLAWBACK_MAX, with the maximum by (TaxProcessor.OAS_CLAWBACK_MAX - TaxProcessor.OAS_CLAWBACK_MIN), in Initialize when WA() of that return
         /// reaches 75.
         /// </summary>
-        private double transferorClawbackLimit = FE.OAS_CLAWBACK_MAX;
+        private double transferorClawbackLimit = TaxProcessor.OAS_CLAWBACK_MAX;
 
-        private double transfereeClawbackLimit = FE.OAS_CLAWBACK_MAX;
+        private double transfereeClawbackLimit = TaxProcessor.OAS_CLAWBACK_MAX;
 
-        public double TransferorClawbackMaximum = (FE.OAS_CLAWBACK_MAX - FE.OAS_CLAWBACK_MIN);
+        public double TransferorClawbackMaximum = (TaxProcessor.OAS_CLAWBACK_MAX - TaxProcessor.OAS_CLAWBACK_MIN);
 
-        public double TransfereeClawbackMaximum = (FE.OAS_CLAWBACK_MAX - FE.OAS_CLAWBACK_MIN);
+        public double TransfereeClawbackMaximum = (TaxProcessor.OAS_CLAWBACK_MAX - TaxProcessor.OAS_CLAWBACK_MIN);
 
         public bool ClawbackApplies = true;
 
@@ -49,13 +49,13 @@ namespace A
 
         public double OptimizedAmount;
 
-        private GLM primaryReturn;
+        private TaxEngineManager primaryReturn;
 
-        private GLM spouseReturn;
+        private TaxEngineManager spouseReturn;
 
-        private GLM transferorReturn;
+        private TaxEngineManager transferorReturn;
 
-        private GLM transfereeReturn;
+        private TaxEngineManager transfereeReturn;
 
         public VIA TransferorIncome;
 
@@ -86,8 +86,8 @@ namespace A
 
         public void Initialize()
         {
-            GLM primary = PQM.CurrentEngineManager;
-            GLM spouse = PQM.EngineForId(primary.SpouseReturnId);
+            TaxEngineManager primary = TaxApplication.CurrentEngineManager;
+            TaxEngineManager spouse = TaxApplication.EngineForId(primary.SpouseReturnId);
             primaryReturn = primary;
             spouseReturn = spouse;
             PrimarySplit = primary.FedTables[KE.K(168794)].Rows[0] as BBA;
@@ -109,21 +109,21 @@ namespace A
             }
             TransferorIncome = transferorReturn.FedTables[KE.K(40846)].Rows[0] as VIA;
             TransfereeIncome = transfereeReturn.FedTables[KE.K(40846)].Rows[0] as VIA;
-            transferorClawbackLimit = FE.OAS_CLAWBACK_MAX;
+            transferorClawbackLimit = TaxProcessor.OAS_CLAWBACK_MAX;
             if (transferorReturn.UserAge >= 75)
             {
-                transferorClawbackLimit = FE.OAS_CLAWBACK_MAX;
-                TransferorClawbackMaximum = (FE.OAS_CLAWBACK_MAX - FE.OAS_CLAWBACK_MIN);
+                transferorClawbackLimit = TaxProcessor.OAS_CLAWBACK_MAX;
+                TransferorClawbackMaximum = (TaxProcessor.OAS_CLAWBACK_MAX - TaxProcessor.OAS_CLAWBACK_MIN);
             }
             if (transfereeReturn.UserAge >= 75)
             {
-                transfereeClawbackLimit = FE.OAS_CLAWBACK_MAX;
-                TransfereeClawbackMaximum = (FE.OAS_CLAWBACK_MAX - FE.OAS_CLAWBACK_MIN);
+                transfereeClawbackLimit = TaxProcessor.OAS_CLAWBACK_MAX;
+                TransfereeClawbackMaximum = (TaxProcessor.OAS_CLAWBACK_MAX - TaxProcessor.OAS_CLAWBACK_MIN);
             }
             // True when either side has WA() of at least 65 and its GK plus PrimarySplit.L_D
-            // reaches FE.OAS_CLAWBACK_MIN.
-            ClawbackApplies = (transfereeReturn.UserAge >= 65 && TransfereeIncome.Line236 + PrimarySplit.L_D >= FE.OAS_CLAWBACK_MIN)
-                || (transferorReturn.UserAge >= 65 && TransferorIncome.Line236 + PrimarySplit.L_D >= FE.OAS_CLAWBACK_MIN);
+            // reaches TaxProcessor.OAS_CLAWBACK_MIN.
+            ClawbackApplies = (transfereeReturn.UserAge >= 65 && TransfereeIncome.Line236 + PrimarySplit.L_D >= TaxProcessor.OAS_CLAWBACK_MIN)
+                || (transferorReturn.UserAge >= 65 && TransferorIncome.Line236 + PrimarySplit.L_D >= TaxProcessor.OAS_CLAWBACK_MIN);
             TransfereeAdjustment = TransfereeIncome.Line213 + TransfereeIncome.Line232 - transfereeReturn.GetValue(KE.K(14489), KE.K(304965)) - transfereeReturn.GetValue(KE.K(14489), KE.K(304980));
             transferorAdjustment = TransferorIncome.Line213 + TransferorIncome.Line232 - transferorReturn.GetValue(KE.K(14489), KE.K(304965)) - transferorReturn.GetValue(KE.K(14489), KE.K(304980));
             PrimaryResult = primaryReturn.FedTables[KE.K(40946)].Rows[0] as KYA;
@@ -205,9 +205,9 @@ namespace A
 
         /// <summary>
         /// Adds each return the way PrimaryRefund and SpouseRefund do. It then subtracts 15 percent
-        /// of income over FE.OAS_CLAWBACK_MIN for each side whose clawback is included. The excess is capped at
+        /// of income over TaxProcessor.OAS_CLAWBACK_MIN for each side whose clawback is included. The excess is capped at
         /// that side's maximum, and is set to the maximum outright once income passes that side's
-        /// limit. Income 1000 over FE.OAS_CLAWBACK_MIN costs 150.
+        /// limit. Income 1000 over TaxProcessor.OAS_CLAWBACK_MIN costs 150.
         /// </summary>
         public double CombinedRefund
         {
@@ -231,9 +231,9 @@ namespace A
                     refund -= SpouseResult.Line485;
                 }
                 double income = TransfereeIncome.Line234 + TransfereeAdjustment;
-                if (IncludeTransfereeClawback && income > FE.OAS_CLAWBACK_MIN)
+                if (IncludeTransfereeClawback && income > TaxProcessor.OAS_CLAWBACK_MIN)
                 {
-                    double excess = income - FE.OAS_CLAWBACK_MIN;
+                    double excess = income - TaxProcessor.OAS_CLAWBACK_MIN;
                     if (income > transfereeClawbackLimit)
                     {
                         excess = TransfereeClawbackMaximum;
@@ -245,9 +245,9 @@ namespace A
                     refund -= excess * 0.15;
                 }
                 income = TransferorIncome.Line234 + transferorAdjustment;
-                if (IncludeTransferorClawback && income > FE.OAS_CLAWBACK_MIN)
+                if (IncludeTransferorClawback && income > TaxProcessor.OAS_CLAWBACK_MIN)
                 {
-                    double excess = income - FE.OAS_CLAWBACK_MIN;
+                    double excess = income - TaxProcessor.OAS_CLAWBACK_MIN;
                     if (income > transferorClawbackLimit)
                     {
                         excess = TransferorClawbackMaximum;

@@ -253,8 +253,8 @@ namespace A
 
         private void OnFormLoad(object sender, System.EventArgs e)
         {
-            // Relabels the dialog under the same PQM.taxFormLanguage test that JD.Q uses to choose a culture.
-            if (PQM.taxFormLanguage == XQM.French)
+            // Relabels the dialog under the same TaxApplication.taxFormLanguage test that JD.Q uses to choose a culture.
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
             {
                 this.groupBox.Text = KE.K(528986);
                 this.secondLabel.Text = KE.K(529130);

@@ -13,14 +13,14 @@ namespace A
 	public class QG
 	{
 		/// <summary>
-		/// This reads PQM.PK on every use and is never cached, so each branch of Q acts on
+		/// This reads TaxApplication.PK on every use and is never cached, so each branch of Q acts on
 		/// whichever return is current at that moment.
 		/// </summary>
-		private static GLM ActiveReturn
+		private static TaxEngineManager ActiveReturn
 		{
 			get
 			{
-				return PQM.CurrentEngineManager;
+				return TaxApplication.CurrentEngineManager;
 			}
 		}
 
@@ -39,11 +39,11 @@ namespace A
 		/// target keeps its own value for them. Any exception is swallowed. A throw inside the loop
 		/// leaves the rows already copied in place and skips the header copy.
 		/// </summary>
-		public static void K(GLM V)
+		public static void K(TaxEngineManager V)
 		{
 			try
 			{
-				GLM target = V.SpouseEngineMgr;
+				TaxEngineManager target = V.SpouseEngineMgr;
 				// Rows[0] throws if either header table is empty, and then nothing is copied.
 				FS12Row sourceHeader = ((DataTable)V.DataCache.FS12).Rows[0] as FS12Row;
 				FS12Row targetHeader = ((DataTable)target.DataCache.FS12).Rows[0] as FS12Row;
@@ -79,11 +79,11 @@ namespace A
 		/// Works the same way as K for PS12Att. The header fields pair differently: M goes to M,
 		/// and the source N goes to the target L.
 		/// </summary>
-		public static void A(GLM V)
+		public static void A(TaxEngineManager V)
 		{
 			try
 			{
-				GLM target = V.SpouseEngineMgr;
+				TaxEngineManager target = V.SpouseEngineMgr;
 				PS12Row sourceHeader = ((DataTable)V.DataCache.PS12).Rows[0] as PS12Row;
 				PS12Row targetHeader = ((DataTable)target.DataCache.PS12).Rows[0] as PS12Row;
 				foreach (PS12AttRow currentDataRow in ((DataTable)V.DataCache.PS12Att).Rows)
@@ -117,7 +117,7 @@ namespace A
 		/// Unlike K and A, this writes into V itself, not V.XA. It uses the same table key as A,
 		/// and no header fields are copied.
 		/// </summary>
-		public static void M(GLM V)
+		public static void M(TaxEngineManager V)
 		{
 			try
 			{
@@ -208,7 +208,7 @@ namespace A
 					if (statement != null)
 					{
 						int index = statement.VD;
-						// A negative index is clamped to 0 for both the label and the ZNM.TGK
+						// A negative index is clamped to 0 for both the label and the TaxFormT776Processor.TGK
 						// call, so the first statement is used.
 						if (index < 0)
 						{
@@ -218,9 +218,9 @@ namespace A
 						// reports true.
 						if (V.ConfirmCopy(KE.K(292128) + (index + 1).ToString() + KE.K(148309)))
 						{
-							if (ZNM.CopyToSpouceReturn(ActiveReturn, index))
+							if (TaxFormT776Processor.CopyToSpouceReturn(ActiveReturn, index))
 							{
-								V.ShowError(text, text2, LZM.Information);
+								V.ShowError(text, text2, TaxEngineSeverity.Information);
 							}
 						}
 					}
@@ -240,9 +240,9 @@ namespace A
 					{
 						if (V.ConfirmCopy(GetIncomeSectionName(statement)))
 						{
-							if (SLM.CopyToSpouceReturn(ActiveReturn, statement.VD))
+							if (TaxFormT2124Processor.CopyToSpouceReturn(ActiveReturn, statement.VD))
 							{
-								V.ShowError(text, text2, LZM.Information);
+								V.ShowError(text, text2, TaxEngineSeverity.Information);
 							}
 						}
 					}
@@ -263,9 +263,9 @@ namespace A
 						int index = statement.VD;
 						if (V.ConfirmCopy(KE.K(292139) + (index + 1).ToString() + KE.K(148309)))
 						{
-							if (CLM.CopyToSpouceReturn(ActiveReturn, index))
+							if (TaxFormT2042Processor.CopyToSpouceReturn(ActiveReturn, index))
 							{
-								V.ShowError(text, text2, LZM.Information);
+								V.ShowError(text, text2, TaxEngineSeverity.Information);
 							}
 						}
 					}
@@ -283,7 +283,7 @@ namespace A
 					string section = KE.K(292152);
 					// Quebec returns use a different section label. The copy done afterwards is
 					// the same.
-					if (PQM.taxFormLanguage == XQM.French)
+					if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
 					{
 						section = KE.K(292171);
 					}
@@ -303,7 +303,7 @@ namespace A
 				{
 					V.SetCursor(true);
 					string section = KE.K(292152);
-					if (PQM.taxFormLanguage == XQM.French)
+					if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
 					{
 						section = KE.K(292171);
 					}
@@ -366,24 +366,24 @@ namespace A
 							statementType = statement.OL;
 							if (statementType == KE.K(292194))
 							{
-								ZNM.ClearForm(ActiveReturn, statement.VD);
+								TaxFormT776Processor.ClearForm(ActiveReturn, statement.VD);
 							}
 							else if (statementType == KE.K(292207))
 							{
-								KNM.ClearForm(ActiveReturn, statement.VD);
+								TaxFormT777Processor.ClearForm(ActiveReturn, statement.VD);
 							}
 							else if (statementType == KE.K(14290))
 							{
-								SLM.ClearForm(ActiveReturn, statement.VD);
+								TaxFormT2124Processor.ClearForm(ActiveReturn, statement.VD);
 							}
 							else if (statementType == KE.K(292216))
 							{
-								CLM.ClearForm(ActiveReturn, statement.VD);
+								TaxFormT2042Processor.ClearForm(ActiveReturn, statement.VD);
 							}
 							else if (statementType == KE.K(292231))
 							{
 								// This type always uses index 0, whatever the statement's VD.
-								YLM.ClearForm(ActiveReturn, 0);
+								TaxFormT1163Processor.ClearForm(ActiveReturn, 0);
 							}
 						}
 					}
@@ -611,7 +611,7 @@ namespace A
 				// AA is checked first, so "not available" wins over "missing information".
 				if (!ActiveReturn.IsLinkedReturns)
 				{
-					V.ShowError(BZM.L(NZM.FeatureNotAvailable));
+					V.ShowError(BZM.L(MSGID.FeatureNotAvailable));
 				}
 				else if (ActiveReturn.IsChecked(KE.K(168794), KE.K(272649)))
 				{
@@ -619,7 +619,7 @@ namespace A
 				}
 				else
 				{
-					V.ShowError(BZM.L(NZM.RequiredInformationMissing));
+					V.ShowError(BZM.L(MSGID.RequiredInformationMissing));
 				}
 			}
 			else if (K == KE.K(291298))
@@ -630,7 +630,7 @@ namespace A
 			{
 				if (!ActiveReturn.IsLinkedReturns)
 				{
-					V.ShowError(BZM.L(NZM.FeatureNotAvailable));
+					V.ShowError(BZM.L(MSGID.FeatureNotAvailable));
 				}
 				else if (ActiveReturn.IsChecked(KE.K(19684), KE.K(292501)) && ActiveReturn.GetValue(KE.K(19684), KE.K(271408)) > 0d)
 				{
@@ -638,7 +638,7 @@ namespace A
 				}
 				else
 				{
-					V.ShowError(BZM.L(NZM.NoAmountEntered));
+					V.ShowError(BZM.L(MSGID.NoAmountEntered));
 				}
 			}
 			else if (K == KE.K(291305))
@@ -736,7 +736,7 @@ namespace A
 				SSX statement = Z as SSX;
 				if (statement == null)
 				{
-					V.ShowError(KE.K(292512), KE.K(292599), LZM.Error);
+					V.ShowError(KE.K(292512), KE.K(292599), TaxEngineSeverity.Error);
 				}
 				else
 				{
@@ -827,7 +827,7 @@ namespace A
 					}
 					else
 					{
-						V.ShowError(BZM.L(NZM.StatementTypeNotSupported));
+						V.ShowError(BZM.L(MSGID.StatementTypeNotSupported));
 					}
 				}
 			}
@@ -842,7 +842,7 @@ namespace A
 					}
 					else
 					{
-						V.ShowError(BZM.L(NZM.StatementTypeNotAllowed));
+						V.ShowError(BZM.L(MSGID.StatementTypeNotAllowed));
 					}
 				}
 			}
@@ -891,7 +891,7 @@ namespace A
 				SSX statement = Z as SSX;
 				if (statement != null)
 				{
-					V.ShowError(BZM.N(NZM.StatementNumberInfo, Convert.ToString(statement.VD + 1)));
+					V.ShowError(BZM.N(MSGID.StatementNumberInfo, Convert.ToString(statement.VD + 1)));
 				}
 			}
 			else if (K == KE.K(291719))
@@ -918,7 +918,7 @@ namespace A
 						number += statement.VD - 12;
 						kind = KE.K(292650);
 					}
-					V.ShowError(BZM.B(NZM.StatementTypeInfo, Convert.ToString(number), kind));
+					V.ShowError(BZM.B(MSGID.StatementTypeInfo, Convert.ToString(number), kind));
 				}
 			}
 			else if (K == KE.K(291736))
@@ -987,7 +987,7 @@ namespace A
 					// with the given prefix. There is no other way out of this loop.
 					while (IsZero(ActiveReturn.GetValue(KE.K(72), KE.K(117185))) && !ActiveReturn.GetData(KE.K(72), KE.K(117386)).ToString().StartsWith(KE.K(19954)))
 					{
-						V.ShowError(BZM.L(NZM.SpouseIncomeRequired));
+						V.ShowError(BZM.L(MSGID.SpouseIncomeRequired));
 						ZenleRex.T1AdditionalInputManager.Show_SpouceInc();
 					}
 				}
@@ -1140,8 +1140,8 @@ namespace A
 			}
 			else if (K == KE.K(292081) || K == KE.K(172201))
 			{
-				// Either key lands here, and FE.IJZ decides which of the two pages opens.
-				if (FE.RequireRC381(ActiveReturn, (string)null))
+				// Either key lands here, and TaxProcessor.IJZ decides which of the two pages opens.
+				if (TaxProcessor.RequireRC381(ActiveReturn, (string)null))
 				{
 					V.AddTaxForm(KE.K(292081));
 				}
@@ -1191,7 +1191,7 @@ namespace A
 			}
 			else if (K == KE.K(292117))
 			{
-				if (PQM.taxFormLanguage == XQM.French)
+				if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
 				{
 					V.ShowHTTPpage(KE.K(292903));
 				}
@@ -1217,7 +1217,7 @@ namespace A
 			string text2 = "";
 			// Federal returns get one text pair and every other jurisdiction gets the second pair.
 			// The same pattern is used in the notice helpers below.
-			if (PQM.taxFormLanguage == XQM.English)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
 			{
 				text = KE.K(293835);
 				text2 = KE.K(293876);
@@ -1234,7 +1234,7 @@ namespace A
 		{
 			string text = "";
 			string text2 = "";
-			if (PQM.taxFormLanguage == XQM.English)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
 			{
 				text = KE.K(296547);
 				text2 = KE.K(296578);
@@ -1251,7 +1251,7 @@ namespace A
 		{
 			string text = "";
 			string text2 = "";
-			if (PQM.taxFormLanguage == XQM.English)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
 			{
 				text = KE.K(299941);
 				text2 = KE.K(299970);
@@ -1268,7 +1268,7 @@ namespace A
 		{
 			string text = "";
 			string text2 = "";
-			if (PQM.taxFormLanguage == XQM.English)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
 			{
 				text = KE.K(301511);
 				text2 = KE.K(301550);
@@ -1285,7 +1285,7 @@ namespace A
 		{
 			string text = "";
 			string text2 = "";
-			if (PQM.taxFormLanguage == XQM.English)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
 			{
 				text = KE.K(302911);
 				text2 = KE.K(302988);
@@ -1302,7 +1302,7 @@ namespace A
 		{
 			string text = "";
 			string text2 = "";
-			if (PQM.taxFormLanguage == XQM.English)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
 			{
 				text = KE.K(304053);
 				text2 = KE.K(304140);

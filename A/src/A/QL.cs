@@ -10,14 +10,14 @@ namespace A
     /// </summary>
     public class QL : System.Windows.Forms.UserControl, XL
     {
-        private GLM dataManager = null;
+        private TaxEngineManager dataManager = null;
         private System.ComponentModel.IContainer components = null;
         private GroupBox groupBox;
         private CheckBox firstOptionCheckBox;
         private CheckBox secondOptionDetailCheckBox;
         private CheckBox secondOptionCheckBox;
         private TableLayoutPanel tableLayoutPanel;
-        public QL(GLM dataManager)
+        public QL(TaxEngineManager dataManager)
         {
             this.InitializeComponent();
             this.dataManager = dataManager;
@@ -54,7 +54,7 @@ namespace A
         }
         public void GZ()
         {
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
             {
                 firstOptionCheckBox.Text = KE.K(454388);
                 secondOptionCheckBox.Text = KE.K(454786);

@@ -19,8 +19,8 @@ namespace A
 	{
 		// The return's path (GX sets it before each wizard).
 		public static string KG;
-		private GLM Z;
-		private LQM LM;
+		private TaxEngineManager Z;
+		private NetfileEfileHandlerInterface LM;
 		private StringCollection K = new StringCollection(), A = new StringCollection(), M = new StringCollection();
 		private ArrayList U = new ArrayList();
 		// B: the page a redirect goes to (when L; N on Back); W: the page Back steps from; BG: RU's choice.
@@ -63,9 +63,9 @@ namespace A
 			V = useSecondOption;
 			InitializeComponent();
 			ShowInTaskbar = false;
-			Z = PQM.CurrentEngineManager;
+			Z = TaxApplication.CurrentEngineManager;
 			LM = Z.NetfileEfileHandler;
-			FE.SkipWITBTest = false;
+			TaxProcessor.SkipWITBTest = false;
 			// The benefit's question only where the return may claim it (QQ.cs).
 			if (!LM.IsEligibleForWITB())
 				O.WizardPages.Remove(WP);

@@ -22,7 +22,7 @@ namespace A
     {
       if (KX.Checked)
       {
-        var dresult = System.Windows.Forms.MessageBox.Show(this, PQM.taxFormLanguage == XQM.NET ? KE.K(363102) + 2023.ToString() + KE.K(363338) : KE.K(362706) + 2023.ToString() + KE.K(362862), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        var dresult = System.Windows.Forms.MessageBox.Show(this, TaxApplication.taxFormLanguage == TaxFormLanguage.NET ? KE.K(363102) + 2023.ToString() + KE.K(363338) : KE.K(362706) + 2023.ToString() + KE.K(362862), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
       }
 
       O.EnableNextButton = WizardControl.Status.Yes;
@@ -35,21 +35,21 @@ namespace A
       DJ(null, null);
     }
 
-    private void CG(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, PQM.taxFormLanguage == XQM.NET ? KE.K(221491) : KE.K(221757));
+    private void CG(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, TaxApplication.taxFormLanguage == TaxFormLanguage.NET ? KE.K(221491) : KE.K(221757));
 
     private void SG(object sender, EventArgs e)
     {
       if (V)
       {
         HA.Enabled = false;
-        if (PQM.taxFormLanguage == XQM.DEFAULT)
+        if (TaxApplication.taxFormLanguage == TaxFormLanguage.DEFAULT)
           HA.Text = KE.K(363599);
         else
           HA.Text = KE.K(363909);
       }
-      else if (PQM.taxFormLanguage == XQM.NET)
+      else if (TaxApplication.taxFormLanguage == TaxFormLanguage.NET)
         HA.Text = KE.K(364265);
-      if (PQM.taxFormLanguage == XQM.NET)
+      if (TaxApplication.taxFormLanguage == TaxFormLanguage.NET)
       {
         EZ.Text = KE.K(364344);
         DG();
@@ -62,7 +62,7 @@ namespace A
       VX.Text = VX.Text.Replace(KE.K(364768), Convert.ToString(2023));
       if (JG)
       {
-        O.Title = Text = PQM.taxFormLanguage == XQM.NET ? KE.K(364804) : KE.K(364777);
+        O.Title = Text = TaxApplication.taxFormLanguage == TaxFormLanguage.NET ? KE.K(364804) : KE.K(364777);
         CM.Visible = false;
       }
       // When KG has no separator, LastIndexOf gives -1 and +1 gives 0, so the whole of KG is used.
@@ -71,7 +71,7 @@ namespace A
       O.ShowFinishButton = WizardControl.Status.No;
     }
 
-    private void HG(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, PQM.taxFormLanguage == XQM.NET ? KE.K(364870) : KE.K(364921));
+    private void HG(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, TaxApplication.taxFormLanguage == TaxFormLanguage.NET ? KE.K(364870) : KE.K(364921));
 
     private void EG(WizardPage page, WizardControl wizard)
     {
@@ -110,7 +110,7 @@ namespace A
         Z.SetData(KE.K(72), KE.K(364970), KE.K(33599));
       if (UZ.Checked)
       {
-        int num = K.Add(BZM.L(NZM.OptionNotAvailable));
+        int num = K.Add(BZM.L(MSGID.OptionNotAvailable));
       }
       else
       {
@@ -122,12 +122,12 @@ namespace A
         }
         else
         {
-          // FE.SkipWITBTest is raised only around ZVZ, and only when XG is false. It is cleared right after
+          // TaxProcessor.SkipWITBTest is raised only around ZVZ, and only when XG is false. It is cleared right after
           // the call.
           if (!XG)
-            FE.SkipWITBTest = true;
+            TaxProcessor.SkipWITBTest = true;
           M = LM.GetNetfileWarnings();
-          FE.SkipWITBTest = false;
+          TaxProcessor.SkipWITBTest = false;
           Z.ErrorChecking = true;
           // UVZ is always called with Z.ErrorChecking set to true. Q records that UVZ has run and WVZ has not
           // yet followed. Every exit path checks Q, so WVZ runs at most once for each UVZ.
@@ -171,14 +171,14 @@ namespace A
       try
       {
         string str = KE.K(364989);
-        if (PQM.taxFormLanguage == XQM.NET)
+        if (TaxApplication.taxFormLanguage == TaxFormLanguage.NET)
         {
           str = KE.K(365020);
         }
         if (UX)
         {
           str = KE.K(365051);
-          if (PQM.taxFormLanguage == XQM.NET)
+          if (TaxApplication.taxFormLanguage == TaxFormLanguage.NET)
             str = KE.K(365088);
         }
         Assembly executingAssembly = Assembly.GetExecutingAssembly();
@@ -265,7 +265,7 @@ namespace A
     {
       if (GG || HM.Checked)
         return;
-      MG = PQM.taxFormLanguage == XQM.NET ? KE.K(365206) : KE.K(365125);
+      MG = TaxApplication.taxFormLanguage == TaxFormLanguage.NET ? KE.K(365206) : KE.K(365125);
       SM.Visible = !HA.Checked;
       O.ShowBackButton = WizardControl.Status.No;
       O.ShowCancelButton = WizardControl.Status.No;
@@ -317,9 +317,9 @@ namespace A
           T = JG ? LM.GenRefile(new NetfileProgress(WG)) : LM.GenNetFile(new NetfileProgress(WG));
           if (FX.Checked)
           {
-            // The text form is written with the encoding named by ME.ENCODING. FileMode.Create replaces
+            // The text form is written with the encoding named by TaxFormProcessor.ENCODING. FileMode.Create replaces
             // any existing file.
-            StreamWriter streamWriter = new StreamWriter((Stream)new FileStream(XK.Text, FileMode.Create, FileAccess.Write, FileShare.ReadWrite), Encoding.GetEncoding(ME.ENCODING));
+            StreamWriter streamWriter = new StreamWriter((Stream)new FileStream(XK.Text, FileMode.Create, FileAccess.Write, FileShare.ReadWrite), Encoding.GetEncoding(TaxFormProcessor.ENCODING));
             streamWriter.Write(T);
             streamWriter.Flush();
             streamWriter.Close();
@@ -364,14 +364,14 @@ namespace A
             str += KE.K(38596);
             str += ex2.Message;
           }
-          var dresult = System.Windows.Forms.MessageBox.Show(this, BZM.N(NZM.ErrorDetails, str), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+          var dresult = System.Windows.Forms.MessageBox.Show(this, BZM.N(MSGID.ErrorDetails, str), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
         B = O.WizardPages.IndexOf(VK);
         L = true;
         return;
       }
       MK.Value = MK.Maximum;
-      AK.SubTitle = PQM.taxFormLanguage == XQM.NET ? KE.K(365414) : KE.K(365373);
+      AK.SubTitle = TaxApplication.taxFormLanguage == TaxFormLanguage.NET ? KE.K(365414) : KE.K(365373);
       JQ();
       A.Clear();
       ((StringCollection)M).Clear();
@@ -389,11 +389,11 @@ namespace A
         mresult.AZ();
         // CU is disabled when the stored value starts with the given prefix. In JG mode it is
         // always disabled.
-        CU.Enabled = !PQM.CurrentEngineManager.GetString(KE.K(116), KE.K(365471)).StartsWith(KE.K(19954));
+        CU.Enabled = !TaxApplication.CurrentEngineManager.GetString(KE.K(116), KE.K(365471)).StartsWith(KE.K(19954));
         if (JG)
         {
           CU.Enabled = false;
-          if (PQM.taxFormLanguage == XQM.DEFAULT)
+          if (TaxApplication.taxFormLanguage == TaxFormLanguage.DEFAULT)
           {
             RM.Text = KE.K(365490);
             EM.Text = SM.Text = KE.K(365840);
@@ -422,7 +422,7 @@ namespace A
         bool flag = true;
         try
         {
-          Stream responseStream = WebRequest.Create(PQM.taxFormLanguage == XQM.NET ? KE.K(367820) : KE.K(367735)).GetResponse().GetResponseStream();
+          Stream responseStream = WebRequest.Create(TaxApplication.taxFormLanguage == TaxFormLanguage.NET ? KE.K(367820) : KE.K(367735)).GetResponse().GetResponseStream();
           string str = string.Empty;
           using (StreamReader streamReader = new StreamReader(responseStream))
           {
@@ -513,15 +513,15 @@ namespace A
       bool flag2 = SQ();
       string str = "";
       if (!flag2)
-        str = PQM.taxFormLanguage == XQM.DEFAULT ? KE.K(368039) : KE.K(367950);
+        str = TaxApplication.taxFormLanguage == TaxFormLanguage.DEFAULT ? KE.K(368039) : KE.K(367950);
       if (!flag1)
       {
-        string text = PQM.taxFormLanguage == XQM.DEFAULT ? KE.K(368276) : KE.K(368126);
+        string text = TaxApplication.taxFormLanguage == TaxFormLanguage.DEFAULT ? KE.K(368276) : KE.K(368126);
         str += text;
       }
       if (!string.IsNullOrEmpty(str))
       {
-        var dresult = System.Windows.Forms.MessageBox.Show(this, str, PQM.taxFormLanguage == XQM.NET ? KE.K(368509) : KE.K(368444), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        var dresult = System.Windows.Forms.MessageBox.Show(this, str, TaxApplication.taxFormLanguage == TaxFormLanguage.NET ? KE.K(368509) : KE.K(368444), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       }
       return flag1 && flag2;
     }
@@ -568,10 +568,10 @@ namespace A
         AG = true;
         return true;
       }
-      string text = PQM.taxFormLanguage == XQM.DEFAULT ? KE.K(369150) + Convert.ToString(2021) + KE.K(369396) : KE.K(368566) + Convert.ToString(2021) + KE.K(368896);
+      string text = TaxApplication.taxFormLanguage == TaxFormLanguage.DEFAULT ? KE.K(369150) + Convert.ToString(2021) + KE.K(369396) : KE.K(368566) + Convert.ToString(2021) + KE.K(368896);
       SX.SetError(CX, KE.K(54610));
       SX.SetError(YX, KE.K(54610));
-      var dresult = System.Windows.Forms.MessageBox.Show(this, text, PQM.taxFormLanguage == XQM.NET ? KE.K(369699) : KE.K(369658), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+      var dresult = System.Windows.Forms.MessageBox.Show(this, text, TaxApplication.taxFormLanguage == TaxFormLanguage.NET ? KE.K(369699) : KE.K(369658), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       return false;
     }
 
@@ -704,7 +704,7 @@ namespace A
       int separatorIndex = XK.Text.LastIndexOf(KE.K(193498));
       GA.InitialDirectory = separatorIndex < 0 ? "" : XK.Text.Substring(0, separatorIndex);
       GA.Filter = UX ? KE.K(369738) : KE.K(369765);
-      GA.Title = BZM.Q(NZM.SaveFileTitle);
+      GA.Title = BZM.Q(MSGID.SaveFileTitle);
       GA.CheckPathExists = true;
       GA.ValidateNames = true;
       DialogResult dialogResult;
@@ -727,7 +727,7 @@ namespace A
           string directoryName = fileName.Substring(0, fileName.LastIndexOf(Path.DirectorySeparatorChar));
           if (!Directory.Exists(directoryName))
           {
-            Z.ReportError1(LZM.Error, NZM.FolderNotFound, directoryName);
+            Z.ReportError1(TaxEngineSeverity.Error, MSGID.FolderNotFound, directoryName);
           }
           else
           {
@@ -775,14 +775,14 @@ namespace A
       NLM nlm = new NLM(JL);
       JLM jlm = new JLM(BL);
       // Rows are stacked from y = 5, and each one starts below the previous one. For example,
-      // heights of 40 and 60 give y = 5, 45 and 105. Items in U that are not DLM are skipped.
+      // heights of 40 and 60 give y = 5, 45 and 105. Items in U that are not NetfilePrompt are skipped.
       int num1 = 5;
       int x = 5;
       foreach (object component in U)
       {
-        if (component is DLM dlm)
+        if (component is NetfilePrompt dlm)
         {
-          if (dlm.Role == DLM.NetfilePromptInfoId)
+          if (dlm.Role == NetfilePrompt.NetfilePromptInfoId)
           {
             YJ yj = new YJ(Z);
             yj.Size = new Size(BK.Size.Width - 10, ((Control)yj).Height);
@@ -792,7 +792,7 @@ namespace A
             BK.Controls.Add(yj);
             num1 += yj.Height;
           }
-          else if (dlm.Role == DLM.NetfilePromptQuestionsId)
+          else if (dlm.Role == NetfilePrompt.NetfilePromptQuestionsId)
           {
             HU hu = new HU(Z);
             hu.Size = new Size(BK.Size.Width - 10, ((Control)hu).Height);
@@ -832,7 +832,7 @@ namespace A
       }
     }
 
-    private void TL(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, PQM.taxFormLanguage == XQM.NET ? KE.K(369792) : KE.K(369863));
+    private void TL(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, TaxApplication.taxFormLanguage == TaxFormLanguage.NET ? KE.K(369792) : KE.K(369863));
 
     /// <summary>
     /// The printout is always a single page.
@@ -877,7 +877,7 @@ namespace A
     {
     }
 
-    private void RL(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, PQM.taxFormLanguage == XQM.NET ? KE.K(369934) : KE.K(370055));
+    private void RL(object sender, LinkLabelLinkClickedEventArgs e) => Help.ShowHelp(this, TaxApplication.taxFormLanguage == TaxFormLanguage.NET ? KE.K(369934) : KE.K(370055));
 
     private void VN(object sender, EventArgs e)
     {
@@ -890,7 +890,7 @@ namespace A
       HA.Checked = RX;
       if (!JG)
         return;
-      O.Title = PQM.taxFormLanguage == XQM.NET ? KE.K(364804) : KE.K(364777);
+      O.Title = TaxApplication.taxFormLanguage == TaxFormLanguage.NET ? KE.K(364804) : KE.K(364777);
     }
 
     private void ZN(object sender, EventArgs e)
@@ -904,7 +904,7 @@ namespace A
       {
         // A stored value of 2.0 or below gives the short panel and clears PM and OM. Above 2.0,
         // for example 2.5, it gives the tall panel with WM shown.
-        if (PQM.CurrentEngineManager.GetValue(KE.K(17181), KE.K(147733)) <= 2.0)
+        if (TaxApplication.CurrentEngineManager.GetValue(KE.K(17181), KE.K(147733)) <= 2.0)
         {
           RA.Size = new Size(616, 170);
           WM.Visible = false;

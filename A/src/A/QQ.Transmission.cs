@@ -54,7 +54,7 @@ namespace A
                     RequestEncoding = Encoding.UTF8
                 };
                 string text3 = KE.K(147751);
-                if (PQM.taxFormLanguage == XQM.English)
+                if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
                 {
                     text3 = KE.K(274450);
                 }
@@ -95,15 +95,15 @@ namespace A
                 {
                     NG = true;
                     UM.Text = error;
-                    PQM.CurrentEngineManager.SetData(KE.K(41928), KE.K(200365), error);
+                    TaxApplication.CurrentEngineManager.SetData(KE.K(41928), KE.K(200365), error);
                     DateTime now = DateTime.Now;
                     // Joins the local short date and short time with the marker; the format
                     // follows the current culture.
                     string text10 = now.ToShortDateString() + KE.K(19719) + now.ToShortTimeString();
-                    PQM.CurrentEngineManager.SetData(KE.K(41928), KE.K(209369), text10);
+                    TaxApplication.CurrentEngineManager.SetData(KE.K(41928), KE.K(209369), text10);
                     GX.QX = true;
                 }
-                else if (PQM.taxFormLanguage == XQM.English)
+                else if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
                 {
                     UM.Text = KE.K(170868);
                 }
@@ -125,7 +125,7 @@ namespace A
                     {
                         saveFichierName = KE.K(370684);
                     }
-                    if (PQM.taxFormLanguage == XQM.English)
+                    if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
                     {
                         saveFichierName = ((!JG) ? KE.K(370742) : KE.K(370765));
                     }
@@ -133,7 +133,7 @@ namespace A
                     // of the marker and drops anything after. A reply without the marker is saved
                     // whole.
                     string fullLog = text7.Contains(KE.K(370786)) ? text7.Substring(0, text7.LastIndexOf(KE.K(370786)) + 4) : text7;
-                    PQM.CurrentEngineManager.NetfileEfileHandler.SaveFilingMessage(fullLog, saveFichierName);
+                    TaxApplication.CurrentEngineManager.NetfileEfileHandler.SaveFilingMessage(fullLog, saveFichierName);
                     if (JG)
                     {
                         PG pg = new PG(true);
@@ -155,7 +155,7 @@ namespace A
                 try
                 {
                     string saveFichierName2;
-                    if (PQM.taxFormLanguage == XQM.Bilingual)
+                    if (TaxApplication.taxFormLanguage == TaxFormLanguage.Bilingual)
                     {
                         saveFichierName2 = KE.K(367820);
                     }
@@ -182,7 +182,7 @@ namespace A
                 if (flag)
                 {
                     string text11 = KE.K(271980);
-                    if (PQM.taxFormLanguage == XQM.Bilingual)
+                    if (TaxApplication.taxFormLanguage == TaxFormLanguage.Bilingual)
                     {
                         text11 = KE.K(370795);
                     }
@@ -190,7 +190,7 @@ namespace A
                     if (ex2.Message.Contains(KE.K(370830)) || ex2.Message.Contains(KE.K(370851)))
                     {
                         text11 = KE.K(370870);
-                        if (PQM.taxFormLanguage == XQM.Bilingual)
+                        if (TaxApplication.taxFormLanguage == TaxFormLanguage.Bilingual)
                         {
                             text11 = KE.K(371194);
                         }
@@ -288,7 +288,7 @@ namespace A
             if (CX.Checked)
             {
                 string messageBoxText;
-                if (PQM.taxFormLanguage != XQM.English)
+                if (TaxApplication.taxFormLanguage != TaxFormLanguage.English)
                 {
                     messageBoxText = KE.K(371601);
                 }
@@ -296,7 +296,7 @@ namespace A
                 {
                     messageBoxText = KE.K(372153);
                 }
-                DialogResult dialogResult = MessageBox.Show(this, messageBoxText, (PQM.taxFormLanguage != XQM.Bilingual) ? KE.K(372611) : KE.K(372650), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                DialogResult dialogResult = MessageBox.Show(this, messageBoxText, (TaxApplication.taxFormLanguage != TaxFormLanguage.Bilingual) ? KE.K(372611) : KE.K(372650), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 YX.Text = "";
             }
         }
@@ -326,7 +326,7 @@ namespace A
 
         private void CN(object V, LinkLabelLinkClickedEventArgs Z)
         {
-            if (PQM.taxFormLanguage == XQM.Bilingual)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.Bilingual)
             {
                 Help.ShowHelp(this, KE.K(372679));
             }
@@ -361,7 +361,7 @@ namespace A
             {
                 B = O.WizardPages.IndexOf(VK);
             }
-            else if (MessageBox.Show(this, BZM.Q((NZM)502), (PQM.taxFormLanguage == XQM.Bilingual) ? KE.K(373028) : KE.K(372975), MessageBoxButtons.RetryCancel, MessageBoxIcon.Hand) == DialogResult.Retry)
+            else if (MessageBox.Show(this, BZM.Q((MSGID)502), (TaxApplication.taxFormLanguage == TaxFormLanguage.Bilingual) ? KE.K(373028) : KE.K(372975), MessageBoxButtons.RetryCancel, MessageBoxIcon.Hand) == DialogResult.Retry)
             {
                 B = O.WizardPages.IndexOf(ZM);
             }
@@ -385,7 +385,7 @@ namespace A
         private void ZJ(object V, LinkLabelLinkClickedEventArgs Z)
         {
             string installDir = ApplicationStorage.InstallDir;
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
             {
                 installDir += KE.K(85003);
             }
@@ -401,7 +401,7 @@ namespace A
         private void KJ(object V, LinkLabelLinkClickedEventArgs Z)
         {
             string installDir = ApplicationStorage.InstallDir;
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
             {
                 installDir += KE.K(85003);
             }
@@ -520,8 +520,8 @@ namespace A
         /// </summary>
         private void DJ(object V, EventArgs Z)
         {
-            double num = PQM.CurrentEngineManager.GetValue(KE.K(40946), KE.K(275539));
-            double num2 = PQM.CurrentEngineManager.GetValue(KE.K(40946), KE.K(275554));
+            double num = TaxApplication.CurrentEngineManager.GetValue(KE.K(40946), KE.K(275539));
+            double num2 = TaxApplication.CurrentEngineManager.GetValue(KE.K(40946), KE.K(275554));
             ZU.Visible = (!HA.Checked && num > 2.0);
             IU.Visible = (num2 > 2.0);
             AX.Visible = (!ZU.Visible && !IU.Visible);
@@ -538,7 +538,7 @@ namespace A
                 if (this.Z.GetString(KE.K(72), KE.K(116527)).Equals(KE.K(131875)) && !CU.Checked)
                 {
                     string text;
-                    if (PQM.taxFormLanguage == XQM.English)
+                    if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
                     {
                         text = KE.K(373732);
                     }
@@ -546,7 +546,7 @@ namespace A
                     {
                         text = KE.K(373108);
                     }
-                    DialogResult dialogResult = MessageBox.Show(this, text, (PQM.taxFormLanguage != XQM.Bilingual) ? KE.K(374432) : KE.K(374457), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    DialogResult dialogResult = MessageBox.Show(this, text, (TaxApplication.taxFormLanguage != TaxFormLanguage.Bilingual) ? KE.K(374432) : KE.K(374457), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 else
                 {
@@ -570,7 +570,7 @@ namespace A
                     NG = ag.IZ(T, false, CU.Checked, KF.Text, ZF.Text, VF.Text);
                     if (!NG && ag.DZ.Length > 0)
                     {
-                        GU.Text = ((PQM.taxFormLanguage == XQM.Bilingual) ? KE.K(374521) : KE.K(374568));
+                        GU.Text = ((TaxApplication.taxFormLanguage == TaxFormLanguage.Bilingual) ? KE.K(374521) : KE.K(374568));
                         UU.Document.Write(ag.DZ);
                         bool flag = false;
                         // When TZ is set, the user may resend with CU flipped. Yes re-enables BU
@@ -579,7 +579,7 @@ namespace A
                         if (ag.TZ && !CU.Checked)
                         {
                             string messageBoxText;
-                            if (PQM.taxFormLanguage == XQM.English)
+                            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
                             {
                                 messageBoxText = KE.K(375157);
                             }
@@ -587,7 +587,7 @@ namespace A
                             {
                                 messageBoxText = KE.K(374625);
                             }
-                            if (MessageBox.Show(this, messageBoxText, (PQM.taxFormLanguage == XQM.Bilingual) ? KE.K(374457) : KE.K(374432), MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                            if (MessageBox.Show(this, messageBoxText, (TaxApplication.taxFormLanguage == TaxFormLanguage.Bilingual) ? KE.K(374457) : KE.K(374432), MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                             {
                                 BU.Enabled = true;
                                 CU.Checked = true;
@@ -598,7 +598,7 @@ namespace A
                         else if (ag.TZ && CU.Checked)
                         {
                             string messageBoxText2;
-                            if (PQM.taxFormLanguage == XQM.English)
+                            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
                             {
                                 messageBoxText2 = KE.K(376349);
                             }
@@ -606,7 +606,7 @@ namespace A
                             {
                                 messageBoxText2 = KE.K(375669);
                             }
-                            if (MessageBox.Show(this, messageBoxText2, (PQM.taxFormLanguage == XQM.Bilingual) ? KE.K(374457) : KE.K(374432), MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                            if (MessageBox.Show(this, messageBoxText2, (TaxApplication.taxFormLanguage == TaxFormLanguage.Bilingual) ? KE.K(374457) : KE.K(374432), MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                             {
                                 BU.Enabled = true;
                                 CU.Checked = false;
@@ -685,7 +685,7 @@ namespace A
 
         private void OJ(object V, LinkLabelLinkClickedEventArgs Z)
         {
-            if (PQM.taxFormLanguage == XQM.Bilingual)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.Bilingual)
             {
                 Help.ShowHelp(this, KE.K(376958));
             }
@@ -718,7 +718,7 @@ namespace A
             {
                 B = O.WizardPages.IndexOf(VK);
             }
-            else if (MessageBox.Show(this, (PQM.taxFormLanguage == XQM.Bilingual) ? KE.K(377798) : KE.K(377522), (PQM.taxFormLanguage == XQM.Bilingual) ? KE.K(373028) : KE.K(372975), MessageBoxButtons.RetryCancel, MessageBoxIcon.Hand) == DialogResult.Retry)
+            else if (MessageBox.Show(this, (TaxApplication.taxFormLanguage == TaxFormLanguage.Bilingual) ? KE.K(377798) : KE.K(377522), (TaxApplication.taxFormLanguage == TaxFormLanguage.Bilingual) ? KE.K(373028) : KE.K(372975), MessageBoxButtons.RetryCancel, MessageBoxIcon.Hand) == DialogResult.Retry)
             {
                 B = O.WizardPages.IndexOf(AU);
             }
@@ -743,7 +743,7 @@ namespace A
                 if (!this.Z.GetString(KE.K(72), KE.K(116527)).Equals(KE.K(131875)))
                 {
                     string text;
-                    if (PQM.taxFormLanguage == XQM.Bilingual)
+                    if (TaxApplication.taxFormLanguage == TaxFormLanguage.Bilingual)
                     {
                         text = KE.K(378472);
                     }
@@ -758,7 +758,7 @@ namespace A
 
         private void HJ(object V, LinkLabelLinkClickedEventArgs Z)
         {
-            if (PQM.taxFormLanguage == XQM.Bilingual)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.Bilingual)
             {
                 Help.ShowHelp(this, KE.K(369792));
             }
@@ -780,7 +780,7 @@ namespace A
 
         private void VB(object V, LinkLabelLinkClickedEventArgs Z)
         {
-            if (PQM.taxFormLanguage == XQM.Bilingual)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.Bilingual)
             {
                 Help.ShowHelp(this, KE.K(331195));
             }
@@ -846,7 +846,7 @@ namespace A
             CheckBox checkBox = V as CheckBox;
             string text = checkBox.Name.Substring(6, 1);
             string text2 = checkBox.Name.Substring(7, 1);
-            string text3 = PQM.CurrentEngineManager.GetString(KE.K(379109), KE.K(379122) + text);
+            string text3 = TaxApplication.CurrentEngineManager.GetString(KE.K(379109), KE.K(379122) + text);
             if (checkBox.Checked && !text3.Contains(text2))
             {
                 text3 += text2;
@@ -855,7 +855,7 @@ namespace A
             {
                 text3 = text3.Replace(text2, "");
             }
-            PQM.CurrentEngineManager.SetData(KE.K(379109), KE.K(379122) + text, text3);
+            TaxApplication.CurrentEngineManager.SetData(KE.K(379109), KE.K(379122) + text, text3);
         }
 
         private void XB(object V, EventArgs Z)
@@ -892,7 +892,7 @@ namespace A
             try
             {
                 string name = KE.K(131693);
-                if (PQM.taxFormLanguage == XQM.Bilingual)
+                if (TaxApplication.taxFormLanguage == TaxFormLanguage.Bilingual)
                 {
                     name = KE.K(131726);
                 }
@@ -934,7 +934,7 @@ namespace A
         private void TB(object V, FormClosingEventArgs Z)
         {
             string text;
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
             {
                 text = KE.K(379520);
             }
@@ -943,7 +943,7 @@ namespace A
                 text = KE.K(379142);
             }
             string text2;
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
             {
                 text2 = KE.K(379881);
             }

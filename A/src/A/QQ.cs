@@ -5,7 +5,7 @@ namespace A
     public partial class QQ : System.Windows.Forms.Form, LLM
     {
         private bool stateFlag;
-        private GLM taxEngine;
+        private TaxEngineManager taxEngine;
         private System.Collections.Specialized.StringCollection stringList;
         private System.Collections.Specialized.StringCollection primaryList;
         private System.Collections.Specialized.StringCollection secondaryList;
@@ -101,7 +101,7 @@ namespace A
         private KCX optionControl1;
         private System.Windows.Forms.Label label23;
         private KCX optionControl2;
-        private LQM engineModule;
+        private NetfileEfileHandlerInterface engineModule;
         private System.Windows.Forms.WebBrowser webBrowser1;
         private System.Windows.Forms.LinkLabel linkLabel2;
         private System.Windows.Forms.Panel panel7;
@@ -373,9 +373,9 @@ namespace A
 
         private void InitializeWizard()
         {
-            // The engine comes from PQM.PK, and engineModule is its ZK member. Line 385 calls ZK
+            // The engine comes from TaxApplication.PK, and engineModule is its ZK member. Line 385 calls ZK
             // on the engine directly rather than through engineModule.
-            taxEngine = PQM.PK;
+            taxEngine = TaxApplication.PK;
             engineModule = taxEngine.ZK;
             currentText = null;
             ShowInTaskbar = false;
@@ -429,9 +429,9 @@ namespace A
                 }
             }
             this.processedFlag = false;
-            // FE.RK is cleared every time a QQ is constructed, whatever state an earlier wizard
+            // TaxProcessor.RK is cleared every time a QQ is constructed, whatever state an earlier wizard
             // left it in.
-            FE.RK = false;
+            TaxProcessor.RK = false;
             // When VVZ() is false the page is removed from the wizard entirely, not hidden, so any
             // later code must not assume wizardPage12 is among WizardPages.
             if (taxEngine.ZK.VVZ() == false)
@@ -442,7 +442,7 @@ namespace A
             {
                 // The engine and the KZ handler are wired only when the page stays, so YL never
                 // fires for a removed page.
-                pageControl.MZ = PQM.PK;
+                pageControl.MZ = TaxApplication.PK;
                 pageControl.KZ += YL;
             }
             // Each name part is capped at 8 characters before Substring, which would throw if

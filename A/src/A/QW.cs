@@ -5,7 +5,7 @@ namespace A
 	/// <summary>The Quebec return's line 128 dialog (GG.ShowTP1Line128, GX.KF) on the current return; no result is read.</summary>
 	public class QW : MN
 	{
-		public QW(GLM returnData)
+		public QW(TaxEngineManager returnData)
 		{
 			ClientSize = new System.Drawing.Size(420, 200);
 		}

@@ -37,7 +37,7 @@ public class FormPageViewer : Form
 		// that is 816 by 1056.
 		int pageWidth = (int)(8.5 * (double)graphics.DpiX);
 		int pageHeight = (int)(11f * graphics.DpiY);
-		LSX page = new LSX(PQM.CurrentEngineManager, -1, pageWidth, pageHeight, 0f, ApplicationStorage.InstallDir + KE.K(160432) + formFileName, true);
+		LSX page = new LSX(TaxApplication.CurrentEngineManager, -1, pageWidth, pageHeight, 0f, ApplicationStorage.InstallDir + KE.K(160432) + formFileName, true);
 		// The 20 added pixels leave room for the frame; height keeps the page's aspect ratio for
 		// that width, then both are capped to the screen's working area.
 		int width = pageWidth + 20;

@@ -6,7 +6,7 @@ namespace A
 {
     public class RQ : Form
     {
-        private GLM taxData;
+        private TaxEngineManager taxData;
         private GroupBox mainGroupBox;
         private Label introLabel;
         private Label option1Label;
@@ -39,7 +39,7 @@ namespace A
         private TextBox editableAmountTextBox;
         private System.ComponentModel.Container components;
 
-        public RQ(GLM taxData)
+        public RQ(TaxEngineManager taxData)
         {
             InitializeComponent();
             // This repeats the setting from InitializeComponent, so the dialog stays out of the
@@ -416,7 +416,7 @@ namespace A
         {
             // Labels are replaced only when this language setting matches. Otherwise the texts set
             // in InitializeComponent stay.
-            if (PQM.taxFormLanguage == XQM.French)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
             {
                 ApplyLocalizedText();
             }

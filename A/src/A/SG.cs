@@ -29,7 +29,7 @@ namespace A
         {
             // All three values are zeroed first, so an earlier choice never carries over. If
             // neither choice is checked, all three stay 0.
-            GLM pK = PQM.CurrentEngineManager;
+            TaxEngineManager pK = TaxApplication.CurrentEngineManager;
             pK.SetData(KE.K(17181), KE.K(312036), 0);
             pK.SetData(KE.K(17181), KE.K(312047), 0);
             pK.SetData(KE.K(17181), KE.K(312058), 0);
@@ -79,7 +79,7 @@ namespace A
         {
             get
             {
-                if (PQM.CurrentEngineManager.GetValue(KE.K(17181), KE.K(147733)) <= 2.0)
+                if (TaxApplication.CurrentEngineManager.GetValue(KE.K(17181), KE.K(147733)) <= 2.0)
                 {
                     this.optionsGroupBox.Visible = false;
                     this.secondChoiceRadioButton.Checked = this.firstChoiceRadioButton.Checked = false;
@@ -104,7 +104,7 @@ namespace A
         {
             // For English the designer captions are kept as they are. Every other language
             // replaces them below.
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
             {
                 return;
             }

@@ -41,7 +41,7 @@ namespace A
             {
                 // Any mode other than X_RELEASE takes the non-release branch. O pairs W with
                 // release and B with the rest.
-                if (PQM.taxFormLanguage == XQM.French) return string.Format(Template, W);
+                if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) return string.Format(Template, W);
                 else return string.Format(Template, B);
             }
         }
@@ -51,7 +51,7 @@ namespace A
             get
             {
                 // T is used for release and D otherwise.
-                if (PQM.taxFormLanguage == XQM.French) return string.Format(Template, T);
+                if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) return string.Format(Template, T);
                 else return string.Format(Template, D);
             }
         }
@@ -60,7 +60,7 @@ namespace A
         {
             get
             {
-                if (PQM.taxFormLanguage == XQM.French) return string.Format(Template, ReleaseC);
+                if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) return string.Format(Template, ReleaseC);
                 else return string.Format(Template, NonReleaseC);
             }
         }
@@ -69,7 +69,7 @@ namespace A
         {
             get
             {
-                if (PQM.taxFormLanguage == XQM.French) return string.Format(Template, ReleaseS);
+                if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) return string.Format(Template, ReleaseS);
                 else return string.Format(Template, NonReleaseS);
             }
         }
@@ -78,7 +78,7 @@ namespace A
         {
             get
             {
-                if (PQM.taxFormLanguage == XQM.French) return string.Format(Template, ReleaseE);
+                if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) return string.Format(Template, ReleaseE);
                 else return string.Format(Template, NonReleaseE);
             }
         }
@@ -87,7 +87,7 @@ namespace A
         {
             get
             {
-                if (PQM.taxFormLanguage == XQM.French) return string.Format(Template, ReleaseR);
+                if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) return string.Format(Template, ReleaseR);
                 else return string.Format(Template, NonReleaseR);
             }
         }

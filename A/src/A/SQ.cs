@@ -2,7 +2,7 @@ namespace A
 {
     public class SQ : System.Windows.Forms.Form
     {
-        private GLM taxData;
+        private TaxEngineManager taxData;
         private System.Windows.Forms.GroupBox mainGroupBox;
         private System.Windows.Forms.TextBox totalTextBox;
         private System.Windows.Forms.Label totalLabel;
@@ -35,7 +35,7 @@ namespace A
         private MX groupSeparator1;
         private System.ComponentModel.Container components = null;
 
-        public SQ(GLM V)
+        public SQ(TaxEngineManager V)
         {
             this.InitializeComponent();
             ShowInTaskbar = false;
@@ -496,9 +496,9 @@ namespace A
 
         private void Form_Load(object sender, System.EventArgs e)
         {
-            // Captions switch only when PQM.taxFormLanguage equals XQM.French; otherwise the texts set in
+            // Captions switch only when TaxApplication.taxFormLanguage equals TaxFormLanguage.French; otherwise the texts set in
             // InitializeComponent stay.
-            if (PQM.taxFormLanguage == XQM.French) { ApplyLocalizedText(); }
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) { ApplyLocalizedText(); }
             // Each assignment fires UpdateTotal, so the total is rebuilt line by line while
             // loading; the keys must match the ones SaveAndClose writes.
             line1TextBox.Text = this.taxData.GetData(KE.K(439642), KE.K(437812)).ToString();

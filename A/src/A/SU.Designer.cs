@@ -9,14 +9,14 @@ namespace A
   {
     public SU(){InitializeComponent();firstAmount=0.0;secondAmount=0.0;}
     public SU(double firstAmount,double secondAmount,SeriousBit.Licensing.SerialsManager manager){InitializeComponent();this.firstAmount=firstAmount;this.secondAmount=secondAmount;SU.serialsManager=manager;}
-    private void paymentHelpLink_LinkClicked(object sender,LinkLabelLinkClickedEventArgs e){if(PQM.taxFormLanguage==XQM.French)Help.ShowHelp(this,KE.K(27370));else Help.ShowHelp(this,KE.K(27453));}
-    private void paymentLink_LinkClicked(object sender,LinkLabelLinkClickedEventArgs e){if(PQM.taxFormLanguage==XQM.French)Help.ShowHelp(this,KE.K(27540));else Help.ShowHelp(this,KE.K(27633));}
-    private void onlineHelpLink_LinkClicked(object sender,LinkLabelLinkClickedEventArgs e){if(PQM.taxFormLanguage==XQM.French)Help.ShowHelp(this,KE.K(27742));else Help.ShowHelp(this,KE.K(27827));}
-    private static bool IsPrimaryLanguage{get{return PQM.taxFormLanguage==XQM.French;}}
+    private void paymentHelpLink_LinkClicked(object sender,LinkLabelLinkClickedEventArgs e){if(TaxApplication.taxFormLanguage==TaxFormLanguage.French)Help.ShowHelp(this,KE.K(27370));else Help.ShowHelp(this,KE.K(27453));}
+    private void paymentLink_LinkClicked(object sender,LinkLabelLinkClickedEventArgs e){if(TaxApplication.taxFormLanguage==TaxFormLanguage.French)Help.ShowHelp(this,KE.K(27540));else Help.ShowHelp(this,KE.K(27633));}
+    private void onlineHelpLink_LinkClicked(object sender,LinkLabelLinkClickedEventArgs e){if(TaxApplication.taxFormLanguage==TaxFormLanguage.French)Help.ShowHelp(this,KE.K(27742));else Help.ShowHelp(this,KE.K(27827));}
+    private static bool IsPrimaryLanguage{get{return TaxApplication.taxFormLanguage==TaxFormLanguage.French;}}
     private void SU_Load(object sender,EventArgs e)
     {
         bottomBar.P=true;
-        if(PQM.taxFormLanguage==XQM.French)
+        if(TaxApplication.taxFormLanguage==TaxFormLanguage.French)
         {
             this.priceLabel.Text=string.Format(KE.K(27916),this.secondAmount,this.firstAmount);
             this.introGroupBox.Text=this.introGroupBox.Text.Replace(KE.K(28174),KE.K(28183));

@@ -261,7 +261,7 @@ namespace A
         #endregion members
 
         // Constructor
-        public SlipCtrl(GLM aForm, Control tCtrl)
+        public SlipCtrl(TaxEngineManager aForm, Control tCtrl)
         {
             ParentCtrl = tCtrl;
             #region cmdRefresh
@@ -274,7 +274,7 @@ namespace A
             this.cmdRefresh.Size = new System.Drawing.Size( 350, 24 );
             this.cmdRefresh.TextAlign = ContentAlignment.MiddleCenter;
             // The caption depends on whether the edition is Advanced.
-            this.cmdRefresh.Text = PQM.taxFormLanguage != XQM.French
+            this.cmdRefresh.Text = TaxApplication.taxFormLanguage != TaxFormLanguage.French
                 ? KE.K( 525209 ) : KE.K( 525286 );
             this.cmdRefresh.Tag = 0;
             this.cmdRefresh.Click += new System.EventHandler(this.RefreshClick);
@@ -320,13 +320,13 @@ namespace A
         }
 
         /// <summary>
-        /// This reads PQM.PK, not the GLM handed to the constructor.
+        /// This reads TaxApplication.PK, not the TaxEngineManager handed to the constructor.
         /// </summary>
-        private GLM Form
+        private TaxEngineManager Form
         {
             get
             {
-                return PQM.CurrentEngineManager;
+                return TaxApplication.CurrentEngineManager;
             }
         }
         #endregion
@@ -381,7 +381,7 @@ namespace A
             // height plus 200 and keeps its width, so a returned 540 gives a parent 740 high.
             int newHeight = slipUI.BZ(this.Form, slipProperties,
                 SPoint, ParentCtrl.Size.Height,
-                PQM.taxFormLanguage == XQM.French);
+                TaxApplication.taxFormLanguage == TaxFormLanguage.French);
             ParentCtrl.Size = new Size(ParentCtrl.Size.Width,
                 newHeight + 200);
             ParentCtrl.Controls.Add(slipUI);

@@ -41,7 +41,7 @@ namespace A
 			try
 			{
 				string text = ApplicationStorage.InstallDir;
-				if(PQM.taxFormLanguage == XQM.English ){
+				if(TaxApplication.taxFormLanguage == TaxFormLanguage.English ){
 					text += this.showHelpPage ? @"\ZenleRex_BH-04.htm" : @"\HelpAndSupport.htm";
 				}
 				else

@@ -8,7 +8,7 @@ namespace A
 	{
 		public string QK = KE.K(15602);
 
-		public TL(GLM returnData)
+		public TL(TaxEngineManager returnData)
 		{
 		}
 	}

@@ -17,8 +17,8 @@ namespace A
 	/// </summary>
 	public class TQ : Form
 	{
-		private GLM returnData;
-		private FE processor;
+		private TaxEngineManager returnData;
+		private TaxProcessor processor;
 		private JZ formsView;
 		private App.Setup.DocumentExportBase view;
 		private bool completeData, trainOnly;
@@ -32,7 +32,7 @@ namespace A
 		public StringCollection XQ = new StringCollection();
 		public StringCollection GQ = new StringCollection();
 
-		public TQ(GLM returnData, FE processor, JZ formsView, App.Setup.DocumentExportBase view, bool offline, bool completeData, bool trainOnly)
+		public TQ(TaxEngineManager returnData, TaxProcessor processor, JZ formsView, App.Setup.DocumentExportBase view, bool offline, bool completeData, bool trainOnly)
 		{
 			this.returnData = returnData;
 			this.processor = processor;

@@ -22,11 +22,11 @@ namespace A
             InProgress,
             Completed
         };
-        GLM dataManager;
+        TaxEngineManager dataManager;
         bool estimationStamped;
         public ImportState State;
 
-        public TaxDataImporter(GLM dataManager)
+        public TaxDataImporter(TaxEngineManager dataManager)
         {
             this.dataManager = dataManager;
             // The estimation timestamp is written once per importer instance, on the first Apply
@@ -40,7 +40,7 @@ namespace A
         /// </summary>
         public bool CanApply(TaxDataItem item, out string message)
         {
-            bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
+            bool isFirstLanguage = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
             message = "";
             switch (item.Type)
             {
@@ -69,7 +69,7 @@ namespace A
                     {
                         // This type is allowed only when the return's BA value equals this exact
                         // literal. Otherwise it is blocked.
-                        if (!PQM.CurrentEngineManager.BA.Equals("VT001"))
+                        if (!TaxApplication.CurrentEngineManager.BA.Equals("VT001"))
                         {
                             message = isFirstLanguage ? "این قسمت هنوز در دست توسعه است." : "This feature is under development.";
                             return false;
@@ -195,42 +195,42 @@ namespace A
                 case YO.BZ:
                     {
                         DataRow sourceRow = (DataRow)item.Data;
-                        PQM.CurrentEngineManager.SetData("T1", "EKYNDKPF", sourceRow["EKYNDKPF"]);
+                        TaxApplication.CurrentEngineManager.SetData("T1", "EKYNDKPF", sourceRow["EKYNDKPF"]);
                         break;
 
                     }
 
                 case YO.AZ:
-                    PQM.CurrentEngineManager.SetData("TaxDataRep", "dsStatus", "1");
-                    string flags = PQM.CurrentEngineManager.GetString("CustomInfo", "TaxSimFlags");
+                    TaxApplication.CurrentEngineManager.SetData("TaxDataRep", "dsStatus", "1");
+                    string flags = TaxApplication.CurrentEngineManager.GetString("CustomInfo", "TaxSimFlags");
                     // The flag is appended only when absent, so applying the same item again does
                     // not duplicate it.
                     if (!flags.Contains("V"))
                     {
                         flags = flags + "V";
-                        PQM.CurrentEngineManager.SetData("CustomInfo", "TaxSimFlags", flags);
+                        TaxApplication.CurrentEngineManager.SetData("CustomInfo", "TaxSimFlags", flags);
                     }
                     break;
 
                 case YO.MZ:
                     DataRow resultRow = ((DataTable)this.dataManager.DM.UserTaxResult).Rows[0];
-                    PQM.CurrentEngineManager.SetData("TaxDataRep", "dsStatus", "1");
+                    TaxApplication.CurrentEngineManager.SetData("TaxDataRep", "dsStatus", "1");
                     break;
 
                 case YO.IZ:
-                    PQM.CurrentEngineManager.SetData("SC514", "dsStatus", "1");
+                    TaxApplication.CurrentEngineManager.SetData("SC514", "dsStatus", "1");
                     break;
 
                 case YO.HZ:
-                    PQM.CurrentEngineManager.SetData("T1", "F-CSCVH", ((DataRow)item.Data)["F-CSCVH"]);
+                    TaxApplication.CurrentEngineManager.SetData("T1", "F-CSCVH", ((DataRow)item.Data)["F-CSCVH"]);
                     break;
 
                 case YO.CZ:
-                    PQM.CurrentEngineManager.SetData("tCharityProvincialTax", "FCCPF09", ((DataRow)item.Data)["OCEDK"]);
+                    TaxApplication.CurrentEngineManager.SetData("tCharityProvincialTax", "FCCPF09", ((DataRow)item.Data)["OCEDK"]);
                     break;
 
                 case YO.SZ:
-                    PQM.CurrentEngineManager.SetData("T1", "BARCODE_NET_INCOME", "1");
+                    TaxApplication.CurrentEngineManager.SetData("T1", "BARCODE_NET_INCOME", "1");
                     break;
             }
 
@@ -239,7 +239,7 @@ namespace A
             if (!estimationStamped)
             {
                 this.estimationStamped = true;
-                PQM.CurrentEngineManager.SetData("T1", "EstimationDateTime", DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss"));
+                TaxApplication.CurrentEngineManager.SetData("T1", "EstimationDateTime", DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss"));
             }
 
 
@@ -316,7 +316,7 @@ namespace A
             bool applied = false;
             try
             {
-                bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
+                bool isFirstLanguage = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
                 GC contribution = row as GC;
                 string name = isFirstLanguage ? "محل کسر حق بیمه های بازنشستگی:KEYA" : "KEYA:Registration of Pension Plan Contributions";
                 if (this.AllRowsMatch("PP", name, contribution.D))
@@ -341,12 +341,12 @@ namespace A
             bool matches = false;
             try
             {
-                DataTable table = PQM.CurrentEngineManager.GetTable(tableName);
+                DataTable table = TaxApplication.CurrentEngineManager.GetTable(tableName);
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
                     int rowIndex = (int)table.Rows[i]["ROW_IDX"];
-                    double rowAmount = PQM.CurrentEngineManager.GetValue(tableName, "AMOUNT_ROS", rowIndex);
-                    string rowName = PQM.CurrentEngineManager.GetString(tableName, "NAME_ROS", rowIndex);
+                    double rowAmount = TaxApplication.CurrentEngineManager.GetValue(tableName, "AMOUNT_ROS", rowIndex);
+                    string rowName = TaxApplication.CurrentEngineManager.GetString(tableName, "NAME_ROS", rowIndex);
 
                     // The amounts are compared with exact double equality, so values that differ
                     // only by rounding count as different.
@@ -379,7 +379,7 @@ namespace A
             try
             {
                 DC contribution = row as DC;
-                string name = PQM.taxFormLanguage == XQM.French ? "جزء مسکونی:KEYS" : "KEYS:Registration of Household Insurance";
+                string name = TaxApplication.taxFormLanguage == TaxFormLanguage.French ? "جزء مسکونی:KEYS" : "KEYS:Registration of Household Insurance";
 
                 if (!contribution.R())
                 {
@@ -636,7 +636,7 @@ namespace A
         /// </summary>
         private static string MapCode(string code)
         {
-            bool isSecondLanguage = PQM.taxFormLanguage == XQM.French;
+            bool isSecondLanguage = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
             if (code == KE.K(2470))
                 return KE.K(2540);
             if (code == KE.K(2475))
@@ -787,7 +787,7 @@ namespace A
             VIA netIncome = ((DataTable)this.dataManager.DM.UserNetIncome).Rows[0] as VIA;
             SJA rc383 = ((DataTable)this.dataManager.DM.RC383).Rows[0] as SJA;
             DC contribution = row as DC;
-            bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
+            bool isFirstLanguage = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
             try
             {
                 string name = isFirstLanguage ? "جزء مسکونی:KEYS" : "KEYS:Registration of Household Insurance";
@@ -914,7 +914,7 @@ namespace A
         /// </summary>
         private void ApplyPensionContribution(DataRow row)
         {
-            bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
+            bool isFirstLanguage = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
             GC contribution = row as GC;
             DataRow entry = AddTableRow("PP");
             entry["NAME_ROS"] = isFirstLanguage ? "محل کسر حق بیمه های بازنشستگی:KEYA" : "KEYA:Registration of Pension Plan Contributions";

@@ -6,7 +6,7 @@ namespace A
 
 	public class TaxOverrideSummary : Form
 	{
-		GLM taxData;
+		TaxEngineManager taxData;
 		int index;
 		string[,] rows;
 		private Panel codePanel;
@@ -24,7 +24,7 @@ namespace A
 		private L statusBox;
 		System.ComponentModel.Container components = null;
 
-		public TaxOverrideSummary(GLM taxData, int index, bool useSecondLanguage, string[,] rows)
+		public TaxOverrideSummary(TaxEngineManager taxData, int index, bool useSecondLanguage, string[,] rows)
 		{
 			this.taxData = taxData;
 			this.index = index;
@@ -238,7 +238,7 @@ namespace A
 
 		private void OnFormLoad(object sender, EventArgs e)
 		{
-			if (PQM.taxFormLanguage == (XQM)1)
+			if (TaxApplication.taxFormLanguage == (TaxFormLanguage)1)
 			{
 				this.Text = KE.K(73591);
 			}

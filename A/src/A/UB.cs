@@ -12,7 +12,7 @@ namespace A
     /// </summary>
     public class UB : System.Windows.Forms.UserControl
     {
-        GLM document;
+        TaxEngineManager document;
         private System.Windows.Forms.GroupBox freeCopiesGroupBox;
         private System.Windows.Forms.Label freeCopiesCountLabel;
         private System.Windows.Forms.TextBox freeCopiesCountTextBox;
@@ -44,7 +44,7 @@ namespace A
         /// </summary>
         private System.ComponentModel.Container components = null;
 
-        public UB(GLM document)
+        public UB(TaxEngineManager document)
         {
             // This call is required by the Windows.Forms Designer.
             this.InitializeComponent();
@@ -580,7 +580,7 @@ namespace A
         /// </summary>
         private void ApplyLanguage()
         {
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
             {
                 return;
             }

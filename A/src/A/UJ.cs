@@ -12,7 +12,7 @@ namespace A
 		private System.Windows.Forms.Panel scrollPanel;
 
 		private System.ComponentModel.Container components;
-		public UJ(GLM returnData)
+		public UJ(TaxEngineManager returnData)
 		{
 			InitializeComponent();
 			ShowInTaskbar = false;
@@ -77,7 +77,7 @@ namespace A
 
 		private void OnFormLoad(object sender, EventArgs e)
 		{
-			if (PQM.taxFormLanguage == XQM.English)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
 			{
 				Text = KE.K(74466);
 			}

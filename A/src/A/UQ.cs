@@ -136,9 +136,9 @@ namespace A
         {
             try
             {
-                // FE.KA stays true only while OZ runs and the result is shown. The finally block
+                // TaxProcessor.KA stays true only while OZ runs and the result is shown. The finally block
                 // clears it even if the calculation or the dialog throws.
-                FE.OptimizerIsOn = true;
+                TaxProcessor.OptimizerIsOn = true;
                 PensionSplitOptimizer.OptimizationResult result = this.calculator.Optimize(this.optionCheckBox.Checked);
                 this.ShowOptimalValues();
                 // QZ is a fraction; for QZ = 0.35 the trackbar shows 35. The cast truncates, so
@@ -148,16 +148,16 @@ namespace A
                 // The prompt appears only when OZ returns WG.Z. Answering Yes writes into the
                 // first row of the named table, so that table must have at least one row, or
                 // Rows[0] throws.
-                if (result == PensionSplitOptimizer.OptimizationResult.NoSplit && MessageBox.Show(BZM.L((NZM)535), KE.K(325245), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (result == PensionSplitOptimizer.OptimizationResult.NoSplit && MessageBox.Show(BZM.L((MSGID)535), KE.K(325245), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    BBA row = PQM.CurrentEngineManager.FedTables[KE.K(168794)].Rows[0] as BBA;
+                    BBA row = TaxApplication.CurrentEngineManager.FedTables[KE.K(168794)].Rows[0] as BBA;
                     row.LSplit = KE.K(325302);
                     row.LSp = KE.K(325302);
                 }
             }
             finally
             {
-                FE.OptimizerIsOn = false;
+                TaxProcessor.OptimizerIsOn = false;
             }
         }
 
@@ -185,7 +185,7 @@ namespace A
             this.optimalSplitTrackBar.Enabled = this.enableSplitCheckBox.Checked;
             this.taxpayerGroupBox.Enabled = this.enableSplitCheckBox.Checked;
             this.spouseGroupBox.Enabled = this.enableSplitCheckBox.Checked;
-            if (PQM.taxFormLanguage == XQM.French)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
             {
                 this.LocalizeTexts();
             }
@@ -218,7 +218,7 @@ namespace A
             this.currentSplitTrackBar.Value = (int)percent;
             this.currentPercentLabel.Text = this.FormatAmount(percent) + KE.K(19739);
             double total = this.calculator.PrimaryRefund + this.calculator.SpouseRefund;
-            bool isAlternateLanguage = PQM.taxFormLanguage == XQM.French;
+            bool isAlternateLanguage = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
             // A negative total is shown as a positive number, and the label text changes instead.
             // The sign is carried by the label, not by the amount.
             if (total < 0.0)
@@ -331,14 +331,14 @@ namespace A
             this.spouseGroupBox.Enabled = this.enableSplitCheckBox.Checked;
             // Splitting can stay on only if the named table passes the KA check. Otherwise the box
             // is cleared again, which raises this handler a second time with Checked false.
-            if (this.enableSplitCheckBox.Checked && !PQM.CurrentEngineManager.IsChecked(KE.K(168794), KE.K(272649)))
+            if (this.enableSplitCheckBox.Checked && !TaxApplication.CurrentEngineManager.IsChecked(KE.K(168794), KE.K(272649)))
             {
-                MessageBox.Show(BZM.L((NZM)509));
+                MessageBox.Show(BZM.L((MSGID)509));
                 this.enableSplitCheckBox.Checked = false;
             }
             else if (this.enableSplitCheckBox.Checked && (double.IsNaN(this.calculator.PrimarySplit.L6802) || this.calculator.PrimarySplit.L6802 == 0.0))
             {
-                MessageBox.Show(BZM.L((NZM)508), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(BZM.L((MSGID)508), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 

@@ -1,6 +1,6 @@
 namespace A {
     public class VL : System.Windows.Forms.Form {
-        private GLM taxReturn;
+        private TaxEngineManager taxReturn;
         private System.Windows.Forms.GroupBox amountsGroupBox;
         private System.Windows.Forms.TextBox totalTextBox;
         private System.Windows.Forms.Label totalLabel;
@@ -36,7 +36,7 @@ namespace A {
         /// Loading and confirming use taxReturn, so only this constructor gives a working dialog;
         /// the parameterless one leaves it null.
         /// </summary>
-        public VL(GLM taxReturn) {
+        public VL(TaxEngineManager taxReturn) {
             this.InitializeComponent();
             this.taxReturn = taxReturn;
         }
@@ -450,7 +450,7 @@ namespace A {
             }
         }
         private void VL_Load(object sender, System.EventArgs args) {
-            if (PQM.taxFormLanguage == XQM.French) {
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) {
                 ApplyFrenchText();
             }
             // Line 2 is worked out here as 15% of another figure on the return, not read from a

@@ -8,7 +8,7 @@ namespace A
 {
 	/// <summary>
 	/// Tool window listing predefined values for one field of an open form; choosing one and
-	/// confirming writes it back through PQM.PK.BU.
+	/// confirming writes it back through TaxApplication.PK.BU.
 	/// </summary>
 	public class VN : Form
 	{
@@ -45,7 +45,7 @@ namespace A
 					// This first item stands for clearing the field; OnOkClicked turns it into an
 					// empty string.
 					this.listBox.Items.Add(KE.K(469926));
-					if (PQM.taxFormLanguage == XQM.French)
+					if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
 					{
 						this.listBox.Items.AddRange(KX.Z);
 					}
@@ -65,12 +65,12 @@ namespace A
             get
             {
                 var columnName = KE.K(469935);
-                if (PQM.taxFormLanguage == XQM.French)
+                if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
                 {
                     columnName = KE.K(469950);
                 }
 
-                DataTable dtRule = ME.GetNAICStable("T5013");
+                DataTable dtRule = TaxFormProcessor.GetNAICStable("T5013");
                 var rows = dtRule.Rows.Count;
 
                 var fRuleItems = new string[rows];
@@ -118,11 +118,11 @@ namespace A
 
 					if (this.rowIndex == -1)
 					{
-						PQM.CurrentEngineManager.SetData(this.formName, this.fieldName, s);
+						TaxApplication.CurrentEngineManager.SetData(this.formName, this.fieldName, s);
 					}
 					else
 					{
-						PQM.CurrentEngineManager.SetData(this.formName, this.fieldName, this.rowIndex, s);
+						TaxApplication.CurrentEngineManager.SetData(this.formName, this.fieldName, this.rowIndex, s);
 					}
 					break;
 				case XG.NAICS:
@@ -132,7 +132,7 @@ namespace A
 					if (s2.Contains(KE.K(232375)))
 					{
 						var s3 = s2.Trim().Split(':')[0];
-						PQM.CurrentEngineManager.SetData(this.formName, this.fieldName, this.rowIndex, s3);
+						TaxApplication.CurrentEngineManager.SetData(this.formName, this.fieldName, this.rowIndex, s3);
 					}
 					break;
 			}

@@ -6,7 +6,7 @@ namespace A {
     using System.Windows.Forms;
     
     public class VQ : Form {
-        private GLM context;
+        private TaxEngineManager context;
         
         private VX settings;
         
@@ -62,7 +62,7 @@ namespace A {
         
         private Container components = null;
 
-        public VQ(GLM owner, VX simSettings) {
+        public VQ(TaxEngineManager owner, VX simSettings) {
             this.context = owner;
             // Every edit in this dialog goes to the object returned by T(), and DZ hands that same
             // object back.
@@ -393,7 +393,7 @@ namespace A {
         }
 
         private void LoadSettings() {
-            if (PQM.taxFormLanguage == XQM.French) {
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.French) {
                 this.ApplyLocalizedTexts();
                 // One chained assignment gives all three check boxes the same caption.
                 this.reductionCheckBox.Text = this.maxIterationsCheckBox.Text = this.taxInsCheckBox.Text = KE.K(320206);

@@ -13,7 +13,7 @@ namespace A
 		public ArrayList FK = new ArrayList();
 
 		/// <summary>The return is the current one, whose pages the views hold.</summary>
-		public VZ(GLM returnData)
+		public VZ(TaxEngineManager returnData)
 		{
 		}
 

@@ -83,9 +83,9 @@ namespace A
 
 		private void OnFormLoad(object sender, System.EventArgs e)
 		{
-			// Default mode keeps the designer title; any other PQM.taxFormLanguage value replaces it when the
+			// Default mode keeps the designer title; any other TaxApplication.taxFormLanguage value replaces it when the
 			// form loads.
-			if( PQM.taxFormLanguage == default(XQM) )
+			if( TaxApplication.taxFormLanguage == default(TaxFormLanguage) )
 				return;
 
 			Text = KE.K(80452);

@@ -209,7 +209,7 @@ namespace A
 
 		private void WL_Load(object sender, EventArgs e)
 		{
-			if (PQM.taxFormLanguage != XQM.French)
+			if (TaxApplication.taxFormLanguage != TaxFormLanguage.French)
 			{
 				groupBox.Text = KE.K(458552);
                 deleteButton.Text = KE.K(182208);

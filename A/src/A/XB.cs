@@ -11,7 +11,7 @@ namespace A
     /// </summary>
     public class XB : System.Windows.Forms.UserControl
     {
-        GLM document;
+        TaxEngineManager document;
         private System.Windows.Forms.Label titleLabel;
         private System.Windows.Forms.GroupBox permissionGroupBox;
         private System.Windows.Forms.CheckBox allowedCheckBox;
@@ -23,7 +23,7 @@ namespace A
         /// </summary>
         private System.ComponentModel.Container components = null;
 
-        public XB(GLM document)
+        public XB(TaxEngineManager document)
         {
             // This call is required by the Windows.Forms Designer.
             this.InitializeComponent();
@@ -210,7 +210,7 @@ namespace A
         /// </summary>
         private void ApplyLanguage()
         {
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
             {
                 return;
             }

@@ -101,8 +101,8 @@ public class YF : Form
 	/// </summary>
 	private string BuildFileNamePrefix()
 	{
-		string namePart1 = PQM.CurrentEngineManager.GetData(KE.K(72), KE.K(19700)).ToString();
-		string namePart2 = PQM.CurrentEngineManager.GetData(KE.K(72), KE.K(19722)).ToString();
+		string namePart1 = TaxApplication.CurrentEngineManager.GetData(KE.K(72), KE.K(19700)).ToString();
+		string namePart2 = TaxApplication.CurrentEngineManager.GetData(KE.K(72), KE.K(19722)).ToString();
 		int length1 = ((namePart1.Length <= 8) ? namePart1.Length : 8);
 		int length2 = ((namePart2.Length <= 8) ? namePart2.Length : 8);
 		return (namePart1.Substring(0, length1) + namePart2.Substring(0, length2)).Replace(KE.K(19719), KE.K(146286)).Replace(KE.K(54698), KE.K(146286));
@@ -110,7 +110,7 @@ public class YF : Form
 
 	private void ShowNotice()
 	{
-		bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
+		bool isFirstLanguage = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
 		string html = M;
 		html = (!isFirstLanguage) ? (html + KE.K(146289) + KE.K(146645) + KE.K(146722) + KE.K(146759) + KE.K(146806) + KE.K(146883) + KE.K(146964) + KE.K(146722) + KE.K(147045) + KE.K(147094) + KE.K(147185) + U) : (html + KE.K(146481) + KE.K(146645) + KE.K(146722) + KE.K(146759) + KE.K(146806) + KE.K(146883) + KE.K(146964) + KE.K(146722) + KE.K(147045) + KE.K(147094) + KE.K(147185) + U);
 		messageBrowser.DocumentText = html;
@@ -216,11 +216,11 @@ public class YF : Form
 				pageFiles = new string[3] { KE.K(159810), KE.K(159883), KE.K(159956) };
 				// BA is checked for equality first, then as a substring of KE.K(160102) via
 				// string.Contains.
-				if (PQM.CurrentEngineManager.ProvSymbol.Equals(KE.K(2470)))
+				if (TaxApplication.CurrentEngineManager.ProvSymbol.Equals(KE.K(2470)))
 				{
 					pageFiles[2] = KE.K(160029);
 				}
-				else if (KE.K(160102).Contains(PQM.CurrentEngineManager.ProvSymbol))
+				else if (KE.K(160102).Contains(TaxApplication.CurrentEngineManager.ProvSymbol))
 				{
 					pageFiles[2] = KE.K(160119);
 				}
@@ -236,11 +236,11 @@ public class YF : Form
 					jobKind = PrintJobKind.SingleSchedule;
 					Text = (optionsGroup.Text = KE.K(159551));
 					pageFiles = new string[1] { KE.K(160200) };
-					if (PQM.CurrentEngineManager.ProvSymbol.Equals(KE.K(2470)))
+					if (TaxApplication.CurrentEngineManager.ProvSymbol.Equals(KE.K(2470)))
 					{
 						pageFiles[0] = KE.K(160271);
 					}
-					else if (KE.K(160102).Contains(PQM.CurrentEngineManager.ProvSymbol))
+					else if (KE.K(160102).Contains(TaxApplication.CurrentEngineManager.ProvSymbol))
 					{
 						pageFiles[0] = KE.K(160342);
 					}
@@ -259,11 +259,11 @@ public class YF : Form
 					{
 						availablePages[index++] = KE.K(160432) + pageName;
 					}
-					if (PQM.CurrentEngineManager.ProvSymbol.Equals(KE.K(2470)))
+					if (TaxApplication.CurrentEngineManager.ProvSymbol.Equals(KE.K(2470)))
 					{
 						availablePages[index] = KE.K(160461);
 					}
-					else if (KE.K(160102).Contains(PQM.CurrentEngineManager.ProvSymbol))
+					else if (KE.K(160102).Contains(TaxApplication.CurrentEngineManager.ProvSymbol))
 					{
 						availablePages[index] = KE.K(160534);
 					}
@@ -283,7 +283,7 @@ public class YF : Form
 				pageFiles = new string[3];
 				// The first page file depends on whether this field is longer than three
 				// characters.
-				if (PQM.CurrentEngineManager.GetString(KE.K(158886), KE.K(160630)).Length > 3)
+				if (TaxApplication.CurrentEngineManager.GetString(KE.K(158886), KE.K(160630)).Length > 3)
 				{
 					pageFiles[0] = KE.K(160643);
 				}
@@ -332,7 +332,7 @@ public class YF : Form
 			string prefix = BuildFileNamePrefix();
 			fileNameTextBox.Text = ApplicationStorage.TaxFileSaveDir + prefix.ToUpper() + suffix + KE.K(161702);
 		}
-		if (PQM.taxFormLanguage == XQM.French)
+		if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
 		{
 			ApplyAlternateTexts();
 		}
@@ -478,7 +478,7 @@ public class YF : Form
 	{
 		get
 		{
-			GLM taxData = PQM.CurrentEngineManager;
+			TaxEngineManager taxData = TaxApplication.CurrentEngineManager;
 			string format = KE.K(147664);
 			string number = taxData.SIN.ToString().TrimEnd();
 			// Eight-character numbers get the same prefix here, in PaymentReference and in the
@@ -529,7 +529,7 @@ public class YF : Form
 				KE.K(21370),
 				KE.K(21373)
 			};
-			string number = PQM.CurrentEngineManager.SIN.ToString().TrimEnd();
+			string number = TaxApplication.CurrentEngineManager.SIN.ToString().TrimEnd();
 			if (number.Length == 8)
 			{
 				number = KE.K(116584) + number;
@@ -554,17 +554,17 @@ public class YF : Form
 	/// </summary>
 	private static void FillPaymentVoucher()
 	{
-		GLM taxData = PQM.CurrentEngineManager;
+		TaxEngineManager taxData = TaxApplication.CurrentEngineManager;
 		string firstValue = "";
 		string secondValue = "";
 		if (ZW.FA)
 		{
 			firstValue = taxData.GetString(KE.K(17181), KE.K(147817));
-			secondValue = PQM.QCPreparerNumber;
+			secondValue = TaxApplication.QCPreparerNumber;
 		}
 		else
 		{
-			firstValue = ((PQM.taxFormLanguage != 0) ? KE.K(147832) : KE.K(147877));
+			firstValue = ((TaxApplication.taxFormLanguage != 0) ? KE.K(147832) : KE.K(147877));
 			secondValue = taxData.GetString(KE.K(17181), KE.K(147817));
 		}
 		taxData.SetData(KE.K(147920), KE.K(147945), firstValue);
@@ -688,7 +688,7 @@ public class YF : Form
 	/// </summary>
 	private void SaveAsPdf(string path)
 	{
-		bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
+		bool isFirstLanguage = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
 		PdfDocument pdfDocument = new PdfDocument();
 		XGraphics gfx = null;
 		foreach (string pageFile in pageFiles)
@@ -699,7 +699,7 @@ public class YF : Form
 			gfx?.Dispose();
 			gfx = XGraphics.FromPdfPage(pdfPage);
 			string formPath = ApplicationStorage.InstallDir + pageFile;
-			LSX formRenderer = new LSX(PQM.CurrentEngineManager, -1, (int)(double)pdfPage.Width, (int)((float)(double)pdfPage.Height * 0.9144f), 0f, formPath, true);
+			LSX formRenderer = new LSX(TaxApplication.CurrentEngineManager, -1, (int)(double)pdfPage.Width, (int)((float)(double)pdfPage.Height * 0.9144f), 0f, formPath, true);
 			formRenderer.KK();
 			formRenderer.ZK(gfx, 0, 10, null, null);
 			if (jobKind == PrintJobKind.PaymentVoucher)
@@ -803,7 +803,7 @@ public class YF : Form
 			// Stored globally for the renderers; OnFormClosed clears it again.
 			OCX.KU = extraOptionCheckBox.Checked;
 		}
-		bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
+		bool isFirstLanguage = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
 		// currentPage is static and OnPrintPage advances it, so it must be reset before every
 		// print run.
 		currentPage = 0;
@@ -827,7 +827,7 @@ public class YF : Form
 			}
 			catch (Exception ex)
 			{
-				PQM.CurrentEngineManager.ReportError1(LZM.Error, NZM.ErrorDetails, ex.Message);
+				TaxApplication.CurrentEngineManager.ReportError1(TaxEngineSeverity.Error, MSGID.ErrorDetails, ex.Message);
 				return;
 			}
 		}
@@ -846,7 +846,7 @@ public class YF : Form
 			}
 			catch (Exception ex2)
 			{
-				PQM.CurrentEngineManager.ReportError1(LZM.Error, NZM.ErrorDetails, ex2.Message);
+				TaxApplication.CurrentEngineManager.ReportError1(TaxEngineSeverity.Error, MSGID.ErrorDetails, ex2.Message);
 			}
 		}
 		printDialog.Dispose();
@@ -864,7 +864,7 @@ public class YF : Form
 		int height = 1100;
 		e.HasMorePages = true;
 		string formPath = ApplicationStorage.InstallDir + pageFiles[currentPage];
-		LSX formRenderer = new LSX(PQM.CurrentEngineManager, -1, width, height, 0f, formPath, true);
+		LSX formRenderer = new LSX(TaxApplication.CurrentEngineManager, -1, width, height, 0f, formPath, true);
 		// Maps the fixed layout onto the printable area. Example: an area 800 units wide gives a
 		// scaleX of 800/850, about 0.941.
 		float scaleX = (float)printArea.D / 850f;
@@ -880,11 +880,11 @@ public class YF : Form
 		}
 		if (jobKind == PrintJobKind.StampedForm)
 		{
-			bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
+			bool isFirstLanguage = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
 			string numberLine = "";
 			string versionLine = (isFirstLanguage ? (KE.K(148888) + ENZ.TQ + KE.K(148919) + TaxFormProcessor.CurrentVersion) : (KE.K(148843) + ENZ.TQ + KE.K(148919) + TaxFormProcessor.CurrentVersion));
 			PointF versionPoint = new PointF(20f, 1065f);
-			string number = PQM.CurrentEngineManager.GetData(KE.K(72), KE.K(54603)).ToString();
+			string number = TaxApplication.CurrentEngineManager.GetData(KE.K(72), KE.K(54603)).ToString();
 			if (number.Length == 8)
 			{
 				number = KE.K(116584) + number;
@@ -926,8 +926,8 @@ public class YF : Form
 		get
 		{
 			StringCollection errors = new StringCollection();
-			XAZ row = PQM.CurrentEngineManager.GetTable(KE.K(148983)).Rows[0] as XAZ;
-			bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
+			XAZ row = TaxApplication.CurrentEngineManager.GetTable(KE.K(148983)).Rows[0] as XAZ;
+			bool isFirstLanguage = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
 			long number = 0L;
 			string notNumberFormat = KE.K(148992);
 			if (!isFirstLanguage)
@@ -1280,7 +1280,7 @@ public class YF : Form
 		{
 			return true;
 		}
-		bool isFirstLanguage = PQM.taxFormLanguage == XQM.French;
+		bool isFirstLanguage = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
 		string html = M;
 		html = html + KE.K(157754) + ((!isFirstLanguage) ? (KE.K(157797) + KE.K(158129)) : (KE.K(157979) + KE.K(158129))) + KE.K(158144);
 		foreach (string error in errors)

@@ -11,7 +11,7 @@ namespace A
 		private Label textLabel = new Label();
 		public event NLM S;
 
-		public YJ(GLM data)
+		public YJ(TaxEngineManager data)
 		{
 			Height = 40;
 			textLabel.Dock = DockStyle.Fill;

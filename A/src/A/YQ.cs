@@ -6,7 +6,7 @@ namespace A
 	/// </summary>
 	public class YQ : DN
 	{
-		public YQ(GLM returnData) : base(returnData.DataCache.MedItems.TableName)
+		public YQ(TaxEngineManager returnData) : base(returnData.DataCache.MedItems.TableName)
 		{
 			UZ(0.0);
 		}

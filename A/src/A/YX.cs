@@ -25,14 +25,14 @@ namespace A {
         private void FormLoaded(object sender, EventArgs e) {
             // The button bar starts with W false, so OK stays unavailable until consent is
             // checked. Both ids are reset to -1 before loading, so a missing spouse stays -1.
-            buttonBar.W = false; taxpayerImportGroup.Visible = false; spouseGroup.Visible = false; credentialsGroup.Visible = false; importTaxpayerCheckBox.Checked = true; this.taxpayerId = -1; spouseId = -1; taxpayerId = PQM.CurrentEngineManager.SIN;
-            taxpayerGroup.Text = taxpayerImportGroup.Text = PQM.CurrentEngineManager.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + PQM.CurrentEngineManager.GetString(KE.K(72), KE.K(19722));
+            buttonBar.W = false; taxpayerImportGroup.Visible = false; spouseGroup.Visible = false; credentialsGroup.Visible = false; importTaxpayerCheckBox.Checked = true; this.taxpayerId = -1; spouseId = -1; taxpayerId = TaxApplication.CurrentEngineManager.SIN;
+            taxpayerGroup.Text = taxpayerImportGroup.Text = TaxApplication.CurrentEngineManager.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + TaxApplication.CurrentEngineManager.GetString(KE.K(72), KE.K(19722));
             // Without a spouse the spouse group is hidden and the taxpayer is forced to be
             // imported.
-            if (PQM.CurrentEngineManager.IsLinkedReturns) { spouseId = PQM.CurrentEngineManager.SpouseEngineMgr.SIN; spouseGroup.Text = PQM.CurrentEngineManager.SpouseEngineMgr.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + PQM.CurrentEngineManager.GetString(KE.K(72), KE.K(19722)); } else { spouseGroup.Visible = false; importTaxpayerCheckBox.Checked = true; importTaxpayerCheckBox.Visible = false; }
+            if (TaxApplication.CurrentEngineManager.IsLinkedReturns) { spouseId = TaxApplication.CurrentEngineManager.SpouseEngineMgr.SIN; spouseGroup.Text = TaxApplication.CurrentEngineManager.SpouseEngineMgr.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + TaxApplication.CurrentEngineManager.GetString(KE.K(72), KE.K(19722)); } else { spouseGroup.Visible = false; importTaxpayerCheckBox.Checked = true; importTaxpayerCheckBox.Visible = false; }
             // With no spouse the spouse box shows "-1". In mode IG the designer texts are kept and
             // the relabelling below is skipped.
-            taxpayerIdTextBox.Text = taxpayerImportIdTextBox.Text = Convert.ToString(taxpayerId); spouseIdTextBox.Text = Convert.ToString(spouseId); if (PQM.taxFormLanguage == XQM.English) { return; }
+            taxpayerIdTextBox.Text = taxpayerImportIdTextBox.Text = Convert.ToString(taxpayerId); spouseIdTextBox.Text = Convert.ToString(spouseId); if (TaxApplication.taxFormLanguage == TaxFormLanguage.English) { return; }
             taxpayerIdLabel.Text = taxpayerImportIdLabel.Text = spouseIdLabel.Text = KE.K(246444); consentCheckBox.Text = KE.K(246453); importTaxpayerCheckBox.Text = importSpouseCheckBox.Text = KE.K(246771); Text = KE.K(80452);
         }
         /// <summary>

@@ -55,7 +55,7 @@ namespace A
         /// Builds the grids for one slip definition and returns the pixel height of the box rows
         /// plus the header.
         /// </summary>
-        public int BZ(GLM engine, string[,] slipDefinition, System.Drawing.Point location, int index, bool french)
+        public int BZ(TaxEngineManager engine, string[,] slipDefinition, System.Drawing.Point location, int index, bool french)
         {
             this.definition = slipDefinition;
             Location = location;
@@ -124,11 +124,11 @@ namespace A
             this.Refresh();
         }
 
-        private GLM Engine
+        private TaxEngineManager Engine
         {
             get
             {
-                return PQM.CurrentEngineManager;
+                return TaxApplication.CurrentEngineManager;
             }
         }
 
@@ -485,12 +485,12 @@ namespace A
             index = (CurrentSlipNumber - 1);
             object value;
             value = valueGrid.Rows[e.RowIndex].Cells[0].Value;
-            // The context fields on PQM.PK name the table, column and slip being written so the
+            // The context fields on TaxApplication.PK name the table, column and slip being written so the
             // engine can see which box triggered the change; they are reset to "", "" and -1 at
             // the end of this handler.
-            PQM.CurrentEngineManager.EntryColumnName = definition[(e.RowIndex + 1), 3];
-            PQM.CurrentEngineManager.EntryTableName = definition[0, 3];
-            PQM.CurrentEngineManager.EntryColIndex = index;
+            TaxApplication.CurrentEngineManager.EntryColumnName = definition[(e.RowIndex + 1), 3];
+            TaxApplication.CurrentEngineManager.EntryTableName = definition[0, 3];
+            TaxApplication.CurrentEngineManager.EntryColIndex = index;
             string kind;
             // Grid row r shows definition row r + 1, because definition row 0 describes the slip
             // itself: column 0 and 1 hold its two names, 2 the label used in headers, 3 the engine
@@ -557,7 +557,7 @@ namespace A
                     {
                         if (Engine.GetString(KE.K(16992), KE.K(271408), index).Length == 0)
                         {
-                            MessageBox.Show(this, BZM.N(NZM.LinkedSlipMissing, System.Convert.ToString(index + 1)), KE.K(34970), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show(this, BZM.N(MSGID.LinkedSlipMissing, System.Convert.ToString(index + 1)), KE.K(34970), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                     }
                     totalGrid.Rows[e.RowIndex].Cells[0].Value = PZ(KE.K(12845), total);
@@ -738,9 +738,9 @@ namespace A
                 totalGrid.Rows[e.RowIndex].Cells[0].Value = PZ(KE.K(12845), calculated);
             }
             // The engine context is reset so later engine writes are not tied to this box.
-            PQM.CurrentEngineManager.EntryColumnName = "";
-            PQM.CurrentEngineManager.EntryTableName = "";
-            PQM.CurrentEngineManager.EntryColIndex = -1;
+            TaxApplication.CurrentEngineManager.EntryColumnName = "";
+            TaxApplication.CurrentEngineManager.EntryTableName = "";
+            TaxApplication.CurrentEngineManager.EntryColIndex = -1;
         }
 
         public string VK

@@ -8,7 +8,7 @@ namespace A
 		/// <summary>Accepts only with a return open: the dialog works on the current return.</summary>
 		public bool Q(IWin32Window owner)
 		{
-			return PQM.CurrentEngineManager != null;
+			return TaxApplication.CurrentEngineManager != null;
 		}
 	}
 }

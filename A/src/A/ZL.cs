@@ -5,7 +5,7 @@ namespace A
 {
 	public class ZL : Form
 	{
-		private GLM taxReturn;
+		private TaxEngineManager taxReturn;
 		private GroupBox mainGroupBox;
 		private TextBox line1TextBox;
 		private Label line1Label;
@@ -32,7 +32,7 @@ namespace A
 		private MX line1Separator;
 		private System.ComponentModel.Container components;
 
-		public ZL(GLM taxReturn)
+		public ZL(TaxEngineManager taxReturn)
 		{
 			this.InitializeComponent();
 			base.ShowInTaskbar = false;
@@ -362,11 +362,11 @@ namespace A
 		/// </summary>
 		private void Form_Load(object sender, EventArgs e)
 		{
-			if (!PQM.CurrentEngineManager.IsChecked(KE.K(168794), KE.K(272649)))
+			if (!TaxApplication.CurrentEngineManager.IsChecked(KE.K(168794), KE.K(272649)))
 			{
 				return;
 			}
-			bool flag = !PQM.CurrentEngineManager.IsChecked(KE.K(168794), KE.K(19693));
+			bool flag = !TaxApplication.CurrentEngineManager.IsChecked(KE.K(168794), KE.K(19693));
 			// Fields are locked when the return's AA flag is set or the second check fails; the
 			// original yellow background is swapped for the plain window colour to signal this.
 			if (this.taxReturn.IsLinkedReturns || flag)
@@ -387,7 +387,7 @@ namespace A
 				this.line6TextBox.BackColor = System.Drawing.SystemColors.Window;
 			}
 			// Runs before the values load so only the labels and title change, never the amounts.
-			if (PQM.taxFormLanguage == XQM.French)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
 			{
 				this.ApplyAlternateLanguageText();
 			}
@@ -406,7 +406,7 @@ namespace A
 		/// </summary>
 		private void ButtonPanel_OkClicked(object sender, EventArgs e)
 		{
-			if (!PQM.CurrentEngineManager.IsChecked(KE.K(168794), KE.K(272649)))
+			if (!TaxApplication.CurrentEngineManager.IsChecked(KE.K(168794), KE.K(272649)))
 			{
 				base.Hide();
 				return;

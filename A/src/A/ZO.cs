@@ -15,8 +15,8 @@ namespace A
             K
         }
         private bool flag;
-        private GLM data;
-        public ZO(GLM data)
+        private TaxEngineManager data;
+        public ZO(TaxEngineManager data)
         {
             this.data = data; flag = false;
         }
@@ -144,13 +144,13 @@ namespace A
 
         public void U(System.Data.DataRow row)
         {
-            XQM mode = PQM.taxFormLanguage;
+            TaxFormLanguage mode = TaxApplication.taxFormLanguage;
             ZenleRex.TDF.TDFDataRep.KI slipRow = row as ZenleRex.TDF.TDFDataRep.KI;
             data.SetData(KE.K(17181), KE.K(532803), slipRow.Q);
         }
         private System.Data.DataRow NewRow(string tableName)
         {
-            // GLM.RF (a new row added to the table) is not in 006's TaxEngineManager yet: the same here.
+            // TaxEngineManager.RF (a new row added to the table) is not in 006's TaxEngineManager yet: the same here.
             System.Data.DataTable table = data.GetTable(tableName); System.Data.DataRow row = table.NewRow(); table.Rows.Add(row); return row;
         }
         /// <summary>
@@ -250,7 +250,7 @@ namespace A
             bool result = false;
             try
             {
-                XQM mode = PQM.taxFormLanguage;
+                TaxFormLanguage mode = TaxApplication.taxFormLanguage;
             }
             catch (System.Exception)
             {
@@ -431,7 +431,7 @@ namespace A
         /// </summary>
         public bool P(MO slip, out string message)
         {
-            XQM mode = PQM.taxFormLanguage;
+            TaxFormLanguage mode = TaxApplication.taxFormLanguage;
             message = "";
             return true;
         }

@@ -111,10 +111,10 @@ namespace A
 		}
 
 		/// <summary>
-		/// This constructor adds the header buttons, fills up to four recent-file slots from PQM.DK
+		/// This constructor adds the header buttons, fills up to four recent-file slots from TaxApplication.DK
 		/// and applies the current language captions.
 		/// </summary>
-		public ZW(GLM parent)
+		public ZW(TaxEngineManager parent)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -242,7 +242,7 @@ namespace A
 			// i is the next free slot, from 1 to 4. Entries after the fourth fall into default and
 			// are dropped.
 			int i=1;
-			foreach (string str in PQM.RecentReturns) 
+			foreach (string str in TaxApplication.RecentReturns) 
 			{
 				// Each entry is a title, a separator, then the path. Only the first separator
 				// splits them, and the path begins one character after it, so the path may contain
@@ -254,7 +254,7 @@ namespace A
 
                 // Titles must carry "User" or "Cliente" rather than "Taxpayer", because
                 // UpdateLinkButtons only swaps between those two words.
-                if (PQM.taxFormLanguage == XQM.English)
+                if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
                     title = title.Replace("Taxpayer", "User");
                 else
                     title = title.Replace("Taxpayer", "Cliente");
@@ -326,7 +326,7 @@ namespace A
 			// This applies captions for the current language without switching it, and it also
 			// stores that language in ApplicationStorage.
 			UpdateLinkButtons(false);
-		} // End ProductUserControl(GLM parent)
+		} // End ProductUserControl(TaxEngineManager parent)
 
 		public static int LayoutWidth = 1120;
 		/// <summary>The professional layout (menus, payment voucher); not set in this edition.</summary>
@@ -338,7 +338,7 @@ namespace A
 				return null;
 			}
 		}
-		internal static UQM DefaultManager
+		internal static DbDriverInterface DefaultManager
 		{
 			get
 			{
@@ -386,7 +386,7 @@ namespace A
 		/// </summary>
 		public void UpdateOnlineButtonSettings()
 		{
-			bool isEnglish = PQM.taxFormLanguage == XQM.English;
+			bool isEnglish = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
 			System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
 			Stream fs;
 			string baseName = assembly.GetName().Name;
@@ -1285,10 +1285,10 @@ namespace A
 		{
 			// Only a true argument flips the language. False just reapplies the current one.
 			if (changeLang)
-				PQM.taxFormLanguage = PQM.taxFormLanguage == XQM.English ? XQM.French : XQM.English;
+				TaxApplication.taxFormLanguage = TaxApplication.taxFormLanguage == TaxFormLanguage.English ? TaxFormLanguage.French : TaxFormLanguage.English;
 			// The language is persisted on every call, including the call from the constructor.
-			ApplicationStorage.Language = PQM.taxFormLanguage;
-			if (PQM.taxFormLanguage == XQM.English)
+			ApplicationStorage.Language = TaxApplication.taxFormLanguage;
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
 			{
 				this.btnSpanish.Text = "Español";
 				this.btnSpanish.GK = "Change Language to Spanish";
@@ -1464,7 +1464,7 @@ namespace A
 			string helpBase = KE.K(517468);
 			string languageSuffix;
 			// Any language other than Spanish uses the English help file.
-			if (PQM.taxFormLanguage != XQM.French)
+			if (TaxApplication.taxFormLanguage != TaxFormLanguage.French)
 				languageSuffix = KE.K(31323);
 			else
 				languageSuffix = KE.K(31318);

@@ -10,17 +10,17 @@ namespace A
 {
 	/// <summary>
 	/// Wraps opening, linking and creating returns; the return being worked on is always whatever
-	/// PQM.PK holds.
+	/// TaxApplication.PK holds.
 	/// </summary>
 	public class ZenleRexPrepWrapper
 	{
-		private GLM CurrentReturn {
-			get { return PQM.PK; }
+		private TaxEngineManager CurrentReturn {
+			get { return TaxApplication.PK; }
 		}
 		
 		public int CurrentFormId; // the studio ID of the current state form being processed
 		public string FileName; // path of the open return file
-		public FE CurrentForm; //the current returning state tax form data object
+		public TaxProcessor CurrentForm; //the current returning state tax form data object
 		
 		// List of open file names
 		public StringCollection OpenFileNames;
@@ -43,7 +43,7 @@ namespace A
 				{
 					// A return opened with a key (IA) is re-read with that same key; otherwise it
 					// is read without one.
-					VQM m = (CurrentReturn.IA != null && CurrentReturn.IA.Length > 0)? new VQM(FileName, CurrentReturn.IA): new VQM(FileName);
+					SQLiteDbDriver m = (CurrentReturn.IA != null && CurrentReturn.IA.Length > 0)? new SQLiteDbDriver(FileName, CurrentReturn.IA): new SQLiteDbDriver(FileName);
 					m.C();
 					m.E();
 					m = null;
@@ -65,7 +65,7 @@ namespace A
 				// Only a rewrite reports errors; the plain copy after opening fails silently.
 				if (rewrite)
 				{
-					this.app.HF("Error: " + ex.Message, "Error: " + ex.Message, LZM.DefaultBackColor);
+					this.app.HF("Error: " + ex.Message, "Error: " + ex.Message, TaxEngineSeverity.DefaultBackColor);
 				}
 			}
 		}
@@ -86,13 +86,13 @@ namespace A
 		/// Picks the form class from the return's form code (TI/FN). An unsupported code shows a
 		/// message and leaves the result null.
 		/// </summary>
-		internal FE CreateForm(bool isNew, int returnId, bool show)
+		internal TaxProcessor CreateForm(bool isNew, int returnId, bool show)
 		{
 			string str = this.CurrentReturn.QF(returnId, "TI", "FN").ToString();
 			// WM stays true while the form is built and recalculated, and is cleared before the ID
 			// fields are touched.
 			this.CurrentReturn.WM = true;
-			FE result = null;
+			TaxProcessor result = null;
 			// This prefix check runs first and rewrites the code to "534", so a "1120S-NC" code
 			// that also contains "9000" still goes to the "534" handler.
 			if (str.StartsWith("1120S-NC"))
@@ -158,7 +158,7 @@ namespace A
 					}
 					else
 					{
-						this.app.HF("Tax form is not supported by Studio Services Work Paper" + (!string.IsNullOrEmpty(str) ? " (FormCode: " + str + ")" : ""), "Unsupported form", LZM.DefaultBackColor);
+						this.app.HF("Tax form is not supported by Studio Services Work Paper" + (!string.IsNullOrEmpty(str) ? " (FormCode: " + str + ")" : ""), "Unsupported form", TaxEngineSeverity.DefaultBackColor);
 					}
 					break;
 			}
@@ -166,13 +166,13 @@ namespace A
 			{
 				result.BKZ();
 			}
-			PQM.QA(this.CurrentReturn);
+			TaxApplication.QA(this.CurrentReturn);
 			// The three NGK calls run only for a new return.
 			if (isNew)
 			{
-				SLM.NGK(this.CurrentReturn);
-				ZNM.NGK(this.CurrentReturn);
-				CLM.NGK(this.CurrentReturn);
+				TaxFormT2124Processor.NGK(this.CurrentReturn);
+				TaxFormT776Processor.NGK(this.CurrentReturn);
+				TaxFormT2042Processor.NGK(this.CurrentReturn);
 			}
 			this.CurrentReturn.XU("Client");
 			this.CurrentReturn.GU();
@@ -219,7 +219,7 @@ namespace A
 			if (!File.Exists(fileName))
 			{
 				app.SF(false);
-				app.HF("Unable to locate file " + fileName, "Unable to locate " + fileName, LZM.DefaultBackColor);
+				app.HF("Unable to locate file " + fileName, "Unable to locate " + fileName, TaxEngineSeverity.DefaultBackColor);
 				return false;
 			}
 			if (this.OpenFileNames == null)
@@ -254,7 +254,7 @@ namespace A
 							// flag stays true until a read succeeds. The fallback read after the
 							// catch depends on it.
 							bool flag = true;
-							VQM vQM = new VQM(fileName);
+							SQLiteDbDriver vQM = new SQLiteDbDriver(fileName);
 							string startElementName = "";
 							try
 							{
@@ -267,21 +267,21 @@ namespace A
 								if (app.IF && !app.YF) {
 									try
 									{
-										MQM.K(vQM, GQM.XX_SHOW_ALL_FORMS);
+										MQM.K(vQM, ProductVersionType.XX_SHOW_ALL_FORMS);
 									}
 									catch
 									{
 										try
 										{
-											MQM.K(vQM, GQM.XX_SHOW_FILLED_FORMS);
+											MQM.K(vQM, ProductVersionType.XX_SHOW_FILLED_FORMS);
 										}
 										catch
 										{
-											MQM.K(vQM, GQM.XX_SHOW_NO_FORMS);
+											MQM.K(vQM, ProductVersionType.XX_SHOW_NO_FORMS);
 										}
 									}
 								} else {
-									MQM.K (vQM, GQM.XX_SHOW_ALL_FORMS);
+									MQM.K (vQM, ProductVersionType.XX_SHOW_ALL_FORMS);
 								}
 							}
 							catch (Exception ex)
@@ -290,13 +290,13 @@ namespace A
 								string financial_object_id_attribute = string.Format("IM{0}", Convert.ToString(2021).Substring(2));
 								if (fileName.ToLower().EndsWith(financial_object_id_attribute + ".ste") || fileName.ToLower().EndsWith(financial_object_id_attribute + ".f1122")) {
 									app.SF(false);
-									app.HF("This return was built before the creation of TaxCycle " + 2021.ToString() + ".\n\nAfter converting or eliminating all Fixed Assets and Liabilities, filed with the " + 2021.ToString() + " version.", "This return was built before the creation of TaxCycle " + 2021.ToString() + " (" + 2021.ToString() + ").", LZM.DefaultBackColor);
+									app.HF("This return was built before the creation of TaxCycle " + 2021.ToString() + ".\n\nAfter converting or eliminating all Fixed Assets and Liabilities, filed with the " + 2021.ToString() + " version.", "This return was built before the creation of TaxCycle " + 2021.ToString() + " (" + 2021.ToString() + ").", TaxEngineSeverity.DefaultBackColor);
 									return false;
 								}
 								// Any other .f1122 failure ends here without trying a key.
 								if (fileName.ToLower().EndsWith(".f1122"))
 								{
-									app.HF("Error processing .F1122 file", "Unable to load field", LZM.DefaultBackColor);
+									app.HF("Error processing .F1122 file", "Unable to load field", TaxEngineSeverity.DefaultBackColor);
 									return false;
 								}
 								string text4 = ex.Message;
@@ -327,7 +327,7 @@ namespace A
 											// re-read the current file with the new decoder installed
 											try
 											{
-												vQM = new VQM(fileName, text2);
+												vQM = new SQLiteDbDriver(fileName, text2);
 												vQM.C();
 												flag = false;
 												startElementName = vQM.UZ;
@@ -354,7 +354,7 @@ namespace A
 											string text5 = fileName + "_stbak";
 											try
 											{
-												vQM = new VQM(text5, text2);
+												vQM = new SQLiteDbDriver(text5, text2);
 												vQM.C();
 												flag = false;
 												startElementName = vQM.UZ;
@@ -381,14 +381,14 @@ namespace A
 											if (exit_now == 2) {
 												fileName = kit_yyy; // we use the _stbak file to open otherwise the file will frack on save
 											}
-											vQM = new VQM(fileName, text2);
+											vQM = new SQLiteDbDriver(fileName, text2);
 											vQM.C();
 											flag = false;
 										}
 										catch (Exception ex4)
 										{
 											text4 = ex4.Message;
-											if (PQM.taxFormLanguage == XQM.French)
+											if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
 											{
 												kit_xxx = "MAGIC DECODER TRY 1 CREATED.\n\nThis return has been updated by TaxCycle.";
 											}
@@ -401,7 +401,7 @@ namespace A
 											// when the _stbak file exists.
 											if (File.Exists(text5))
 											{
-												if (PQM.taxFormLanguage == XQM.French)
+												if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
 												{
 													kit_xxx += "\n\n		Or\n\nTry opening the coffee and tea decoder (2 minute procedure).";
 												}
@@ -419,18 +419,18 @@ namespace A
 							// read cleared flag.
 							if (flag)
 							{
-								vQM = new VQM(fileName, text2);
+								vQM = new SQLiteDbDriver(fileName, text2);
 								vQM.C();
-								MQM.K(vQM, GQM.XX_SHOW_ALL_FORMS);
+								MQM.K(vQM, ProductVersionType.XX_SHOW_ALL_FORMS);
 								flag = false;
 								startElementName = vQM.UZ;
 							}
 
-							List<KQM> list = vQM.R(null);
+							List<UserId> list = vQM.R(null);
 							// An empty entry list throws, so the outer handler reports it.
 							if (list.Count == 0)
 							{
-								throw new Exception(PQM.taxFormLanguage == XQM.French ? "A return could not be identified in this file.\r Please make sure you have selected the correct file type." : "A return could not be identified in this file.\r Please make sure you have selected the correct file type.");
+								throw new Exception(TaxApplication.taxFormLanguage == TaxFormLanguage.French ? "A return could not be identified in this file.\r Please make sure you have selected the correct file type." : "A return could not be identified in this file.\r Please make sure you have selected the correct file type.");
 							}
 							
 							// We need to check is this file is already opened in ST, don't allow to open more than once.
@@ -439,15 +439,15 @@ namespace A
 								// left held.
 								if (this.app.TF.E (list [0].N)) {
 									this.app.SF(false);
-									this.CurrentReturn.QX(LZM.DefaultBackColor, NZM.W9);
+									this.CurrentReturn.QX(TaxEngineSeverity.DefaultBackColor, MSGID.W9);
 									vQM.E ();
 									return false;
 
 								}
 							}							
 							
-							this.CurrentFormId = PQM.XA(vQM, list[0]);
-							PQM.AA(list[0].N);
+							this.CurrentFormId = TaxApplication.XA(vQM, list[0]);
+							TaxApplication.AA(list[0].N);
 							// The key is kept on the return so BackupFile(true) can re-read the
 							// file with it.
 							this.CurrentReturn.IA = text2;
@@ -459,8 +459,8 @@ namespace A
 							if (a.Equals("3"))
 							{
 								int num = Convert.ToInt32(this.CurrentReturn.QF("TI", "RI"));
-								KQM kQM = null;
-								foreach (KQM current in list)
+								UserId kQM = null;
+								foreach (UserId current in list)
 								{
 									if (current.N == num)
 									{
@@ -470,7 +470,7 @@ namespace A
 								}
 								if (kQM != null)
 								{
-									GLM gLM = PQM.ZA(PQM.XA(vQM, kQM));
+									TaxEngineManager gLM = TaxApplication.ZA(TaxApplication.XA(vQM, kQM));
 									gLM.WM = true;
 									gLM.IA = text2;
 									gLM.GA(this.CurrentReturn.EZ);
@@ -482,7 +482,7 @@ namespace A
 									// Major return id is not found.
 									this.CurrentReturn.BU("TI", "ART", "-1");
 									this.CurrentReturn.AA = false;
-									this.app.HF("Unable to locate the Major form during processing this file.", "Can't locate Major form", LZM.DefaultBackColor);
+									this.app.HF("Unable to locate the Major form during processing this file.", "Can't locate Major form", TaxEngineSeverity.DefaultBackColor);
 								}
 							}
 						}
@@ -500,7 +500,7 @@ namespace A
 							if (this.app.TF.E(num2) || (fyear != -1 && this.app.TF.E(fyear)))
 							{
 								this.app.SF(false);
-								this.CurrentReturn.QX(LZM.DefaultBackColor, NZM.W9);
+								this.CurrentReturn.QX(TaxEngineSeverity.DefaultBackColor, MSGID.W9);
 								this.app.MX(num2, CurrentForm);
 								if (!this.app.IF || !this.app.YF)
 								{
@@ -509,7 +509,7 @@ namespace A
 								this.CurrentReturn.GM();
 								if (fyear != -1)
 								{
-									PQM.KA(fyear).GM();
+									TaxApplication.KA(fyear).GM();
 								}
 								return false;
 							}
@@ -523,21 +523,21 @@ namespace A
 						{
 							this.app.HF("Invalid Fixed-Format return file.\nUnable to open .f1040 files.", 
 							          "Fixed-Format returns are not compatible.", 
-							          LZM.DefaultBackColor);
+							          TaxEngineSeverity.DefaultBackColor);
 						}
 						else if (ex5.Message.Contains("The type initializer for 'SeriousBit.SB' threw an exception"))
 						{
 							this.app.HF("Unable to open file: " + fileName + GetLicenseErrorDetails(ex5), 
-							         "Unable to open " + fileName + GetLicenseErrorDetails(ex5), LZM.DefaultBackColor);
+							         "Unable to open " + fileName + GetLicenseErrorDetails(ex5), TaxEngineSeverity.DefaultBackColor);
 						} else if (ex5.Message.Contains("Access is denied") || ex5.Message.Contains("Access to the path"))
 						{
 							this.app.HF("Unable to open file: " + fileName + GetAccessErrorDetails(ex5), 
-							         "Unable to open " + fileName + GetAccessErrorDetails(ex5), LZM.DefaultBackColor);
+							         "Unable to open " + fileName + GetAccessErrorDetails(ex5), TaxEngineSeverity.DefaultBackColor);
 						}
 						else
 						{
 							this.app.HF("Unable to open file: " + fileName + "\n\nMessage: " + ex5.Message + "\n\nYour computer has .NET Framework version: " + System.Environment.Version.ToString(), 
-							          "Unable to open " + fileName + "\n\nMessage: " + ex5.Message, LZM.DefaultBackColor);
+							          "Unable to open " + fileName + "\n\nMessage: " + ex5.Message, TaxEngineSeverity.DefaultBackColor);
 						}
 						return false;
 					}
@@ -589,8 +589,8 @@ namespace A
 						{
 							this.app.TF.VZ(this.CurrentReturn.FK, text3, num4, CurrentForm);
 						}
-						int num8 = PQM.AA(Convert.ToInt32(this.CurrentReturn.QF("TI", "RI")));
-						int num9 = PQM.AA(num4);
+						int num8 = TaxApplication.AA(Convert.ToInt32(this.CurrentReturn.QF("TI", "RI")));
+						int num9 = TaxApplication.AA(num4);
 					}
 					else if (this.app.TF != null)
 					{
@@ -610,12 +610,12 @@ namespace A
 			}
 		}
 		#endregion
-		#region open an existing return from the open return dialog: public bool OpenReturn(UQM file, KQM entry)
+		#region open an existing return from the open return dialog: public bool OpenReturn(DbDriverInterface file, UserId entry)
 		/// <summary>
 		/// Opens one entry of an already-read file. An ArgumentException returns false; other
 		/// exceptions propagate.
 		/// </summary>
-		public bool OpenReturn(UQM file, KQM entry)
+		public bool OpenReturn(DbDriverInterface file, UserId entry)
 		{
 			try
 			{
@@ -625,19 +625,19 @@ namespace A
 				if (this.app.TF != null) {
 					if (this.app.TF.E (entry.N)) {
 						this.app.SF(false);
-						this.CurrentReturn.QX(LZM.DefaultBackColor, NZM.W9);
+						this.CurrentReturn.QX(TaxEngineSeverity.DefaultBackColor, MSGID.W9);
 						return false;
 					}
 				}
 				
 				JZ.QF();
-				this.CurrentFormId = PQM.XA(file, entry);
-				GLM gLM = PQM.KA(entry.N);
+				this.CurrentFormId = TaxApplication.XA(file, entry);
+				TaxEngineManager gLM = TaxApplication.KA(entry.N);
 				if (gLM.XF("TI", "ART").Equals("3"))
 				{
 					int num = Convert.ToInt32(gLM.QF("TI", "RI"));
-					KQM kQM = null;
-					foreach (KQM current in file.R(null))
+					UserId kQM = null;
+					foreach (UserId current in file.R(null))
 					{
 						if (current.N == num)
 						{
@@ -647,7 +647,7 @@ namespace A
 					}
 					if (kQM != null)
 					{
-						GLM gLM2 = PQM.ZA(PQM.XA(file, kQM));
+						TaxEngineManager gLM2 = TaxApplication.ZA(TaxApplication.XA(file, kQM));
 						// Each return is linked to the other's EZ in both directions.
 						gLM2.GA(gLM.EZ);
 						gLM.GA(gLM2.EZ);
@@ -658,7 +658,7 @@ namespace A
 						gLM.BU("TI", "ART", "-1");
 					}
 				}
-				PQM.AA(entry.N);
+				TaxApplication.AA(entry.N);
 				this.app.ZX();
 				string text2 = this.CurrentReturn.QF("TI", "FN")+ " " + this.CurrentReturn.QF("TI", "YEND");
 				this.app.KX("TaxCycle Studio Services Work Paper - " + text2);
@@ -697,8 +697,8 @@ namespace A
 					{
 						this.app.TF.VZ(this.CurrentReturn.FK, text2, num3, CurrentForm);
 					}
-					int fa = PQM.AA(Convert.ToInt32(this.CurrentReturn.QF("TI", "RI")));
-					int fb = PQM.AA(num3);
+					int fa = TaxApplication.AA(Convert.ToInt32(this.CurrentReturn.QF("TI", "RI")));
+					int fb = TaxApplication.AA(num3);
 				}
 				else if (this.app.TF != null)
 				{
@@ -724,7 +724,7 @@ namespace A
 		/// </summary>
 		internal static string GetLicenseErrorDetails(Exception error)
 		{
-			if (PQM.taxFormLanguage != XQM.XX)
+			if (TaxApplication.taxFormLanguage != TaxFormLanguage.XX)
 			{
 				return "\n\nMessage: " + error.Message;
 			}
@@ -733,7 +733,7 @@ namespace A
 		
 		internal static string GetAccessErrorDetails(Exception error)
 		{
-			if (PQM.taxFormLanguage != XQM.XX)
+			if (TaxApplication.taxFormLanguage != TaxFormLanguage.XX)
 			{
 				return "\n\nMessage: " + error.Message;
 			}
@@ -774,7 +774,7 @@ namespace A
 						// after the main form is built, on the linked one.
 						num2 = this.CurrentReturn.AF("DEDTI", "DEDTI");
 						this.CurrentForm.QKZ(true);
-						this.CurrentReturn.BU("CLIENT", "ACTIVEFORM", ME.MGZ);
+						this.CurrentReturn.BU("CLIENT", "ACTIVEFORM", TaxFormProcessor.MGZ);
 					}
 					else
 					{
@@ -788,7 +788,7 @@ namespace A
 				}
 				this.OpenForm(true, false);
 				string text3 = this.CurrentReturn.QF("TI", "FN")+ " " + this.CurrentReturn.QF("TI", "YEND");
-				this.CurrentReturn.BU("CLIENT", "ACTIVEFORM", ME.MGZ);
+				this.CurrentReturn.BU("CLIENT", "ACTIVEFORM", TaxFormProcessor.MGZ);
 				this.app.KX((this.app.IF ? "TaxCycle Studio Services Work Paper - " : "TaxCycle Studio Services Work Paper - NEW RETURN - ") + text3);
 				this.CurrentReturn.UK();
 				if (this.CurrentReturn.AA)

@@ -14,7 +14,7 @@ namespace AppUI
     public class ConfigurePanel : System.Windows.Forms.UserControl
     {
         #region Windows Designer Genetated code
-        private GLM aboutInformer;
+        private TaxEngineManager aboutInformer;
         private System.Windows.Forms.GroupBox grpPprTypes;
         private System.Windows.Forms.GroupBox grpSoftwareUpdate;
         private System.Windows.Forms.Label lblIsOlder;
@@ -49,7 +49,7 @@ namespace AppUI
             lblDownloadCommnd.Visible = false;
             label7.Visible = false;
         }
-        public ConfigurePanel(GLM informer)
+        public ConfigurePanel(TaxEngineManager informer)
         {
             InitializeComponent();
 
@@ -341,7 +341,7 @@ namespace AppUI
 
         #region This Class Components
        
-        public GLM AboutInformer
+        public TaxEngineManager AboutInformer
         {
             set
             {
@@ -357,7 +357,7 @@ namespace AppUI
         /// </summary>
         private void RefreshUI()
         {
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
             {
                 this.fgRedBtn.Text =
                     this.graysacleBtn.Text =

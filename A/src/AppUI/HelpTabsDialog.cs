@@ -317,8 +317,8 @@ namespace AppUI
         /// </summary>
         private void UpdateAboutPage()
         {
-            bool english = PQM.taxFormLanguage == XQM.English;
-            string code = PQM.CurrentEngineManager.ProvSymbol;
+            bool english = TaxApplication.taxFormLanguage == TaxFormLanguage.English;
+            string code = TaxApplication.CurrentEngineManager.ProvSymbol;
             string page = aboutPage;
             if (english)
             {
@@ -399,7 +399,7 @@ namespace AppUI
 
         private void UpdateContactPage()
         {
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
                 contactNode.Tag = KE.K(482722);
             else
                 contactNode.Tag = KE.K(482841);

@@ -1,13 +1,13 @@
 namespace StudioLib
 {
     /// <summary>
-    /// A return as the Credence panels read and write it, by table and column, over the return (GLM).
+    /// A return as the Credence panels read and write it, by table and column, over the return (TaxEngineManager).
     /// It is editable while it holds data and is not being loaded.
     /// </summary>
     public class ReturnState
     {
-        readonly GLM engine;
-        public ReturnState(GLM engine) { this.engine = engine; }
+        readonly TaxEngineManager engine;
+        public ReturnState(TaxEngineManager engine) { this.engine = engine; }
         public object GetValue(string table, string column) { return engine.GetData(table, column); }
         public string GetText(string table, string column) { return engine.GetString(table, column); }
         public void SetValue(string table, string column, object value) { engine.SetData(table, column, value); }

@@ -324,7 +324,7 @@ namespace TaxLibrary
 			thirdAmountLabel.Text = thirdAmountLabel.Text.Replace(KE.K(36363), Convert.ToString(2021));
 			// Placeholders are replaced first; in the second language ApplyLocalizedText then
 			// overwrites both labels, putting the year in directly.
-			if (PQM.taxFormLanguage == XQM.French)
+			if (TaxApplication.taxFormLanguage == TaxFormLanguage.French)
 			{
 				ApplyLocalizedText();
 			}

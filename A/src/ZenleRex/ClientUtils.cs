@@ -12,8 +12,8 @@ namespace ZenleRex
 	/// <summary>DocPreview's globals: the current return and its language.</summary>
 	public static class GData
 	{
-		public static GLM Library => PQM.CurrentEngineManager;
-		public static XClientLanguage CurrentLanguge => PQM.taxFormLanguage == XQM.French ? XClientLanguage.Francais : XClientLanguage.English;
+		public static TaxEngineManager Library => TaxApplication.CurrentEngineManager;
+		public static XClientLanguage CurrentLanguge => TaxApplication.taxFormLanguage == TaxFormLanguage.French ? XClientLanguage.Francais : XClientLanguage.English;
 	}
 
 	/// <summary>Reader of DocPreview's texts (as KE: their table is not part of the sources).</summary>
@@ -86,9 +86,9 @@ namespace ZenleRex
 	{
 		public enum TransmitOption { Ask, IsTransmit, NotTransmit }
 		public TransmitOption TransmitMode = TransmitOption.Ask;
-		private GLM library;
+		private TaxEngineManager library;
 
-		public BatchPrinter(GLM library)
+		public BatchPrinter(TaxEngineManager library)
 		{
 			this.library = library;
 		}

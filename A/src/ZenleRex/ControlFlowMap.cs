@@ -2,7 +2,7 @@ namespace ZenleRex
 {
     /// <summary>
     /// The interview's fields that T1AdditionalInputManager reads through the return (its UIFunctions Common is 004's
-    /// GLM: BA = ProvSymbol, KA = IsChecked). No table of the engine holds them, so they read as unchecked.
+    /// TaxEngineManager: BA = ProvSymbol, KA = IsChecked). No table of the engine holds them, so they read as unchecked.
     /// </summary>
     public static class ControlFlowMap
     {

@@ -64,7 +64,7 @@ namespace ZenleRex
             try
             {
                 CX tdfReader = new CX();
-                GLM gl = GData.Library;
+                TaxEngineManager gl = GData.Library;
                 DossierFiscalConverter cl = new DossierFiscalConverter();
                 int officeToken = gl.CurrentOfficeToken;
                 TDFDataRep tbl = createTDFTable();
@@ -334,7 +334,7 @@ namespace ZenleRex
         }
         private void btnPrint_Click(object sender, EventArgs e)
         {
-            GLM gl = GData.Library;
+            TaxEngineManager gl = GData.Library;
             BatchPrinter bPrinter = new BatchPrinter(gl);
             List<int> deleteNdx = new List<int>();
             bool isEnglish = GData.CurrentLanguge == XClientLanguage.English;

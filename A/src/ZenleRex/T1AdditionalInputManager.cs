@@ -111,7 +111,7 @@ namespace ZenleRex
                 //Clone the node
                 newNode = node.CloneNode(true);
                 
-                GLM c = PQM.CurrentEngineManager;
+                TaxEngineManager c = TaxApplication.CurrentEngineManager;
 
                 bool qc_belongto = c.ProvSymbol.Equals("QC");
                 bool non_resident = c.IsChecked(ControlFlowMap.PG_D165, ControlFlowMap.PG_NJ);
@@ -189,7 +189,7 @@ namespace ZenleRex
         }
         public static void Show_S9Line1()
         {
-            bool Bill_C208_TaxAmnesty = PQM.CurrentEngineManager.IsBillC208;
+            bool Bill_C208_TaxAmnesty = TaxApplication.CurrentEngineManager.IsBillC208;
             if (Bill_C208_TaxAmnesty)
                 DoProcessShowInfo("Line_248_S9");
             else
@@ -223,7 +223,7 @@ namespace ZenleRex
         }
         public static void Show_Line212()
         {
-            bool qc_belongto = PQM.CurrentEngineManager.ProvSymbol.Equals("QC");
+            bool qc_belongto = TaxApplication.CurrentEngineManager.ProvSymbol.Equals("QC");
             if(qc_belongto)
                 DoProcessShowInfo("Line_212");
             else
@@ -333,8 +333,8 @@ namespace ZenleRex
         }
         public static  void Show_T1032LineM()
         {
-            bool non_resident = PQM.CurrentEngineManager.IsChecked(ControlFlowMap.PG_D165, ControlFlowMap.PG_NJ);
-            bool non_resident_mode = PQM.CurrentEngineManager.IsChecked(ControlFlowMap.PG_D165, ControlFlowMap.PG_NM);
+            bool non_resident = TaxApplication.CurrentEngineManager.IsChecked(ControlFlowMap.PG_D165, ControlFlowMap.PG_NJ);
+            bool non_resident_mode = TaxApplication.CurrentEngineManager.IsChecked(ControlFlowMap.PG_D165, ControlFlowMap.PG_NM);
             // This shows nothing unless the PG_NJ flag is set.
             if(! non_resident)
             {
@@ -345,7 +345,7 @@ namespace ZenleRex
                 string messageKey = "Line_131";
                 // Line_132 is used under Bill C-208 or when the PG_NM flag is clear. Otherwise
                 // Line_131 is used.
-                if (PQM.CurrentEngineManager.IsBillC208 || !non_resident_mode)
+                if (TaxApplication.CurrentEngineManager.IsBillC208 || !non_resident_mode)
                     messageKey = "Line_132";
 
                 DoProcessShowInfo(messageKey);
@@ -356,7 +356,7 @@ namespace ZenleRex
 
         public static bool Show_L5532()
         {
-            if (PQM.CurrentEngineManager.IsChecked(ControlFlowMap.DCPG_D30, "Q"))
+            if (TaxApplication.CurrentEngineManager.IsChecked(ControlFlowMap.DCPG_D30, "Q"))
                 DoProcessShowInfo("Line_5532");
             // This returns true whether or not the grid was shown.
             return true;            

@@ -5,7 +5,7 @@ using System.Data;
 namespace ZenleRex
 {
     // The slip definitions (TSlipDefinitions) reach the return and the forms manager under the
-    // names of an older version of the program. These are those names, over the return (GLM).
+    // names of an older version of the program. These are those names, over the return (TaxEngineManager).
 
     /// <summary>The columns of a slip definition's matrix (see TSlipDefinitions.GetTslipMatrix).</summary>
     public enum NL_Control { CONTROL_NAME, CONTROL_PDF_FLD_IDX, CONTROL_BOXNO, CONTROL_KEY_NAME_IDX, CONTROL_USAGE }
@@ -26,16 +26,16 @@ namespace ZenleRex
     {
         public static CP_EngineMgr EngineMgr
         {
-            get { return PQM.CurrentEngineManager == null ? null : new CP_EngineMgr(PQM.CurrentEngineManager); }
+            get { return TaxApplication.CurrentEngineManager == null ? null : new CP_EngineMgr(TaxApplication.CurrentEngineManager); }
         }
     }
 
     /// <summary>A return's slip tables: rows are read by their index, province by its symbol.</summary>
     public class CP_EngineMgr
     {
-        readonly GLM engine;
-        public CP_EngineMgr(GLM engine) { this.engine = engine; }
-        public static implicit operator CP_EngineMgr(GLM engine) { return new CP_EngineMgr(engine); }
+        readonly TaxEngineManager engine;
+        public CP_EngineMgr(TaxEngineManager engine) { this.engine = engine; }
+        public static implicit operator CP_EngineMgr(TaxEngineManager engine) { return new CP_EngineMgr(engine); }
         public string Province { get { return engine.ProvSymbol; } }
         public bool IsProvinceEnabled(P_ProvinceType province, bool spouse = true) { return Province == province.ToString(); }
         // The program is the 2021 one: the 2008 slip layouts never apply.

@@ -13,7 +13,7 @@ namespace ZenleRex
         private string m_indexGroup;
         private string m_formNumber;
         private int m_subFormIndex;
-        private XQM m_appDisplayMode;
+        private TaxFormLanguage m_appDisplayMode;
         private System.ComponentModel.IContainer components;
         private GroupBox optionsGroupBox;
         private TreeView treeView;
@@ -33,7 +33,7 @@ namespace ZenleRex
             InitializeComponent();
             ShowInTaskbar = false;
 
-            m_appDisplayMode = PQM.taxFormLanguage;
+            m_appDisplayMode = TaxApplication.taxFormLanguage;
             // strForm is kept as the index group and strGroup as the form number. They are passed
             // in this order to XF and BU.
             m_indexGroup = strForm;
@@ -157,7 +157,7 @@ namespace ZenleRex
                 SQLite.CommandText = "SELECT [calculations_index_code], [description] FROM ";
                 // The pdf mode reads the list from the _alt table. Every other mode reads
                 // rec_calculation_index.
-                SQLite.CommandText += (m_appDisplayMode != XQM.French ? "[rec_calculation_index" : "[rec_calculation_index_alt");
+                SQLite.CommandText += (m_appDisplayMode != TaxFormLanguage.French ? "[rec_calculation_index" : "[rec_calculation_index_alt");
                 SQLite.CommandText += "] WHERE [shortdescription] LIKE '%Heavy%Vehicle%' AND [shortdescription] NOT LIKE '%Schedule 1%'";
 
                 TA reader = SQLite.VZ();
@@ -220,7 +220,7 @@ namespace ZenleRex
                 TreeNodeCollection nodesCollection = treeView.Nodes;
                 TreeNode formNodeParent = null;
 
-                string sTypeKey = PQM.CurrentEngineManager.GetString(this.m_indexGroup,m_formNumber,m_subFormIndex);
+                string sTypeKey = TaxApplication.CurrentEngineManager.GetString(this.m_indexGroup,m_formNumber,m_subFormIndex);
 
                 // Unlike the build loop, this uses <=, so a node matching the full stored code can
                 // itself be selected. If nothing matches, the selection is cleared.
@@ -247,8 +247,8 @@ namespace ZenleRex
 
                 treeView.SelectedNode = formNodeParent;
 
-                // This tests PQM.taxFormLanguage directly, not the copy held in m_appDisplayMode.
-                if (PQM.taxFormLanguage == XQM.French){
+                // This tests TaxApplication.taxFormLanguage directly, not the copy held in m_appDisplayMode.
+                if (TaxApplication.taxFormLanguage == TaxFormLanguage.French){
                     Arabic();
                 }
 
@@ -276,7 +276,7 @@ namespace ZenleRex
                 SQLite.CommandText = "SELECT [notes] FROM ";
                 // The notes source is chosen the opposite way: pdf reads rec_calculation_index,
                 // and other modes read the _notes table.
-                SQLite.CommandText += (m_appDisplayMode == XQM.French ? "[rec_calculation_index]" : "[rec_calculation_index_notes]");
+                SQLite.CommandText += (m_appDisplayMode == TaxFormLanguage.French ? "[rec_calculation_index]" : "[rec_calculation_index_notes]");
                 SQLite.CommandText += " WHERE [calculations_index_code] = @code";
 
                 System.Data.Common.DbParameter codeParameter = SQLite.CreateParameter();
@@ -302,11 +302,11 @@ namespace ZenleRex
             // Only six-character codes are accepted, so shorter group nodes are rejected.
             if (selectedKey.Length != 6)
             {
-                DialogResult dlgResult = MessageBox.Show(this, BZM.L(NZM.DropDownSelectionWarning), Application.ProductName.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DialogResult dlgResult = MessageBox.Show(this, BZM.L(MSGID.DropDownSelectionWarning), Application.ProductName.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
-            PQM.CurrentEngineManager.SetData(m_indexGroup, m_formNumber, m_subFormIndex, selectedKey);
+            TaxApplication.CurrentEngineManager.SetData(m_indexGroup, m_formNumber, m_subFormIndex, selectedKey);
 
             if (m_taxDlg != null)
             {

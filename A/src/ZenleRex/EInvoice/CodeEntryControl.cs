@@ -42,7 +42,7 @@ namespace ZenleRex.EInvoice
             string html = HtmlHeader;
             string romanianText = LibraryResource.A(264194);
             string englishText = LibraryResource.A(265884);
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
             {
                 html += englishText;
             }
@@ -76,11 +76,11 @@ namespace ZenleRex.EInvoice
             // successful check.
             this.Code = "";
             this.SecondaryCode = "";
-            string message = ((PQM.taxFormLanguage == XQM.English) ? LibraryResource.A(268844) : LibraryResource.A(268206));
+            string message = ((TaxApplication.taxFormLanguage == TaxFormLanguage.English) ? LibraryResource.A(268844) : LibraryResource.A(268206));
             // The error icon stays on textCode until a later successful check clears it with an
             // empty string.
             this.errorProvider.SetError(this.textCode, LibraryResource.A(54610));
-            System.Windows.Forms.MessageBox.Show((System.Windows.Forms.IWin32Window)(object)this, message, (PQM.taxFormLanguage == XQM.French) ? LibraryResource.A(269535) : LibraryResource.A(269492), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            System.Windows.Forms.MessageBox.Show((System.Windows.Forms.IWin32Window)(object)this, message, (TaxApplication.taxFormLanguage == TaxFormLanguage.French) ? LibraryResource.A(269535) : LibraryResource.A(269492), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             return false;
         }
         protected override void Dispose(bool disposing)

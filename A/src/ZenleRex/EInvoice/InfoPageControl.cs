@@ -22,7 +22,7 @@ namespace ZenleRex.EInvoice
             string romanianText = LibraryResource.A(251937);
             string englishText = LibraryResource.A(258063);
             // Any value other than English falls back to the Romanian text.
-            if (PQM.taxFormLanguage == XQM.English)
+            if (TaxApplication.taxFormLanguage == TaxFormLanguage.English)
             {
                 html += englishText;
             }
