@@ -10,7 +10,7 @@ using Microsoft.Win32;
 
 namespace A
 {
-	public partial class GX : System.Windows.Forms.Form, IG, GG
+	public partial class GX : System.Windows.Forms.Form, ITaxReturnsMgr, IFormLinkDriver
 	{
 		/// <summary>
 		/// Saves the current return to a file chosen in WK and counts the save against the use

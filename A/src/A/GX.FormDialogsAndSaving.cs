@@ -12,7 +12,7 @@ using ZenleRex.TaxEngine2021;
 
 namespace A
 {
-	public partial class GX : System.Windows.Forms.Form , IG, GG
+	public partial class GX : System.Windows.Forms.Form , ITaxReturnsMgr, IFormLinkDriver
 	{
 		public void WU() 	{
 			 RQ dialog = new RQ( this.LX );
@@ -183,7 +183,7 @@ namespace A
 			dialog.Dispose();
 		}
 
-		public void  SU( XG V, String Z, String K, int A ) 		{
+		public void  SU( ListSelectionType V, String Z, String K, int A ) 		{
 
 			if ( V == global::ZenleRex.ListSelectionType.NAICS )
 			{

@@ -9,7 +9,7 @@ using PdfSharp.Drawing;
 
 namespace A
 {
-    public partial class GX : System.Windows.Forms.Form, IG, GG
+    public partial class GX : System.Windows.Forms.Form, ITaxReturnsMgr, IFormLinkDriver
     {
         /// <summary>
         /// This reads and writes the tax engine's ApplicationStorage.Language, so every reader of

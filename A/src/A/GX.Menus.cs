@@ -9,7 +9,7 @@ using A;
 
 namespace A
 {
-    public partial class GX : Form, IG, GG
+    public partial class GX : Form, ITaxReturnsMgr, IFormLinkDriver
     {
 		protected ToolStripMenuItem IG()
 		{

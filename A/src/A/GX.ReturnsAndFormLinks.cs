@@ -13,7 +13,7 @@ using SeriousBit.Licensing;
 
 namespace A
 {
-	public partial class GX : Form, IG, GG
+	public partial class GX : Form, ITaxReturnsMgr, IFormLinkDriver
 	{
 		/// <summary>
 		/// Builds the view for the current return from its layout tag. The tag branches here must

@@ -7,9 +7,9 @@ namespace A
     using System.Threading;
     using System.Windows.Forms;
 
-    public partial class GX : Form, IG, GG
+    public partial class GX : Form, ITaxReturnsMgr, IFormLinkDriver
     {
-        public TG TF => (TG)this.WZ;
+        public ITaxExplorer TF => (ITaxExplorer)this.WZ;
 
         public bool IF => global::A.ZW.FA;
 

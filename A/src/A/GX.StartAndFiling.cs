@@ -10,7 +10,7 @@ using ZenleRex.TaxEngine2021;
 
 namespace A
 {
-	public partial class GX : System.Windows.Forms.Form, IG, GG
+	public partial class GX : System.Windows.Forms.Form, ITaxReturnsMgr, IFormLinkDriver
 	{
 		/// <summary>
 		/// Paints VA with a horizontal gradient from the tab theme colour to white, sized to VA's

@@ -8,7 +8,7 @@ using Crownwood.Magic.Controls;
 
 namespace A
 {
-    public partial class GX : Form, IG, GG
+    public partial class GX : Form, ITaxReturnsMgr, IFormLinkDriver
     {
         /// <summary>
         /// Lays out the toolbar in IK from left to right, each button's x being the sum of the

@@ -8,7 +8,7 @@ using STun = ZenleRex.TaxEngine2021.ApplicationStorage;
 
 namespace A
 {
-    public partial class GX : System.Windows.Forms.Form, IG, GG
+    public partial class GX : System.Windows.Forms.Form, ITaxReturnsMgr, IFormLinkDriver
     {
         /// <summary>
         /// Start a new tax return.

@@ -1,10 +1,10 @@
 // 004 reaches the engine by its own names, as 007 does.
 global using ZenleRex.TaxEngine2021;
 global using Edition = ZenleRex.TaxEngine2021.Edition;
-global using IG = ZenleRex.ITaxReturnsMgr;
-global using GG = ZenleRex.IFormLinkDriver;
-global using TG = ZenleRex.ITaxExplorer;
-global using XG = ZenleRex.ListSelectionType;
+global using ITaxReturnsMgr = ZenleRex.ITaxReturnsMgr;
+global using IFormLinkDriver = ZenleRex.IFormLinkDriver;
+global using ITaxExplorer = ZenleRex.ITaxExplorer;
+global using ListSelectionType = ZenleRex.ListSelectionType;
 global using TZ = App.Setup.DownloadManagerBase;
 global using JZ = App.Setup.SetupManifest;
 global using GZ = App.Setup.FileEntry;

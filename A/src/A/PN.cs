@@ -8,7 +8,7 @@ using ZenleRex.TaxEngine2021;
 
 namespace A
 {
-    public class PN : System.Windows.Forms.UserControl, TG
+    public class PN : System.Windows.Forms.UserControl, ITaxExplorer
     {
         #region Local Variabales
 
@@ -771,12 +771,12 @@ namespace A
         }
 
         // Return total sins being used
-        // PN is the explorer of 005's ITaxExplorer (TG) under its own names.
-        bool TG.SinExists(int sin) => SinAdded(sin);
-        void TG.AddReturn(string name, int sin, TaxProcessor processor) => AddForm(name, sin, processor);
-        void TG.LinkReturn(string retname, string name, int sin, TaxProcessor processor) => CreateForm(retname, name, sin, processor);
-        int TG.ReturnsCount => TotalSinNodes;
-        void TG.Select(int index) => SelectTreeSin(index);
+        // PN is the explorer of 005's ITaxExplorer under its own names.
+        bool ITaxExplorer.SinExists(int sin) => SinAdded(sin);
+        void ITaxExplorer.AddReturn(string name, int sin, TaxProcessor processor) => AddForm(name, sin, processor);
+        void ITaxExplorer.LinkReturn(string retname, string name, int sin, TaxProcessor processor) => CreateForm(retname, name, sin, processor);
+        int ITaxExplorer.ReturnsCount => TotalSinNodes;
+        void ITaxExplorer.Select(int index) => SelectTreeSin(index);
 
         public int TotalSinNodes
         {

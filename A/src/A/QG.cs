@@ -177,7 +177,7 @@ namespace A
 		/// Z is the object behind the clicked element and is usually an SSX statement. Branches
 		/// that read the statement return quietly when Z is not one, except where noted.
 		/// </summary>
-		public static void Q(GG V, object Z, string K)
+		public static void Q(IFormLinkDriver V, object Z, string K)
 		{
 			string text = KE.K(290590);
 			string text2 = KE.K(290760);
@@ -775,12 +775,12 @@ namespace A
 			{
 				// These two branches use statement without a null check, so Z must be an SSX here.
 				SSX statement = Z as SSX;
-				V.ListSelection(XG.TPS, statement.OL, statement.PL, statement.ZD);
+				V.ListSelection(ListSelectionType.TPS, statement.OL, statement.PL, statement.ZD);
 			}
 			else if (K == KE.K(291519))
 			{
 				SSX statement = Z as SSX;
-				V.ListSelection(XG.NAICS, statement.OL, statement.PL, statement.VD);
+				V.ListSelection(ListSelectionType.NAICS, statement.OL, statement.PL, statement.VD);
 			}
 			else if (K == KE.K(291530))
 			{
@@ -1211,7 +1211,7 @@ namespace A
 			}
 		}
 
-		private static void ShowFieldNotice(GG page)
+		private static void ShowFieldNotice(IFormLinkDriver page)
 		{
 			string text = "";
 			string text2 = "";
@@ -1230,7 +1230,7 @@ namespace A
 			page.ShowHelpMessage(text, text2);
 		}
 
-		private static void ShowSectionNotice(GG page)
+		private static void ShowSectionNotice(IFormLinkDriver page)
 		{
 			string text = "";
 			string text2 = "";
@@ -1247,7 +1247,7 @@ namespace A
 			page.ShowHelpMessage(text, text2);
 		}
 
-		private static void ShowScheduleNotice(GG page)
+		private static void ShowScheduleNotice(IFormLinkDriver page)
 		{
 			string text = "";
 			string text2 = "";
@@ -1264,7 +1264,7 @@ namespace A
 			page.ShowHelpMessage(text, text2);
 		}
 
-		private static void ShowStatementNotice(GG page)
+		private static void ShowStatementNotice(IFormLinkDriver page)
 		{
 			string text = "";
 			string text2 = "";
@@ -1281,7 +1281,7 @@ namespace A
 			page.ShowHelpMessage(text, text2);
 		}
 
-		private static void ShowFormNotice(GG page)
+		private static void ShowFormNotice(IFormLinkDriver page)
 		{
 			string text = "";
 			string text2 = "";
@@ -1298,7 +1298,7 @@ namespace A
 			page.ShowHelpMessage(text, text2);
 		}
 
-		private static void ShowClientNotice(GG page)
+		private static void ShowClientNotice(IFormLinkDriver page)
 		{
 			string text = "";
 			string text2 = "";
@@ -1319,7 +1319,7 @@ namespace A
 		/// A section with no match shows nothing. For the first section the notice appears only for
 		/// one particular field.
 		/// </summary>
-		private static void ShowReviewMessage(GG page, string section, string field)
+		private static void ShowReviewMessage(IFormLinkDriver page, string section, string field)
 		{
 			if (section == KE.K(116))
 			{

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace A
 {
-	/// <summary>The Quebec return's line 128 dialog (GG.ShowTP1Line128, GX.KF) on the current return; no result is read.</summary>
+	/// <summary>The Quebec return's line 128 dialog (IFormLinkDriver.ShowTP1Line128, GX.KF) on the current return; no result is read.</summary>
 	public class QW : MN
 	{
 		public QW(TaxEngineManager returnData)

@@ -19,7 +19,7 @@ namespace A
 		private string formName;
 		private string fieldName;
 		private int rowIndex;
-		private XG listKind;
+		private ListSelectionType listKind;
 
 		public VN()
 		{
@@ -27,10 +27,10 @@ namespace A
 		}
 
 		/// <summary>
-		/// A row of -1 means a plain field rather than a field row. Only XG.TPS and XG.NAICS fill the
+		/// A row of -1 means a plain field rather than a field row. Only ListSelectionType.TPS and ListSelectionType.NAICS fill the
 		/// list; any other kind leaves it empty.
 		/// </summary>
-		public VN(XG kind, string form, string field, int row)
+		public VN(ListSelectionType kind, string form, string field, int row)
 		{
 			this.InitializeComponent();
 			this.formName = form;
@@ -41,7 +41,7 @@ namespace A
 
 			switch (this.listKind)
 			{
-				case XG.TPS:
+				case ListSelectionType.TPS:
 					// This first item stands for clearing the field; OnOkClicked turns it into an
 					// empty string.
 					this.listBox.Items.Add(KE.K(469926));
@@ -54,7 +54,7 @@ namespace A
 						this.listBox.Items.AddRange(KX.V);
 					}
 					break;
-				case XG.NAICS:
+				case ListSelectionType.NAICS:
 					this.listBox.Items.AddRange(RuleItems);
 					break;
 			}
@@ -109,7 +109,7 @@ namespace A
 
 			switch (this.listKind)
 			{
-				case XG.TPS:
+				case ListSelectionType.TPS:
 					var s = this.listBox.SelectedItem.ToString();
 					if (s.Equals(KE.K(469926)))
 					{
@@ -125,7 +125,7 @@ namespace A
 						TaxApplication.CurrentEngineManager.SetData(this.formName, this.fieldName, this.rowIndex, s);
 					}
 					break;
-				case XG.NAICS:
+				case ListSelectionType.NAICS:
 					var s2 = this.listBox.SelectedItem.ToString();
 					// Only items holding this marker are written, and just the text before the
 					// first colon is kept.

@@ -26,8 +26,8 @@ namespace A
 		public StringCollection OpenFileNames;
 		
 		// the studio app. instance		
-		private IG app;
-		public ZenleRexPrepWrapper(IG app)
+		private ITaxReturnsMgr app;
+		public ZenleRexPrepWrapper(ITaxReturnsMgr app)
 		{
 			this.app = app;
 		}
