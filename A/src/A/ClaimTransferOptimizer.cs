@@ -17,9 +17,9 @@ namespace A
 
         public PTA SpouseClaim;
 
-        public KYA PrimaryResult;
+        public TaxDataRep.UserTaxResultRow PrimaryResult;
 
-        public KYA SpouseResult;
+        public TaxDataRep.UserTaxResultRow SpouseResult;
 
         public double PrimaryMaximum;
 
@@ -77,8 +77,8 @@ namespace A
             this.SpouseReturn = TaxApplication.ZA(this.PrimaryReturn.FA);
             PrimaryClaim = this.PrimaryReturn.TM[KE.K(40992)].Rows[0] as PTA;
             SpouseClaim = this.SpouseReturn.TM[KE.K(40992)].Rows[0] as PTA;
-            PrimaryResult = this.PrimaryReturn.TM[KE.K(40946)].Rows[0] as KYA;
-            SpouseResult = this.SpouseReturn.TM[KE.K(40946)].Rows[0] as KYA;
+            PrimaryResult = this.PrimaryReturn.TM[KE.K(40946)].Rows[0] as TaxDataRep.UserTaxResultRow;
+            SpouseResult = this.SpouseReturn.TM[KE.K(40946)].Rows[0] as TaxDataRep.UserTaxResultRow;
             PrimaryMaximum = GetMaximumClaim(PrimaryClaim, this.PrimaryReturn);
             SpouseMaximum = GetMaximumClaim(SpouseClaim, this.SpouseReturn);
             SaveOriginalValues();

@@ -12,7 +12,6 @@ global using YG = ZenleRex.TaxReturnsMgr;
 global using UX = ZenleRex.UX;
 global using OG = A.OutputForm;
 global using TF = A.FEarnedIncome;
-// The form processors whose loaded forms GX refreshes for a new return (as 005's TaxReturnsMgr does), and QG copies or clears.
 // GX.ReturnsAndFormLinks RQ's 13 views (one per province, in UL's order) are 002's DocumentExportBase views.
 global using HZ = App.Setup.ClientInstallStep;
 global using QZ = App.Setup.MinimalSetupStep;
@@ -27,10 +26,5 @@ global using CZ = App.Setup.ExtendedProvider;
 global using KK = App.Setup.CoreDownloads;
 global using MK = App.Setup.ReportDownloads;
 global using AK = App.Setup.ProfileSettings;
-global using GIA = ZenleRex.TaxEngine2021.TaxDataRep.UserSchedule7Row;
-global using VIA = ZenleRex.TaxEngine2021.TaxDataRep.UserNetIncomeRow;
-global using SJA = ZenleRex.TaxEngine2021.TaxDataRep.RC383Row;
-// The couple optimizer's rows (ML, UQ, PensionSplitOptimizer) and its pension panel's callback.
-global using KYA = ZenleRex.TaxEngine2021.TaxDataRep.UserTaxResultRow;
-global using BBA = ZenleRex.TaxEngine2021.TaxDataRep.T1032Row;
+// The couple optimizer's pension panel's callback.
 global using BG = ZenleRex.IPensionOptimizerManager;

@@ -11,9 +11,9 @@ namespace A
     /// </summary>
     public class ML : Form
     {
-        private KYA primaryData;
+        private TaxDataRep.UserTaxResultRow primaryData;
 
-        private KYA partnerData;
+        private TaxDataRep.UserTaxResultRow partnerData;
 
         private double primaryInitialAmount;
 
@@ -182,8 +182,8 @@ namespace A
             TaxEngineManager partnerReturn = TaxApplication.EngineForId(primaryReturn.SpouseReturnId);
             // Each return is expected to hold at least one row in this table. Only the first row
             // is used, as the source of the refund (HZ) and balance owing (SZ).
-            this.primaryData = (primaryReturn.FedTables[KE.K(40946)].Rows[0] as KYA);
-            this.partnerData = (partnerReturn.FedTables[KE.K(40946)].Rows[0] as KYA);
+            this.primaryData = (primaryReturn.FedTables[KE.K(40946)].Rows[0] as TaxDataRep.UserTaxResultRow);
+            this.partnerData = (partnerReturn.FedTables[KE.K(40946)].Rows[0] as TaxDataRep.UserTaxResultRow);
             this.primaryGroupBox.Text = primaryReturn.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + primaryReturn.GetString(KE.K(72), KE.K(19722));
             this.partnerGroupBox.Text = partnerReturn.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + partnerReturn.GetString(KE.K(72), KE.K(19722));
             this.bottomBar.P = true;

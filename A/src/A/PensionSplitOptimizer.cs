@@ -31,13 +31,13 @@ namespace A
 
         public int Steps = 50;
 
-        public BBA PrimarySplit;
+        public TaxDataRep.T1032Row PrimarySplit;
 
-        public BBA SpouseSplit;
+        public TaxDataRep.T1032Row SpouseSplit;
 
-        public KYA PrimaryResult;
+        public TaxDataRep.UserTaxResultRow PrimaryResult;
 
-        public KYA SpouseResult;
+        public TaxDataRep.UserTaxResultRow SpouseResult;
 
         public double PrimaryNetRefund;
 
@@ -57,9 +57,9 @@ namespace A
 
         private TaxEngineManager transfereeReturn;
 
-        public VIA TransferorIncome;
+        public TaxDataRep.UserNetIncomeRow TransferorIncome;
 
-        public VIA TransfereeIncome;
+        public TaxDataRep.UserNetIncomeRow TransfereeIncome;
 
         public double TransfereeAdjustment;
 
@@ -90,8 +90,8 @@ namespace A
             TaxEngineManager spouse = TaxApplication.EngineForId(primary.SpouseReturnId);
             primaryReturn = primary;
             spouseReturn = spouse;
-            PrimarySplit = primary.FedTables[KE.K(168794)].Rows[0] as BBA;
-            SpouseSplit = spouse.FedTables[KE.K(168794)].Rows[0] as BBA;
+            PrimarySplit = primary.FedTables[KE.K(168794)].Rows[0] as TaxDataRep.T1032Row;
+            SpouseSplit = spouse.FedTables[KE.K(168794)].Rows[0] as TaxDataRep.T1032Row;
             // Optimize lowers Steps to 10. Initialize must run again before each Optimize for the
             // first pass to use 20 steps.
             this.Steps = 20;
@@ -107,8 +107,8 @@ namespace A
                 transferorReturn = primary;
                 transfereeReturn = spouse;
             }
-            TransferorIncome = transferorReturn.FedTables[KE.K(40846)].Rows[0] as VIA;
-            TransfereeIncome = transfereeReturn.FedTables[KE.K(40846)].Rows[0] as VIA;
+            TransferorIncome = transferorReturn.FedTables[KE.K(40846)].Rows[0] as TaxDataRep.UserNetIncomeRow;
+            TransfereeIncome = transfereeReturn.FedTables[KE.K(40846)].Rows[0] as TaxDataRep.UserNetIncomeRow;
             transferorClawbackLimit = TaxProcessor.OAS_CLAWBACK_MAX;
             if (transferorReturn.UserAge >= 75)
             {
@@ -126,8 +126,8 @@ namespace A
                 || (transferorReturn.UserAge >= 65 && TransferorIncome.Line236 + PrimarySplit.L_D >= TaxProcessor.OAS_CLAWBACK_MIN);
             TransfereeAdjustment = TransfereeIncome.Line213 + TransfereeIncome.Line232 - transfereeReturn.GetValue(KE.K(14489), KE.K(304965)) - transfereeReturn.GetValue(KE.K(14489), KE.K(304980));
             transferorAdjustment = TransferorIncome.Line213 + TransferorIncome.Line232 - transferorReturn.GetValue(KE.K(14489), KE.K(304965)) - transferorReturn.GetValue(KE.K(14489), KE.K(304980));
-            PrimaryResult = primaryReturn.FedTables[KE.K(40946)].Rows[0] as KYA;
-            SpouseResult = spouseReturn.FedTables[KE.K(40946)].Rows[0] as KYA;
+            PrimaryResult = primaryReturn.FedTables[KE.K(40946)].Rows[0] as TaxDataRep.UserTaxResultRow;
+            SpouseResult = spouseReturn.FedTables[KE.K(40946)].Rows[0] as TaxDataRep.UserTaxResultRow;
             PrimaryName = primaryReturn.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + primaryReturn.GetString(KE.K(72), KE.K(19722));
             SpouseName = spouseReturn.GetString(KE.K(72), KE.K(19700)) + KE.K(19719) + spouseReturn.GetString(KE.K(72), KE.K(19722));
             // Stays empty when PrimarySplit.IsL_E_1Null() is true, and RestoreOriginal then writes that

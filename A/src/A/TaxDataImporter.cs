@@ -726,7 +726,7 @@ namespace A
         /// </summary>
         private void ApplyContributionReceipt(DataRow row)
         {
-            GIA schedule = ((DataTable)this.dataManager.DM.UserSchedule7).Rows[0] as GIA;
+            TaxDataRep.UserSchedule7Row schedule = ((DataTable)this.dataManager.DM.UserSchedule7).Rows[0] as TaxDataRep.UserSchedule7Row;
             CC receipt = row as CC;
             try
             {
@@ -783,9 +783,9 @@ namespace A
         /// </summary>
         private void ApplyPlanContribution(DataRow row)
         {
-            GIA schedule = ((DataTable)this.dataManager.DM.UserSchedule7).Rows[0] as GIA;
-            VIA netIncome = ((DataTable)this.dataManager.DM.UserNetIncome).Rows[0] as VIA;
-            SJA rc383 = ((DataTable)this.dataManager.DM.RC383).Rows[0] as SJA;
+            TaxDataRep.UserSchedule7Row schedule = ((DataTable)this.dataManager.DM.UserSchedule7).Rows[0] as TaxDataRep.UserSchedule7Row;
+            TaxDataRep.UserNetIncomeRow netIncome = ((DataTable)this.dataManager.DM.UserNetIncome).Rows[0] as TaxDataRep.UserNetIncomeRow;
+            TaxDataRep.RC383Row rc383 = ((DataTable)this.dataManager.DM.RC383).Rows[0] as TaxDataRep.RC383Row;
             DC contribution = row as DC;
             bool isFirstLanguage = TaxApplication.taxFormLanguage == TaxFormLanguage.French;
             try
@@ -843,7 +843,7 @@ namespace A
         /// </summary>
         private void ApplyCarryForward(DataRow row)
         {
-            GIA schedule = ((DataTable)this.dataManager.DM.UserSchedule7).Rows[0] as GIA;
+            TaxDataRep.UserSchedule7Row schedule = ((DataTable)this.dataManager.DM.UserSchedule7).Rows[0] as TaxDataRep.UserSchedule7Row;
             GC limits = row as GC;
             double previousAmount = schedule.K;
             // A limit is applied only when its flag method is false and the value is positive.
@@ -871,7 +871,7 @@ namespace A
         /// W becomes the smaller of P and DZ, and D becomes the smaller of the remainder and TZ.
         /// For example, P=10000, DZ=6000 and TZ=3000 give W=6000 and D=3000.
         /// </summary>
-        private void RecalculateDeductions(GIA schedule)
+        private void RecalculateDeductions(TaxDataRep.UserSchedule7Row schedule)
         {
             // When P is negative, W keeps its previous value.
             if (schedule.P >= 0)
@@ -893,7 +893,7 @@ namespace A
         /// </summary>
         private void ApplyDeductionLimit(DataRow row)
         {
-            GIA schedule = ((DataTable)this.dataManager.DM.UserSchedule7).Rows[0] as GIA;
+            TaxDataRep.UserSchedule7Row schedule = ((DataTable)this.dataManager.DM.UserSchedule7).Rows[0] as TaxDataRep.UserSchedule7Row;
             GC limits = row as GC;
             schedule.DZ = limits.A;
             RecalculateDeductions(schedule);
@@ -902,7 +902,7 @@ namespace A
 
         private void ApplySecondaryLimit(DataRow row)
         {
-            GIA schedule = ((DataTable)this.dataManager.DM.UserSchedule7).Rows[0] as GIA;
+            TaxDataRep.UserSchedule7Row schedule = ((DataTable)this.dataManager.DM.UserSchedule7).Rows[0] as TaxDataRep.UserSchedule7Row;
             GC limits = row as GC;
             schedule.TZ = limits.L;
             RecalculateDeductions(schedule);

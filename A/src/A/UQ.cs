@@ -150,7 +150,7 @@ namespace A
                 // Rows[0] throws.
                 if (result == PensionSplitOptimizer.OptimizationResult.NoSplit && MessageBox.Show(BZM.L((MSGID)535), KE.K(325245), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    BBA row = TaxApplication.CurrentEngineManager.FedTables[KE.K(168794)].Rows[0] as BBA;
+                    TaxDataRep.T1032Row row = TaxApplication.CurrentEngineManager.FedTables[KE.K(168794)].Rows[0] as TaxDataRep.T1032Row;
                     row.LSplit = KE.K(325302);
                     row.LSp = KE.K(325302);
                 }
