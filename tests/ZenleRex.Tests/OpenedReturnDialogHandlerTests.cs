@@ -13,12 +13,12 @@ using GX = prog::A.GX;
 namespace ZenleRex.Tests
 {
 	/// <summary>The main window's dialogs, opened through GX's own handlers on a return GX opened from a file.</summary>
-	public class DialogHandlerTests2 : IDisposable
+	public class OpenedReturnDialogHandlerTests : IDisposable
 	{
 		private GX window;
 
 		/// <summary>A return saved to a file of its own, opened by the window as at start (GX's BL).</summary>
-		public DialogHandlerTests2()
+		public OpenedReturnDialogHandlerTests()
 		{
 			string path = Path.Combine(Path.GetTempPath(), "dialog-handlers2-" + Guid.NewGuid().ToString("N") + ".tax");
 			TaxEngineManager saved = TaxApplication.NewReturn(true);
