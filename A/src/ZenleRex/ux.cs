@@ -184,26 +184,8 @@ namespace ZenleRex
                     // child lands higher up.
                     for (int iCount = 2; iCount < key.Length; iCount++) {
 
-                        string sKey = key.Substring(0,iCount);
+                        string sKey = GroupKey(key.Substring(0,iCount));
 
-                        if (iCount == 2) {
-                            string sGroup = key.Substring(0,2);
-                            int iGroup = 0;
-                        
-                            if (int.TryParse(sGroup, out iGroup)) {
-                                
-                                // Only the two-digit level is remapped: groups 31-33 nest under
-                                // "13", 44-45 under "15", and 48-49 under "16".
-                                if (iGroup >= 31 && iGroup < 34) {
-                                    sKey = "13";
-                                } else if (iGroup >= 44 && iGroup < 46) {
-                                    sKey = "15";
-                                } else if (iGroup >= 48 && iGroup < 50) {
-                                    sKey = "16";
-                                }
-                            }
-                        }
- 
                         if (nodes.ContainsKey(sKey)){
 
                             nodes = nodes[sKey].Nodes;
@@ -226,18 +208,7 @@ namespace ZenleRex
                 // itself be selected. If nothing matches, the selection is cleared.
                 for (int iCount = 2; iCount <= sTypeKey.Length; iCount++) {
 
-                    string sKey = sTypeKey.Substring(0,iCount);
-
-                    int iGroup = 0;
-                    if (iCount == 2 && int.TryParse(sKey, out iGroup)) {
-                        if (iGroup >= 31 && iGroup < 34) {
-                            sKey = "13";
-                        } else if (iGroup >= 44 && iGroup < 46) {
-                            sKey = "15";
-                        } else if (iGroup >= 48 && iGroup < 50) {
-                            sKey = "16";
-                        }
-                    }
+                    string sKey = GroupKey(sTypeKey.Substring(0,iCount));
 
                     if (nodesCollection.ContainsKey(sKey)){
                         formNodeParent = nodesCollection[sKey];
@@ -261,6 +232,25 @@ namespace ZenleRex
 
                 m_taxDlg = null;
             }
+        }
+
+        /// <summary>
+        /// The tree key of a code prefix. Only the two-digit level is remapped: groups 31-33 nest
+        /// under "13", 44-45 under "15", and 48-49 under "16".
+        /// </summary>
+        private static string GroupKey(string sKey)
+        {
+            int iGroup = 0;
+            if (sKey.Length == 2 && int.TryParse(sKey, out iGroup)) {
+                if (iGroup >= 31 && iGroup < 34) {
+                    return "13";
+                } else if (iGroup >= 44 && iGroup < 46) {
+                    return "15";
+                } else if (iGroup >= 48 && iGroup < 50) {
+                    return "16";
+                }
+            }
+            return sKey;
         }
 
         private void treeView_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
