@@ -16,8 +16,8 @@ namespace ZenleRex.TaxEngine2021
 
         /// <summary>
         /// Each row holds three entries: the column that names the commodity or line code, the
-        /// column that holds the amount, and the table where both live. A first entry that starts
-        /// with a digit is written out as the line code itself. Any other first entry is a column
+        /// column that holds the amount, and the table where both live. A first entry that is "L"
+        /// and digits is written out as the line code, without its "L". Any other first entry is a column
         /// whose cell holds the commodity code. The filing writers walk this list in order, so the
         /// row order becomes the record order. "L9600" appears twice, once for T1163P3 and once for
         /// T1163P2, and each produces its own record.
