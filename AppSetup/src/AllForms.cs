@@ -596,10 +596,14 @@ namespace App.Setup
 
         /// <summary>
         /// Calls FK and then Dispose on each page of active entries. Inactive entries and null
-        /// pages are skipped, and IsActive is left as it is.
+        /// pages are skipped, and IsActive is left as it is. The view is taken down with it, so it
+        /// leaves the session events and refreshes no more pages.
         /// </summary>
         public void DisposeItems()
         {
+            TaxApplication.ProcessEndProcessing -= new TaxApplication.ProcessEndProcessingEventHandler(this.OnDataUpdated);
+            TaxApplication.ProcessStartLoading -= new TaxApplication.ProcessStartLoadingEventHandler(this.OnLoadStarted);
+            TaxApplication.ProcessEndLoading -= new TaxApplication.ProcessEndLoadingEventHandler(this.OnLoadFinished);
             FileEntry[] arr = this.Items;
             for (int i = 0; i < arr.Length; i++)
             {

@@ -58,6 +58,31 @@ namespace ZenleRex.Tests
             }
         }
 
+        // A view taken down (DisposeItems, as the window does when the return closes) refreshes its pages no more on a change.
+        [Fact]
+        public void TakenDownViewNoLongerRefreshesItsPages()
+        {
+            TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
+            data.DataCache.Tables.Add("T1Test").Columns.Add("L150", typeof(double));
+            TaxApplication.CurrentEngineManager = data;
+            string dir = ApplicationStorage.InstallDir + "312" + Path.DirectorySeparatorChar + "327" + Path.DirectorySeparatorChar + "5332" + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            ICX page = new DocumentWriter.FormPage();
+            page.Add(new TSX(new ESX(20, 40), new ESX(400, 70), "L150") { OL = "T1Test" });
+            page.Save(dir + "5223");
+            try
+            {
+                ClientInstallStep view = new ClientInstallStep(data, new FN(new TabGroupLeaf()), 850, 1100);
+                view.DownloadByName("4977");
+                FileEntry.SharedCounter = view.FindItem("4977").Index;
+                SSX field = (SSX)view.FindItem("4977").Sources[0].Page[0];
+                view.DisposeItems();
+                data.SetData("T1Test", "L150", 0, 60000.0);
+                Assert.Null(field.ZK);
+            }
+            finally { File.Delete(dir + "5223"); TaxApplication.CurrentEngineManager = null; }
+        }
+
         // Moving from one open form to another makes the second the selected form (the tree follows ItemChanged).
         [Theory]
         [InlineData(false, "4966", "5536")]
