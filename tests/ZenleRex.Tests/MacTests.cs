@@ -94,6 +94,19 @@ namespace ZenleRex.Tests
             Assert.True(refreshes > 0);
         }
 
+        // A write that fails on OK keeps the sheet open (its error shown) instead of closing it as saved.
+        [Fact]
+        public void EditAmountListStaysOpenWhenAWriteFails()
+        {
+            TaxEngineManager ret = TaxApplication.NewReturn(true);
+            ret.SetData("L104Items", TaxConstants.Description, 0, "tips"); ret.SetData("L104Items", TaxConstants.Value, 0, 10.5);
+            EditAmountList list = new EditAmountList("L104Items", true);
+            list.ShowModal(new NSWindow());
+            ret.FindTable("L104Items").Columns[TaxConstants.Description].ReadOnly = true;
+            Click(list, "OKClick:");
+            Assert.True(list.Window.IsVisible);
+        }
+
         // An Ontario return with a T1135 (its identification answer given or not) and the File1035 sheet on it.
         static File1035 T1135(string idCode)
         {

@@ -104,7 +104,11 @@ namespace ZenleRexForMac
 			} catch (Exception) {
 			} 
 		}
-		public void Commit() {
+		/// <summary>
+		/// False when a write failed: the error has been shown, and the rows may be partly written.
+		/// </summary>
+		public bool Commit() {
+			bool saved = true;
 			try {
 				EM.StartTransaction();
 				DataTable DT = EM.FindTable(m_TableName);
@@ -139,7 +143,9 @@ namespace ZenleRexForMac
 						EM.SetData(m_TableName, TaxConstants.Value, idx, camt);
 					}
 				}
-			}catch(Exception) {
+			}catch(Exception ex) {
+				saved = false;
+				Utilities.ShowMessage (m_Parent, ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			finally {
 				// The start value is written back only if new indexes were given out; it runs in
@@ -152,6 +158,7 @@ namespace ZenleRexForMac
 			// Runs after the transaction is committed so the table is refreshed with the written
 			// values.
 			EM.RefreshTable(m_TableName);
+			return saved;
 		}
 
 		public double Total => m_Total;

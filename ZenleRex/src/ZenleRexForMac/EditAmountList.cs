@@ -76,9 +76,9 @@ namespace ZenleRexForMac
 		partial void OKClick(NSObject sender) {
 			m_Return = true;
 			// With commit true the entries are written as soon as OK is pressed, before the sheet
-			// closes.
+			// closes; a failed write keeps the sheet open, its error shown.
 			if (m_CommitValues) {
-				m_Controller.Commit();
+				if (!m_Controller.Commit()) { return; }
 			}
 			NSApplication.SharedApplication.StopModal();
 			NSApplication.SharedApplication.EndSheet(Window);
