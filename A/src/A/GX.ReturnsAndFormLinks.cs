@@ -400,6 +400,14 @@ namespace A
 			{
 				if (!frmLayout.HR())
 				{
+					// Stopped before the dialog: undone as an abandoned dialog is below.
+					TaxApplication.RemoveReturnById(AZ);
+					if (prevstate != 0 && incompletedState != -1)
+					{
+						this.LX.Activate(prevstate);
+						AZ = incompletedState;
+					}
+					frmLayout.Dispose();
 					return;
 				}
 			}
