@@ -15,6 +15,7 @@ using MJ = prog::A.MJ;
 using BF = prog::A.BF;
 using KQ = prog::A.KQ;
 using XN = prog::A.XN;
+using CN = prog::A.CN;
 
 namespace ZenleRex.Tests
 {
@@ -71,6 +72,20 @@ namespace ZenleRex.Tests
 			finally
 			{
 				TaxApplication.CurrentEngineManager = previous;
+			}
+		}
+
+		[Fact]
+		public void CN_keeps_the_first_rows_name_when_the_reference_box_is_hidden()
+		{
+			TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
+			data.DataCache.Tables.Add("H").Columns.Add("FieldNameText");
+			data.SetData("H", "FieldNameText", 0, "Acme Ltd");
+			using (CN dialog = new CN(data))
+			{
+				dialog.Show();
+				ClickOk(dialog);
+				Assert.Equal("Acme Ltd", data.GetString("H", "FieldNameText", 0));
 			}
 		}
 

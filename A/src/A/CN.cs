@@ -1152,16 +1152,19 @@ namespace A
 			}
 		}
 		/// <summary>
-		/// Every C event from the button bar writes back the reference text, even when the
-		/// reference box was never made visible. The chosen tax code is not saved here; callers
+		/// A C event from the button bar writes back the reference text when the selected field is
+		/// the one that shows the reference box. The chosen tax code is not saved here; callers
 		/// read it through PK.
 		/// </summary>
 		private void OnButtonBarClicked(object sender, System.EventArgs args)
 		{
-			this.formData.SetData("H",
-					  "FieldNameText",
-					  0,
-					  this.referenceText.Text);
+			if (this.formData.ProvSymbol.Equals("CD0Text"))
+			{
+				this.formData.SetData("H",
+						  "FieldNameText",
+						  0,
+						  this.referenceText.Text);
+			}
 		}
 
 	}
