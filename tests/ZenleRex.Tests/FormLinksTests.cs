@@ -98,6 +98,24 @@ namespace ZenleRex.Tests
 			}
 		}
 
+		[Fact]
+		public void A_household_member_who_is_not_eligible_leaves_the_return_processing_its_changes()
+		{
+			TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
+			data.DataCache.Tables["196094"].Columns.Add("468870");
+			data.SetData("196094", "468870", 0, "");
+			TaxApplication.CurrentEngineManager = data;
+			try
+			{
+				EL.ApplyPerson(new global::A.JCX { OL = "468547", PL = "469249" }, 0);
+				int changes = 0;
+				data.ProcessColumnChanged += (s, e) => changes++;
+				data.SetData("196094", "468870", 0, "19500101");
+				Assert.Equal(1, changes);
+			}
+			finally { TaxApplication.CurrentEngineManager = null; }
+		}
+
 		private static object Field(object o, string name)
 		{
 			return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);

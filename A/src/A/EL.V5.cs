@@ -274,10 +274,11 @@ internal class PersonDataLinker
 	private static void CopyEligiblePerson(SSX field, int personIndex, TaxEngineManager data)
 	{
 		data.SuspendProcessing();
-		// When the person is not eligible, the early return skips the FU and XU calls that would
-		// close the UU opened above.
+		// When the person is not eligible, nothing is written: the UU opened above is closed
+		// before the early return, and no refresh is needed.
 		if (!IsEligible(data, personIndex, field.PL))
 		{
+			data.ResumeProcessing();
 			return;
 		}
 		WriteEligiblePerson(field.PL, personIndex, data);
