@@ -116,6 +116,24 @@ namespace ZenleRex.Tests
 			finally { TaxApplication.CurrentEngineManager = null; }
 		}
 
+		[Fact]
+		public void A_field_without_the_name_prefix_leaves_the_return_processing_its_changes()
+		{
+			TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
+			data.DataCache.Tables["196094"].Columns.Add("468870");
+			TaxApplication.CurrentEngineManager = data;
+			try
+			{
+				EL.ApplyPerson(new global::A.JCX { OL = "468565", PL = "Other" }, 0);
+				EL.ClearPerson(new global::A.JCX { OL = "468565", PL = "Other" });
+				int changes = 0;
+				data.ProcessColumnChanged += (s, e) => changes++;
+				data.SetData("196094", "468870", 0, "19500101");
+				Assert.Equal(1, changes);
+			}
+			finally { TaxApplication.CurrentEngineManager = null; }
+		}
+
 		private static object Field(object o, string name)
 		{
 			return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);

@@ -471,10 +471,11 @@ internal class PersonDataLinker
 	{
 		data.SuspendProcessing();
 		// Only field names starting with the last-name prefix are handled, and the suffix after
-		// their first seven characters picks the block; other names return after UU without a
-		// matching FU.
+		// their first seven characters picks the block; other names close the UU with FU and
+		// return.
 		if (!field.PL.StartsWith(KE.K(469613)))
 		{
+			data.ResumeProcessing();
 			return;
 		}
 		string suffix = field.PL.Substring(7);
@@ -493,6 +494,7 @@ internal class PersonDataLinker
 		data.SuspendProcessing();
 		if (!field.PL.StartsWith(KE.K(469613)))
 		{
+			data.ResumeProcessing();
 			return;
 		}
 		string suffix = field.PL.Substring(7);
