@@ -417,9 +417,14 @@ namespace A
             case 1020165877:
                 if (type == KE.K(270882))
                 {
-                    // A date cell can hold a string or a DateTime. The string path strips
-                    // separators and stores only eight-character results.
-                    if (cellValue is string)
+                    // A date cell can hold a string or a DateTime; a cleared cell stores an empty
+                    // date. The string path strips separators and stores only eight-character
+                    // results.
+                    if (isEmpty)
+                    {
+                        dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, "");
+                    }
+                    else if (cellValue is string)
                     {
                         string value = cellValue.ToString().Replace(KE.K(271299), "");
                         if (value.Length == 8)
@@ -460,9 +465,8 @@ namespace A
             case 3775669363:
                 if (type == KE.K(271280))
                 {
-                    // A cleared cell holds null, which fails this type test, so clearing a cell
-                    // writes nothing to the store.
-                    if (cellValue is double || cellValue is decimal)
+                    // A cleared cell holds no value and stores 0.
+                    if (isEmpty || cellValue is double || cellValue is decimal)
                     {
                         dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, !isEmpty ? Convert.ToDouble(cellValue) : 0.0);
                     }
@@ -471,9 +475,9 @@ namespace A
             case 3507227459:
                 if (type == KE.K(147784))
                 {
-                    if (cellValue is string)
+                    if (isEmpty || cellValue is string)
                     {
-                        dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, (string)cellValue);
+                        dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, Convert.ToString(cellValue));
                     }
                 }
                 break;
@@ -491,7 +495,7 @@ namespace A
                 {
                     // Convert.ToInt64 rounds a double to the nearest even integer on ties, so 2.5
                     // is stored as 2 and 3.5 as 4.
-                    if (cellValue is int || cellValue is long || cellValue is double)
+                    if (isEmpty || cellValue is int || cellValue is long || cellValue is double)
                     {
                         dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, !isEmpty ? Convert.ToInt64(cellValue) : 0);
                     }
@@ -500,7 +504,7 @@ namespace A
             case 537692064:
                 if (type == KE.K(271283))
                 {
-                    if (cellValue is double || cellValue is decimal)
+                    if (isEmpty || cellValue is double || cellValue is decimal)
                     {
                         dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, !isEmpty ? Convert.ToDouble(cellValue) : 0.0);
                     }
@@ -509,7 +513,7 @@ namespace A
             case 554469683:
                 if (type == KE.K(12845))
                 {
-                    if (cellValue is double || cellValue is decimal)
+                    if (isEmpty || cellValue is double || cellValue is decimal)
                     {
                         dataStore.SetData(columnDefinitions[0, 3], columnDefinitions[e.ColumnIndex, 3], e.RowIndex, !isEmpty ? Convert.ToDouble(cellValue) : 0.0);
                     }
