@@ -642,17 +642,18 @@ namespace ZenleRex.TaxEngine2021
             if (t1032Row.L_BB > t1032Row.L6806_3)
             {
                 t1032Row.L_BB = t1032Row.L6806_3;
-                if (isTransferor && t1032Row.L6806 > 0.0)
+                if (isTransferor)
                 {
-                    // When the room binds, the transferor's L6804_1 scales YA by L_BB over L6806;
-                    // otherwise the full DA + YA is used.
-                    double proportion = t1032Row.L_BB / t1032Row.L6806;
-                    t1032Row.L6804_1 = DA + YA * proportion;
+                    t1032Row.L6804_1 = DA + YA;
                 }
             }
             else if (isTransferor)
             {
-                t1032Row.L6804_1 = DA + YA;
+                // The room binds here, so the transferor's L6804_1 scales YA by the part of L_BB
+                // left after L6807 (as Line21 below) over L6806; when it does not bind, the full
+                // DA + YA is used above.
+                double proportion = t1032Row.L6806 > 0.0 ? Sub(t1032Row.L_BB, t1032Row.L6807) / t1032Row.L6806 : 1.0;
+                t1032Row.L6804_1 = DA + YA * proportion;
             }
             t1032Row.L6804 = Sub(t1032Row.L6804_1, t1032Row.L6804_2) + t1032Row.L6804_3;
             t1032Row.L_CC = t1032Row.LineA_1 + t1032Row.L_BB;

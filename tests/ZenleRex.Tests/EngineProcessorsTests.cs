@@ -81,5 +81,28 @@ namespace ZenleRex.Tests
             mgr.GetProcessor("T2124", 0).ProcessForm();
             Assert.Equal(1000d, mgr.DataCache.T2124P4[0].La122);
         }
+
+        [Fact]
+        public void SplitPensionTaxCountsTheRcaTaxOnlyForTheRcaThatFitsTheRoom()
+        {
+            TaxEngineManager mgr = ProvincialTaxTests.NewReturn("ont");
+            mgr.SetData("UserInfo", "DateOfBirth", "19500101");
+            mgr.SetData("UserInfo", "MaritalStatus", "2");
+            mgr.DataCache.T4ARCA.Rows.Add(mgr.DataCache.T4ARCA.NewRow());
+            mgr.DataCache.T4ARCA[0]["3836"] = 50000d; // RCA payments (L6806), 10,000 of tax deducted
+            mgr.DataCache.T4ARCA[0].Line17 = 1d;
+            mgr.DataCache.T4ARCA[0].Line22 = 10000d;
+            mgr.DataCache.T1032[0].LSplit = "M";
+            // 80,000 of pension leaves 33,595 of the 113,595 limit for the 50,000: 67.19% of its tax.
+            mgr.DataCache.UserFedWorkSheet[0]["17534"] = 80000d;
+            mgr.RefreshTable("frmIncomeMain", 0);
+            Assert.Equal(6719d, mgr.DataCache.T1032[0].L6804_1, 2);
+
+            // 20,000 of pension, 5,000 of it L6807: the room does not bind, so the tax counts once.
+            mgr.DataCache.UserT4A[0]["17519"] = 5000d;
+            mgr.DataCache.UserFedWorkSheet[0]["17534"] = 20000d;
+            mgr.RefreshTable("frmIncomeMain", 0);
+            Assert.Equal(10000d, mgr.DataCache.T1032[0].L6804_1, 2);
+        }
     }
 }
