@@ -242,24 +242,25 @@ namespace ZenleRex.TaxEngine2021
 
             TaxDataRep.T2209Row T2209 = engMgr.DataCache.T2209.Rows[rowId] as TaxDataRep.T2209Row;
             // (int) truncates, so an income below 1 (for example 0.75) counts as empty here. The
-            // tax slot is then cleared and that leftover fraction is taken off L433.
+            // slot's tax is taken off L431 and its leftover fraction off L433, then the tax slot
+            // is cleared.
             if ((int)T2209.ForIcn1N == 0)
             {
-                T2209.ForTcn1N = 0;
                 T2209.L433 = Sub(T2209.L433, T2209.ForIcn1N);
                 T2209.L431 = Sub(T2209.L431, T2209.ForTcn1N);
+                T2209.ForTcn1N = 0;
             }
             if ((int)T2209.ForIcn2N == 0)
             {
-                T2209.ForTcn2N = 0;
                 T2209.L433 = Sub(T2209.L433, T2209.ForIcn2N);
                 T2209.L431 = Sub(T2209.L431, T2209.ForTcn2N);
+                T2209.ForTcn2N = 0;
             }
             if ((int)T2209.ForIcn3N == 0)
             {
-                T2209.ForTcn3N = 0;
                 T2209.L433 = Sub(T2209.L433, T2209.ForIcn3N);
                 T2209.L431 = Sub(T2209.L431, T2209.ForTcn3N);
+                T2209.ForTcn3N = 0;
             }
             // When the total truncates to zero, every income and tax slot is cleared so no orphan
             // tax amount is filed without income.

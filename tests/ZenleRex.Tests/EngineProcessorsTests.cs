@@ -83,6 +83,22 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
+        public void NetfileDropsTheTaxOfAForeignSlotWithNoIncomeFromTheTotal()
+        {
+            TaxEngineManager mgr = ProvincialTaxTests.Return("ont", 30000d);
+            TaxDataRep.T2209Row t2209 = mgr.DataCache.T2209[0];
+            t2209.ForIcn1N = 0.5;
+            t2209.ForTcn1N = 100d;
+            t2209.ForIcn2N = 1000d;
+            t2209.ForTcn2N = 150d;
+            t2209.L433 = 1000.5;
+            t2209.L431 = 250d;
+            mgr.NetfileEfileHandler.ProcessNetfileOnlyLines();
+            Assert.Equal(0d, t2209.ForTcn1N);
+            Assert.Equal(150d, t2209.L431);
+        }
+
+        [Fact]
         public void SplitPensionTaxCountsTheRcaTaxOnlyForTheRcaThatFitsTheRoom()
         {
             TaxEngineManager mgr = ProvincialTaxTests.NewReturn("ont");
