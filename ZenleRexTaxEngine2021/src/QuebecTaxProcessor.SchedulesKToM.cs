@@ -34,7 +34,7 @@ namespace ZenleRex.TaxEngine2021
 				if (IsQcMaried)
 				{
 					if (age > 65 && spouseAge > 65 && TP_D148.Line7 > PZ && canGetTuitionCredit) line34TC = 28;
-					else if (age > 65 && TP_D148.Line7 > OZ && spouseAge > 60 && spouseAge < 65 && canGetTuitionCredit) line34TC = 29;
+					else if (age > 65 && TP_D148.Line7 > OZ && spouseAge >= 60 && spouseAge <= 65 && canGetTuitionCredit) line34TC = 29;
 					else if (age > 65 && TP_D148.Line7 > IZ && spouseAge < 60 && canGetTuitionCredit) line34TC = 31;
 
 					// This income test runs after the age tests and replaces whatever they chose,

@@ -1,3 +1,4 @@
+using System.Reflection;
 using Xunit;
 using ZenleRex.TaxEngine2021;
 
@@ -25,6 +26,23 @@ namespace ZenleRex.Tests
             mgr.RefreshTable("frmIncomeMain", 0);
             Assert.Equal(9503.75, tp1.Line401, 2);
             Assert.Equal(7144.55, tp1.Line413, 2);
+        }
+
+        [Fact]
+        public void SpouseOfExactlySixtyFiveGetsTheSixtyToSixtyFiveCategory()
+        {
+            TaxEngineManager mgr = TaxApplication.NewReturn(true);
+            mgr.SetData("CalculatedItems", "ProvId", "que");
+            QuebecTaxProcessor proc = (QuebecTaxProcessor)TaxApplication.CreateProcessor(mgr, mgr.ID);
+            TaxQCDataRep qc = (TaxQCDataRep)mgr.QCDataRep;
+            mgr.SetData("UserInfo", "MaritalStatus", "392"); // the first of IsQcMaried's codes
+            mgr.SetData("UserInfo", "DateOfBirth", "19500101");
+            mgr.SetData("UserInfo", "SpouseDOB", "19560101");
+            ((TaxQCDataRep.TP_D148Row)qc.TP_D148.Rows[0]).Line7 = 10000d;
+            TaxQCDataRep.TP_DRow tp1 = (TaxQCDataRep.TP_DRow)qc.TP_D.Rows[0];
+            tp1.Line275 = 50000d;
+            typeof(QuebecTaxProcessor).GetMethod("TP_DTC", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(proc, null);
+            Assert.Equal(29, tp1.Line449);
         }
     }
 }
