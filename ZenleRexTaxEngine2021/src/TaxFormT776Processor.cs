@@ -1265,7 +1265,7 @@ namespace ZenleRex.TaxEngine2021
 				string suffix = Convert.ToString(k + 1);
 				ar += FixStrSize(MakeValidName(GetString(row1, "P" + suffix + "FName")), 30);
 				ar += FixStrSize(GetString(row1, "P" + suffix + "LName"), 30);
-				ar += FixStrSize(GetString(row1, "P" + suffix + "SIN"), 8, '0');
+				ar += FixStrSize(GetString(row1, "P" + suffix + "SIN"), 9, '0');
 				string partnerShareText = "0";
 				// Same six-digit form as the XML; any longer value is cut to its first six digits.
 				int b = (int)(ToDbl(row1["P" + suffix + "Perc"]) * 10000);
