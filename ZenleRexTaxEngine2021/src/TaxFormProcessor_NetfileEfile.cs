@@ -987,9 +987,8 @@ namespace ZenleRex.TaxEngine2021
                         // RTLineTR.
                         if (foodCtr < 3 && foodCtr < (((DataTable)engMgr.DataCache.TL2).Rows).Count)
                         {
-                            // An exception while building a TL2 record is swallowed. If it happens
-                            // after arrayCtr has been incremented, that slot holds a record with a
-                            // partly filled ReturnLine.
+                            // An exception while building a TL2 record is passed on, as the other
+                            // records' are, so the return is not built without it.
                             try
                             {
                                 var data = TL2dataRow as TaxDataRep.TL2Row;
@@ -1040,6 +1039,7 @@ namespace ZenleRex.TaxEngine2021
                             }
                             catch
                             {
+                                throw;
                             }
 
                         }
