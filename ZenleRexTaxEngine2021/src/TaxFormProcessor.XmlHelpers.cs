@@ -299,9 +299,9 @@ namespace ZenleRex.TaxEngine2021
                 }
                 else
                 {
-                    // This swaps the efile ns6 URI for the NetFile URI and adds schemaLocation. It
+                    // This adds schemaLocation after the NetFile ns6 URI registered above. It
                     // relies on the same exact attribute text and order as the branch above.
-                    sResult = sResult.Replace(@" xmlns:ns6=""http://www.cra-arc.gc.ca/xmlns/common/efile/application/2016-12-19"" xmlns=""http://www.cra-arc.gc.ca/xmlns/rrn-nri/2017-12-01""", @" xmlns:ns6=""https://www.netfile.gc.ca/Submission/v1.5/Application/2020-01-31"" xmlns=""http://www.cra-arc.gc.ca/xmlns/rrn-nri/2017-12-01"" xsi:schemaLocation=""http://www.cra-arc.gc.ca/xmlns/rrn-nri/2017-12-01 RRN-NRI.xsd http://www.cra-arc.gc.ca/xmlns/common/2017-08-24 cr-tot_2016-BASE.xsd"" ");
+                    sResult = sResult.Replace(@" xmlns:ns6=""https://www.netfile.gc.ca/Submission/v1.5/Application/2020-01-31"" xmlns=""http://www.cra-arc.gc.ca/xmlns/rrn-nri/2017-12-01""", @" xmlns:ns6=""https://www.netfile.gc.ca/Submission/v1.5/Application/2020-01-31"" xmlns=""http://www.cra-arc.gc.ca/xmlns/rrn-nri/2017-12-01"" xsi:schemaLocation=""http://www.cra-arc.gc.ca/xmlns/rrn-nri/2017-12-01 RRN-NRI.xsd http://www.cra-arc.gc.ca/xmlns/common/2017-08-24 cr-tot_2016-BASE.xsd"" ");
                 }
 				return sResult;
 			}
