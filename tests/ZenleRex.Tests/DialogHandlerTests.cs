@@ -112,6 +112,26 @@ namespace ZenleRex.Tests
 			finally { data.Close(); }
 		}
 
+		[Theory]
+		[InlineData("ShowT1Line104", "437785", "437812", "amount2TextBox")]
+		public void An_amount_the_return_cannot_store_is_reported_and_not_taken_as_saved(string show, string table, string column, string box)
+		{
+			// A date column refuses the amount, so the write throws: the error is shown and the dialog is not hidden as saved.
+			TaxEngineManager data = NewReturn();
+			data.DataCache.Tables.Add(table).Columns.Add(column, typeof(DateTime));
+			try
+			{
+				Form shown = null;
+				DialogResult result = DialogResult.OK;
+				List<string> met = Answer(f => { shown = f; Field<TextBox>(f, box).Text = "1200"; Click(f, 0); }, msg => { result = shown.DialogResult; msg.Close(); });
+				typeof(IFormLinkDriver).GetMethod(show).Invoke(Window, null);
+				Assert.Equal(new[] { met[0], "MessageBoxForm" }, met);
+				// The OK the button bar set is taken back (mono ends a modal dialog once OK is set, whatever follows).
+				Assert.Equal(DialogResult.None, result);
+			}
+			finally { data.Close(); }
+		}
+
 		[Fact]
 		public void File_password_is_set_from_two_matching_boxes_and_a_mismatch_is_refused_with_a_message()
 		{

@@ -721,8 +721,8 @@ namespace A
 
 		/// <summary>
 		/// Recalculates first so the saved total matches the current entries, then writes each
-		/// non-empty amount and the total into the document. The dialog is hidden even when saving
-		/// fails.
+		/// non-empty amount and the total into the document. When saving fails the error is shown
+		/// and the dialog stays open.
 		/// </summary>
 		private void ButtonBarAccept(object sender, System.EventArgs e)
 		{
@@ -789,9 +789,13 @@ namespace A
 					this.document.SetData(KE.K(14489), KE.K(437937), 0, amount);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
 				this.document.ResumeProcessing();
+				// The button bar has set OK already: None keeps the dialog open.
+				this.DialogResult = DialogResult.None;
+				MessageBox.Show(this, BZM.N(MSGID.ErrorDetails, ex.Message), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				return;
 			}
 			this.Hide();
 		}
