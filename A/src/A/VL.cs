@@ -411,11 +411,15 @@ namespace A {
                 value = JD.N(totalTextBox.Text);
                 taxReturn.SetData(KE.K(40892), KE.K(445364), 0, value);
             }
-            catch (System.Exception) {
+            catch (System.Exception ex) {
                 taxReturn.ResumeProcessing();
+                // The button bar has set OK already: None keeps the dialog open.
+                DialogResult = System.Windows.Forms.DialogResult.None;
+                System.Windows.Forms.MessageBox.Show(this, BZM.N(MSGID.ErrorDetails, ex.Message), KE.K(22493), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                return;
             }
-            // The dialog is hidden rather than closed, both after a save and after a failure, so
-            // the instance and its values remain.
+            // The dialog is hidden rather than closed after a save, so the instance and its values
+            // remain.
             Hide();
         }
         private void AmountTextBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs args) {
