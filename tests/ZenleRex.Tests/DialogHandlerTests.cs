@@ -115,6 +115,7 @@ namespace ZenleRex.Tests
 		[Theory]
 		[InlineData("ShowT1Line104", "437785", "437812", "amount2TextBox")]
 		[InlineData("ShowT1Line256", "40892", "445231", "line1TextBox")]
+		[InlineData("ShowT1Line115", "439642", "437812", "line1TextBox")]
 		public void An_amount_the_return_cannot_store_is_reported_and_not_taken_as_saved(string show, string table, string column, string box)
 		{
 			// A date column refuses the amount, so the write throws: the error is shown and the dialog is not hidden as saved.

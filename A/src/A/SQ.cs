@@ -415,7 +415,7 @@ namespace A
 
         /// <summary>
         /// Handler for the button bar's C event: pushes every box into the return, then the total,
-        /// then hides the form, even when a write fails.
+        /// then hides the form; when a write fails the error is shown and the form stays open.
         /// </summary>
         private void SaveAndClose(object sender, System.EventArgs e)
         {
@@ -454,9 +454,13 @@ namespace A
                     this.taxData.SetData(KE.K(14489), KE.K(439699), 0, value);
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
                 this.taxData.ResumeProcessing();
+                // The button bar has set OK already: None keeps the form open.
+                DialogResult = System.Windows.Forms.DialogResult.None;
+                System.Windows.Forms.MessageBox.Show(this, BZM.N(MSGID.ErrorDetails, ex.Message), KE.K(22493), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                return;
             }
             Hide();
         }
