@@ -116,11 +116,14 @@ namespace ZenleRex.Tests
 		[InlineData("ShowT1Line104", "437785", "437812", "amount2TextBox")]
 		[InlineData("ShowT1Line256", "40892", "445231", "line1TextBox")]
 		[InlineData("ShowT1Line115", "439642", "437812", "line1TextBox")]
-		public void An_amount_the_return_cannot_store_is_reported_and_not_taken_as_saved(string show, string table, string column, string box)
+		[InlineData("ShowT1Line130", "440788", "437812", "line1TextBox")]
+		[InlineData("ShowT1Line6802", "168794", "168921", "totalTextBox", "272649")]
+		public void An_amount_the_return_cannot_store_is_reported_and_not_taken_as_saved(string show, string table, string column, string box, string switchedOn = null)
 		{
 			// A date column refuses the amount, so the write throws: the error is shown and the dialog is not hidden as saved.
-			TaxEngineManager data = NewReturn();
-			data.DataCache.Tables.Add(table).Columns.Add(column, typeof(DateTime));
+			TaxEngineManager data = NewReturn(switchedOn == null ? new string[0] : new[] { table + "/" + switchedOn });
+			if (switchedOn != null) data.SetData(table, switchedOn, "YES");
+			(data.DataCache.Tables[table] ?? data.DataCache.Tables.Add(table)).Columns.Add(column, typeof(DateTime));
 			try
 			{
 				Form shown = null;

@@ -303,9 +303,13 @@ namespace A
                     dataManager.SetData(KE.K(40846), KE.K(441294), 0, amount);
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 dataManager.ResumeProcessing();
+                // The button bar has set OK already: None keeps the dialog open.
+                DialogResult = DialogResult.None;
+                MessageBox.Show(this, BZM.N(MSGID.ErrorDetails, ex.Message), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
             }
             // Hidden, not closed: Load does not run again, so a reshown dialog keeps its values.
             Hide();

@@ -485,9 +485,13 @@ namespace A
                     dataManager.SetData(KE.K(14489), KE.K(440837), 0, amount);
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 dataManager.ResumeProcessing();
+                // The button bar has set OK already: None keeps the dialog open.
+                DialogResult = DialogResult.None;
+                MessageBox.Show(this, BZM.N(MSGID.ErrorDetails, ex.Message), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
             }
             // Hide keeps the instance, and Load runs only on first show, so a reshown dialog keeps
             // its boxes instead of rereading the return.

@@ -425,9 +425,13 @@ namespace A
 				this.taxReturn.ResumeProcessing();
 				this.taxReturn.RefreshTable(KE.K(168794));
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
 				this.taxReturn.ResumeProcessing();
+				// The button bar has set OK already: None keeps the form open.
+				base.DialogResult = DialogResult.None;
+				MessageBox.Show(this, BZM.N(MSGID.ErrorDetails, ex.Message), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				return;
 			}
 			// The form is hidden rather than closed, so it is not disposed here.
 			base.Hide();
