@@ -49,6 +49,14 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
+        public void A_section_that_cannot_be_converted_reaches_the_caller_as_an_error()
+        {
+            // Tables without their first row, which each section reuses for its first slip.
+            DossierFiscal dossier = new DossierFiscal { Releves1 = new[] { new Releve1 { NomEmetteur = "Employeur A" } } };
+            Assert.ThrowsAny<System.Exception>(() => new DossierFiscalConverter().ConvertDossierFiscal(dossier, new TDFDataRep()));
+        }
+
+        [Fact]
         public void An_RL24_slip_without_children_does_not_stop_the_import_of_the_later_slips()
         {
             TDFDataRep file = NewTaxFile();

@@ -8,7 +8,8 @@ namespace A
 	/// <summary>
 	/// The result step of the Québec tax-file wizard (OX). E asks the consent (YX), downloads the chosen taxpayer's tax
 	/// file through CX with the birth date and password, converts it (DossierFiscalConverter), enters its entries into
-	/// the return (FO lists them, ZO merges each into its slip) and lists CX's messages, its refusal included.
+	/// the return (FO lists them, ZO merges each into its slip) and lists CX's messages, its refusal included, or the
+	/// conversion's error.
 	/// </summary>
 	public class CD : UserControl
 	{
@@ -50,7 +51,16 @@ namespace A
 				return;
 			}
 			TDFDataRep dataRep = new TDFDataRep();
-			new DossierFiscalConverter().ConvertDossierFiscal(dossier, dataRep);
+			try
+			{
+				new DossierFiscalConverter().ConvertDossierFiscal(dossier, dataRep);
+			}
+			catch (Exception ex)
+			{
+				// A file that cannot be converted is listed like a refusal, and nothing is entered.
+				messageList.Items.Add(ex.Message);
+				return;
+			}
 			ZO importer = new ZO(TaxApplication.CurrentEngineManager);
 			foreach (MO entry in FO.M(dataRep).Values)
 			{

@@ -22,9 +22,9 @@ namespace A
         /// <param name="dossier">Dossier Fiscal SOAP</param>   
         public void ConvertDossierFiscal(ZenleRex.TDF_SOAP.DossierFiscal dossier, TDF.TDFDataRep dataRep)
         {
-            // Any exception ends the whole import quietly. Sections after the one that failed are
-            // not converted, and rows already written stay in the data set. This makes the order
-            // of the calls below part of the result.
+            // Any exception ends the whole import and goes on to the caller. Sections after the one
+            // that failed are not converted, and rows already written stay in the data set. This
+            // makes the order of the calls below part of the result.
             try
             {
                 // A null file imports nothing and leaves the data set as it was.
@@ -81,6 +81,7 @@ namespace A
             }
             catch (Exception)
             {
+                throw;
             }
 
         }
