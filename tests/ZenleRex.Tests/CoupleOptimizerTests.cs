@@ -1,5 +1,9 @@
 extern alias prog;
+using System;
 using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 using ZenleRex.TaxEngine2021;
 using PensionSplitOptimizer = prog::A.PensionSplitOptimizer;
@@ -53,6 +57,39 @@ namespace ZenleRex.Tests
 			Assert.Equal(3000d, tp.GetValue("168794", "L_E"));
 			Assert.Equal("YES", tp.GetString("168794", "L_E_1"));
 			Assert.Equal(3000d, opt.OptimizedAmount);
+		}
+
+		[Fact]
+		public void A_run_that_fails_gives_back_restore_close_and_the_screens()
+		{
+			TaxEngineManager tp = Return(500d);
+			TaxEngineManager sp = Return(0d);
+			tp.SpouseReturnId = sp.ID;
+			tp.IsLinkedReturns = true;
+			sp.SpouseReturnId = tp.ID;
+			sp.IsLinkedReturns = true;
+			TaxApplication.CurrentEngineManager = tp;
+			// A processor that fails while the donation optimizer recalculates.
+			tp.ProcessTableRefresh += delegate { throw new InvalidOperationException("processor"); };
+			try
+			{
+				using (ML dialog = new ML())
+				{
+					dialog.Show();
+					Control second = (Control)Field(dialog, "secondOptimizer");
+					second.Controls.OfType<CheckBox>().Single().Checked = true;
+					typeof(ML).GetMethod("OnOptimizeClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+					Assert.False(TaxApplication.SuspendUI);
+					Assert.True(((Control)Field(dialog, "restoreButton")).Enabled);
+					Assert.True(((Control)Field(dialog, "closeButton")).Enabled);
+				}
+			}
+			finally { TaxApplication.SuspendUI = false; TaxApplication.CurrentEngineManager = null; }
+		}
+
+		private static object Field(ML dialog, string name)
+		{
+			return typeof(ML).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
 		}
 
 		[Fact]

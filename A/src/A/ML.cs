@@ -401,8 +401,9 @@ namespace A
                     this.thirdOptimizer.QA();
                     this.thirdOptimizer.NA();
                 }
-                // Restore and close are enabled only after every selected optimizer has finished.
-                // The finally block uses this flag to tell whether the run completed.
+                // Restore and close are enabled only after every selected optimizer has finished,
+                // or in the catch block after one failed. The finally block uses this flag to tell
+                // whether the run ended.
                 this.restoreButton.Enabled = true;
                 this.closeButton.Enabled = true;
 
@@ -448,11 +449,15 @@ namespace A
             }
             catch (Exception)
             {
+                // A failed run ends too: restore and close come back, so its partial changes can
+                // be undone.
+                this.restoreButton.Enabled = true;
+                this.closeButton.Enabled = true;
             }
             finally
             {
-                // The bar is filled, the caption changed and DZ cleared only when the run reached
-                // its end, as shown by the restore button being enabled.
+                // The bar is filled, the caption changed and DZ cleared only when the run ended,
+                // finished or failed, as shown by the restore button being enabled.
                 if (this.restoreButton.Enabled)
                 {
                     TaxApplication.SuspendUI = false;
