@@ -60,7 +60,7 @@ namespace ZenleRex.Tests
 		}
 
 		[Fact]
-		public void A_run_that_fails_gives_back_restore_close_and_the_screens()
+		public void A_run_that_fails_is_reported_and_gives_back_restore_close_and_the_screens()
 		{
 			TaxEngineManager tp = Return(500d);
 			TaxEngineManager sp = Return(0d);
@@ -71,6 +71,9 @@ namespace ZenleRex.Tests
 			TaxApplication.CurrentEngineManager = tp;
 			// A processor that fails while the donation optimizer recalculates.
 			tp.ProcessTableRefresh += delegate { throw new InvalidOperationException("processor"); };
+			int boxes = 0;
+			Timer timer = new Timer { Interval = 100 };
+			timer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) { boxes++; box.Close(); } };
 			try
 			{
 				using (ML dialog = new ML())
@@ -78,13 +81,15 @@ namespace ZenleRex.Tests
 					dialog.Show();
 					Control second = (Control)Field(dialog, "secondOptimizer");
 					second.Controls.OfType<CheckBox>().Single().Checked = true;
+					timer.Start();
 					typeof(ML).GetMethod("OnOptimizeClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+					Assert.Equal(1, boxes);
 					Assert.False(TaxApplication.SuspendUI);
 					Assert.True(((Control)Field(dialog, "restoreButton")).Enabled);
 					Assert.True(((Control)Field(dialog, "closeButton")).Enabled);
 				}
 			}
-			finally { TaxApplication.SuspendUI = false; TaxApplication.CurrentEngineManager = null; }
+			finally { timer.Stop(); TaxApplication.SuspendUI = false; TaxApplication.CurrentEngineManager = null; }
 		}
 
 		private static object Field(ML dialog, string name)

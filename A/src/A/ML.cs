@@ -447,12 +447,13 @@ namespace A
                     this.thirdOptimizer.JA();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 // A failed run ends too: restore and close come back, so its partial changes can
                 // be undone.
                 this.restoreButton.Enabled = true;
                 this.closeButton.Enabled = true;
+                MessageBox.Show(this, BZM.N(MSGID.ErrorDetails, ex.Message), KE.K(22493), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             finally
             {
