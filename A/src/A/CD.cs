@@ -50,7 +50,8 @@ namespace A
 				if (!messageList.Items.Contains(result.ErrorMsg)) messageList.Items.Add(result.ErrorMsg);
 				return;
 			}
-			TDFDataRep dataRep = new TDFDataRep();
+			// Each section fills its table's first row for its first slip: the data set is built as DocPreview builds it.
+			TDFDataRep dataRep = ZenleRex.DocPreview.createTDFTable();
 			try
 			{
 				new DossierFiscalConverter().ConvertDossierFiscal(dossier, dataRep);

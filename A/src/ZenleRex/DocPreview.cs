@@ -242,7 +242,7 @@ namespace ZenleRex
         /// Builds a data set where every table holds exactly one row. Double and Int32 columns
         /// start at zero, and all other columns are left unset.
         /// </summary>
-        private TDFDataRep createTDFTable()
+        internal static TDFDataRep createTDFTable()
         {
             TDFDataRep tbl = new TDFDataRep();
             foreach (DataTable dt in tbl.Tables)
