@@ -34,8 +34,8 @@ namespace ZenleRex.Tests
 			return mgr;
 		}
 
-		[Fact]
-		public void A_split_that_does_not_raise_the_couples_refund_leaves_the_election_as_it_was()
+		// The taxpayer's return (refund 500) linked both ways with its spouse's (refund 0).
+		private static TaxEngineManager LinkedCouple()
 		{
 			TaxEngineManager tp = Return(500d);
 			TaxEngineManager sp = Return(0d);
@@ -43,6 +43,13 @@ namespace ZenleRex.Tests
 			tp.IsLinkedReturns = true;
 			sp.SpouseReturnId = tp.ID;
 			sp.IsLinkedReturns = true;
+			return tp;
+		}
+
+		[Fact]
+		public void A_split_that_does_not_raise_the_couples_refund_leaves_the_election_as_it_was()
+		{
+			TaxEngineManager tp = LinkedCouple();
 			tp.SetData("168794", "L_C", 20000d);
 			tp.SetData("168794", "L_E", 3000d);
 			tp.SetData("168794", "L_E_1", "YES");
@@ -62,12 +69,7 @@ namespace ZenleRex.Tests
 		[Fact]
 		public void A_run_that_fails_is_reported_and_gives_back_restore_close_and_the_screens()
 		{
-			TaxEngineManager tp = Return(500d);
-			TaxEngineManager sp = Return(0d);
-			tp.SpouseReturnId = sp.ID;
-			tp.IsLinkedReturns = true;
-			sp.SpouseReturnId = tp.ID;
-			sp.IsLinkedReturns = true;
+			TaxEngineManager tp = LinkedCouple();
 			TaxApplication.CurrentEngineManager = tp;
 			// A processor that fails while the donation optimizer recalculates.
 			tp.ProcessTableRefresh += delegate { throw new InvalidOperationException("processor"); };

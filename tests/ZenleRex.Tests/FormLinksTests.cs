@@ -108,10 +108,7 @@ namespace ZenleRex.Tests
 			try
 			{
 				EL.ApplyPerson(new global::A.JCX { OL = "468547", PL = "469249" }, 0);
-				int changes = 0;
-				data.ProcessColumnChanged += (s, e) => changes++;
-				data.SetData("196094", "468870", 0, "19500101");
-				Assert.Equal(1, changes);
+				AssertProcessesItsChanges(data);
 			}
 			finally { TaxApplication.CurrentEngineManager = null; }
 		}
@@ -126,12 +123,18 @@ namespace ZenleRex.Tests
 			{
 				EL.ApplyPerson(new global::A.JCX { OL = "468565", PL = "Other" }, 0);
 				EL.ClearPerson(new global::A.JCX { OL = "468565", PL = "Other" });
-				int changes = 0;
-				data.ProcessColumnChanged += (s, e) => changes++;
-				data.SetData("196094", "468870", 0, "19500101");
-				Assert.Equal(1, changes);
+				AssertProcessesItsChanges(data);
 			}
 			finally { TaxApplication.CurrentEngineManager = null; }
+		}
+
+		// A change to the return reaches its processors (the suspend bracket is closed).
+		private static void AssertProcessesItsChanges(TaxEngineManager data)
+		{
+			int changes = 0;
+			data.ProcessColumnChanged += (s, e) => changes++;
+			data.SetData("196094", "468870", 0, "19500101");
+			Assert.Equal(1, changes);
 		}
 
 		private static object Field(object o, string name)

@@ -26,19 +26,26 @@ namespace ZenleRex.Tests
             Assert.Equal(1, leaf.TabPages.Count);
         }
 
-        // A one-page form opened in the window shows the return's amount in its field, and the amount changed.
-        [Fact]
-        public void OpenedOnePageFormShowsTheAmountAndItsChange()
+        // The current return, with a T1Test table, and form 4977's one page (file 5223 in dir) showing its L150.
+        static TaxEngineManager OnePageFormReturn(out string dir)
         {
             TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
             data.DataCache.Tables.Add("T1Test").Columns.Add("L150", typeof(double));
-            data.SetData("T1Test", "L150", 0, 52345.0);
             TaxApplication.CurrentEngineManager = data;
-            string dir = ApplicationStorage.InstallDir + "312" + Path.DirectorySeparatorChar + "327" + Path.DirectorySeparatorChar + "5332" + Path.DirectorySeparatorChar;
+            dir = ApplicationStorage.InstallDir + "312" + Path.DirectorySeparatorChar + "327" + Path.DirectorySeparatorChar + "5332" + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(dir);
             ICX page = new DocumentWriter.FormPage();
             page.Add(new TSX(new ESX(20, 40), new ESX(400, 70), "L150") { OL = "T1Test" });
             page.Save(dir + "5223");
+            return data;
+        }
+
+        // A one-page form opened in the window shows the return's amount in its field, and the amount changed.
+        [Fact]
+        public void OpenedOnePageFormShowsTheAmountAndItsChange()
+        {
+            TaxEngineManager data = OnePageFormReturn(out string dir);
+            data.SetData("T1Test", "L150", 0, 52345.0);
             TabGroupLeaf leaf = new TabGroupLeaf();
             using (Form window = new Form())
             {
@@ -62,14 +69,7 @@ namespace ZenleRex.Tests
         [Fact]
         public void TakenDownViewNoLongerRefreshesItsPages()
         {
-            TaxEngineManager data = new TaxEngineManager(true) { DataCache = new TaxDatabase() };
-            data.DataCache.Tables.Add("T1Test").Columns.Add("L150", typeof(double));
-            TaxApplication.CurrentEngineManager = data;
-            string dir = ApplicationStorage.InstallDir + "312" + Path.DirectorySeparatorChar + "327" + Path.DirectorySeparatorChar + "5332" + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(dir);
-            ICX page = new DocumentWriter.FormPage();
-            page.Add(new TSX(new ESX(20, 40), new ESX(400, 70), "L150") { OL = "T1Test" });
-            page.Save(dir + "5223");
+            TaxEngineManager data = OnePageFormReturn(out string dir);
             try
             {
                 ClientInstallStep view = new ClientInstallStep(data, new FN(new TabGroupLeaf()), 850, 1100);
