@@ -345,7 +345,7 @@ namespace App.Setup
 			}
 			if (this.RequiresDetailSection)
 			{
-				if (this.IsSignificant(this.GetNumericValue("21", "22b")) || this.IsSignificant(this.GetNumericValue("21", "22c")) || this.IsSignificant(this.GetNumericValue("21", "22d")) || this.IsSignificant(this.GetNumericValue("21", "21e")))
+				if (this.IsSignificant(this.GetNumericValue("21", "21b")) || this.IsSignificant(this.GetNumericValue("21", "21c")) || this.IsSignificant(this.GetNumericValue("21", "21d")) || this.IsSignificant(this.GetNumericValue("21", "21e")))
 				{
 					rows = dataTable.Select("SpecialSummary21", "SortOrder ASC");
 					resultTable = builder.CreateEmptyTable(property + "FormSpecialSummary21");

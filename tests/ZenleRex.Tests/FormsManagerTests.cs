@@ -128,6 +128,22 @@ namespace ZenleRex.Tests
             Assert.Equal("101", table.Rows[0]["696"]);
             Assert.Equal("4977", table.Rows[0]["707"]);
         }
+
+        [Fact]
+        public void Form21SummaryFollowsItsOwnLines()
+        {
+            TaxEngineManager engine = Return("21", "21b", 250.0);
+            DataTable rules = new DataTable();
+            foreach (string c in new[] { "Form", "RulesCode", "RulesType", "LineID" })
+                rules.Columns.Add(c, typeof(string));
+            rules.Columns.Add("SortOrder", typeof(int));
+            foreach (string c in new[] { "Print", "SpecialSummary21", "SpecialBlankOptionalRow", "SpecialOptionalRow" })
+                rules.Columns.Add(c, typeof(bool));
+            rules.Rows.Add("21", "21b", "T", "210", 1, false, true, false, false);
+            ReportBuilder report = new ReportBuilder(engine);
+            new ClientInstallStep(engine, new Tabs(), 850, 1100).ApplyFiles(new DataSourceDocument(rules), report);
+            Assert.Equal(1, report.Tables.Tables["PropertyFormSpecialSummary21"].Rows.Count);
+        }
     
         [Fact]
         public void FederalFormsFollowTheAmounts()
