@@ -112,6 +112,19 @@ namespace ZenleRex.Tests
 			finally { data.Close(); }
 		}
 
+		[Fact]
+		public void Line_130_keeps_the_amount_worked_out_in_its_calculator()
+		{
+			TaxEngineManager data = NewReturn("440788/437851/d");
+			try
+			{
+				Answer(f => { Field<TextBox>(f, "calculatedTextBox").Text = "300"; Click(f, 0); });
+				((IFormLinkDriver)Window).ShowT1Line130();
+				Assert.Equal(300d, data.GetValue("440788", "437851"));
+			}
+			finally { data.Close(); }
+		}
+
 		[Theory]
 		[InlineData("ShowT1Line104", "437785", "437812", "amount2TextBox")]
 		[InlineData("ShowT1Line256", "40892", "445231", "line1TextBox")]

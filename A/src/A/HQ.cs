@@ -466,6 +466,11 @@ namespace A
                     dataManager.SetData(KE.K(440788), KE.K(437838), 0, amount);
 
                 }
+                if (calculatedTextBox.Text.Length != 0)
+                {
+                    amount = JD.N(calculatedTextBox.Text);
+                    dataManager.SetData(KE.K(440788), KE.K(437851), 0, amount);
+                }
                 dataManager.ResumeProcessing();
 
                 amount = 0;
@@ -477,8 +482,7 @@ namespace A
                 if (line5TextBox.Text.Length != 0)
                     amount = JD.N(line5TextBox.Text);
                 dataManager.SetData(KE.K(440788), KE.K(440826), 0, amount);
-                // The calculated amount is never written on its own and reaches the return only
-                // inside this total, stored under a different first key from the lines.
+                // The total is stored under a different first key from the lines.
                 if (totalTextBox.Text.Length != 0)
                 {
                     amount = JD.N(totalTextBox.Text);
