@@ -94,6 +94,23 @@ namespace ZenleRex.Tests
 			finally { timer.Stop(); TaxApplication.SuspendUI = false; TaxApplication.CurrentEngineManager = null; }
 		}
 
+		[Fact]
+		public void In_french_the_original_total_is_labelled_as_a_refund_or_an_amount_owing()
+		{
+			TaxApplication.CurrentEngineManager = LinkedCouple();
+			TaxApplication.taxFormLanguage = TaxFormLanguage.French;
+			try
+			{
+				using (ML dialog = new ML())
+				{
+					dialog.Show();
+					// The couple's refund of 500: the French refund label, not the fixed caption (K(21199)).
+					Assert.Equal("448539", ((Control)Field(dialog, "originalTotalLabel")).Text);
+				}
+			}
+			finally { TaxApplication.taxFormLanguage = TaxFormLanguage.English; TaxApplication.CurrentEngineManager = null; }
+		}
+
 		private static object Field(ML dialog, string name)
 		{
 			return typeof(ML).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);

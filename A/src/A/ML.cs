@@ -218,16 +218,16 @@ namespace A
             this.partnerInitialAmount = this.partnerData.Line484;
             this.partnerInitialAmount -= this.partnerData.Line485;
 
-            this.ShowOriginalResults();
-
             // The French texts from ApplyAlternateLanguage replace the captions set by the
-            // designer.
+            // designer; the original total's label is then chosen for a refund or an amount owing.
             this.alternateLanguage = (TaxApplication.taxFormLanguage == TaxFormLanguage.French);
 
             if (this.alternateLanguage)
             {
                 this.ApplyAlternateLanguage();
             }
+
+            this.ShowOriginalResults();
         }
 
         private void OnThirdOptimizerProgress(object sender, int step)
