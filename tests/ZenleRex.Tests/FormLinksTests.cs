@@ -90,6 +90,13 @@ namespace ZenleRex.Tests
 				EL.ApplyPerson(new global::A.JCX { OL = "41306", PL = "Dep_1" }, 0);
 				Assert.Equal("Emma", data.GetString("41306", "Dep_4688891", 0));
 				Assert.Equal("Roy", data.GetString("41306", "Dep_4688941", 0));
+				// Clearing the slot finds its member by the names the slot holds and takes back that member's mark.
+				data.DataCache.Dependant.Rows.Add(data.DataCache.Dependant.NewRow());
+				data.SetData("Dependant", "fname", "Emma");
+				data.SetData("Dependant", "lname", "Roy");
+				EL.ClearPerson(new global::A.JCX { OL = "41306", PL = "Dep_1" });
+				Assert.Equal("", data.GetString("41306", "Dep_4688891", 0));
+				Assert.Equal("", data.GetString("196094", "468966", 0));
 			}
 			finally
 			{

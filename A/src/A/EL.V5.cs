@@ -514,7 +514,7 @@ internal class PersonDataLinker
 		if (field.OL.Equals(KE.K(41306)))
 		{
 			string text = field.PL;
-			// The dependant's index is found again by looking up the stored first and last names;
+			// The dependant's index is found again by looking up the slot's stored first and last names;
 			// if that or any write throws, FU still runs so the opened bracket is closed.
 			string prefix = text.Substring(0, 4);
 			if (prefix.Equals(KE.K(468924)))
@@ -527,7 +527,7 @@ internal class PersonDataLinker
 			}
 			try
 			{
-				int personIndex = data.FindDependantIndex(data.GetString(KE.K(41306), KE.K(469658)), data.GetString(KE.K(41306), KE.K(469671)));
+				int personIndex = data.FindDependantIndex(data.GetString(KE.K(41306), prefix + KE.K(468889) + text), data.GetString(KE.K(41306), prefix + KE.K(468894) + text));
 				data.SuspendProcessing();
 				data.SetData(KE.K(41306), prefix + KE.K(468889) + text, 0, "");
 				data.SetData(KE.K(41306), prefix + KE.K(468894) + text, 0, "");
