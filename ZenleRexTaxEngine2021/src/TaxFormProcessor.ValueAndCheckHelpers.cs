@@ -504,13 +504,13 @@ namespace ZenleRex.TaxEngine2021
 
 			int i = 0;
 
-			// The loop stops as soon as a second nonzero row is seen. A cell that fails both
-			// conversions makes the whole answer false.
+			// The loop stops as soon as a second nonzero row is seen. An empty cell counts as zero;
+			// a cell that fails both conversions makes the whole answer false.
 			while (i < dt.Rows.Count && nonZeroCount <= 1)
 			{
 				try
 				{
-					double val = (double)dt.Rows[i][columnName];
+					double val = dt.Rows[i].IsNull(columnName) ? 0 : (double)dt.Rows[i][columnName];
 
 					if (Nzero(val))
 					{
