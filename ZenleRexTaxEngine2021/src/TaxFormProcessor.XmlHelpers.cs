@@ -101,10 +101,9 @@ namespace ZenleRex.TaxEngine2021
 			foreach (string itm in TaxGlobalContants.CountryCodeList)
 			{
 				string[] itms = itm.Split(setSplitter);
-				// Each list entry is expected as "code:name". This is a substring match on the
-				// name part, so a short input can match the first longer name that contains it.
+				// Each list entry is expected as "code:name", and the whole name must match.
 				// Entries without exactly one colon are skipped.
-				if (itms.Length == 2 && itms[1].Trim().ToUpper().Contains(cunm))
+				if (itms.Length == 2 && itms[1].Trim().ToUpper().Equals(cunm))
 				{
 					return itms[0];
 				}

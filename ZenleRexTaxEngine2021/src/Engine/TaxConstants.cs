@@ -202,7 +202,7 @@ namespace ZenleRex.TaxEngine2021
         public const double MedicalExpVan = 5000d;
         public const double RRSP_MAX_DEDUCTION = 27830d;
 
-        /// <summary>The three-letter ISO codes of the countries.</summary>
+        /// <summary>The countries as "code:name": the three-letter ISO code and the English name (CountryCode reads both).</summary>
         public static readonly List<string> CountryCodeList = new List<string>();
 
         static TaxGlobalContants()
@@ -211,7 +211,8 @@ namespace ZenleRex.TaxEngine2021
             {
                 try
                 {
-                    string code = new RegionInfo(c.Name).ThreeLetterISORegionName;
+                    RegionInfo region = new RegionInfo(c.Name);
+                    string code = region.ThreeLetterISORegionName + ":" + region.EnglishName;
                     if (!CountryCodeList.Contains(code)) CountryCodeList.Add(code);
                 }
                 catch (System.ArgumentException) { }
