@@ -7,14 +7,14 @@ namespace ZenleRex.TaxEngine2021
             double supplement = SSR;
 
             bool eligible = !engMgr.IsBankrupt;
-            if (IsDeceased)
+            string deathDate = engMgr.GetString(engMgr.DataCache.UserInfo, A.MU.R(15386));
+            if (IsDeceased && deathDate.Length >= 8)
             {
-                string deathDate = engMgr.GetString(engMgr.DataCache.UserInfo, A.MU.R(15386));
                 int month = System.Convert.ToInt32(deathDate.Substring(4, 2));
                 int day = System.Convert.ToInt32(deathDate.Substring(6, 2));
-                // Year is fixed at 2021 and only month/day are read from the stored death date,
-                // which must hold at least 8 characters (yyyymmdd); a death on or before June 30
-                // removes eligibility.
+                // Year is fixed at 2021 and only month/day are read from the stored death date
+                // (yyyymmdd); a shorter date is not read. A death on or before June 30 removes
+                // eligibility.
                 if (new System.DateTime(2021, month, day) <= new System.DateTime(2021, 6, 30)) eligible = false;
             }
 
@@ -60,7 +60,8 @@ namespace ZenleRex.TaxEngine2021
                 if (!form.IsL392Null()) if (!form.L392.Equals(A.MU.R(493))) form.L392 = A.MU.R(13985);
             }
 
-            // The spouse line is only reworked when L382 is not already locked.
+            // The spouse line is only reworked when L382 is not already locked, and cleared only for
+            // a filer with no spouse.
             if (IsMaried && (form.IsL382Null() || !form.L382.Equals(A.MU.R(493))))
             {
                 if (GetString(Netfile, A.MU.R(16277)).Equals(A.MU.R(416)))
@@ -75,7 +76,7 @@ namespace ZenleRex.TaxEngine2021
                     form.L394 = A.MU.R(493);
                 }
             }
-            else
+            else if (!IsMaried)
             {
                 if (!form.IsL382Null()) if (form.L382.Equals(A.MU.R(416))) form.L382 = A.MU.R(13985);
                 form.L394 = A.MU.R(13985);

@@ -99,6 +99,37 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
+        public void Schedule6KeepsTheSpouseLinesOfAMarriedFilerThatAnEarlierPassLocked()
+        {
+            TaxEngineManager mgr = ProvincialTaxTests.NewReturn("ont");
+            mgr.SetData("UserInfo", "MaritalStatus", "2");
+            mgr.DataCache.FS6[0].L382 = "493"; // both lines locked (MU.R(493)) by an earlier pass
+            mgr.DataCache.FS6[0].L394 = "493";
+            mgr.SetData("T4", "Line14", 30000d);
+            mgr.RefreshTable("frmIncomeMain", 0);
+            Assert.Equal("493", mgr.DataCache.FS6[0].L394);
+        }
+
+        [Fact]
+        public void CountryNamesGiveTheirOwnCodesAndTwoAmountRowsCountAsMultipleBesideAnEmptyCell()
+        {
+            TaxEngineManager mgr = ProvincialTaxTests.NewReturn("ont");
+            TaxFormProcessor proc = mgr.GetProcessor(global::A.MU.R(1330), 0);
+            System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            System.Reflection.MethodInfo countryCode = typeof(TaxFormProcessor).GetMethod("CountryCode", hidden);
+            // "Oman" is part of "Romania", listed first.
+            Assert.Equal("OMN", countryCode.Invoke(proc, new object[] { "Oman" }));
+            Assert.Equal("", countryCode.Invoke(proc, new object[] { "" }));
+
+            System.Data.DataTable amounts = mgr.DataCache.Tables.Add("Amounts");
+            amounts.Columns.Add("Amount", typeof(double));
+            amounts.Rows.Add(System.DBNull.Value);
+            amounts.Rows.Add(5d);
+            amounts.Rows.Add(7d);
+            Assert.True((bool)typeof(TaxFormProcessor).GetMethod("MultipleRows", hidden).Invoke(proc, new object[] { "Amounts", "Amount" }));
+        }
+
+        [Fact]
         public void SplitPensionTaxCountsTheRcaTaxOnlyForTheRcaThatFitsTheRoom()
         {
             TaxEngineManager mgr = ProvincialTaxTests.NewReturn("ont");
