@@ -463,10 +463,9 @@ namespace ZenleRex.TaxEngine2021
 					engMgr.SetData(KG, "Field062", seq, (object)value);
 
 				double field015 = engMgr.GetValue(engMgr.DataCache.UserT4A, "Line124", seq) + engMgr.GetValue(engMgr.DataCache.UserT4A, "Line188", seq) + engMgr.GetValue(engMgr.DataCache.UserT4A, "Line234", seq);
-				// Line188 appears in both Field015 and Field025, so it counts twice in Field104.
 				engMgr.SetData(TG, "Field015", seq, (object)field015);
 
-				double field025 = engMgr.GetValue(engMgr.DataCache.UserT4A, "Line188", seq) + engMgr.GetValue(engMgr.DataCache.UserT4A, "Line200", seq) + engMgr.GetValue(engMgr.DataCache.UserT4A, "Line212", seq);
+				double field025 = engMgr.GetValue(engMgr.DataCache.UserT4A, "Line200", seq) + engMgr.GetValue(engMgr.DataCache.UserT4A, "Line212", seq);
 				engMgr.SetData(TG, "Field025", seq, (object)field025);
 
 				double field030 = engMgr.GetValue(engMgr.DataCache.UserT4A, "Line245", seq);
