@@ -108,16 +108,25 @@ namespace ZenleRex.Tests
             Assert.DoesNotContain("4977", AppSession.Current.OB());
         }
 
-        [Fact]
-        public void ReportTableForTheReturn()
+        // The export rules: a row a line, with a flag column for each section it may go to.
+        private static DataTable Rules(params string[] moreSections)
         {
-            TaxEngineManager engine = Return("4977", "4984", 250.0);
             DataTable rules = new DataTable();
             foreach (string c in new[] { "Form", "RulesCode", "RulesType", "LineID", "Text" })
                 rules.Columns.Add(c, typeof(string));
             rules.Columns.Add("SortOrder", typeof(int));
             foreach (string c in new[] { "Print", "SpecialBlankOptionalRow", "SpecialOptionalRow" })
                 rules.Columns.Add(c, typeof(bool));
+            foreach (string c in moreSections)
+                rules.Columns.Add(c, typeof(bool));
+            return rules;
+        }
+
+        [Fact]
+        public void ReportTableForTheReturn()
+        {
+            TaxEngineManager engine = Return("4977", "4984", 250.0);
+            DataTable rules = Rules();
             rules.Rows.Add("4977", "4984", "T", "101", "", 1, true, true, false);
             rules.Rows.Add("4977", "9999", "T", "102", "", 2, true, false, true);
             ReportBuilder report = new ReportBuilder(engine);
@@ -133,13 +142,8 @@ namespace ZenleRex.Tests
         public void Form21SummaryFollowsItsOwnLines()
         {
             TaxEngineManager engine = Return("21", "21b", 250.0);
-            DataTable rules = new DataTable();
-            foreach (string c in new[] { "Form", "RulesCode", "RulesType", "LineID" })
-                rules.Columns.Add(c, typeof(string));
-            rules.Columns.Add("SortOrder", typeof(int));
-            foreach (string c in new[] { "Print", "SpecialSummary21", "SpecialBlankOptionalRow", "SpecialOptionalRow" })
-                rules.Columns.Add(c, typeof(bool));
-            rules.Rows.Add("21", "21b", "T", "210", 1, false, true, false, false);
+            DataTable rules = Rules("SpecialSummary21");
+            rules.Rows.Add("21", "21b", "T", "210", "", 1, false, false, false, true);
             ReportBuilder report = new ReportBuilder(engine);
             new ClientInstallStep(engine, new Tabs(), 850, 1100).ApplyFiles(new DataSourceDocument(rules), report);
             Assert.Equal(1, report.Tables.Tables["PropertyFormSpecialSummary21"].Rows.Count);

@@ -527,10 +527,12 @@ internal class PersonDataLinker
 			}
 			try
 			{
-				int personIndex = data.FindDependantIndex(data.GetString(KE.K(41306), prefix + KE.K(468889) + text), data.GetString(KE.K(41306), prefix + KE.K(468894) + text));
+				string firstNameField = prefix + KE.K(468889) + text;
+				string lastNameField = prefix + KE.K(468894) + text;
+				int personIndex = data.FindDependantIndex(data.GetString(KE.K(41306), firstNameField), data.GetString(KE.K(41306), lastNameField));
 				data.SuspendProcessing();
-				data.SetData(KE.K(41306), prefix + KE.K(468889) + text, 0, "");
-				data.SetData(KE.K(41306), prefix + KE.K(468894) + text, 0, "");
+				data.SetData(KE.K(41306), firstNameField, 0, "");
+				data.SetData(KE.K(41306), lastNameField, 0, "");
 				data.SetData(KE.K(196094), KE.K(468966), personIndex, "");
 				data.ResumeProcessing();
 				data.RefreshTable(KE.K(41306));

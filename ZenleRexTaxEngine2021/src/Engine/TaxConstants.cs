@@ -212,8 +212,8 @@ namespace ZenleRex.TaxEngine2021
                 try
                 {
                     RegionInfo region = new RegionInfo(c.Name);
-                    string code = region.ThreeLetterISORegionName + ":" + region.EnglishName;
-                    if (!CountryCodeList.Contains(code)) CountryCodeList.Add(code);
+                    string entry = region.ThreeLetterISORegionName + ":" + region.EnglishName;
+                    if (!CountryCodeList.Contains(entry)) CountryCodeList.Add(entry);
                 }
                 catch (System.ArgumentException) { }
             }
